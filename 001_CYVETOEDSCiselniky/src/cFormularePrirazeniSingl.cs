@@ -1,0 +1,82 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Attribute;
+using CYVETO.CYVETOFramework.CYVETODataCommunication;
+
+namespace CYVETO.EDS.Ciselniky
+{
+    [ServerSide(ServerMode.Full)]
+    class cFormularePrirazeniSingl : cBaseForSingl
+    {
+        public cFormularePrirazeniSingl()
+        {
+        }
+
+
+        /// <summary>
+        /// Ulozi prirazeni kodu radku k formulari
+        /// </summary>
+        /// <param name="_kodKodFormulare_id">id prirazeni formulare</param>
+        /// <param name="inserted">pridane kody radku</param>
+        /// <param name="deleted">odebrana prirazeni kodu radku</param>
+        /// <param name="_sId">session id</param>
+        [MethodSinglAttribute]
+        public void UlozKodyRadkuG2G(string _kodKodFormulare_id, DataTable inserted, DataTable deleted, DBGuid _sId)
+        {
+            // Every deleted row is loaded before the transaction starts. A missing id therefore
+            // throws before anything is written.
+            var inserts = new List<cFormularePrirazeniEKodyRadku>();
+            var deletes = new List<cFormularePrirazeniEKodyRadku>();
+            cFormularePrirazeniEKodyRadku odf;
+            string guid;
+
+            if (inserted != null)
+            {
+                foreach (DataRow row in inserted.Rows)
+                {
+                    odf = new cFormularePrirazeniEKodyRadku(_sId);
+                    odf.EFormularePrirazeni_id = _kodKodFormulare_id;
+                    odf.EKodyRadku_id = row["id"].ToString();
+                    inserts.Add(odf);
+                }
+            }
+            if (deleted != null)
+            {
+                foreach (DataRow row in deleted.Rows)
+                {
+                    guid = row["eFormularePrirazeniEKodyRadku_id"].ToString();
+                    odf = new cFormularePrirazeniEKodyRadku(_sId);
+                    odf.ServerLoad(guid);
+                    deletes.Add(odf);
+                }
+            }
+
+
+            // This object exists only to own the transaction that wraps the saves and deletes.
+            // Inserts run before deletes, and any failure rolls back both.
+            odf = new cFormularePrirazeniEKodyRadku(_sId);
+            try
+            {
+                odf.BeginTransaction();
+                foreach (cFormularePrirazeniEKodyRadku item in inserts)
+                {
+                    item.ServerSave();
+                }
+                foreach (cFormularePrirazeniEKodyRadku item in deletes)
+                {
+                    item.ServerDelete(item.ID);
+                }
+
+                odf.CommitTransaction();
+            }
+            catch (Exception)
+            {
+                odf.RollbackTransaction();
+                throw;
+            }
+        }
+
+    }
+}

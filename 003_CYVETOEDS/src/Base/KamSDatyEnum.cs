@@ -1,0 +1,10 @@
+namespace CYVETO.EDS.Base
+{
+    public enum KamSDatyEnum
+    {
+        Neurceno = -1,
+        Databaze = 0,
+        Soubor = 1,
+        Webservice = 2,
+    }
+}

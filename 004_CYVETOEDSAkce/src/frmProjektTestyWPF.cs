@@ -1,0 +1,42 @@
+using System.Windows;
+using System.Windows.Controls;
+using CYVETO.SpolCiselniky.OPD_CRR;
+using CYVETO.XAMLControls.BasicForms;
+using CYVETO.CYVETOFramework;
+using System.Data.SqlClient;
+using CYVETO.EDS.CheckingMechanism;
+using CYVETO.XAMLControls.Basic;
+using CYVETO.NaklObch;
+using CYVETO.EDS;
+using CYVETO.eAkce;
+
+namespace CYVETO.EDS.Akce
+{
+    /// <summary>
+    /// Form panelu na testování číselníku kódů činností
+    /// </summary>
+    public partial class frmProjektTesty : CYVETOBaseEditForm
+    {
+        /// <summary>
+        /// ReadLookups runs after InitializeComponent because it needs the lookup control declared
+        /// in XAML to exist.
+        /// </summary>
+        public frmProjektTesty(PraAgenda agenda) : base(agenda)
+        {
+            InitializeComponent();
+            ReadLookups();
+        }
+
+        /// <summary>
+        /// Left empty on purpose, so the base form's button visibility is not changed.
+        /// </summary>
+        protected override void setVisibleButtons()
+        {
+            
+        }
+        protected override void adjustControlsMDA()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using CYVETO.Prizpusobeni;
+
+namespace CYVETO.XAMLControls.Prizpusobeni
+{
+    public class XAMLDataGridAgenda : IGetDataGridProAgendu
+    {
+
+        #region IGetDataGridProAgendu Members
+
+        /// <summary>
+        /// The argument is ignored; every call returns a new SSWROGridAgenda.
+        /// </summary>
+        public IDataGridProAgendu GetDataGridProAgendu(object _praAgenda)
+        {
+            IDataGridProAgendu dgGrid = new XAMLControls.Agendy.SSWROGridAgenda();
+            return dgGrid;
+        }
+
+        #endregion
+    }
+}

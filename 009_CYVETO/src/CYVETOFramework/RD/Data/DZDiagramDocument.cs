@@ -1,0 +1,14 @@
+using CYVETO.CYVETODiagramFramework;
+using System.Xml.Serialization;
+using CYVETO.CYVETOFramework.RDReports.DesignDocument;
+
+namespace CYVETO.CYVETOFramework.RD.Data
+{
+    /// <summary>
+    /// Reprezentuje dokument datovéhoo zdroje
+    /// </summary>
+    [XmlInclude(typeof(DataShapeTableJoin))]
+    public class DZDiagramDocument : DiagramDocumentBaseProc
+    {
+    }
+}

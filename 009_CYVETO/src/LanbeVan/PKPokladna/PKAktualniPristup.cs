@@ -1,0 +1,490 @@
+using CYVETO.LanbeVan.RegistrZamestnancu;
+using CYVETO.Prizpusobeni;
+using CYVETO.CYVETOAplication.SmallObjects;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Exceptions;
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Data;
+using CYVETO.LanbeVan.GlobalniCiselniky;
+
+
+namespace CYVETO.LanbeVan.PKPokladna
+{
+	/// <summary>
+	/// Class that collects information about active related stuff
+	/// </summary>
+	public class PKAktualniPristup
+	{
+
+		private static bool uzSemSeZachytil = false;
+		public static DBGuid cUcetniRok_id = (DBGuid)(string)null;
+
+
+		public static bool JePrihlasen()
+		{
+			return JePrihlasen(false);
+		}
+
+		public static void ProjedAutomatickeAkce()
+		{
+			// Only the month-based condition and the cash register's own flag decide whether the
+			// automatic closing runs.
+			int hlavniMinStudopisIP = Convert.ToInt32(CYVETOFramework.cParametr.DejHodnotu("OO", "PK", "MaxValueHlavni", CYVETOFramework.Session.Current.ID));
+
+			// Characters at positions 2 and 3 of the period text are read as the month. A text
+			// whose third and fourth characters are "07" gives 7. The text must have at least four
+			// characters and Obdobi must be set, otherwise this throws before the try block.
+			int pokladniPredchoziMesic = Convert.ToInt32(Obdobi.Obdobi.ToString().Substring(2, 2));
+
+			// Month 12 never triggers the automatic closing, even when the cash register has it
+			// enabled.
+			if (Pokladna.AutomatickaUzaverka.ToBoolean() && pokladniPredchoziMesic < 12)
+			{
+				try
+				{
+					cPKPokladnaSingl_Proxy.UdelejUzaverku(Pokladna);
+
+					Prizpusobeni.CYVETOAplication.MessageBox.Show("Byly splěny podmínky pro automatickou uzávěrku. Pokladní období předcházejícího měsíce bylo uzavřeno.",
+												  "Info",
+												  CYVETOMessageBoxButtons.OK,
+												  CYVETOMessageBoxIcon.Warning);
+
+					// Reloads the current period after closing so Obdobi no longer points at the
+					// closed one.
+					ObnovSiObdobi();
+				}
+				catch (OnlyMessageBoxException)
+				{
+					
+				}
+				catch(Exception ex)
+				{
+					CYVETOErrors.UserErrors(ex, CYVETOFramework.Session.Current.ID, CYVETOFramework.Session.Current.LoginName);
+				}
+			}
+
+		}
+
+		/// <summary>
+		/// Logout is refused by throwing while any dependent agenda is registered. Session state is
+		/// cleared only after that check, so a refused logout leaves the cash register, status,
+		/// cost centre and year intact.
+		/// </summary>
+		public static void OdhlasSe(object sender, EventArgs e)
+		{
+			IDefiniceAgendy[] aktivniAgendy = SeznamZavislosti();
+            
+
+			if (aktivniAgendy != null)
+			{
+
+				// The list keeps a trailing ", " after the last label.
+				string naklikaneAgendy = "Nejsou ukončeny tyto agendy: " ;
+
+				for (int i = 0; i < aktivniAgendy.Length; i++)
+				{
+					naklikaneAgendy += aktivniAgendy[i].Label + ", ";
+				}
+			
+               
+				throw new POUzivateleNelzeOdlogovatException(naklikaneAgendy);
+			}
+
+			Pokladna = null;
+			StavZpracovani = null;
+			// Clearing the cost centre means its next read reloads it from the session's
+			// CStredisko_id.
+			Stredisko = null;
+            cUcetniRok_id = (DBGuid)(string)null;
+		}
+
+		public static void ObnovSiObdobi()
+		{
+			if (JePrihlasen())
+			{
+				cPKObdobi co = cPKObdobiSingl_Proxy.SoucasneObdobi(CYVETOFramework.Session.Current.ID, Pokladna.ID);
+
+				// A null result keeps the previous period instead of clearing it.
+				if (co != null) Obdobi = co;
+
+			}
+		}
+
+
+		/// <summary>
+		/// Background attribute - could be static nullable object...
+		/// </summary>
+		public static cPKPokladna Pokladna
+		{
+			// Each session keeps its own value in the session StaticStack under the full member
+			// name. It reads as null until set.
+			get
+			{
+				var mujObj = default(cPKPokladna);
+
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"] != null)
+					mujObj = (cPKPokladna)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"];
+
+				return mujObj;
+			}
+
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"] = value;
+			}
+		}
+      
+			
+		/// <summary>
+		/// Denotes whether it is adocument taxable or not
+		/// </summary>
+		public static bool IsDanovyDoklad
+		{
+			// Unlike the StaticStack members, this value and PrijemVydej are plain static fields,
+			// so every session in the process shares them.
+			get 
+			{
+				return isDanovyDoklad;
+			}
+
+			set
+			{
+				isDanovyDoklad = value;
+			}
+		}
+
+		/// <summary>
+		/// Denotes whether it is an document income or outcome
+		/// </summary>
+		public static PKAktualniPristup.PrijemVydejEnum PrijemVydej
+		{
+			get
+			{
+				return prijemVydej;
+			}
+
+			set
+			{
+				prijemVydej = value;
+			}
+		}
+
+
+
+		/// <summary>
+		/// Background attribut - could be static nullable object...
+		/// </summary>
+		public static cPKStavZpracovani StavZpracovani
+		{
+			get
+			{
+                var mujObj = default(cPKStavZpracovani);
+
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"] != null)
+					mujObj = (cPKStavZpracovani)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"];
+
+				return mujObj;
+			}
+
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"] = value;
+			}
+		}
+
+		/// <summary>
+		/// Background attribute - could be static nullable object...
+		/// </summary>
+		public static cStredisko Stredisko
+		{
+			get
+			{
+				var mujObj = default(cStredisko);
+
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] != null)
+					mujObj = (cStredisko)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"];
+
+				// When nothing is cached, the cost centre is loaded from the session's
+				// CStredisko_id and stored. Later reads then skip the load.
+				if (mujObj == null)
+				{
+					cStredisko st = new cStredisko(CYVETOFramework.Session.Current.ID);
+					mujObj = (cStredisko)st.ClientLoad(CYVETOFramework.Session.Current.CStredisko_id.ToString());
+                    
+                    if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] == null)
+					    Stredisko = mujObj;
+				}
+
+				return mujObj;
+			}
+
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] = value;
+			}
+		}
+
+		/// <summary>
+		/// Background attribut - could be static nullable variable...
+		/// </summary>
+		public static cPKObdobi Obdobi
+		{
+			get
+			{
+				cPKObdobi idObdobi = null;
+
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Obdobi"] != null)
+					idObdobi = (cPKObdobi)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Obdobi"];
+
+				return idObdobi;
+			}
+
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Obdobi"] = value;
+			}
+		}
+
+		/// <summary>
+		/// Background attribut - could be static nullable list of strings...
+		/// </summary>
+		public static string[] SeznamIDDruhuDokladu
+		{
+			get
+			{
+				string[] ids = null;
+
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.SeznamIDDruhuDokladu"] != null)
+					ids = (string[])CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.SeznamIDDruhuDokladu"];
+
+				return ids;
+			}
+
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.SeznamIDDruhuDokladu"] = value;
+			}
+		}
+
+		/// <summary>
+		/// Background atribute denotes whether cash amound lower than zero
+		/// </summary>
+		public static decimal PenezNaKase
+		{
+			get
+			{
+				// Returns -1 until InfoText has stored the register's total at least once.
+				decimal penezNaKase = (decimal)(-1);
+
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.PenezNaKase"] != null)
+					penezNaKase = (decimal)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.PenezNaKase"];
+
+				return penezNaKase;
+			}
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.PenezNaKase"] = value;
+			}
+		}
+
+
+		/// <summary>
+		/// Text about actual state of user
+		/// </summary>
+		public static string[] InfoText
+		{
+			get 
+			{
+				// The four lines map by index to info bar positions 0 to 3 in
+				// RefreshStatusBarVAgendach.
+				var radky = new string[]{ "Aktuální pokladna: ",
+                                          "Stav přihlášení: ",
+                                          "Období: ",                                          
+                                          "Středisko: " };
+
+				if (Pokladna != null)
+				{
+					// GetPoklInfo must return at least one row, because only row 0 is read.
+					DataTable sumyPokladny = cPKPokladnaSingl_Proxy.GetPoklInfo(Pokladna.ID, Pokladna.SessionId);
+
+					var sumaCelkem = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaCelkem"]);
+					var sumaZaknihovano = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaZaknihovano"]);
+
+
+					var sumaCelkemCM = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaCelkemCM"]);
+					var sumaZaknihovanoCM = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaZaknihovanoCM"]);
+
+					PenezNaKase = sumaCelkem;
+
+					radky[0] += Pokladna.KodPokladny + ", " +  Pokladna.PopisPokladny;
+					// StavZpracovani must be set whenever Pokladna is set, otherwise this line
+					// throws.
+					radky[1] += StavZpracovani.Stav;
+
+					if (Obdobi != null)
+					{
+						radky[2] += Obdobi.Obdobi;
+					}
+					else
+					{
+						radky[2] += "Nenalezeno";
+					}
+
+					radky[3] += Stredisko.Cislo;
+				}
+				else
+				{
+					radky[0] += "Uživatel není přihlášen k žádné pokladně.";
+				}
+				return radky;
+			}
+		}
+
+
+		/// <summary>
+		/// Text about actual state of user
+		/// </summary>
+		public static string[] InfoTextDoGridu
+		{
+			get
+			{
+				var radky = new string[]{ Helpdesk.cWritening.FindWriteningByString("TXTSYE061958"),
+                                          Helpdesk.cWritening.FindWriteningByString("TXTSYE061960")};
+
+				if (Pokladna != null)
+				{
+					DataTable sumyPokladny = cPKPokladnaSingl_Proxy.GetPoklInfo(Pokladna.ID, Pokladna.SessionId);
+
+					var sumaCelkem = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaCelkem"]);
+					var sumaZaknihovano = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaZaknihovano"]);
+
+                    var sumaCelkemCM = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaCelkemCM"]);
+					var sumaZaknihovanoCM = Convert.ToDecimal(sumyPokladny.Rows[0]["sumaZaknihovanoCM"]);
+
+					// A foreign-currency register shows the CM sums followed by the currency code.
+					// A home-currency register shows the plain sums without a code. "N2" gives two
+					// decimals with culture-dependent grouping, e.g. 1234.5 becomes "1,234.50" in
+					// an English culture.
+					if (Pokladna.CMena_id != Enviroment.GetCDomaciMena_id(CYVETOFramework.Session.Current.ID))
+					{
+						var mena = new GlobalniCiselniky.cMena(CYVETOFramework.Session.Current.ID);
+							  mena = (cMena)mena.ClientLoad(Pokladna.CMena_id.ToString());
+						
+						radky[0] += sumaCelkemCM.ToString("N2") + " " + mena.Kod;
+						radky[1] += sumaZaknihovanoCM.ToString("N2") + " " + mena.Kod;
+					}
+					else
+					{
+						radky[0] += sumaCelkem.ToString("N2");
+						radky[1] += sumaZaknihovano.ToString("N2");
+					}
+				}
+				else
+				{
+					radky[0] += "Uživatel není přihlášen k žádné pokladně.";
+				}
+				return radky;
+			}
+		}
+
+
+
+		static private System.Collections.Hashtable otevreneAgendy
+		{
+			get
+			{
+				Hashtable otvAg = null;
+
+				// The table is created on first read, so this getter never returns null.
+				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] == null)
+						CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] = new Hashtable();
+
+                otvAg = (Hashtable)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"];
+
+				return otvAg;
+			}
+
+			set
+			{
+				CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] = value; 
+			}
+		}
+
+		public static void PridejZavislostNaAgende(IDefiniceAgendy agenda)
+		{
+			// Keyed by agenda.ID, so registering the same agenda twice keeps only the first
+			// instance.
+			if (otevreneAgendy[agenda.ID] == null) otevreneAgendy.Add(agenda.ID, agenda);
+
+		}
+
+		public static void UberZavislostNaAgende(IDefiniceAgendy agenda)
+		{
+			if (otevreneAgendy[agenda.ID] != null)
+				otevreneAgendy.Remove(agenda.ID);
+		}
+
+		public static IDefiniceAgendy[] SeznamZavislosti()
+		{
+			IDefiniceAgendy[] vysledek = null;
+			
+			if (otevreneAgendy.Count > 0)
+			{
+				// The array's runtime type is PraAgenda[]. Storing a registered agenda of any
+				// other IDefiniceAgendy type here throws ArrayTypeMismatchException.
+				vysledek = new PraAgenda[otevreneAgendy.Count];
+
+				System.Collections.IDictionaryEnumerator enu = otevreneAgendy.GetEnumerator();
+
+				int index = 0;
+				while (enu.MoveNext())
+					vysledek[index++] = (IDefiniceAgendy)enu.Value;
+			}
+
+			// Returns null rather than an empty array when nothing is registered, and callers test
+			// for null.
+			return vysledek;
+		}
+
+		/// <summary>
+		/// Refreshes the info bar texts in the given agenda and in all dependent agendas
+		/// </summary>
+		public static void RefreshStatusBarVAgendach(PraAgenda agenda)
+		{
+			// Both text sets are built once up front and reused for every agenda. Each call still
+			// queries GetPoklInfo twice.
+			string[] statusBar = InfoText;
+			string[] statusBarDoGridu = InfoTextDoGridu;
+
+            if (agenda != null)
+			{
+				// The given agenda receives only the info bar lines. The grid lines go only to
+				// registered agendas whose Seznam is an AvSeznamSCudly.
+				for (int i = 0; i < statusBar.Length; i++)
+					agenda.SetInfoBarText(i, statusBar[i]);
+			}
+			
+			IDefiniceAgendy[] ostatniAgendy = SeznamZavislosti();
+
+			if (ostatniAgendy != null)
+			{
+				for (int j = 0; j < ostatniAgendy.Length; j++)
+				{
+					for (int i = 0; i < statusBar.Length; i++)
+						((PraAgenda)ostatniAgendy[j]).SetInfoBarText(i, statusBar[i]);
+
+					for (int i = 0; i < statusBarDoGridu .Length; i++)
+						if (((PraAgenda)ostatniAgendy[j]).Seznam is WinControls.Agendy.AvSeznamSCudly)
+							((WinControls.Agendy.AvSeznamSCudly)((PraAgenda)ostatniAgendy[j]).Seznam).SetInfoBarText(i, statusBarDoGridu[i]);
+				}
+			}
+		}
+
+		public enum PrijemVydejEnum { Prijem, Vydej }
+       
+        private static bool isDanovyDoklad = false;
+		private static PKAktualniPristup.PrijemVydejEnum prijemVydej = PKAktualniPristup.PrijemVydejEnum.Prijem;
+	}
+}

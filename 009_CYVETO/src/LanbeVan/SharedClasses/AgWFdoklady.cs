@@ -1,0 +1,17 @@
+using CYVETO.CYVETOFramework;
+using CYVETO.Tools;
+
+namespace CYVETO.LanbeVan.SharedClasses
+{
+    public class AgWFdoklady
+    {
+        /// <summary>
+        /// The two variants of the workflow documents agenda.
+        /// </summary>
+        public enum TypAgendy
+        {
+            MojeWFDoklady,
+            WFDoklady
+        }
+    }
+}

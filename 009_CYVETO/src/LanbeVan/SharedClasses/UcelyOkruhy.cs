@@ -1,0 +1,729 @@
+#pragma warning disable 1591, 1592
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using CYVETO.WinControls.Basic;
+using CYVETO.LanbeVan.PodvojneUcetnictvi;
+using CYVETO.WinControls.Custom;
+using CYVETO.CYVETOFramework;
+using System.Collections;
+using CYVETO.CYVETOFramework.Interfaces;
+
+namespace CYVETO.LanbeVan.SharedClasses {
+
+	public partial class UcelyOkruhy : AvUserControl {
+		public delegate void CiselnikKeyChangeEventHandler(object sender, string newKey);
+		CiselnikKeyChangeEventHandler gh;
+        private bool jsemVCyklu = false;
+		private bool novyRadek;
+		private bool modPU;
+
+
+        private bool zdrojeDleOperace = false;
+        private bool okruhyDleOperace = false;
+        private bool programyDleOperace = false;
+        private bool akceDleOperace = false;
+        private bool opis = false;
+		public bool nacitamRadek = false;
+		private cUcOperace operace;
+        private bool editUdajePravomoce = true;
+        private bool semVDetailu = false;
+
+		public UcelyOkruhy() {
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+            
+            // Active records only are offered by default. SetAktual(false) also includes inactive
+            // ones.
+            SetAktual(true);
+
+            // "Z" and "P" set which of the two row-code lists each control shows, source or
+            // demand.
+            cisKodRadkuISPZdroj.Charakter = "Z";
+            cisKodRadkuISPPotreba.Charakter = "P";
+			((AvCiselnik)cisAkceISP).WHEre = "typ in ('R','E')";
+			// A fresh id keeps the demand row codes separate until a real action id replaces it.
+			cisKodRadkuISPPotreba.Akce_id = System.Guid.NewGuid().ToString(); //id pro rezervaci akce vydajoveho rad
+
+		}
+
+
+		public bool NovyRadek {
+			get {return novyRadek;}
+			set {novyRadek = value; }
+		}
+
+
+		public bool ModPU {
+			get {return modPU;}
+			set {modPU = value;}
+		}
+
+
+		public bool Opis {
+			set {opis = value;}
+		}
+
+        /// <summary>
+        /// Subscription uses a compare-and-swap loop, so concurrent add or remove calls retry until
+        /// no other thread has replaced gh in between, and no handler is lost.
+        /// </summary>
+        public event CiselnikKeyChangeEventHandler CisUcel_AfterKeyChangeEvent {
+			add {
+				CiselnikKeyChangeEventHandler prev;
+				CiselnikKeyChangeEventHandler tmp = gh;
+				do {
+					prev = tmp;
+					CiselnikKeyChangeEventHandler next = (CiselnikKeyChangeEventHandler) Delegate.Combine(prev, value);
+					tmp = System.Threading.Interlocked.CompareExchange(ref gh, next, prev);
+				} while (tmp != prev);
+			}
+			remove {
+				CiselnikKeyChangeEventHandler prev;
+				CiselnikKeyChangeEventHandler tmp = gh;
+				do {
+					prev = tmp;
+					CiselnikKeyChangeEventHandler next = (CiselnikKeyChangeEventHandler) Delegate.Remove(prev, value);
+					tmp = System.Threading.Interlocked.CompareExchange(ref gh, next, prev);
+				} while (tmp != prev);
+			}
+		}
+
+
+        public void SetAktual(bool jak) 
+		{
+            //boolean pro naplneni ciselniku vsemi platnymi a neplatnymi zaznamy
+            ((AvCiselnik)ciselnikBlokAOkruh1).Aktual        = jak;
+            ((AvCiselnik)ciselnikProgramISP1).Aktual        = jak;
+            ((AvCiselnik)ciselnikZdrojRozpoctu1).Aktual     = jak;
+
+            ((AvCiselnik)cisKodRadkuISPPotreba).Aktual      = jak;
+            ((AvCiselnik)cisKodRadkuISPZdroj).Aktual        = jak;
+            ((AvCiselnik)cisUcel).Aktual                    = jak;
+		}
+
+		public string GuidProPrava_CisAkceISP {
+			set {((AvCiselnik)cisAkceISP).GuidProPravo = value;}
+		}
+
+		public string GuidProPrava_CiselnikBlokAOkruh1 {
+			set {((AvCiselnik)ciselnikBlokAOkruh1).GuidProPravo = value;}
+		}
+
+		public string GuidProPrava_CiselnikProgramISP1 {
+			set {((AvCiselnik)ciselnikProgramISP1).GuidProPravo = value;}
+		}
+
+		public string GuidProPrava_CiselnikZdrojRozpoctu1 {
+			set {((AvCiselnik)ciselnikZdrojRozpoctu1).GuidProPravo = value;}
+		}
+
+		public string GuidProPrava_CisKodRadkuISPPotreba {
+			set {((AvCiselnik)cisKodRadkuISPPotreba).GuidProPravo = value;}
+		}
+
+		public string GuidProPrava_CisKodRadkuISPZdroj {
+			set {((AvCiselnik)cisKodRadkuISPZdroj).GuidProPravo = value;}
+		}
+
+		public string GuidProPrava_CisUcel {
+			set {((AvCiselnik)cisUcel).GuidProPravo = value;}
+		}
+
+		public string CisAkceISP_Key {
+			get { return ((AvCiselnik)cisAkceISP).Key; }
+			set { ((AvCiselnik)cisAkceISP).Key = value; }
+		}
+		public string CisAkceISP_Display {
+			get { return ((AvCiselnik)cisAkceISP).Display; }
+			set { ((AvCiselnik)cisAkceISP).Display = value; }
+		}
+
+		public string CiselnikBlokAOkruh1_Key {
+			get { return ((AvCiselnik)ciselnikBlokAOkruh1).Key; }
+			set { ((AvCiselnik)ciselnikBlokAOkruh1).Key = value; }
+		}
+		public string CiselnikBlokAOkruh1_Display {
+			get { return ((AvCiselnik)ciselnikBlokAOkruh1).Display; }
+			set { ((AvCiselnik)ciselnikBlokAOkruh1).Display = value; }
+		}
+
+		public string CiselnikProgramISP1_Key {
+			get { return ((AvCiselnik)ciselnikProgramISP1).Key; }
+			set { ((AvCiselnik)ciselnikProgramISP1).Key = value; }
+		}
+		public string CiselnikProgramISP1_Display {
+			get { return ((AvCiselnik)ciselnikProgramISP1).Display; }
+			set { ((AvCiselnik)ciselnikProgramISP1).Display = value; }
+		}
+
+		public string CiselnikZdrojRozpoctu1_Key {
+			get { return ((AvCiselnik)ciselnikZdrojRozpoctu1).Key; }
+			set { ((AvCiselnik)ciselnikZdrojRozpoctu1).Key = value; }
+		}
+		public string CiselnikZdrojRozpoctu1_Display {
+			get { return ((AvCiselnik)ciselnikZdrojRozpoctu1).Display; }
+			set { ((AvCiselnik)ciselnikZdrojRozpoctu1).Display = value; }
+		}
+
+		public string CisKodRadkuISPPotreba_Key {
+			get { return ((AvCiselnik)cisKodRadkuISPPotreba).Key; }
+			set { ((AvCiselnik)cisKodRadkuISPPotreba).Key = value; }
+		}
+		public string CisKodRadkuISPPotreba_Display {
+			get { return ((AvCiselnik)cisKodRadkuISPPotreba).Display; }
+			set { ((AvCiselnik)cisKodRadkuISPPotreba).Display = value; }
+		}
+
+		public string CisKodRadkuISPZdroj_Key {
+			get { return ((AvCiselnik)cisKodRadkuISPZdroj).Key; }
+			set { ((AvCiselnik)cisKodRadkuISPZdroj).Key = value; }
+		}
+
+		public string CisUcel_Key {
+			get { return ((AvCiselnik)cisUcel).Key; }
+			set { ((AvCiselnik)cisUcel).Key = value; }
+		}
+		public string CisUcel_Display {
+			get { return ((AvCiselnik)cisUcel).Display; }
+			set { ((AvCiselnik)cisUcel).Display = value; }
+		}
+
+        #region metody pro povinnosti a pristup
+
+        /// <summary>
+        /// Nastaveni parametrů controlu pro práci s aktuální operací
+        /// </summary>
+        /// <param name="_operace"></param>
+		public void SetOperace(cUcOperace _operace) {
+			// The order matters. Access and requirements must be set before SetEmptyDisabledCis,
+			// and the lists below test Enabled, so they must run after access is decided.
+			this.operace = _operace;
+
+            SpolecneDokladoveKontroly.SetUcel(cisUcel,operace, novyRadek);
+
+			setPristup(); //rozhoduje jestli ciselnik aktivni
+			setPovinne();
+			SetEmptyDisabledCis();
+
+			//je-li operace vazana na zdroj u jednotlivych radku - nastavuj nabidku a vychozi zdroj pouze z teto vazby
+			if(!String.IsNullOrEmpty(operace.ID)) {
+				Hashtable param = new Hashtable();
+				param.Add("cUcOperace_id",operace.ID);
+
+				DataTable tmp = null;
+
+                //načteme zdroj z dd v operaci
+				tmp = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikZdrojOperace", operace.SessionId, null, param);
+				// Rows found means the operation restricts the sources. Otherwise the full list is
+				// reloaded only when the previous operation had restricted it, because the control
+				// already holds the full list in the other case.
+				if(tmp.Rows.Count > 0) {
+					zdrojeDleOperace = true;
+					((AvCiselnik)ciselnikZdrojRozpoctu1).LoadSeznam(tmp);
+				} else {
+					if(zdrojeDleOperace) {
+						zdrojeDleOperace = false;
+						((AvCiselnik)ciselnikZdrojRozpoctu1).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("_kodyZdroj",operace.SessionId));
+					}
+				}
+				// While a stored row is being loaded, defaults are skipped so they do not
+				// overwrite the saved values.
+				if(((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled && !nacitamRadek) {
+					if(zdrojeDleOperace)
+						ciselnikZdrojRozpoctu1.VyberPrioritZroj();
+					else
+                    //byl doplňen default z univerzální šablony, pokud nenašel jiný, tak vybereme SR jako default
+						ciselnikZdrojRozpoctu1.VyberSRDefault();
+				}
+
+
+                //načteme blok a okruh z dd v operaci
+				tmp = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikBlokAOkruhDDOperace", operace.SessionId, null, param);
+				if(tmp.Rows.Count > 0) {
+					okruhyDleOperace = true;
+					((AvCiselnik)ciselnikBlokAOkruh1).LoadSeznam(tmp);
+					((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter();
+				} else {
+					if(okruhyDleOperace) {
+						okruhyDleOperace = false;
+						((AvCiselnik)ciselnikBlokAOkruh1).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cROBlokAOkruhDD", operace.SessionId));
+					}
+					// Without operation-bound areas, the offered areas are narrowed to the chosen
+					// purpose.
+					if(!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
+						((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter()
+								+ " and cUcel_id = '" + ((AvCiselnik)cisUcel).Key + "'";
+				
+				}
+				// The default comes from the operation's priority when the list is bound to the
+				// operation. Otherwise it is the area stored on the chosen purpose's row.
+				if(((AvCiselnik)ciselnikBlokAOkruh1).Enabled && !nacitamRadek) {
+					if(okruhyDleOperace) {
+						ciselnikBlokAOkruh1.VyberPrioritZroj();
+					} else if (!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
+                        ((AvCiselnik)ciselnikBlokAOkruh1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_kodyBlokOkruh_id"].ToString(); //default z uctu
+				}
+
+
+
+                //načteme program-podprogram z dd v operaci
+				tmp = cBaseDataCommunication.VratTabulkuZSQL("CiselnikProgramPodprogramOperace", operace.SessionId, null, param);
+				if(tmp.Rows.Count > 0) {
+					programyDleOperace = true;
+					((AvCiselnik)ciselnikProgramISP1).LoadSeznam(tmp);
+					((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter();
+				} else {
+					if(programyDleOperace) {
+						programyDleOperace = false;
+						((AvCiselnik)ciselnikProgramISP1).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("_prgKodyProgramPodprogram", operace.SessionId));
+					}
+					// Subprogrammes are narrowed to the chosen area. The data view may not be
+					// loaded yet, hence the null check.
+					if(!String.IsNullOrEmpty(((AvCiselnik)ciselnikBlokAOkruh1).Key))
+						if(((AvCiselnik)ciselnikProgramISP1).CurrentDataView != null)
+                            ((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter()
+								+ " and kodyBlokOkruh_id = '" + ((AvCiselnik)ciselnikBlokAOkruh1).Key + "'";
+				}
+
+
+                //načteme akci z dd v operaci
+				tmp = cBaseDataCommunication.VratTabulkuZSQL("CiselnikAkceISPOperace", operace.SessionId, null, param);
+				if(tmp.Rows.Count > 0) {
+					akceDleOperace = true;
+					((AvCiselnik)cisAkceISP).LoadSeznam(tmp);
+				} else {
+					if(akceDleOperace) {
+						akceDleOperace = false;
+						((AvCiselnik)cisAkceISP).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cCiselnikAkceISP", operace.SessionId));
+					}
+				}
+				// This test does not check nacitamRadek, so a row being loaded with a purpose
+				// still takes the subprogramme from that purpose.
+				if(((AvCiselnik)ciselnikProgramISP1).Enabled) {
+					if(programyDleOperace && !nacitamRadek) {
+						//vybere se priorita z DD pokud existuje
+						ciselnikProgramISP1.VyberPrioritProgram();
+					} else if (!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
+                        ((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_prgKodyProgramPodprogram_id"].ToString();
+				}
+
+				if(((AvCiselnik)cisAkceISP).Enabled) {
+					// Actions are limited to the chosen subprogramme. With no subprogramme, the
+					// action is cleared, and with operation-bound actions a priority action is
+					// picked and its subprogramme is filled back in.
+					if(!String.IsNullOrEmpty(((AvCiselnik)ciselnikProgramISP1).Key)) {
+                        ((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = "prgKodyProgramPodprogram_id = '"
+							+ ((AvCiselnik)ciselnikProgramISP1).Key + "'";
+
+						// vybere se priorita z DD pokud existuje
+						if (akceDleOperace && !nacitamRadek) cisAkceISP.VyberPrioritAkci(((AvCiselnik)ciselnikProgramISP1).Key);
+					} else {
+						((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = ((AvCiselnik)cisAkceISP).VratRowFilter();
+                        ((AvCiselnik)cisAkceISP).Key = null;
+						//vybere se akce a doplni se k ni podprogram
+						if(akceDleOperace && !nacitamRadek) {
+							//vybere se priorita z DD pokud existuje
+							cisAkceISP.VyberPrioritAkci(((AvCiselnik)ciselnikProgramISP1).Key);
+							((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisAkceISP).CurrentDataRow["prgKodyProgramPodprogram_id"].ToString();
+						}
+					}
+				}
+
+			}
+
+		}
+
+
+		private void setPristup() {
+			// The purpose field is available only when the operation has a debit or credit
+			// account, the user may edit, and the operation's purpose setting is not "N".
+			if(!operace.CUcetMD_id.IsNull || !operace.CUcetD_id.IsNull) {
+                ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce /*kvuli knize faktur mod*/ &&
+                                                    operace.Ucel.ToString() != "N";
+                SetEnablePovinneISP();
+			} else {
+                ((AvCiselnik)cisUcel).Enabled = false;
+			}
+		}
+
+		/// <summary>
+		/// Unlike setPristup, this public overload does not re-evaluate the ISPROFIN fields.
+		/// </summary>
+		public void SetPristup(cUcOperace operace) {
+			if(!operace.CUcetMD_id.IsNull || !operace.CUcetD_id.IsNull) {
+                ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce /*kvuli knize faktur mod*/ &&
+                                                    operace.Ucel.ToString() != "N";
+			} else {
+                ((AvCiselnik)cisUcel).Enabled = false;
+			}
+		}
+
+
+
+        /// <summary>
+        /// Disabled fields must not keep values. The purpose keeps its value while a row is
+        /// loading, so the stored key survives until access is settled.
+        /// </summary>
+        public void SetEmptyDisabledCis() {
+            if(!((AvCiselnik)cisUcel).Enabled && !nacitamRadek) 
+                ((AvCiselnik)cisUcel).Key = "";
+            if(!((AvCiselnik)cisAkceISP).Enabled) 
+                ((AvCiselnik)cisAkceISP).Key = "";
+            if(!((AvCiselnik)cisKodRadkuISPZdroj).Enabled) 
+                ((AvCiselnik)cisKodRadkuISPZdroj).Key = "";
+            if(!((AvCiselnik)cisKodRadkuISPPotreba).Enabled) 
+                ((AvCiselnik)cisKodRadkuISPPotreba).Key = "";
+            if(!((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled) 
+                ((AvCiselnik)ciselnikZdrojRozpoctu1).Key = "";
+            if(!((AvCiselnik)ciselnikBlokAOkruh1).Enabled) 
+                ((AvCiselnik)ciselnikBlokAOkruh1).Key = "";
+            if(!((AvCiselnik)ciselnikProgramISP1).Enabled) 
+                ((AvCiselnik)ciselnikProgramISP1).Key = "";
+        }
+
+        public void ResetValues() {
+			// Disabling first makes SetEmptyDisabledCis clear every field that disableAll does not
+			// clear itself.
+			disableAll();
+			SetEmptyDisabledCis();
+		}
+
+
+
+        /// <summary>
+        /// vsechno povinnosti na false
+        /// </summary>
+        private void setDefaultPovinnostVolna() {
+            ((AvCiselnik)cisUcel).Povinne = false;
+            ((AvCiselnik)cisAkceISP).Povinne = false;
+            ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = false;
+            ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = false;
+		}
+
+
+		private void setPovinne() {
+			// "A" means the purpose is required. Without any account, every requirement is lifted.
+			if(!operace.CUcetMD_id.IsNull || !operace.CUcetD_id.IsNull) {
+                ((AvCiselnik)cisUcel).Povinne = operace.Ucel.ToString() == "A";
+			} else {
+				//obe dve strany volne - povinnost bude skryta na frm.
+				setDefaultPovinnostVolna();
+			}
+		}
+
+        private void setDefaultEnable() {
+            ((AvCiselnik)cisUcel).Enabled = false;
+		}
+
+
+        public void SetDefaultPovinne() {
+            ((AvCiselnik)cisUcel).Povinne = false;
+        }
+
+
+        public bool EditUdajePravomoce {
+            get { return editUdajePravomoce; }
+            set {
+                // A missing right can only switch fields off. Granting the right does not
+                // re-enable anything, because each field is ANDed with its current state.
+                editUdajePravomoce = value;
+                ((AvCiselnik)cisUcel).Enabled                   = editUdajePravomoce && ((AvCiselnik)cisUcel).Enabled;
+
+                ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled    = editUdajePravomoce && ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled;
+                ((AvCiselnik)ciselnikBlokAOkruh1).Enabled       = editUdajePravomoce && ((AvCiselnik)ciselnikBlokAOkruh1).Enabled;
+                ((AvCiselnik)ciselnikProgramISP1).Enabled       = editUdajePravomoce && ((AvCiselnik)ciselnikProgramISP1).Enabled;
+                ((AvCiselnik)cisAkceISP).Enabled                = editUdajePravomoce && ((AvCiselnik)cisAkceISP).Enabled;
+            }
+        }
+
+
+		private void refreshButtonUcel_Click(object sender, EventArgs e) {
+            SpolecneDokladoveKontroly.SetUcel(cisUcel, operace, novyRadek);
+		}
+
+
+		private void prenactiCiselnik(string kerej, string where) {
+			switch(kerej) {
+				case "cCiselnikUcel":
+                    ((AvCiselnik)cisUcel).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL(null, "cCiselnikUcel", Session.Current.ID, where, null, false));
+				break;
+
+			}
+		}
+
+
+        public bool SemVDetailu {
+            get { return semVDetailu; }
+            set { semVDetailu = value; }
+        }
+
+
+        private void cisUcel_EnabledChanged(object sender, EventArgs e) {
+            // Disabling the purpose clears its key, except in detail mode, where the shown value
+            // must stay.
+            if(!((AvCiselnik)cisUcel).Enabled && !semVDetailu) ((AvCiselnik)cisUcel).Key = "";
+        }
+
+
+        /// <summary>
+        /// The account decides availability. The field is required when either the account or the
+        /// operation says "A", and it is never required when no operation is set.
+        /// </summary>
+        public void NastavCharDleUctu(cUcet ucet) {
+            ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce && ucet.Ucel.ToString() != "N";
+            if(operace != null)
+                ((AvCiselnik)cisUcel).Povinne = ucet.Ucel.ToString() == "A" || operace.Ucel.ToString() == "A";
+    }
+
+		public void NastavCharDleUctu(cUcet ucet1, cUcet ucet2) {
+            // With only one account given, the single-account rule applies. With neither account,
+            // nothing changes.
+            if ((ucet1 != null) && (ucet2 != null)) {
+                ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce && VyberLepsi(ucet1.Ucel.ToString(), ucet2.Ucel.ToString()) != "N";
+                if(operace != null)
+                    ((AvCiselnik)cisUcel).Povinne = VyberLepsi(ucet1.Ucel.ToString(), ucet2.Ucel.ToString()) == "A" || operace.Ucel.ToString() == "A";
+            } else {
+                cUcet ucet = ucet1;
+                if (ucet1 == null) ucet = ucet2;
+                if (ucet != null) NastavCharDleUctu(ucet);
+            }
+		}
+
+
+        /// <summary>
+        /// Merges two purpose settings, letting "A" outrank "M" and "M" outrank "N". For example,
+        /// ("A","M") gives "A", ("M","N") gives "M", and ("N","M") gives "M". Any other value of
+        /// novy is returned unchanged, and novy "N" always keeps stary, whatever it is.
+        /// </summary>
+        public static string VyberLepsi(string stary, string novy) {
+            if (novy == "A") {
+                return novy;
+            } else if (novy == "N") {
+                return stary;
+            } else if (novy == "M" && stary == "A") {
+                return stary;
+            } else {
+                return novy;
+            }
+        }
+
+
+        private void cisUcel_AfterKeyChangeEvent(object sender, string newKey) {
+            // Changing the purpose re-derives the area and subprogramme defaults from it, unless
+            // the lists are bound to the operation or a row is loading.
+            if (!readOnly) {
+                if (newKey != null) {
+                    if (okruhyDleOperace) {
+                        if (!nacitamRadek) ciselnikBlokAOkruh1.VyberPrioritZroj();
+                    } else {
+                        ((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter() + " and cUcel_id = '" + newKey + "'";
+                        //čtení nového učtu změní default okruh pro účel vždy podle účtu
+                        if (!nacitamRadek) ((AvCiselnik)ciselnikBlokAOkruh1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_kodyBlokOkruh_id"].ToString();
+                    }
+
+                    if (!nacitamRadek) {
+                        if (programyDleOperace) ciselnikProgramISP1.VyberPrioritProgram();
+                        else ((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_prgKodyProgramPodprogram_id"].ToString(); //default z uctu
+                    }
+
+                }
+                // External subscribers are notified before the ISPROFIN fields are re-evaluated.
+                if (gh != null)
+					gh(sender, newKey);
+				SetEnablePovinneISP();
+			}
+		}
+
+        #endregion
+
+
+
+        #region isp povinnost
+		public void SetEnablePovinneISP() {
+            // Every ISPROFIN field depends on a purpose key and an operation. Without them,
+            // everything except the purpose in modPU mode is disabled and cleared.
+            if (((AvCiselnik)cisUcel).Key != null && operace != null) {
+                ((AvCiselnik)cisAkceISP).Enabled = editUdajePravomoce && (operace.AkceIsprofin.ToString() != "N");
+                ((AvCiselnik)cisAkceISP).Povinne = (operace.AkceIsprofin.ToString() == "A");
+
+				//zdroj a okruh jsou vzdy povinne
+                ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled = editUdajePravomoce;
+                ((AvCiselnik)ciselnikZdrojRozpoctu1).Povinne = true;
+
+                ((AvCiselnik)ciselnikBlokAOkruh1).Enabled = editUdajePravomoce;
+                ((AvCiselnik)ciselnikBlokAOkruh1).Povinne = true;
+
+                // Row codes apply only once an action is chosen. Their enabled state does not
+                // check the edit right.
+                if(((AvCiselnik)cisAkceISP).Key != null) {
+                    ((AvCiselnik)cisKodRadkuISPZdroj).Enabled = (operace.KodRadkuIsprofin.ToString() != "N");
+                    ((AvCiselnik)cisKodRadkuISPPotreba).Enabled = (operace.KodRadkuIsprofin.ToString() != "N");
+                    ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = (operace.KodRadkuIsprofin.ToString() == "A");
+                    ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = (operace.KodRadkuIsprofin.ToString() == "A");
+				} else {
+                    ((AvCiselnik)cisKodRadkuISPZdroj).Enabled = false;
+                    ((AvCiselnik)cisKodRadkuISPPotreba).Enabled = false;
+                    ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = false;
+                    ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = false;
+				}
+
+                ((AvCiselnik)ciselnikProgramISP1).Enabled = editUdajePravomoce && ((AvCiselnik)ciselnikBlokAOkruh1).Key != null && (operace.Program.ToString() != "N");
+                ((AvCiselnik)ciselnikProgramISP1).Povinne = ((AvCiselnik)ciselnikBlokAOkruh1).Key != null && (operace.Program.ToString() == "A");
+			} else {
+				disableAll();
+			}
+            SetEmptyDisabledCis();
+		}
+
+		private void disableAll() {
+			// In modPU mode the purpose is kept, so it can still be edited when everything else is
+			// reset.
+			if(!modPU) {
+                ((AvCiselnik)cisUcel).Enabled = false;
+                ((AvCiselnik)cisUcel).Key = "";
+			}
+            
+            ((AvCiselnik)ciselnikProgramISP1).Enabled = false;
+            ((AvCiselnik)ciselnikProgramISP1).Povinne = false;
+
+            ((AvCiselnik)cisAkceISP).Enabled = false;
+            ((AvCiselnik)cisKodRadkuISPZdroj).Enabled = false;
+            ((AvCiselnik)cisKodRadkuISPPotreba).Enabled = false;
+
+            ((AvCiselnik)cisAkceISP).Key = null;
+            ((AvCiselnik)cisKodRadkuISPZdroj).Key = null;
+            ((AvCiselnik)cisKodRadkuISPPotreba).Key = null;
+
+            ((AvCiselnik)cisAkceISP).Povinne = false;
+            ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = false;
+            ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = false;
+
+            ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled = false;
+            ((AvCiselnik)ciselnikZdrojRozpoctu1).Povinne = false;
+
+            ((AvCiselnik)ciselnikBlokAOkruh1).Enabled = false;
+            ((AvCiselnik)ciselnikBlokAOkruh1).Povinne = false;
+
+		}
+        #endregion
+
+
+		private void ciselnikZdrojRozpoctu1_EnabledChanged(object sender, EventArgs e) {
+			// Fills a default source each time the field becomes enabled, except while loading a
+			// row or copying, so stored values are not replaced.
+			if(((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled && !nacitamRadek && !opis) {
+				if(zdrojeDleOperace)
+                    //vybere default z DD
+					ciselnikZdrojRozpoctu1.VyberPrioritZroj();
+				else
+                    //byl doplněn default z univerzální šablony, pokud nenašel jiný, tak vybereme SR jako default
+					ciselnikZdrojRozpoctu1.VyberSRDefault();
+			}
+		}
+
+		/// <summary>
+		/// Walks up the parent chain to the first AvFormBasedOnUserControl and uses its ReadOnly
+		/// value. If there is no such ancestor, the panel counts as editable.
+		/// </summary>
+		private bool readOnly {
+			get {
+				bool ret = false;
+				AvFormBasedOnUserControl a = null;
+				for(Control c = this; c.Parent != null; c = c.Parent) {
+					if(c.Parent is AvFormBasedOnUserControl) {
+						a = (AvFormBasedOnUserControl)c.Parent;
+						break;
+					}
+				}
+				if(a != null) ret = a.ReadOnly;
+				return ret;
+			}
+		}
+
+		private void ciselnikBlokAOkruh1_AfterKeyChangeEvent(object sender, string newKey) {
+			// In modPU mode, the subprogramme access is set directly from the area, instead of
+			// re-evaluating all ISPROFIN fields. An empty area disables and clears the
+			// subprogramme.
+			if(!modPU) {
+                // SetEnablePovinneISP can clear keys through SetEmptyDisabledCis, which raises
+                // this handler again. The flag stops that nested call from re-running
+                // SetEnablePovinneISP, and the finally block restores the previous state even if
+                // it throws.
+                bool prevState = jsemVCyklu;
+                try {
+					ciselnikProgramISP1SetRowFilter(newKey);
+					if(!jsemVCyklu) {
+                        jsemVCyklu = true;
+						SetEnablePovinneISP();
+					}
+				} finally {
+                    jsemVCyklu = prevState;
+				}
+
+			} else {
+				if(!readOnly) {
+					if(newKey != null) {
+                        ((AvCiselnik)ciselnikProgramISP1).Enabled = editUdajePravomoce && operace.Program.ToString() != "N";
+                        ((AvCiselnik)ciselnikProgramISP1).Povinne = operace.Program.ToString() == "A";
+						ciselnikProgramISP1SetRowFilter(newKey);
+					} else {
+                        ((AvCiselnik)ciselnikProgramISP1).Enabled = false;
+                        ((AvCiselnik)ciselnikProgramISP1).Povinne = false;
+                        ((AvCiselnik)ciselnikProgramISP1).Key = null;
+					}
+				}
+			}
+
+		}
+
+		private void ciselnikProgramISP1_AfterKeyChangeEvent(object sender, string newKey) {
+			if(!readOnly) {
+				// Actions are filtered by subprogramme. Clearing the subprogramme also clears the
+				// action.
+				if(newKey != null) {
+                    ((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = "prgKodyProgramPodprogram_id = '" + newKey + "'";
+				} else {
+                    ((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = ((AvCiselnik)cisAkceISP).VratRowFilter();
+                    ((AvCiselnik)cisAkceISP).Key = null;
+				}
+
+				if(akceDleOperace && !nacitamRadek) cisAkceISP.VyberPrioritAkci(newKey);
+			}
+		}
+
+		private void cisAkceISP_AfterKeyChangeEvent(object sender, string newKey) {
+			if(!readOnly) {
+				// With operation-bound actions and no subprogramme yet, the subprogramme is taken
+				// from the chosen action's row. Source row codes are filtered to the action, and
+				// demand row codes are re-read for it.
+				if(newKey != null) {
+                    // jestliže se nenastavuje podprogram z DD operace nebo z aktivity, doplní se podprogram podle vybrané akce. 
+                    if(akceDleOperace && string.IsNullOrEmpty(((AvCiselnik)ciselnikProgramISP1).Key)) {
+                        ((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisAkceISP).CurrentDataRow["prgKodyProgramPodprogram_id"].ToString();
+					}
+
+                    ((AvCiselnik)cisKodRadkuISPZdroj).CurrentDataView.RowFilter = ((AvCiselnik)cisKodRadkuISPZdroj).VratRowFilter() + " AND akce_ID = '" + newKey + "'";
+					cisKodRadkuISPPotreba.Akce_id = newKey;
+                    ((AvCiselnik)cisKodRadkuISPPotreba).ReadData();
+				}
+
+				SetEnablePovinneISP();
+			}
+		}
+
+
+		private void ciselnikProgramISP1SetRowFilter(string newKey) {
+			// When the subprogrammes come from the operation, their list is left unfiltered by
+			// area.
+			if(!readOnly && newKey != null && !programyDleOperace) {
+				if(((AvCiselnik)ciselnikProgramISP1).CurrentDataView != null)
+                    ((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter()
+						+ " and kodyBlokOkruh_id = '" + newKey + "'";
+			}
+		}
+
+	}
+}
+#pragma warning restore 1591, 1592

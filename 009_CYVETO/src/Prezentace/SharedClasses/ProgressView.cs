@@ -1,0 +1,12 @@
+using System.Windows.Threading;
+using System.Data.SqlClient;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Business;
+using CYVETO.Tisk;
+
+namespace CYVETO.Prezentace.SharedClasses {
+	/// <summary>
+	/// Okno zobrazujici prubeh prunou spusteneho z avize pomoci metody InvokeMethod
+	/// </summary>
+	public class ProgressView {}
+}

@@ -1,0 +1,12 @@
+using CYVETO.Sys.XamlPrizpusobeni;
+
+namespace CYVETO.SpolCiselniky.AC
+{
+	/// <summary>
+	/// Adds only the MDA name; all configuration comes from the Gen class.
+	/// </summary>
+	[MDANameAttribute("CYVETOSpolCiselniky:CiselnikACDefinovatelnyCiselnik")]
+	public class CiselnikACDefinovatelnyCiselnik : CiselnikACDefinovatelnyCiselnikGen
+	{
+	}
+}

@@ -1,0 +1,56 @@
+using JalleLia;
+using CYVETO.Sys.XamlPrizpusobeni;
+using CYVETO.WinControls.Custom;
+using CYVETO.WinControls.Interfaces;
+using CYVETO.WPFControls.InputControls.RelationInputControls.Controls.Popups;
+
+namespace CYVETO.SpolCiselniky.AC
+{
+    /// <summary>
+    /// Gen číselníku Číselník kategorií kalkulačních druhů pohybů
+    /// </summary>
+    public class CiselnikACKategorieDruhPohybuGen : AvCiselnik, AvICiselnik
+    {
+        /// <summary>
+        /// T
+        /// </summary>
+        /// <param name="_povoleneOperatory">povolene operatory.</param>
+        /// <param name="_prednastavitOperator">filtr.</param>
+        /// <param name="_hodnotaKPredvyplnen">Hodnota k předvyplnění</param>
+        public CiselnikACKategorieDruhPohybuGen(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplnen) : base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
+        {
+        }
+
+        /// <summary>
+        /// Parameterless constructor for framework creation; configuration is in InitializeFromMDA.
+        /// </summary>
+        public CiselnikACKategorieDruhPohybuGen()
+        {
+        }
+
+        /// <summary>
+        /// Voláno Frameworkem v okamžiku inicializace controlu. Uživatel tak může říct
+
+        /// </summary>
+        protected override void InitializeFromMDA()
+        {
+            // Ciselnik
+            this.KeyField = "id";
+            // Hodnotove pole
+            this.DisplayField = "kod";
+            // pridat sloupec
+            this.AddPopupColumn("kod", "Kód", 80);
+            // pridat hodnotu
+            this.DetailField = "nazev";
+            // pridat sloupec
+            this.AddPopupColumn("nazev", "Název", 80);
+            // inicializace
+            Init("cACKategorieDruhPohybu");
+        }
+    }
+    /// <summary>
+    /// Číselník <see cref="ss_AC.cACKategorieDruhPohybu"/>
+    /// </summary>
+    [MDANameAttribute("CYVETOSpolCiselniky:CiselnikACKategorieDruhPohybu")]
+    public class CiselnikACKategorieDruhPohybu : CiselnikACKategorieDruhPohybuGen { }
+}

@@ -1,0 +1,59 @@
+using CYVETO.Prizpusobeni.CYVETOAplication;
+using CYVETO.Sys.XamlPrizpusobeni;
+using CYVETO.XAMLControls.Custom;
+using JalleLia;
+
+namespace CYVETO.SpolCiselniky.AC
+{
+    /// <summary>
+    /// Gen číselníku Účtování věcného břemena
+    /// </summary>
+    public class CiselnikACVecneBremenoDruhGen : CYVETOCiselnik
+    {
+        /// <summary>
+        /// T
+        /// </summary>
+        /// <param name="_povoleneOperatory">povolene operatory.</param>
+        /// <param name="_prednastavitOperator">filtr.</param>
+        /// <param name="_hodnotaKPredvyplnen">Hodnota k předvyplnění</param>
+        public CiselnikACVecneBremenoDruhGen(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplnen) : base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
+        {
+        }
+
+        /// <summary>
+        /// Parameterless constructor for framework creation; configuration is in InitializeFromMDA.
+        /// </summary>
+        public CiselnikACVecneBremenoDruhGen()
+        {
+        }
+
+        /// <summary>
+        /// Voláno Frameworkem v okamžiku inicializace controlu. Uživatel tak může říct
+
+        /// </summary>
+        protected override void InitializeFromMDA()
+        {
+            // Ciselnik
+            this.KeyField = "id";
+            // Hodnotove pole
+            this.DisplayField = "kod";
+            // pridat sloupec
+            this.AddPopupColumn("kod", "Kód", 80);
+            // pridat hodnotu
+            this.DetailField = "popis";
+            // pridat sloupec
+            this.AddPopupColumn("popis", "Popis", 80);
+
+            // inicializace
+            this.Init("cACVecneBremenoDruh");
+
+
+        }
+
+    }
+    /// <summary>
+    /// Číselník <see cref="CiselnikACVecneBremenoDruh"/>
+    /// </summary>
+    [MDANameAttribute("CYVETOSpolCiselniky:CiselnikACVecneBremenoDruh")]
+    public class CiselnikACVecneBremenoDruh : CiselnikACVecneBremenoDruhGen { }
+}

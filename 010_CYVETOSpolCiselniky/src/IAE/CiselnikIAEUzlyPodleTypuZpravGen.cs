@@ -1,0 +1,32 @@
+using CYVETO.XAMLControls.Custom;
+
+namespace CYVETO.SpolCiselniky.IAE
+{
+  public class CiselnikIAEUzlyPodleTypuZpravGen : CYVETOCiselnik
+  {
+    public CiselnikIAEUzlyPodleTypuZpravGen(string _povoleneOperatory, string _prednastavitOperator,
+                           string _hodnotaKPredvyplnen)
+      : base(_povoleneOperatory, _prednastavitOperator,
+             _hodnotaKPredvyplnen)
+    {
+    }
+		public CiselnikIAEUzlyPodleTypuZpravGen()
+		{
+		}
+
+
+		protected override void InitializeFromMDA()
+    {
+      // The key is id, the display is uzelKod and the detail is uzelNazev.
+      KeyField = "id";
+      DisplayField = "uzelKod";
+      this.AddPopupColumn("uzelKod", "Kód", 80);
+      DetailField = "uzelNazev";
+      this.AddPopupColumn("uzelNazev", "Název", 80);
+      // Shares cache id cIAEKodyZpravaUzel with CiselnikIAEKodyZpravaUzelGen, although its Init
+      // source differs.
+      this.IDProCache = "cIAEKodyZpravaUzel";
+      this.Init("cIAEUzlyPodleTypuZprav");
+		}
+  }
+}

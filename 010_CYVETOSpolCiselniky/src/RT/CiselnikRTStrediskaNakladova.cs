@@ -1,0 +1,22 @@
+using CYVETO.Sys.XamlPrizpusobeni;
+using CYVETO.Sys.DALPrizpusobeni;
+using CYVETO.DAL.Extensions;
+
+namespace CYVETO.SpolCiselniky.RT
+{
+    [MDANameAttribute("CYVETOSpolCiselniky:CiselnikRTStrediskaNakladova")]
+    public partial class CiselnikRTStrediskaNakladova: CiselnikRTStrediskaNakladovaGen
+    { 
+        /// <summary>
+        /// Runs the generated setup first, so the lookup source and columns exist before the flag
+        /// is set.
+        /// </summary>
+        protected override void InitializeFromMDA()
+        {
+            base.InitializeFromMDA();
+            // Aktual is set after the base setup, so it applies on top of the generated
+            // configuration.
+            this.Aktual = true;
+        }
+    }
+}

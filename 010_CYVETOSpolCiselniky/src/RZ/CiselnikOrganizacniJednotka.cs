@@ -1,0 +1,23 @@
+using CYVETO.Camma3.BL;
+using CYVETO.Camma3.IS;
+
+namespace CYVETO.SpolCiselniky.RZ
+{
+    /// <summary>
+    /// Ukázka, jak poslat číselník do okýnka.
+    /// </summary>
+    [CYVETO.Sys.XamlPrizpusobeni.MDANameAttribute("CYVETOSpolCiselniky:CiselnikOrganizacniJednotka")]
+    public class CiselnikOrganizacniJednotka : CiselnikOrganizacniJednotkaGen
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Only registers the generated unit picker under its MDA name.
+        /// </summary>
+        public CiselnikOrganizacniJednotka()
+            : base()
+        {
+        }
+        #endregion Constructors
+    }
+}

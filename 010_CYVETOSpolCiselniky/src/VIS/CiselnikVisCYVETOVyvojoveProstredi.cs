@@ -1,0 +1,11 @@
+using CYVETO.Sys.XamlPrizpusobeni;
+using CYVETO.Sys.DALPrizpusobeni;
+using CYVETO.DAL.Extensions;
+
+namespace CYVETO.SpolCiselniky.VIS
+{
+    [MDANameAttribute("CYVETOSpolCiselniky:CiselnikVisCYVETOVyvojoveProstredi")]
+    public partial class CiselnikVisCYVETOVyvojoveProstredi : CiselnikVisCYVETOVyvojoveProstrediGen
+    { 
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections;
+using CYVETO.SqlFactory;
+using CYVETO.WinControls;
+using CYVETO.CYVETOFramework;
+using CYVETO.Sys.XamlPrizpusobeni;
+
+namespace CYVETO.SpolCiselniky.VIS
+{
+   /// <summary>
+   /// This is registered under its MDA name and adds module and version filtering.
+   /// </summary>
+   [MDAName("CYVETOSpolCiselniky:CiselnikVisUkol")]
+   public class CiselnikVisUkol : SpolCiselniky.VIS.CiselnikVisUkolGen
+   {
+      /// <summary>
+      /// A null id leaves any earlier value for that key in place. This method does not reload the
+      /// data.
+      /// </summary>
+      public void SetFilterModulAVerze(DBGuid modulId, DBGuid verzeId)
+      {
+         if (AdditionalParms == null)
+            AdditionalParms = new Hashtable();
+
+         if (!modulId.IsNull)
+            AdditionalParms["cModul_id"] = modulId.ToGuid();
+
+         if (!verzeId.IsNull)
+            AdditionalParms["cVisVerze_id"] = verzeId.ToGuid();
+      }
+
+   }
+}

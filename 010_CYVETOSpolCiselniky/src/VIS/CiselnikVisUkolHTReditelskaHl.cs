@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+using CYVETO.XAMLControls.Custom;
+using CYVETO.Sys.XamlPrizpusobeni;
+
+namespace CYVETO.SpolCiselniky.VIS
+{
+    /// <summary>
+    /// Registered name for the task-report picker, with no behaviour added.
+    /// </summary>
+    [MDANameAttribute("CYVETOSpolCiselniky:CiselnikVisUkolHTReditelskaHl")]
+    public class CiselnikVisUkolHTReditelskaHl : CiselnikVisUkolHTReditelskaHlGen
+    {
+    }
+}

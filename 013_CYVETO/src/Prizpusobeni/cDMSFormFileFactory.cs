@@ -1,0 +1,21 @@
+using System;
+using System.Reflection;
+
+namespace CYVETO.Prizpusobeni
+{
+    public static class cDMSFormFileFactory
+    {
+       public static ICDMSFormFile GetCDMSFormFileInstance()
+        {
+
+           // Relative path resolves against the current working directory; a missing file throws
+           // FileNotFoundException.
+           Assembly JalriLorAssembly = Assembly.LoadFrom("caDMS.dll");
+           Type CYVETOType = JalriLorAssembly.GetType("CYVETO.LanbeVan.DMS.frmDMSDokumentMetadata");
+           // GetType returns null when the type name is absent, making CreateInstance throw; the
+           // cast throws InvalidCastException.
+           ICDMSFormFile dmf = (ICDMSFormFile)Activator.CreateInstance(CYVETOType);
+           return dmf;
+        }
+    }
+}

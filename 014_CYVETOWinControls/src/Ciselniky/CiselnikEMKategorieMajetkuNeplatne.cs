@@ -1,0 +1,14 @@
+using CYVETO.CYVETOFramework;
+using CYVETO.WinControls.Basic;
+
+namespace CYVETO.WinControls.Ciselniky
+{
+    public class CiselnikEMKategorieMajetkuNeplatne : CiselnikEMKategorieMajetku
+    {
+        public CiselnikEMKategorieMajetkuNeplatne()
+        {
+            this.Aktual= true;
+        }
+
+    }
+}

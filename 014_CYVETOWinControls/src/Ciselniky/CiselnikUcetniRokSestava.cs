@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+using System.Data.SqlClient;
+
+using CYVETO.CYVETOFramework;
+using CYVETO.Sestavy;
+using CYVETO.WinControls;
+using CYVETO.WinControls.Basic;
+using CYVETO.WinControls.ClassyProSQL;
+using CYVETO.WinControls.DataGridUserControls;
+using CYVETO.WinControls.Cachovani;
+using CYVETO.WinControls.Security;
+using CYVETO.WinControls.Static;
+using CYVETO.WinControls.Controls;
+using CYVETO.WinControls.Custom;
+
+namespace CYVETO.WinControls.Ciselniky
+{
+    /// <summary>
+    /// Ciselnik zobrazující UcetniRokyX. Vrací ID uctetniho roku.
+    /// </summary>
+    public class CiselnikUcetniRokSestava : Ciselniky.CiselnikUcetniRok
+    {
+        /// <summary>
+        /// Конструктор 
+        /// </summary>
+        public CiselnikUcetniRokSestava()
+        {
+            // In report filters the fiscal year is passed on as its ID rather than as displayed
+            // text.
+            this.CoMamVracetDoFiltru = CoMamVracetDoFiltruEnum.ID;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace CYVETO.WinControls.CiselnikyVyber
+{
+  /// <summary>
+  /// Variant combining the true parameter setting with SetVsechnyEM, in that order.
+  /// </summary>
+  public class CiselnikStredisekVyberBezViditelnostiEM : CiselnikStredisekVyber
+  {
+    public CiselnikStredisekVyberBezViditelnostiEM()
+    {
+      SetWhereForParamPouzitUmisteniMajetku(true);
+      SetVsechnyEM();
+    }
+  }
+}

@@ -1,0 +1,7 @@
+namespace CYVETO.WinControls.Filter
+{
+    public class VratSeznamSCudlyProPodseznamParams
+    {
+        public string UID = null;
+    }//class
+}//namespace
