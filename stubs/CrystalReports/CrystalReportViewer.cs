@@ -1,0 +1,33 @@
+// Stand-in for CrystalDecisions.Windows.Forms.CrystalReportViewer (Crystal Reports): the viewer control with the settings part 014 sets.
+using System.Windows.Forms;
+
+namespace CrystalDecisions.Windows.Forms
+{
+    /// <summary>
+    /// A panel that holds the report it is given and its view settings. It does not draw Crystal layouts.
+    /// </summary>
+    public class CrystalReportViewer : Control
+    {
+        public object ReportSource { get; set; }
+        public int ActiveViewIndex { get; set; }
+        public bool DisplayGroupTree { get; set; }
+        public string SelectionFormula { get; set; }
+        public string ViewTimeSelectionFormula { get; set; }
+        public bool ShowGotoPageButton { get; set; }
+        public bool ShowGroupTreeButton { get; set; }
+        public bool ShowPageNavigateButtons { get; set; }
+        public bool ShowPrintButton { get; set; }
+        public bool ShowRefreshButton { get; set; }
+        public bool ShowTextSearchButton { get; set; }
+        /// <summary>The zoom level last asked for (part 014 asks for 2, the whole page).</summary>
+        public int ZoomLevel { get; private set; }
+
+        public BorderStyle BorderStyle { get; set; }
+
+        public void Zoom(int zoomLevel)
+        {
+            ZoomLevel = zoomLevel;
+            Invalidate();
+        }
+    }
+}

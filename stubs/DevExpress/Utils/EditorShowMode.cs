@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.Utils.EditorShowMode (DevExpress WinForms): when a grid cell's editor opens.
+namespace DevExpress.Utils
+{
+    public enum EditorShowMode
+    {
+        Default,
+        MouseDown,
+        MouseUp,
+        Click
+    }
+}

@@ -1,0 +1,66 @@
+// Part of the DevExpress GridControl stand-in: the DataGridView that shows the grid's rows; mouse events go through the view first so a handler can mark them handled.
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid
+{
+    internal class GridDataGridView : DataGridView
+    {
+        private readonly GridControl owner;
+
+        public GridDataGridView(GridControl owner)
+        {
+            this.owner = owner;
+            Dock = DockStyle.Fill;
+            BindingContext = new BindingContext();
+            AutoGenerateColumns = false;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AllowUserToResizeRows = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            MultiSelect = false;
+            RowHeadersWidth = 20;
+            BackgroundColor = System.Drawing.SystemColors.Window;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            DXMouseEventArgs dx = new DXMouseEventArgs(e);
+            if (owner.MainView != null)
+                owner.MainView.RaiseMouseDown(dx);
+            if (!dx.Handled)
+                base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            DXMouseEventArgs dx = new DXMouseEventArgs(e);
+            if (owner.MainView != null)
+                owner.MainView.RaiseMouseUp(dx);
+            if (!dx.Handled)
+                base.OnMouseUp(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (owner.MainView != null)
+                owner.MainView.RaiseKeyDown(e);
+            if (!e.Handled)
+                owner.RaiseKeyDownFromGrid(e);
+            if (!e.Handled)
+                base.OnKeyDown(e);
+        }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            owner.RaiseClickFromGrid(e);
+        }
+
+        protected override void OnDoubleClick(System.EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            owner.RaiseDoubleClickFromGrid(e);
+        }
+    }
+}
