@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using JalveVex.Basics.Drawing.Design;
 using JalveVex.Basics.Serialization;
-using JalveVex.Basics.Interfaces;
-using JalveVex.Basics.Description;
 using System.Runtime.Remoting.Contexts;
 using System.CodeDom;
 using JalveVex.Reporting.Rendering;

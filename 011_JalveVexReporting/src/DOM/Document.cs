@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.IO;
 using JalveVex.Basics;
 using JalveVex.Basics.Drawing;
-using JalveVex.Basics.Interfaces;
 using System.ComponentModel;
 using System.Drawing.Design;
 using JalveVex.Basics.Serialization;

@@ -1,11 +1,8 @@
 using System.Drawing;
 using System.Drawing.Design;
-using JalveVex.Basics.Description;
 using JalveVex.Basics.Drawing.Design;
 using JalveVex.Basics;
 using JalveVex.Basics.Drawing;
-using JalveVex.Basics.Interfaces;
-using JalveVex.Basics.Design;
 
 
 namespace JalveVex.Reporting.DOM

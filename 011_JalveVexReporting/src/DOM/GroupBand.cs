@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Design;
-using JalveVex.Basics.Description;
 using JalveVex.Basics;
 using JalveVex.Basics.Drawing.Design;
 using JalveVex.Reporting.DOM;

@@ -1,11 +1,9 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Design;
-using JalveVex.Basics.Description;
 using JalveVex.Basics.Drawing.Design;
 using JalveVex.Basics;
 using JalveVex.Basics.Drawing;
-using JalveVex.Basics.Interfaces;
 using System.Windows.Forms;
 
 namespace JalveVex.Reporting.DOM

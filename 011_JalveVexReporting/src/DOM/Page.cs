@@ -373,7 +373,7 @@ namespace JalveVex.Reporting.DOM
 		protected override void OnPaint(PaintArguments args)
 		{
 			base.OnPaint (args);
-			if (Register.Version==ProductVersion.Trial)
+			if (JalveVex.Reporting.Register.Version==ProductVersion.Trial)
 			{
 				Graphics g=args.Graphics;
 				g.DrawString("Report Sharp-Shooter - Unregistered", 

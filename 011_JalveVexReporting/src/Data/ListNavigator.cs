@@ -185,7 +185,7 @@ namespace JalveVex.Reporting.Data
       {
         // check DataRelations
         System.Data.DataRowView row = (System.Data.DataRowView)this.ValidRecord;
-        System.Data.DataRelation rel = row.Row.Table.DataSet.Relations[name];
+        System.Data.DataRelation rel = row.Row.Table.DataSet == null ? null : row.Row.Table.DataSet.Relations[name];
         // A relation whose name equals the requested name takes precedence over a column of that
         // name. The relation yields a navigator over the current row's child rows.
         if (rel != null)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Windows;
 using System.Windows.Forms;
 using JalveVex.Basics.Drawing;
 using JalveVex.Reporting.DOM;

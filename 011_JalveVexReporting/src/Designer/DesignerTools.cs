@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using IContainerControl = JalveVex.Reporting.DOM.IContainerControl;
 using System.Reflection;
 
 using JalveVex.Reporting.Data;

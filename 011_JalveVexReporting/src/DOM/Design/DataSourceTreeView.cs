@@ -2,6 +2,7 @@ namespace JalveVex.Reporting.DOM.Design
 {
 	using System;
 	using System.Windows.Forms;
+	using IContainerControl = JalveVex.Reporting.DOM.IContainerControl;
 	using System.ComponentModel;
 	using JalveVex.Reporting.Data;
 	using System.Collections;

@@ -35,10 +35,10 @@ namespace JalveVex.Reporting.Export.Graph
 			int number = 1;
 			foreach(Page page in document.Pages)
 			{
-				// Only the base name of fileName is kept, and the filter extension replaces the
-				// one given. For "report.dat" with an extension of gif, the pages become
-				// "report_1.gif", "report_2.gif" and so on.
-				string pageFileName = System.IO.Path.GetFileNameWithoutExtension(fileName)+ "_"+(number++).ToString()+"."+GetFilterFileExtension();
+				// The folder and base name of fileName are kept, and the filter extension replaces the
+				// one given. For "out/report.dat" with an extension of gif, the pages become
+				// "out/report_1.gif", "out/report_2.gif" and so on.
+				string pageFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), System.IO.Path.GetFileNameWithoutExtension(fileName)+ "_"+(number++).ToString()+"."+GetFilterFileExtension());
 				ExportPage(page,pageFileName);
 			}
 		}
@@ -239,7 +239,7 @@ public abstract class VectorImageExportFilter: ImageExportFilter
 	{
 		// The TextBox only supplies a screen device context. The metafile is created against it as
 		// its reference device, which sets the resolution used while recording.
-		TextBox txt = new TextBox();
+		System.Windows.Forms.TextBox txt = new System.Windows.Forms.TextBox();
     System.Drawing.Graphics grfx = txt.CreateGraphics();
 
 		IntPtr refHdc = grfx.GetHdc();

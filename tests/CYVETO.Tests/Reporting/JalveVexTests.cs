@@ -1,0 +1,430 @@
+namespace CYVETO.Tests.Reporting
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Drawing;
+    using System.IO;
+    using System.Text;
+    using System.Text.RegularExpressions;
+    using JalveVex.Basics.Drawing;
+    using JalveVex.Basics.Serialization;
+    using JalveVex.Reporting;
+    using JalveVex.Reporting.Components;
+    using JalveVex.Reporting.DOM;
+    using JalveVex.Reporting.Export.Graph;
+    using JalveVex.Reporting.Export.Html;
+    using JalveVex.Reporting.Export.PDF;
+    using JalveVex.Reporting.Rendering;
+    using JalveVex.Reporting.View;
+    using Xunit;
+    using TextBox = JalveVex.Reporting.DOM.TextBox;
+
+    // The banded report library of part 011: rendering a template over data, and exporting the
+    // rendered pages.
+    public class JalveVexTests
+    {
+        private class Site : IRenderSite
+        {
+            public readonly List<Exception> Errors = new List<Exception>();
+            public Document Completed;
+            public event EventHandler CancelRender;
+            public void ProgressStart() { }
+            public void ProgressEnd() { }
+            public void ShowProgress(string state, string subState) { }
+            public void ShowError(Exception e) { Errors.Add(e); }
+            public void DocumentCreated(Document document) { }
+            public void DocumentCompleted(Document document) { Completed = document; }
+            public void HandleException(Exception e) { Errors.Add(e); }
+        }
+
+        private static DataTable Orders(int rows)
+        {
+            DataTable t = new DataTable("Orders");
+            t.Columns.Add("Number", typeof(int));
+            t.Columns.Add("Customer", typeof(string));
+            t.Columns.Add("Amount", typeof(decimal));
+            for (int i = 1; i <= rows; i++)
+                t.Rows.Add(i, i <= rows / 2 ? "A" : "B", i * 10m);
+            return t;
+        }
+
+        private static TextBox Cell(string name, float x, string text, string expression)
+        {
+            TextBox tb = new TextBox();
+            tb.Name = name;
+            tb.Location = new Vector(x, 0);
+            tb.Size = new Vector(400, 80);
+            tb.TextAlign = ContentAlignment.TopLeft;
+            tb.Text = text;
+            if (expression != null)
+                tb.DataBindings.Add(new ReportDataBinding { PropertyName = "Value", Expression = expression });
+            return tb;
+        }
+
+        private static T Band<T>(ReportControl parent, float height, params ReportControl[] controls) where T : ContainerControl, new()
+        {
+            T band = new T();
+            band.Size = new Vector(0, height);
+            foreach (ReportControl c in controls)
+                band.Controls.Add(c);
+            ((ContainerControl)parent).Controls.Add(band);
+            return band;
+        }
+
+        // Page header, a data band "orders" over Orders with a repeated header, detail, group
+        // header/footer on Customer, a footer with the sum, and a page footer with the page number.
+        private static Document Template()
+        {
+            Document doc = new Document();
+            doc.Title = "Orders";
+            doc.ScriptLanguage = ScriptLanguage.CSharp;
+            Page page = new Page();
+            doc.Pages.Add(page);
+            Band<PageHeader>(page, 100, Cell("title", 0, "Orders", null));
+            DataBand band = new DataBand();
+            band.Name = "orders";
+            band.DataSource = "Orders";
+            page.Controls.Add(band);
+            Header h = Band<Header>(band, 80, Cell("hNumber", 0, "Number", null));
+            h.RepeatEveryPage = true;
+            GroupHeader gh = Band<GroupHeader>(band, 80, Cell("gCustomer", 0, "", "\"Group \" + orders[\"Customer\"]"));
+            gh.DataBindings.Add(new ReportDataBinding { PropertyName = "Group", Expression = "orders[\"Customer\"]" });
+            Detail d = Band<Detail>(band, 80, Cell("number", 0, "", "orders[\"Number\"]"), Cell("amount", 400, "", "orders[\"Amount\"]"));
+            d.Name = "detail";
+            d.Location = new Vector(0, 100);
+            d.Aggregates.Add(new Aggregate { Name = "total", Expression = "orders[\"Amount\"]" });
+            GroupFooter gf = Band<GroupFooter>(band, 80, Cell("gEnd", 0, "", "\"End \" + orders[\"Customer\"]"));
+            gf.DataBindings.Add(new ReportDataBinding { PropertyName = "Group", Expression = "orders[\"Customer\"]" });
+            Band<Footer>(band, 80, Cell("sum", 0, "", "\"Sum \" + detail.Sum(\"total\")"));
+            Band<PageFooter>(page, 80, Cell("pageNo", 0, "", "\"Page \" + PageNumber"));
+            return doc;
+        }
+
+        private static Document RenderOrders(Document template, object orders, Site site = null)
+        {
+            RenderEngine engine = new RenderEngine(site ?? new Site());
+            engine.Objects = new ObjectPointerCollection(new string[] { "Orders" }, new object[] { orders });
+            return engine.RenderDocument(template);
+        }
+
+        private static List<string> Texts(Page page)
+        {
+            List<string> res = new List<string>();
+            foreach (ReportControl c in page.Controls)
+                if (c is TextBox)
+                    res.Add(((TextBox)c).Text);
+            return res;
+        }
+
+        private static List<string> AllTexts(Document doc)
+        {
+            List<string> res = new List<string>();
+            foreach (Page p in doc.Pages)
+                res.AddRange(Texts(p));
+            return res;
+        }
+
+        public class Render
+        {
+            [Fact]
+            public void DataBand_PrintsEveryRowWithHeadersGroupsAndSum()
+            {
+                Site site = new Site();
+                Document result = RenderOrders(Template(), Orders(4), site);
+
+                Assert.Empty(site.Errors);
+                Assert.Same(result, site.Completed);
+                Assert.False(result.IsTemplate);
+                Assert.Equal(new[] {
+                    "Orders", "Page 1", "Number",
+                    "Group A", "1", "10", "2", "20", "End A",
+                    "Group B", "3", "30", "4", "40", "End B",
+                    "Sum 100" }, AllTexts(result).ToArray());
+            }
+
+            [Fact]
+            public void Lines_FollowEachOtherDownThePage()
+            {
+                Document result = RenderOrders(Template(), Orders(4));
+                Page page = result.Pages[0];
+                VectorRect area = page.GetInternalRectangle();
+                List<float> tops = new List<float>();
+                foreach (ReportControl c in page.Controls)
+                    if (((TextBox)c).Name == "number")
+                        tops.Add(c.Location.Y);
+                Assert.Equal(4, tops.Count);
+                // A detail line is 80 high; a group footer and header (2 x 80) lie between lines 2 and 3.
+                Assert.Equal(80f, tops[1] - tops[0], 3);
+                Assert.Equal(240f, tops[2] - tops[1], 3);
+                // Page header 100, column header 80 and group header 80 come before the first line.
+                Assert.Equal(area.Y + 260f, tops[0], 3);
+            }
+
+            [Fact]
+            public void Overflow_StartsNewPagesRepeatsHeaderAndNumbersPages()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                Assert.True(result.Pages.Count > 1);
+                int lines = 0;
+                for (int i = 0; i < result.Pages.Count; i++)
+                {
+                    List<string> t = Texts(result.Pages[i]);
+                    Assert.Contains("Page " + (i + 1), t);
+                    Assert.Contains("Number", t);
+                    foreach (ReportControl c in result.Pages[i].Controls)
+                    {
+                        if (c.Name == "number")
+                            lines++;
+                        // Nothing is placed below the page footer's top.
+                        Assert.True(c.Location.Y + c.Size.Height <= result.Pages[i].GetInternalRectangle().Bottom + 0.01f);
+                    }
+                }
+                Assert.Equal(80, lines);
+                Assert.Contains("Sum " + (10m * 80 * 81 / 2), Texts(result.Pages[result.Pages.Count - 1]));
+            }
+
+            [Fact]
+            public void Template_IsLeftAsItWas()
+            {
+                Document template = Template();
+                RenderOrders(template, Orders(3));
+                TextBox number = (TextBox)template.ControlByName("number");
+                Assert.Null(number.Value);
+                Assert.Null(template.Engine);
+                Assert.Single(template.Pages);
+            }
+
+            [Fact]
+            public void DataSetRelation_NestedBandWalksChildRows()
+            {
+                DataSet ds = new DataSet();
+                DataTable orders = Orders(2);
+                DataTable lines = new DataTable("Lines");
+                lines.Columns.Add("Number", typeof(int));
+                lines.Columns.Add("Item", typeof(string));
+                lines.Rows.Add(1, "x");
+                lines.Rows.Add(1, "y");
+                lines.Rows.Add(2, "z");
+                ds.Tables.Add(orders);
+                ds.Tables.Add(lines);
+                ds.Relations.Add("Lines", orders.Columns["Number"], lines.Columns["Number"]);
+
+                Document doc = new Document();
+                doc.ScriptLanguage = ScriptLanguage.CSharp;
+                Page page = new Page();
+                doc.Pages.Add(page);
+                DataBand master = new DataBand { Name = "orders", DataSource = "Orders" };
+                page.Controls.Add(master);
+                Band<Detail>(master, 80, Cell("number", 0, "", "orders[\"Number\"]"));
+                DataBand child = new DataBand { Name = "lines", DataSource = "orders.Lines" };
+                child.Location = new Vector(0, 200);
+                master.Controls.Add(child);
+                Band<Detail>(child, 80, Cell("item", 0, "", "lines[\"Item\"]"));
+
+                RenderEngine engine = new RenderEngine(new Site());
+                engine.Objects = new ObjectPointerCollection(new string[] { "DS" }, new object[] { ds });
+                master.DataSource = "DS.Orders";
+                Document result = engine.RenderDocument(doc);
+                Assert.Equal(new[] { "1", "x", "y", "2", "z" }, AllTexts(result).ToArray());
+            }
+
+            [Fact]
+            public void ScriptError_IsReportedAndEndsTheRender()
+            {
+                Document doc = Template();
+                ((TextBox)doc.ControlByName("number")).DataBindings[0].Expression = "orders[";
+                Site site = new Site();
+                Assert.ThrowsAny<Exception>(() => RenderOrders(doc, Orders(1), site));
+                ScriptException e = Assert.IsType<ScriptException>(Assert.Single(site.Errors));
+                Assert.True(e.CompilerResults.Errors.HasErrors);
+                Assert.Null(site.Completed);
+            }
+
+            [Fact]
+            public void ReportGenerator_PreparesTheTemplateOverItsDataSources()
+            {
+                ReportGenerator gen = new ReportGenerator();
+                gen.DataSources = new ObjectPointerCollection(new[] { "Orders" }, new object[] { Orders(2) });
+                Document template = Template();
+                gen.Document = template;
+                int completed = 0;
+                gen.RenderComplited += delegate { completed++; };
+                gen.Prepare();
+                Assert.Equal(1, completed);
+                Assert.NotSame(template, gen.Document);
+                Assert.Contains("Sum 30", AllTexts(gen.Document));
+            }
+        }
+
+        public class Serialization
+        {
+            [Fact]
+            public void Xml_RoundTripKeepsStoredProperties()
+            {
+                Document doc = Template();
+                TextBox tb = (TextBox)doc.ControlByName("title");
+                tb.Font = new Font("Arial", 14, FontStyle.Bold);
+                tb.Border = new Border(new BorderLine(LineStyle.Dash, Color.Red, 3));
+                tb.Fill = new FillPattern(Color.Yellow);
+                doc.Pages[0].Orientation = PageOrientation.Landscape;
+
+                StringWriter sw = new StringWriter();
+                new XmlSerializationManager().Serialize(doc, sw);
+                Document copy = (Document)new XmlSerializationManager().DeSerialize(new StringReader(sw.ToString()));
+
+                TextBox t2 = (TextBox)copy.ControlByName("title");
+                Assert.Equal("Orders", copy.Title);
+                Assert.Equal(ScriptLanguage.CSharp, copy.ScriptLanguage);
+                Assert.Equal(PageOrientation.Landscape, copy.Pages[0].Orientation);
+                Assert.Equal(tb.Size, t2.Size);
+                Assert.Equal(14f, t2.Font.Size);
+                Assert.True(t2.Font.Bold);
+                Assert.Equal(LineStyle.Dash, t2.Border.Top.Style);
+                Assert.Equal(Color.Red.ToArgb(), t2.Border.Left.Color.ToArgb());
+                Assert.Equal(Color.Yellow.ToArgb(), t2.Fill.Color.ToArgb());
+                DataBand band = (DataBand)copy.ControlByName("orders");
+                Assert.Equal("Orders", band.DataSource);
+                Assert.Same(copy.Pages[0], band.Parent);
+                Assert.Equal("total", ((Detail)copy.ControlByName("detail")).Aggregates[0].Name);
+                Assert.Equal("orders[\"Number\"]", ((TextBox)copy.ControlByName("number")).DataBindings[0].Expression);
+            }
+        }
+
+        public class Export
+        {
+            private static string NewFolder()
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "jvtest_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+
+            [Fact]
+            public void Jpg_OneFilePerPageAtPageSize()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                string dir = NewFolder();
+                // One file per page: "<name>_<page>.jpg" beside the name given.
+                new JpgExportFilter().Export(result, Path.Combine(dir, "r.jpg"));
+                int files = Directory.GetFiles(dir).Length;
+                Size size;
+                using (Image img = Image.FromFile(Path.Combine(dir, "r_1.jpg")))
+                    size = img.Size;
+                Directory.Delete(dir, true);
+                Assert.Equal(result.Pages.Count, files);
+                Assert.Equal((int)(result.Pages[0].Size.Width / 300f * 96), size.Width);
+                Assert.Equal((int)(result.Pages[0].Size.Height / 300f * 96), size.Height);
+            }
+
+            [Fact]
+            public void Page_PaintsItsTextAndTheUnregisteredWatermark()
+            {
+                Document result = RenderOrders(Template(), Orders(2));
+                Page page = result.Pages[0];
+                using (Bitmap bmp = new Bitmap(794, 1123))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(Color.White);
+                        g.PageUnit = GraphicsUnit.Document;
+                        page.Paint(new PaintArguments(g, page.Bounds));
+                    }
+                    int dark = 0, red = 0;
+                    for (int x = 0; x < bmp.Width; x += 2)
+                        for (int y = 0; y < bmp.Height; y += 2)
+                        {
+                            Color c = bmp.GetPixel(x, y);
+                            if (c.R < 100 && c.G < 100 && c.B < 100) dark++;
+                            if (c.R > 200 && c.G < 80 && c.B < 80) red++;
+                        }
+                    Assert.True(dark > 50);
+                    Assert.Equal(Register.Version == ProductVersion.Trial, red > 0);
+                }
+            }
+
+            [Fact]
+            public void Pdf_WellFormedWithPagesAndTexts()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                string file = Path.Combine(NewFolder(), "r.pdf");
+                new PDFExportFilter().Export(result, file);
+                byte[] bytes = File.ReadAllBytes(file);
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                string pdf = Encoding.GetEncoding(1252).GetString(bytes);
+                Assert.StartsWith("%PDF-1.4", pdf);
+                Assert.EndsWith("%%EOF\n", pdf.Replace("\r\n", "\n"));
+                Assert.Contains("/Count " + result.Pages.Count, pdf);
+                Assert.Contains("(Sum 32400) Tj", pdf);
+                Assert.Contains("(Page 2) Tj", pdf);
+                // startxref gives the offset of the cross-reference table.
+                int sx = pdf.LastIndexOf("startxref");
+                int offset = int.Parse(pdf.Substring(sx + 9).Trim().Split('\n')[0].Trim());
+                Assert.Equal("xref", pdf.Substring(offset, 4));
+                // Every object offset of the table points at its "n 0 obj".
+                string[] table = pdf.Substring(offset).Split('\n');
+                int count = int.Parse(table[1].Split(' ')[1]);
+                for (int n = 1; n < count; n++)
+                {
+                    int at = int.Parse(table[2 + n].Substring(0, 10));
+                    Assert.StartsWith(n + " 0 obj", pdf.Substring(at));
+                }
+            }
+
+            [Fact]
+            public void Html_OnePositionedBlockPerPageWithTheTexts()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                string file = Path.Combine(NewFolder(), "r.html");
+                new HtmlExportFilter().Export(result, file);
+                string html = File.ReadAllText(file);
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                Assert.Matches(new Regex(@"<title>\s*Orders\s*</title>"), html);
+                Assert.Equal(result.Pages.Count + 1, html.Split(new[] { "position:relative" }, StringSplitOptions.None).Length);
+                Assert.Matches(new Regex(@">\s*Sum 32400\s*<"), html);
+            }
+        }
+
+        public class Viewing
+        {
+            [Fact]
+            public void SinglePageView_MapsControlsToScreenAndBack()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                SinglePageView view = new SinglePageView(result);
+                view.ClientSize = new Size(800, 600);
+                view.Zoom = new Zoom(1f);
+                view.PageNumber = 1;
+                Assert.Equal(1, view.PageNumber);
+                ReportControl number = null;
+                foreach (ReportControl c in result.Pages[1].Controls)
+                    if (c.Name == "number" && number == null)
+                        number = c;
+                VectorRect r = view.ObjectBounds2Screen(number);
+                // At scale 1 a document unit is 96/300 pixel.
+                Assert.Equal(number.Size.Width * 0.32f, r.Width, 2);
+                Assert.Same(number, view.GetObjectAt(new Point((int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2))));
+            }
+
+            [Fact]
+            public void HistoryStack_GoesBackAndForward()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                SinglePageView view = new SinglePageView(result);
+                view.ClientSize = new Size(800, 600);
+                HistoryStack h = new HistoryStack();
+                h.ClearHistory(view);
+                view.PageNumber = 1;
+                h.RememberPosition(view);
+                h.RememberPosition(view);
+                Assert.True(h.IsLastPosition);
+                h.MoveBackward();
+                Assert.True(h.IsFirstPosition);
+                Assert.Equal(0, h.CurrentPosition.PageNumber);
+                h.MoveForward();
+                Assert.Equal(1, h.CurrentPosition.PageNumber);
+                Assert.True(h.IsLastPosition);
+            }
+        }
+    }
+}
