@@ -5,7 +5,6 @@ namespace CYVETO.EDS.Ciselniky {
     using System.Data;
     using System.Collections;
     using System.Collections.Generic;
-    using CYVETO.ProcsDescription;
     using Microsoft.Win32;
     using CYVETO.CYVETOFramework;
     using CYVETO.Sys;
@@ -143,7 +142,6 @@ namespace CYVETO.EDS.Ciselniky.Obecne {
     using System.Data;
     using System.Collections;
     using System.Collections.Generic;
-    using CYVETO.ProcsDescription;
     using Microsoft.Win32;
     using CYVETO.CYVETOFramework;
     using CYVETO.Sys;
@@ -160,7 +158,6 @@ namespace CYVETO.EDS.Ciselniky.Stare {
     using System.Data;
     using System.Collections;
     using System.Collections.Generic;
-    using CYVETO.ProcsDescription;
     using Microsoft.Win32;
     using CYVETO.CYVETOFramework;
     using CYVETO.Sys;
@@ -172,7 +169,7 @@ namespace CYVETO.EDS.Ciselniky.Stare {
 		/// The where text is handed on unchanged to the export.
 		/// </summary>
 		public static System.String Export(System.String where, CYVETO.CYVETOFramework.DBGuid sessionId){ if(AvTrace.OnlyOneProxy) { return (System.String)CallProcedure.Invoke(typeof(cUzivatelPrenosSingl), "Export", new object[]{where, sessionId}, (Type[])null);} else { cUzivatelPrenosSingl __s = new cUzivatelPrenosSingl();  return __s.Export(where, sessionId); }}
-		public static CYVETO.EDS.Ciselniky.UzivatelImportResult Import(System.String xml, CYVETO.CYVETOFramework.DBGuid sessionId){ if(AvTrace.OnlyOneProxy) { return (CYVETO.EDS.Ciselniky.UzivatelImportResult)CallProcedure.Invoke(typeof(cUzivatelPrenosSingl), "Import", new object[]{xml, sessionId}, (Type[])null);} else { cUzivatelPrenosSingl __s = new cUzivatelPrenosSingl();  return __s.Import(xml, sessionId); }}
+		public static CYVETO.EDS.Ciselniky.Stare.UzivatelImportResult Import(System.String xml, CYVETO.CYVETOFramework.DBGuid sessionId){ if(AvTrace.OnlyOneProxy) { return (CYVETO.EDS.Ciselniky.Stare.UzivatelImportResult)CallProcedure.Invoke(typeof(cUzivatelPrenosSingl), "Import", new object[]{xml, sessionId}, (Type[])null);} else { cUzivatelPrenosSingl __s = new cUzivatelPrenosSingl();  return __s.Import(xml, sessionId); }}
 	}
 }
 namespace CYVETO.EDS.Ciselniky.ZakladniDimenze {
@@ -181,7 +178,6 @@ namespace CYVETO.EDS.Ciselniky.ZakladniDimenze {
     using System.Data;
     using System.Collections;
     using System.Collections.Generic;
-    using CYVETO.ProcsDescription;
     using Microsoft.Win32;
     using CYVETO.CYVETOFramework;
     using CYVETO.Sys;
@@ -189,8 +185,8 @@ namespace CYVETO.EDS.Ciselniky.ZakladniDimenze {
 
 	public class cKodyFunkceStatuSingle_Proxy 
 	{
-		public static void AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(CYVETO.EDS.Ciselniky.ZakladniDimenze.cKodyFunkceStatu kodyStatu){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyFunkceStatuSingle), "AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy", new object[]{kodyStatu}, (Type[])null);} else { cKodyFunkceStatuSingle __s = new cKodyFunkceStatuSingle();  __s.AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(kodyStatu); }}
-		public static void AkceSmazaniStromu(CYVETO.EDS.Ciselniky.ZakladniDimenze.cKodyFunkceStatu kodyStatu){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyFunkceStatuSingle), "AkceSmazaniStromu", new object[]{kodyStatu}, (Type[])null);} else { cKodyFunkceStatuSingle __s = new cKodyFunkceStatuSingle();  __s.AkceSmazaniStromu(kodyStatu); }}
+		public static void AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(CYVETO.EDS.Ciselniky.cKodyFunkceStatu kodyStatu){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyFunkceStatuSingle), "AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy", new object[]{kodyStatu}, (Type[])null);} else { cKodyFunkceStatuSingle __s = new cKodyFunkceStatuSingle();  __s.AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(kodyStatu); }}
+		public static void AkceSmazaniStromu(CYVETO.EDS.Ciselniky.cKodyFunkceStatu kodyStatu){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyFunkceStatuSingle), "AkceSmazaniStromu", new object[]{kodyStatu}, (Type[])null);} else { cKodyFunkceStatuSingle __s = new cKodyFunkceStatuSingle();  __s.AkceSmazaniStromu(kodyStatu); }}
 		/// <summary>
 		/// A new instance is created on every call in local mode, so no state is kept between proxy
 		/// calls.
@@ -200,8 +196,8 @@ namespace CYVETO.EDS.Ciselniky.ZakladniDimenze {
 
 	public class cKodyCinnostSingle_Proxy 
 	{
-		public static void AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(CYVETO.EDS.Ciselniky.ZakladniDimenze.cKodyCinnost kodyCinnost){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyCinnostSingle), "AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy", new object[]{kodyCinnost}, (Type[])null);} else { cKodyCinnostSingle __s = new cKodyCinnostSingle();  __s.AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(kodyCinnost); }}
-		public static void AkceSmazaniStromu(CYVETO.EDS.Ciselniky.ZakladniDimenze.cKodyCinnost kodyCinnost){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyCinnostSingle), "AkceSmazaniStromu", new object[]{kodyCinnost}, (Type[])null);} else { cKodyCinnostSingle __s = new cKodyCinnostSingle();  __s.AkceSmazaniStromu(kodyCinnost); }}
+		public static void AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(CYVETO.EDS.Ciselniky.cKodyCinnost kodyCinnost){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyCinnostSingle), "AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy", new object[]{kodyCinnost}, (Type[])null);} else { cKodyCinnostSingle __s = new cKodyCinnostSingle();  __s.AkceUlozeniANastaveniPlatnostiProPodrizeneZaznamy(kodyCinnost); }}
+		public static void AkceSmazaniStromu(CYVETO.EDS.Ciselniky.cKodyCinnost kodyCinnost){ if(AvTrace.OnlyOneProxy) { CallProcedure.Invoke(typeof(cKodyCinnostSingle), "AkceSmazaniStromu", new object[]{kodyCinnost}, (Type[])null);} else { cKodyCinnostSingle __s = new cKodyCinnostSingle();  __s.AkceSmazaniStromu(kodyCinnost); }}
 	}
 }
 namespace CYVETO.EDS.Ciselniky {
@@ -210,7 +206,6 @@ namespace CYVETO.EDS.Ciselniky {
     using System.Data;
     using System.Collections;
     using System.Collections.Generic;
-    using CYVETO.ProcsDescription;
     using Microsoft.Win32;
     using CYVETO.CYVETOFramework;
     using CYVETO.Sys;

@@ -1,7 +1,7 @@
 using System;
 using CYVETO.CYVETOFramework;
 using System.Security.Permissions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {

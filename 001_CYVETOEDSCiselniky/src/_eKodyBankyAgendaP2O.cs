@@ -5,8 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
-using CYVETO.EDS.Obecne;
-using CYVETO.CYVETOFramework.Collections;
 using CYVETO.Sys;
 
 

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.SmallBaseObjectUtils;
+using static CYVETO.CYVETOFramework.SmallBaseObjectUtils;
 using CYVETO.Sys.SQLUtils;
 using System.Data;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using CYVETO.Sys;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.Sys.SystemUtils;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.EDS.Ciselniky

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
-using CYVETO.EDS.Base.ObchodniPartner;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -5,9 +5,7 @@ using System.Data;
 using System.Linq.Expressions;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.CYVETOFramework.Settings;
 using System.Transactions;
-using CYVETO.CYVETOFramework.ApaAtt;
 
 namespace CYVETO.EDS.Ciselniky
 {
@@ -370,7 +368,7 @@ namespace CYVETO.EDS.Ciselniky
 			string CYVETOOrderColumnsString = null;
 			// pokud je nastaven Order Column tak ji vraci
 			if (cyvetoOrderByColumns != null)
-				CYVETOOrderColumnsString = this.getOrderByString<SSWSQLSelectColumnNamesEnum>(cyvetoOrderByColumns.Where(p => p.Key != SSWSQLSelectColumnNamesEnum.None).ToDictionary(k => k.Key.ToString(), v => v.Value == CYVETOOrderByAscDescEnum.Asc ? "asc" : v.Value == CYVETOOrderByAscDescEnum.Desc ? "desc" : v.Value.ToString()));
+				CYVETOOrderColumnsString = this.getOrderByString(cyvetoOrderByColumns.Where(p => p.Key != SSWSQLSelectColumnNamesEnum.None).ToDictionary(k => k.Key.ToString(), v => v.Value == CYVETOOrderByAscDescEnum.Asc ? "asc" : v.Value == CYVETOOrderByAscDescEnum.Desc ? "desc" : v.Value.ToString()));
 			return CYVETOOrderColumnsString;
 		}
 

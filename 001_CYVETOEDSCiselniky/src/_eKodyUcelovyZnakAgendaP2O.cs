@@ -7,8 +7,6 @@ using System.Linq.Expressions;
 using System.Data;
 using System.Data.SqlClient;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.ProjectGlobalConsts;
-using CYVETO.Sys.PseudoFormular;
 using CYVETO.Sys.SQLUtils;
 
 #endregion 

@@ -181,7 +181,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             // Lazily creates an empty parameter set on first read, so callers never get null; a
             // base-typed value set elsewhere is cast and must be this nested type.
-            get { return cyvetoWhereParams == null ? cyvetoWhereParams = new CYVETOWhereParamsDef() : (CYVETOWhereParamsDef)cyvetoWhereParams; }
+            get { return cyvetoWhereParams == null ? (CYVETOWhereParamsDef)(cyvetoWhereParams = new CYVETOWhereParamsDef()) : (CYVETOWhereParamsDef)cyvetoWhereParams; }
             set { cyvetoWhereParams = value; }
         }
 

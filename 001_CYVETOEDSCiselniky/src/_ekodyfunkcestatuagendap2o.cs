@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
-using CYVETO.DBUtils;
-using CYVETO.CYVETOAdmin.Enums;
 using CYVETO.Sys;
 using System.Linq.Expressions;
 using CYVETO.Sys.SQLUtils;

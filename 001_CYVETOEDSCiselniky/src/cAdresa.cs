@@ -9,11 +9,10 @@ namespace CYVETO.EDS.Ciselniky
 	
 	using CYVETO.CYVETOFramework;
 	using CYVETO.CYVETOFramework.Exceptions;
-	using CYVETO.CYVETOFramework.CYVETODataCommunication;
+	using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 	using CYVETO.EDS.Base;
 
 	using CYVETO.Sys.SQLUtils;
-	using Attribute = CYVETO.EDS.Base.Attribute;
 	#endregion
 	
 	/// <summary>

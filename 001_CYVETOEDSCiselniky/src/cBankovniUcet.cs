@@ -3,7 +3,7 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys.SQLUtils;
 
 using CYVETO.EDS.Base;
@@ -35,7 +35,7 @@ namespace CYVETO.EDS.Ciselniky
             // Runs after the base checks, so those errors surface first; an account of length zero
             // or one is rejected with a user-facing message.
             if (Ucet.Length < 2)
-                throw new Exceptions.OnlyMessageBoxException("Nesprávně zadaný bankovní účet.\nBankovní účet musí mít délku minimálně dva znaky.");
+                throw new CYVETOFramework.Exceptions.OnlyMessageBoxException("Nesprávně zadaný bankovní účet.\nBankovní účet musí mít délku minimálně dva znaky.");
         }
 
         #region ServerHardDelete
@@ -79,7 +79,7 @@ namespace CYVETO.EDS.Ciselniky
                 // unchanged or AccessDeny value without rights is silently ignored so
                 // round-tripping a read-restricted object does not throw.
                 if ((!IsAccessWrite("ucet")) && ((DBString)value != DBString.AccessDeny) && (!ucet.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/ucet)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/ucet)");
 
                 // Without write access the field keeps its old value, so an AccessDeny marker read
                 // from the getter never overwrites real data.
@@ -100,7 +100,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 if ((!IsAccessWrite("hlavniUcet")) && ((DBBool)value != DBBool.AccessDeny) && (!hlavniUcet.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/hlavniUcet)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/hlavniUcet)");
 
                 if (IsAccessWrite("hlavniUcet"))
                     hlavniUcet = (DBBool)value;
@@ -114,7 +114,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 if ((!IsAccessWrite("poznamka")) && ((DBString)value != DBString.AccessDeny) && (!poznamka.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/poznamka)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/poznamka)");
 
                 if (IsAccessWrite("poznamka"))
                     poznamka = (DBString)value;
@@ -128,7 +128,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 if ((!IsAccessWrite("eKodyBanky_id")) && ((DBGuid)value != DBGuid.AccessDeny) && (!eKodyBanky_id.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/eKodyBanky_id)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/eKodyBanky_id)");
 
                 if (IsAccessWrite("eKodyBanky_id"))
                     eKodyBanky_id = (DBGuid)value;
@@ -142,7 +142,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 if ((!IsAccessWrite("cMena_id")) && ((DBGuid)value != DBGuid.AccessDeny) && (!cMena_id.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/cMena_id)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/cMena_id)");
 
                 if (IsAccessWrite("cMena_id"))
                     cMena_id = (DBGuid)value;
@@ -155,7 +155,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 if ((!IsAccessWrite("platnostOd")) && ((DBDateTime)value != DBDateTime.AccessDeny) && (!platnostOd.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/platnostOd)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/platnostOd)");
 
                 if (IsAccessWrite("platnostOd"))
                     platnostOd = (DBDateTime)value;
@@ -168,7 +168,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 if ((!IsAccessWrite("platnostDo")) && ((DBDateTime)value != DBDateTime.AccessDeny) && (!platnostDo.Equals(value)))
-                    throw new Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/platnostDo)");
+                    throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/platnostDo)");
 
                 if (IsAccessWrite("platnostDo"))
                     platnostDo = (DBDateTime)value;

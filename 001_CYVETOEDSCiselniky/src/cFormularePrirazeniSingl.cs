@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {

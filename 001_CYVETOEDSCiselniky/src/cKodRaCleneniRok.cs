@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using CYVETO.EDS.Base;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Common;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.ORM.SQLBinding;
-using CYVETO.CYVETOFramework.ORM.Finder;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -1,7 +1,6 @@
 using System;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.ORM.Finder;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -8,9 +8,7 @@ using System.Xml.Serialization;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Components;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.Attributes;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.CYVETOFramework.Interfaces;
 
 using CYVETO.Sys;

@@ -3,7 +3,7 @@ namespace CYVETO.EDS.Ciselniky
     using CYVETO.EDS.Base;
     using CYVETO.CYVETOFramework;
     using CYVETO.CYVETOFramework.Exceptions;
-    using CYVETO.CYVETOFramework.CYVETODataCommunication;
+    using static CYVETO.CYVETOFramework.CYVETODataCommunication;
     using CYVETO.Sys;
     using CYVETO.Sys.SQLUtils;
     using System;

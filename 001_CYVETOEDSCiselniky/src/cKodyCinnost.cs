@@ -5,18 +5,10 @@ using System.Linq.Expressions;
 using System.Data;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.SSWGUIFramework.Attribute;
-using CYVETO.CYVETOFramework.CYVETODataCommunication.Utils.API;
-using CYVETO.CYVETOFramework.CYVETODataCommunication.Generator;
-using CYVETO.CYVETOFramework.CYVETODataCommunication.PostProcessTransaction;
 using CYVETO.EDS;
 using CYVETO.EDS.Base;
-using CYVETO.EDS.Common;
-using CYVETO.CYVETOFramework.SSWGUIFramework.Attribute.API.CmdKeys;
-using CYVETO.CYVETOFramework.CYVETOReporting.Evaluation;
-using CYVETO.CYVETOFramework.Taskflow;
 using CYVETO.Sys.SQLUtils;
 
 /* 

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 using System.Data;
 
 using CYVETO.Sys.SQLUtils;
 
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Appl;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.Sys;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {

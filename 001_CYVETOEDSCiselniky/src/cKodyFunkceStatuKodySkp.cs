@@ -4,7 +4,7 @@ using System.Linq.Expressions;
 using CYVETO.EDS.Base;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {

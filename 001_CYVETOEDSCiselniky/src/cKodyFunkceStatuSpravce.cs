@@ -7,10 +7,9 @@ using System.Linq.Expressions;
 using CYVETO.EDS.Base;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.Sys.StadardLogika;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -4,9 +4,7 @@ using System.Windows;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.DataDefinition;
 using CYVETO.Sys;
-using CYVETO.Sys.DB;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -5,7 +5,7 @@ using CYVETO.EDS.Base;
 
 using CYVETO;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 namespace CYVETO.EDS.Ciselniky
 {
     /// <summary>

@@ -6,12 +6,12 @@ namespace CYVETO.EDS.Ciselniky
 	using System.Linq.Expressions;
 
 	using CYVETO.EDS.Base;
-	using CYVETO.EDS.Portables;
 	using CYVETO.CYVETOFramework;
 	using CYVETO.CYVETOFramework.Attribute;
 	using CYVETO.CYVETOFramework.Exceptions;
-	using CYVETO.CYVETOFramework.CYVETODataCommunication;
+	using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 	using CYVETO.Sys;
+	using CYVETO.Sys.SQLUtils;
 
 	/// <summary>
 	/// Budget chapter with a validity range; every save or hard delete is also written to the other

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.EDS.Base;

@@ -4,7 +4,7 @@ using System.Data;
 using CYVETO;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys.SQLUtils;
 
 using System;

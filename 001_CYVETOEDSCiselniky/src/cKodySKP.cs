@@ -4,7 +4,6 @@ using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Base;
-using CYVETO.EDS.Base.Rights;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.EDS.Base;
 using CYVETO.EDS.Ciselniky;
 

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using CYVETO.EDS.Base;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.SQLFw.Properties;
 using System.Data.SqlClient;
 using CYVETO.Sys.SQLUtils;
 

@@ -2,8 +2,6 @@ using System;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.Type;
-using CYVETO.CYVETOFramework.Control;
 using System.Data;
 using System.Collections;
 using CYVETO.CYVETOFramework.Exceptions;

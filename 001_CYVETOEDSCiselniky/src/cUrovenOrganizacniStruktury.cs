@@ -6,7 +6,7 @@ using CYVETO.Sys;
 using CYVETO.CYVETOFramework.Exceptions;
 using System.Linq.Expressions;
 using System.Data;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {
@@ -112,7 +112,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             // The where clause is built first because GetSQLWhere may create or extend _addp by
             // ref; the same _addp must then go to the load.
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, true);
             return new cUrovenOrganizacniStruktury(sId).LoadToList<cUrovenOrganizacniStruktury>(_where, _addp, top);
         }
 
@@ -137,7 +137,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             // Column and value queries pass false as the last GetSQLWhere argument, while
             // whole-record loads and counts pass true; keep each overload on its own setting.
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
             return cIsprofinCommunicationBezHistorie.GetListFromDataStore<T>(
                 new cUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -150,7 +150,7 @@ namespace CYVETO.EDS.Ciselniky
     
         public static T LoadValue<T>(DBGuid sId, Properties column, Expression<Func<cUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters _addp = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
             return cIsprofinCommunicationBezHistorie.GetValueFromDataStore<T>(
                 new cUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -177,7 +177,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static T LoadValueOrDefault<T>(DBGuid sId, Properties column, Expression<Func<cUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters _addp = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
             return cIsprofinCommunicationBezHistorie.GetValueOrDefaultFromDataStore<T>(
                 new cUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -204,7 +204,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static int GetRecordsCount(DBGuid sId, Expression<Func<cUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters parameters = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);    
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);    
             return cIsprofinCommunicationBezHistorie.GetResultRowCountFromDataStoreViaSelectCountParametr(
                 new cUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -224,7 +224,7 @@ namespace CYVETO.EDS.Ciselniky
 
         public static cUrovenOrganizacniStruktury GetSingleOrNull(DBGuid sId, Expression<Func<cUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
             // Named arguments keep the message text on the right parameter of the base method.
             return new cUrovenOrganizacniStruktury(sId).GetSingleOrNull<cUrovenOrganizacniStruktury>(_where: _where,
                           _addp: parameters,
@@ -233,7 +233,7 @@ namespace CYVETO.EDS.Ciselniky
 
         public static cUrovenOrganizacniStruktury GetSingle(DBGuid sId, Expression<Func<cUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
             // The second text is handed on for the case of no matching record, the first for more
             // than one.
             return new cUrovenOrganizacniStruktury(sId).GetSingle<cUrovenOrganizacniStruktury>(_where: _where,

@@ -7,8 +7,8 @@ using CYVETO.EDS.Ciselniky;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.SmallBaseObjectUtils;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.SmallBaseObjectUtils;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 
 namespace CYVETO.EDS.Ciselniky

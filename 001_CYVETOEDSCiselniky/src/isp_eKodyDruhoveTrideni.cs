@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {

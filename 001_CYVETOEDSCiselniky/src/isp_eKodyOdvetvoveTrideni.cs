@@ -4,18 +4,11 @@ namespace CYVETO.EDS.Ciselniky
     using System.Collections.Generic;
     using System.Data;
     using System.Linq.Expressions;
-    using CYVETO.BusinessLogic.Attribute;
 
     using CYVETO.CYVETOFramework;
     using CYVETO.CYVETOFramework.Exceptions;
-    using CYVETO.CYVETOFramework.Global;
-    using CYVETO.CYVETOFramework.CYVETOOracleBase;
-    using CYVETO.CYVETOFramework.CYVETODataCommunication;
+    using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
-    using CYVETO.Security;
-    using CYVETO.Security.Classes;
-    using CYVETO.Security.Logic.Core;
-    using CYVETO.Security.Exceptions;
 
 /// <summary>
 /// Vlastní tabulka, která slouží k registraci odvětví.

@@ -6,7 +6,7 @@ using CYVETO.Sys;
 using CYVETO.CYVETOFramework.Exceptions;
 using System.Linq.Expressions;
 using System.Data;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Ciselniky
 {
@@ -120,7 +120,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             // The where clause is built first because GetSQLWhere may create or extend _addp by
             // ref; the same _addp must then go to the load.
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, true);
             return new isp_eUrovenOrganizacniStruktury(sId).LoadToList<isp_eUrovenOrganizacniStruktury>(_where, _addp, top);
         }
 
@@ -144,7 +144,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             // Column and value queries pass false as the last GetSQLWhere argument, while
             // whole-record loads and counts pass true; keep each overload on its own setting.
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
             return SmallHistoricObject.GetListFromDataStore<T>(
                 new isp_eUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -157,7 +157,7 @@ namespace CYVETO.EDS.Ciselniky
 
         public static T LoadValue<T>(DBGuid sId, Properties column, Expression<Func<isp_eUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters _addp = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
             return SmallHistoricObject.GetValueFromDataStore<T>(
                 new isp_eUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -184,7 +184,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static T LoadValueOrDefault<T>(DBGuid sId, Properties column, Expression<Func<isp_eUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters _addp = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
             return SmallHistoricObject.GetValueOrDefaultFromDataStore<T>(
                 new isp_eUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -211,7 +211,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static int GetRecordsCount(DBGuid sId, Expression<Func<isp_eUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters parameters = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
             return SmallHistoricObject.GetResultRowCountFromDataStoreViaSelectCountParametr(
                 new isp_eUrovenOrganizacniStruktury(sId).SQLObjectName,
                 sId,
@@ -235,7 +235,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static isp_eUrovenOrganizacniStruktury GetSingleOrNull(DBGuid sId, Expression<Func<isp_eUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
             return new isp_eUrovenOrganizacniStruktury(sId).GetSingleOrNull<isp_eUrovenOrganizacniStruktury>(_where, parameters, textProViceZaznamuOnlyMessageBoxException);
         }
 
@@ -245,7 +245,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static isp_eUrovenOrganizacniStruktury GetSingle(DBGuid sId, Expression<Func<isp_eUrovenOrganizacniStruktury, bool>> expression, CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
         {
-            string _where = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
+            string _where = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, true);
             return new isp_eUrovenOrganizacniStruktury(sId).GetSingle<isp_eUrovenOrganizacniStruktury>(_where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
         }
         public DBString Uroven

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using CYVETO.Sys.Message;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 

@@ -8,9 +8,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Attributes;
-using CYVETO.CYVETOFramework.Attributes.AutomatickyJS;
-using CYVETO.Att.Attributes.Types;
 using CYVETO.Sys;
 
 namespace CYVETO.EDS.Akce
@@ -105,7 +102,7 @@ namespace CYVETO.EDS.Akce
             // Translating the expression can add SQL parameters to cyvetoDP through the ref
             // argument. The WHERE text and these parameters then travel together, so the
             // placeholders in whx have their values.
-            var whx = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
+            var whx = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
             return getListFromDBStore(sId, cyvetoDP, whx, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
         }
 
@@ -146,7 +143,7 @@ namespace CYVETO.EDS.Akce
         {
             Dictionary<string, string> colNames = GetMDASQLSelectColumnMapping(typeof(_eProjektCiselnikP2O));
             var cyvetoDP = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters != null ? parameters.ToDictionary(k => k.Key.ToString(), v => v.Value) : null);
-            var whx = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
+            var whx = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
             // Uses the same name as ProcedureName, so counts and lists read the same source with
             // the same WHERE and parameters.
             return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektCiselnik", sId, whx, cyvetoDP);
@@ -223,7 +220,7 @@ namespace CYVETO.EDS.Akce
             // The expression is turned into SQL with the column map from the
             // MDASQLSelectColumnMapping attributes. Any parameters it produces are copied into the
             // additional params below, so the loader sees them.
-            whereFromExpression = SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sessionId, ref cyvetoDPToAdd, colNames);
+            whereFromExpression = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sessionId, ref cyvetoDPToAdd, colNames);
             if (cyvetoDPToAdd != null)
             {
                 foreach (KeyValuePair<string, object> iParam in cyvetoDPToAdd) base.SetAdditionalParam(iParam.Key, iParam.Value);
@@ -350,22 +347,22 @@ namespace CYVETO.EDS.Akce
         /// This mapping is what lets an expression on Id be turned into HL.id in the generated
         /// WHERE.
         /// </summary>
-        [SQLUtils.MDASQLSelectColumnMapping("HL.id")]
+        [Sys.SQLUtils.MDASQLSelectColumnMapping("HL.id")]
         public DBGuid Id { get; set; }
 
-        [SQLUtils.MDASQLSelectColumnMapping("HL.lastVersion")]
+        [Sys.SQLUtils.MDASQLSelectColumnMapping("HL.lastVersion")]
         public DBInt LastVersion { get; set; }
 
-        [SQLUtils.MDASQLSelectColumnMapping("HL.cisloZadosti")]
+        [Sys.SQLUtils.MDASQLSelectColumnMapping("HL.cisloZadosti")]
         public DBString CisloZadosti { get; set; }
 
-        [SQLUtils.MDASQLSelectColumnMapping("HL.cisloEDS")]
+        [Sys.SQLUtils.MDASQLSelectColumnMapping("HL.cisloEDS")]
         public DBString CisloEDS { get; set; }
 
-        [SQLUtils.MDASQLSelectColumnMapping("HL.strukturalniFond")]
+        [Sys.SQLUtils.MDASQLSelectColumnMapping("HL.strukturalniFond")]
         public DBString StrukturalniFond { get; set; }
 
-        [SQLUtils.MDASQLSelectColumnMapping("HL.nazev")]
+        [Sys.SQLUtils.MDASQLSelectColumnMapping("HL.nazev")]
         public DBString Nazev { get; set; }
 
         #endregion

@@ -7,12 +7,10 @@ using System.Net.Mail;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.CYVETOFramework.Procedures;
 using System.Linq.Expressions;
 
 namespace CYVETO.EDS.Akce
 {
-  [Serializable()]
   public partial class _eProjektHledaniDat10IAEP2O : Base4P2O<_eProjektHledaniDat10IAEP2O, SmallBaseObject>
   {
     /// <summary>

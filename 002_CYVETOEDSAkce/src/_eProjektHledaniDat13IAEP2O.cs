@@ -4,16 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Common.Extensions;
-using CYVETO.CYVETOFramework.Common.ObjectCloningReflectionExt.Extensions;
-using CYVETO.CYVETOFramework.DBObjectUtils;
-using CYVETO.CYVETOFramework.DBProvider;
-using CYVETO.CYVETOFramework.JSONUtils;
-using CYVETO.CYVETOFramework.MaterialyProPAJob;
-using CYVETO.CYVETOFramework.CYVETOAssemblyUtils.SubContractors.uti;
-using CYVETO.CYVETOFramework.CYVETOTypes;
-using CYVETO.CYVETOFramework.Types;
-using CYVETO.CYVETOFramework.XmlUtils;
 
 namespace CYVETO.EDS.Akce
 {

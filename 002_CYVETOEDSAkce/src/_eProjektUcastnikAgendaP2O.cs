@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.SQLUtils;
+using static CYVETO.CYVETOFramework.SmallBaseObjectUtils;
 using System.Linq.Expressions;
 
 namespace CYVETO.EDS.Akce

@@ -9,7 +9,7 @@ using CYVETO.EDS.Ciselniky;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Akce
 {

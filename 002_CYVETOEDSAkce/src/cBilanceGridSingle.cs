@@ -8,8 +8,7 @@ using CYVETO.EDS.Ciselniky;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.CYVETOProjectExternalObject;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.EDS.Akce
 {

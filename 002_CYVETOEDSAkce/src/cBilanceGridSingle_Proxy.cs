@@ -4,15 +4,7 @@ using CYVETO.EDS.Akce;
 using CYVETO;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
-using CYVETO.CYVETOFramework.Db;
 using CYVETO.EDS.Base;
-using CYVETO.IS;
-using CYVETO.Cis;
-using CYVETO.EDS.Base.Util;
-using CYVETO.Cis.CisLimity;
-using CYVETO.Cis.CisOrganizace;
-using CYVETO.Cis.CisReference;
-using CYVETO.IS.RisProj;
 namespace CYVETO.EDS.Akce
 {
 	/// <summary>

@@ -1,13 +1,11 @@
 using System;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Misc;
 using System.Linq.Expressions;
 using CYVETO.CYVETOFramework.Exceptions;
 using System.Collections.Generic;
-using CYVETO.CYVETOFramework.MDA;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.EDS.Base;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys;
 using CYVETO.Sys.SQLUtils;
 

@@ -5,11 +5,8 @@ using System.Data;
 using System.Data.SqlTypes;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Interfaces;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.CYVETOUtilities;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.Sys.Flagy;
-using CYVETO.Sys.Attributes;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.EDS.Base;
 

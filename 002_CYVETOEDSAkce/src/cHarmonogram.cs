@@ -1,18 +1,14 @@
 using System;
 using System.Data;
-using CyveToShared;
 using System.Linq.Expressions;
 using CYVETO.CYVETOFramework;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.EDS.Base;
-using CYVETO.CYVETOFramework.Common;
 using CYVETO.Sys;
-using CYVETO.EDS.Base.Common;
 using CYVETO.EDS.Ciselniky;
-using CYVETO.EDS.Autorizace;
 using System.ServiceModel;
 
 namespace CYVETO.EDS.Akce

@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.AttributeLoader;
-using CYVETO.CYVETOFramework.Cache;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.Data.SqlClient;
-using CYVETO.Attribute;
 using CYVETO.EDS;
-using CYVETO.EDS.CommonTypes;
 using CYVETO.EDS.Base;
-using CYVETO.EDS.Base.Resources;
-using EDSFormServices;
-using BaEDSTypes.Akce;
 
 namespace CYVETO.EDS.Akce
 {

@@ -6,7 +6,6 @@ using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Base;
-using cSQL;
 
 namespace CYVETO.EDS.Akce
 {

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.EDS.Base;
 namespace CYVETO.EDS.Akce
 {

@@ -4,7 +4,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys;
 using System.Data;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.EDS.Base;
 using CYVETO.Sys.SQLUtils;
 using System.Linq.Expressions;

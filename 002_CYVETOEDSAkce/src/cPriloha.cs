@@ -11,11 +11,9 @@ using System.Linq.Expressions;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.ConstInterfaces;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 using CYVETO.EDS.Base;
-using CYVETO.EDS.CiselnikyEds;
 
 namespace CYVETO.EDS.Akce
 {

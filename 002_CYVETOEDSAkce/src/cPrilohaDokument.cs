@@ -5,12 +5,8 @@ using System.Data;
 using System.Linq.Expressions;
 using CYVETO.EDS.Base;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETOAttributes;
-using CYVETO.CYVETOFramework.CYVETOData;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.CYVETODataCommunication.SSWSQL;
-using CYVETO.CYVETOFramework.CYVETODataCommunication.SSWSQL.StoredProcedures;
 using CYVETO.Sys;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys.SQLUtils;
 namespace CYVETO.EDS.Akce
 {

@@ -8,7 +8,6 @@ namespace CYVETO.EDS.Akce{
 
 	using CYVETO.Sys;
 	using CYVETO.CYVETOFramework;
-	using CYVETO.CYVETOFramework.DBInterfaces;
 	using CYVETO.Sys.SQLUtils;
 	using CYVETO.CYVETOFramework.Exceptions;
 	using CYVETODataProviderParameters = CYVETO.CYVETOFramework.CYVETODataCommunication.CYVETODataProviderParameters;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using System.Data;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Base;
 
@@ -193,7 +193,7 @@ namespace CYVETO.EDS.Akce
       // Counts through a select count on the data store instead of loading rows, so ExistsRecords
       // stays cheap for large matches.
       var where = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, _addp: ref parameters);
-      return CYVETOFramework.CYVETODataCommunication.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(new cProjektPvs(sId).SQLObjectName, sId, where, parameters);
+      return CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(new cProjektPvs(sId).SQLObjectName, sId, where, parameters);
     }
 
     ///<summary> Metoda vrací TRUE nebo FALSE pokud existuje nějaký záznam</summary>

@@ -6,18 +6,11 @@ using System.Text;
 using System.Data;
 using CYVETO.EDS.Base;
 using CYVETO.EDS.Akce;
-using CYVETO.CYVETOFramework.UI;
 using System.Windows.Forms;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
 using System.Collections;
-using CYVETO.Prizpusobeni.DataProvider.Database;
-using CYVETO.CYVETOFramework.Common;
-using CYVETO.CYVETOFramework.UserClasses;
-using CYVETO.CYVETOFramework.UserClasses.Attribute;
-using CYVETO.CYVETOFramework.Report;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.SSWaddOn;
 using CYVETO.EDS.Ciselniky;
 using CYVETO.CYVETOFramework.Attribute;
 #endregion

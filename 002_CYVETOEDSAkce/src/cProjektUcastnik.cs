@@ -6,37 +6,17 @@ using System.Data;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Runtime.Caching;
 
 using CYVETO;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Sys;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.Attributes;
-using CYVETO.CYVETOFramework.Collection;
-using CYVETO.CYVETOFramework.CYVETOFunkce;
 using CYVETO.CYVETOFramework.Security;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Config;
 using CYVETO.Sys.SQLUtils;
 
 
 using CYVETO.EDS.Base;
-using CYVETO.EDS.Base.Sys;
-using CYVETO.EDS.Base.PlanAkci;
-using CYVETO.EDS.Base.BusinessLogic;
 using CYVETO.EDS.Ciselniky;
-using CYVETO.EDS.Dokumenty;
-using CYVETO.EDS.Sys.Polozka;
-using CYVETO.EDS.CisPol;
-using CYVETO.EDS.Sklad.OII;
-using CYVETO.EDS.Balicky;
-using CYVETO.EDS.PlanCerpani;
-using CYVETO.EDS.Zakazky;
-using CYVETO.EDS.Pokladna;
-using CYVETO.EDS.Prepravy;
-using CYVETO.EDS.Bizniky;
-using CYVETO.CYVETOFramework.Utils;
 using CYVETO.EDS.Akce;
 
 #endregion

@@ -4,13 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq.Expressions;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.Sys.SKPUtils;
-using CYVETO.Sys.Misc;
 using System.ServiceModel.Activation;
-using CYVETO.Sys.Crypt;
-using CYVETO.Sys.IC.Resources;
 using CYVETO.EDS.Base;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 
 

@@ -5,19 +5,10 @@ using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.Sys.Tooling;
 using System.Collections.Generic;
-using CYVETO.EDSBase.AuthorizationObject;
-using CYVETO.EDSBase.StaffSecurity;
-using CYVETO.Tools.DataSetToObject;
-using CYVETO.Tools;
-using CYVETO.Tools.Linq;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.EDSBase.CacheManagement;
 using CYVETO.EDS.Base;
-using CYVETO.EDS.Tools;
-using CYVETO.EDS.Cache;
 using System.Linq.Expressions;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 #endregion
 
 namespace CYVETO.EDS.Akce

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
-using CYVETO.CYVETOFramework.ClientDataHelpers.TreeSmartHelper;
 using System.Linq.Expressions;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.Sys.SQLUtils;
 using CYVETO.EDS.Akce;
 using System.Data;

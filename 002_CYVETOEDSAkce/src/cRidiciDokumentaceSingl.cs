@@ -7,8 +7,6 @@ using System.IO;
 using CYVETO;
 using CYVETO.Sestavy;
 using CYVETO.CYVETOFramework;
-using CYVETO.LanbeVan.Servis;
-using CYVETO.CYVETOFramework.ReportUtility;
 using CYVETO.CYVETOFramework.Attribute;
 
 using CYVETO.EDS.Base;

@@ -2,15 +2,7 @@ using CYVETO.EDS.Akce;
 using CYVETO;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
-using CYVETO.CYVETOFramework.Db;
 using CYVETO.EDS.Base;
-using CYVETO.IS;
-using CYVETO.Cis;
-using CYVETO.EDS.Base.Util;
-using CYVETO.Cis.CisLimity;
-using CYVETO.Cis.CisOrganizace;
-using CYVETO.IS.RisProj;
-using CYVETO.Cis.CisReference;
 namespace CYVETO.EDS.Akce
 {
 	/// <summary>

@@ -4,15 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.CYVETOFramework.DBProvider;
-using CYVETO.CYVETOFramework.Common.Extensions;
-using CYVETO.CYVETOFramework.DBObjectUtils;
-using CYVETO.CYVETOFramework.JSONUtils;
-using CYVETO.CYVETOFramework.MaterialyProPAJob;
 using System.ServiceModel;
-using CYVETO.CYVETOFramework.CYVETOAssemblyUtils.SubContractors.uti;
-using CYVETO.CYVETOFramework.CYVETOTypes;
-using CYVETO.CYVETOFramework.XmlUtils;
 
 namespace CYVETO.EDS.Akce
 {

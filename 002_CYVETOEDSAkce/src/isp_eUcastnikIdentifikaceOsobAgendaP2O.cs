@@ -4,8 +4,6 @@ using System.Linq;using System.Text;
 using System.Runtime.Serialization;using System.Linq.Expressions;using System.Linq;using System.Web;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.SQLUtils;
-using CYVETO.CYVETOFramework.Util;
-using CYVETO.CYVETOFramework.ExceptionClasses;
 using System.ComponentModel;
 
 namespace CYVETO.EDS.Akce{

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.ServiceModel;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.SpolCiselniky.EDS;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Forms;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
-using AvCYVETOJalveVex;
 using CYVETO.XAMLControls.Agendy;
 using System.ComponentModel;
-using AvCYVETOJalveVex.Cache;
 using CYVETO.Sys.Cache;
 
 namespace CYVETO.EDS.Akce {

@@ -7,7 +7,6 @@ using CYVETO.XAMLControls.Agendy;
 using System.Data.SqlClient;
 using CYVETO.EDS;
 using CYVETO.SpolCiselniky.EDS;
-using CYVETO.Agendy;
 
 namespace CYVETO.EDS.Akce
 {

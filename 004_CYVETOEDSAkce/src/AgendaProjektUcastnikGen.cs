@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
-using AvCYVETOJalveVex;
 using System.Collections;
 using CYVETO.Sys.Cache;
 using System.Windows;
 using CYVETO.XAMLControls.Agendy;
-using AvCYVETOJalveVex.Cache;
 
 namespace CYVETO.EDS.Akce {
     /// <summary>

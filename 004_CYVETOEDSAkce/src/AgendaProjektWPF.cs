@@ -6,13 +6,9 @@ using CYVETO.WinControls;
 using CYVETO.EDS.Base;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.EDS.Sestavy;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Prizpusobeni.Dodatky;
-using CYVETO.Data;
-using CYVETO.CYVETOJalveVex;
 using System.Windows.Controls;
-using CYVETO.EDS.Pomocnici;
 using System.Xml.XPath;
 using CYVETO.Sys;
 

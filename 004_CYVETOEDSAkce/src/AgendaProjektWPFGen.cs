@@ -6,14 +6,11 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Prizpusobeni.Dodatky;
 using CYVETO.WinControls.Custom;
-using CYVETO.CYVETOJalveVex;
 using System.Windows.Threading;
-using CYVETO.EDS.Pomocnici;
-using CYVETO.Data;
 using System.Collections;
-using CYVETO.EDS.Sestavy;
 using System.Xml.XPath;
 using CYVETO.XAMLControls.Agendy;
+using frmGridSeznam = CYVETO.XAMLControls.Agendy.frmGridSeznam;
 using System.Windows.Controls;
 
 namespace CYVETO.EDS.Akce

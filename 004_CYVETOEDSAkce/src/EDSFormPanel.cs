@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Buttons;
-using CYVETO.EDSDataAccess;
 using CYVETO.CYVETOFramework;
-using CYVETO.EDS.Databaze;
 using CYVETO.WinControls.Interfaces;
 
 namespace CYVETO.EDS.Akce

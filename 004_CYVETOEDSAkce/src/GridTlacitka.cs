@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CYVETO.EDS.Common;
 using CYVETO.EDS.Base;
 using CYVETO.WinControls.Basic;
 using CYVETO.CYVETOFramework;
-using CYVETO.Spolecne;
 
 
 namespace CYVETO.EDS.Akce

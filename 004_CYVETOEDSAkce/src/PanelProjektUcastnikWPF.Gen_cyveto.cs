@@ -11,7 +11,7 @@ using CYVETO.WinControls.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using CYVETO.Sys.Data;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.Linq.Expressions;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Basic;

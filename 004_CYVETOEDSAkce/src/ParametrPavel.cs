@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
-using CYVETO.EDS.BaseObjects;
 using CYVETO.EDS;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;

@@ -2,12 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
-using CYVETO.EDS.Servisy.WCFProxies;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework;
-using CYVETO.EDS.Formular.BusinessObjekty;
-using CYVETO.EDS.Help;
-using CYVETO.EDS.Vazby;
 using CYVETO.EDS.Akce;
 
 namespace CYVETO.EDS.Akce

@@ -1,5 +1,6 @@
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.Agendy;
+using frmGridSeznam = CYVETO.XAMLControls.Agendy.frmGridSeznam;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
 using CYVETO.WinControls.Custom;

@@ -2,6 +2,7 @@ using System.ComponentModel;
 
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.Agendy;
+using frmGridSeznam = CYVETO.XAMLControls.Agendy.frmGridSeznam;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
 using CYVETO.WinControls.Custom;

@@ -4,7 +4,7 @@ using CYVETO.SpolCiselniky.EDS;
 using System.Data;
 using System.Windows;
 using CYVETO.CYVETOFramework;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using System.ServiceModel;
 
 namespace CYVETO.EDS.Akce

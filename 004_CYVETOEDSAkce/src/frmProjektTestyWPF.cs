@@ -4,11 +4,8 @@ using CYVETO.SpolCiselniky.OPD_CRR;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.CYVETOFramework;
 using System.Data.SqlClient;
-using CYVETO.EDS.CheckingMechanism;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.NaklObch;
 using CYVETO.EDS;
-using CYVETO.eAkce;
 
 namespace CYVETO.EDS.Akce
 {

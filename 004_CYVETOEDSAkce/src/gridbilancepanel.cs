@@ -7,9 +7,7 @@ using System.Text;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.EDS.DDDW;
 using CYVETO.EDS.Base;
-using CYVETO.EDS.SOA;
 using System.Windows.Forms;
 
 namespace CYVETO.EDS.Akce

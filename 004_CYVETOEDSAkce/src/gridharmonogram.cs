@@ -13,7 +13,7 @@ using CYVETO.WinControls.Basic;
 
 namespace CYVETO.EDS.Akce
 {
-	public partial class GridHarmonogram : CYVETO.WinControls.Custom.GridPredek
+	public partial class GridHarmonogram : GridPredek
 	{
      
 		#region Private Members

@@ -1,13 +1,10 @@
 using System;
 using CYVETO.CYVETOFramework;
-using CYVETO.SpolecneKlasy;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Forms;
 using CYVETO.XAMLControls.BasicForms;
 using System.ServiceModel;
 using CYVETO.WinControls.Enums;
-using CYVETO.ProxySluzby;
-using CYVETO.JalveVex.Presentation;
 using CYVETO.EDS.Ciselniky;	
 using CYVETO.WinControls.Custom;	
 

@@ -14,7 +14,6 @@ using CYVETO.WinControls.Interfaces;
 
 using CYVETO.WinControls.Ciselniky;
 
-using ADB;
 
 using CYVETO.Prizpusobeni;
 

@@ -1,7 +1,6 @@
 using System;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
-using ADB;
 using CYVETO.Prizpusobeni;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.XAMLControls.Custom;

@@ -8,7 +8,7 @@ namespace CYVETO.EDS.Ciselniky.Old
 	using CYVETO.CYVETOFramework;
 	using CYVETO.CYVETOFramework.Attribute;
 	using CYVETO.CYVETOFramework.Exceptions;
-	using CYVETO.CYVETOFramework.CYVETODataCommunication;
+	using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 	using CYVETO.Sys;
 
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Control;
 
 namespace CYVETO.EDS.Ciselniky.Old
 {

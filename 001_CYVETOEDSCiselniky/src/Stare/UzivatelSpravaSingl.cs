@@ -7,7 +7,7 @@ using System.Xml;
 using System.IO;
 using System.Diagnostics;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Enviroment;
+using static CYVETO.CYVETOFramework.Enviroment;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.LanbeVan.RegistrZamestnancu;

@@ -2,8 +2,6 @@ namespace CYVETO.EDS.Ciselniky.ZakladniDimenze
 {
 	using System.Collections.Generic;
 	using CYVETO.EDS.Base;
-	using CYVETO.EDS.Ciselniky.Db.Proxies;
-	using CYVETO.EDS.Ciselniky.Db.SmallBaseDbObjects;
 	using CYVETO.CYVETOFramework;
 	using CYVETO.CYVETOFramework.Attribute;
 

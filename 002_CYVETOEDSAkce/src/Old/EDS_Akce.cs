@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
-using CYVETO.CYVETOFramework.Base;
 
 namespace CYVETO.EDS.Akce.Old
 {

@@ -243,7 +243,7 @@ namespace CYVETO.EDS.Akce
 
         protected override void SaveOptions(string uid, string[] options)
         {
-            if (dataFormu != null && dataFormu.KamUkladamData == cDataFormu.UkladatData.onVerifikuj || dataFormu == null)
+            if (dataFormu != null && dataFormu.KamUkladamData == KamSDatyEnum.Databaze || dataFormu == null)
             {
                 base.SaveOptions(uid, options);
             }
@@ -265,7 +265,7 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         protected override string[] ReadOptions(string uid)
         {
-            if (dataFormu != null && dataFormu.KamUkladamData == cDataFormu.UkladatData.onVerifikuj || dataFormu == null)
+            if (dataFormu != null && dataFormu.KamUkladamData == KamSDatyEnum.Databaze || dataFormu == null)
             {
                 return base.ReadOptions(uid);
             }

@@ -6,5 +6,8 @@ namespace CYVETO.EDS.Base
         Databaze = 0,
         Soubor = 1,
         Webservice = 2,
+        XML = 3,
+        Prochazim = 4,
+        CentralniDatabaze = 5,
     }
 }

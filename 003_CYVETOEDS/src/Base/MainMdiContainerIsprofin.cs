@@ -5,39 +5,17 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.CYVETOFramework;
-using CYVETO.EDS.Client;
 using CYVETO.EDS.Base;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Custom.Menu;
-using EDS.ff;
-using EDS.ff.TransparentProxy.Securitni;
-using EDS.ff.TransparentProxy.Securitni.TransparentProxy;
-using EDS.ff.TransparentProxy.DatovaVrstva;
-using EDS.ff.DataJSON;
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOControls;
 using System.Drawing.Imaging;
 using System.Runtime.Remoting;
 
-using CYVETO.Client.Agenda;
 
-using CYVETO.DBViewsID;
-using CYVETO.const_rozpoctu;
-using CYVETO.Const;
-using CYVETO.const_SpolecneProPrevod;
-using EDS.ff.TransparentProxy;
-using CYVETO.Securitni.TransparentProxy;
-using EDS.HVPR.Test;
 using CYVETO.EDS.Akce;
 using CYVETO.Sys;
-using CYVETO.Transparent.TransparentProxy;
-using CYVETO.ClientXMLSettings.TransparentProxy;
-using EDS.ff.Net.TransparentProxy.Mail;
 using System.Xml.Serialization;
 using System.Net.Mail;
-using CYVETO.Dt.TransparentProxy;
-using CYVETO.Sys.Filestore;
-using CYVETO.Sys.StateServer;
 
 
 namespace CYVETO.EDS.Base

@@ -6,7 +6,6 @@ using System.Data;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Menu;
 using CYVETO.CYVETOFramework;
-using CYVETO.DBViewsID;
 using System.Drawing;
 
 using CYVETO.WinControls.Custom;
@@ -16,10 +15,6 @@ using CYVETO.WinControls.Agendy;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.EDS;
 using CYVETO.Prizpusobeni;
-using CYVETO.const_rozpoctu;
-using CYVETO.const_SpolecneProPrevod;
-using CYVETO.Securitni.TransparentProxy;
-using CYVETO.Sys.StateServer;
 using CYVETO.Sys;
 using CYVETO.WinControls.Prizpusobeni;
 

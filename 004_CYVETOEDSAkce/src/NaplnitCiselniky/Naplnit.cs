@@ -2,10 +2,6 @@ using CYVETO.EDS.Base;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
 using System.ServiceModel;
-using NS = CYVETO.JalveVex.WS;
-using CYVETO.JalveVex.DbSchema.BaseObjects;
-using CYVETO.JalveVex.DbSchema;
-using CYVETO.JalveVex.WS.Common;
 
 namespace CYVETO.EDS.Akce.NaplnitCiselniky
 {

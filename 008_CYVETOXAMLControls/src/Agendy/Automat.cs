@@ -15,7 +15,6 @@ using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.Interfaces;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;
-using CYVETO.CYVETODesign;
 using DevExpress.Xpf.Grid;
 
 namespace CYVETO.XAMLControls.Agendy

@@ -8,15 +8,11 @@ using System.Windows.Input;
 using System.Data;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Interfaces;
-using CYVETO.Utils2008;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Agendy;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Extensions;
 using CYVETO.WinControls.BasicForms;
-using CYVETO.WinControls.BasicAgenda;
 using CYVETO.WinControls.Custom;
 
 namespace CYVETO.XAMLControls.Agendy

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.Controls.DataGridsAndTrees;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.WinControls.Interfaces;
 
 namespace CYVETO.XAMLControls.Agendy

@@ -10,14 +10,12 @@ using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml;
-using CYVETO.XAMLControls.Maintenance;
 using CYVETO.WinControls;
 using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Agendy;
 
 namespace CYVETO.XAMLControls.Agendy
 {

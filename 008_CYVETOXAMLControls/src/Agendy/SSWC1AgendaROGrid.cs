@@ -10,16 +10,11 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using CYVETO.CYVETOFramework;
-using CYVETO.Data;
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOFramework.CYVETOElement;
-using CYVETO.XAMLControls.DataControl;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Filtr;
-using CYVETO.CYVETOFramework.ControlGenerator;
 using System.Windows.Forms;
-using CYVETO.Iniciace;
 using CYVETO.XAMLControls.Interfaces;
 using C1.WPF.FlexGrid;
 

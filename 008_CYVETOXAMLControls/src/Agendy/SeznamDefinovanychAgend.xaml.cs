@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using CYVETO.Client;
-using CYVETO.Client.Uzivatele;
 using CYVETO.Prizpusobeni;
 
 

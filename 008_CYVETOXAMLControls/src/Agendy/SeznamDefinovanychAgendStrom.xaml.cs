@@ -7,11 +7,9 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml;
-using CYVETO.Localization;
 using CYVETO.CYVETOFramework;
 using CYVETO.Client;
 using CYVETO.XAMLControls.Utils;
-using CYVETO.XAMLControls.Model;
 using CYVETO.XAMLControls.Basic;
 
 namespace CYVETO.XAMLControls.Agendy

@@ -8,7 +8,6 @@ using System.Windows.Documents;
 using System.Xml;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.Localization;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.XAMLControls.Basic;
 

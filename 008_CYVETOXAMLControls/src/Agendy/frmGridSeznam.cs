@@ -14,7 +14,6 @@ namespace CYVETO.XAMLControls.Agendy {
     using CYVETO.WinControls.Agendy;
     using CYVETO.Prizpusobeni;
     using CYVETO.XAMLControls.Custom;
-    using CYVETO.XAMLControls.WinFormsZpetnaKompatibilita;
     using CYVETO.XAMLControls.BasicForms;
     using CYVETO.XAMLControls.Interfaces;
 

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.BasicForms;
-using CYVETO.XAMLControls.Controls;
 using CYVETO.XAMLControls.Custom;
 
 

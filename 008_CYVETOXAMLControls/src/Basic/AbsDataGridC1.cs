@@ -1,6 +1,6 @@
 using C1.WPF.FlexGrid;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
@@ -10,7 +10,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.XAMLControls.Custom;
-using CYVETO.XAMLControls.Custom.SSWC1RWGrid;
+using static CYVETO.XAMLControls.Custom.SSWC1RWGrid;
 using CYVETO.XAMLControls.Filtr;
 using System;
 using System.Collections;

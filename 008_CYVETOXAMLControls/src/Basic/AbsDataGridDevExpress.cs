@@ -13,14 +13,15 @@ using DevExpress.Utils.Localization;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
+using FixedStyle = DevExpress.Xpf.Grid.FixedStyle;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.AvSeznamMenu;
+using static CYVETO.CYVETOFramework.AvSeznamMenu;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using System.Windows.Controls;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 
 namespace CYVETO.XAMLControls.Basic
 {

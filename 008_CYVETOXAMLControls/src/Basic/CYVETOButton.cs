@@ -103,6 +103,23 @@ namespace CYVETO.XAMLControls.Basic
 			}
 		}
 
+		UIElement icon;
+		/// <summary>
+		/// Ikona vlevo od textu tlačítka.
+		/// </summary>
+		public UIElement Icon
+		{
+			get { return icon; }
+			set
+			{
+				icon = value;
+				StackPanel panel = new StackPanel() { Orientation = Orientation.Horizontal };
+				panel.Children.Add(icon);
+				panel.Children.Add(new TextBlock() { Text = Content as string, Margin = new Thickness(4, 0, 0, 0), VerticalAlignment = VerticalAlignment.Center });
+				this.Content = panel;
+			}
+		}
+
 		string uID = Guid.NewGuid().ToString();
 		/// <summary>
 		/// Nemělo by se používat. Měl by se používat jen tag;

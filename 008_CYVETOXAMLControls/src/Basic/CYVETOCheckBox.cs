@@ -7,17 +7,11 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.XAMLControls.Interfaces;
-using CYVETO.WinControls.ModelEvents;
-using CYVETO.CYVETOFramework.DemandLoading;
-using CYVETO.CYVETOFramework.Tables;
 using CYVETO.CYVETOFramework.Security;
 using System.Windows.Media.Effects;
 using System.Windows.Data;
-using CYVETO.WinControls.Forms;
 using System.Drawing;
-using WinSwitch;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.CYVETOFramework.Analytics;
 
 
 namespace CYVETO.XAMLControls.Basic

@@ -4,13 +4,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.XAMLControls.Interfaces;
-using CYVETO.WinControls.ModelEvents;
-using CYVETO.CYVETOFramework.DemandLoading;
-using CYVETO.CYVETOFramework.Tables;
 using CYVETO.CYVETOFramework.Security;
 using System.Windows.Media.Effects;
-using CYVETO.WinControls.Forms;
-using WinSwitch;
 
 
 namespace CYVETO.XAMLControls.Basic

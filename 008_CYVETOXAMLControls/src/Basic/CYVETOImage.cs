@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Media;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Theme;
 using CYVETO.XAMLControls.Utils;
 
 namespace CYVETO.XAMLControls.Basic

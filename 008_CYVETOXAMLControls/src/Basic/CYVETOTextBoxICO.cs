@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.XAMLControls.Interfaces;
-using CYVETOExtension;
 
 namespace CYVETO.XAMLControls.Basic
 {

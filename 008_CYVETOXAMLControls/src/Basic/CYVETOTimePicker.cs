@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Controls;
 using CYVETO.WinControls;
-using CYVETO.CYVETOLogic;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOMetaUnit.BData;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.XAMLControls.UserFunctions;
 
 namespace CYVETO.XAMLControls.Basic
 {

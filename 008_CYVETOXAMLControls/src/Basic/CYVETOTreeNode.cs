@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Grid;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls;
-using CYVETO.XAMLControls.UserFunctions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

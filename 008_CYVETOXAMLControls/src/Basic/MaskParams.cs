@@ -1,5 +1,4 @@
 using CYVETO.XAMLControls.Utils;
-using CYVETO.Utils;
 using System.Windows;
 
 namespace CYVETO.XAMLControls.Basic

@@ -5,7 +5,6 @@ using CYVETO.XAMLControls.Interfaces;
 using CYVETO.XAMLControls;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.Ikony;
 
 namespace CYVETO.XAMLControls.Basic
 {
@@ -13,7 +12,7 @@ namespace CYVETO.XAMLControls.Basic
 	/// Stejná jako na generickém Monthcalendar, akorát implementuje rozhraní IPopupControl,
 	/// má texboxík a tlačítko pro volání popup.
 	/// </summary>
-	internal class datePicker : CYVETO.XAMLControls.CYVETOUserControl, CYVETO.XAMLControls.Interfaces.IPopupControl
+	internal class datePicker : CYVETO.XAMLControls.Basic.CYVETOUserControl, CYVETO.XAMLControls.Interfaces.IPopupControl
 	{
 		/// <summary>
 		/// Calendar wrapper shown inside the popup; it is created once in the constructor and never

@@ -1,6 +1,5 @@
 namespace CYVETO.XAMLControls.Basic
 {
-    using CYVETO.Managers;
     using CYVETO.WinControls;
     using CYVETO.WinControls.Agendy;
     using CYVETO.WinControls.Prizpusobeni;

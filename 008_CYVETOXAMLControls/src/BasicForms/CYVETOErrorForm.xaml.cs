@@ -5,7 +5,6 @@ using System.Windows;
 using System.IO;
 using System;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Mail;
 using System.Windows.Documents;
 using System.Windows.Media;
 using Microsoft.Win32;

@@ -4,10 +4,9 @@ using System.Windows.Input;
 using System.Windows;
 using System.Windows.Controls;
 using CYVETO.XAMLControls.Utils;
-using CYVETO.WinControls.Utilities;
 using System.Windows.Automation;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
 
 /*

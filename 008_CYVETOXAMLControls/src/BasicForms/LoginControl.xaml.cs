@@ -7,17 +7,17 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Xml;
 using Microsoft.Win32;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Enviroment;
+using static CYVETO.CYVETOFramework.Enviroment;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.WinControls.Crypto.UI;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Utils;
-using CYVETO.XAMLControls.Agendy.MainFrame;
+using static CYVETO.XAMLControls.Agendy.MainFrame;
 
 
 

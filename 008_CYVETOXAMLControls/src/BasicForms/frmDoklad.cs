@@ -13,12 +13,12 @@ namespace CYVETO.XAMLControls.BasicForms
     using CYVETO.WinControls.Interfaces;
     using CYVETO.WinControls.Prizpusobeni;
     using CYVETO.Prizpusobeni;
-    using CYVETO.Prizpusobeni.CYVETOAplication;
+    using static CYVETO.Prizpusobeni.CYVETOAplication;
     using CYVETO.XAMLControls.Agendy;
     using CYVETO.XAMLControls.Basic;
     using CYVETO.XAMLControls.Interfaces;
     using System.Windows.Media;
-    using CYVETO.CYVETOFramework.CYVETODataCommunication;
+    using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 
     public abstract class frmDokladG<TH, TR> : CYVETOFormUlozAPridej<SmallBaseObject>,

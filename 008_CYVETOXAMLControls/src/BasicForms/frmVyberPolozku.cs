@@ -45,7 +45,7 @@ namespace CYVETO.XAMLControls.BasicForms
             set { retval = value; }
         }
 
-        protected override bool ulozObjektARefreshGridVTryCatch(Prizpusobeni.DataDoFormuPoAkciEnum poAkci)
+        protected override bool ulozObjektARefreshGridVTryCatch(DataDoFormuPoAkciEnum poAkci)
         {
             // Overrides saving, so CheckControl and the list refresh never touch a business
             // object.

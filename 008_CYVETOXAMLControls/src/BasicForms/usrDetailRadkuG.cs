@@ -3,7 +3,7 @@ using System.Data;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Interfaces;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Utils;

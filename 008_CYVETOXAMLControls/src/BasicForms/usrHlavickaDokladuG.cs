@@ -1,23 +1,12 @@
 using System.Data;
 using System.Windows.Forms;
-using CYVETO.Prizpusobeni.ISetridenSeloupciSWinDataGriduNamespace;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Attributes;
-using CYVETO.WinControls.Controls;
-using CYVETO.WinControls.Exceptions;
-using CYVETO.WinControls.ExceptionsCYVETO;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Utilities;
-using CYVETO.WinControls.Utilities.Datagrid;
-using CYVETO.Prizpusobeni.Utils;
-using CYVETO.Prizpusobeni.LocalizedStrings;
 using CYVETO.XAMLControls.Interfaces;
 using DevExpress.Xpf.Grid;
 using CYVETO.XAMLControls.BasicForms;
-using CYVETO.Prizpusobeni.CYVETOAplication.Statistiky;
-using CYVETO.Prizpusobeni.Prizpusobeni;
 
 
 

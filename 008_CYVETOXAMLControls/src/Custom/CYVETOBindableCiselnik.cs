@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows;
 using CYVETO.XAMLControls.Reports.Controls;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Custom.Ciselniky;
 namespace CYVETO.XAMLControls.Custom
 {
     /// <summary>

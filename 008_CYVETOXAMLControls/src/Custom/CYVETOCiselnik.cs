@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using CYVETO.LanbeVan.Servis;
 using CYVETO.Prizpusobeni;
 using CYVETO.Sestavy;
 using CYVETO.CYVETOFramework;
@@ -210,7 +209,11 @@ namespace CYVETO.XAMLControls.Custom
         {
             Grid,
             TreeView,
-            Both
+            Both,
+            PouzeStromovyView,
+            StromaticePouzeData,
+            StrukturaVTabulceStrom,
+            TreeViewWithAllHodnoty
         };
 
         /// <summary>
@@ -223,7 +226,16 @@ namespace CYVETO.XAMLControls.Custom
             ClickNeboPrirazeniHodnoty,
             ClickSNactenimAZobrazenimZaznamuPodleHodnoty,
             ClickBezZobrazeniPodleHodnoty,
-            InteligentniNacitani
+            InteligentniNacitani,
+            Postupne,
+            StranujNenacitejNeviditelneLazy,
+            RucneData,
+            DbView,
+            Nepouzivat,
+            AzPriOtevreni,
+            ScrollScrollTimer,
+            ZCiselniku,
+            Vsichni
         };
 
         public delegate void KeyChangeCancelEventHandler(object sender, string newKey, System.ComponentModel.CancelEventArgs e);

@@ -7,7 +7,6 @@ namespace CYVETO.XAMLControls.Custom {
   using System.Windows.Input;
   using CYVETO.Sestavy;
   using CYVETO.Sys.XamlPrizpusobeni;
-  using CYVETO.Sys.XmlSerializacni;
   using CYVETO.WinControls.Custom;
   using CYVETO.WinControls.Interfaces;
 

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.XAMLControls.Interfaces;
-using CYVETO.XAMLControls.Reports.Controls.MDAControls;
 using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.XAMLControls.Custom

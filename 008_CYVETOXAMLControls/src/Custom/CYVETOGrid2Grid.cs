@@ -10,7 +10,6 @@ using CYVETO.Prizpusobeni;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls.Agendy;
 using C1.WPF.FlexGrid;
-using CYVETO.WinControls.Compiled.CYVETOSystem;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 

@@ -3,7 +3,7 @@ using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.XAMLControls.Basic;
 using System.Windows;
 using System.Windows.Controls;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using CYVETO.XAMLControls.Basic;
 using System.ComponentModel;
-using CYVETO.XAMLControls.Basic.IsValidBaseControl;
+using static CYVETO.XAMLControls.Basic.IsValidBaseControl;
 using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.XAMLControls.Custom

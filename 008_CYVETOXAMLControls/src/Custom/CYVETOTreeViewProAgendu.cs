@@ -8,7 +8,6 @@ using CYVETO.Prizpusobeni;
 using CYVETO.Sys;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Win32;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Agendy;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.Servis;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Utils;
 

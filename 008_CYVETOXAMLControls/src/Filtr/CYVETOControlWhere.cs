@@ -8,7 +8,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
 using System.Windows;
 using CYVETO.WinControls.CiselnikyWhere;
-using CYVETO.WinControls.FilterControlsWinForms;
 
 namespace CYVETO.XAMLControls.Filtr
 {

@@ -7,7 +7,6 @@ namespace CYVETO.XAMLControls.Filtr
     using System.Data;
     using CYVETO.CYVETOFramework;
     using CYVETO.XAMLControls.BasicForms;
-    using CYVETO.XAMLControls.ChildForms;
 
     #endregion
 

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Custom.DropDownSeznam;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.XAMLControls.Basic.IsValidBaseControl;
+using static CYVETO.XAMLControls.Basic.IsValidBaseControl;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.Interfaces;
 

@@ -7,8 +7,8 @@ namespace CYVETO.XAMLControls.Filtr
     using System.Data;
     using System.Linq;
     using System.Windows;
-    using CYVETO.CYVETOFramework.CYVETODataCommunication;
-    using CYVETO.Prizpusobeni.CYVETOAplication;
+    using static CYVETO.CYVETOFramework.CYVETODataCommunication;
+    using static CYVETO.Prizpusobeni.CYVETOAplication;
     using CYVETO.XAMLControls.Basic;
     using System.Windows.Controls.Primitives;
     using System.Windows.Controls;

@@ -11,22 +11,21 @@ using System.Data;
 using System.Xml.Serialization;
 
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.SSWAplication;
-using SSW.SSWFramework;
-using SSW.SSWFramework.TransparentProxy;
-using SSWWhereableItem;
-using SSW.SSWFramework.Exceptions;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
+using CYVETO.CYVETOFramework;
+using static CYVETO.XAMLControls.Filtr.CYVETOWhereableItem;
+using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Custom;
 
 
 namespace CYVETO.XAMLControls.Filtr
 {
-    public class SSWFilterPanel : SSWUserControl
+    public class CYVETOFilterPanel : CYVETOUserControl
     {
         public enum FilterTabsEnum { _, Kriteria, UlozeneFiltry }
 
-        public enum FilterTypeEnum { SQL, Grid }
+        public enum FilterTypeEnum { SQL, Grid, XML }
 
         public delegate void FilterTabsSelectionChangedHandler(FilterTabsEnum selectedTab);
         public event FilterTabsSelectionChangedHandler FilterTabsSelectionChanged;
@@ -35,16 +34,16 @@ namespace CYVETO.XAMLControls.Filtr
 
         #region vnitrni objekty pro zadávání kriterií
 
-        private class SSWKriteriaSummaryPanel : SSWGrid
+        private class CYVETOKriteriaSummaryPanel : CYVETOGrid
         {
-            internal SSWRadioButton rbAnd = null;
-            internal SSWRadioButton rbOr = null;
-            internal SSWLabel lblVyraz = null;
-            internal SSWLabel lblNazev = null;
-            internal SSWTextBoxMultiLine txtPodminky = null;
-            internal SSWTextBox txtNazev = null;
+            internal CYVETORadioButton rbAnd = null;
+            internal CYVETORadioButton rbOr = null;
+            internal CYVETOLabel lblVyraz = null;
+            internal CYVETOLabel lblNazev = null;
+            internal CYVETOTextBoxMultiLine txtPodminky = null;
+            internal CYVETOTextBox txtNazev = null;
             
-            public SSWKriteriaSummaryPanel() : base()
+            public CYVETOKriteriaSummaryPanel() : base()
             {
 			    createControls();
             }
@@ -74,7 +73,7 @@ namespace CYVETO.XAMLControls.Filtr
                 this.RowDefinitions.Add(rd);
 
                 // RB A ----------------------------------------------------
-                rbAnd = new SSWRadioButton();
+                rbAnd = new CYVETORadioButton();
                 rbAnd.IsChecked = true;
                 rbAnd.Text = "A zároveň (AND)";
                 rbAnd.Margin = new Thickness(0, 3, 0, 0);
@@ -83,7 +82,7 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(rbAnd, 0);
 
                 // RB OR ---------------------------------------------------
-                rbOr = new SSWRadioButton();
+                rbOr = new CYVETORadioButton();
                 rbOr.Text = "Nebo (OR)";
                 // Both radio buttons share column 1 and row 0; the left margin of 120 places OR to
                 // the right of AND.
@@ -93,7 +92,7 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(rbOr, 0);
 
                 // Lbl vyraz -----------------------------------------------
-                lblVyraz = new SSWLabel();
+                lblVyraz = new CYVETOLabel();
                 lblVyraz.Text = "Výraz:";
                 lblVyraz.Margin = new Thickness(0, 0, 20, 0);
                 lblVyraz.VerticalAlignment = VerticalAlignment.Top;
@@ -101,7 +100,7 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(lblVyraz, 1);
 
                 // Txt podminky --------------------------------------------
-                txtPodminky = new SSWTextBoxMultiLine();
+                txtPodminky = new CYVETOTextBoxMultiLine();
                 txtPodminky.TextLines = 3;
                 txtPodminky.VerticalAlignment = VerticalAlignment.Top;
                 txtPodminky.ReadOnly = true;
@@ -110,14 +109,14 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(txtPodminky, 1);
 
                 // Lbl nazev -----------------------------------------------
-                lblNazev = new SSWLabel();
+                lblNazev = new CYVETOLabel();
                 lblNazev.Text = "Název:";
                 lblNazev.Margin = new Thickness(0, 0, 20, 0);
                 Grid.SetColumn(lblNazev, 0);
                 Grid.SetRow(lblNazev, 2);
 
                 // Txt nazev -----------------------------------------------
-                txtNazev = new SSWTextBox();
+                txtNazev = new CYVETOTextBox();
                 Grid.SetColumn(txtNazev, 1);
                 Grid.SetRow(txtNazev, 2);
                 
@@ -143,29 +142,29 @@ namespace CYVETO.XAMLControls.Filtr
 
         #region Vizualni objekty -------------------------------------------
 
-        protected SSWGrid gridZaklad = null;
+        protected CYVETOGrid gridZaklad = null;
 
         // Zalozka Kriteria ---------------------------------------------
-        private SSWDockPanel pnlHorniPanel = null; 
-        private SSWWhereablePanel pnlFilter = null; 
-        private SSWCheckBox chckSimpleFilter = null;
-        private SSWKriteriaSummaryPanel pnlSpodniPanelKriteria = null;
+        private CYVETODockPanel pnlHorniPanel = null; 
+        private CYVETOWhereablePanel pnlFilter = null; 
+        private CYVETOCheckBox chckSimpleFilter = null;
+        private CYVETOKriteriaSummaryPanel pnlSpodniPanelKriteria = null;
 
         // Zalozky -------------------------------------------------------        
-        private SSWTabControl tcFiltry = null;
-        private SSWTabPage tabKriteria = null;
-        private SSWTabPage tabUlozeneFiltry = null;
+        private CYVETOTabControl tcFiltry = null;
+        private CYVETOTabPage tabKriteria = null;
+        private CYVETOTabPage tabUlozeneFiltry = null;
         
-        private SSWDockPanel dpKriteria = null;
+        private CYVETODockPanel dpKriteria = null;
         
-        private SSWDockPanel dpUlozeneFiltry = null;        
-        private SSWKriteriaSummaryPanel pnlSpodniPanelUlozeneFiltry = null;
+        private CYVETODockPanel dpUlozeneFiltry = null;        
+        private CYVETOKriteriaSummaryPanel pnlSpodniPanelUlozeneFiltry = null;
         private SSWROGrid gridUlozeneFiltry = null;
-        private SSWGrid pnlUlozFiltryTlacky = null;
-        private SSWButton btnUpravitUlozFiltr = null;
-        private SSWButton btnSmazatUlozFiltr = null;
-        private SSWButton btnDefaultUlozFiltr = null;
-        private SSWButton btnCountUlozFiltr = null;
+        private CYVETOGrid pnlUlozFiltryTlacky = null;
+        private CYVETOButton btnUpravitUlozFiltr = null;
+        private CYVETOButton btnSmazatUlozFiltr = null;
+        private CYVETOButton btnDefaultUlozFiltr = null;
+        private CYVETOButton btnCountUlozFiltr = null;
 
 
         #endregion
@@ -237,9 +236,9 @@ namespace CYVETO.XAMLControls.Filtr
 
         #region konstruktory filteru
         
-        public SSWFilterPanel() : base ()
+        public CYVETOFilterPanel() : base ()
         {
-			gridZaklad = new SSWGrid();
+			gridZaklad = new CYVETOGrid();
 
             createControls();
             
@@ -252,11 +251,11 @@ namespace CYVETO.XAMLControls.Filtr
 
         private void createControls()
         {
-			tcFiltry = new SSWTabControl();
+			tcFiltry = new CYVETOTabControl();
 			tcFiltry.SelectionChanged += tcFiltry_SelectionChanged;
 			this.gridZaklad.Children.Add(tcFiltry);
     		
-			tabKriteria = new SSWTabPage();
+			tabKriteria = new CYVETOTabPage();
 			tabKriteria.Header = "Kriteria";
 			this.tcFiltry.Items.Add(tabKriteria);
         }
@@ -277,21 +276,21 @@ namespace CYVETO.XAMLControls.Filtr
 			{
 				sestavZalozkuUlozeneFiltry_virgin = false;
 				//zalozka ulozene filtry------------------------------------------
-				tabUlozeneFiltry = new SSWTabPage();
+				tabUlozeneFiltry = new CYVETOTabPage();
 				tabUlozeneFiltry.Header = "Seznam kritérií";
 				this.tcFiltry.Items.Add(tabUlozeneFiltry);
 
-				dpUlozeneFiltry = new SSWDockPanel();
+				dpUlozeneFiltry = new CYVETODockPanel();
 				tabUlozeneFiltry.Content = dpUlozeneFiltry;
 
 				//spodni panel s informacemi o filtrech----------------------------
-				pnlSpodniPanelUlozeneFiltry = new SSWKriteriaSummaryPanel();
+				pnlSpodniPanelUlozeneFiltry = new CYVETOKriteriaSummaryPanel();
 				pnlSpodniPanelUlozeneFiltry.SetReadOnly();
 	            DockPanel.SetDock(pnlSpodniPanelUlozeneFiltry, Dock.Bottom);
 				this.dpUlozeneFiltry.Children.Add(this.pnlSpodniPanelUlozeneFiltry);
 
 				//panel s tlackama pro ulozene filtry-----------------------------
-				pnlUlozFiltryTlacky = new SSWGrid();
+				pnlUlozFiltryTlacky = new CYVETOGrid();
 				DockPanel.SetDock(pnlUlozFiltryTlacky,Dock.Right);
 				this.dpUlozeneFiltry.Children.Add(this.pnlUlozFiltryTlacky);
 
@@ -315,7 +314,7 @@ namespace CYVETO.XAMLControls.Filtr
                 this.pnlUlozFiltryTlacky.RowDefinitions.Add(rd);
 
                 //tl.uloz.filtry
-				btnUpravitUlozFiltr = new SSWButton();
+				btnUpravitUlozFiltr = new CYVETOButton();
 				btnUpravitUlozFiltr.Margin = new Thickness(5, 5, 2, 2);
 				btnUpravitUlozFiltr.VerticalAlignment = VerticalAlignment.Top;
 				btnUpravitUlozFiltr.Text = "Upravit";
@@ -324,7 +323,7 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(btnUpravitUlozFiltr, 0);
 
                 //tl.smaz.filtry
-				btnSmazatUlozFiltr = new SSWButton();
+				btnSmazatUlozFiltr = new CYVETOButton();
 				btnSmazatUlozFiltr.Margin = new Thickness(5, 2, 2, 2);
 				btnSmazatUlozFiltr.VerticalAlignment = VerticalAlignment.Top;
 				btnSmazatUlozFiltr.Text = "Smazat";
@@ -333,7 +332,7 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(btnSmazatUlozFiltr, 1);
 
                 //default
-				btnDefaultUlozFiltr = new SSWButton();
+				btnDefaultUlozFiltr = new CYVETOButton();
 				btnDefaultUlozFiltr.Margin = new Thickness(5,12, 2, 2);
 				btnDefaultUlozFiltr.VerticalAlignment = VerticalAlignment.Top;
 				btnDefaultUlozFiltr.Text = "Implicitní";
@@ -342,7 +341,7 @@ namespace CYVETO.XAMLControls.Filtr
                 Grid.SetRow(btnDefaultUlozFiltr, 2);
 
                 //zobrazeni poctu zaznamu
-				btnCountUlozFiltr = new SSWButton();
+				btnCountUlozFiltr = new CYVETOButton();
 				btnCountUlozFiltr.Margin = new Thickness(5, 2, 2, 2);
                 btnCountUlozFiltr.VerticalAlignment = VerticalAlignment.Top;
 				btnCountUlozFiltr.Text = "Zjišťovat poč.";
@@ -376,30 +375,30 @@ namespace CYVETO.XAMLControls.Filtr
 			if (sestavZalozkuKriteria_virgin)
 			{
 				sestavZalozkuKriteria_virgin = false;
-				dpKriteria = new SSWDockPanel();
+				dpKriteria = new CYVETODockPanel();
 				tabKriteria.Content = dpKriteria;
 				
 				//spodni panel-----------------------------------------------------
-				pnlSpodniPanelKriteria = new SSWKriteriaSummaryPanel();
+				pnlSpodniPanelKriteria = new CYVETOKriteriaSummaryPanel();
 				pnlSpodniPanelKriteria.rbAnd.CheckedChanged += pnlSpodniPanelKriteria_rbAnd_CheckedChanged;//zmenila se podmínka mezi AND/OR
 	            DockPanel.SetDock(pnlSpodniPanelKriteria, Dock.Bottom);
 				dpKriteria.Children.Add(this.pnlSpodniPanelKriteria);
 
 				//horni panel s checkboxem pro simple/complex filtr----------------
-				pnlHorniPanel = new SSWDockPanel();
+				pnlHorniPanel = new CYVETODockPanel();
                 pnlHorniPanel.Height = 25;
                 pnlHorniPanel.Margin = new Thickness(10, 5, 10, 5);
 	            DockPanel.SetDock(pnlHorniPanel, Dock.Top);
 				dpKriteria.Children.Add(this.pnlHorniPanel);
 
-				chckSimpleFilter = new SSWCheckBox();
+				chckSimpleFilter = new CYVETOCheckBox();
 				chckSimpleFilter.Text = "Zjednodušený filtr";
                 chckSimpleFilter.HorizontalAlignment = HorizontalAlignment.Left;
 				chckSimpleFilter.CheckedChanged += new System.EventHandler(chckSimpleFilter_CheckedChanged);
 				pnlHorniPanel.Children.Add(chckSimpleFilter);
 
 				//prostredni panel, do ktereho se vlozi pritomny obsah filtru - obsahujici aspon jeden radek kriterii
-				pnlFilter = new SSWWhereablePanel();
+				pnlFilter = new CYVETOWhereablePanel();
                 pnlFilter.ValueChanged += new System.EventHandler(pnlFilter_ValueChanged);
 				pnlFilter.Margin = new Thickness(10, 5, 10, 5);
 				dpKriteria.Children.Add(pnlFilter);
@@ -457,7 +456,7 @@ namespace CYVETO.XAMLControls.Filtr
 					
 					// Writes through vyberovePodminky, which creates the object on first use, so
 					// the working conditions start with the grid's own additional parameters.
-					vyberovePodminky.AdditionalParams = SSWDataCommunication.GetSSWDataProviderParametersFromHashTable(objektProLoad_gridu.AdditionalParms);
+					vyberovePodminky.AdditionalParams = CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(objektProLoad_gridu.AdditionalParms);
 				}
 				
 				bool zsk = true;
@@ -471,7 +470,7 @@ namespace CYVETO.XAMLControls.Filtr
         	}
             catch (Exception ex)
             {
-                SSWErrors.UserErrors(ex);
+                CYVETOErrors.UserErrors(ex);
             }
         }
 
@@ -542,11 +541,11 @@ namespace CYVETO.XAMLControls.Filtr
             {
                 try
                 {
-                    lstUlozeneFiltry = System.SSWXmlSerializer.Deserialize<List<NH_VratPodminkyFiltru>>(ulozeneFiltry);
+                    lstUlozeneFiltry = System.CYVETOXmlSerializer.Deserialize<List<NH_VratPodminkyFiltru>>(ulozeneFiltry);
                 }
                 catch (Exception ex)
                 {
-                    SSWErrors.UserErrors(ex);
+                    CYVETOErrors.UserErrors(ex);
                 }
             }
 
@@ -561,7 +560,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             catch (Exception e)
             {
-                SSWErrors.UserErrors(e);
+                CYVETOErrors.UserErrors(e);
             }
         }
 
@@ -586,7 +585,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             catch (Exception ex)
             {
-                SSWErrors.UserErrors(ex);
+                CYVETOErrors.UserErrors(ex);
             }
         }
         
@@ -703,7 +702,7 @@ namespace CYVETO.XAMLControls.Filtr
                 {
                     foreach (DictionaryEntry de in hromadnaZmenaExceptions)
                     {
-                        SSWErrors.UserErrors((Exception)de.Value);
+                        CYVETOErrors.UserErrors((Exception)de.Value);
                     }
                 }
 
@@ -738,9 +737,9 @@ namespace CYVETO.XAMLControls.Filtr
                 // The grid row and the dictionary can drift apart; the name is checked so the
                 // dictionary indexers in the button handlers do not throw KeyNotFoundException.
                 if (dicUlozeneFiltry.ContainsKey(gridUlozeneFiltry.CurrentDataRow["nazevFiltru"].ToString())) result = true;
-                else CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Záznam nenalezen.");
+                else CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Záznam nenalezen.");
             }
-            else CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Nejprve vyberte záznam.");
+            else CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Nejprve vyberte záznam.");
 
             return result;
         }
@@ -763,7 +762,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             catch (Exception ex)
             {
-                SSWErrors.UserErrors(ex);
+                CYVETOErrors.UserErrors(ex);
             }
 
         }
@@ -774,7 +773,7 @@ namespace CYVETO.XAMLControls.Filtr
             {
                 if (checkCurrentDataRow())
                 {
-                    if (CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Opravdu si přejete smazat výběrové podmínky '" + gridUlozeneFiltry.CurrentDataRow["nazevFiltru"].ToString() + "'?", "Info", SSWMessageBoxButtons.YesNo, SSWMessageBoxIcon.Question) == CYVETO.Prizpusobeni.SSWDialogResult.Yes)
+                    if (CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Opravdu si přejete smazat výběrové podmínky '" + gridUlozeneFiltry.CurrentDataRow["nazevFiltru"].ToString() + "'?", "Info", CYVETOMessageBoxButtons.YesNo, CYVETOMessageBoxIcon.Question) == CYVETO.Prizpusobeni.CYVETODialogResult.Yes)
                     {
                         dicUlozeneFiltry.Remove(gridUlozeneFiltry.CurrentDataRow["nazevFiltru"].ToString()); //smaže filtr
                         ulozFiltry();
@@ -783,7 +782,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             catch (Exception ex)
             {
-                SSWErrors.UserErrors(ex);
+                CYVETOErrors.UserErrors(ex);
             }
         }
 
@@ -808,7 +807,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             catch (Exception ex)
             {
-                SSWErrors.UserErrors(ex);
+                CYVETOErrors.UserErrors(ex);
             }
         }
 
@@ -826,7 +825,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             catch (Exception ex)
             {
-                SSWErrors.UserErrors(ex);
+                CYVETOErrors.UserErrors(ex);
             }
         }
         
@@ -841,7 +840,7 @@ namespace CYVETO.XAMLControls.Filtr
 			// FilterTabsSelectionChanged event.
 			if (e.AddedItems.Count == 1)
             {
-            	if (e.AddedItems[0] is SSWTabPage)
+            	if (e.AddedItems[0] is CYVETOTabPage)
             	{
             		if (e.AddedItems[0] == tabKriteria)
             		{
@@ -889,7 +888,7 @@ namespace CYVETO.XAMLControls.Filtr
 
             if (dicUlozeneFiltry.ContainsKey(vyberovePodminky.NazevFiltru))
             {
-                if (CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Výběr s názvem '" + vyberovePodminky.NazevFiltru + "' již existuje, přejete si výběr aktualizovat?", "Info", SSWMessageBoxButtons.YesNo, SSWMessageBoxIcon.Question) == CYVETO.Prizpusobeni.SSWDialogResult.No)
+                if (CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Výběr s názvem '" + vyberovePodminky.NazevFiltru + "' již existuje, přejete si výběr aktualizovat?", "Info", CYVETOMessageBoxButtons.YesNo, CYVETOMessageBoxIcon.Question) == CYVETO.Prizpusobeni.CYVETODialogResult.No)
                     throw new OnlyMessageBoxException("Výběr s názvem '" + vyberovePodminky.NazevFiltru + "' nebyl uložen.");
             }
 
@@ -936,7 +935,7 @@ namespace CYVETO.XAMLControls.Filtr
 
         private static void ulozFiltryDoParametru(string filterGuidForXML, List<NH_VratPodminkyFiltru> lstUlozeneFiltry)
         {
-            string stringFiltry = System.SSWXmlSerializer.Serialize(lstUlozeneFiltry);
+            string stringFiltry = System.CYVETOXmlSerializer.Serialize(lstUlozeneFiltry);
             
             // Checked on the serialized XML length (over 7000 characters is refused), not on the
             // number of filters; nothing is written when it is over.
@@ -1024,7 +1023,7 @@ namespace CYVETO.XAMLControls.Filtr
 
                 if (checkProvider)
                 {
-                    nastavWhereAAddParams(objektProLoad_gridu, objektProLoad_griduOriginalKopie, vyberovePodminky.VyrazSQL, SSWDataCommunication.GetHashTableFromSSWDataProviderParameters(vyberovePodminky.AdditionalParams));
+                    nastavWhereAAddParams(objektProLoad_gridu, objektProLoad_griduOriginalKopie, vyberovePodminky.VyrazSQL, CYVETODataCommunication.GetHashTableFromCYVETODataProviderParameters(vyberovePodminky.AdditionalParams));
                 }
             }
 
@@ -1079,7 +1078,7 @@ namespace CYVETO.XAMLControls.Filtr
 
             if (_objektProLoad != null)
             {
-                useDirect = pouzitFilter(_objektProLoad, _objektProLoad.Where, SSWDataCommunication.GetSSWDataProviderParametersFromHashTable(_objektProLoad.AdditionalParms), maxRecordCount, true);
+                useDirect = pouzitFilter(_objektProLoad, _objektProLoad.Where, CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(_objektProLoad.AdditionalParms), maxRecordCount, true);
             }
 
             return useDirect;
@@ -1092,13 +1091,13 @@ namespace CYVETO.XAMLControls.Filtr
         /// returns the user's Yes/No answer when the count is over the limit or zero, and true
         /// otherwise.
         /// </summary>
-        private static bool pouzitFilter(IDataSource _objektProLoad_griduOriginalKopie, string where, SSWDataCommunication.SSWDataProviderParameters addp, int maxRecordCount, bool pouzeMaxCount)
+        private static bool pouzitFilter(IDataSource _objektProLoad_griduOriginalKopie, string where, CYVETODataCommunication.CYVETODataProviderParameters addp, int maxRecordCount, bool pouzeMaxCount)
         {
             bool _logickaVyjimka = true;
             
             IDataSource _objektProLoad_Kopie_Copy = VytvorKopiiObjektuProLoad(_objektProLoad_griduOriginalKopie);
             
-            nastavWhereAAddParams(_objektProLoad_Kopie_Copy, _objektProLoad_griduOriginalKopie, where, SSWDataCommunication.GetHashTableFromSSWDataProviderParameters(addp));
+            nastavWhereAAddParams(_objektProLoad_Kopie_Copy, _objektProLoad_griduOriginalKopie, where, CYVETODataCommunication.GetHashTableFromCYVETODataProviderParameters(addp));
             
             if (_objektProLoad_Kopie_Copy.AdditionalParms == null) _objektProLoad_Kopie_Copy.AdditionalParms = new Hashtable();
             _objektProLoad_Kopie_Copy.AdditionalParms["select"] = "select count(*) as pocet";
@@ -1119,8 +1118,8 @@ namespace CYVETO.XAMLControls.Filtr
                     // With no where text and no additional parameters the filter selects
                     // everything, so the message asks about loading all records instead of calling
                     // the result too large.
-                    if (string.IsNullOrEmpty(where) && (addp == null || addp.Count == 0)) _logickaVyjimka = CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Nebyla zadána žádná kriteria, opravdu chcete načíst všechny záznamy?\n\nPočet všech záznamů: " + pocetZaznamu, "Filtr", SSWMessageBoxButtons.YesNo, SSWMessageBoxIcon.Question) == SSWDialogResult.Yes;
-                    else _logickaVyjimka = CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Tento výběr vrací příliš velké množství dat.\nChcete ho přesto použít?\n\nPočet záznamů: " + pocetZaznamu, "Filtr", SSWMessageBoxButtons.YesNo, SSWMessageBoxIcon.Question) == SSWDialogResult.Yes;
+                    if (string.IsNullOrEmpty(where) && (addp == null || addp.Count == 0)) _logickaVyjimka = CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Nebyla zadána žádná kriteria, opravdu chcete načíst všechny záznamy?\n\nPočet všech záznamů: " + pocetZaznamu, "Filtr", CYVETOMessageBoxButtons.YesNo, CYVETOMessageBoxIcon.Question) == CYVETODialogResult.Yes;
+                    else _logickaVyjimka = CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Tento výběr vrací příliš velké množství dat.\nChcete ho přesto použít?\n\nPočet záznamů: " + pocetZaznamu, "Filtr", CYVETOMessageBoxButtons.YesNo, CYVETOMessageBoxIcon.Question) == CYVETODialogResult.Yes;
                 }
             }
             else
@@ -1132,7 +1131,7 @@ namespace CYVETO.XAMLControls.Filtr
                 {
                     // Zero records is only asked about in interactive mode; any other count within
                     // the limit returns true without a prompt.
-                    if (pocetZaznamu == 0) _logickaVyjimka = CYVETO.Prizpusobeni.SSWAplication.MessageBox.Show("Tento výběr nevrací žádné záznamy.\nChcete ho přesto použít?\n\nPočet záznamů: " + pocetZaznamu, "Filtr", SSWMessageBoxButtons.YesNo, SSWMessageBoxIcon.Question) == SSWDialogResult.Yes;
+                    if (pocetZaznamu == 0) _logickaVyjimka = CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Tento výběr nevrací žádné záznamy.\nChcete ho přesto použít?\n\nPočet záznamů: " + pocetZaznamu, "Filtr", CYVETOMessageBoxButtons.YesNo, CYVETOMessageBoxIcon.Question) == CYVETODialogResult.Yes;
 				}
             }
 
@@ -1187,7 +1186,7 @@ namespace CYVETO.XAMLControls.Filtr
                     {
                         // The same object is passed as both target and source, so its current
                         // Where is kept and the default filter's condition is ANDed to it.
-                        nastavWhereAAddParams(_objektProLoad, _objektProLoad, filtrItem.VyrazSQL, SSWDataCommunication.GetHashTableFromSSWDataProviderParameters(filtrItem.AdditionalParams));
+                        nastavWhereAAddParams(_objektProLoad, _objektProLoad, filtrItem.VyrazSQL, CYVETODataCommunication.GetHashTableFromCYVETODataProviderParameters(filtrItem.AdditionalParams));
                         _filterFilled = true;
 
                         // Only one default is applied. The Default button clears IsDefault on all
@@ -1228,7 +1227,7 @@ namespace CYVETO.XAMLControls.Filtr
 	        
 	        // The current AdditionalParams are passed in, so the panel can read or add to the same
 	        // parameter set.
-	        NH_VratPodminkyFiltru podminky = pnlFilter.VratPodminkyFiltru((bool)pnlSpodniPanelKriteria.rbOr.IsChecked ? SSWWhereablePanel.OperatorsAndOrEnum.Or : SSWWhereablePanel.OperatorsAndOrEnum.And, vyberovePodminky.AdditionalParams, vratPodminkyFiltru, proUlozit);
+	        NH_VratPodminkyFiltru podminky = pnlFilter.VratPodminkyFiltru((bool)pnlSpodniPanelKriteria.rbOr.IsChecked ? CYVETOWhereablePanel.OperatorsAndOrEnum.Or : CYVETOWhereablePanel.OperatorsAndOrEnum.And, vyberovePodminky.AdditionalParams, vratPodminkyFiltru, proUlozit);
 	        
 	        vyberovePodminky.NazevFiltru = pnlSpodniPanelKriteria.txtNazev.Text;
 	        vyberovePodminky.LogickyOperatorOR = pnlSpodniPanelKriteria.rbOr.IsChecked == true;

@@ -6,12 +6,11 @@ using System.Data;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using CYVETO.CYVETOFramework;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.XAMLControls.Basic;
 using System.Windows.Controls;
 using CYVETO.XAMLControls.BasicForms;
-using CYVETO.XAMLControls.ChildForms;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.XAMLControls.Filtr;
 
 #endregion

@@ -1,6 +1,5 @@
 using System;
 using CYVETO.XAMLControls.Custom;
-using CYVETO.XAMLControls.Settings;
 using System.Threading;
 
 namespace CYVETO.XAMLControls.Prizpusobeni

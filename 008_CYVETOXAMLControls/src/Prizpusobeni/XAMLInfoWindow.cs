@@ -1,6 +1,5 @@
 using CYVETO.Prizpusobeni;
 using System.Windows.Forms;
-using CYVETO.WindowsForms.Controls;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.XAMLControls.Prizpusobeni

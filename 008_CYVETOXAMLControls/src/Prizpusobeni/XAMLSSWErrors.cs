@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CYVETO.XAMLControls.Basic;
 using System.Windows;
-using CYVETO.CYVETOFramework.DataTypes;
 using CYVETO.Sys.Error;
 using System.Collections;
 using System.Data.SqlClient;

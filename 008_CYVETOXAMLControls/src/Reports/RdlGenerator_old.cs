@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CYVETO;
 using CYVETO.Sestavy;
-using CYVETO.XAMLControls.Controls;
 using CYVETO.CYVETOFramework;
 using System.IO;
 using System.Windows;

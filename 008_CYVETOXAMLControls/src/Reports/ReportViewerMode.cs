@@ -5,12 +5,8 @@ namespace CYVETO.XAMLControls.Reports
     using System.Windows.Controls;
     using System.Windows.Forms;
 
-    using CYVETO.Prizpusobeni.NATIVE;
     using CYVETO.CYVETOFramework;
     using CYVETO.WinControls.Prizpusobeni;
-    using CYVETO.Prizpusobeni.ReportServer.PublicEntities.ReportDescription;
-    using CYVETO.CYVETOFramework.ServiceHosting;
-    using CYVETO.CYVETOFramework.Entities;
 
     /// <summary>
     /// Holds the choice of how a report is opened. The enum is nested, so code names it

@@ -8,11 +8,9 @@ namespace CYVETO.XAMLControls.Reports
     using Microsoft.Reporting.WinForms;
     using System.Data;
 
-    using CYVETO.Prizpusobeni.NATIVE;
     using CYVETO.CYVETOFramework;
     using CYVETO.WinControls.Prizpusobeni;
     using CYVETO.Prizpusobeni;
-    using CYVETO.Prizpusobeni.ReportServer.PublicEntities.ReportDescription;
     using CYVETO.XAMLControls.BasicForms;
     
     

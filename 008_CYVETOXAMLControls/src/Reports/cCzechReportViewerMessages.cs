@@ -5,7 +5,6 @@ namespace CYVETO.XAMLControls.Reports
     using Microsoft.Reporting.WinForms;
 
     using CYVETO.Prizpusobeni;
-    using CYVETO.Data.DataSets.ReportAgenda;
 
     /// <summary>
     /// Czech captions for the Report Viewer toolbar, menus and dialogs, supplied through

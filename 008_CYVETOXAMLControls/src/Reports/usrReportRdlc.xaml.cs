@@ -11,7 +11,6 @@ using System.IO;
 using CYVETO.CYVETOFramework.RDReports;
 using CYVETO.CYVETOFramework.RD;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
-using CYVETO.CYVETOFramework.CYVETODataStores;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sestavy;
 using CYVETO.Prizpusobeni;

@@ -9,13 +9,11 @@ using CYVETO.Client;
 using CYVETO.Prizpusobeni;
 using CYVETO.Rights;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.ExceptionTypes;
 using CYVETO.CYVETOFramework.Interfaces;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.XAMLControls.Definice;
 using CYVETO.XAMLControls.Prizpusobeni;
 
 namespace CYVETO.XAMLControls.Utils {

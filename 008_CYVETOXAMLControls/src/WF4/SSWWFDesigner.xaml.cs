@@ -19,7 +19,6 @@ using System.Activities.Presentation.Toolbox;
 using System.Reflection;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.UserCollections;
 
 namespace CYVETO.XAMLControls.WF4
 {

@@ -11,7 +11,7 @@ using CYVETO.LanbeVan.SpisovaSluzba;
 using CYVETO.WinControls.Custom.PrilohyKRadku;
 using System.Windows;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using System.Data;
 using System.Windows.Forms;
 using SsAvisLib;

@@ -8,7 +8,7 @@ using Microsoft.Win32;
 using CYVETO.Sys.Pdf;
 using CYVETO.DMSFramework;
 using CYVETO.WinControls.Basic;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 
 namespace CYVETO.DMS
 {

@@ -1,4 +1,3 @@
-using JalleLia;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.XAMLControls.Custom;
 

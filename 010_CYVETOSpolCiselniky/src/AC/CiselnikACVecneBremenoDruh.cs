@@ -1,7 +1,6 @@
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.XAMLControls.Custom;
-using JalleLia;
 
 namespace CYVETO.SpolCiselniky.AC
 {

@@ -1,10 +1,8 @@
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.XAMLControls.Custom.TreeView;
 using CYVETO.XAMLControls.Custom;
 using System.Windows.Controls;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.TreeViews;
 using CYVETO.CYVETOFramework.Interfaces;
 
 namespace CYVETO.SpolCiselniky.DMS

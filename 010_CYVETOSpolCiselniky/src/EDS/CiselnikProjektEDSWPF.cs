@@ -1,6 +1,4 @@
 using System.Collections;
-using CYVETO.Camma3.BL;
-using CYVETO.Camma3.IS;
 
 namespace CYVETO.SpolCiselniky.EDS
 {

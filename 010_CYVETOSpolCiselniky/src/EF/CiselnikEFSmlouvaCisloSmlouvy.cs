@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.DALPrizpusobeni;
-using CYVETO.DAL;
-using CYVETO.DAL.Extensions;
 using System.ComponentModel;
 
 namespace CYVETO.SpolCiselniky.EF

@@ -1,8 +1,5 @@
 using System.Data;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.DALPrizpusobeni;
-using CYVETO.DAL;
-using CYVETO.DAL.Extensions;
 
 namespace CYVETO.SpolCiselniky.EF
 {

@@ -1,5 +1,4 @@
 using System.Collections;
-using CYVETO.SqlFactory;
 using CYVETO.WinControls;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.XamlPrizpusobeni;

@@ -1,4 +1,3 @@
-using CYVETO.SqlFactory;
 using CYVETO.WinControls;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.XamlPrizpusobeni;

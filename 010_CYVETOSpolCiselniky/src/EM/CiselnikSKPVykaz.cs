@@ -1,7 +1,4 @@
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.DALPrizpusobeni;
-using CYVETO.DAL;
-using CYVETO.DAL.Extensions;
 
 namespace CYVETO.SpolCiselniky.EM
 {

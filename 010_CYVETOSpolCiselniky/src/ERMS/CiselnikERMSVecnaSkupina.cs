@@ -1,6 +1,5 @@
 using System;
 using CYVETO.WinControls;
-using CYVETO.Server;
 using CYVETO.XAMLControls;
 using CYVETO.Sys.XamlPrizpusobeni;
 using System.ComponentModel;

@@ -1,5 +1,3 @@
-using CYVETO.Camma3.BL;
-using CYVETO.Camma3.IS;
 
 namespace CYVETO.SpolCiselniky.ERMS
 {

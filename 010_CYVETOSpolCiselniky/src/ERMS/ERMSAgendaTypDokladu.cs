@@ -1,6 +1,5 @@
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.CYVETOFramework.SqlAccess;
 
 namespace CYVETO.SpolCiselniky.ERMS
 {

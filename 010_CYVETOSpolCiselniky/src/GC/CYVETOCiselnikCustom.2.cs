@@ -4,7 +4,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.Sys.XamlPrizpusobeni.CompletionWindow;
 using CYVETO.XAMLControls.Custom;
 
 namespace CYVETO.SpolCiselniky.GC

@@ -6,10 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.WorkFlow;
-using CYVETO.Resources;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.XamlPrizpusobeni.CompletionWindow;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Interfaces;
@@ -18,7 +15,6 @@ using CYVETO.XAMLControls.Custom;
 
 using WK = CYVETO.Resources.WorkFlow;
 
-using CYVETO.SpolCiselniky.SCCiselniky;
 
 namespace CYVETO.SpolCiselniky.GC
 {

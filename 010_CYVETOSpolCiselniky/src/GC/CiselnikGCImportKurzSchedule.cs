@@ -4,8 +4,6 @@ using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.Interfaces;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.Sys;
-using CYVETO.Sys.Classes;
-using CYVETO.Sys.SharedClasses;
 
 namespace CYVETO.SpolCiselniky.GC
 {

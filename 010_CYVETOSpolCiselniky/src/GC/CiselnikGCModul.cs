@@ -1,8 +1,7 @@
 using System;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.XAMLControls.Custom;
-using JalleLia;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.SpolCiselniky.GC

@@ -1,8 +1,6 @@
-using JalleLia;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WPFControls.InputControls.RelationInputControls.Controls.Popups;
 
 namespace CYVETO.SpolCiselniky.GC
 {

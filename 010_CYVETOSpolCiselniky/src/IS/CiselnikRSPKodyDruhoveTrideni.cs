@@ -1,5 +1,4 @@
 using CYVETO.WinControls;
-using CYVETO.Server;
 
 using CYVETO.XAMLControls;
 using CYVETO.Sys.XamlPrizpusobeni;

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.DALPrizpusobeni;
-using CYVETO.DAL.Extensions;
 
 namespace CYVETO.SpolCiselniky.IS
 {

@@ -7,35 +7,16 @@ using System.Windows.Threading;
 
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.BusinessLogika.SledovaniUdalosti;
-using CYVETO.CYVETOFramework.MDA;
 using CYVETO.XAMLControls.Custom;
-using CYVETO.XAMLControls.Popup;
-using CYVETO.XAMLControls.Action;
-
-using CYVETO.WindowsApp.Embeded;
-using CYVETO.WindowsApp.Embeded.Custom;
-using CYVETO.WindowsApp.Embeded.Action;
-using CYVETO.WindowsApp.Embeded.Popup;
 
 
-using CYVETO.CYVETOFramework.BusinessLogika;
-using CYVETO.CYVETOFramework.MDA;
-using CYVETO.XAMLControls.Base;
 
 
-using CYVETO.ZCSharp.ESSCWebService;
+
 using CYVETO.Sys;
-using CYVETO.WindowsApp.Embeded;
 
-using CYVETO.WebServices2;
-using CYVETO.CYVETOFramework.MDA.Limitace;
-using CYVETO.CYVETOFramework.SqlAccess;
-using CYVETO.SSWOLAPSys.ESSProxy;
 using CYVETO.Sys.XamlPrizpusobeni;
 
-using CYVETO.SSWOLAPSys.XamlUtils;
-using CYVETO.Sys.MDA.ESSProxy;
 namespace CYVETO.SpolCiselniky.OP {
 	#region ---------------- GEN TŘÍDY -----------------------------------------------------------------------------
 

@@ -8,7 +8,7 @@ using CYVETO.XAMLControls.Custom;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.PrevodniTabulka;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.Data;
 
 

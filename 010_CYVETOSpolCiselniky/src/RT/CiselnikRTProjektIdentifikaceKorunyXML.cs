@@ -1,10 +1,8 @@
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.Sys.XamlPrizpusobeni;
 using System.ComponentModel;
 using CYVETO.XAMLControls.Custom;
-using JalleLia;
 using CYVETO.WinControls.Custom;
-using CYVETO.WPFControls.InputControls.RelationInputControls.Controls.Popups;
 
 namespace CYVETO.SpolCiselniky.RT
 {

@@ -1,4 +1,3 @@
-using ADB;
 using CYVETO.Prizpusobeni;
 using CYVETO.Sys.XamlPrizpusobeni;
 

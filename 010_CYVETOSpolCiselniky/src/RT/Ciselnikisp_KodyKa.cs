@@ -1,6 +1,4 @@
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.DALPrizpusobeni;
-using CYVETO.DAL.Extensions;
 
 namespace CYVETO.SpolCiselniky.RT
 {

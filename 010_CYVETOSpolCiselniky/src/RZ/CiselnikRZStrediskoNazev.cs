@@ -1,7 +1,5 @@
-using CYVETO.Prizpusobeni.CYVETOAplication;
-using CYVETO.Sys.AgendaGeneration;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.Sys.XamlPrizpusobeni;
-using JalleLia;
 using CYVETO.XAMLControls.Custom;
 
 namespace CYVETO.SpolCiselniky.RZ

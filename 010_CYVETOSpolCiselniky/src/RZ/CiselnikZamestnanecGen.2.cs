@@ -1,7 +1,6 @@
 using System;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.Resources;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;

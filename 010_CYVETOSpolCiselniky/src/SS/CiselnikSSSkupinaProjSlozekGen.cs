@@ -1,17 +1,10 @@
-using Microsoft.Windows.Controls.Ribbon;
-using CYVETO.Sys.DataIO2;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.UserContralAspect;
 using CYVETO.WinControls.Custom;
 #region region pro PRO multikontriku (sdilena data)
 
 using System.Data.SqlClient;
-using CYVETO.Db;
-using TORLALIX.Arithmetics.PostfixNotation;
-using TORLALIX.ContainersAspect;
-using CYVETO.SpolGrid;
 using System.Windows;
 using CYVETO.XAMLControls.Custom;
 #endregion

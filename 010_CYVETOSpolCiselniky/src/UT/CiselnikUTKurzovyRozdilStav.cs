@@ -2,8 +2,6 @@ using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.Interfaces;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.Sys;
-using CYVETO.Sys.Classes;
-using CYVETO.Sys.SharedClasses;
 
 namespace CYVETO.SpolCiselniky.UT
 {

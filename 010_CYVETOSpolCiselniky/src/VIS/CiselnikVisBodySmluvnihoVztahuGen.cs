@@ -1,16 +1,13 @@
 using System;
 using System.Collections;
 using System.Windows;
-using CYVETO.Controls.HTMLControls;
 using CYVETO.Prizpusobeni;
-using CYVETO.Resources;
 using CYVETO.Sys;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.XamlPrizpusobeni.CompletionWindow;
 
 
 namespace CYVETO.SpolCiselniky.VIS

@@ -1,19 +1,8 @@
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.Sys;
-using CYVETO.Sys.Classes;
-using CYVETO.Sys.SharedClasses;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.XAMLControls.Controls;
-using CYVETO.SsooClasses;
-using CYVETO.SsooClasses.Datasety.Stany;
-using CYVETO.Controls;
-using CYVETO.XAMLControls.Controls.InputControls;
-using CYVETO.Sys.Values;
-using CYVETO.Sys.Front;
-using CYVETO.Sys.Classes.Session;
-using CYVETO.XAMLControls.Interfaces.InputControls;
 
 namespace CYVETO.SpolCiselniky.VS
 {

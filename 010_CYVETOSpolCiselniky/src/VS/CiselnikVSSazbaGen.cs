@@ -6,7 +6,6 @@ using CYVETO.WinControls;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.Resources;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.Sys.XamlPrizpusobeni;
 

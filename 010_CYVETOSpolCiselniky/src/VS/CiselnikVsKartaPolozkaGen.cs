@@ -1,14 +1,11 @@
 using System;
 using System.Windows;
-using CYVETO.Controls.HTMLControls;
 using CYVETO.Prizpusobeni;
-using CYVETO.Resources;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.XamlPrizpusobeni.CompletionWindow;
 using CYVETO.WinControls.Interfaces;
 
 

@@ -1,5 +1,4 @@
 using System;
-using CYVETO.SqlFactory;
 using CYVETO.WinControls;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.XamlPrizpusobeni;

@@ -1,12 +1,8 @@
 using System;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.RecordActions;
-using CYVETO.Resources;
 using CYVETO.WinControls;
 using CYVETO.Sys.XamlPrizpusobeni;
-using Framework.Prizpusobeni;
-using CYVETO.Sys.XamlPrizpusobeni.CompletionWindow;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.Prizpusobeni;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
-using CYVETO.Prizpusobeni.IconXP;
 
 namespace CYVETO.Prizpusobeni
 {
@@ -46,7 +45,33 @@ namespace CYVETO.Prizpusobeni
             Cors = 10,
             Dotace = 11,
             MTZ = 12,
-            WebVIS = 13
+            WebVIS = 13,
+            FormularEDS = 14,
+            SFZ = 15,
+            EDSTest = 16,
+            SMVSTest = 17,
+            eds = 18,
+            svms = 19,
+            AGRO = 20,
+            CZV = 21,
+            Databand3 = 22,
+            EDSAvTypA = 23,
+            EDSAvTypB = 24,
+            EDSAvU = 25,
+            EDSMSaTJ = 26,
+            EDSProgVyzkumNeziskove = 27,
+            EU = 28,
+            EvidenceStavebnichPrac = 29,
+            FRR = 30,
+            KrajskySS = 31,
+            Kvalita = 32,
+            LPSh = 33,
+            POZADAVKYND = 34,
+            POZADAVKYSTATU = 35,
+            Pregent = 36,
+            STC = 37,
+            iFondyEUMenskaZAPKratkodoby = 38,
+            ours = 39
         }
 
         private CYVETOTypRozhrani cyvetoRozhrani = CYVETOTypRozhrani.Wincontrols;
@@ -376,6 +401,11 @@ namespace CYVETO.Prizpusobeni
             Right = 2,
             Left = 3
         }
+
+        /// <summary>
+        /// Barva aktivni polozky menu ve stylu XP (nastavuje hlavni okno z uzivatelskeho nastaveni).
+        /// </summary>
+        public static System.Drawing.Color XPStyleMenuActiveItemColor { get; set; }
 
         private string originalCurrentDirectory;
 

@@ -25,6 +25,46 @@ namespace CYVETO.Sys
             , Automat = 3
             , TestovaciRobot = 4
             , Administrator = 5
+            , Admin = 6
+            , AutomaticngImportUctu = 7
+            , CYVETOKontroler = 8
+            , CYVETOLadeni = 9
+            , Dev = 10
+            , Develop = 11
+            , DurobPlus = 12
+            , E_Auto = 13
+            , ErrorDeveloper = 14
+            , Externi = 15
+            , InteRop = 16
+            , Isp = 17
+            , Klient = 18
+            , LocalDebug = 19
+            , MainAdmin = 20
+            , Normal = 21
+            , OverovaciAgenda = 22
+            , Performance = 23
+            , Plan = 24
+            , PriRuznychPouzivatelichVubecNeni = 25
+            , Programator = 26
+            , QuickTask = 27
+            , Robot = 28
+            , Service = 29
+            , Standard = 30
+            , TaskUser = 31
+            , TestRobot = 32
+            , Torlano = 33
+            , Uzivatel = 34
+            , Virus = 35
+            , Vyvojar = 36
+            , WS = 37
+            , Web = 38
+            , WebService = 39
+            , WebTest = 40
+            , WindowsService = 41
+            , odMatky = 42
+            , proBetaTestery = 43
+            , proServicu = 44
+            , vTon = 45
         }
 
 
@@ -170,7 +210,10 @@ namespace CYVETO.Sys
             /// A nonfatal error that warrants attention.
             Warning,	
             /// A fatal error.
-            Error
+            Error,
+            /// Akce uzivatele (start aplikace, prihlaseni ...).
+            UserOperation,
+            warning = Warning
         }
 
         /// Navrací informaci o tom, zda je kód spuštěn na klientu, nebo na serveru
@@ -413,6 +456,11 @@ namespace CYVETO.Sys
         public static void WriteToTrace(string text, object o, string sId)
         {
             AvTrace.WriteToTrace(text, o, TraceType.Info, sId);
+        }
+
+        public static void WriteToTrace(string text, object o, TraceType type)
+        {
+            AvTrace.WriteToTrace(text, o, type, null);
         }
 
         //*****************************************************

@@ -16,7 +16,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using System.Collections.Generic;

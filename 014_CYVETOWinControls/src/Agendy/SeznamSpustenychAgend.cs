@@ -1103,6 +1103,23 @@ namespace CYVETO.WinControls.Agendy
             get { return jeSchovan; }
             set { jeSchovan = value; }
         }
+
+        /// <summary>
+        /// Ulozeny stav schovani (stejny jako JeSchovan).
+        /// </summary>
+        public bool CelaSchovana
+        {
+            get { return JeSchovan; }
+            set { JeSchovan = value; }
+        }
+
+        /// <summary>
+        /// Velikost ikon z ulozeneho nastaveni: "true" = velke ikony.
+        /// </summary>
+        public void ZmenitVelikost(string velkeIkony)
+        {
+            JsouZobrazenyVelkeIkony = velkeIkony == "true";
+        }
         private EventHandler myHideEvent;
         public event EventHandler ProbehloZobrazeniSkryti
         {

@@ -41,10 +41,44 @@ namespace CYVETO.WinControls.Agendy
             set {}
         }
 
+        /// <summary>
+        /// Polozky jsou v menu, v okne seznam zadne misto nezabira.
+        /// </summary>
+        public int Width
+        {
+            get { return 0; }
+        }
+
+        public int Height
+        {
+            get { return 0; }
+        }
+
+        public string Name { get; set; }
+
+        public int TabIndex { get; set; }
+
         public bool JeSchovan
         {
             get { return false;  }
             set {}
+        }
+
+        /// <summary>
+        /// Ulozeny stav schovani (stejny jako JeSchovan).
+        /// </summary>
+        public bool CelaSchovana
+        {
+            get { return JeSchovan; }
+            set { JeSchovan = value; }
+        }
+
+        /// <summary>
+        /// Velikost ikon z ulozeneho nastaveni: "true" = velke ikony.
+        /// </summary>
+        public void ZmenitVelikost(string velkeIkony)
+        {
+            JsouZobrazenyVelkeIkony = velkeIkony == "true";
         }
 
         public bool JsemCtrlUmistVMDICtrl

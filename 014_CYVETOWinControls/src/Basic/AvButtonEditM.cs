@@ -119,7 +119,7 @@ namespace CYVETO.WinControls.Basic
                 this.borderStyle = value;
                 // Kept in a field as well as applied to Properties, so the getter returns what was
                 // last set here.
-                this.Properties.BorderStyle = value;
+                this.Properties.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
             }
         }
         #endregion

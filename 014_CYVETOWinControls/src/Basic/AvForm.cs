@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Custom;
-using CYVETO.Server;
 using System.Runtime.CompilerServices;
 
 namespace CYVETO.WinControls.Basic

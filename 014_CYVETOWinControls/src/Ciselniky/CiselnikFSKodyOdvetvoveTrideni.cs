@@ -1,5 +1,4 @@
 using System;
-using CYVETOScripting.interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.Sys.XamlPrizpusobeni;

@@ -1,4 +1,3 @@
-using CYVETOScripting.interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.Sys.XamlPrizpusobeni;

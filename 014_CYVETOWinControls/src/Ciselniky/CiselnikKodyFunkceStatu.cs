@@ -1,4 +1,3 @@
-using CYVETOScripting.interfaces;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;

@@ -8,7 +8,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Basic;
 
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -5,7 +5,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Basic;
 using CYVETO.CYVETOFramework.Interfaces;
 
 namespace CYVETO.WinControls.Ciselniky

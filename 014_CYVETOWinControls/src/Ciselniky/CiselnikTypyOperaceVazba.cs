@@ -6,8 +6,6 @@ using System.ComponentModel;
 using CYVETO.Sestavy;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.ClassyProSQL;
-using CYVETO.WinControls.Controls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 

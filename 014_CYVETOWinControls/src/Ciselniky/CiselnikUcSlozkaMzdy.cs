@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.ComponentModel;
 
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Controls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 

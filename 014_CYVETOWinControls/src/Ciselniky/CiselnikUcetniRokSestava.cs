@@ -5,12 +5,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.Sestavy;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.ClassyProSQL;
-using CYVETO.WinControls.DataGridUserControls;
-using CYVETO.WinControls.Cachovani;
-using CYVETO.WinControls.Security;
-using CYVETO.WinControls.Static;
-using CYVETO.WinControls.Controls;
 using CYVETO.WinControls.Custom;
 
 namespace CYVETO.WinControls.Ciselniky

@@ -6,9 +6,6 @@ using System.Data.SqlClient;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.ClassyProSQL;
-using CYVETO.WinControls.Cachovani;
-using CYVETO.WinControls.Controls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 

@@ -17,7 +17,7 @@ namespace CYVETO.WinControls.Ciselniky {
 				Init("cVsModifikaceAgenda");
 				Aktual = true;
 			} catch (System.Exception e) {
-				CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Běhěm inicializace číselníku došlo k chybě: " + e.Message, "Error", Prizpusobeni.CYVETOMessageBoxButtons.OK, Prizpusobeni.CYVETOMessageBoxIcon.Error);
+				CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Běhěm inicializace číselníku došlo k chybě: " + e.Message, "Error", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Error);
 			}
 		}
 

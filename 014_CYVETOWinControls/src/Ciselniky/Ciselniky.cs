@@ -1,7 +1,6 @@
 using System;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Controls;
 using System.Windows.Forms;
 using System.Collections;
 using CYVETO.CYVETOFramework;

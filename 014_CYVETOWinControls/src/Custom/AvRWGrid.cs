@@ -7,7 +7,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Utils; 
-using DevExpress.Utils.Paint;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;

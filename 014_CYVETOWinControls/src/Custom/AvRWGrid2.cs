@@ -19,7 +19,7 @@ using CYVETO.CYVETOFramework;
 
 namespace CYVETO.WinControls.Custom
 {
-    public class AvRWGrid2 : AvUserControl
+    public partial class AvRWGrid2 : AvUserControl
     {
         private DataTable source;
         private CYVETO.CYVETOFramework.cBaseDataCommunication bdc;

@@ -46,7 +46,7 @@ namespace CYVETO.WinControls.Prizpusobeni
         }
         public override ISeznamSpustenychAgend VratSeznamSpustenychAgend()
         {
-            return new Agendy.SeznamSpustenychAgend();
+            return new CYVETO.WinControls.Agendy.SeznamSpustenychAgend();
         }
 
         public override IfrmReportsSeVsemaVlastnostma VratFrmReports()

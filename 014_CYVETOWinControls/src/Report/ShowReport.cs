@@ -16,7 +16,7 @@ using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.RRReports;
 using CYVETO.CYVETOFramework.Interfaces.Common;
 using CYVETO.CYVETOFramework.TransparentProxy;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.Data;
 using CYVETO.CYVETOFramework.DataStore;
 using System.IO;

@@ -6,7 +6,6 @@ using System.Data;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
-using CYVETO.FormProviders;
 using CYVETO.Sys;
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.Agendy;

@@ -2,12 +2,8 @@ using System;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYVETO.COMBase;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.Controls.DataGridsAndTrees;
-using CYVETO.Prizpusobeni.CYVETOAplication;
-using CYVETO.CYVETOFramework.SecurityHelper.Data;
-using CYVETO.CYVETOFramework.SSWXML;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Agendy;
 

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Agendy;
-using CYVETO.FormProviders;
 using CYVETO.Sys;
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.Custom;

@@ -6,13 +6,11 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.Control.ProAgendu;
 using System.Data;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Agendy;
-using CYVETO.CYVETOFramework.SSWXML;
 using CYVETO.WinControls.Agendy;
 
 namespace CYVETO.CYVETOFramework

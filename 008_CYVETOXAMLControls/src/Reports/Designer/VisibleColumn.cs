@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using CYVETO.CYVETOFramework.RDReports;
 using CYVETO.XAMLControls.Reports.Controls;
-using CYVETO.XAMLControls.Reports.Designer.Converters;
 
 namespace CYVETO.XAMLControls.Reports.Designer
 {

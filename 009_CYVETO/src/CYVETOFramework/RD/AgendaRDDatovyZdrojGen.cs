@@ -5,7 +5,7 @@ using System.ComponentModel;
 using MSM.Models;
 using CYVETO.Objekty;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.SpolCiselniky.HT;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Ciselniky;

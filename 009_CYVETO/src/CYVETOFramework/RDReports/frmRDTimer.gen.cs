@@ -12,7 +12,7 @@ using CYVETO.XAMLControls.Pravidla2;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETOAplication = CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.PluginsBusObjekt;

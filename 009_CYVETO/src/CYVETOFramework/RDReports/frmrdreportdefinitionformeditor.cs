@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.Windows;
 using System.Windows.Controls;
 using CYVETO.CYVETOFramework;

@@ -1,6 +1,5 @@
 using CYVETO.LanbeVan.RegistrZamestnancu;
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOAplication.SmallObjects;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using System;

@@ -1,8 +1,4 @@
 using System;
-using CYVETO.LanbeVan.Framework;
-using CYVETO.LanbeVan.PodAgendy;
-using CYVETO.LanbeVan.Obecne.PodAgendy;
-using CYVETO.LanbeVan.DataCache;
 using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
 

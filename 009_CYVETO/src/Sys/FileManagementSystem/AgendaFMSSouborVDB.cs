@@ -1,4 +1,4 @@
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using System.ComponentModel;
 using CYVETO.CYVETOFramework;
 using System.Collections;

@@ -4,7 +4,7 @@ namespace CYVETO.Sys.FileManagementSystem
   using System.Collections.Generic;
   using System.Collections;
   using System.ComponentModel;
-  using CYVETO.Prizpusobeni.CYVETOAplication;
+  using static CYVETO.Prizpusobeni.CYVETOAplication;
   using CYVETO.Prizpusobeni;
   using CYVETO.SpolCiselniky;
   using CYVETO.WinControls.Prizpusobeni;

@@ -8,7 +8,7 @@ namespace CYVETO.Sys.FileManagementSystem
   using System.Windows.Markup;
   using System.Windows;
   using System.ComponentModel;
-  using CYVETO.Prizpusobeni.CYVETOAplication;
+  using static CYVETO.Prizpusobeni.CYVETOAplication;
 
   /// <summary>
   /// Formulář pro seznam file management file.

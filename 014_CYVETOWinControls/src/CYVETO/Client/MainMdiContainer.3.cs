@@ -8,15 +8,11 @@ using System.IO;
 using System.Drawing;
 using System.Xml.Linq;
 #if PouzitCYVETO
-using CYVETOUtils2010;
-using CYVETOSkins;
 #endif
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.Sys.Security;
-using CYVETO.Servis;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Utils;
 using CYVETO.Prizpusobeni;

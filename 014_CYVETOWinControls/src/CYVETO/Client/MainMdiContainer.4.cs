@@ -9,16 +9,12 @@ using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Custom;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.Framework;
-using CYVETO.CYVETOFramework.PropertyAttributes;
 using SharedFramework = CYVETO.Sys.SharedFramework;
 using AvTrace = CYVETO.Sys.AvTrace;
 using CYVETO.CYVETOFramework.TransparentProxy;						  
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Events;
 using CYVETO.Sys.XamlPrizpusobeni;
 using System.Windows.Forms.Integration;
-using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using System.Threading.Tasks;
 
 namespace CYVETO.Client

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CYVETODataAccess;
 
 using CYVETO.WinControls.Interfaces;
 

@@ -19,23 +19,14 @@ using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Basic;
 using CYVETO.Sys;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Agendy.Base;
-using CYVETO.WinControls.Utils.NastaveniApp;
 using DevExpress.XtraEditors;
 using CYVETO.WinControls.Interfaces;
 
 using CYVETO.CYVETOFramework;
 
-using CYVETO.Base.Objekty;
-using CYVETO.Base.Objekty.Soubory;
 using CYVETO.Prizpusobeni;
 using CYVETO.Rights;
 using CYVETO.WinControls;
-using CYVETO.Prizpusobeni.MessageBoxes;
-using CYVETO.Kontrola.ZdrojovyKod;
-using CYVETO.WinControls.Custom.Buttons;
-using CYVETO.Prizpusobeni.StavAgendy;
-using CYVETO.Sys.CykloInterfaces;
 
 namespace CYVETO.Client
 {	

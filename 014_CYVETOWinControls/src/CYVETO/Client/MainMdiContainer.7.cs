@@ -12,13 +12,10 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.TransparentProxy;
-using CYVETO.Utils;
-using CYVETO.Core.UserVariables;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Custom;
-using SQLServerDataProvider;
 
 namespace CYVETO.Client
 {

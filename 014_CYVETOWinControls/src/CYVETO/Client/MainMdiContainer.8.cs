@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Extenders;
 using CYVETO.Prizpusobeni;
 using CYVETO.Sys;
-using CYVETO.WinControls.Forms;
-using CYVETO.Sys.Extenders;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Utils;
 using System.Security.Cryptography;
 using DevExpress.XtraGrid.Columns;
-using CYVETO.WinControls.Localization; 
 
 
 namespace CYVETO.Client

@@ -180,7 +180,7 @@ namespace CYVETO.Client {
                     // StartUpUtils. The instance is not kept; creating it is the whole effect. A
                     // failure is shown only to developer users and does not stop the window from
                     // starting.
-                    System.Reflection.Assembly asm = System.Reflection.Assembly.LoadFrom("SharedClasses.dll");
+                    System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
                     Object startUpUtils = asm.CreateInstance("CYVETO.LanbeVan.SharedClasses.StartUpUtils");
                 }
             } catch (Exception ex) {

@@ -6,13 +6,9 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Dokumenty;
-using CYVETO.WinControls.Common;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Klice;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Moduly;
 using CYVETO.CYVETOFramework.TransparentProxy;
 
 using CYVETO.Prizpusobeni;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using CYVETO.WinControls.Common;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;

@@ -16,7 +16,6 @@ using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Custom;
 using System.Data;
-using CYVETO.Rights.Models.Enums;
 using CYVETO.WinControls.Crypto.UI;
 using System.Security.Cryptography.X509Certificates;
 using CYVETO.Prizpusobeni;

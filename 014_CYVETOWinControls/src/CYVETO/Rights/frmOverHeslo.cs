@@ -7,7 +7,7 @@ using System.Security.Principal;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.CYVETOFramework.DBClasses;
-using CYVETO.CYVETOFramework.Enviroment;
+using static CYVETO.CYVETOFramework.Enviroment;
 using CYVETO.SSWDBClasses;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;

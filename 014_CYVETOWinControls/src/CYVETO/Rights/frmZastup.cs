@@ -6,7 +6,7 @@ using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.CiselnikyVyber;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.InnerSession;
+using static CYVETO.CYVETOFramework.InnerSession;
 
 
 namespace CYVETO.Rights

@@ -8,7 +8,7 @@ using System.Security.Cryptography.X509Certificates;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Security;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 
 namespace CYVETO.WinControls.Crypto.UI
 {

@@ -8,15 +8,8 @@ namespace CYVETO.Sys.FileManagementSystem
     using System.Data.SqlClient;
 
     using CYVETO.XAMLControls.Basic;
-    using CYVETO.Data.DataSets;
-    using CYVETO.Data.DataSets.ViewDataSets;
     using CYVETO.CYVETOFramework;
-    using CYVETO.CYVETOFramework.DataStore;
     using CYVETO.CYVETOFramework.Exceptions;
-    using CYVETO.Sys.FileManagementSystem.Entities;
-    using CYVETO.CYVETOFramework.Extensions;
-    using CYVETO.Sys.FileManagementSystem.Entities.DMSSouborP2O;
-    using CYVETO.Prizpusobeni.DataStore;
 
     /// <summary>
     /// Button labelled "Přílohy" that opens the attachment dialog for the business object of the

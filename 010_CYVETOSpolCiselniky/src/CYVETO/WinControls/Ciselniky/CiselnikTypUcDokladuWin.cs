@@ -4,11 +4,9 @@ using System.Windows;
 using System.Windows.Forms.Integration;
 using CYVETO.Prizpusobeni;
 using CYVETO.SpolCiselniky.PU;
-using CYVETO.Sys.StatickyPrizpusobeni;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.SpolCiselniky;
-using CYVETO.Camma3.IS;
 
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using CYVETO.CYVETOFramework.ADOServer;
 using System.Xml.Schema;
 
 namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using CYVETO.Ows.V2.Kernel.Core;
 using System.Security.Principal;
 using CYVETO.CYVETOFramework.Security;
 
@@ -64,6 +63,11 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             MSSQLServer = 1,
             Oracle = 2,
             XMLFile = 4,
+            SqlConnection = MSSQLServer,
+            /// <summary>
+            /// PostgreSQL (stand-in provider CYVETO.StandIn.PostgreSql.PgSqlDataProvider)
+            /// </summary>
+            PostgreSQL = 8,
         }
 
         private CYVETODataProviderTypeEnum cyvetoDataProviderType;

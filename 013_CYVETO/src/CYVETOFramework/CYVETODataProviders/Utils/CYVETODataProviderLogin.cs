@@ -1,5 +1,4 @@
 using System;
-using CYVETO.Ows.V2.Kernel.Core;
 using System.Diagnostics;
 
 

@@ -1,5 +1,4 @@
 using System;
-using CYVETO.Ows.V2.Kernel.Core;
 
 namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
 {
@@ -31,6 +30,9 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             _BeginTransaction = 32,
             _CommitTransaction = 64,
             _RollbackTransaction = 128,
+            StoredProcedure = 256,
+            SystemProcedure = 512,
+            NonQueryWithoutChangeCommand = 1024,
         }
 
         private string objectName = null;
@@ -105,7 +107,7 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         {
             get
             {
-                if (commandType == CYVETOCommandTypeEnum.Custom)
+                if (commandType == CYVETOCommandTypeEnum.Custom || commandType == CYVETOCommandTypeEnum.StoredProcedure || commandType == CYVETOCommandTypeEnum.SystemProcedure)
                 {
                     return objectName;
                 }

@@ -1,5 +1,4 @@
 using System;
-using CYVETO.Ows.V2.Kernel.Core;
 using System.Diagnostics;
 
 namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
@@ -20,6 +19,12 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             Sql2008 = 4,
             Sql2008R2 = 5,
             Sql2012 = 6,
+            SqlServer7 = Sql7,
+            SqlServer2000 = Sql2000,
+            SqlServer2005 = Sql2005,
+            SqlServer2008 = Sql2008,
+            SqlServer2008R2 = Sql2008R2,
+            SqlServer2012 = Sql2012,
         }
 
         private string _productLevel;

@@ -1,5 +1,4 @@
 using System;
-using CYVETO.Ows.V2.Kernel.Core;
 
 namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
 {
@@ -14,6 +13,7 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         {
             ReadUncommitted = 0x00000001,
             ReadCommitted = 0x00000002,
+            ReadUncommited = ReadUncommitted,
         }
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CYVETO.Ows.V2.Kernel.Core;
 using CYVETO.Ows.V2.Kernel.HistoryComponents;
 
 namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
@@ -20,7 +19,11 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             WaitForBeginn = 0x00000001,
             Beginned = 0x00000002,
             Commited = 0x00000004,
-            Rollbacked = 0x0000008
+            Rollbacked = 0x0000008,
+            BeginRequested = WaitForBeginn,
+            BeginExecuted = Beginned,
+            CommitExecuted = Commited,
+            RollbackExecuted = Rollbacked
         }
 
         private CYVETODataProviderTranParams tranParameters;

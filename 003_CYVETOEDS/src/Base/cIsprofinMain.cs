@@ -1,0 +1,88 @@
+using System;
+using System.Collections;
+using System.Data;
+using CYVETO.CYVETOFramework;
+
+namespace CYVETO.EDS.Base
+{
+    /// <summary>
+    /// Spolecne udaje databaze EDS pro business objekty na serveru: aktualni rok databaze a kapitol,
+    /// rok limitek, vychozi stat a mena.
+    /// </summary>
+    public static class cIsprofinMain
+    {
+        /// <summary>
+        /// Aktualni rok databaze: nejvyssi systemovy rok (zmena roku databaze dsp__eZmenaRokuDatabaze
+        /// zaklada dalsi rok).
+        /// </summary>
+        public static int VratRok(DBGuid sId)
+        {
+            return nejvyssiRok(cBaseDataCommunication.VratTabulkuZSQL("_eKodySystemovyRok", sId));
+        }
+
+        /// <summary>
+        /// Aktualni rok kapitoly (posun roku kapitoly dsp__ePrevodRoku2012); kapitola bez roku ma rok databaze.
+        /// </summary>
+        public static int VratRok(DBGuid sId, DBGuid eKodyKapitola_id)
+        {
+            if (eKodyKapitola_id.IsNull)
+                return VratRok(sId);
+            Hashtable parametry = new Hashtable();
+            parametry.Add("eKodyKapitola_id", eKodyKapitola_id.ToString());
+            int rok = nejvyssiRok(cBaseDataCommunication.VratTabulkuZSQL("_eKodyKapitolaRok", sId, null, parametry));
+            return rok != 0 ? rok : VratRok(sId);
+        }
+
+        /// <summary>
+        /// Rok limitek: nejvyssi rok vydanych limitnich prikazu, bez nich rok databaze.
+        /// </summary>
+        public static int VratRokLimitky(DBGuid sId)
+        {
+            int rok = nejvyssiRok(cBaseDataCommunication.VratTabulkuZSQL("_eLimitPrikaz", sId));
+            return rok != 0 ? rok : VratRok(sId);
+        }
+
+        /// <summary>
+        /// Vychozi stat zaznamu (Ceska republika, kod CZ).
+        /// </summary>
+        public static DBGuid VratDefaultStat(DBGuid sId)
+        {
+            return idPodleKodu("cStat", "CZ", sId);
+        }
+
+        /// <summary>
+        /// Vychozi mena zaznamu (ceska koruna, kod CZK).
+        /// </summary>
+        public static DBGuid VratDefaultMena(DBGuid sId)
+        {
+            return idPodleKodu("cMena", "CZK", sId);
+        }
+
+        /// <summary>
+        /// Zmena ciselniku limitek: klienti si ciselnik _eKodyRaLimityDD nactou znovu.
+        /// </summary>
+        public static void ZmenVerziCiselniku_Limitky()
+        {
+            CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyRaLimityDD");
+        }
+
+        private static DBGuid idPodleKodu(string sqlObjectName, string kod, DBGuid sId)
+        {
+            Hashtable parametry = new Hashtable();
+            parametry.Add("kod", kod);
+            DataTable tabulka = cBaseDataCommunication.VratTabulkuZSQL(sqlObjectName, sId, null, parametry);
+            if (tabulka.Rows.Count == 0)
+                return DBGuid.Null;
+            return (DBGuid)tabulka.Rows[0]["id"].ToString();
+        }
+
+        private static int nejvyssiRok(DataTable tabulka)
+        {
+            int rok = 0;
+            foreach (DataRow radek in tabulka.Rows)
+                if (radek["rok"] != DBNull.Value)
+                    rok = Math.Max(rok, Convert.ToInt32(radek["rok"]));
+            return rok;
+        }
+    }
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using CYVETO.CYVETOFramework;
+
+namespace CYVETO.DMS
+{
+    /// <summary>
+    /// Dokument DMS navazany na zaznam (IObjectDMS.CDokumentDMS_ID). Soubor dokumentu je na serveru
+    /// ELO (DmsID) nebo v SQL (DMSDocumentInDB); dokument nese priznaky podpisu, casoveho razitka
+    /// a formatu.
+    /// </summary>
+    [Serializable]
+    public class cDokumentDMS : SmallBaseObject
+    {
+        private DBString jmeno;
+        private DBGuid dmsID;
+        private DBBool elektronickyPodpis;
+        private DBBool casoveRazitko;
+        private DBDateTime datumOdeslaniZadostiOcasoveRazitko;
+        private DBDateTime datumDoruceniZadostiOcasoveRazitko;
+        private DBDateTime datumObdrzeniCasovehoRazitka;
+        private DBBool vystupniFormat;
+        private DBString puvodniFormat;
+        private DBString novyFormat;
+        private DBBool novePodepsany;
+        private DBBool vynechatZPrenosu;
+        private List<DMSDocumentInDB> noveSoubory = new List<DMSDocumentInDB>();
+
+        private cDokumentDMS()
+        {
+        }
+
+        public cDokumentDMS(DBGuid sId)
+            : base(sId)
+        {
+        }
+
+        public override string SQLObjectName
+        {
+            get { return "cDokumentDMS"; }
+        }
+
+        public override bool JeToModelovanyObjekt
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Prida soubor file pod jmenem jmenoSouboru jako novou verzi souboru dokumentu v SQL;
+        /// ulozi se az metodou SaveToSQL.
+        /// </summary>
+        public void AddAttachment(string file, string jmenoSouboru, string popis)
+        {
+            DMSDocumentInDB soubor = new DMSDocumentInDB(this.SessionId);
+            soubor.FileName = string.IsNullOrEmpty(jmenoSouboru) ? Path.GetFileName(file) : jmenoSouboru;
+            soubor.Data = File.ReadAllBytes(file);
+            this.noveSoubory.Add(soubor);
+        }
+
+        /// <summary>
+        /// Ulozi dokument a jeho pridane soubory do SQL v jedne transakci.
+        /// </summary>
+        public void SaveToSQL()
+        {
+            this.BeginTransaction();
+            try
+            {
+                this.ServerSave();
+                foreach (DMSDocumentInDB soubor in this.noveSoubory)
+                {
+                    soubor.CDokumentDMS_id = this.ID;
+                    soubor.ServerSave();
+                }
+                this.CommitTransaction();
+                this.noveSoubory.Clear();
+            }
+            catch
+            {
+                this.RollbackTransaction();
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Novy obsah dokumentu: dosavadni podpis, razitko a vystupni format uz neplati.
+        /// </summary>
+        public void VymazPriznakElPodpisuRazitkaVystupnihoFormatu()
+        {
+            this.elektronickyPodpis = false;
+            this.casoveRazitko = false;
+            this.datumOdeslaniZadostiOcasoveRazitko = DBDateTime.Null;
+            this.datumDoruceniZadostiOcasoveRazitko = DBDateTime.Null;
+            this.datumObdrzeniCasovehoRazitka = DBDateTime.Null;
+            this.vystupniFormat = false;
+        }
+
+        /// <summary>
+        /// Smaze dokument; vede-li na nej zaznam entity (hlavni dokument), vazbu zrusi a zaznam ulozi.
+        /// Vraci aktualni zaznam entity.
+        /// </summary>
+        public IObjectDMS DeleteAndClearRelation(IObjectDMS entity)
+        {
+            if (entity != null && !string.IsNullOrEmpty(entity.ID))
+            {
+                entity = (IObjectDMS)entity.ClientLoad(entity.ID);
+                if (!entity.CDokumentDMS_ID.IsNull && entity.CDokumentDMS_ID.ToString() == ((DBGuid)this.ID).ToString())
+                {
+                    entity.CDokumentDMS_ID = DBGuid.Null;
+                    entity.ClientSave();
+                }
+            }
+            this.ClientDelete(this.ID);
+            return entity;
+        }
+
+        protected override void FillPropertiesFromDataRowAfterLoadMDA(DataRow dr)
+        {
+            this.jmeno = dr["jmeno"].ToString();
+            this.dmsID = dr["dmsID"].ToString();
+            this.elektronickyPodpis = dr["elektronickyPodpis"].ToString();
+            this.casoveRazitko = dr["casoveRazitko"].ToString();
+            this.datumOdeslaniZadostiOcasoveRazitko = dr["datumOdeslaniZadostiOcasoveRazitko"].ToString();
+            this.datumDoruceniZadostiOcasoveRazitko = dr["datumDoruceniZadostiOcasoveRazitko"].ToString();
+            this.datumObdrzeniCasovehoRazitka = dr["datumObdrzeniCasovehoRazitka"].ToString();
+            this.vystupniFormat = dr["vystupniFormat"].ToString();
+            this.puvodniFormat = dr["puvodniFormat"].ToString();
+            this.novyFormat = dr["novyFormat"].ToString();
+            this.novePodepsany = dr["novePodepsany"].ToString();
+            this.vynechatZPrenosu = dr["vynechatZPrenosu"].ToString();
+        }
+
+        protected override void FillDataRowFromPropertiesBeforeSaveMDA(DataRow dr)
+        {
+            dr["jmeno"] = this.jmeno.Value;
+            dr["dmsID"] = this.dmsID.Value;
+            dr["elektronickyPodpis"] = this.elektronickyPodpis.Value;
+            dr["casoveRazitko"] = this.casoveRazitko.Value;
+            dr["datumOdeslaniZadostiOcasoveRazitko"] = this.datumOdeslaniZadostiOcasoveRazitko.Value;
+            dr["datumDoruceniZadostiOcasoveRazitko"] = this.datumDoruceniZadostiOcasoveRazitko.Value;
+            dr["datumObdrzeniCasovehoRazitka"] = this.datumObdrzeniCasovehoRazitka.Value;
+            dr["vystupniFormat"] = this.vystupniFormat.Value;
+            dr["puvodniFormat"] = this.puvodniFormat.Value;
+            dr["novyFormat"] = this.novyFormat.Value;
+            dr["novePodepsany"] = this.novePodepsany.Value;
+            dr["vynechatZPrenosu"] = this.vynechatZPrenosu.Value;
+        }
+
+        public DBString Jmeno { get { return this.jmeno; } set { this.jmeno = value; } }
+        public DBGuid DmsID { get { return this.dmsID; } set { this.dmsID = value; } }
+        public DBBool ElektronickyPodpis { get { return this.elektronickyPodpis; } set { this.elektronickyPodpis = value; } }
+        public DBBool CasoveRazitko { get { return this.casoveRazitko; } set { this.casoveRazitko = value; } }
+        public DBDateTime DatumOdeslaniZadostiOcasoveRazitko { get { return this.datumOdeslaniZadostiOcasoveRazitko; } set { this.datumOdeslaniZadostiOcasoveRazitko = value; } }
+        public DBDateTime DatumDoruceniZadostiOcasoveRazitko { get { return this.datumDoruceniZadostiOcasoveRazitko; } set { this.datumDoruceniZadostiOcasoveRazitko = value; } }
+        public DBDateTime DatumObdrzeniCasovehoRazitka { get { return this.datumObdrzeniCasovehoRazitka; } set { this.datumObdrzeniCasovehoRazitka = value; } }
+        public DBBool VystupniFormat { get { return this.vystupniFormat; } set { this.vystupniFormat = value; } }
+        public DBString PuvodniFormat { get { return this.puvodniFormat; } set { this.puvodniFormat = value; } }
+        public DBString NovyFormat { get { return this.novyFormat; } set { this.novyFormat = value; } }
+        public DBBool NovePodepsany { get { return this.novePodepsany; } set { this.novePodepsany = value; } }
+        public DBBool VynechatZPrenosu { get { return this.vynechatZPrenosu; } set { this.vynechatZPrenosu = value; } }
+    }
+}

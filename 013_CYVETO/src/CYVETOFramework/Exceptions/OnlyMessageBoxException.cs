@@ -1,0 +1,16 @@
+using System;
+
+namespace CYVETO.CYVETOFramework.Exceptions
+{
+    /// <summary>
+    /// Chyba, ktera se uzivateli zobrazi jen jako hlaska v MessageBoxu.
+    /// </summary>
+    [Serializable]
+    public class OnlyMessageBoxException : Exception
+    {
+        public OnlyMessageBoxException(string message)
+            : base(message)
+        {
+        }
+    }
+}

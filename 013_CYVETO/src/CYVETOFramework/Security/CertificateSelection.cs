@@ -1,0 +1,15 @@
+namespace CYVETO.CYVETOFramework.Security
+{
+    /// <summary>
+    /// Ktere certifikaty se nabizeji k vyberu.
+    /// </summary>
+    public enum CertificateSelection
+    {
+        /// <summary>Vsechny certifikaty.</summary>
+        None,
+        /// <summary>Jen platne certifikaty.</summary>
+        Valid,
+        /// <summary>Certifikat odeslany k prihlaseni.</summary>
+        OdeslanyCertifikat
+    }
+}

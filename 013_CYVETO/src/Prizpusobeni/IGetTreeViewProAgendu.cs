@@ -1,0 +1,10 @@
+namespace CYVETO.Prizpusobeni
+{
+    /// <summary>
+    /// Tovarna stromu pro stromovou agendu (WinForms nebo WPF).
+    /// </summary>
+    public interface IGetTreeViewProAgendu
+    {
+        ITreeViewProAgendu GetTreeViewProAgendu();
+    }
+}

@@ -1,0 +1,9 @@
+namespace CYVETO.WinControls.Basic
+{
+    /// <summary>
+    /// Male tlacitko "···" vedle textboxu (AvTextBox3Point) pro vyber hodnoty.
+    /// </summary>
+    public class AvPoint : AvButton
+    {
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Data;
+using System.Security.Principal;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.Security;
+using CYVETO.Prizpusobeni;
+
+namespace CYVETO.Rights
+{
+    /// <summary>
+    /// Prihlaseni uzivatele: ulozeni objektu overi na serveru jmeno a heslo (Login a Heslo prijdou
+    /// zasifrovane Cipher, Heslo je Password.Hash hesla; Trusted = bez hesla, overil Windows/LDAP),
+    /// zalozi relaci a vrati jeji ID, ktere je ID relace (Session.Current.ID). Smazani relaci ukonci.
+    /// </summary>
+    [Serializable]
+    public class cLogin : SmallBaseObject
+    {
+        private DBString login = DBString.Null;
+        private DBString heslo = DBString.Null;
+        private DBString identity = DBString.Null;
+        private DBBool trusted = false;
+        private DBString dbName = DBString.Null;
+        private DBString dbServerName = DBString.Null;
+        private CYVETOAplication.ApplicationIdentifierEnum applicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.Unknown;
+        private DBString ldapRoles = DBString.Null;
+        private DBGuid cUzivatel_id = DBGuid.Null;
+
+        public cLogin()
+        {
+        }
+
+        public override string SQLObjectName
+        {
+            get { return "cLogin"; }
+        }
+
+        #region vlastnosti
+
+        /// <summary>
+        /// Prihlasovaci jmeno zasifrovane Cipher.
+        /// </summary>
+        public DBString Login
+        {
+            get { return login; }
+            set { login = value; }
+        }
+
+        /// <summary>
+        /// Password.Hash hesla zasifrovany Cipher.
+        /// </summary>
+        public DBString Heslo
+        {
+            get { return heslo; }
+            set { heslo = value; }
+        }
+
+        /// <summary>
+        /// Ucet Windows prihlaseneho (GetMeEntry), u prihlaseni uctem Windows.
+        /// </summary>
+        public DBString Identity
+        {
+            get { return identity; }
+            set { identity = value; }
+        }
+
+        public DBBool Trusted
+        {
+            get { return trusted; }
+            set { trusted = value; }
+        }
+
+        public DBString DbName
+        {
+            get { return dbName; }
+            set { dbName = value; }
+        }
+
+        public DBString DbServerName
+        {
+            get { return dbServerName; }
+            set { dbServerName = value; }
+        }
+
+        public CYVETOAplication.ApplicationIdentifierEnum ApplicationIdentifier
+        {
+            get { return applicationIdentifier; }
+            set { applicationIdentifier = value; }
+        }
+
+        public DBString LDAPRoles
+        {
+            get { return ldapRoles; }
+            set { ldapRoles = value; }
+        }
+
+        /// <summary>
+        /// Prihlaseny uzivatel (po ulozeni a nacteni).
+        /// </summary>
+        public DBGuid CUzivatel_id
+        {
+            get { return cUzivatel_id; }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Zaznam uctu Windows do Identity: jmeno uctu a jeho SID.
+        /// </summary>
+        public static string GetMeEntry(WindowsIdentity windowsIdentity)
+        {
+            if (windowsIdentity == null)
+                return null;
+            return windowsIdentity.Name + (windowsIdentity.User != null ? ";" + windowsIdentity.User.Value : "");
+        }
+
+        #region server
+
+        /// <summary>
+        /// Prihlasi uzivatele procedurou dsp_cLogin_insert (jmeno a hash hesla rozsifrovane); neplatne jmeno
+        /// nebo heslo skonci chybou "User does not exists or invalid password". ID je ID nove relace.
+        /// </summary>
+        public override void ServerSave()
+        {
+            Cipher cipher = new Cipher();
+            if (string.IsNullOrEmpty(ID) || ID == Guid.Empty.ToString())
+                ID = Guid.NewGuid().ToString();
+
+            CYVETODataCommunication.CYVETODataProviderParameters parms = new CYVETODataCommunication.CYVETODataProviderParameters();
+            parms["login"] = login.IsNull ? null : cipher.Decrypt(login.ToString());
+            parms["heslo"] = heslo.IsNull ? null : cipher.Decrypt(heslo.ToString());
+            parms["trusted"] = !trusted.IsNull && trusted.ToBoolean();
+            parms["dbName"] = dbName;
+            parms["dbServerName"] = dbServerName;
+            parms["applicationIdentifier"] = (int)applicationIdentifier;
+            parms["ldapRoles"] = ldapRoles;
+            parms["identity"] = identity;
+            CYVETODataProviderRequestParams pozadavek = CYVETODataCommunication.vytvorRequest(SQLObjectName,
+                CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert, DBGuid.Null, ID, null, parms);
+            CYVETODataProviderReturnValue vysledek = CYVETODataCommunication.proved(DBGuid.Null, pozadavek,
+                CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.GetData);
+            DataTable dt = vysledek != null && vysledek.ResultDataset != null && vysledek.ResultDataset.Tables.Count > 0
+                ? vysledek.ResultDataset.Tables[0] : new DataTable(SQLObjectName);
+            if (dt.Rows.Count == 0)
+                throw new Exception("User does not exists or invalid password");
+            FillPropertiesFromDataRowAfterLoadMDA(dt.Rows[0]);
+            ID = dt.Rows[0]["id"].ToString();
+            JeToNovyObjekt = false;
+        }
+
+        /// <summary>
+        /// Pred prihlasenim relace neni, proto se uklada bez transakce relace.
+        /// </summary>
+        public override string ClientSave()
+        {
+            ServerSave();
+            return ID;
+        }
+
+        protected override void FillPropertiesFromDataRowAfterLoadMDA(DataRow dr)
+        {
+            login = dr["login"] == DBNull.Value ? DBString.Null : (DBString)dr["login"].ToString();
+            identity = dr["identity"] == DBNull.Value ? DBString.Null : (DBString)dr["identity"].ToString();
+            trusted = dr["trusted"] != DBNull.Value && Convert.ToBoolean(dr["trusted"]);
+            dbName = dr["dbName"] == DBNull.Value ? DBString.Null : (DBString)dr["dbName"].ToString();
+            dbServerName = dr["dbServerName"] == DBNull.Value ? DBString.Null : (DBString)dr["dbServerName"].ToString();
+            if (dr["applicationIdentifier"] != DBNull.Value)
+                applicationIdentifier = (CYVETOAplication.ApplicationIdentifierEnum)Convert.ToInt32(dr["applicationIdentifier"]);
+            ldapRoles = dr["ldapRoles"] == DBNull.Value ? DBString.Null : (DBString)dr["ldapRoles"].ToString();
+            cUzivatel_id = dr["cUzivatel_id"] == DBNull.Value ? DBGuid.Null : (DBGuid)(Guid)dr["cUzivatel_id"];
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections;
+using CYVETO.CYVETOFramework;
+
+namespace CYVETO.Sestavy
+{
+    /// <summary>
+    /// Definice tisku sestavy: ktera sestava (soubor, cislo, kod, procedura s daty), jak se tiskne
+    /// a s jakymi daty filtru. Nese se mezi filtrem, ciselniky filtru (podle sestavy upravuji nabidku)
+    /// a zobrazenim sestavy.
+    /// </summary>
+    [Serializable]
+    public class DefiniceSestavy
+    {
+        public DefiniceSestavy(DBGuid sessionId)
+        {
+            this.SessionId = sessionId;
+        }
+
+        public DefiniceSestavy(DBGuid sessionId, DBGuid user_id, string machineName)
+            : this(sessionId)
+        {
+            this.User_id = user_id;
+            this.MachineName = machineName;
+        }
+
+        public DBGuid SessionId { get; private set; }
+        public DBGuid User_id { get; private set; }
+        public string MachineName { get; private set; }
+
+        /// <summary>
+        /// Id sestavy v seznamu sestav.
+        /// </summary>
+        public string ID { get; set; }
+        public DBString Kod { get; set; }
+        public DBString CisloSestavy { get; set; }
+        public DBString Text { get; set; }
+        public DBString PathRpt { get; set; }
+
+        /// <summary>
+        /// SQL objekt (procedura), ktery vraci data sestavy.
+        /// </summary>
+        public DBString IDProc { get; set; }
+        public DBBool Portrait { get; set; }
+        public DBBool UserModified { get; set; }
+        public bool PosilatParametr { get; set; }
+        public string PevnyWhere { get; set; }
+        public string Titulek { get; set; }
+        public string TitulekPopis { get; set; }
+        public string WhereProNacteniDatSestavy { get; set; }
+        public Hashtable AddpProNacteniDatSestavy { get; set; }
+        public Hashtable FormulaFields { get; set; }
+        public bool HaveFilter { get; set; }
+        public bool HaveSort { get; set; }
+        public bool HaveReport { get; set; }
+        public bool GeneralTemplate { get; set; }
+        public bool ObecnaSestava { get; set; }
+        public bool ShowEmptyReport { get; set; }
+        public bool ShowFilter { get; set; }
+        public bool IsGrid { get; set; }
+        public bool IsTree { get; set; }
+        public bool UserRdlc { get; set; }
+    }
+}

@@ -1,0 +1,1250 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using CYVETO.CYVETOFramework;
+using CYVETO.WinControls.Basic;
+using CYVETO.WinControls.Interfaces;
+
+namespace CYVETO.WinControls.Custom
+{
+    /// <summary>
+    /// Zaklad WinForms ciselniku: textove pole s kodem (DisplayField), tlacitko s vyberem z popup seznamu
+    /// a popisek (DetailField). Radky cte z datoveho zdroje dsp_[SqlObjectName]_select (Init) s podminkou
+    /// WHEre a dodatecnymi parametry; vybrany radek je Key (hodnota KeyField).
+    /// </summary>
+    public class AvCiselnik : AvUserControl, AvICiselnik
+    {
+        public enum MaskTypes
+        {
+            None,
+            Regular
+        }
+
+        /// <summary>
+        /// Co ciselnik vraci do filtru sestavy: zobrazeny kod, nebo id radku.
+        /// </summary>
+        public enum CoMamVracetDoFiltruEnum
+        {
+            Display,
+            ID
+        }
+
+        /// <summary>
+        /// Nactene tabulky ciselniku se stejnym IDProCache a stejnymi parametry (IdentString).
+        /// </summary>
+        private static readonly Dictionary<string, DataTable> cache = new Dictionary<string, DataTable>();
+
+        private TextBox txtZaklad;
+        private Button btnPopup;
+        private Label lblPopisek;
+        private Button btnCaption;
+        private Button btnTree;
+        private AvCiselnikTreePopup treePopup;
+        private AvCiselnikPopup popup;
+
+        private string sqlObjectName;
+        private string keyField;
+        private string displayField;
+        private string detailField;
+        private string idProCache;
+        private string where;
+        private Hashtable additionalParms;
+        private NameValueCollection popupColumns = new NameValueCollection();
+        private Dictionary<string, string> imagesProPopup = new Dictionary<string, string>();
+        private string popupFilter = "";
+        private string key;
+        private DataRow currentDataRow;
+        private DataView currentDataView;
+        private bool aktual;
+        private bool popisekVisible = true;
+        private bool zvyraznit;
+        private bool nastavujiText;
+        private readonly object zamekNacitani = new object();
+
+        public event EventHandler AfterReadData;
+        public event KeyChangeEventHandler AfterKeyChangeEvent;
+        public event EventHandler ButtonPressed;
+        public event EventHandler ButtonCaptionPressed;
+
+        public AvCiselnik()
+        {
+            txtZaklad = new TextBox();
+            btnPopup = new Button();
+            lblPopisek = new Label();
+            txtZaklad.Width = 80;
+            btnPopup.Text = "...";
+            btnPopup.Width = 22;
+            btnPopup.TabStop = false;
+            lblPopisek.AutoSize = false;
+            lblPopisek.TextAlign = ContentAlignment.MiddleLeft;
+            Controls.Add(txtZaklad);
+            Controls.Add(btnPopup);
+            Controls.Add(lblPopisek);
+            Height = txtZaklad.PreferredHeight;
+            btnPopup.Click += new EventHandler(btnPopup_Click);
+            txtZaklad.Validating += new CancelEventHandler(txtZaklad_Validating);
+            txtZaklad.KeyDown += new KeyEventHandler(txtZaklad_KeyDown);
+            InitializeFromMDA();
+            rozmistiPrvky();
+        }
+
+        public AvCiselnik(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplneni)
+            : this()
+        {
+            PovoleneOperatory = _povoleneOperatory;
+            PrednastavitOperator = _prednastavitOperator;
+            HodnotaKPredvyplneni = _hodnotaKPredvyplneni;
+        }
+
+        /// <summary>
+        /// Nastaveni poli a datoveho zdroje podle metadat; potomci volaji na konci Init.
+        /// </summary>
+        protected virtual void InitializeFromMDA()
+        {
+        }
+
+        #region Datovy zdroj
+
+        /// <summary>
+        /// Nastavi datovy zdroj (dsp_[sqlObjectName]_select); data se nactou az pri potrebe (ReadData).
+        /// </summary>
+        protected void Init(string sqlObject)
+        {
+            sqlObjectName = sqlObject;
+            Loaded = false;
+            currentDataView = null;
+        }
+
+        /// <summary>
+        /// Nastavi datovy zdroj a hned ho nacte.
+        /// </summary>
+        public void LoadSeznam(string sqlObject)
+        {
+            Init(sqlObject);
+            ReadData();
+            nastavKlic(key, false);
+        }
+
+        /// <summary>
+        /// Pouzije dodanou tabulku jako seznam ciselniku (bez datoveho zdroje).
+        /// </summary>
+        public void LoadSeznam(DataTable tabulka)
+        {
+            ReadData(tabulka);
+            nastavKlic(key, false);
+        }
+
+        [Browsable(false)]
+        public string SqlObjectName
+        {
+            get { return sqlObjectName; }
+        }
+
+        [DefaultValue(null)]
+        public string KeyField
+        {
+            get { return keyField; }
+            set { keyField = value; }
+        }
+
+        [DefaultValue(null)]
+        public string DisplayField
+        {
+            get { return displayField; }
+            set { displayField = value; }
+        }
+
+        [DefaultValue(null)]
+        public string DetailField
+        {
+            get { return detailField; }
+            set { detailField = value; }
+        }
+
+        /// <summary>
+        /// Klic sdilene cache nactenych dat; bez nej se ciselnik cte pokazde ze serveru.
+        /// </summary>
+        [DefaultValue(null)]
+        public string IDProCache
+        {
+            get { return idProCache; }
+            set { idProCache = value; }
+        }
+
+        /// <summary>
+        /// Podminka predavana procedure datoveho zdroje (parametr where).
+        /// </summary>
+        [DefaultValue(null)]
+        public string Where
+        {
+            get { return where; }
+            set { where = value; }
+        }
+
+        [DefaultValue(null)]
+        public string WHEre
+        {
+            get { return where; }
+            set { where = value; }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Hashtable AdditionalParms
+        {
+            get { return additionalParms; }
+            set { additionalParms = value; }
+        }
+
+        public void PridejAdditionalParms(string klic, object hodnota)
+        {
+            if (string.IsNullOrEmpty(klic))
+                return;
+            if (additionalParms == null)
+                additionalParms = new Hashtable();
+            additionalParms[klic] = hodnota;
+        }
+
+        public void SmazAdditionalParms(string klic)
+        {
+            if (additionalParms != null && additionalParms.ContainsKey(klic))
+                additionalParms.Remove(klic);
+        }
+
+        /// <summary>
+        /// Prazdna hodnota parametr odebere, jinak ho nastavi na text guidu.
+        /// </summary>
+        public void SetAdditionalParmsValue_DBGuid(string klic, DBGuid hodnota)
+        {
+            if (hodnota.IsNull)
+                SmazAdditionalParms(klic);
+            else
+                PridejAdditionalParms(klic, hodnota.ToString());
+        }
+
+        public DBGuid GetAdditionalParmsValue_DBGuid(string klic)
+        {
+            if (additionalParms != null && additionalParms.ContainsKey(klic) && additionalParms[klic] != null)
+                return (DBGuid)additionalParms[klic].ToString();
+            return DBGuid.Null;
+        }
+
+        public DBBool GetAdditionalParmsValue_DBBool(string klic)
+        {
+            if (additionalParms != null && additionalParms.ContainsKey(klic) && additionalParms[klic] != null)
+                return (DBBool)Convert.ToBoolean(additionalParms[klic]);
+            return DBBool.Null;
+        }
+
+        /// <summary>
+        /// Prazdna hodnota parametr odebere, jinak ho nastavi.
+        /// </summary>
+        public void SetAdditionalParmsValue_DBBool(string klic, DBBool hodnota)
+        {
+            if (hodnota.IsNull)
+                SmazAdditionalParms(klic);
+            else
+                PridejAdditionalParms(klic, (bool)hodnota);
+        }
+
+        /// <summary>
+        /// Totozny zdroj, cache a parametry: ciselniky se stejnym IdentString se ctou jen jednou.
+        /// </summary>
+        [Browsable(false)]
+        public string IdentString
+        {
+            get
+            {
+                string ident = sqlObjectName + "|" + idProCache + "|" + where;
+                if (additionalParms != null && additionalParms.Count > 0)
+                {
+                    List<string> parametry = new List<string>();
+                    foreach (DictionaryEntry de in additionalParms)
+                        parametry.Add(de.Key + "=" + Convert.ToString(de.Value));
+                    parametry.Sort(StringComparer.Ordinal);
+                    ident += "|" + string.Join(";", parametry.ToArray());
+                }
+                return ident;
+            }
+        }
+
+        [Browsable(false)]
+        public bool ThreadingRead { get; set; } = true;
+
+        [Browsable(false)]
+        public bool NoWait { get; set; }
+
+        [Browsable(false)]
+        public bool Loaded { get; set; }
+
+        [Browsable(false)]
+        public bool FromCache { get; set; }
+
+        private bool readLookupsProbehlo;
+
+        public void SetReadLookupsProbehlo()
+        {
+            readLookupsProbehlo = true;
+        }
+
+        [Browsable(false)]
+        public bool ReadLookupsProbehlo
+        {
+            get { return readLookupsProbehlo; }
+        }
+
+        [Browsable(false)]
+        public DateTime? StartReadTime { get; private set; }
+
+        [Browsable(false)]
+        public DateTime? EndReadTime { get; private set; }
+
+        [Browsable(false)]
+        public TimeSpan ReadDuration
+        {
+            get { return EndReadTime.Value - StartReadTime.Value; }
+        }
+
+        /// <summary>
+        /// Nacte radky ciselniku (ze sdilene cache podle IDProCache, jinak ze serveru).
+        /// </summary>
+        public virtual void ReadData()
+        {
+            if (sqlObjectName == null)
+                return;
+            StartReadTime = DateTime.Now;
+            ReadData(nactiTabulku(false));
+        }
+
+        /// <summary>
+        /// Pouzije dodanou tabulku jako data ciselniku.
+        /// </summary>
+        public virtual void ReadData(DataTable source)
+        {
+            lock (zamekNacitani)
+            {
+                if (!StartReadTime.HasValue)
+                    StartReadTime = DateTime.Now;
+                currentDataView = new DataView(source);
+                Loaded = true;
+                AfterLoad(source);
+                currentDataView.RowFilter = vratCelyFiltr();
+                EndReadTime = DateTime.Now;
+            }
+            if (AfterReadData != null)
+                AfterReadData(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Vstupni bod vlakna nacitani (ReadLookups); chyby hlasi uzivateli, nevyhazuje je.
+        /// </summary>
+        public void DoReadData()
+        {
+            try
+            {
+                if (!Loaded)
+                    ReadData();
+                if (IsHandleCreated && InvokeRequired)
+                    BeginInvoke(new MethodInvoker(obnovZobrazeni));
+                else
+                    obnovZobrazeni();
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                CYVETO.Sys.SharedFramework.ResetAbort();
+            }
+            catch (Exception ex)
+            {
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
+            }
+        }
+
+        /// <summary>
+        /// Nacte data hned (mimo ReadLookups) a znovu zobrazi vybrany klic.
+        /// </summary>
+        public void NactiRucneData()
+        {
+            ReadData();
+            nastavKlic(key, false);
+        }
+
+        /// <summary>
+        /// Nacte data znovu ze serveru (obejde cache a obnovi ji).
+        /// </summary>
+        public virtual void RefreshDataSet()
+        {
+            if (sqlObjectName == null)
+                return;
+            StartReadTime = DateTime.Now;
+            ReadData(nactiTabulku(true));
+            nastavKlic(key, false);
+        }
+
+        /// <summary>
+        /// Uprava nactene tabulky pred jejim pouzitim.
+        /// </summary>
+        protected virtual void AfterLoad(DataTable table)
+        {
+        }
+
+        private DataTable nactiTabulku(bool ignorujCache)
+        {
+            string ident = IdentString;
+            DataTable dt = null;
+            FromCache = false;
+            if (idProCache != null && !ignorujCache)
+            {
+                lock (cache)
+                {
+                    if (cache.TryGetValue(ident, out dt))
+                        FromCache = true;
+                }
+            }
+            if (dt == null)
+            {
+                dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(sqlObjectName, Session.Current.ID, null, where,
+                    CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
+                if (idProCache != null)
+                {
+                    lock (cache)
+                        cache[ident] = dt;
+                }
+            }
+            lock (dt)
+                return dt.Copy();
+        }
+
+        /// <summary>
+        /// Ulozi upravenou tabulku do sdilene cache (jen s IDProCache).
+        /// </summary>
+        public void SetCacheNew(DataTable table)
+        {
+            if (idProCache == null || table == null)
+                return;
+            lock (cache)
+                cache[IdentString] = table.Copy();
+        }
+
+        /// <summary>
+        /// Radky ciselniku s aktualnim filtrem; null, dokud se data nenacetla. Prirazeny pohled
+        /// dostane filtr ciselniku.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DataView CurrentDataView
+        {
+            get { return currentDataView; }
+            set
+            {
+                currentDataView = value;
+                if (currentDataView != null)
+                    currentDataView.RowFilter = vratCelyFiltr();
+            }
+        }
+
+        /// <summary>
+        /// Nactena tabulka ciselniku (null pred nactenim).
+        /// </summary>
+        [Browsable(false)]
+        public DataTable Data
+        {
+            get { return currentDataView != null ? currentDataView.Table : null; }
+        }
+
+        /// <summary>
+        /// Data pro popup a vyberove seznamy; nenactena data se nactou.
+        /// </summary>
+        [Browsable(false)]
+        public virtual DataView DataProCiselnik
+        {
+            get
+            {
+                if (!Loaded)
+                    ReadData();
+                return currentDataView;
+            }
+        }
+
+        [Browsable(false)]
+        public DataRow CurrentDataRow
+        {
+            get { return currentDataRow; }
+        }
+
+        /// <summary>
+        /// Pri Aktual zobrazuje jen platne radky (sloupec platnost = 'P', nebo platnostOd/platnostDo).
+        /// </summary>
+        [DefaultValue(false)]
+        public bool Aktual
+        {
+            get { return aktual; }
+            set
+            {
+                aktual = value;
+                if (currentDataView != null)
+                    currentDataView.RowFilter = vratCelyFiltr();
+            }
+        }
+
+        /// <summary>
+        /// Filtr radku ciselniku; potomci k nemu pridavaji sve podminky.
+        /// </summary>
+        public virtual string VratRowFilter()
+        {
+            string filtr = "";
+            if (aktual && currentDataView != null)
+            {
+                DataColumnCollection sloupce = currentDataView.Table.Columns;
+                string ted = "#" + DateTime.Now.ToString("M/d/yyyy H:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
+                if (sloupce.Contains("platnost"))
+                    filtr = "platnost = 'P'";
+                else if (sloupce.Contains("platnostOd") && sloupce.Contains("platnostDo"))
+                    filtr = "(platnostOd is null or platnostOd <= " + ted + ") and (platnostDo is null or platnostDo >= " + ted + ")";
+            }
+            return filtr;
+        }
+
+        private string vratCelyFiltr()
+        {
+            string filtr = VratRowFilter() ?? "";
+            if (!orgStrukturaFiltr.IsNull && currentDataView != null && currentDataView.Table.Columns.Contains("cOrganizacniStruktura_id"))
+            {
+                string org = "cOrganizacniStruktura_id = Convert('" + orgStrukturaFiltr.ToString() + "', 'System.Guid')";
+                filtr = filtr.Length > 0 ? "(" + filtr + ") and " + org : org;
+            }
+            if (!string.IsNullOrEmpty(popupFilter))
+                filtr = filtr.Length > 0 ? "(" + filtr + ") and (" + popupFilter + ")" : popupFilter;
+            return filtr;
+        }
+
+        /// <summary>
+        /// Omezeni nabidky podle organizacni struktury na serveru: stav se predava procedure jako znak
+        /// (parametr organizacniStrukturaStav); Nepouzit omezeni zrusi.
+        /// </summary>
+        public void SetFiltrOrganizacniStrukturaStav(VyberPodleOrgStrukturaStav stav)
+        {
+            orgStrukturaFiltr = DBGuid.Null;
+            if (stav == VyberPodleOrgStrukturaStav.Nepouzit)
+                SmazAdditionalParms("organizacniStrukturaStav");
+            else
+                PridejAdditionalParms("organizacniStrukturaStav", ((char)stav).ToString());
+            if (currentDataView != null)
+                currentDataView.RowFilter = vratCelyFiltr();
+        }
+
+        /// <summary>
+        /// Omezeni nabidky na radky jedne organizacni struktury (sloupec cOrganizacniStruktura_id).
+        /// </summary>
+        public void SetFiltrOrganizacniStruktura_id(DBGuid cOrganizacniStruktura_id)
+        {
+            SmazAdditionalParms("organizacniStrukturaStav");
+            orgStrukturaFiltr = cOrganizacniStruktura_id;
+            if (currentDataView != null)
+                currentDataView.RowFilter = vratCelyFiltr();
+        }
+
+        private DBGuid orgStrukturaFiltr = DBGuid.Null;
+
+        /// <summary>
+        /// Filtr zadany uzivatelem v popup okne (prazdny text ho zrusi).
+        /// </summary>
+        public void SetPopupFilter(object sender, string filtr)
+        {
+            popupFilter = filtr ?? "";
+            if (currentDataView != null)
+                currentDataView.RowFilter = vratCelyFiltr();
+        }
+
+        /// <summary>
+        /// Pri stisku obnovit v popupu; true = potomek data obnovil sam.
+        /// </summary>
+        public virtual bool OnRefreshButtonClick()
+        {
+            return false;
+        }
+
+        #endregion
+
+        #region Klic a zobrazeni
+
+        /// <summary>
+        /// Hodnota KeyField vybraneho radku (null = nic); pri prirazeni se nenactena data nactou.
+        /// </summary>
+        [DefaultValue(null)]
+        public string Key
+        {
+            get { return key; }
+            set { nastavKlic(string.IsNullOrEmpty(value) ? null : value, true); }
+        }
+
+        private void nastavKlic(string novy, bool nacist)
+        {
+            if (nacist && novy != null && !Loaded)
+                ReadData();
+            DataRow radek = null;
+            if (novy != null && currentDataView != null && keyField != null)
+            {
+                foreach (DataRow r in currentDataView.Table.Rows)
+                {
+                    if (r.RowState != DataRowState.Deleted && string.Equals(Convert.ToString(r[keyField]), novy, StringComparison.OrdinalIgnoreCase))
+                    {
+                        radek = r;
+                        break;
+                    }
+                }
+            }
+            if (radek == null && novy != null && Loaded && PovolitDonacistJedenZaznamPodleKey && sqlObjectName != null && currentDataView != null)
+                radek = donactiZaznam(novy);
+            string stary = key;
+            currentDataRow = radek;
+            key = radek != null ? Convert.ToString(radek[keyField]) : (Loaded ? null : novy);
+            obnovZobrazeni();
+            if (stary != key && AfterKeyChangeEvent != null)
+                AfterKeyChangeEvent(this, key);
+        }
+
+        /// <summary>
+        /// Klic, ktery v nactenych datech neni, se docte ze serveru (radek s timto id) a prida do tabulky.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool PovolitDonacistJedenZaznamPodleKey { get; set; }
+
+        private DataRow donactiZaznam(string id)
+        {
+            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(sqlObjectName, Session.Current.ID, id, where,
+                CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
+            if (dt.Rows.Count == 0)
+                return null;
+            DataTable tabulka = currentDataView.Table;
+            tabulka.ImportRow(dt.Rows[0]);
+            return tabulka.Rows[tabulka.Rows.Count - 1];
+        }
+
+        private void obnovZobrazeni()
+        {
+            if (currentDataRow == null && key != null && Loaded)
+            {
+                nastavKlic(key, false);
+                return;
+            }
+            nastavujiText = true;
+            try
+            {
+                txtZaklad.Text = hodnota(currentDataRow, displayField);
+                lblPopisek.Text = hodnota(currentDataRow, detailField);
+            }
+            finally
+            {
+                nastavujiText = false;
+            }
+        }
+
+        private static string hodnota(DataRow radek, string sloupec)
+        {
+            if (radek == null || string.IsNullOrEmpty(sloupec) || !radek.Table.Columns.Contains(sloupec))
+                return "";
+            return Convert.ToString(radek[sloupec]);
+        }
+
+        /// <summary>
+        /// Zobrazeny kod (DisplayField) vybraneho radku; prirazenim se vybere radek s timto kodem.
+        /// </summary>
+        [DefaultValue("")]
+        public virtual string Display
+        {
+            get { return txtZaklad.Text; }
+            set { vyberPodleTextu(value); }
+        }
+
+        public override string Text
+        {
+            get { return txtZaklad.Text; }
+            set { vyberPodleTextu(value); }
+        }
+
+        /// <summary>
+        /// Popis (DetailField) vybraneho radku.
+        /// </summary>
+        [Browsable(false)]
+        public string DetailText
+        {
+            get { return lblPopisek.Text; }
+        }
+
+        /// <summary>
+        /// Najde radek s textem v DisplayField (bez ohledu na velikost pismen); jediny nalez vybere,
+        /// prazdny text vyber zrusi. Vrati false, kdyz text neodpovida prave jednomu radku.
+        /// </summary>
+        private bool vyberPodleTextu(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                nastavKlic(null, false);
+                return true;
+            }
+            if (!Loaded)
+                ReadData();
+            DataRow nalezeny = null;
+            int pocet = 0;
+            if (currentDataView != null && displayField != null)
+            {
+                foreach (DataRowView drv in currentDataView)
+                {
+                    if (string.Equals(Convert.ToString(drv.Row[displayField]).Trim(), text.Trim(), StringComparison.OrdinalIgnoreCase))
+                    {
+                        nalezeny = drv.Row;
+                        pocet++;
+                    }
+                }
+            }
+            if (pocet == 1)
+            {
+                nastavKlic(Convert.ToString(nalezeny[keyField]), false);
+                return true;
+            }
+            return false;
+        }
+
+        [DefaultValue(MaskTypes.None)]
+        public MaskTypes MaskType { get; set; }
+
+        /// <summary>
+        /// Regularni vyraz, kteremu musi odpovidat zapsany kod (MaskType = Regular).
+        /// </summary>
+        [DefaultValue(null)]
+        public string EditMask { get; set; }
+
+        private void txtZaklad_Validating(object sender, CancelEventArgs e)
+        {
+            if (nastavujiText || txtZaklad.Text == hodnota(currentDataRow, displayField))
+                return;
+            string text = txtZaklad.Text;
+            if (UseMaskBox && !string.IsNullOrEmpty(Blank))
+                text = text.Replace(Blank, "").Trim();
+            if (text.Length > 0 && MaskType == MaskTypes.Regular && !string.IsNullOrEmpty(EditMask)
+                && !Regex.IsMatch(text, "^(?:" + EditMask + ")$"))
+            {
+                e.Cancel = true;
+                return;
+            }
+            if (UseMaskBox && !SaveLiteral)
+                text = text.Replace(" ", "");
+            if (!vyberPodleTextu(text) && !(FillText && doplnPodleZacatku(text)))
+                ukazPopup();
+        }
+
+        /// <summary>
+        /// Doplneni textu: jediny radek, jehoz kod zacina zapsanym textem, se vybere.
+        /// </summary>
+        private bool doplnPodleZacatku(string text)
+        {
+            if (string.IsNullOrEmpty(text) || currentDataView == null || displayField == null)
+                return false;
+            DataRow nalezeny = null;
+            foreach (DataRowView drv in currentDataView)
+            {
+                if (Convert.ToString(drv.Row[displayField]).StartsWith(text, StringComparison.OrdinalIgnoreCase))
+                {
+                    if (nalezeny != null)
+                        return false;
+                    nalezeny = drv.Row;
+                }
+            }
+            if (nalezeny == null)
+                return false;
+            nastavKlic(Convert.ToString(nalezeny[keyField]), false);
+            return true;
+        }
+
+        /// <summary>
+        /// Zapsany zacatek kodu se doplni podle jedineho odpovidajiciho radku.
+        /// </summary>
+        [DefaultValue(true)]
+        public bool FillText { get; set; } = true;
+
+        /// <summary>
+        /// Zapsany text se cte jako maska: znaky Blank (nevyplnena mista) se vynechaji.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool UseMaskBox { get; set; }
+
+        /// <summary>
+        /// Nevyplnene misto masky.
+        /// </summary>
+        [DefaultValue(null)]
+        public string Blank { get; set; }
+
+        /// <summary>
+        /// Mezery z masky zustavaji v hledane hodnote (jinak se vynechaji).
+        /// </summary>
+        [DefaultValue(false)]
+        public bool SaveLiteral { get; set; }
+
+        /// <summary>
+        /// Povinna polozka: bez vybraneho radku neni platna.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool Povinne { get; set; }
+
+        public virtual bool IsValid()
+        {
+            return !Povinne || key != null;
+        }
+
+        /// <summary>
+        /// Ciselnik je polozkou filtru sestavy.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool JsemVeFiltru { get; set; }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CoMamVracetDoFiltruEnum CoMamVracetDoFiltru { get; set; }
+
+        private void txtZaklad_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down))
+            {
+                ukazPopup();
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Zpracovani hodnot vyplnenych ve filtru (ObjektVyplneneHodnoty); potomci podle nich upravi data.
+        /// </summary>
+        public virtual void ZpracujZmenuPriZadani()
+        {
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CYVETO.CYVETOFramework.Interfaces.VyplneneHodnoty ObjektVyplneneHodnoty { get; set; }
+
+        #endregion
+
+        #region Vzhled
+
+        /// <summary>
+        /// Sirka textoveho pole s kodem.
+        /// </summary>
+        [DefaultValue(80)]
+        public int DisplayWidth
+        {
+            get { return txtZaklad.Width; }
+            set
+            {
+                txtZaklad.Width = value;
+                rozmistiPrvky();
+            }
+        }
+
+        [DefaultValue(true)]
+        public bool PopisekVisible
+        {
+            get { return popisekVisible; }
+            set
+            {
+                popisekVisible = value;
+                lblPopisek.Visible = value;
+            }
+        }
+
+        [DefaultValue(false)]
+        public bool Zvyraznit
+        {
+            get { return zvyraznit; }
+            set
+            {
+                zvyraznit = value;
+                txtZaklad.BackColor = value ? AvStyle.Zvyraznit : SystemColors.Window;
+            }
+        }
+
+        protected string[] povoleneOperatory;
+
+        /// <summary>
+        /// Operatory nabizene ve filtru, oddelene carkou.
+        /// </summary>
+        [DefaultValue(null)]
+        public string PovoleneOperatory
+        {
+            get { return povoleneOperatory == null ? null : string.Join(",", povoleneOperatory); }
+            set { povoleneOperatory = string.IsNullOrEmpty(value) ? null : value.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries); }
+        }
+
+        [DefaultValue(null)]
+        public string PrednastavitOperator { get; set; }
+
+        [DefaultValue(null)]
+        public string HodnotaKPredvyplneni { get; set; }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            rozmistiPrvky();
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (!Enabled)
+                zavriPopup();
+        }
+
+        private void rozmistiPrvky()
+        {
+            if (txtZaklad == null)
+                return;
+            txtZaklad.Location = new Point(0, 0);
+            btnPopup.Location = new Point(txtZaklad.Right, 0);
+            btnPopup.Height = txtZaklad.Height;
+            int vpravo = btnPopup.Right;
+            if (btnTree != null)
+            {
+                btnTree.Location = new Point(vpravo, 0);
+                btnTree.Height = txtZaklad.Height;
+                vpravo = btnTree.Right;
+            }
+            if (btnCaption != null)
+            {
+                btnCaption.Location = new Point(vpravo, 0);
+                btnCaption.Height = txtZaklad.Height;
+                vpravo = btnCaption.Right;
+            }
+            lblPopisek.Location = new Point(vpravo + 3, 0);
+            lblPopisek.Size = new Size(Math.Max(0, Width - lblPopisek.Left), txtZaklad.Height);
+        }
+
+        /// <summary>
+        /// Prida za tlacitko vyberu druhe tlacitko s textem; stisk vyvola ButtonCaptionPressed.
+        /// </summary>
+        public void AddButtonCaption(string text)
+        {
+            if (btnCaption == null)
+            {
+                btnCaption = new Button();
+                btnCaption.TabStop = false;
+                btnCaption.Click += new EventHandler(lblPopisek_Click);
+                Controls.Add(btnCaption);
+            }
+            btnCaption.Text = text;
+            btnCaption.Width = 22;
+            rozmistiPrvky();
+        }
+
+        private void lblPopisek_Click(object sender, EventArgs e)
+        {
+            if (ButtonCaptionPressed != null)
+                ButtonCaptionPressed(this, e);
+        }
+
+        #endregion
+
+        #region Popup
+
+        [Browsable(false)]
+        public NameValueCollection PopupColumns
+        {
+            get { return popupColumns; }
+        }
+
+        /// <summary>
+        /// Sloupec popup seznamu: pod nazvem datoveho sloupce je nadpis a sirka.
+        /// </summary>
+        public void AddPopupColumn(string dataColumnName, string popUpColumnName, int width)
+        {
+            popupColumns.Add(dataColumnName, popUpColumnName);
+            popupColumns.Add(dataColumnName, width.ToString());
+        }
+
+        public void RemovePopupColumn(string dataColumnName)
+        {
+            popupColumns.Remove(dataColumnName);
+        }
+
+        [Browsable(false)]
+        public string[] DataSetNames
+        {
+            get { return popupColumns.AllKeys; }
+        }
+
+        [Browsable(false)]
+        public string[] PublicNames
+        {
+            get
+            {
+                string[] nazvy = DataSetNames;
+                string[] nadpisy = new string[nazvy.Length];
+                for (int i = 0; i < nazvy.Length; i++)
+                    nadpisy[i] = popupColumns.GetValues(nazvy[i])[0];
+                return nadpisy;
+            }
+        }
+
+        /// <summary>
+        /// Obrazek k radkum popupu (klic -> soubor obrazku).
+        /// </summary>
+        public void AddImage(string klic, string souborObrazku)
+        {
+            imagesProPopup[klic] = souborObrazku;
+        }
+
+        /// <summary>
+        /// Sloupce popupu dostanou pevne sirky z AddPopupColumn, jinak se prizpusobi obsahu.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool AutoWidth { get; set; }
+
+        /// <summary>
+        /// Popup se radi podle kodu (DisplayField); false ponecha poradi ze serveru.
+        /// </summary>
+        [DefaultValue(true)]
+        public bool Sort { get; set; } = true;
+
+        /// <summary>
+        /// Razeni popup seznamu ("sloupec ASC, sloupec2 DESC").
+        /// </summary>
+        [DefaultValue(null)]
+        public string SortStr { get; set; }
+
+        [Browsable(false)]
+        public string GuidProXML
+        {
+            get { return GetType().FullName; }
+        }
+
+        /// <summary>
+        /// Id agendy otevirane z ciselniku (null = zadna).
+        /// </summary>
+        public virtual string GetIdProAgenduNaCudliku()
+        {
+            return null;
+        }
+
+        private void btnPopup_Click(object sender, EventArgs e)
+        {
+            if (ButtonPressed != null)
+                ButtonPressed(this, e);
+            ukazPopup();
+        }
+
+        /// <summary>
+        /// Otevre seznam k vyberu pod polem; vyber radku nastavi Key.
+        /// </summary>
+        public void ShowPopup()
+        {
+            ukazPopup();
+        }
+
+        private void ukazPopup()
+        {
+            if (popup != null || !Enabled)
+                return;
+            DataView data = DataProCiselnik;
+            if (data == null)
+                return;
+            if (!string.IsNullOrEmpty(SortStr))
+                data.Sort = SortStr;
+            else if (Sort && displayField != null && data.Table.Columns.Contains(displayField))
+                data.Sort = displayField;
+            popup = new AvCiselnikPopup(this, data);
+            Point misto = PointToScreen(new Point(0, Height));
+            popup.Location = misto;
+            popup.FormClosed += new FormClosedEventHandler(popup_FormClosed);
+            popup.Show(FindForm());
+        }
+
+        private void popup_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            AvCiselnikPopup p = (AvCiselnikPopup)sender;
+            popup = null;
+            if (p.VybranyKlic != null)
+                Key = p.VybranyKlic;
+            txtZaklad.Focus();
+        }
+
+        /// <summary>
+        /// Zavre otevreny popup bez vyberu.
+        /// </summary>
+        public void ClosePopupForm()
+        {
+            zavriPopup();
+        }
+
+        private void zavriPopup()
+        {
+            if (popup != null)
+            {
+                AvCiselnikPopup p = popup;
+                popup = null;
+                p.Close();
+            }
+            if (treePopup != null)
+            {
+                AvCiselnikTreePopup t = treePopup;
+                treePopup = null;
+                t.Close();
+            }
+        }
+
+        #endregion
+
+        #region Strom
+
+        /// <summary>
+        /// Nastaveni vyberu ze stromu: radky se skladaji pod rodice (Column_parent_id), text uzlu je
+        /// Column_text, obrazek Pictures[Column_imageIndexField]; vybrat lze jen radky s Column_isSelectAllowed.
+        /// </summary>
+        public class AddTreeViewButtonParams
+        {
+            public AddTreeViewButtonParams()
+            {
+            }
+
+            public AddTreeViewButtonParams(string caption, string column_id, string column_parent_id, string column_text,
+                string column_imageIndexField, string column_selectedImageIndexField, params string[] pictures)
+            {
+                Caption = caption;
+                Column_id = column_id;
+                Column_parent_id = column_parent_id;
+                Column_text = column_text;
+                Column_imageIndexField = column_imageIndexField;
+                Column_selectedImageIndexField = column_selectedImageIndexField;
+                Pictures = pictures;
+            }
+
+            public string Caption { get; set; }
+
+            /// <summary>
+            /// Nadpis okna stromu (jinak Caption).
+            /// </summary>
+            public string NadpisNadForm { get; set; }
+            public string Column_id { get; set; }
+            public string Column_parent_id { get; set; }
+            public string Column_text { get; set; }
+            public string Column_imageIndexField { get; set; }
+            public string Column_selectedImageIndexField { get; set; }
+            public string Column_isSelectAllowed { get; set; }
+            public string[] Pictures { get; set; }
+
+            /// <summary>
+            /// Strom ukazuje jen radky vyhovujici filtru ciselniku (a jejich predky).
+            /// </summary>
+            public bool UseRowFilter { get; set; }
+            public bool ExpandAllAfterRead { get; set; }
+            public bool ExpandSelectedAfterRead { get; set; } = true;
+            public int Width { get; set; } = 300;
+        }
+
+        /// <summary>
+        /// Nastaveni stromu pridaneho AddTreeViewButton (null = bez stromu).
+        /// </summary>
+        public AddTreeViewButtonParams treeviewParams;
+
+        /// <summary>
+        /// Prida tlacitko s vyberem ze stromu radku ciselniku.
+        /// </summary>
+        public void AddTreeViewButton(AddTreeViewButtonParams parametry)
+        {
+            treeviewParams = parametry;
+            if (btnTree == null)
+            {
+                btnTree = new Button();
+                btnTree.Text = "+";
+                btnTree.Width = 22;
+                btnTree.TabStop = false;
+                btnTree.Click += new EventHandler(btnTree_Click);
+                Controls.Add(btnTree);
+            }
+            rozmistiPrvky();
+        }
+
+        private void btnTree_Click(object sender, EventArgs e)
+        {
+            if (treePopup != null || !Enabled || treeviewParams == null)
+                return;
+            DataView data = DataProCiselnik;
+            if (data == null)
+                return;
+            treePopup = new AvCiselnikTreePopup(this, data, treeviewParams);
+            treePopup.Location = PointToScreen(new Point(0, Height));
+            treePopup.FormClosed += new FormClosedEventHandler(treePopup_FormClosed);
+            treePopup.Show(FindForm());
+        }
+
+        private void treePopup_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            AvCiselnikTreePopup p = (AvCiselnikTreePopup)sender;
+            treePopup = null;
+            if (p.VybranyKlic != null)
+                Key = p.VybranyKlic;
+        }
+
+        #endregion
+
+        #region Filtry sestav
+
+        /// <summary>
+        /// Ve filtru sestavy se nabizi vyber vice radku.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool Multiselect
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Vybrane radky filtru se predavaji docasnou tabulkou.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool UseTempTable
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Vyber vsech radku po otevreni vyberu ve filtru.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool SelectAllOnObecnyMultiselectWhere
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Vyberovy prvek filtru sestavy, ktery ciselnik zobrazuje.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object MultiCiselnikVSestave { get; set; }
+
+        /// <summary>
+        /// Sestava, v jejimz filtru ciselnik je; potomci podle ni upravuji nabidku.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual CYVETO.Sestavy.DefiniceSestavy DefiniceSestavy { get; set; }
+
+        /// <summary>
+        /// Parametry ciselniku predane z definice sestavy.
+        /// </summary>
+        public virtual void NastavParametry(object param)
+        {
+        }
+
+        #endregion
+
+        public override void OdstranSiObjekty()
+        {
+            zavriPopup();
+            base.OdstranSiObjekty();
+        }
+    }
+}
