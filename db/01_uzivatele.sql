@@ -191,3 +191,45 @@ insert into cUzivatel (id, login, heslo, cZamestnanec_id, cOrganizacniStruktura_
     values ('5b3c2d7e-0000-4000-8000-000000000401', 'admin', encode(sha256(convert_to('admin', 'UTF8')), 'base64'),
         '5b3c2d7e-0000-4000-8000-000000000301', '5b3c2d7e-0000-4000-8000-000000000201');
 insert into cUzivatelPravo (cUzivatel_id, pravo, pristup) values ('5b3c2d7e-0000-4000-8000-000000000401', '*', 3);
+
+-- oživení relace (cActiveUsersSingl_Proxy.UpdateUser): čas poslední aktivity, vrací čas serveru
+create function dsp_cActiveUsersOziveni_select(id uuid, cUzivatel_id uuid default null, login varchar default null)
+returns table (cas timestamp) language sql as $$
+    insert into cActiveUsers as a (id, cUzivatel_id, login) values (dsp_cActiveUsersOziveni_select.id,
+        dsp_cActiveUsersOziveni_select.cUzivatel_id, dsp_cActiveUsersOziveni_select.login)
+    on conflict on constraint cactiveusers_pkey do update set cas = localtimestamp;
+    select localtimestamp;
+$$;
+
+-- upozornění uživatelům; nepřečtené upozornění s kodAgendy otevře po přihlášení tu agendu
+create table cUpozorneni (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid not null references cUzivatel(id),
+    text varchar(4000),
+    kodAgendy varchar(100),
+    precteno boolean not null default false,
+    cas timestamp not null default localtimestamp
+);
+
+-- nová upozornění uživatele relace (PregenerujCacheAPrenactiPravaClientOnly.HledejVNovychUpozorneni)
+create function dsp_cUpozorneniNove_select(sessionid uuid) returns table (id uuid, text varchar, kodAgendy varchar, cas timestamp)
+language sql stable as $$
+    select u.id, u.text, u.kodAgendy, u.cas from cUpozorneni u
+    join cLogin l on l.cUzivatel_id = u.cUzivatel_id
+    where l.id = sessionid and not u.precteno
+    order by u.cas
+$$;
+
+-- záznam činnosti uživatele (cUserActivity): otevření formulářů, načtení číselníků, sestavy
+create table cUserActivity (
+    id uuid primary key,
+    sessionid uuid,
+    objekt varchar(400),
+    akce varchar(200),
+    typAkce varchar(200),
+    detail varchar(4000),
+    casOd timestamp,
+    trvaniMs bigint,
+    rozsah int,
+    chyba varchar(4000)
+);

@@ -74,3 +74,22 @@ values
     ('8d3f2e5a-0000-4000-8000-000000000002', '7c2e1d4f-0000-4000-8000-000000000202', '333D000000002', '333D00000000201', 2025,
      'Přístavba základní školy', 'Školní', '12', 'Brno', '60200', '7c2e1d4f-0000-4000-8000-000000000001',
      'D', '2025-03-10', '2025-03-12', 'admin', 'I', '5b3c2d7e-0000-4000-8000-000000000101', '7c2e1d4f-0000-4000-8000-000000000101', 2025, 2026, 'R');
+
+-- průběh přenosu dat (převodu) pro stavový řádek hlavního okna (cPrevodBaseSingl_Proxy.GetTransporterStatus); zapisuje přenos
+create table cPrevodStav (
+    id uuid primary key default gen_random_uuid(),
+    cPrevod_id uuid,
+    dokonceno boolean not null default false,
+    chyba varchar(4000),
+    akce varchar(400),
+    pozice int,
+    pocet int,
+    cas timestamp not null default localtimestamp
+);
+
+-- zámky přenosu dat (cPrevodBaseSingl_Proxy.ZjistiZamek), id = číslo zámku
+create table cSemafor (
+    id int primary key,
+    zamceno boolean not null default false,
+    poznamka varchar(400)
+);

@@ -982,7 +982,7 @@ namespace CYVETO.EDS.Akce
 					kodyRadku.ServerLoad(EKodyRadku_id.ToString());
 					// Unlike the duplicate message, the row code has no "KR" prefix here. Codes 1,
 					// 2 and 3 give "1~UZ2~D3", and line 942 turns that into "Bilance -1~UZ2~D3".
-					sBilanceDimenze = kodyRadku.KodRadku;
+					sBilanceDimenze = kodyRadku.KodRadku.ToString();
 				}
 				if (!this.EKodyUcelovyZnak_id.IsNull)
 				{

@@ -7,6 +7,7 @@ using System.IO;
 using CYVETO;
 using CYVETO.Sestavy;
 using CYVETO.CYVETOFramework;
+using static CYVETO.CYVETOFramework.ReportUtility;
 using CYVETO.CYVETOFramework.Attribute;
 
 using CYVETO.EDS.Base;

@@ -6,7 +6,6 @@ using CYVETO.Prizpusobeni;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
-using CYVETO.CYVETOFramework.Controls;
 using CYVETO.CYVETOFramework.Exceptions; 
 using CYVETO.EDS.Base; 
 

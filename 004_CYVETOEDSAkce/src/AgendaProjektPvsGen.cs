@@ -4,7 +4,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
 using CYVETO.XAMLControls.Agendy;
 using System.ComponentModel;
-using CYVETO.Sys.Cache;
 
 namespace CYVETO.EDS.Akce {
 

@@ -1,6 +1,5 @@
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Agendy;
-using CYVETO.Sys.Cache;
 
 namespace CYVETO.EDS.Akce {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
 using System.Collections;
-using CYVETO.Sys.Cache;
 using System.Windows;
 using CYVETO.XAMLControls.Agendy;
 

@@ -20,9 +20,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOFramework.IAEDataZpravy;
 
-using CYVETO.CYVETOFramework.CustomColumnFormating;
 
 namespace CYVETO.EDS.Akce
 {

@@ -356,13 +356,61 @@ namespace CYVETO.EDS.Akce
         {
             if (!e.FieldName.StartsWith("R"))
                 return;
+            prepocitejCelkem(e.RowInTable);
+            zmeneno = true;
+        }
+
+        private void prepocitejCelkem(DataRow radek)
+        {
             decimal celkem = 0m;
             for (int rok = minRok; rok <= maxRok; rok++)
             {
-                if (e.RowInTable.Table.Columns.Contains("R" + rok) && e.RowInTable["R" + rok] != DBNull.Value)
-                    celkem += Convert.ToDecimal(e.RowInTable["R" + rok]);
+                if (radek.Table.Columns.Contains("R" + rok) && radek["R" + rok] != DBNull.Value)
+                    celkem += Convert.ToDecimal(radek["R" + rok]);
             }
-            e.RowInTable["cel"] = celkem;
+            radek["cel"] = celkem;
+        }
+
+        /// <summary>
+        /// Rozdělení výdaje uznatelného EU (řádek se spolufinancováním UZ): v dialogu se zadá zpětně neuznaná část
+        /// částky aktuálního roku. Ta přejde na nový řádek se stejným členěním a spolufinancováním VZNU, řádku zůstane
+        /// zbytek, takže součet obou řádků je původní částka.
+        /// </summary>
+        public override void RozdelitEU()
+        {
+            DataRow radek = this.CurrentDataRow;
+            if (radek == null || radek["spolufinancovani"].ToString() != "UZ")
+                throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("Rozdělit lze jen řádek s výdajem uznatelným EU.");
+            string sloupec = "R" + aktualniRok;
+            if (!radek.Table.Columns.Contains(sloupec))
+                throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("Bilance nemá sloupec aktuálního roku " + aktualniRok + ".");
+
+            frmBilanceRozdelitEU frm = new frmBilanceRozdelitEU(null);
+            frm.txtCisloRadkuBilance.Text = radek.Table.Columns.Contains("_helper_eKodyRadku_ID")
+                ? radek["_helper_eKodyRadku_ID"].ToString().Split(',')[0] : "";
+            frm.Uznatelny = radek[sloupec] == DBNull.Value ? 0m : Convert.ToDecimal(radek[sloupec]);
+            frm.Neuznany = 0m;
+            if (frm.ShowAsDialog() != DialogResult.OK)
+                return;
+
+            DataTable dt = radek.Table;
+            DataRow novy = dt.NewRow();
+            novy.ItemArray = radek.ItemArray;
+            novy["id"] = Guid.NewGuid().ToString();
+            novy["spolufinancovani"] = "VZNU";
+            novy["editkodRadku"] = "A";
+            foreach (DataColumn col in dt.Columns)
+            {
+                if (col.ColumnName.StartsWith("IDR") || (col.ColumnName.StartsWith("lastVersion") && col.ColumnName != "lastVersion"))
+                    novy[col] = DBNull.Value;
+                else if (col.ColumnName.StartsWith("R") && col.DataType == typeof(decimal))
+                    novy[col] = 0m;
+            }
+            novy[sloupec] = frm.Neuznany.IsNull ? 0m : (decimal)frm.Neuznany;
+            radek[sloupec] = frm.Uznatelny.IsNull ? 0m : (decimal)frm.Uznatelny;
+            dt.Rows.Add(novy);
+            prepocitejCelkem(radek);
+            prepocitejCelkem(novy);
             zmeneno = true;
         }
     }

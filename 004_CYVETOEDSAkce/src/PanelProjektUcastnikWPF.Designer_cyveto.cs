@@ -15,7 +15,6 @@ using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.CustomForms;
-using XAMLControls.TreeViewNW;
 using CYVETO.EDS.Akce;
 
 namespace CYVETO.EDS.Akce {

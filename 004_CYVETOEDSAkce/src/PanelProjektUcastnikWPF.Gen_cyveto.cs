@@ -18,7 +18,6 @@ using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.CustomForms;
-using XAMLControls.TreeViewNW;
 using CYVETO.EDS.Akce;
 
 namespace CYVETO.EDS.Akce {
@@ -132,7 +131,7 @@ namespace CYVETO.EDS.Akce {
 				return;
 			}
 			_contentLoaded = true;
-			System.Uri resourceLocater = new System.Uri("/caEDSForm;component/panelprojektucastnikwpf.gen_cyveto.xaml", System.UriKind.Relative);
+			System.Uri resourceLocater = new System.Uri("/CYVETO;component/004_cyvetoedsakce/src/panelprojektucastnikwpf.gen_cyveto.xaml", System.UriKind.Relative);
 			
 			#line 1 "..\..\properties\gen\PanelProjektUcastnikWPF.gen_cyveto.xaml"
 			System.Windows.Application.LoadComponent(this, resourceLocater);

@@ -4,16 +4,12 @@ using System.Windows;
 using System.Windows.Controls;
 
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.LogKontrola;
 using CYVETO.WinControls.Custom;
 using CYVETO.EDS.Base;
 using CYVETO.WinControls.Dialogs;
 using CYVETO.EDS.Base.DDDW;
-using CYVETO.Sys.DataAcces;
-using CYVETO.Sys.Common.EDS;
 
 using CYVETO.SpolCiselniky.EDS;
-using CYVETO.CYVETOFrameworkCore.KontrolaNastaveni;
 
 namespace CYVETO.EDS.Akce
 {

@@ -6,10 +6,8 @@ using System.Windows.Controls;
 
 using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Custom;
-using CYVETO.Sys.Module;
 using CYVETO.WinControls;
 using System.Windows;
-using CYVETO.Sys.FormCommon;
 using CYVETO.Sys.XamlPrizpusobeni;
 
 using CYVETO.SpolCiselniky.EDS;

@@ -323,7 +323,7 @@ namespace CYVETO.EDS.Akce {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/caEDSForm;component/panelzakladniinfowpf.gen_cyveto.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/CYVETO;component/004_cyvetoedsakce/src/panelzakladniinfowpf.gen_cyveto.xaml", System.UriKind.Relative);
 
 #line 1 "..\..\PanelZakladniInfoWPF.gen_cyveto.xaml"
             System.Windows.Application.LoadComponent(this, resourceLocater);

@@ -7,7 +7,6 @@ using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Controls;
 using CYVETO.Prizpusobeni;
 using CYVETO.EDS.Akce;
 using CYVETO.EDS.Base;

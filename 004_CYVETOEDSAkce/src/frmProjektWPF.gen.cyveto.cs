@@ -6,11 +6,7 @@ using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Custom;
 using System.Windows.Controls;
 using CYVETO.XAMLControls.BasicEditable;
-using caEDSBase;
 using System.Data;
-using CYVETO.CYVETOFramework.DataSources;
-using baIAEIntegrace;
-using IntegracePrace;
 using CYVETO.XAMLControls.Data;
 
 namespace CYVETO.EDS.Akce {

@@ -9,8 +9,6 @@ using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.BasicForms; 
 using CYVETO.XAMLControls.Controls; 
 using CYVETO.XAMLControls.MenuHelp; 
-using CYVETO.SSWQBE.UZ;
-using CYVETO.SSWQBE.DrawingVisualElements;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.Framework.ObjectEditor.Controls;
 using Forms = System.Windows.Forms; 

@@ -10,7 +10,7 @@ namespace CYVETO.EDS.Akce
     /// <summary>
     /// Interaction logic for PanelProjektUcastnik.xaml
     /// </summary>
-    public partial class PanelProjektUcastnik : CYVETO.XAMLControls.BasicForms.CYVETOFormUlozAPridej<DataObjects.Akce.cProjektUcastnik>, CYVETO.WinControls.Interfaces.IDetailForm
+    public partial class PanelProjektUcastnik : CYVETO.XAMLControls.BasicForms.CYVETOFormUlozAPridej<cProjektUcastnik>, CYVETO.WinControls.Interfaces.IDetailForm
     {
         protected override void AdjustControls()
         {

@@ -11,6 +11,9 @@ namespace CYVETO.EDS.Base
     /// </summary>
     public static class cIsprofinMain
     {
+        private static DBGuid defaultStat = DBGuid.Null;
+        private static DBGuid defaultMena = DBGuid.Null;
+
         /// <summary>
         /// Aktualni rok databaze: nejvyssi systemovy rok (zmena roku databaze dsp__eZmenaRokuDatabaze
         /// zaklada dalsi rok).
@@ -43,19 +46,43 @@ namespace CYVETO.EDS.Base
         }
 
         /// <summary>
-        /// Vychozi stat zaznamu (Ceska republika, kod CZ).
+        /// Vychozi stat zaznamu: nastaveny (NastavDefaultStat, napr. ze souboru formulare), jinak Ceska
+        /// republika (kod CZ) z databaze.
         /// </summary>
         public static DBGuid VratDefaultStat(DBGuid sId)
         {
-            return idPodleKodu("cStat", "CZ", sId);
+            if (defaultStat.IsNull)
+                defaultStat = idPodleKodu("cStat", "CZ", sId);
+            return defaultStat;
         }
 
         /// <summary>
-        /// Vychozi mena zaznamu (ceska koruna, kod CZK).
+        /// Vychozi mena zaznamu: nastavena (NastavDefaultMena), jinak ceska koruna (kod CZK) z databaze.
         /// </summary>
         public static DBGuid VratDefaultMena(DBGuid sId)
         {
-            return idPodleKodu("cMena", "CZK", sId);
+            if (defaultMena.IsNull)
+                defaultMena = idPodleKodu("cMena", "CZK", sId);
+            return defaultMena;
+        }
+
+        public static void NastavDefaultStat(Guid stat_id)
+        {
+            defaultStat = stat_id;
+        }
+
+        public static void NastavDefaultMena(Guid mena_id)
+        {
+            defaultMena = mena_id;
+        }
+
+        /// <summary>
+        /// Zmena databaze: vychozi stat a mena se nactou znovu z nove databaze.
+        /// </summary>
+        public static void ZmenaDB()
+        {
+            defaultStat = DBGuid.Null;
+            defaultMena = DBGuid.Null;
         }
 
         /// <summary>

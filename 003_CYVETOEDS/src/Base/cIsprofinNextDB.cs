@@ -19,6 +19,7 @@ using CYVETO.WinControls.Filter;
 using CYVETO.WinControls.Report;
 
 using CYVETO.EDS.Base;
+using CYVETO.Client;
 
 
 

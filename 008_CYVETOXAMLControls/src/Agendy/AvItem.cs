@@ -34,11 +34,6 @@ namespace CYVETO.XAMLControls.Agendy
         public MenuItemType ItemType { get; set; }
 
         /// <summary>
-        /// Pravo (GUID prava) potrebne ke spusteni polozky; prazdne = bez omezeni.
-        /// </summary>
-        public string Pravo { get; set; }
-
-        /// <summary>
         /// Ma uzivatel relace pravo polozku spustit?
         /// </summary>
         public bool MaPravo

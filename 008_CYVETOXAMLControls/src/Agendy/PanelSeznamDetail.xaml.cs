@@ -271,7 +271,7 @@ namespace CYVETO.XAMLControls.Agendy
             refreshNadpisNadAgendou();
             // Pumps the main application's messages so the title and cursor update while the data
             // is still loading.
-            Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject().DoEvents();
+            CYVETO.Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject().DoEvents();
         }
 
         private void setCursor(bool wait)

@@ -22,7 +22,7 @@ namespace CYVETO.XAMLControls.Agendy
     /// Interaction logic for SSWC1ROGridAgenda.xaml
     /// </summary>
     [Obsolete("Nepoužívá se, nahrazen SSWC1AgendaROGrid", true)]
-    public partial class SSWC1ROGridAgenda : CYVETOUserControl, ISeznamSCudlySeVsemaVlastnostma, ISeznamSCudly, ISeznamProMenu, Prizpusobeni.IDataGridProAgendu, IOptionToXML
+    public partial class SSWC1ROGridAgenda : CYVETOUserControl, ISeznamSCudlySeVsemaVlastnostma, ISeznamSCudly, ISeznamProMenu, CYVETO.Prizpusobeni.IDataGridProAgendu, IOptionToXML
     {
         private CYVETOFilterForm frmFilter = null;
 
@@ -1005,7 +1005,7 @@ namespace CYVETO.XAMLControls.Agendy
             {
                 // Errors are reported to the user and not rethrown. A failed load leaves the tabs
                 // in whatever state they reached.
-                Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
             }
         }
 
@@ -1031,7 +1031,7 @@ namespace CYVETO.XAMLControls.Agendy
             {
                 // Errors are reported to the user and not rethrown, so SaveOptionToXML still
                 // completes after the grid settings are saved.
-                Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
             }
         }
 
@@ -1073,7 +1073,7 @@ namespace CYVETO.XAMLControls.Agendy
             // Deletion needs a Yes answer. The context-menu handler disables this item on the
             // default tab, but a selected page is still required here.
             if (tabPage != null)
-                if (Prizpusobeni.CYVETODialogResult.Yes == Prizpusobeni.CYVETOAplication.MessageBox.Show(String.Format("Skutečně si přejete odstranit filtr  \"{0}\"", tabPage.Header), "Dotaz", Prizpusobeni.CYVETOMessageBoxButtons.YesNo, Prizpusobeni.CYVETOMessageBoxIcon.Question))
+                if (CYVETO.Prizpusobeni.CYVETODialogResult.Yes == CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show(String.Format("Skutečně si přejete odstranit filtr  \"{0}\"", tabPage.Header), "Dotaz", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.YesNo, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Question))
                     tabTabControlFiltry.Items.Remove(tabPage);
         }
 

@@ -127,7 +127,7 @@ namespace CYVETO.XAMLControls.Agendy
             // that saving can write them back unchanged.
             tabsSettings = tabsSetting.Split(new char[] { '|' });
             // Only "2" means large icons. Any other value, including "1", means small.
-            VelikostIkony = tabsSettings[0].Equals("2") ? Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Velke : Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Male;
+            VelikostIkony = tabsSettings[0].Equals("2") ? CYVETO.Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Velke : CYVETO.Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Male;
             // An unknown view string leaves TypZobrazeni at its previous value.
             switch (tabsSettings[1])
             {
@@ -175,7 +175,7 @@ namespace CYVETO.XAMLControls.Agendy
                 string uzivatelskaZalozka = string.Join("|", AgendyUzivatelskaZalozka);
                 setProps.PridejDoPoleProSetProperty(mainNode + @"\UzivatelskaZalozka", uzivatelskaZalozka);
                 //Uložení nastavení zobrazení ikon a záložek
-                string velikostIkonySetting = this.VelikostIkony == Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Male ? "1" : "2";
+                string velikostIkonySetting = this.VelikostIkony == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Male ? "1" : "2";
                 // If the view mode matches no case, an empty view part is stored, and the next
                 // load then keeps the default view.
                 string typZobrazeniSetting = "";

@@ -1835,7 +1835,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             // The factory may return null for types it does not handle; a plain bound column is
             // then built and the definition's read-only flag and width limits are applied to it.
-            DataGridColumn dataColumn = SSWRWGridTemplateColumnFactory.CreateColumn(columnDefinition, zdroj);
+            DataGridColumn dataColumn = CYVETODataGridTemplateColumnFactory.CreateColumn(columnDefinition, zdroj);
             if (dataColumn == null)
             {
                 dataColumn = vytvorSloupecPodleZdroje(columnDefinition.DataPropertyName, columnDefinition.ColumnName, zdroj);

@@ -16,7 +16,7 @@ namespace CYVETO.XAMLControls.Basic
         /// Returns null when ColumnTypeForCell is null or is none of the three supported control
         /// types. Adds a sort column to sourceTable as a side effect.
         /// </summary>
-        internal static DataGridTemplateColumn CreateColumn(AbsDataGrid.SSWRWGridColumnDefinition columnDefinition, DataTable sourceTable)
+        internal static DataGridTemplateColumn CreateColumn(Custom.SSWMSRWGrid.SSWRWGridColumnDefinition columnDefinition, DataTable sourceTable)
         {
             DataGridTemplateColumn column = null;
 
@@ -67,7 +67,7 @@ namespace CYVETO.XAMLControls.Basic
 
 
         protected object localControl;
-        protected AbsDataGrid.SSWRWGridColumnDefinition columnDefinition;
+        protected Custom.SSWMSRWGrid.SSWRWGridColumnDefinition columnDefinition;
         protected DataTable sourceTable;
 
         protected System.Windows.Data.Binding binding;
@@ -110,7 +110,7 @@ namespace CYVETO.XAMLControls.Basic
         /// because the fill uses it to turn stored values into display text. The view template has
         /// to add the sort column before any row is written to it.
         /// </summary>
-        internal DataGridTemplateColumn CreateColumn(AbsDataGrid.SSWRWGridColumnDefinition columnDefinition, DataTable sourceTable)
+        internal DataGridTemplateColumn CreateColumn(Custom.SSWMSRWGrid.SSWRWGridColumnDefinition columnDefinition, DataTable sourceTable)
         {
             templateColumn = new DataGridTemplateColumn();
             

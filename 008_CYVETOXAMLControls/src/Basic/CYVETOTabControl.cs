@@ -38,7 +38,7 @@ namespace CYVETO.XAMLControls.Basic
 		{
 			//https://stackoverflow.com/questions/4582311/resizing-window-to-content-of-hidden-tabitems
 
-			if (this.Parent != null && (this.Parent is CYVETOGrid || this.Parent is Invadors.CYVETODockPanel))
+			if (this.Parent != null && (this.Parent is CYVETOGrid || this.Parent is CYVETODockPanel))
 			{
 				Binding b = null;
 				bool isOk = true;
@@ -92,15 +92,15 @@ namespace CYVETO.XAMLControls.Basic
 						TabItem ti = (TabItem)val;
 						FrameworkElement content = (FrameworkElement)ti.Content;
 
-						if (content is Invadors.CYVETOScrollViewer)
+						if (content is CYVETOScrollViewer)
 						{
-							content = (FrameworkElement)((Invadors.CYVETOScrollViewer)content).Content;
+							content = (FrameworkElement)((CYVETOScrollViewer)content).Content;
 						}
-						if (content is Invadors.CYVETODockPanel)
+						if (content is CYVETODockPanel)
 						{
 							// Only the dock panel's first child is measured. An empty panel makes
 							// Children[0] throw.
-							content = (FrameworkElement)((Invadors.CYVETODockPanel)content).Children[0];
+							content = (FrameworkElement)((CYVETODockPanel)content).Children[0];
 						}
 
 						if (content != null)
@@ -150,13 +150,13 @@ namespace CYVETO.XAMLControls.Basic
 					{
 						TabItem ti = (TabItem)val;
 						FrameworkElement content = (FrameworkElement)ti.Content;
-						if (content is Invadors.CYVETOScrollViewer)
+						if (content is CYVETOScrollViewer)
 						{
-							content = (FrameworkElement)((Invadors.CYVETOScrollViewer)content).Content;
+							content = (FrameworkElement)((CYVETOScrollViewer)content).Content;
 						}
-						if (content is Invadors.CYVETODockPanel)
+						if (content is CYVETODockPanel)
 						{
-							content = (FrameworkElement)((Invadors.CYVETODockPanel)content).Children[0];
+							content = (FrameworkElement)((CYVETODockPanel)content).Children[0];
 						}
 
 						if (content != null)

@@ -219,7 +219,7 @@ namespace CYVETO.XAMLControls.Basic
                     // An overflow warns the user and resets the text to 0. Reading the value can
                     // therefore show a dialog and change Text.
                     CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Zadaná hodnota (" + Text + ") je příliš velká pro převod na číslo. Hodnota nebude uložena."
-                          , "Info", Prizpusobeni.CYVETOMessageBoxButtons.OK, Prizpusobeni.CYVETOMessageBoxIcon.Warning);
+                          , "Info", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Warning);
                     dec = 0;
                     Text = "0";
                 }
@@ -262,7 +262,7 @@ namespace CYVETO.XAMLControls.Basic
             {  //pouze pro NPIQS plus!
                 bool pouzivatKalkulacku = false;
                 // The calculator is offered only when the running application is NPIQSplus.
-                if (WinControls.Prizpusobeni.HlavniTrida.Instance.ApplicationIdentifier == Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.NPIQSplus)
+                if (WinControls.Prizpusobeni.HlavniTrida.Instance.ApplicationIdentifier == CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.NPIQSplus)
                 {
                     pouzivatKalkulacku = true;
                 }

@@ -11,6 +11,7 @@ using CYVETO.XAMLControls.Interfaces;
 using System.Windows.Input;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Security;
+using CYVETO.Sys;
 using winCtrl = CYVETO.WinControls;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.XAMLControls.Utils;
@@ -108,6 +109,15 @@ namespace CYVETO.XAMLControls.Basic
                         _VisibleChanged(this, new EventArgs());
                 }
             }
+        }
+
+        /// <summary>
+        /// V navrhari (design mode) dostane kontrolka bez pozadi bile pozadi, aby byla videt.
+        /// </summary>
+        protected void ManipulateForDesignerIfInDesignMode()
+        {
+            if (!NotDesignMode && Background == null)
+                Background = System.Windows.Media.Brushes.White;
         }
 
         public bool NotDesignMode

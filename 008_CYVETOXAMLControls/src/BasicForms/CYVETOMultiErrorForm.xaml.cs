@@ -109,7 +109,7 @@ namespace CYVETO.XAMLControls.BasicForms
                     bw.Close();
                     sw.Close();
                     text = null;
-                    Prizpusobeni.CYVETOAplication.MessageBox.Show("Soubor byl uložen.", "Info", Prizpusobeni.CYVETOMessageBoxButtons.OK, Prizpusobeni.CYVETOMessageBoxIcon.Information);                      
+                    CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Soubor byl uložen.", "Info", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Information);                      
                 }
                 dialog.Reset();
             }
@@ -142,7 +142,7 @@ namespace CYVETO.XAMLControls.BasicForms
                     if (el.UID.Equals(uid)) {                        
                         // The full inner exception is passed on, not the flattened root message
                         // shown in the list.
-                        Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(el.InnerException, session, loginName);
+                        CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(el.InnerException, session, loginName);
                         break;
                     }
                 }

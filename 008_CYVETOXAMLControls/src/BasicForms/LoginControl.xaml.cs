@@ -65,7 +65,7 @@ namespace CYVETO.XAMLControls.BasicForms
 
             btnLogin.Click += new EventHandler(btnLogin_Click);
 
-            if (Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.CYVETORozhrani == Prizpusobeni.CYVETOAplication.CYVETOAplication.CYVETOTypRozhrani.Internet)
+            if (CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.CYVETORozhrani == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.CYVETOTypRozhrani.Internet)
             {
                 chckPrihlasovatAutomaticky.Checked = false;
                 chckPrihlasovatAutomaticky.Enabled = false;
@@ -129,7 +129,7 @@ namespace CYVETO.XAMLControls.BasicForms
 
         private void btnLogin_Click(object sender, EventArgs e)
         {
-            string currentCursorTokenCekaciOkno = Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
+            string currentCursorTokenCekaciOkno = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
 
             try
             {
@@ -349,7 +349,7 @@ namespace CYVETO.XAMLControls.BasicForms
                 if (e is CYVETOFramework.Exceptions.CYVETOEndpointNotFoundException)
                     throw e;
 
-                Prizpusobeni.CYVETOAplication.MessageBox.Show(e.ToString());
+                CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show(e.ToString());
             }
         }
 

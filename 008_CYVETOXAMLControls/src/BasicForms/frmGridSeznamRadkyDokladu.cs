@@ -61,7 +61,7 @@ namespace CYVETO.XAMLControls.BasicForms
             }
             catch (Exception ex)
             {
-                Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex, CYVETOFramework.Session.Current.ID, CYVETOFramework.Session.Current.LoginName);
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex, CYVETOFramework.Session.Current.ID, CYVETOFramework.Session.Current.LoginName);
             }
 
 

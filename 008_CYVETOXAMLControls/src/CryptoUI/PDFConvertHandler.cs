@@ -67,8 +67,8 @@ namespace CYVETO.XAMLControls.CryptoUI
                     CYVETOAplication.MessageBox.Show(
                         "Během zpracování souboru/skenování se nepodařilo načíst žádná data. Konverze byla ukončena.", 
                         "Chyba při zpracování souboru/skenování", 
-                        Prizpusobeni.CYVETOMessageBoxButtons.OK, 
-                        Prizpusobeni.CYVETOMessageBoxIcon.Warning);
+                        CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, 
+                        CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Warning);
                     return null;
                 }
 
@@ -81,8 +81,8 @@ namespace CYVETO.XAMLControls.CryptoUI
                     CYVETOAplication.MessageBox.Show(
                         "Během konverze z pdf do pdf/a se nepodařilo načíst žádná data. Konverze byla ukončena.", 
                         "Chyba při konverzi do pdf/a", 
-                        Prizpusobeni.CYVETOMessageBoxButtons.OK, 
-                        Prizpusobeni.CYVETOMessageBoxIcon.Warning);
+                        CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, 
+                        CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Warning);
                     return null;
                 }
                 
@@ -94,8 +94,8 @@ namespace CYVETO.XAMLControls.CryptoUI
                 {
                     CYVETOAplication.MessageBox.Show("Během zpracování dokumentu pomocí nastavení definovaných na konverzním okně se nepodařilo načíst žádná data. Zpracování bylo ukončeno.", 
                         "Chyba při zpracování", 
-                        Prizpusobeni.CYVETOMessageBoxButtons.OK, 
-                        Prizpusobeni.CYVETOMessageBoxIcon.Warning);
+                        CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, 
+                        CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Warning);
                     return null;
                 }
                 
@@ -134,8 +134,8 @@ namespace CYVETO.XAMLControls.CryptoUI
             catch (OnlyMessageBoxException ex)
             {
                 CYVETOAplication.MessageBox.Show(ex.Message, "Chyba během konverze/podpisu dokumentu", 
-                    Prizpusobeni.CYVETOMessageBoxButtons.OK, 
-                    Prizpusobeni.CYVETOMessageBoxIcon.Warning); 
+                    CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, 
+                    CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Warning); 
             }
             catch (Exception ex)
             { 

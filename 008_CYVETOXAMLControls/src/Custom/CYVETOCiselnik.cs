@@ -160,7 +160,7 @@ namespace CYVETO.XAMLControls.Custom
                 txtZaklad.SelectionLength = selectionLength;
             }
             else
-                Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(nactiData_exception);
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(nactiData_exception);
         }
 
         private void click_ProNacteniDat()
@@ -824,7 +824,7 @@ namespace CYVETO.XAMLControls.Custom
             catch (ThreadAbortException) { SharedFramework.ResetAbort(); }
             catch (Exception ex)
             {
-                Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
             }
             return result;
         }
@@ -845,7 +845,7 @@ namespace CYVETO.XAMLControls.Custom
                     OnlyErrorLogException exc = new OnlyErrorLogException(String.Format("Nastala chyba ArgumentException v číselníku {0}", IDProCache));
                     CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(exc);
                 }
-                Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
+                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
             }
         }
 

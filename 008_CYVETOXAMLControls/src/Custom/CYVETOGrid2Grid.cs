@@ -85,7 +85,7 @@ namespace CYVETO.XAMLControls.Custom
                 if (!ce.Cancel)
                     ret = true;
             }
-            catch (Exception ex) { Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName); }
+            catch (Exception ex) { CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName); }
             return ret;
         }
         /// <summary>

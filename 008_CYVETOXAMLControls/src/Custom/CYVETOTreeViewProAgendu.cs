@@ -17,7 +17,7 @@ using CYVETO.CYVETOFramework;
 namespace CYVETO.XAMLControls.Custom
 {
     [MDAName("CYVETOCustom:CYVETOTreeViewProAgendu")]
-    public class CYVETOTreeViewProAgendu : CYVETOUserControl, ITreeViewSeVsemaVlastnostma, ISeznamSCudly, ISeznamProMenu, IDataGridProAgendu, Prizpusobeni.ITreeViewProAgendu
+    public class CYVETOTreeViewProAgendu : CYVETOUserControl, ITreeViewSeVsemaVlastnostma, ISeznamSCudly, ISeznamProMenu, IDataGridProAgendu, CYVETO.Prizpusobeni.ITreeViewProAgendu
     {
         #region fields
 
@@ -246,7 +246,7 @@ namespace CYVETO.XAMLControls.Custom
                 if (innerTree.CYVETOSelectedNodes.Count > 0)
                 {
                     dt = ((CYVETOTreeNode)innerTree.CYVETOSelectedNodes.First()).NodeDataRow.Table.Clone();
-                    foreach (Prizpusobeni.ITreeViewNode node in innerTree.CYVETOSelectedNodes)
+                    foreach (CYVETO.Prizpusobeni.ITreeViewNode node in innerTree.CYVETOSelectedNodes)
                     {
                         // ImportRow copies each row with its values and state, so the result stays
                         // separate from the tree's own table.

@@ -242,7 +242,7 @@ namespace CYVETO.XAMLControls.Custom
                             // skipped, so the remaining definitions still build.
                             if (!zdroj.Columns.Contains(currColumnDefinition.DataPropertyName))
                             {
-                                Prizpusobeni.CYVETOAplication.MessageBox.Show(String.Format("Neexistuje sloupec {0} v datovém zdroji gridu.", currColumnDefinition.DataPropertyName));
+                                CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show(String.Format("Neexistuje sloupec {0} v datovém zdroji gridu.", currColumnDefinition.DataPropertyName));
                             }
                             else
                             {

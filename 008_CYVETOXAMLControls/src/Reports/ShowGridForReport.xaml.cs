@@ -72,7 +72,7 @@ namespace CYVETO.XAMLControls.Reports
         {
             // A copy of the table is handed to the report, so anything the report does to its data
             // never reaches the table the grid shows.
-            Prizpusobeni.CYVETOAplication.ShowReport.ReportGrid(grid, null, "General.rpt",
+            CYVETO.Prizpusobeni.CYVETOAplication.ShowReport.ReportGrid(grid, null, "General.rpt",
                         true, true, true, false, predanaDataTable.Copy(), false);
         }
 

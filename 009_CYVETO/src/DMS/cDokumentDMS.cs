@@ -9,7 +9,7 @@ namespace CYVETO.DMS
     /// <summary>
     /// Dokument DMS navazany na zaznam (IObjectDMS.CDokumentDMS_ID). Soubor dokumentu je na serveru
     /// ELO (DmsID) nebo v SQL (DMSDocumentInDB); dokument nese priznaky podpisu, casoveho razitka
-    /// a formatu.
+    /// a formatu. Stav vazby (deleted) je pripojeny, odpojeny nebo zniceny (PrevodniTabulka.cDokumentDMS.Deleted).
     /// </summary>
     [Serializable]
     public class cDokumentDMS : SmallBaseObject
@@ -26,6 +26,7 @@ namespace CYVETO.DMS
         private DBString novyFormat;
         private DBBool novePodepsany;
         private DBBool vynechatZPrenosu;
+        private DBString deleted;
         private List<DMSDocumentInDB> noveSoubory = new List<DMSDocumentInDB>();
 
         private cDokumentDMS()
@@ -35,6 +36,7 @@ namespace CYVETO.DMS
         public cDokumentDMS(DBGuid sId)
             : base(sId)
         {
+            this.deleted = CYVETO.CYVETOFramework.PrevodniTabulka.cDokumentDMS.Deleted.Pripojeny;
         }
 
         public override string SQLObjectName
@@ -129,6 +131,7 @@ namespace CYVETO.DMS
             this.novyFormat = dr["novyFormat"].ToString();
             this.novePodepsany = dr["novePodepsany"].ToString();
             this.vynechatZPrenosu = dr["vynechatZPrenosu"].ToString();
+            this.deleted = dr["deleted"].ToString();
         }
 
         protected override void FillDataRowFromPropertiesBeforeSaveMDA(DataRow dr)
@@ -145,6 +148,7 @@ namespace CYVETO.DMS
             dr["novyFormat"] = this.novyFormat.Value;
             dr["novePodepsany"] = this.novePodepsany.Value;
             dr["vynechatZPrenosu"] = this.vynechatZPrenosu.Value;
+            dr["deleted"] = this.deleted.Value;
         }
 
         public DBString Jmeno { get { return this.jmeno; } set { this.jmeno = value; } }
@@ -159,5 +163,9 @@ namespace CYVETO.DMS
         public DBString NovyFormat { get { return this.novyFormat; } set { this.novyFormat = value; } }
         public DBBool NovePodepsany { get { return this.novePodepsany; } set { this.novePodepsany = value; } }
         public DBBool VynechatZPrenosu { get { return this.vynechatZPrenosu; } set { this.vynechatZPrenosu = value; } }
+        /// <summary>
+        /// Stav vazby dokumentu (Pripojeny, Odpojeny, Zniceny).
+        /// </summary>
+        public new DBString Deleted { get { return this.deleted; } set { this.deleted = value; } }
     }
 }

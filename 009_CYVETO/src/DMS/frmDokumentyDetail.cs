@@ -16,7 +16,6 @@ using CYVETO.CYVETOFramework.SpolCiselniky;
 using CYVETO.WinControls;
 using CYVETO.CYVETOFramework.CYVETORegEx;
 using CYVETO.WinControls.Custom;
-using CYVETO.CYVETOFramework.Attributes;
 using CYVETO.CYVETOFramework.SmallBaseObjects;
 
 

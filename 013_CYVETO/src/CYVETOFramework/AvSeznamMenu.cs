@@ -159,7 +159,6 @@ namespace CYVETO.CYVETOFramework
             }
 
             public event ClickDelegate OnItemClick;
-            public event EventHandler EnabledChanged;
 
             private bool enabled = true;
 
@@ -167,6 +166,7 @@ namespace CYVETO.CYVETOFramework
             {
                 this.Group = ItemLocation.Standard;
                 this.Visible = true;
+                this.Pravo = "";
             }
 
             public Item(string id, string label, string description, string icoFile)
@@ -191,19 +191,20 @@ namespace CYVETO.CYVETOFramework
             public bool Visible { get; set; }
             public Item NadrizeneMenu { get; set; }
             public AvSeznamMenu Menu { get; internal set; }
-            public object Tag { get; set; }
+            /// <summary>
+            /// Pravo (nazev prava), ktere uzivatel potrebuje ke spusteni polozky; prazdne = bez kontroly.
+            /// </summary>
+            public string Pravo { get; set; }
+
+            /// <summary>
+            /// Polozka je urcena jen pro aktualni ucetni rok (zapisove akce).
+            /// </summary>
+            public bool PouzeAktualniUcetniRok { get; set; }
 
             public bool Enabled
             {
                 get { return this.enabled; }
-                set
-                {
-                    if (this.enabled == value)
-                        return;
-                    this.enabled = value;
-                    if (this.EnabledChanged != null)
-                        this.EnabledChanged(this, EventArgs.Empty);
-                }
+                set { this.enabled = value; }
             }
 
             public void SetPropertyEnabled(bool enable)

@@ -13,7 +13,7 @@ namespace CYVETO.CYVETOFramework
     /// Zaklad dotazovych objektu P2O (seznam radku jako objekty T). Radky dava bud generovany select
     /// (sloupce GetSSWSQLSelectColumns, FROM GetSSWSQLFromAndJoins, where a order by), ktery provider
     /// provede primo (UkladatPrimoPresSQL), nebo procedura dsp_[ProcedureName]_select s parametry
-    /// where, orderby a dalsimi (SetAdditionalParam). Sloupce vysledku se prirazuji vlastnostem T
+    /// where, orderby, select a join (z definice sloupcu a spojenych tabulek) a dalsimi (SetAdditionalParam). Sloupce vysledku se prirazuji vlastnostem T
     /// stejneho jmena (bez ohledu na velikost pismen).
     /// </summary>
     [Serializable]
@@ -24,6 +24,10 @@ namespace CYVETO.CYVETOFramework
         protected string whereFromExpression;
         private string where;
         private readonly Dictionary<string, object> additionalParams = new Dictionary<string, object>();
+        /// <summary>
+        /// Stranka radku: procedura dostane parametry pageNumber a rowsPerPage (null = bez strankovani).
+        /// </summary>
+        protected DataPaging paging;
         [NonSerialized]
         private List<T> list = new List<T>();
 
@@ -135,24 +139,33 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// "select [distinct] vyraz as nazev, ..." ze sloupcu P2O; null, kdyz P2O sloupce nedefinuje.
+        /// </summary>
+        private string vratSelect()
+        {
+            List<SSWSQLSelectColumnDetails> sloupce = this.GetSSWSQLSelectColumns();
+            if (sloupce == null || sloupce.Count == 0)
+                return null;
+            return "select " + (this.GetCYVETOUseSelectDistinct() ? "distinct " : "")
+                + string.Join(", ", sloupce.Select(s => jednoducheUvozovky(s.ColumnExpression) + " as " + s.VyslednyNazev));
+        }
+
+        /// <summary>
         /// Kompletni select z definice P2O; prazdny, kdyz P2O sloupce nedefinuje (pak se cte procedurou).
         /// </summary>
         protected virtual string GetCompleteSelectString
         {
             get
             {
-                List<SSWSQLSelectColumnDetails> sloupce = this.GetSSWSQLSelectColumns();
+                string select = this.vratSelect();
                 SSWSQLFromAndJoinsDetails from = this.GetSSWSQLFromAndJoins();
-                if (sloupce == null || sloupce.Count == 0 || from == null || string.IsNullOrEmpty(from.FromDetails.TableName))
+                if (select == null || from == null || string.IsNullOrEmpty(from.FromDetails.TableName))
                     return "";
 
                 StringBuilder sb = new StringBuilder();
                 if (this.cyvetoWhereParams != null)
                     sb.Append(this.cyvetoWhereParams.GetViditelnostDeclaration());
-                sb.Append("select ");
-                if (this.GetCYVETOUseSelectDistinct())
-                    sb.Append("distinct ");
-                sb.Append(string.Join(", ", sloupce.Select(s => jednoducheUvozovky(s.ColumnExpression) + " as " + s.VyslednyNazev)));
+                sb.Append(select);
                 sb.Append(" from ").Append(jednoducheUvozovky(from.GetFromString()));
                 string where = this.GetComposedWhere();
                 if (!string.IsNullOrEmpty(where))
@@ -215,23 +228,7 @@ namespace CYVETO.CYVETOFramework
             string textProViceZaznamuOnlyMessageBoxException, string textProNullOnlyMessageBoxException, int? top = null)
         {
             this.sessionId = sId;
-            CYVETODataProviderParameters parms = new CYVETODataProviderParameters();
-            foreach (KeyValuePair<string, object> p in this.additionalParams)
-                parms[p.Key] = p.Value;
-
-            DataTable tabulka;
-            if (this.UkladatPrimoPresSQL && !string.IsNullOrEmpty(this.KompletniDotaz))
-            {
-                parms.ObjektProSQL = this;
-                tabulka = GetDataTableFromDataStoreVS2010(this.ProcedureName, sId, null, null, parms);
-            }
-            else
-            {
-                string orderBy = this.GetOrderByString();
-                if (!string.IsNullOrEmpty(orderBy) && !parms.ContainsKey("orderby"))
-                    parms["orderby"] = orderBy;
-                tabulka = GetDataTableFromDataStoreVS2010(this.ProcedureName, sId, null, this.GetComposedWhere(), parms);
-            }
+            DataTable tabulka = this.nactiTabulku(sId);
 
             List<T> seznam = new List<T>();
             Dictionary<string, PropertyInfo> vlastnosti = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance)
@@ -254,6 +251,86 @@ namespace CYVETO.CYVETOFramework
             }
             this.list = SmallBaseObjectUtils.ZkontrolujPocet(seznam, loadToListDefinition, this.ProcedureName,
                 textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
+        }
+
+        /// <summary>
+        /// Hodnoty jednoho sloupce radku P2O: mode 2 seznam (nejvyse top hodnot), 0 prvni hodnota (vyjimka,
+        /// kdyz radek neni), 1 prvni hodnota nebo default. addParams jsou dalsi parametry (klic = clen vyctu
+        /// AdditionalParamsEnum potomka), podminka je where nebo vyraz.
+        /// </summary>
+        protected static object loadListOrValue<TValue>(DBGuid sId, string column, int mode, System.Collections.IDictionary addParams,
+            string where, int? top, System.Linq.Expressions.Expression<Func<T, bool>> expression)
+        {
+            T p2o = (T)Activator.CreateInstance(typeof(T), true);
+            p2o.sessionId = sId;
+            if (addParams != null)
+                foreach (System.Collections.DictionaryEntry p in addParams)
+                    p2o.SetAdditionalParam(p.Key.ToString(), p.Value);
+            if (expression != null)
+            {
+                CYVETODataProviderParameters parms = null;
+                p2o.whereFromExpression = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parms, GetMDASQLSelectColumnMapping(typeof(T)), false);
+                foreach (KeyValuePair<string, object> p in parms)
+                    p2o.SetAdditionalParam(p.Key, p.Value);
+            }
+            p2o.Where = where;
+
+            DataTable tabulka = p2o.nactiTabulku(sId);
+            DataColumn sloupec = tabulka.Columns.Cast<DataColumn>().FirstOrDefault(c => string.Equals(c.ColumnName, column, StringComparison.OrdinalIgnoreCase));
+            if (sloupec == null)
+                throw new Exception("Sloupec " + column + " není ve výsledku " + p2o.ProcedureName + ".");
+            List<TValue> hodnoty = new List<TValue>();
+            foreach (DataRow radek in tabulka.Rows)
+            {
+                if ((top.HasValue && hodnoty.Count >= top.Value) || (mode != 2 && hodnoty.Count == 1))
+                    break;
+                hodnoty.Add((TValue)SmallBaseObject.HodnotaProVlastnost(typeof(TValue), radek[sloupec]));
+            }
+            if (mode == 2)
+                return hodnoty;
+            if (hodnoty.Count > 0)
+                return hodnoty[0];
+            if (mode == 0)
+                throw new Exception("Nebyl nalezen žádný záznam (" + p2o.ProcedureName + "." + column + ").");
+            return default(TValue);
+        }
+
+        /// <summary>
+        /// Radky P2O: generovany select primo, nebo procedura s parametry (dalsi parametry, strankovani,
+        /// order by, select a join z definice).
+        /// </summary>
+        private DataTable nactiTabulku(DBGuid sId)
+        {
+            CYVETODataProviderParameters parms = new CYVETODataProviderParameters();
+            foreach (KeyValuePair<string, object> p in this.additionalParams)
+                parms[p.Key] = p.Value;
+            if (this.paging != null && !parms.ContainsKey("pageNumber"))
+            {
+                parms["pageNumber"] = this.paging.PageNumber;
+                parms["rowsPerPage"] = this.paging.RowsPerPage;
+            }
+
+            DataTable tabulka;
+            if (this.UkladatPrimoPresSQL && !string.IsNullOrEmpty(this.KompletniDotaz))
+            {
+                parms.ObjektProSQL = this;
+                tabulka = GetDataTableFromDataStoreVS2010(this.ProcedureName, sId, null, null, parms);
+            }
+            else
+            {
+                string orderBy = this.GetOrderByString();
+                if (!string.IsNullOrEmpty(orderBy) && !parms.ContainsKey("orderby"))
+                    parms["orderby"] = orderBy;
+                // sloupce a spojene tabulky z definice P2O jdou procedure jako parametry select a join
+                string select = this.vratSelect();
+                if (select != null && !parms.ContainsKey("select"))
+                    parms["select"] = select;
+                SSWSQLFromAndJoinsDetails from = this.GetSSWSQLFromAndJoins();
+                if (from != null && from.JoinsDetails.Count + from.JoinDetailsList.Count > 0 && !parms.ContainsKey("join"))
+                    parms["join"] = jednoducheUvozovky(from.GetJoinsString());
+                tabulka = GetDataTableFromDataStoreVS2010(this.ProcedureName, sId, null, this.GetComposedWhere(), parms);
+            }
+            return tabulka;
         }
 
         /// <summary>

@@ -100,6 +100,16 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Pocet radku, ktere vrati dsp_[sqlObjectName]_select pro zaznam s danym id.
+        /// </summary>
+        public static int GetResultRowCountFromDataStore(string sqlObjectName, DBGuid sessionId, string id, string where, CYVETODataProviderParameters parameters)
+        {
+            CYVETODataProviderRequestParams request = vytvorRequest(sqlObjectName, CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Select, sessionId, id, where, parameters);
+            CYVETODataProviderReturnValue ret = proved(sessionId, request, CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.GetRowsCount);
+            return (ret == null || !ret.RowCount.HasValue) ? 0 : ret.RowCount.Value;
+        }
+
+        /// <summary>
         /// Pocet radku spocitany procedurou: parametr select = "select count(*)", vysledkem je jedna hodnota.
         /// </summary>
         public static int GetResultRowCountFromDataStoreViaSelectCountParametr(string sqlObjectName, DBGuid sessionId, string where, CYVETODataProviderParameters parameters = null)
@@ -113,11 +123,19 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Hodnota jednoho sloupce z prvniho radku; vyjimka, kdyz zadny radek neexistuje.
+        /// Totez pro volajici, kteri podminku predavaji jmenem _where (text prevedeny na DBString).
         /// </summary>
-        public static T GetValueFromDataStore<T>(string sqlObjectName, DBGuid sessionId, string column, string where = null, CYVETODataProviderParameters _addp = null)
+        public static int GetResultRowCountFromDataStoreViaSelectCountParametr(string sqlObjectName, DBGuid sessionId, DBString _where, CYVETODataProviderParameters parameters = null)
         {
-            List<T> list = GetListFromDataStore<T>(sqlObjectName, sessionId, column, where, _addp, false, 1);
+            return GetResultRowCountFromDataStoreViaSelectCountParametr(sqlObjectName, sessionId, _where.ToString(), parameters);
+        }
+
+        /// <summary>
+        /// Hodnota jednoho sloupce z prvniho radku (pri distinct z prvniho ruzneho); vyjimka, kdyz zadny radek neexistuje.
+        /// </summary>
+        public static T GetValueFromDataStore<T>(string sqlObjectName, DBGuid sessionId, string column, string where = null, CYVETODataProviderParameters _addp = null, bool distinct = false)
+        {
+            List<T> list = GetListFromDataStore<T>(sqlObjectName, sessionId, column, where, _addp, distinct, 1);
             if (list.Count == 0)
                 throw new Exception("Nebyl nalezen žádný záznam (" + sqlObjectName + "." + column + (string.IsNullOrEmpty(where) ? "" : ", where " + where) + ").");
             return list[0];
@@ -126,9 +144,9 @@ namespace CYVETO.CYVETOFramework
         /// <summary>
         /// Hodnota jednoho sloupce z prvniho radku, nebo default(T), kdyz zadny radek neexistuje.
         /// </summary>
-        public static T GetValueOrDefaultFromDataStore<T>(string sqlObjectName, DBGuid sessionId, string column, string where = null, CYVETODataProviderParameters _addp = null)
+        public static T GetValueOrDefaultFromDataStore<T>(string sqlObjectName, DBGuid sessionId, string column, string where = null, CYVETODataProviderParameters _addp = null, bool distinct = false)
         {
-            List<T> list = GetListFromDataStore<T>(sqlObjectName, sessionId, column, where, _addp, false, 1);
+            List<T> list = GetListFromDataStore<T>(sqlObjectName, sessionId, column, where, _addp, distinct, 1);
             return list.Count == 0 ? default(T) : list[0];
         }
 

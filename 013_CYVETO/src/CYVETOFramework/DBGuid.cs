@@ -183,6 +183,13 @@ namespace CYVETO.CYVETOFramework
 			return (x.defined && y.defined) ? (DBGuid)(x.value.ToString() + y.value.ToString()) : DBGuid.Null;
 		}
 
+		/// <summary>
+		/// operator + s textem vlevo: slepeni jako u string, Null se pripoji jako prazdny text.
+		/// </summary>
+		public static string operator +(string x, DBGuid y) {
+			return x + y.ToString();
+		}
+
 		#endregion // aritmeticke operatory
 
 		#region relacni operatory (==,!=,>,<,>=,<=)

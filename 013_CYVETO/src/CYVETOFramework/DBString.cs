@@ -171,6 +171,17 @@ namespace CYVETO.CYVETOFramework
             return (x.defined && y.defined) ? (DBString)(x.value + y.value) : DBString.Null;
         }
 
+        /// <summary>
+        /// operator + s textem na jedne strane: slepeni jako u string, Null se pripoji jako prazdny text.
+        /// </summary>
+        public static string operator +(string x, DBString y) {
+            return x + y.ToString();
+        }
+
+        public static string operator +(DBString x, string y) {
+            return x.ToString() + y;
+        }
+
 
 
         #endregion // aritmeticke operatory

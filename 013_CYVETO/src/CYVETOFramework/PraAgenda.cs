@@ -6,8 +6,6 @@ using System.Data;
 
 namespace CYVETO.CYVETOFramework
 {
-    public delegate void StringDelegate(string text);
-
     /// <summary>
     /// Zaklad kazde agendy obou shellu (WinForms i WPF): definice agendy (IDefiniceAgendy), seznam
     /// (Seznam), menu (AvMenu), detail a nadrizena/podrizene agendy. Shell agendu zobrazi, prepina
@@ -59,9 +57,9 @@ namespace CYVETO.CYVETOFramework
         private PraAgenda nadAgenda;
         private readonly List<PraAgenda> podAgendy = new List<PraAgenda>();
         private readonly Dictionary<int, string> infoBar = new Dictionary<int, string>();
-        private readonly Dictionary<string, bool> enableMenu = new Dictionary<string, bool>();
         private bool odstranSiObjektyVolano;
         private bool prepnutoDoAgendy;
+        private readonly List<System.Windows.Forms.Control> zavisleControly = new List<System.Windows.Forms.Control>();
 
         #region konstruktory
 
@@ -99,10 +97,12 @@ namespace CYVETO.CYVETOFramework
             this.NadpisNadAgendou = definice.Label;
         }
 
+        /// <summary>
+        /// Agenda bez sestaveni (odvozena trida pri NoInitialize neseskladava seznam ani menu).
+        /// </summary>
         public PraAgenda(NoInitializeEnum noInitialize)
             : this()
         {
-            this.NoInitialize = noInitialize;
         }
 
         /// <summary>
@@ -150,8 +150,6 @@ namespace CYVETO.CYVETOFramework
 
         #region obsah agendy
 
-        public NoInitializeEnum NoInitialize { get; private set; }
-
         /// <summary>
         /// Seznam agendy (WinForms seznam s cudly, strom, nebo WPF grid).
         /// </summary>
@@ -180,7 +178,19 @@ namespace CYVETO.CYVETOFramework
         public string GuidNadAgenda { get; set; }
         public string CYVETOHelpFile { get; set; }
         public object PoziceIkony { get; set; }
-        public object ConnectionForStatusBar { get; set; }
+        private System.Windows.Forms.StatusBar connectionForStatusBar;
+        /// <summary>
+        /// Stavova lista okna, do jejichz panelu agenda pise SetInfoBarText.
+        /// </summary>
+        public System.Windows.Forms.StatusBar ConnectionForStatusBar
+        {
+            get { return this.connectionForStatusBar; }
+            set
+            {
+                this.connectionForStatusBar = value;
+                this.zobrazInfoBar();
+            }
+        }
         public double? DetailSizeDefault { get; set; }
         public DetailLocationEnum DetailLocationDefault { get; set; }
 
@@ -220,6 +230,53 @@ namespace CYVETO.CYVETOFramework
         public PraAgenda ExistPodAgendy()
         {
             return this.podAgendy.Count == 0 ? null : this.podAgendy[this.podAgendy.Count - 1];
+        }
+
+        /// <summary>
+        /// Hlavni tabulka seznamu agendy a jeji prefix (pro filtr seznamu).
+        /// </summary>
+        public virtual string PrimaryTableName { get; set; }
+        public virtual string PrimaryTablePrefix { get; set; }
+
+        private string cyvetoTopicID;
+        /// <summary>
+        /// Tema napovedy agendy ([tema].htm); bez nastaveni ID agendy.
+        /// </summary>
+        public string CYVETOTopicID
+        {
+            get { return this.cyvetoTopicID ?? this.ID; }
+            set { this.cyvetoTopicID = value; }
+        }
+
+        /// <summary>
+        /// Otevrene formulare zavisle na agende (napr. detail otevreny z jejiho seznamu).
+        /// </summary>
+        public void AddDependency(System.Windows.Forms.Control control)
+        {
+            if (control != null && !this.zavisleControly.Contains(control))
+                this.zavisleControly.Add(control);
+        }
+
+        public void RemoveDependency(System.Windows.Forms.Control control)
+        {
+            this.zavisleControly.Remove(control);
+        }
+
+        /// <summary>
+        /// Zavisle WinForms formulare agendy; null, kdyz zadne nejsou.
+        /// </summary>
+        public System.Windows.Forms.Control[] GetDependency()
+        {
+            return this.zavisleControly.Count == 0 ? null : this.zavisleControly.ToArray();
+        }
+
+        /// <summary>
+        /// Zavisle WPF formulare agendy: WPF formulare se u agendy neregistruji (jen WinForms pres
+        /// AddDependency), proto null.
+        /// </summary>
+        public List<System.Windows.Controls.Control> GetDependencyXaml()
+        {
+            return null;
         }
 
         public virtual string SQLObjectNameProHistorii
@@ -265,7 +322,6 @@ namespace CYVETO.CYVETOFramework
         /// </summary>
         public virtual void SetEnableOnMenuItem(string id, bool enable)
         {
-            this.enableMenu[id] = enable;
             if (this.AvMenu != null)
             {
                 AvSeznamMenu.Item item = this.AvMenu.UIDToItem(id, false);
@@ -274,24 +330,23 @@ namespace CYVETO.CYVETOFramework
             }
         }
 
-        public bool? IsEnabledMenuItem(string id)
-        {
-            bool enable;
-            return this.enableMenu.TryGetValue(id, out enable) ? enable : (bool?)null;
-        }
-
         /// <summary>
-        /// Text panelu stavove listy agendy s indexem index.
+        /// Text panelu stavove listy agendy s indexem index; zobrazi se v pripojene stavove liste
+        /// (ConnectionForStatusBar), i kdyz se pripoji az pozdeji.
         /// </summary>
         public virtual void SetInfoBarText(int index, string text)
         {
             this.infoBar[index] = text;
+            this.zobrazInfoBar();
         }
 
-        public string GetInfoBarText(int index)
+        private void zobrazInfoBar()
         {
-            string text;
-            return this.infoBar.TryGetValue(index, out text) ? text : null;
+            if (this.connectionForStatusBar == null)
+                return;
+            foreach (KeyValuePair<int, string> panel in this.infoBar)
+                if (panel.Key >= 0 && panel.Key < this.connectionForStatusBar.Panels.Count)
+                    this.connectionForStatusBar.Panels[panel.Key].Text = panel.Value;
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace CYVETO.CYVETOFramework
@@ -28,6 +29,7 @@ namespace CYVETO.CYVETOFramework
 
         private readonly SSWSQLFromDetails fromDetails = new SSWSQLFromDetails();
         private readonly Dictionary<string, SSWSQLJoinDetails> joinsDetails = new Dictionary<string, SSWSQLJoinDetails>();
+        private readonly List<SSWSQLJoinDetails> joinDetailsList = new List<SSWSQLJoinDetails>();
 
         public SSWSQLFromDetails FromDetails
         {
@@ -40,6 +42,14 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Spojene tabulky bez klice (pripojuji se za JoinsDetails v poradi seznamu).
+        /// </summary>
+        public List<SSWSQLJoinDetails> JoinDetailsList
+        {
+            get { return this.joinDetailsList; }
+        }
+
+        /// <summary>
         /// Text "tabulka alias [left] join tabulka alias on podminka ...".
         /// </summary>
         public string GetFromString()
@@ -48,7 +58,17 @@ namespace CYVETO.CYVETOFramework
             sb.Append(this.fromDetails.TableName);
             if (!string.IsNullOrEmpty(this.fromDetails.Alias))
                 sb.Append(" ").Append(this.fromDetails.Alias);
-            foreach (SSWSQLJoinDetails join in this.joinsDetails.Values)
+            sb.Append(this.GetJoinsString());
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Jen spojene tabulky: " [left|inner] join tabulka alias on podminka ...".
+        /// </summary>
+        public string GetJoinsString()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (SSWSQLJoinDetails join in this.joinsDetails.Values.Concat(this.joinDetailsList))
             {
                 sb.Append(join.IsLeftJoin ? " left join " : " inner join ").Append(join.TableName);
                 if (!string.IsNullOrEmpty(join.Alias))

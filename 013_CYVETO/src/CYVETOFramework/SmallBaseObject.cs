@@ -176,6 +176,20 @@ namespace CYVETO.CYVETOFramework
             return this.IsAccessRead(nazevSloupce);
         }
 
+        /// <summary>
+        /// Pravo cist vlastnost: clen vyctu Properties potomka je nazev vlastnosti, porovnava se se
+        /// sloupcem bez ohledu na velikost pismen.
+        /// </summary>
+        public bool IsAccessRead(Enum vlastnost)
+        {
+            return this.IsAccessRead(vlastnost.ToString());
+        }
+
+        public bool IsAccessWrite(Enum vlastnost)
+        {
+            return this.IsAccessWrite(vlastnost.ToString());
+        }
+
         private HashSet<string> odepreneCteni;
         /// <summary>
         /// Sloupce, ktere tento objekt nesmi vracet (naplni potomek nebo tvurce objektu).
@@ -250,6 +264,8 @@ namespace CYVETO.CYVETOFramework
             {
                 DataSet ds = this.predanaData;
                 this.predanaData = null;
+                if (ds.Tables[0].Rows.Count > 0)
+                    this.JeToNovyObjekt = false;
                 return ds;
             }
             CYVETODataProviderParameters parms = new CYVETODataProviderParameters();
@@ -258,6 +274,8 @@ namespace CYVETO.CYVETOFramework
             if (vysledek.Tables.Count == 0)
                 vysledek.Tables.Add(new DataTable(this.SQLObjectName));
             vysledek.AcceptChanges();
+            if (vysledek.Tables[0].Rows.Count > 0)
+                this.JeToNovyObjekt = false;
             return vysledek;
         }
 
@@ -276,8 +294,10 @@ namespace CYVETO.CYVETOFramework
 
             if (string.IsNullOrEmpty(this.ID) || this.ID == System.Guid.Empty.ToString())
                 this.ID = System.Guid.NewGuid().ToString();
-            // select s id, ktere v tabulce neni, vrati jen strukturu tabulky
+            // select s id, ktere v tabulce neni, vrati jen strukturu tabulky (objekt zustava novy)
+            bool novy = this.JeToNovyObjekt;
             DataSet ds = this.LoadDataset(System.Guid.NewGuid().ToString());
+            this.JeToNovyObjekt = novy;
             DataTable tabulka = ds.Tables[0];
             tabulka.Rows.Clear();
             if (!tabulka.Columns.Contains("id"))
@@ -502,6 +522,46 @@ namespace CYVETO.CYVETOFramework
             ISSWDataProvider provider = CYVETODataProviderServerOnlyCache.Instance.GetDataProviderInTransaction(this.SessionId);
             if (provider != null)
                 provider.RollbackTransaction();
+        }
+
+        /// <summary>
+        /// Vrati objekt do stavu noveho objektu teze relace (bez ID, JeToNovyObjekt): pole dostanou
+        /// hodnoty nove vytvoreneho objektu; prihlasene udalosti zustavaji.
+        /// </summary>
+        public virtual void Reset()
+        {
+            System.Reflection.BindingFlags vse = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.NonPublic;
+            object novy = Activator.CreateInstance(this.GetType(), vse, null, new object[] { this.SessionId }, null);
+            for (Type typ = this.GetType(); typ != typeof(SmallBaseObject); typ = typ.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo pole in typ.GetFields(vse | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (!typeof(Delegate).IsAssignableFrom(pole.FieldType))
+                        pole.SetValue(this, pole.GetValue(novy));
+                }
+            }
+            this.ID = null;
+            this.jeToNovyObjekt = true;
+            this.jeToNovyObjektZaloha = true;
+            this.deleted = false;
+            this.lastVersion = 0;
+            this.predanaData = null;
+        }
+
+        /// <summary>
+        /// Prevezme hodnoty vlastnosti business objektu (verejne, ke cteni i zapisu, mimo ID a vlastnosti
+        /// frameworku) z objektu zdroj; ID, stav a verze tohoto objektu zustavaji.
+        /// </summary>
+        public void CopyProperties(SmallBaseObject zdroj)
+        {
+            foreach (System.Reflection.PropertyInfo vlastnost in this.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (!vlastnost.CanRead || !vlastnost.CanWrite || vlastnost.GetIndexParameters().Length > 0 || vlastnost.Name == "ID"
+                    || vlastnost.DeclaringType.Namespace == typeof(SmallBaseObject).Namespace || !vlastnost.DeclaringType.IsInstanceOfType(zdroj))
+                    continue;
+                vlastnost.SetValue(this, vlastnost.GetValue(zdroj, null), null);
+            }
         }
 
         /// <summary>

@@ -11,10 +11,7 @@ using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Utils;
-using CYVETO.WinControls.Col;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Maps;
-using CYVETO.WinControls.Tree;
 
 using CYVETO.Sys;
 

@@ -47,7 +47,11 @@ namespace CYVETO.WinControls.Agendy
         Refresh,
         RefreshCriteria,
         Custom,
-        CustomWrite
+        CustomWrite,
+        /// <summary>
+        /// Polozka, kterou volajici nastavi cele sam (ID, popisky, akce), jako Custom.
+        /// </summary>
+        Vse = Custom
     }
 
 

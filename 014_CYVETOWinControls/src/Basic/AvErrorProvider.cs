@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.AvActionMenu;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.DevEXpressExtension;
 
 namespace CYVETO.WinControls.Basic
 {

@@ -47,7 +47,7 @@ namespace CYVETO.WinControls.Basic
         {
             if (OsetrovatKeyDownVAgende)
             {
-                CYVETO.Prizpusobeni.IMainAppForm osetritel2 = Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject();
+                CYVETO.Prizpusobeni.IMainAppForm osetritel2 = CYVETO.Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject();
                 KeyEventArgs keyArgs2 = e;
                 osetritel2.OsetriShortCutKlavesyZMenuNaAgendu(null, keyArgs2);
             }

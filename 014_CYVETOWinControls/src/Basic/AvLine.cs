@@ -27,6 +27,14 @@ namespace CYVETO.WinControls.Basic
 			set{this.av3Defect = value;this.TloustkaCary = TloustkaCary;}
 		}
 
+		/// <summary>
+		/// Pojmenovane tloustky cary (pro TloustkaCary).
+		/// </summary>
+		public static class TypLinky
+		{
+			public const int Tenka = 1;
+		}
+
 		private int tloustkaCary = 1;
 		public int TloustkaCary
 		{

@@ -46,7 +46,7 @@ namespace CYVETO.WinControls.Basic {
 
                 // The application path is prefixed to icon paths except under the SSWWPF
                 // interface.
-                if (Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani != Prizpusobeni.CYVETOAplication.CYVETOTypRozhrani.SSWWPF)
+                if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani != CYVETO.Prizpusobeni.CYVETOAplication.CYVETOTypRozhrani.SSWWPF)
                     _appPath = Enviroment.GetAppPath();
 
                 // With an overlay file the two icons are combined, otherwise a single 16-pixel

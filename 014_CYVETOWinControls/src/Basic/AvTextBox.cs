@@ -274,5 +274,72 @@ namespace CYVETO.WinControls.Basic
             return true;
         }
         #endregion
+
+        #region ISourceProFiltry (textove pole jako zdroj hodnoty filtru)
+        /// <summary>
+        /// Klic pro ulozeni nastaveni ve filtru: UID, jinak jmeno prvku.
+        /// </summary>
+        [Browsable(false)]
+        public virtual string GuidProXML
+        {
+            get { return string.IsNullOrEmpty(uid) ? Name : uid; }
+        }
+
+        /// <summary>
+        /// Textove pole nema ciselnikova data.
+        /// </summary>
+        [Browsable(false)]
+        public virtual System.Data.DataView DataProCiselnik
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Do textoveho pole se zadava jedna hodnota.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool Multiselect
+        {
+            get { return false; }
+        }
+
+        [Browsable(false)]
+        public virtual bool UseTempTable
+        {
+            get { return false; }
+        }
+
+        [Browsable(false)]
+        public virtual string[] DataSetNames
+        {
+            get { return null; }
+        }
+
+        [Browsable(false)]
+        public virtual string[] PublicNames
+        {
+            get { return null; }
+        }
+
+        [Browsable(false)]
+        public virtual string DisplayField
+        {
+            get { return null; }
+        }
+
+        [Browsable(false)]
+        public virtual string KeyField
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Zmena hodnot ostatnich prvku filtru (ObjektVyplneneHodnoty): textove pole nema z ceho
+        /// znovu nacitat, hodnoty si jen pamatuje pro dalsi zpracovani.
+        /// </summary>
+        public virtual void ZpracujZmenuPriZadani()
+        {
+        }
+        #endregion
     }
 }

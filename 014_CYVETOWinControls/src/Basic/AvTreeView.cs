@@ -336,7 +336,7 @@ namespace CYVETO.WinControls.Basic
                 {
                     // Web paths are used as given; desktop paths without a drive are taken as
                     // relative to the application folder.
-                    if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani == Prizpusobeni.CYVETOAplication.CYVETOTypRozhrani.Web)
+                    if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOTypRozhrani.Web)
                     {
                         path = picture;
                     }

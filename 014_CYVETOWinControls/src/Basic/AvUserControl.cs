@@ -21,6 +21,17 @@ namespace CYVETO.WinControls.Basic
         private Hashtable threadList = new Hashtable();
         private Hashtable lookupList = new Hashtable();
         private int joinedThreadCount = 0;
+        private string dalsiWhere;
+        private bool modAddParams = false;
+        private bool vsechnyVyrazy = false;
+        private AvSeznamMenu menuAgendy;
+        private object pictureBoxProNevyplneny;
+        private bool readOnly = false;
+        protected bool disposujucSelf = false;
+        /// <summary>
+        /// Prvek se uvolnuje (OdstranSiObjekty): obsluhy udalosti uz nemaji nic delat.
+        /// </summary>
+        protected bool ap = false;
 
         [DefaultValue(null)]
         public string UID
@@ -103,6 +114,90 @@ namespace CYVETO.WinControls.Basic
         public virtual string VratVyrazWhere(bool cesky)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Dalsi podminka, kterou prvek pridava ke svemu vyrazu WHERE.
+        /// </summary>
+        [DefaultValue(null)]
+        public string DalsiWhere
+        {
+            get { return dalsiWhere; }
+            set { dalsiWhere = value; }
+        }
+
+        /// <summary>
+        /// Podminku predavat parametry (PridejAddParams) misto textu WHERE.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool ModAddParams
+        {
+            get { return modAddParams; }
+            set { modAddParams = value; }
+        }
+
+        /// <summary>
+        /// Nabizet vsechny vyrazy (operatory) filtru.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool VsechnyVyrazy
+        {
+            get { return vsechnyVyrazy; }
+            set { vsechnyVyrazy = value; }
+        }
+        #endregion
+
+        #region Menu, povinnost, jen pro cteni
+        /// <summary>
+        /// Menu agendy, ke ktere prvek patri.
+        /// </summary>
+        [DefaultValue(null)]
+        [Browsable(false)]
+        public AvSeznamMenu MenuAgendy
+        {
+            get { return menuAgendy; }
+            set { menuAgendy = value; }
+        }
+
+        /// <summary>
+        /// Ikona (AvPictureBox) u nevyplneneho povinneho prvku; vytvari ji AvErrorProvider.
+        /// </summary>
+        [DefaultValue(null)]
+        [Browsable(false)]
+        public object PictureBoxProNevyplneny
+        {
+            get { return pictureBoxProNevyplneny; }
+            set { pictureBoxProNevyplneny = value; }
+        }
+
+        public virtual string ErrorMessageProNevyplneny
+        {
+            get { return AvTextBox.ErrorMessageProNevyplnenyGlobal; }
+        }
+
+        public virtual string ErrorMessageToolTipNadVykricnikemProNevyplneny
+        {
+            get { return AvTextBox.ErrorMessageToolTipProNevyplneneControlkyGlobal; }
+        }
+
+        /// <summary>
+        /// Jen pro cteni: nastavi totez vnorenym textovym polim a prvkum AvUserControl.
+        /// </summary>
+        [DefaultValue(false)]
+        public virtual bool ReadOnly
+        {
+            get { return readOnly; }
+            set
+            {
+                readOnly = value;
+                foreach (Control ctrl in Controls)
+                {
+                    if (ctrl is TextBoxBase)
+                        ((TextBoxBase)ctrl).ReadOnly = value;
+                    else if (ctrl is AvUserControl)
+                        ((AvUserControl)ctrl).ReadOnly = value;
+                }
+            }
         }
         #endregion
 

@@ -44,6 +44,7 @@ namespace CYVETO.WinControls.Custom
         private Button btnPopup;
         private Label lblPopisek;
         private Button btnCaption;
+        private Button btnAgenda;
         private Button btnTree;
         private AvCiselnikTreePopup treePopup;
         private AvCiselnikPopup popup;
@@ -78,7 +79,7 @@ namespace CYVETO.WinControls.Custom
             btnPopup = new Button();
             lblPopisek = new Label();
             txtZaklad.Width = 80;
-            btnPopup.Text = "...";
+            btnPopup.Text = "▼";
             btnPopup.Width = 22;
             btnPopup.TabStop = false;
             lblPopisek.AutoSize = false;
@@ -387,6 +388,23 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
+        /// Zdroj radku ciselniku pro datovy zdroj sqlobjectname (dsp_[sqlobjectname]_select relace);
+        /// potomci mohou data brat odjinud.
+        /// </summary>
+        protected virtual IDataSource GetIDataSource(string sqlobjectname)
+        {
+            return new CYVETO.WinControls.Agendy.DataProSeznam(sqlobjectname, Session.Current.ID);
+        }
+
+        private IDataSource vratZdroj()
+        {
+            IDataSource zdroj = GetIDataSource(sqlObjectName);
+            zdroj.Where = where;
+            zdroj.AdditionalParms = additionalParms;
+            return zdroj;
+        }
+
+        /// <summary>
         /// Uprava nactene tabulky pred jejim pouzitim.
         /// </summary>
         protected virtual void AfterLoad(DataTable table)
@@ -408,8 +426,7 @@ namespace CYVETO.WinControls.Custom
             }
             if (dt == null)
             {
-                dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(sqlObjectName, Session.Current.ID, null, where,
-                    CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
+                dt = vratZdroj().LoadTable();
                 if (idProCache != null)
                 {
                     lock (cache)
@@ -617,8 +634,7 @@ namespace CYVETO.WinControls.Custom
 
         private DataRow donactiZaznam(string id)
         {
-            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(sqlObjectName, Session.Current.ID, id, where,
-                CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
+            DataTable dt = vratZdroj().LoadTable(id);
             if (dt.Rows.Count == 0)
                 return null;
             DataTable tabulka = currentDataView.Table;
@@ -906,6 +922,12 @@ namespace CYVETO.WinControls.Custom
             btnPopup.Location = new Point(txtZaklad.Right, 0);
             btnPopup.Height = txtZaklad.Height;
             int vpravo = btnPopup.Right;
+            if (btnAgenda != null)
+            {
+                btnAgenda.Location = new Point(vpravo, 0);
+                btnAgenda.Height = txtZaklad.Height;
+                vpravo = btnAgenda.Right;
+            }
             if (btnTree != null)
             {
                 btnTree.Location = new Point(vpravo, 0);
@@ -1030,9 +1052,37 @@ namespace CYVETO.WinControls.Custom
 
         private void btnPopup_Click(object sender, EventArgs e)
         {
+            ukazPopup();
+        }
+
+        /// <summary>
+        /// Parametry agendy otevirane tlacitkem z AddButton.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CYVETO.Client.DefiniceParametruProAgendu ParametryProAgendu { get; set; }
+
+        /// <summary>
+        /// Prida tlacitko agendy ciselniku (pro pridani zaznamu); jeho stisk vyvola ButtonPressed.
+        /// </summary>
+        public void AddButton()
+        {
+            if (btnAgenda != null)
+                return;
+            btnAgenda = new Button();
+            btnAgenda.Text = "...";
+            btnAgenda.Width = 22;
+            btnAgenda.TabStop = false;
+            new ToolTip().SetToolTip(btnAgenda, "Agenda pro přidání číselníku.");
+            btnAgenda.Click += new EventHandler(btnAgenda_Click);
+            Controls.Add(btnAgenda);
+            rozmistiPrvky();
+        }
+
+        private void btnAgenda_Click(object sender, EventArgs e)
+        {
             if (ButtonPressed != null)
                 ButtonPressed(this, e);
-            ukazPopup();
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace CYVETO.WinControls.Custom{
     private bool kontrolovatSoubeh = false;
     private string uidProKontroluSoubehu = null;
     private Guid guidProMereniCasuNaVykresleni = Guid.Empty;
-    private Prizpusobeni.CYVETODialogResult cyvetoDialogResult = Prizpusobeni.CYVETODialogResult.Nahodnou;
+    private CYVETO.Prizpusobeni.CYVETODialogResult cyvetoDialogResult = CYVETO.Prizpusobeni.CYVETODialogResult.Nahodnou;
     private bool closeWithDialogResultVolano = false;
     private bool zmensiFormPokudSeNevejdeNaObrazovku = false;
 
@@ -179,7 +179,7 @@ namespace CYVETO.WinControls.Custom{
           Thisform.WindowState = FormWindowState.Normal;
 
         if (!String.IsNullOrEmpty(_hlaska))
-          Prizpusobeni.CYVETOAplication.MessageBox.Show(_hlaska, "Upozornění", Prizpusobeni.CYVETOMessageBoxButtons.OK, Prizpusobeni.CYVETOMessageBoxIcon.Information);
+          CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show(_hlaska, "Upozornění", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Information);
       }
     }
 
@@ -501,7 +501,7 @@ namespace CYVETO.WinControls.Custom{
     }
 
 
-    public Prizpusobeni.CYVETODialogResult CYVETODialogResult
+    public CYVETO.Prizpusobeni.CYVETODialogResult CYVETODialogResult
     {
       get { return this.cyvetoDialogResult; }
       set { this.cyvetoDialogResult = value; }
@@ -511,7 +511,7 @@ namespace CYVETO.WinControls.Custom{
     {
       // The closing result is always Ano, so this assumes CYVETODialogResult.Ano has a matching
       // DialogResult name.
-      this.cyvetoDialogResult = Prizpusobeni.CYVETODialogResult.Ano;
+      this.cyvetoDialogResult = CYVETO.Prizpusobeni.CYVETODialogResult.Ano;
       this.closeWithDialogResultVolano = true;
       this.Thisform.Close();
     }
@@ -1235,7 +1235,7 @@ namespace CYVETO.WinControls.Custom{
       if (this.NotDesignMode)
       {
         CYVETO.CYVETOFramework.Security.ConditionList condList = CYVETO.CYVETOFramework.Security.ConditionList.Or;
-        this.CheckSecurity(this, condList, false);
+        CheckSecurity(this, condList, false);
       }
     }
 
@@ -1244,7 +1244,7 @@ namespace CYVETO.WinControls.Custom{
       // The condition list is applied only in edit mode; in read-only mode permissions are not
       // checked again.
       if (!this.ReadOnly)
-        this.CheckSecurity(this, condList, true);
+        CheckSecurity(this, condList, true);
     }
 
     public static void CheckSecurity(Control control)

@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
-using CYVETO.CYVETOFramework.Utils;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Agendy;
 using System.Reflection;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
 using System.IO;
-using WinCYVETO.Form;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Interfaces;

@@ -129,6 +129,33 @@ namespace CYVETO.Tests.Framework
         public bool CYVETOExpressionIsAktual() { return true; }
     }
 
+    /// <summary>
+    /// Objekt s rucne psanym ServerLoad/ServerSave nad LoadDataset/FillEmpty/SaveDataSet (jako ciselniky EDS).
+    /// </summary>
+    [Serializable]
+    public class TestRucniObjekt : SmallBaseObject
+    {
+        public TestRucniObjekt(DBGuid sId) : base(sId) { }
+
+        public string Kod { get; set; }
+
+        public override string SQLObjectName { get { return "TEST"; } }
+
+        public override void ServerLoad(string Guid)
+        {
+            DataSet ds = this.LoadDataset(Guid);
+            this.ID = ds.Tables[0].Rows[0]["id"].ToString();
+            this.Kod = ds.Tables[0].Rows[0]["kod"].ToString();
+        }
+
+        public override void ServerSave()
+        {
+            DataSet ds = this.FillEmpty();
+            ds.Tables[0].Rows[0]["kod"] = this.Kod;
+            this.SaveDataSet(ds);
+        }
+    }
+
     [Serializable]
     public class TestHistorickyObjekt : SmallHistoricObject
     {
@@ -174,6 +201,10 @@ namespace CYVETO.Tests.Framework
                 JoinsDetails = { { "ST", new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails { IsLeftJoin = true, TableName = "cStat", Alias = "ST", Conditions = "HL.cStat_id = ST.id" } } },
             };
         }
+
+        public bool PresProceduru { get; set; }
+
+        public override bool UkladatPrimoPresSQL { get { return !this.PresProceduru; } }
 
         public void NastavWhereZVyrazu(Expression<Func<TestP2O, bool>> vyraz)
         {
@@ -282,6 +313,67 @@ namespace CYVETO.Tests.Framework
 
                 obj.ServerHardDelete();
                 Assert.Equal(id, provider.Posledni("dsp_TEST_delete").Parameters["id"]);
+            }
+            finally
+            {
+                provider.Uvolni();
+            }
+        }
+
+        [Fact]
+        public void RucneNactenyObjekt_KazdeDalsiUlozeniJeUpdate()
+        {
+            DBGuid session = Guid.NewGuid();
+            ZapisujiciProvider provider = new ZapisujiciProvider(session);
+            try
+            {
+                string id = Guid.NewGuid().ToString();
+                provider.Data = r => r.Parameters != null && r.Parameters.ContainsKey("id") && Equals(r.Parameters["id"], id)
+                    ? ZapisujiciProvider.Tabulka(new[] { id, "STARY" }) : ZapisujiciProvider.Tabulka();
+                TestRucniObjekt obj = (TestRucniObjekt)new TestRucniObjekt(session).ClientLoad(id);
+                Assert.False(obj.JeToNovyObjekt);
+
+                obj.Kod = "NOVY";
+                Assert.Equal(id, obj.ClientSave());
+                obj.Kod = "NOVEJSI";
+                Assert.Equal(id, obj.ClientSave());
+
+                Assert.Equal(2, provider.Pozadavky.Count(p => p.FullObjectName == "dsp_TEST_update"));
+                Assert.Equal("NOVEJSI", provider.Posledni("dsp_TEST_update").Parameters["kod"]);
+                Assert.DoesNotContain(provider.Pozadavky, p => p.FullObjectName == "dsp_TEST_insert");
+            }
+            finally
+            {
+                provider.Uvolni();
+            }
+        }
+
+        [Fact]
+        public void Reset_DalsiUlozeniJeNovyZaznam()
+        {
+            DBGuid session = Guid.NewGuid();
+            ZapisujiciProvider provider = new ZapisujiciProvider(session);
+            try
+            {
+                provider.Data = r => ZapisujiciProvider.Tabulka();
+                TestObjekt obj = new TestObjekt(session) { Kod = "A", Poradi = 7 };
+                obj.ServerSave();
+                string prvniId = obj.ID;
+
+                obj.Reset();
+                Assert.Null(obj.ID);
+                Assert.True(obj.JeToNovyObjekt);
+                Assert.Null(obj.Kod);
+                Assert.Equal(0, obj.Poradi);
+                Assert.Equal(session.ToGuid(), obj.SessionId.ToGuid());
+
+                obj.Kod = "B";
+                obj.ServerSave();
+                List<CYVETODataProviderRequestParams> inserty = provider.Pozadavky.Where(p => p.FullObjectName == "dsp_TEST_insert").ToList();
+                Assert.Equal(2, inserty.Count);
+                Assert.Equal("B", inserty[1].Parameters["kod"]);
+                Assert.NotEqual(prvniId, inserty[1].Parameters["id"]);
+                Assert.DoesNotContain(provider.Pozadavky, p => p.FullObjectName == "dsp_TEST_update");
             }
             finally
             {
@@ -401,6 +493,30 @@ namespace CYVETO.Tests.Framework
             Assert.Equal("select HL.[kod] as kod, isNull(HL.nazev, '-') as text from isp_eTest HL left join cStat ST on HL.cStat_id = ST.id"
                 + " where (HL.kod = N'K''1') and (HL.aktivni = 1)", p2o.KompletniDotaz);
             Assert.Equal(new Dictionary<string, string> { { "Kod", "HL.kod" } }, TestP2O.GetMDASQLSelectColumnMapping(typeof(TestP2O)));
+        }
+
+        [Fact]
+        public void PresProceduru_PredaSloupceJoinyAWhere_ARadkyDaDoVlastnosti()
+        {
+            DBGuid session = Guid.NewGuid();
+            ZapisujiciProvider provider = new ZapisujiciProvider(session);
+            try
+            {
+                provider.Data = r => ZapisujiciProvider.Tabulka(new[] { "1", "A" }, new[] { "2", "B" });
+                TestP2O p2o = new TestP2O { PresProceduru = true, Where = "HL.aktivni = 1" };
+                p2o.LoadDataFromDataStore(session, SmallBaseObjectUtils.LoadToListDefinitionEnum.None, null, null);
+
+                CYVETODataProviderRequestParams select = provider.Posledni("dsp_TESTAgenda_select");
+                Assert.Equal("(HL.aktivni = 1)", select.Parameters["where"]);
+                Assert.Equal("select HL.[kod] as kod, isNull(HL.nazev, '-') as text", select.Parameters["select"]);
+                Assert.Equal(" left join cStat ST on HL.cStat_id = ST.id", select.Parameters["join"]);
+                Assert.Null(select.Parameters.ObjektProSQL);
+                Assert.Equal(new[] { "A", "B" }, p2o.GetList().Select(x => x.Kod.ToString()));
+            }
+            finally
+            {
+                provider.Uvolni();
+            }
         }
     }
 }

@@ -158,5 +158,16 @@ namespace CYVETO.Tests.Framework
             Assert.True(d.IsNull);
             Assert.True(d.IsAccessDeny);
         }
+
+        [Fact]
+        public void TextPlusDBValue_IsStringConcatenation()
+        {
+            Guid g = Guid.NewGuid();
+            string s = "KR" + (DBString)"01" + "~" + DBString.Null;
+            Assert.Equal("KR01~", s);
+            Assert.Equal("x", DBString.Null + "x");
+            Assert.Equal("'" + g + "'", "'" + (DBGuid)g + "'");
+            Assert.True(((DBString)"a" + DBString.Null).IsNull);
+        }
     }
 }

@@ -3,7 +3,6 @@ using CYVETO.CYVETOFramework;
 using System.Diagnostics;
 using CYVETO.WinControls.CiselnikyWhere;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.LanbeVan.ObchodniPripad;
 using CYVETO.WinControls.Basic;
 
 namespace CYVETO.LanbeVan.SharedClasses

@@ -1,5 +1,4 @@
 using CYVETO.CYVETOFramework;
-using CYVETO.Tools;
 
 namespace CYVETO.LanbeVan.SharedClasses
 {

@@ -3,7 +3,6 @@ using CYVETO.LanbeVan.SharedClasses;
 using CYVETO.WinControls.Prizpusobeni;
 using System.Data.SqlClient;
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOFramework.Business;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.LanbeVan.SharedClasses

@@ -1,7 +1,6 @@
 using System;
-using CYVETO.LanbeVan.VystrojniSklad;
 using CYVETO.CYVETOFramework;
-using CYVETO.LanbeVan.Fakturace;
+using TransparentProxy = CYVETO.CYVETOFramework.TransparentProxy;
 
 namespace CYVETO.LanbeVan.UcetniSklad
 {

@@ -1,8 +1,6 @@
 using System.Windows.Threading;
 using System.Data.SqlClient;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Business;
-using CYVETO.Tisk;
 
 namespace CYVETO.Prezentace.SharedClasses {
 	/// <summary>

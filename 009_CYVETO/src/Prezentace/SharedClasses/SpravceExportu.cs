@@ -1,6 +1,4 @@
-using CYVETO.Prezentace.Prezenty;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Business;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Custom;

@@ -41,9 +41,9 @@ namespace CYVETO.Sys.SQLUtils
         /// <summary>
         /// Podminka s hodnotami zapsanymi jako SQL literaly.
         /// </summary>
-        public static string GetSQLWhere(Expression expression, DBGuid sId, Dictionary<string, string> mapping = null)
+        public static string GetSQLWhere(Expression expression, DBGuid sId, Dictionary<string, string> propertyNameTranslationDict = null)
         {
-            CYVETOExpressionVisitorForLoadToList visitor = new CYVETOExpressionVisitorForLoadToList(mapping, null, true);
+            CYVETOExpressionVisitorForLoadToList visitor = new CYVETOExpressionVisitorForLoadToList(propertyNameTranslationDict, null, true);
             return visitor.preved(expression);
         }
 

@@ -309,6 +309,12 @@ namespace CYVETO.Client
             }
             if (jenKontrola)
                 return vysledek;
+            if (!agenda.MuzeSeZavrit())
+            {
+                vysledek.Success = true;
+                vysledek.Dependency = "Agenda " + agenda.Label + " nebyla zavřena.";
+                return vysledek;
+            }
 
             if (formProAgendu != null)
             {

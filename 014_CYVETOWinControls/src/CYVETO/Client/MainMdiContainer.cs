@@ -191,6 +191,14 @@ namespace CYVETO.Client {
                 // WPF controls need a WPF Application object to exist in a Windows Forms process
                 // before a theme can be added to its resources. One is created only when none
                 // exists yet, because a process may hold only one.
+                pripravWpfAplikaci();
+            } catch (Exception e) {
+                CYVETOErrors.UserErrors(e);
+            }
+        }
+
+        // WPF typy jen v teto metode: kde WPF neni, selze az jeji volani (v try vyse), ne cely konstruktor
+        private void pripravWpfAplikaci() {
                 if (System.Windows.Application.Current == null) {
                     System.Windows.Application wpfAplikace = new System.Windows.Application();
                     // OnExplicitShutdown keeps the WPF application from shutting itself down when
@@ -199,9 +207,6 @@ namespace CYVETO.Client {
                     wpfAplikace.ShutdownMode = System.Windows.ShutdownMode.OnExplicitShutdown;
                 }
                 CYVETO.XAMLControls.Utils.ThemeSettings.AddThemeToApplication(HlavniTrida.Instance.GetAppTheme());
-            } catch (Exception e) {
-                CYVETOErrors.UserErrors(e);
-            }
         }
 
 

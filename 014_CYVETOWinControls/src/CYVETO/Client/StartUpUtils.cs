@@ -362,7 +362,7 @@ namespace CYVETO.Client
 				}
 				if (!CYVETO.CYVETOFramework.Enviroment.BezimBezDatabaze)
 				{
-					if (!CYVETO.CYVETOFramework.Enviroment.BezimClientServer && !File.Exists("CYVETOServerClasses.dll"))
+					if (!CYVETO.CYVETOFramework.Enviroment.BezimClientServer && !File.Exists("CYVETO.exe"))
 					{
 						CYVETO.WinControls.Basic.AvMessageBox.Show("Při načítání síťové konfigurace došlo k chybě.\n\rAplikace není nastavena pro připojení k aplikačnímu serveru ani pro lokální provoz, bude tedy ukončena.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						throw new CYVETO.CYVETOFramework.Exceptions.InvisibleException("konec");

@@ -157,6 +157,14 @@ namespace CYVETO.Rights
             return ID;
         }
 
+        /// <summary>
+        /// Smaze relaci id (odhlaseni); relace uz je odhlasena, proto bez transakce relace.
+        /// </summary>
+        public override void ClientDelete(string id)
+        {
+            ServerDelete(id);
+        }
+
         protected override void FillPropertiesFromDataRowAfterLoadMDA(DataRow dr)
         {
             login = dr["login"] == DBNull.Value ? DBString.Null : (DBString)dr["login"].ToString();

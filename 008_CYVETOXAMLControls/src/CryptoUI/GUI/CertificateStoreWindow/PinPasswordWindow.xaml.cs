@@ -42,7 +42,7 @@ namespace CYVETO.XAMLControls.CryptoUI.GUI.CertificateStoreWindow
             // otherwise. The custom result is also set for callers that read CYVETODialogResult.
             this.Visibility = Visibility.Hidden;
             DialogResult = true;
-            CYVETODialogResult = Prizpusobeni.CYVETODialogResult.Yes;
+            CYVETODialogResult = CYVETO.Prizpusobeni.CYVETODialogResult.Yes;
             Close();
         }
         
@@ -53,7 +53,7 @@ namespace CYVETO.XAMLControls.CryptoUI.GUI.CertificateStoreWindow
         {
             this.Visibility = Visibility.Hidden;
             DialogResult = false;
-            CYVETODialogResult = Prizpusobeni.CYVETODialogResult.Cancel;
+            CYVETODialogResult = CYVETO.Prizpusobeni.CYVETODialogResult.Cancel;
             Close();
         }
         

@@ -1,0 +1,9 @@
+namespace CYVETO.CYVETOFramework.Interfaces.Reports
+{
+    /// <summary>
+    /// Zobrazeny sloupec sestavy.
+    /// </summary>
+    public interface IColumn : IVisibleColumn
+    {
+    }
+}

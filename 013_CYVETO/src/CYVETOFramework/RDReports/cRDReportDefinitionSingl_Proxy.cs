@@ -1,0 +1,24 @@
+namespace CYVETO.CYVETOFramework.RDReports
+{
+    using System.Collections.Generic;
+    using CYVETO.CYVETOFramework;
+
+    /// <summary>
+    /// Vola cRDReportDefinitionSingl primo nebo pres CallProcedure (jeden proxy server).
+    /// </summary>
+    public class cRDReportDefinitionSingl_Proxy
+    {
+        public static string UlozFormReport(cRDReportDefinition reportDefinition, List<cRDFieldDefinition> ulozit, List<cRDFieldDefinition> smazat)
+        {
+            if (CYVETO.Sys.AvTrace.OnlyOneProxy)
+            {
+                return ((string)(CallProcedure.Invoke(typeof(cRDReportDefinitionSingl), "UlozFormReport", new object[] {
+                    reportDefinition,
+                    ulozit,
+                    smazat})));
+            }
+            cRDReportDefinitionSingl singl = new cRDReportDefinitionSingl();
+            return singl.UlozFormReport(reportDefinition, ulozit, smazat);
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+
+namespace CYVETO.CYVETOFramework
+{
+    /// <summary>
+    /// Nacitani ikon (.ico) do bitmap dane velikosti: ze souboru, nebo z prostredku sestavy
+    /// (jmeno "slozka.soubor.ico", napr. "univerzalni.filter.ico").
+    /// </summary>
+    public static class IcoManager
+    {
+        public enum IkonaSize
+        {
+            Small16 = 16,
+            Medium24 = 24,
+            Large32 = 32
+        }
+
+        public static Bitmap NavalBitmapuZIkony(string ikona, IkonaSize velikost)
+        {
+            return NavalBitmapuZIkony(ikona, (int)velikost);
+        }
+
+        /// <summary>
+        /// Bitmapa z ikony v pozadovane velikosti; null, kdyz ikona neexistuje.
+        /// </summary>
+        public static Bitmap NavalBitmapuZIkony(string ikona, int velikost)
+        {
+            Icon ico = NactiIkonu(ikona, velikost);
+            if (ico == null)
+                return null;
+            using (ico)
+            {
+                Bitmap bmp = ico.ToBitmap();
+                if (bmp.Width == velikost && bmp.Height == velikost)
+                    return bmp;
+                Bitmap zmenena = new Bitmap(bmp, new Size(velikost, velikost));
+                bmp.Dispose();
+                return zmenena;
+            }
+        }
+
+        /// <summary>
+        /// Spoji dve ikony: druhou (ikonaNad) nakresli pres prvni.
+        /// </summary>
+        public static Bitmap SpojDveIkony(string ikona, string ikonaNad, int velikost)
+        {
+            Bitmap spodni = NavalBitmapuZIkony(ikona, velikost);
+            Bitmap horni = NavalBitmapuZIkony(ikonaNad, velikost);
+            if (spodni == null)
+                return horni;
+            if (horni != null)
+            {
+                using (Graphics g = Graphics.FromImage(spodni))
+                    g.DrawImage(horni, 0, 0, velikost, velikost);
+                horni.Dispose();
+            }
+            return spodni;
+        }
+
+        /// <summary>
+        /// Ikona z prostredku sestavy (slozka.soubor), jinak ze souboru slozka\soubor u aplikace.
+        /// </summary>
+        public static Icon LoadIconFromResource(string slozka, string soubor)
+        {
+            Icon ico = NactiZProstredku(slozka + "." + soubor, 0);
+            if (ico != null)
+                return ico;
+            return new Icon(Path.Combine(Path.Combine(Enviroment.GetAppPath(), slozka), soubor));
+        }
+
+        private static Icon NactiIkonu(string ikona, int velikost)
+        {
+            if (string.IsNullOrEmpty(ikona))
+                return null;
+            if (File.Exists(ikona))
+                return new Icon(ikona, velikost, velikost);
+            return NactiZProstredku(ikona, velikost);
+        }
+
+        private static Icon NactiZProstredku(string jmeno, int velikost)
+        {
+            Assembly asm = typeof(IcoManager).Assembly;
+            foreach (string res in asm.GetManifestResourceNames())
+            {
+                if (res.EndsWith("." + jmeno, StringComparison.OrdinalIgnoreCase) || string.Equals(res, jmeno, StringComparison.OrdinalIgnoreCase))
+                {
+                    using (Stream s = asm.GetManifestResourceStream(res))
+                        return velikost > 0 ? new Icon(s, velikost, velikost) : new Icon(s);
+                }
+            }
+            return null;
+        }
+    }
+}

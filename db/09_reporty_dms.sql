@@ -1,0 +1,102 @@
+-- Stand-in for SQL Server over PostgreSQL: report definitions, report timers and DMS documents kept in SQL (part 009).
+set search_path = dbo, public;
+
+-- definice sestav; dispozice 'P' soukromá (mění jen vlastník), 'S' sdílená
+create table cRDReportDefinition (
+    id uuid primary key default gen_random_uuid(),
+    cRDDatovyZdroj_id uuid,
+    jmeno varchar(200),
+    nadpis varchar(400),
+    naVysku boolean,
+    zobrazitOrganizaci boolean,
+    zobrazitIC boolean,
+    zobrazitDatumTisku boolean,
+    zobrazitTridiciKriteria boolean,
+    zobrazitVyberovaKriteria boolean,
+    zobrazitUcelVznikuOrganizace boolean,
+    dispozice varchar(1),
+    cUzivatel_id_vlastnik uuid,
+    velikostStranky varchar(10),
+    potlacitDuplicity boolean,
+    cRDReportDefinitionStyle_id uuid
+);
+
+-- prvky formulářové sestavy (navrhář FenriRex)
+create table cRDFieldDefinition (
+    id uuid primary key default gen_random_uuid(),
+    cRDReportDefinition_id uuid not null references cRDReportDefinition(id),
+    typ varchar(50),
+    jmeno varchar(200),
+    hodnota varchar(4000),
+    pozice varchar(50),
+    rozmery varchar(50),
+    font varchar(200),
+    barvaTextu varchar(20),
+    barvaPozadi varchar(20),
+    ohraniceni varchar(50),
+    zarovnani varchar(20),
+    zIndex int,
+    zdroj bytea
+);
+
+-- časovače sestav; nasledujiciOdeslani 9999-12-31 = žádné další odeslání
+create table cRDTimer (
+    id uuid primary key default gen_random_uuid(),
+    nazev varchar(200),
+    popis varchar(4000),
+    typCasovani varchar(50),
+    casSpusteni timestamp,
+    pevneDatum timestamp,
+    tydne int,
+    mesicne int,
+    denVMesici int,
+    rozsahOpakovani varchar(20),
+    zacatek timestamp,
+    konecPocet int,
+    konecDatum timestamp,
+    filtr text,
+    filtrCesky text,
+    formatSestavy varchar(10),
+    zipovat boolean,
+    podepsatSestavu boolean,
+    casoveRazitko boolean,
+    adresati varchar(4000),
+    mailSubject varchar(400),
+    mailBody text,
+    nasledujiciOdeslani timestamp,
+    posledniOdeslani timestamp,
+    pocetOdeslani int,
+    cUzivatel_id uuid,
+    cUzivatel_id_vlastnik uuid,
+    cRDDatovyZdroj_id uuid,
+    cRDReportDefinition_id uuid references cRDReportDefinition(id)
+);
+
+-- dokumenty DMS; deleted je stav vazby Pripojeny/Odpojeny/Zniceny; soubory dokumentu bez serveru ELO jsou v DMSDocumentInDB (platí poslední vložený)
+create table cDokumentDMS (
+    id uuid primary key default gen_random_uuid(),
+    jmeno varchar(400),
+    dmsID uuid,
+    elektronickyPodpis boolean,
+    casoveRazitko boolean,
+    datumOdeslaniZadostiOcasoveRazitko timestamp,
+    datumDoruceniZadostiOcasoveRazitko timestamp,
+    datumObdrzeniCasovehoRazitka timestamp,
+    vystupniFormat boolean,
+    puvodniFormat varchar(20),
+    novyFormat varchar(20),
+    novePodepsany boolean,
+    vynechatZPrenosu boolean,
+    deleted varchar(20) not null default 'Pripojeny'
+);
+
+create table DMSDocumentInDB (
+    id uuid primary key default gen_random_uuid(),
+    cDokumentDMS_id uuid not null references cDokumentDMS(id) on delete cascade,
+    fileName varchar(400),
+    data bytea,
+    vlozeno timestamp not null
+);
+
+-- modul parametrů ELO a pošty (ELOUrl: bez adresy serveru ELO se dokumenty ukládají do SQL)
+insert into cModul (kodModulu, popis) values ('EL', 'Elektronické dokumenty (DMS)');

@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Xml.Serialization;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.RDReports;
+using CYVETO.CYVETOFramework.Security;
+using CYVETO.DMS;
+using CYVETO.StandIn.PostgreSql;
+using CYVETO.Sys;
+using Xunit;
+
+namespace CYVETO.Tests.Moduly
+{
+    /// <summary>
+    /// Casovace sestav: nasledujici odeslani podle typu casovani a rozsahu opakovani.
+    /// </summary>
+    public class Modul009CasovacTests
+    {
+        private static cRDTimer casovac(cRDTimer.TypCasovaniEnum typ, cRDTimer.RozsahOpakovaniEnum rozsah)
+        {
+            cRDTimer t = new cRDTimer(DBGuid.Null);
+            t.TypCasovani = typ.ToString();
+            t.RozsahOpakovani = rozsah.ToString();
+            t.CasSpusteni = new DateTime(2000, 1, 1, 7, 30, 0);
+            return t;
+        }
+
+        [Fact]
+        public void Tydne_DalsiVybranyDenPoCasuSpusteni()
+        {
+            cRDTimer t = casovac(cRDTimer.TypCasovaniEnum.OpakovaneSpousteni_Tydny, cRDTimer.RozsahOpakovaniEnum.Neomezene);
+            t.Tydne = (int)(cRDTimer.DnyEnum.Pondeli | cRDTimer.DnyEnum.Streda);
+            t.Zacatek = new DateTime(2026, 1, 1);
+            // pondeli 5. 1. 2026 v 7:00 je pred casem spusteni, v 8:00 uz po nem
+            Assert.Equal(new DateTime(2026, 1, 5, 7, 30, 0), t.VypoctiNasledujiciOdeslani(new DateTime(2026, 1, 5, 7, 0, 0)));
+            Assert.Equal(new DateTime(2026, 1, 7, 7, 30, 0), t.VypoctiNasledujiciOdeslani(new DateTime(2026, 1, 5, 8, 0, 0)));
+        }
+
+        [Fact]
+        public void Mesicne_VybranyMesicADenAKonecDne()
+        {
+            cRDTimer t = casovac(cRDTimer.TypCasovaniEnum.OpakovaneSpousteni_Mesice, cRDTimer.RozsahOpakovaniEnum.KonecDne);
+            t.Mesicne = (int)(cRDTimer.MesiceEnum.Leden | cRDTimer.MesiceEnum.Cerven);
+            t.DenVMesici = 15;
+            t.KonecDatum = new DateTime(2026, 12, 31);
+            Assert.Equal(new DateTime(2026, 6, 15, 7, 30, 0), t.VypoctiNasledujiciOdeslani(new DateTime(2026, 1, 20)));
+            Assert.Equal(cRDTimer.ZadneDalsiOdeslani, t.VypoctiNasledujiciOdeslani(new DateTime(2026, 7, 1)));
+        }
+
+        [Fact]
+        public void KonkretniDatumAKonecPo_PoOdeslaniZadneDalsi()
+        {
+            cRDTimer jednou = casovac(cRDTimer.TypCasovaniEnum.KonkretniDatum, cRDTimer.RozsahOpakovaniEnum.Neomezene);
+            jednou.PevneDatum = new DateTime(2026, 3, 10);
+            Assert.Equal(new DateTime(2026, 3, 10, 7, 30, 0), jednou.VypoctiNasledujiciOdeslani(new DateTime(2026, 1, 1)));
+            jednou.ZaznamenejOdeslani(new DateTime(2026, 3, 10, 7, 30, 0));
+            Assert.Equal(cRDTimer.ZadneDalsiOdeslani, jednou.NasledujiciOdeslani.ToDateTime());
+
+            cRDTimer dvakrat = casovac(cRDTimer.TypCasovaniEnum.OpakovaneSpousteni_Tydny, cRDTimer.RozsahOpakovaniEnum.KonecPo);
+            dvakrat.Tydne = (int)cRDTimer.DnyEnum.Patek;
+            dvakrat.KonecPocet = 2;
+            dvakrat.ZaznamenejOdeslani(new DateTime(2026, 1, 2, 7, 30, 0));
+            Assert.Equal(new DateTime(2026, 1, 9, 7, 30, 0), dvakrat.NasledujiciOdeslani.ToDateTime());
+            dvakrat.ZaznamenejOdeslani(new DateTime(2026, 1, 9, 7, 30, 0));
+            Assert.Equal(2, dvakrat.PocetOdeslani.ToInt32());
+            Assert.Equal(cRDTimer.ZadneDalsiOdeslani, dvakrat.NasledujiciOdeslani.ToDateTime());
+        }
+    }
+
+    /// <summary>
+    /// Definice sestav a dokumenty DMS v SQL nad PostgreSQL (db/start.sh, port v CYVETO_PG_PORT).
+    /// </summary>
+    public class Modul009DatabazeTests
+    {
+        private static DBGuid prihlas()
+        {
+            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
+            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
+            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
+            p.Alias = "CYVETO";
+            p.DBServerName = "127.0.0.1," + port;
+            p.DBName = "cyveto";
+            p.UserName = "postgres";
+            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
+            p.UseForNonLoggedUsers = true;
+            using (FileStream fs = new FileStream(Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml"), FileMode.Create, FileAccess.Write))
+            {
+                new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { p });
+            }
+            CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
+            r.ObjectName = "cLogin";
+            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert;
+            r.SetParam("login", "admin");
+            r.SetParam("heslo", new Password("admin").Hash);
+            r.SetParam("trusted", false);
+            r.SetParam("dbName", "cyveto");
+            return (Guid)new PgSqlDataProvider(p, DBGuid.Null).GetData(r).ResultTable.Rows[0]["id"];
+        }
+
+        [Fact]
+        public void FormularovaSestava_UlozPrvkyASmazOdebrane()
+        {
+            DBGuid relace = prihlas();
+            cRDReportDefinition sestava = new cRDReportDefinition(relace);
+            sestava.Jmeno = "Test formulare";
+            sestava.Dispozice = "S";
+            cRDFieldDefinition popisek = new cRDFieldDefinition(relace) { Typ = "LABEL", Jmeno = "Popisek", Pozice = "10;20", ZIndex = 1 };
+            cRDFieldDefinition obrazek = new cRDFieldDefinition(relace) { Typ = "IMAGE", Jmeno = "Logo", Zdroj = new byte[] { 1, 2, 3 } };
+            string id = cRDReportDefinitionSingl_Proxy.UlozFormReport(sestava, new List<cRDFieldDefinition> { popisek, obrazek }, new List<cRDFieldDefinition>());
+            Guid guid = new Guid(id);
+            Assert.True(cRDFieldDefinition.ExistsRecords(relace, HL => HL.CRDReportDefinition_id.ToGuid() == guid));
+            Assert.Equal(DispositionEnum.Shared, DispositionConvert.DispositionCharToEnum[((string)sestava.Dispozice)[0]]);
+
+            cRDReportDefinitionSingl_Proxy.UlozFormReport(sestava, new List<cRDFieldDefinition> { popisek }, new List<cRDFieldDefinition> { obrazek });
+            List<cRDFieldDefinition> prvky = cRDFieldDefinition.LoadToList(relace, "HL.cRDReportDefinition_id = '" + id + "'");
+            Assert.Single(prvky);
+            Assert.Equal("Popisek", prvky[0].Jmeno.ToString());
+            Assert.Equal("10;20", prvky[0].Pozice.ToString());
+        }
+
+        [Fact]
+        public void DokumentVSql_BezServeruELOSeUloziANacte()
+        {
+            DBGuid relace = prihlas();
+            cParametry.UlozHodnotu("ELOUrl", relace, "", "EL");
+            Assert.True(DMSUtils.SaveDocumentsToSQLInsteadOfELO(relace));
+
+            string soubor = Path.GetTempFileName();
+            File.WriteAllText(soubor, "obsah smlouvy");
+            cDokumentDMS dokument = new cDokumentDMS(relace);
+            dokument.Jmeno = "Smlouva";
+            dokument.AddAttachment(soubor, "smlouva.txt", null);
+            dokument.SaveToSQL();
+
+            DMSDocumentInDB ulozeny = DMSDocumentInDB.GetDMSFilesInfoFromDB((DBGuid)dokument.ID, relace);
+            Assert.Equal("smlouva.txt", ulozeny.FileName);
+            string cil = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            EloDocument.SaveDocFileAsBack back = ulozeny.SaveDocFileAs(cil, EloDocument.UlozitDokumentEnum.Editovatelny, relace);
+            Assert.Equal(cil, back.OriginalFileName);
+            Assert.Equal("obsah smlouvy", File.ReadAllText(cil));
+            Assert.Null(DMSDocumentInDB.GetDMSFilesInfoFromDB(Guid.NewGuid(), relace));
+
+            Assert.Equal("Odpojeny", DMSUtilsSingle_Proxy.AttachDetachDMSDocument(dokument));
+            cDokumentDMS nacteny = (cDokumentDMS)new cDokumentDMS(relace).ClientLoad(dokument.ID);
+            Assert.Equal("Odpojeny", nacteny.Deleted.ToString());
+            Assert.Equal("Pripojeny", DMSUtilsSingle_Proxy.AttachDetachDMSDocument(nacteny));
+        }
+    }
+}
