@@ -233,3 +233,25 @@ create table cUserActivity (
     rozsah int,
     chyba varchar(4000)
 );
+
+-- tipy na zrychlení (cPerformanceTipSingle_Proxy): pomalé operace klientů
+create table cPerformanceTip (
+    id uuid primary key,
+    sessionid uuid,
+    popis varchar(4000),
+    dobaMs bigint,
+    cas timestamp
+);
+
+-- certifikáty pro přihlášení (cLoginSingl_Proxy.ZalogujUzivatelePresCertifikat): otisk certifikátu -> uživatel
+create table cUzivatelCertifikat (
+    thumbprint varchar(100) primary key,
+    cUzivatel_id uuid not null references cUzivatel(id)
+);
+
+-- uživatel certifikátu (přihlašovací jméno), jen aktivní
+create function dsp_cUzivatelCertifikat_select(thumbprint varchar default null)
+returns table (thumbprint varchar, cUzivatel_id uuid, login varchar) language sql stable as $$
+    select c.thumbprint, u.id, u.login from cUzivatelCertifikat c join cUzivatel u on u.id = c.cUzivatel_id
+    where u.aktivni and (dsp_cUzivatelCertifikat_select.thumbprint is null or upper(c.thumbprint) = upper(dsp_cUzivatelCertifikat_select.thumbprint))
+$$;

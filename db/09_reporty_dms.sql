@@ -100,3 +100,96 @@ create table DMSDocumentInDB (
 
 -- modul parametrů ELO a pošty (ELOUrl: bez adresy serveru ELO se dokumenty ukládají do SQL)
 insert into cModul (kodModulu, popis) values ('EL', 'Elektronické dokumenty (DMS)');
+
+-- datové zdroje sestav; interniNazev je SQL objekt (pohled) s daty zdroje, diagramData/procData návrh z editoru
+create table cRDDatovyZdroj (
+    id uuid primary key default gen_random_uuid(),
+    cProjekt_id uuid,
+    cModul_id uuid,
+    nazev varchar(200),
+    popis varchar(4000),
+    interniNazev varchar(200),
+    zakladni boolean,
+    dispozice varchar(1),
+    cUzivatel_id uuid,
+    diagramData text,
+    procData text
+);
+
+-- sloupec patří zdroji, který ho definuje; zdroje ho používají přes cRDDatovyZdrojSloupecUzivatel
+create table cRDDatovyZdrojSloupec (
+    id uuid primary key default gen_random_uuid(),
+    cRDDatovyZdroj_id uuid not null references cRDDatovyZdroj(id) on delete cascade,
+    nazevSql varchar(200),
+    alias varchar(200),
+    nadpis varchar(400),
+    popis varchar(4000),
+    plnyPopis varchar(4000),
+    vyraz varchar(4000),
+    poradi int,
+    assemblyName varchar(200),
+    className varchar(400),
+    datovyTyp varchar(20),
+    interniNazevZdroje varchar(200),
+    codeTableObject varchar(200),
+    codeTableColumn varchar(200),
+    poradiFiltru int,
+    jeFiltr boolean,
+    filtrPovinny boolean,
+    cModul_id_viditelnost uuid,
+    pouzitWhereUcetniRok boolean
+);
+
+create table cRDDatovyZdrojSloupecUzivatel (
+    id uuid primary key default gen_random_uuid(),
+    cRDDatovyZdroj_id uuid not null references cRDDatovyZdroj(id) on delete cascade,
+    cRDDatovyZdrojSloupec_id uuid not null references cRDDatovyZdrojSloupec(id),
+    poradi int
+);
+
+-- výsledný zdroj je postaven ze sloupců zdrojového
+create table cRDDatovyZdrojPuvod (
+    id uuid primary key default gen_random_uuid(),
+    cRDDatovyZdroj_id_zdrojovy uuid not null references cRDDatovyZdroj(id) on delete cascade,
+    cRDDatovyZdroj_id_vysledny uuid not null references cRDDatovyZdroj(id) on delete cascade
+);
+
+create view cRDDatovyZdrojAgenda as
+    select HL.id, HL.nazev, HL.popis, HL.interniNazev, HL.zakladni, HL.dispozice,
+        case HL.dispozice when 'P' then 'Soukromý' when 'S' then 'Sdílený' end as dispoziceLong,
+        null::varchar as kodProjektu, MO.kodModulu, null::varchar as kodAgendy, UZ.login
+    from cRDDatovyZdroj HL
+    left join cModul MO on MO.id = HL.cModul_id
+    left join cUzivatel UZ on UZ.id = HL.cUzivatel_id;
+
+create view cRDDatovyZdrojSloupecUzivatelAll as
+    select V.id, V.cRDDatovyZdroj_id, coalesce(S.alias, S.nazevSql) as customNazevSql, S.nadpis, S.popis as popisColumn,
+        B.nazev as DZ_BASE_nazev
+    from cRDDatovyZdrojSloupecUzivatel V
+    join cRDDatovyZdrojSloupec S on S.id = V.cRDDatovyZdrojSloupec_id
+    left join cRDDatovyZdroj B on B.id = S.cRDDatovyZdroj_id;
+
+-- sloupce a skupiny sestavy; agregace S/C/N, razeni A/D/N, zarovnani L/C/R
+create table cRDColumnDefinition (
+    id uuid primary key default gen_random_uuid(),
+    cRDReportDefinition_id uuid not null references cRDReportDefinition(id) on delete cascade,
+    nazevSql varchar(200),
+    nadpis varchar(400),
+    width int,
+    agregace varchar(1),
+    razeni varchar(1),
+    prioritaRazeni int,
+    zarovnani varchar(1),
+    poradi int
+);
+
+create table cRDGroupDefinition (
+    id uuid primary key default gen_random_uuid(),
+    cRDReportDefinition_id uuid not null references cRDReportDefinition(id) on delete cascade,
+    nazevDb varchar(200),
+    nadpis varchar(400),
+    razeni varchar(1),
+    prioritaRazeni int,
+    agregace varchar(1),
+    poradi int
+);

@@ -13,6 +13,10 @@ namespace CYVETO.EDS.Base
     {
         private static DBGuid defaultStat = DBGuid.Null;
         private static DBGuid defaultMena = DBGuid.Null;
+        private static bool nactenoNavrhy = false;
+        private static bool navrhyPovoleny = false;
+        private static string zamknoutSchvalenaAkceUctem = "";
+        private static string zamknoutSchvalenaAkceUctem_ID = "";
 
         /// <summary>
         /// Aktualni rok databaze: nejvyssi systemovy rok (zmena roku databaze dsp__eZmenaRokuDatabaze
@@ -91,6 +95,52 @@ namespace CYVETO.EDS.Base
         public static void ZmenVerziCiselniku_Limitky()
         {
             CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyRaLimityDD");
+        }
+
+        /// <summary>
+        /// Jsou povoleny navrhy akci (parametr NavrhyPovoleny modulu EDS: 1 nebo true).
+        /// </summary>
+        public static bool NavrhyPovoleny(DBGuid sId)
+        {
+            nactiNavrhy(sId);
+            return navrhyPovoleny;
+        }
+
+        /// <summary>
+        /// Ucet, kterym se zamykaji schvalene akce (parametr ZamknoutSchvalenaAkceUctem modulu EDS).
+        /// </summary>
+        public static string ZamknoutSchvalenaAkceUctem(DBGuid sId)
+        {
+            nactiNavrhy(sId);
+            return zamknoutSchvalenaAkceUctem;
+        }
+
+        /// <summary>
+        /// Id uctu, kterym se zamykaji schvalene akce (parametr ZamknoutSchvalenaAkceUctem_ID modulu EDS).
+        /// </summary>
+        public static string ZamknoutSchvalenaAkceUctem_ID(DBGuid sId)
+        {
+            nactiNavrhy(sId);
+            return zamknoutSchvalenaAkceUctem_ID;
+        }
+
+        /// <summary>
+        /// Vymaze cache parametru navrhu; pristi dotaz je nacte znovu z databaze.
+        /// </summary>
+        public static void NavrhyPovolenyReset(DBGuid sId)
+        {
+            nactenoNavrhy = false;
+        }
+
+        private static void nactiNavrhy(DBGuid sId)
+        {
+            if (nactenoNavrhy)
+                return;
+            string povoleny = cParametry.DejHodnotu("NavrhyPovoleny", sId, "EDS");
+            navrhyPovoleny = povoleny == "1" || string.Equals(povoleny, "true", StringComparison.OrdinalIgnoreCase);
+            zamknoutSchvalenaAkceUctem = cParametry.DejHodnotu("ZamknoutSchvalenaAkceUctem", sId, "EDS");
+            zamknoutSchvalenaAkceUctem_ID = cParametry.DejHodnotu("ZamknoutSchvalenaAkceUctem_ID", sId, "EDS");
+            nactenoNavrhy = true;
         }
 
         private static DBGuid idPodleKodu(string sqlObjectName, string kod, DBGuid sId)

@@ -15,7 +15,7 @@ namespace CYVETO.XAMLControls.Basic
     /// se pise prepisem prazdnych znaku a mazani vraci prazdny znak. Text, ktery vzoru neodpovida
     /// (napr. vlozeny), se vrati na posledni platny.
     /// </summary>
-    public class AbsTextBox : TextBox, IIsValid
+    public class AbsTextBox : TextBox, IIsValid, IDisposable
     {
         /// <summary>
         /// Text chybove hlasky pro nevyplneny povinny prvek.
@@ -408,5 +408,16 @@ namespace CYVETO.XAMLControls.Basic
         }
 
         #endregion
+
+        /// <summary>
+        /// Odpoji obsluhy udalosti a vlozeni ze schranky; vola se pri uvolneni obalujici kontrolky.
+        /// </summary>
+        public void Dispose()
+        {
+            DataObject.RemovePastingHandler(this, onPaste);
+            CYVETOTextChanged = null;
+            CYVETOLostFocus = null;
+            CYVETOGotFocus = null;
+        }
     }
 }

@@ -606,7 +606,7 @@ namespace CYVETO.DMS
                                 // A detached document is reattached without confirmation.
                                 // Detaching needs a Yes, and only then is the parent row
                                 // refreshed.
-                                if (!PrevodniTabulka.cDokumentDMS.Deleted.Odpojeny.Equals(dokument.Deleted.Value))
+                                if (!CYVETOFramework.PrevodniTabulka.cDokumentDMS.Deleted.Odpojeny.Equals(dokument.Deleted.Value))
                                 {
                                     if (Prizpusobeni.CYVETOAplication.MessageBox.Show("Opravdu si přejete odpojit tento dokument?", "Varování", Prizpusobeni.CYVETOMessageBoxButtons.YesNo, Prizpusobeni.CYVETOMessageBoxIcon.Question) == CYVETO.Prizpusobeni.CYVETODialogResult.Yes)
                                     {

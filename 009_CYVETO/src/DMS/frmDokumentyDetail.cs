@@ -201,7 +201,7 @@ namespace CYVETO.DMS
           lblTimeStamp.Visible = false;
           chckTimeStamp.Visible = false;
         }
-        avChbZniceno.Checked = (dr["deleted"].ToString() == PrevodniTabulka.cDokumentDMS.Deleted.Zniceny);
+        avChbZniceno.Checked = (dr["deleted"].ToString() == CYVETOFramework.PrevodniTabulka.cDokumentDMS.Deleted.Zniceny);
       }
     }
 

@@ -64,8 +64,8 @@ namespace CYVETO.SpolCiselniky.VIS
 					{
 						// Two separate filters exclude cancelled and closed items; both are
 						// removed together when the flag is turned off.
-						SetPopupFilter("nestornovane", string.Format(" stav != '{0}' ", PrevodniTabulka.cVisBodySmluvnihoVztahu.Stav.Stornovano));
-						SetPopupFilter("neuzavrene", string.Format(" stav != '{0}' ", PrevodniTabulka.cVisBodySmluvnihoVztahu.Stav.Uzavreno));
+						SetPopupFilter("nestornovane", string.Format(" stav != '{0}' ", CYVETOFramework.PrevodniTabulka.cVisBodySmluvnihoVztahu.Stav.Stornovano));
+						SetPopupFilter("neuzavrene", string.Format(" stav != '{0}' ", CYVETOFramework.PrevodniTabulka.cVisBodySmluvnihoVztahu.Stav.Uzavreno));
 					}
 					else
 					{

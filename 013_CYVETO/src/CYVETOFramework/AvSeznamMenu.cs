@@ -156,6 +156,8 @@ namespace CYVETO.CYVETOFramework
                 RecordMenuFirst = 1024, Lokace_Radek = RecordMenuFirst, Lokace = RecordMenuFirst,
                 LocationsMax = 2048,
                 Standard = PopUp | ToolBar | Buttons | InMenu,
+                HLAVNI_SKUPINA_MENU = Standard | BASIC,
+                EDITACE_DODATECNA_SKUPINA_MENU = Standard | ADVANCE,
             }
 
             public event ClickDelegate OnItemClick;
@@ -167,6 +169,11 @@ namespace CYVETO.CYVETOFramework
                 this.Group = ItemLocation.Standard;
                 this.Visible = true;
                 this.Pravo = "";
+            }
+
+            public Item(string id, string label, string description)
+                : this(id, label, description, null)
+            {
             }
 
             public Item(string id, string label, string description, string icoFile)

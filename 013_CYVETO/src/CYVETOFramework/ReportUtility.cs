@@ -67,6 +67,22 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Nastavi zpracovani sestavy: vzdy lokalne; format podle souboru sablony (PathRpt): .rdlc je Rdlc,
+        /// .rpt je Crystal Reports, je-li jeho beh k dispozici; jinak ReportModelRdlc.
+        /// </summary>
+        public static void SetSideProcessingAndFormat(ref DefiniceSestavy definiceSestavy)
+        {
+            definiceSestavy.SideProcessing = SideProcessings.Local;
+            string pripona = definiceSestavy.PathRpt == null || definiceSestavy.PathRpt.IsNull ? "" : Path.GetExtension(definiceSestavy.PathRpt.ToString());
+            if (string.Equals(pripona, ".rdlc", StringComparison.OrdinalIgnoreCase))
+                definiceSestavy.ReportFormat = ReportFormats.Rdlc;
+            else if (string.Equals(pripona, ".rpt", StringComparison.OrdinalIgnoreCase) && IsCrystalReports())
+                definiceSestavy.ReportFormat = ReportFormats.CrystalReports;
+            else
+                definiceSestavy.ReportFormat = ReportFormats.ReportModelRdlc;
+        }
+
+        /// <summary>
         /// Overi beh Crystal Reports; kdyz chybi, hleda jeho instalaci (CrystalReports*.msi) ve slozce
         /// aplikace a spusti ji. Bez instalace vyhodi FileNotFoundException.
         /// </summary>

@@ -526,7 +526,7 @@ namespace CYVETO.CYVETOFramework
 
         /// <summary>
         /// Vrati objekt do stavu noveho objektu teze relace (bez ID, JeToNovyObjekt): pole dostanou
-        /// hodnoty nove vytvoreneho objektu; prihlasene udalosti zustavaji.
+        /// hodnoty nove vytvoreneho objektu; prihlasene udalosti a OdepreneCteni zustavaji.
         /// </summary>
         public virtual void Reset()
         {

@@ -155,6 +155,131 @@ namespace CYVETO.CYVETOFramework
             return Convert.ChangeType(hodnota, zaklad);
         }
 
+        /// <summary>
+        /// Zvetseni pisma formularu (client.config, misc zvetseniFontu); BezZvetseni, bezZvetseni a E100 jsou 100 %.
+        /// </summary>
+        public enum ZvetseniFontuEnum
+        {
+            BezZvetseni = 0,
+            bezZvetseni = BezZvetseni,
+            E100 = BezZvetseni,
+            Velky = 1,
+            VelkyXL = 2
+        }
+
+        /// <summary>
+        /// Zvetseni pisma tohoto pocitace: atribut zvetseniFontu elementu misc v client.config (nazev hodnoty
+        /// ZvetseniFontuEnum bez ohledu na velikost pismen); chybi-li nebo je neznamy, BezZvetseni.
+        /// </summary>
+        public static ZvetseniFontuEnum GetZvetseniFontu()
+        {
+            ZvetseniFontuEnum zvetseni;
+            string hodnota = CYVETO.Sys.AvTrace.GetMiscParam("zvetseniFontu");
+            if (hodnota != null && Enum.TryParse(hodnota, true, out zvetseni) && Enum.IsDefined(typeof(ZvetseniFontuEnum), zvetseni))
+                return zvetseni;
+            return ZvetseniFontuEnum.BezZvetseni;
+        }
+
+        /// <summary>
+        /// Perioda (ms) casovace klienta, ktery ozivuje relaci a vyvolava ClientRefreshEvent
+        /// (client.config, misc intervalProClientRefreshEvent); vychozi 60000.
+        /// </summary>
+        public static int IntervalProClientRefreshEvent
+        {
+            get { return miscCislo("intervalProClientRefreshEvent", 60000); }
+        }
+
+        /// <summary>
+        /// Nejkratsi odstup (s) dvou oziveni relace na serveru a prubezneho ulozeni nastaveni
+        /// (client.config, misc intervalProClientActiveUserRevivalSeconds); vychozi 300, tedy pod limitem
+        /// AvTrace.DeleteUserMinutes, po kterem server neozivenou relaci odhlasi.
+        /// </summary>
+        public static int IntervalProClientActiveUserRevivalSeconds
+        {
+            get { return miscCislo("intervalProClientActiveUserRevivalSeconds", 300); }
+        }
+
+        /// <summary>
+        /// Port aplikacniho serveru z adresy v client.config (WCF endpoint, remoting url); bez serveru "".
+        /// </summary>
+        public static string GetApplicationPort()
+        {
+            string adresa = CYVETO.Sys.AvTrace.AddressProxyHT;
+            int zacatek = adresa == null ? -1 : adresa.IndexOf("://");
+            if (zacatek < 0) return "";
+            int konecSchematu = adresa.LastIndexOf(' ', zacatek) + 1;
+            Uri uri;
+            if (!Uri.TryCreate(adresa.Substring(konecSchematu).Trim(), UriKind.Absolute, out uri)) return "";
+            return uri.Port < 0 ? "" : uri.Port.ToString();
+        }
+
+        /// <summary>
+        /// Upozorni uzivatele, ze relace pracuje v jinem ucetnim roce, nez je rok podle casu serveru.
+        /// </summary>
+        public static void ZobrazUpozorneniNaNeaktualniUcetniRok()
+        {
+            DBInt ucetniRok = Session.Current.UcetniRok;
+            if (Session.Current.ID.IsNull || ucetniRok.IsNull) return;
+            int aktualniRok = Enviroment.ServerInfo.Now.Year;
+            if (ucetniRok.ToInt32() != aktualniRok)
+                CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Pracujete v účetním roce " + ucetniRok.ToInt32() + ", aktuální rok je " + aktualniRok + ".",
+                    "Neaktuální účetní rok", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Warning);
+        }
+
+        /// <summary>
+        /// Castka slovy (pokladni doklad): cela cast cesky v jednom slove, napr. 1234,50 -> "tisícdvěstětřicetčtyři 50/100";
+        /// haleře jako zlomek jen kdyz nejsou nulove, zaporna castka s "minus ".
+        /// </summary>
+        public static string PrevedCisloNaString(decimal cislo)
+        {
+            decimal absolutni = Math.Abs(Math.Round(cislo, 2));
+            long cele = (long)Math.Truncate(absolutni);
+            int halere = (int)((absolutni - cele) * 100);
+            string text = cele == 0 ? "nula" : slovy(cele);
+            if (halere != 0) text += " " + halere.ToString("00") + "/100";
+            return (cislo < 0 ? "minus " : "") + text;
+        }
+
+        private static readonly string[] jednotky = { "", "jedna", "dva", "tři", "čtyři", "pět", "šest", "sedm", "osm", "devět", "deset",
+            "jedenáct", "dvanáct", "třináct", "čtrnáct", "patnáct", "šestnáct", "sedmnáct", "osmnáct", "devatenáct" };
+        private static readonly string[] desitky = { "", "", "dvacet", "třicet", "čtyřicet", "padesát", "šedesát", "sedmdesát", "osmdesát", "devadesát" };
+
+        private static string slovy(long cislo)
+        {
+            string text = "";
+            text += rad(cislo / 1000000000 % 1000, "miliarda", "miliardy", "miliard", true);
+            text += rad(cislo / 1000000 % 1000, "milion", "miliony", "milionů", false);
+            text += rad(cislo / 1000 % 1000, "tisíc", "tisíce", "tisíc", false);
+            return text + trojice((int)(cislo % 1000), false);
+        }
+
+        // Rad (tisice, miliony, miliardy): 1 ma vlastni tvar, 2-4 tvar pro 2-4, jinak tvar pro 5 a vic.
+        private static string rad(long pocet, string jeden, string dvaAzCtyri, string vice, bool zenskyRod)
+        {
+            if (pocet == 0) return "";
+            if (pocet == 1) return jeden;
+            return trojice((int)pocet, zenskyRod) + (pocet >= 2 && pocet <= 4 ? dvaAzCtyri : vice);
+        }
+
+        private static string trojice(int cislo, bool zenskyRod)
+        {
+            int sta = cislo / 100;
+            int zbytek = cislo % 100;
+            string text = sta == 0 ? "" : sta == 1 ? "sto" : sta == 2 ? "dvěstě" : jednotky[sta] + (sta <= 4 ? "sta" : "set");
+            if (zbytek < 20)
+                text += zenskyRod && zbytek == 2 ? "dvě" : jednotky[zbytek];
+            else
+                text += desitky[zbytek / 10] + jednotky[zbytek % 10];
+            return text;
+        }
+
+        private static int miscCislo(string nazev, int vychozi)
+        {
+            int hodnota;
+            string text = CYVETO.Sys.AvTrace.GetMiscParam(nazev);
+            return text != null && int.TryParse(text, out hodnota) && hodnota > 0 ? hodnota : vychozi;
+        }
+
         private static string vratVyrazIn(List<string> hodnoty, string sloupec)
         {
             StringBuilder seznam = new StringBuilder();

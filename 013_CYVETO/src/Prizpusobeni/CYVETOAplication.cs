@@ -14,20 +14,42 @@ namespace CYVETO.Prizpusobeni
             Wincontrols = 0,
             Web = 1,
             XBAP = 2,
-            WPF = 3
+            WPF = 3,
+            XAML = WPF,
+            plnaVelikostStromekHorniPanel = 4,
+            UniverzalniEnd = 5,
+            SSWWPF = WPF,
+            CYVETOWeb = Web,
+            Internet = 6,
+            Extenso = 7,
+            DC = 8,
+            NoveWPF = 9,
+            NoveWPFReadOnlyKlienti = 10
         }
 
         public enum CYVETOTypZobrazeni
         {
             Normal = 0,
-            FlatTabControl = 1
+            FlatTabControl = 1,
+            XPStyle = 2,
+            LanbeVan = 3,
+            Telerik = 4,
+            ComputerLab = 5,
+            CYVETOSlimDesign = 6,
+            ListView = 7,
+            XBAP = 8,
+            Dotyk = 9
         }
 
         public enum CYVETOVelikostIkonSpustenychAgendEnum
         {
             Velka = 0,
             Mala = 1,
-            MalaSpusteneAgendy = 2
+            MalaSpusteneAgendy = 2,
+            Velke = Velka,
+            Velike = Velka,
+            Male = Mala,
+            MaleSpusteneAgendy = MalaSpusteneAgendy
         }
 
         public enum ApplicationIdentifierEnum
@@ -101,7 +123,8 @@ namespace CYVETO.Prizpusobeni
             SPD = 66,
             SSWALL = 67,
             SSWDD = 68,
-            SSWE = 69
+            SSWE = 69,
+            PeltaVan = 70
         }
 
         private CYVETOTypRozhrani cyvetoRozhrani = CYVETOTypRozhrani.Wincontrols;

@@ -10,6 +10,7 @@ namespace CYVETO.Prizpusobeni
 	{
 		AbortRetryIgnore,
 		OK,
+		Ok = OK,
 		OKCancel,
 		RetryCancel,
 		YesNo,

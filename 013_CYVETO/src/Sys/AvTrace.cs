@@ -1032,6 +1032,12 @@ namespace CYVETO.Sys
                     uncAdresarKterySeNemaze = myxmlNode.Attributes["uncAdresarNemazat"].Value.Trim();
                 try { if (myxmlNode.Attributes["deleteUserMinutes"] != null) setMiscParam("deleteUserMinutes", Convert.ToInt32(myxmlNode.Attributes["deleteUserMinutes"].Value)); }
                 catch { }
+                try { if (myxmlNode.Attributes["intervalProClientRefreshEvent"] != null) setMiscParam("intervalProClientRefreshEvent", Convert.ToInt32(myxmlNode.Attributes["intervalProClientRefreshEvent"].Value)); }
+                catch { }
+                try { if (myxmlNode.Attributes["intervalProClientActiveUserRevivalSeconds"] != null) setMiscParam("intervalProClientActiveUserRevivalSeconds", Convert.ToInt32(myxmlNode.Attributes["intervalProClientActiveUserRevivalSeconds"].Value)); }
+                catch { }
+                if (myxmlNode.Attributes["zvetseniFontu"] != null)
+                    setMiscParam("zvetseniFontu", myxmlNode.Attributes["zvetseniFontu"].Value.Trim());
                 
                 try { if (myxmlNode.Attributes["logBigQueryLimit"] != null) setMiscParam("logBigQueryLimit", Convert.ToInt32(myxmlNode.Attributes["logBigQueryLimit"].Value)); }
                 catch { }

@@ -2,7 +2,6 @@ namespace CYVETO.WinControls.Agendy
 {
     using System;
     using System.Data;
-    using CYVETO.COCKPIT.Management;
     using CYVETO.CYVETOFramework;
     using CYVETO.WinControls.Interfaces;
     using CYVETO.WinControls.Prizpusobeni;

@@ -130,7 +130,7 @@ namespace CYVETO.WinControls.Basic
         /// Podminku predavat parametry (PridejAddParams) misto textu WHERE.
         /// </summary>
         [DefaultValue(false)]
-        public bool ModAddParams
+        public virtual bool ModAddParams
         {
             get { return modAddParams; }
             set { modAddParams = value; }

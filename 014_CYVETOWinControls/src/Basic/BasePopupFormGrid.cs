@@ -2,7 +2,6 @@ namespace CYVETO.WinControls.Basic
 {
 	using System;
 	using CYVETO.WinControls.Custom;
-	using CYVETO.WinControls.Obsah;
 	using CYVETO.WinControls.Filter;
 	using CYVETO.Sys;
 	using System.Collections;

@@ -3,7 +3,6 @@ namespace CYVETO.WinControls.Basic
 	using System;
 	using CYVETO.WinControls.Agendy;
 	using CYVETO.WinControls.Custom;
-	using CYVETO.WinControls.Obsah;
 	using CYVETO.WinControls.Filter;
 	using System.Windows.Forms;
 	using System.Data;

@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
 using CYVETO.CYVETOFramework;
-using CYVETOUtils2008;
 using CYVETO.WinControls.Prizpusobeni;
 
 namespace CYVETO.WinControls.BasicForms

@@ -97,6 +97,11 @@ namespace CYVETO.WinControls.BasicForms
 
         #endregion
 
+        /// <summary>
+        /// Jmeno (cislo) sestavy, pro kterou je formular otevren; nastavuje ho filtr sestavy (frmFilter).
+        /// </summary>
+        public string JmenoSestavy { get; set; }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

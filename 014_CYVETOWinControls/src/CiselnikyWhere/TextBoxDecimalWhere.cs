@@ -136,11 +136,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
 			}
 		}
 
-        [System.ComponentModel.DefaultValue(CYVETO.WinControls.Filter.FilterRezim.Uzivatelsky)] //PLVIP2681
+        [System.ComponentModel.DefaultValue(FilterRezim.Uzivatelsky)] //PLVIP2681
 		private  FilterRezim rezim=FilterRezim.Uzivatelsky;
 
 		//PLVIP2681
-		public CYVETO.WinControls.Filter.FilterRezim Rezim
+		public FilterRezim Rezim
 		{
 			get
 			{

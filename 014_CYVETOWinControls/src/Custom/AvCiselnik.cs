@@ -814,6 +814,31 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
+        /// Povinny ciselnik s jedinym radkem si ho vybere sam (DoplnHodnotuProPovinnePriJednomZaznamu).
+        /// </summary>
+        [DefaultValue(true)]
+        public bool DoplnovatHodnotuProPovinnePriJednomZaznamu { get; set; } = true;
+
+        /// <summary>
+        /// U povinneho ciselniku bez vybraneho klice, ktery po filtru nabizi jediny radek, vybere tento radek.
+        /// </summary>
+        public void DoplnHodnotuProPovinnePriJednomZaznamu()
+        {
+            if (!Povinne || !DoplnovatHodnotuProPovinnePriJednomZaznamu || key != null || keyField == null)
+                return;
+            DataView data = DataProCiselnik;
+            if (data != null && data.Count == 1)
+                Key = Convert.ToString(data[0][keyField]);
+        }
+
+        /// <summary>
+        /// Ve filtru s dvojici od-do je ciselnik polozkou "od" (jen ta se predvyplnuje); frmFilter
+        /// nastavuje druhemu z dvojice false.
+        /// </summary>
+        [DefaultValue(true)]
+        public bool VeFiltruJsemOd { get; set; } = true;
+
+        /// <summary>
         /// Ciselnik je polozkou filtru sestavy.
         /// </summary>
         [DefaultValue(false)]

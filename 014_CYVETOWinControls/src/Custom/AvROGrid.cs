@@ -1994,21 +1994,21 @@ namespace CYVETO.WinControls.Custom
                             // under a different column given in aggregateColumnsShowInColumn.
                             GridColumn agc = gridView.Columns[aggregateColumnsNames[i]];
                             GridColumn sagc = gridView.Columns[sname];
-                            sagc.SummaryItem.SummaryType = aggregateColumnsFunctions[i];
+                            sagc.SummaryItem.SummaryType = aggregateColumnsFunctions[i].NaSummaryItemType();
                             if (aggregateColumnsPopis != null && aggregateColumnsPopis[i] != null)
                                 sagc.SummaryItem.DisplayFormat = aggregateColumnsPopis[i] + AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]]);
                             else
-                                sagc.SummaryItem.DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]], aggregateColumnsFunctions[i]);
+                                sagc.SummaryItem.DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]], aggregateColumnsFunctions[i].NaSummaryItemType());
 
 
 
                             GridGroupSummaryItem ggsi = new GridGroupSummaryItem(sagc.SummaryItem.SummaryType, sagc.FieldName, agc,sagc.DisplayFormat.FormatString);
-                            gridView.GroupSummary.Add(aggregateColumnsFunctions[i], aggregateColumnsNames[i], (gridView.Columns[sname]));
+                            gridView.GroupSummary.Add(aggregateColumnsFunctions[i].NaSummaryItemType(), aggregateColumnsNames[i], (gridView.Columns[sname]));
                             
                             if (aggregateColumnsPopis != null && aggregateColumnsPopis[i] != null)
                                 gridView.GroupSummary[gridView.GroupSummary.Count - 1].DisplayFormat = aggregateColumnsPopis[i] + AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]]);
                             else
-                                gridView.GroupSummary[gridView.GroupSummary.Count - 1].DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]], aggregateColumnsFunctions[i]);
+                                gridView.GroupSummary[gridView.GroupSummary.Count - 1].DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]], aggregateColumnsFunctions[i].NaSummaryItemType());
 
                         }
                         catch (Exception err)

@@ -1506,8 +1506,8 @@ namespace CYVETO.WinControls.Custom
                             {
                                 GridColumn grc = gridView.Columns[aggregateColumnsNames[i]];
 
-                                grc.SummaryItem.SummaryType = aggregateColumnsFunctions[i];
-                                grc.SummaryItem.DisplayFormat = AvGrid.GetColumnFormatString(grc, aggregateColumnsFunctions[i]);
+                                grc.SummaryItem.SummaryType = aggregateColumnsFunctions[i].NaSummaryItemType();
+                                grc.SummaryItem.DisplayFormat = AvGrid.GetColumnFormatString(grc, aggregateColumnsFunctions[i].NaSummaryItemType());
                             }
                             catch (Exception exc)
                             {
@@ -1607,11 +1607,11 @@ namespace CYVETO.WinControls.Custom
             int gsc = gridView.GroupSummary.Count;
             for (int i = 0; i < aggregateColumnsNames.Length; i++)
             {
-                gridView.GroupSummary.Add(aggregateColumnsFunctions[i], aggregateColumnsNames[i], gridView.Columns[aggregateColumnsNames[i]]);
+                gridView.GroupSummary.Add(aggregateColumnsFunctions[i].NaSummaryItemType(), aggregateColumnsNames[i], gridView.Columns[aggregateColumnsNames[i]]);
                 // New group summaries are appended after the existing ones, so each is addressed
                 // at its index plus the count from before. Calling this twice adds the aggregates
                 // twice.
-                gridView.GroupSummary[i + gsc].DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]], aggregateColumnsFunctions[i]);
+                gridView.GroupSummary[i + gsc].DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[aggregateColumnsNames[i]], aggregateColumnsFunctions[i].NaSummaryItemType());
             }
         }
 
@@ -1626,8 +1626,8 @@ namespace CYVETO.WinControls.Custom
         public void RowSummary(SummaryType typ, string fieldName, string showInColumn, string format)
         {
             int gsc = gridView.GroupSummary.Count;
-            gridView.GroupSummary.Add(typ, fieldName, gridView.Columns[showInColumn]);
-            gridView.GroupSummary[gsc].DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[fieldName], typ);
+            gridView.GroupSummary.Add(typ.NaSummaryItemType(), fieldName, gridView.Columns[showInColumn]);
+            gridView.GroupSummary[gsc].DisplayFormat = AvGrid.GetColumnFormatString(gridView.Columns[fieldName], typ.NaSummaryItemType());
          
         }
 

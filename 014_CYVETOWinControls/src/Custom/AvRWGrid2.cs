@@ -11,7 +11,6 @@ using System.Linq;
 
 using System.Collections;
 
-using CYVETO.WinControls.Custom.TemporaryReadOnly;
 
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.CYVETOFramework;

@@ -7,7 +7,6 @@ using CYVETO.WinControls.Basic;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
 using Form = System.Windows.Forms.Form;
-using CYVETO.DataLayer.CYVETOObjects;
 using CYVETO.WinControls.Prizpusobeni;
 using Timer = System.Windows.Forms.Timer;
 using System.Threading;

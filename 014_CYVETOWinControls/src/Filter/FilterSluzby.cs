@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.DataGrid;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.ReportTemp;
 using CYVETO.CYVETOFramework;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using CYVETO.WinControls.CiselnikyWhere;
 using CYVETO.CYVETOFramework.TransparentProxy;
-using CYVETO.Framework;
 
 namespace CYVETO.WinControls.Filter
 {

@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Serialization;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.RD;
 using CYVETO.CYVETOFramework.RDReports;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.DMS;
@@ -122,6 +123,26 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void Casovac_SpusteniNaplanujeDalsiOdeslani()
+        {
+            DBGuid relace = prihlas();
+            cRDTimer casovac = new cRDTimer(relace);
+            casovac.Nazev = "Tydenni prehled";
+            casovac.TypCasovani = cRDTimer.TypCasovaniEnum.OpakovaneSpousteni_Tydny.ToString();
+            casovac.RozsahOpakovani = cRDTimer.RozsahOpakovaniEnum.Neomezene.ToString();
+            casovac.Tydne = (int)(cRDTimer.DnyEnum.Pondeli | cRDTimer.DnyEnum.Patek);
+            casovac.CasSpusteni = new DateTime(2000, 1, 1, 6, 0, 0);
+            string id = casovac.ClientSave();
+
+            casovac = (cRDTimer)new cRDTimer(relace).ClientLoad(id);
+            DateTime dalsi = cRDTimerSingl_Proxy.SpustCasovac(relace, casovac, "127.0.0.1", "cyveto");
+            Assert.True(dalsi > DateTime.Now && dalsi <= DateTime.Now.AddDays(7));
+            Assert.True(dalsi.DayOfWeek == DayOfWeek.Monday || dalsi.DayOfWeek == DayOfWeek.Friday);
+            cRDTimer ulozeny = (cRDTimer)new cRDTimer(relace).ClientLoad(id);
+            Assert.Equal(dalsi, ulozeny.NasledujiciOdeslani.ToDateTime());
+        }
+
+        [Fact]
         public void DokumentVSql_BezServeruELOSeUloziANacte()
         {
             DBGuid relace = prihlas();
@@ -147,6 +168,37 @@ namespace CYVETO.Tests.Moduly
             cDokumentDMS nacteny = (cDokumentDMS)new cDokumentDMS(relace).ClientLoad(dokument.ID);
             Assert.Equal("Odpojeny", nacteny.Deleted.ToString());
             Assert.Equal("Pripojeny", DMSUtilsSingle_Proxy.AttachDetachDMSDocument(nacteny));
+        }
+
+        [Fact]
+        public void DatovyZdroj_ExportVcetneZdrojovehoAImport()
+        {
+            DBGuid relace = prihlas();
+            cRDDatovyZdroj zaklad = new cRDDatovyZdroj(relace) { Nazev = "Uzivatele", InterniNazev = "cUzivatel", Zakladni = true, Dispozice = "S" };
+            cRDDatovyZdrojSloupec login = new cRDDatovyZdrojSloupec(relace) { NazevSql = "login", Nadpis = "Login" };
+            zaklad.Columns.Add(login);
+            ProcObjectBusiness proc = new ProcObjectBusiness();
+            proc.JoinedTables.Add(new JoinObjectBusiness { TableName = " cUzivatel ", TableAlias = "HL" });
+            Guid zakladId = new Guid(cRDDatovyZdrojSingl_Proxy.SaveDatovyZdrojSDiagramem(zaklad, "<diagram/>", proc));
+
+            // odvozeny zdroj pouziva sloupec zakladniho: ten zustava sloupcem zakladniho a vznikne puvod
+            cRDDatovyZdroj odvozeny = new cRDDatovyZdroj(relace) { Nazev = "Loginy", InterniNazev = "cUzivatel", Dispozice = "P" };
+            odvozeny.Columns.Add(login);
+            Guid odvozenyId = new Guid(cRDDatovyZdrojSingl_Proxy.SaveDatovyZdrojSDiagramem(odvozeny, "<diagram/>", new ProcObjectBusiness()));
+            Assert.Equal(zakladId, login.cRDDatovyZdrojId);
+            Assert.Contains(cRDDatovyZdrojSingl_Proxy.GetZdrojsWithIdBasedOnTable(relace, odvozenyId.ToString()), z => z.BasedOnTableName == "cuzivatel" && z.RDDatovyZdroj.ID == zakladId.ToString());
+            Assert.DoesNotContain(cRDDatovyZdrojSingl_Proxy.GetZdrojsWithIdBasedOnTable(relace, zakladId.ToString()), z => z.RDDatovyZdroj.ID == zakladId.ToString());
+
+            string export = cRDDatovyZdrojSingl_Proxy.ExportRDDatovyZdrojs(relace, new[] { odvozenyId });
+            new cRDDatovyZdroj(relace).ClientHardDelete(odvozenyId.ToString());
+            new cRDDatovyZdroj(relace).ClientHardDelete(zakladId.ToString());
+            RDProtocol protokol = cRDDatovyZdrojSingl_Proxy.ImportRDDatovyZdrojs(relace, export);
+            Assert.Equal(2, protokol.Radky.Count);
+
+            cRDDatovyZdroj nacteny = (cRDDatovyZdroj)new cRDDatovyZdroj(relace).ClientLoad(odvozenyId.ToString());
+            Assert.Equal("Loginy", nacteny.Caption);
+            Assert.Equal("login", nacteny.VratStrukturuSloupcu()[0].NazevSQL);
+            Assert.Single(cRDDatovyZdrojPuvod.LoadToList(relace, "cRDDatovyZdroj_id_vysledny = '" + odvozenyId + "' and cRDDatovyZdroj_id_zdrojovy = '" + zakladId + "'"));
         }
     }
 }

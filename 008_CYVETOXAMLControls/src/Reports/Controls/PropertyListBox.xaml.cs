@@ -64,6 +64,16 @@ namespace CYVETO.XAMLControls.Reports.Controls {
 
     [AttributeUsage(AttributeTargets.Property, Inherited = true, AllowMultiple = false)]
     public class ReadOnlyPropertyListBoxAttribute : Attribute {
+        public ReadOnlyPropertyListBoxAttribute() { }
+
+        /// <summary>
+        /// Vlastnost je jen pro cteni, dokud vlastnost s danym nazvem nema hodnotu true.
+        /// </summary>
+        public ReadOnlyPropertyListBoxAttribute(string supressConditionPropertyName) {
+            SupressConditionPropertyName = supressConditionPropertyName;
+        }
+
+        public string SupressConditionPropertyName { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Property, Inherited = true, AllowMultiple = false)]

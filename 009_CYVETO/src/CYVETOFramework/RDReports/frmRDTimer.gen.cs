@@ -117,11 +117,11 @@ namespace CYVETO.CYVETOFramework.RDReports {
                         // Checking rbMesicne just above creates usrControlTimerMesice, so it is
                         // set by the time this line runs.
                         usrControlTimerMesice.SetDenVMesici(BusObject.DenVMesici);
-                        selectedData = BusObject.Mesicne;
+                        selectedData = (int)BusObject.Mesicne;
                     }
                     else {
                         rbTydne.IsChecked = true;
-                        selectedData = BusObject.Tydne;
+                        selectedData = (int)BusObject.Tydne;
                     }
 
                     cRDTimer.RozsahOpakovaniEnum rozsahOpakovani = BusObject.GetRozsahOpakovani();

@@ -334,7 +334,7 @@ namespace CYVETO.LanbeVan.RegistrSmluv
                     }
 
                     // A record that does not exist yet always starts in the created state.
-                    this.txtStav.Kod = PrevodniTabulka.cSORegistrSmluv.Stav.Vytvoreny;
+                    this.txtStav.Kod = CYVETOFramework.PrevodniTabulka.cSORegistrSmluv.Stav.Vytvoreny;
 
 
                     // When the link column is the register itself, the document number is not

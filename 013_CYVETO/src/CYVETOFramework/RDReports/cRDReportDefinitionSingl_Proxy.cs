@@ -20,5 +20,27 @@ namespace CYVETO.CYVETOFramework.RDReports
             cRDReportDefinitionSingl singl = new cRDReportDefinitionSingl();
             return singl.UlozFormReport(reportDefinition, ulozit, smazat);
         }
+
+        public static string ExportReport(DBGuid sId, System.Guid[] ids)
+        {
+            if (CYVETO.Sys.AvTrace.OnlyOneProxy)
+            {
+                return ((string)(CallProcedure.Invoke(typeof(cRDReportDefinitionSingl), "ExportReport", new object[] {
+                    sId,
+                    ids})));
+            }
+            return new cRDReportDefinitionSingl().ExportReport(sId, ids);
+        }
+
+        public static CYVETO.CYVETOFramework.RD.RDProtocol ImportReport(DBGuid sId, string xml)
+        {
+            if (CYVETO.Sys.AvTrace.OnlyOneProxy)
+            {
+                return ((CYVETO.CYVETOFramework.RD.RDProtocol)(CallProcedure.Invoke(typeof(cRDReportDefinitionSingl), "ImportReport", new object[] {
+                    sId,
+                    xml})));
+            }
+            return new cRDReportDefinitionSingl().ImportReport(sId, xml);
+        }
     }
 }

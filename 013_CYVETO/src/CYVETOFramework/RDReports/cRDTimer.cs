@@ -239,7 +239,10 @@ namespace CYVETO.CYVETOFramework.RDReports
         public DBDateTime PevneDatum { get { return this.pevneDatum; } set { this.pevneDatum = value; } }
         public DBInt Tydne { get { return this.tydne; } set { this.tydne = value; } }
         public DBInt Mesicne { get { return this.mesicne; } set { this.mesicne = value; } }
-        public DBInt DenVMesici { get { return this.denVMesici; } set { this.denVMesici = value; } }
+        /// <summary>
+        /// Den v mesici mesicniho casovace (0, dokud neni zadan).
+        /// </summary>
+        public int DenVMesici { get { return this.denVMesici.IsNull ? 0 : this.denVMesici.ToInt32(); } set { this.denVMesici = value; } }
         public DBString RozsahOpakovani { get { return this.rozsahOpakovani; } set { this.rozsahOpakovani = value; } }
         public DBDateTime Zacatek { get { return this.zacatek; } set { this.zacatek = value; } }
         public DBInt KonecPocet { get { return this.konecPocet; } set { this.konecPocet = value; } }
@@ -253,7 +256,7 @@ namespace CYVETO.CYVETOFramework.RDReports
         /// <summary>
         /// Adresati e-mailu oddeleni strednikem.
         /// </summary>
-        public DBString RecipientsString { get { return this.adresati; } set { this.adresati = value; } }
+        public string RecipientsString { get { return this.adresati.IsNull ? "" : this.adresati.ToString(); } set { this.adresati = value; } }
         public DBString MailSubject { get { return this.mailSubject; } set { this.mailSubject = value; } }
         public DBString MailBody { get { return this.mailBody; } set { this.mailBody = value; } }
         public DBDateTime NasledujiciOdeslani { get { return this.nasledujiciOdeslani; } }

@@ -4,7 +4,6 @@ using System.Resources;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Custom;
 using CYVETO.Sys;
-using SWException;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -34,6 +33,14 @@ namespace CYVETO.CYVETOFramework
             System.Collections.Hashtable htOknaNaSchovani = CekaciOkno.HideAllWorkingWindow();
             CYVETOError.UserErrors(exCollection, session, loginName, Agenda);
             CekaciOkno.ShowAllWorkingWindow(htOknaNaSchovani);
+        }
+
+        /// <summary>
+        /// Kolekce chyb bez agendy.
+        /// </summary>
+        public static void UserErrors(ExceptionCollection exCollection, DBGuid session, DBString loginName)
+        {
+            UserErrors(exCollection, session, loginName, null);
         }
 
         /// <summary>

@@ -61,14 +61,19 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Ikona z prostredku sestavy (slozka.soubor), jinak ze souboru slozka\soubor u aplikace.
+        /// Ikona z prostredku sestavy (slozka.soubor), jinak ze souboru slozka\soubor u aplikace;
+        /// kdyz neni ani jedno, vychozi ikona chyby (ErrorProvider).
         /// </summary>
         public static Icon LoadIconFromResource(string slozka, string soubor)
         {
             Icon ico = NactiZProstredku(slozka + "." + soubor, 0);
             if (ico != null)
                 return ico;
-            return new Icon(Path.Combine(Path.Combine(Enviroment.GetAppPath(), slozka), soubor));
+            string cesta = Path.Combine(Path.Combine(Enviroment.GetAppPath(), slozka), soubor);
+            if (File.Exists(cesta))
+                return new Icon(cesta);
+            using (System.Windows.Forms.ErrorProvider ep = new System.Windows.Forms.ErrorProvider())
+                return (Icon)ep.Icon.Clone();
         }
 
         private static Icon NactiIkonu(string ikona, int velikost)

@@ -9,12 +9,14 @@ using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Custom;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
+using CYVETO.Sys.Framework;
 using SharedFramework = CYVETO.Sys.SharedFramework;
 using AvTrace = CYVETO.Sys.AvTrace;
 using CYVETO.CYVETOFramework.TransparentProxy;						  
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.Sys.XamlPrizpusobeni;
 using System.Windows.Forms.Integration;
+using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using System.Threading.Tasks;
 
 namespace CYVETO.Client
@@ -169,7 +171,7 @@ namespace CYVETO.Client
 
 				// AvInvoke marshals the write to the UI thread, since the method can also be
 				// called from background code.
-				Action act = () => mainStatusBar.Panels[panelUctOb].CastAs<StatusBarPanel>().Text = text;
+				Action act = () => pnlUcetniObdobi.Text = text;
 				AvInvoke(act);
 			}
 			catch (System.Threading.ThreadAbortException) { SharedFramework.ResetAbort(); }
@@ -206,7 +208,7 @@ namespace CYVETO.Client
 							Enviroment.ServerInfo.SesynchronizujCasSeServerem(dat.DataDateTime);
 						}
 
-						Action act1 = () => mainStatusBar.Panels[panelUctOb].CastAs<StatusBarPanel>().Text = text;
+						Action act1 = () => pnlUcetniObdobi.Text = text;
 						AvInvoke(act1);
 					}
 				}

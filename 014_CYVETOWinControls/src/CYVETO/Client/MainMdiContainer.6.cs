@@ -18,6 +18,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Basic;
 using CYVETO.Sys;
+using CYVETO.Sys.CykloInterfaces;
 using CYVETO.WinControls.Agendy;
 using DevExpress.XtraEditors;
 using CYVETO.WinControls.Interfaces;
@@ -32,6 +33,9 @@ namespace CYVETO.Client
 {	
 	public partial class MainMdiContainer : AvForm, IMainMdiContainer, IMainAppForm, IMemoryTestFormProAgendu, IFormProAgendu
 	{
+		private EventHandler iy;
+		private EventHandler iz;
+
 		public event EventHandler UserLogin
 		{
 			add { iy += value; }
@@ -200,7 +204,7 @@ namespace CYVETO.Client
 
 					// The text is built on this worker thread, and the status bar is only updated
 					// through AvInvoke so the controls are touched on their own thread.
-					a = sf;
+					a = () => { pnlUzivatel.Text = uzivatel; pnlVerze.Text = verzeProgramu; pnlDBInfo.Text = dbPripojeni; pnlZastup.Text = zastup; pnlLastBackupDate.Text = lastBackup; };
 
                     AvInvoke(a);
 				}

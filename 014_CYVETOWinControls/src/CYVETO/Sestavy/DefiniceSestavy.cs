@@ -60,5 +60,17 @@ namespace CYVETO.Sestavy
         public bool IsGrid { get; set; }
         public bool IsTree { get; set; }
         public bool UserRdlc { get; set; }
+
+        /// <summary>
+        /// Polozky filtru sestavy (z nich frmFilter sestavi sve prvky where).
+        /// </summary>
+        public SloupecekProSestavu[] SloupeckySestavy { get; set; }
+        public ReportUtility.ReportPaperOrientations ReportPaperOrientation { get; set; }
+        /// <summary>
+        /// Cim se sestava zpracuje (Crystal, RDLC ...); nastavuje ReportUtility.SetSideProcessingAndFormat.
+        /// </summary>
+        public ReportUtility.ReportFormats ReportFormat { get; set; }
+        public ReportUtility.ReportOutputs ReportOutput { get; set; }
+        public ReportUtility.SideProcessings SideProcessing { get; set; }
     }
 }

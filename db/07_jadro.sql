@@ -1,0 +1,46 @@
+-- Stand-in for SQL Server over PostgreSQL: framework core tables (organisation parameters, concurrent-edit guard).
+set search_path = dbo, public;
+
+-- parametry organizace (cParametr): id = organizace + modul + '_' + název, např. 'OORO_PKCDCR'
+create table cParametr (
+    id varchar(100) primary key,
+    hodnota varchar(4000),
+    popis varchar(400)
+);
+insert into cParametr (id, hodnota, popis) values
+    ('OORO_PKCDCR', 'false', 'Číselník rozpočtových záznamů nabízí i podřízená střediska'),
+    ('OOOF_UserDefinedReports', 'false', 'Uživatelské sestavy v menu tisku'),
+    ('OOGC_PouzivatWF', 'false', 'Používat workflow'),
+    ('OOSO_SchvalitObjednavku', 'false', 'Schvalovat objednávku'),
+    ('OOSO_SchvalitObjednavkuWF', 'false', 'Schvalovat objednávku přes workflow'),
+    ('OOSO_SchvalitZadankuWF', 'false', 'Schvalovat žádanku přes workflow');
+
+-- kontrola souběhu (cServerSoubehSingl_Proxy): kdo má otevřený který záznam, v jaké relaci a od kdy
+create table cServerSoubeh (
+    id uuid primary key,
+    idZaznamu varchar(400) not null,
+    login varchar(100),
+    relace uuid not null,
+    cas timestamp not null default localtimestamp
+);
+create index ix_cServerSoubeh_idZaznamu on cServerSoubeh (idZaznamu);
+
+-- dočasné hodnoty relace (cTempTabulka): vybrané klíče, na které se podmínky odkazují poddotazem
+create table cTemp (
+    SessionID uuid not null,
+    IDselected uuid,
+    IDselectedString varchar(256),
+    znacka varchar(100)
+);
+create index ix_cTemp_SessionID on cTemp (SessionID);
+
+-- smazání všech hodnot relace (cTempTabulka.ServerDelete)
+create function dsp_cTempSession_delete(sessionid uuid) returns void language sql as $$
+    delete from cTemp t where t.SessionID = dsp_cTempSession_delete.sessionid;
+$$;
+
+-- parametry spuštění (cParametrSpusteni): ID přijde v parametrech spuštění, určuje agendu k otevření
+create table cParametrSpusteni (
+    id uuid primary key,
+    AgendaGUID uuid
+);

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Xml.Serialization;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.CYVETOFramework.Security;
+using CYVETO.Prizpusobeni;
+using CYVETO.StandIn.PostgreSql;
+using CYVETO.Sys;
+using CYVETO.WinControls.Utils;
+using Xunit;
+
+namespace CYVETO.Tests.Framework
+{
+    /// <summary>
+    /// Sluzby jadra nad databazi, kterou spusti db/start.sh (port v CYVETO_PG_PORT): parametry organizace
+    /// (cParametr) a kontrola soubehu (cSoubeh, cServerSoubehSingl_Proxy).
+    /// </summary>
+    [Collection("EdsDb")]
+    public class CoreServicesTests
+    {
+        private class Formular : IKontrolaSoubehu
+        {
+            public string IDFormulareProSoubeh { get { return "frmTest"; } }
+            public string IDZaznamuProSoubeh { get; set; }
+            public string PosledniKontrolniSoucetSoubeh { get; set; }
+            public string UidProKontroluSoubehu { get; set; }
+        }
+
+        private class Odpoved : IMessageBox
+        {
+            public CYVETODialogResult Vysledek = CYVETODialogResult.No;
+            public List<string> Texty = new List<string>();
+
+            public CYVETODialogResult Show(string text, string caption, CYVETOMessageBoxButtons buttons, CYVETOMessageBoxIcon icon)
+            {
+                Texty.Add(text);
+                return Vysledek;
+            }
+
+            public CYVETODialogResult Show(string text, string caption, CYVETOMessageBoxButtons buttons) { return Show(text, caption, buttons, CYVETOMessageBoxIcon.None); }
+            public CYVETODialogResult Show(string text, string caption) { return Show(text, caption, CYVETOMessageBoxButtons.OK); }
+            public CYVETODialogResult Show(string text) { return Show(text, ""); }
+        }
+
+        private static CYVETODataProviderConnectionParams pripojeni()
+        {
+            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
+            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
+            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
+            p.Alias = "CYVETO";
+            p.DBServerName = "127.0.0.1," + port;
+            p.DBName = "cyveto";
+            p.UserName = "postgres";
+            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
+            p.UseForNonLoggedUsers = true;
+            return p;
+        }
+
+        /// <summary>
+        /// Zapise nastaveni pripojeni programu, prihlasi uzivatele admin, nastavi relaci klientovi a vrati ji.
+        /// </summary>
+        private static DBGuid prihlas()
+        {
+            string soubor = Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml");
+            using (FileStream fs = new FileStream(soubor, FileMode.Create, FileAccess.Write))
+            {
+                new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { pripojeni() });
+            }
+            CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
+            r.ObjectName = "cLogin";
+            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert;
+            r.SetParam("login", "admin");
+            r.SetParam("heslo", new Password("admin").Hash);
+            r.SetParam("trusted", false);
+            r.SetParam("dbName", "cyveto");
+            DataTable dt = new PgSqlDataProvider(pripojeni(), DBGuid.Null).GetData(r).ResultTable;
+            Session.Current.NastavSiNoveSessionID((Guid)dt.Rows[0]["id"], "CoreServicesTests", null);
+            return Session.Current.ID;
+        }
+
+        [Fact]
+        public void Parametr_IdJeOrganizaceModulPodtrzitkoNazev()
+        {
+            Assert.Equal("OORO_PKCDCR", cParametr.VratID("OO", "RO", "PKCDCR"));
+
+            DBGuid relace = prihlas();
+            Assert.Equal("false", cParametr.DejHodnotu("OO", "RO", "PKCDCR", relace));
+            Assert.Equal("", cParametr.DejHodnotu("OO", "RO", "Neexistuje", relace));
+
+            // cele ID bez organizace a modulu
+            cParametr podleId = (cParametr)new cParametr(relace).ClientLoad("OORO_PKCDCR");
+            Assert.Equal("false", podleId.Hodnota.ToString());
+
+            // nazev s organizaci a modulem, i po Reset
+            cParametr podleNazvu = new cParametr(relace);
+            podleNazvu.Modul = "SO";
+            podleNazvu.Organizace = "OO";
+            podleNazvu = (cParametr)podleNazvu.ClientLoad("SchvalitObjednavku");
+            Assert.Equal("OOSO_SchvalitObjednavku", podleNazvu.ID);
+            podleNazvu.Reset();
+            podleNazvu = (cParametr)podleNazvu.ClientLoad("SchvalitObjednavkuWF");
+            Assert.Equal("OOSO_SchvalitObjednavkuWF", podleNazvu.ID);
+
+            NeexistujiciParametrException chyba = Assert.Throws<NeexistujiciParametrException>(() => podleNazvu.ClientLoad("Neexistuje"));
+            Assert.Equal("OOSO_Neexistuje", chyba.NazevParametru);
+        }
+
+        [Fact]
+        public void Soubeh_ZaznamOtevrenyJinouRelaciSeHlasiDokudHoNeodebere()
+        {
+            Formular formular = new Formular { IDZaznamuProSoubeh = "frmTest" + Guid.NewGuid() };
+            Odpoved odpoved = new Odpoved();
+            CYVETOAplication.Instance.SetMessageBoxObject(odpoved);
+            try
+            {
+                // relace A je prihlasena a ma zaznam otevreny
+                DBGuid relaceA = prihlas();
+                cActiveUsersSingl_Proxy.NewUser(relaceA.ToString(), "admin", null, null, null, null, null, null, null, null);
+                string uid = cServerSoubehSingl_Proxy.PridejZaznam(formular.IDZaznamuProSoubeh, "admin");
+                cSoubeh.KontrolujSoubeh(formular);
+                Assert.Empty(odpoved.Texty);
+
+                // relace B dostane dotaz; "ne" formular nezobrazi, "ano" ho otevre
+                prihlas();
+                Assert.Throws<InvisibleException>(() => cSoubeh.KontrolujSoubeh(formular));
+                Assert.Contains("admin", odpoved.Texty[0]);
+                odpoved.Vysledek = CYVETODialogResult.Yes;
+                cSoubeh.KontrolujSoubeh(formular);
+                Assert.Equal(2, odpoved.Texty.Count);
+
+                // po zavreni formularu v relaci A se uz nepta
+                cServerSoubehSingl_Proxy.OdeberZaznam(uid);
+                cSoubeh.KontrolujSoubeh(formular);
+                Assert.Equal(2, odpoved.Texty.Count);
+            }
+            finally
+            {
+                CYVETOAplication.Instance.SetMessageBoxObject(null);
+            }
+        }
+    }
+}
