@@ -99,3 +99,26 @@ insert into cOkres (id, kod, nazev, platnostDo) values
     ('7c2e1d4f-0000-4000-8000-000000000301', 'CZ0100', 'Praha', null),
     ('7c2e1d4f-0000-4000-8000-000000000302', 'CZ0642', 'Brno-město', null),
     ('7c2e1d4f-0000-4000-8000-000000000303', 'CZ0711', 'Jeseník', '2020-12-31');
+
+-- hodnoty položek objektů (DropDownSeznam(objekt, polozka): dsp_cNazevZkratky_select; název kódu: fnc_nazevZkratky)
+create table cNazevZkratky (
+    objekt varchar not null,
+    polozka varchar not null,
+    kod varchar not null,
+    nazev varchar not null,
+    poradi int not null default 0,
+    primary key (objekt, polozka, kod)
+);
+insert into cNazevZkratky (objekt, polozka, kod, nazev, poradi) values
+    ('DropDown', 'SeznamAnoNe', 'A', 'Ano', 1),
+    ('DropDown', 'SeznamAnoNe', 'N', 'Ne', 2);
+create function fnc_nazevZkratky(objekt varchar, polozka varchar, kod varchar) returns varchar language sql stable as $$
+    select z.nazev from cNazevZkratky z
+    where z.objekt = fnc_nazevZkratky.objekt and z.polozka = fnc_nazevZkratky.polozka and z.kod = fnc_nazevZkratky.kod;
+$$;
+create function dsp_cNazevZkratky_select(sessionid uuid default null, objekt varchar default null, polozka varchar default null)
+    returns table (kod varchar, nazev varchar, poradi int) language sql stable as $$
+    select z.kod, z.nazev, z.poradi from cNazevZkratky z
+    where z.objekt = dsp_cNazevZkratky_select.objekt and z.polozka = dsp_cNazevZkratky_select.polozka
+    order by z.poradi, z.kod;
+$$;

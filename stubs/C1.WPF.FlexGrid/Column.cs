@@ -28,6 +28,8 @@ namespace C1.WPF.FlexGrid
         public Aggregate GroupAggregate { get; set; }
         public string Format { get; set; }
         public Binding Binding { get; set; }
+        public DataTemplate CellTemplate { get; set; }
+        public DataTemplate CellEditingTemplate { get; set; }
         public int Index { get { return Collection == null ? -1 : Collection.IndexOf(this); } }
         internal ColumnCollection Collection { get; set; }
     }

@@ -6,7 +6,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Verticalni;
 using CYVETO.WinControls.Prizpusobeni;
 
 namespace CYVETO.EDS.Base

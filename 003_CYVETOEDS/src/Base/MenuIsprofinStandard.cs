@@ -1,8 +1,6 @@
 using System;
-using CYVETO.WinControls.BasicFunckce;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Verticalni;
 using CYVETO.WinControls.Basic;
 using System.Windows.Forms;
 using System.Data;

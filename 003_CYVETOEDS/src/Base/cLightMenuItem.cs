@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Verticalni;
 
 namespace CYVETO.EDS.Base
 {

@@ -4,7 +4,6 @@ using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Basic;
 using System.Data;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.XAMLControls.Menu;
 using CYVETO.CYVETOFramework;
 using System.Drawing;
 

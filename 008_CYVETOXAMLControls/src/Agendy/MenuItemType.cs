@@ -29,5 +29,10 @@ namespace CYVETO.XAMLControls.Agendy
         DetailForm = viewDetails,
         librarysys = 6,
         NoObject = 7,
+        Delete = 8,
+        Print = 9,
+        PrintHistory = 10,
+        Refresh = 11,
+        RefreshCriteria = 12,
     }
 }

@@ -9,6 +9,11 @@ namespace CYVETO.XAMLControls.Utils
     public static class ThemeSettings
     {
         /// <summary>
+        /// Slozka slovniku tematu v sestave CYVETO (stranky XAML se prekladaji pod cestou sve slozky).
+        /// </summary>
+        private const string slozkaTemat = "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/";
+
+        /// <summary>
         /// Nahradi slovniky prostredku aplikace zakladnim slovnikem, slovnikem tematu (bez nazvu tema
         /// OldSchool) a doplnujicim slovnikem; tematicke styly pak hleda ThemeUtils.
         /// </summary>
@@ -20,9 +25,9 @@ namespace CYVETO.XAMLControls.Utils
                 nazevTematu = "OldSchool";
             ResourceDictionary prostredky = Application.Current.Resources;
             prostredky.MergedDictionaries.Clear();
-            prostredky.MergedDictionaries.Add(new ThemeItem("Base", "/CYVETO;component/Themes/Base.xaml").ResDictonary);
-            prostredky.MergedDictionaries.Add(new ThemeItem(nazevTematu, "/CYVETO;component/Themes/" + nazevTematu + ".xaml").ResDictonary);
-            prostredky.MergedDictionaries.Add(new ThemeItem("Additional", "/CYVETO;component/Themes/Additional.xaml").ResDictonary);
+            prostredky.MergedDictionaries.Add(new ThemeItem("Base", slozkaTemat + "Base.xaml").ResDictonary);
+            prostredky.MergedDictionaries.Add(new ThemeItem(nazevTematu, slozkaTemat + nazevTematu + ".xaml").ResDictonary);
+            prostredky.MergedDictionaries.Add(new ThemeItem("Additional", slozkaTemat + "Additional.xaml").ResDictonary);
         }
     }
 }

@@ -88,6 +88,16 @@ namespace CYVETO.CYVETOFramework
                 return p.Alias;
             }
 
+            public static string GetDefaultDbInfo(ref DBString dbServerName, ref DBString dbName)
+            {
+                string server = null;
+                string databaze = null;
+                string alias = GetDefaultDbInfo(ref server, ref databaze);
+                dbServerName = server;
+                dbName = databaze;
+                return alias;
+            }
+
             /// <summary>
             /// Server a databaze, ke kterym patri relace.
             /// </summary>
@@ -109,6 +119,11 @@ namespace CYVETO.CYVETOFramework
         public static string GetAppPath()
         {
             return SharedFramework.GetAppPath();
+        }
+
+        public static string GetAppPath(bool bezUprav)
+        {
+            return SharedFramework.GetAppPath(bezUprav);
         }
 
         /// <summary>

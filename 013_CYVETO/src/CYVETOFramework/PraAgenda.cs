@@ -426,6 +426,19 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Agenda bezi modalne ve vlastnim okne (frmOknoProAgendu).
+        /// </summary>
+        public bool JeSpustenaModalne { get; set; }
+
+        /// <summary>
+        /// Agenda uz byla pri zavreni uvolnena (OdstranSiObjekty).
+        /// </summary>
+        public bool IsDisposed
+        {
+            get { return this.odstranSiObjektyVolano; }
+        }
+
+        /// <summary>
         /// Uvolni vazby agendy: odregistruje se u nadrizene agendy a uvolni menu.
         /// </summary>
         public virtual void OdstranSiObjekty()

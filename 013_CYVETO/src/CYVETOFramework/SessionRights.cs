@@ -67,6 +67,18 @@ namespace CYVETO.CYVETOFramework
             return Pristup(pravo) >= Spusteni;
         }
 
+        /// <summary>
+        /// Jako IsAccessExecute; bez prava spusteni ukaze uzivateli hlaseni o odmitnutem pristupu.
+        /// </summary>
+        public bool IsAccessExecuteWithMessage(string pravo)
+        {
+            if (IsAccessExecute(pravo))
+                return true;
+            CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.", "Upozornění",
+                CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Exclamation);
+            return false;
+        }
+
         public bool IsAccessWrite(string pravo)
         {
             return Pristup(pravo) >= Zapis;

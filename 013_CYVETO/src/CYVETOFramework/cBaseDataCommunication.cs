@@ -47,6 +47,11 @@ namespace CYVETO.CYVETOFramework
             return VratTabulkuZSQL(id, sqlObjectName, sessionId, null, null, false);
         }
 
+        public static DataTable VratTabulkuZSQL(string id, string sqlObjectName, DBGuid sessionId, string where)
+        {
+            return VratTabulkuZSQL(id, sqlObjectName, sessionId, where, null, false);
+        }
+
         /// <summary>
         /// Prvni tabulka vysledku dsp_[sqlObjectName]_select (id: jeden zaznam; cekaciOkno: po dobu nacitani zobrazit cekaci okno).
         /// </summary>

@@ -49,6 +49,7 @@ namespace CYVETO.Prizpusobeni
             Velke = Velka,
             Velike = Velka,
             Male = Mala,
+            Mensi = Mala,
             MaleSpusteneAgendy = MalaSpusteneAgendy
         }
 

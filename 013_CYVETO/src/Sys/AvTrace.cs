@@ -98,6 +98,8 @@ namespace CYVETO.Sys
                 ,LowLevelSingle = 1
                 ,LowLevelInGroup = 2
                 ,Dokumentace = 3
+                ,Complex = 4
+                ,ComplexPostupne = 5
             }
             private DateTime casSpusteniApplikace = DateTime.MinValue;
             private TypAutomatuEnum typAutomatu = TypAutomatuEnum.Standard;

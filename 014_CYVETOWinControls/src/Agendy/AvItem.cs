@@ -859,7 +859,7 @@ namespace CYVETO.WinControls.Agendy
             // An empty right name skips the check; a null Pravo (set for Custom items) is not
             // equal to "" and is passed on to the rights lookup.
             if (Pravo == "") return;
-            if (!Rights.IsAccessExecuteWithMessage(Pravo))
+            if (!Session.Current.Rights.IsAccessExecuteWithMessage(Pravo))
                 e.Cancel = true;
         }
         #endregion AvItem_RightsCheck

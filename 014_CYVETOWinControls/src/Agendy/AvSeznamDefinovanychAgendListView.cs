@@ -12,7 +12,6 @@ using CYVETO.WinControls.Basic;
 using CYVETO.Prizpusobeni;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.ClientDB;
 using CYVETO.CYVETOFramework.Exceptions;
 
 using CYVETO.Sys;

@@ -823,7 +823,7 @@ namespace CYVETO.WinControls.Agendy
                         if (TreeView.GetDataTable().Rows.Count == 0) OnSynchronize(null, null);
 
                     }
-                    else TreeView.RefreshRow(uid, null);
+                    else TreeView.RefreshRow(uid, (DataRow)null);
                 }
                 catch (Exception)
                 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.TransparentProxy;
-using CYVETO.CYVETOFramework.SQLHelpers;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls;

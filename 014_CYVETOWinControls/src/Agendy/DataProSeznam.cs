@@ -31,6 +31,7 @@ namespace CYVETO.WinControls.Agendy
         public string SQLObjectName
         {
             get { return this.sqlObjectName; }
+            set { this.sqlObjectName = value; }
         }
 
         public DBGuid SessionId

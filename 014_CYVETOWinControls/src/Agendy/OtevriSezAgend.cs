@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYVETO.Message;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 
-using CYVETO.WinControls.Agendy.Interface;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Utils;
-using CYVETO.WinControls.Controls;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Controls.Interface;
 
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework.Security;

@@ -15,7 +15,7 @@ namespace CYVETO.WinControls.Basic
         /// <summary>
         /// Konstruktor ContextMenu
         /// </summary>
-        public AvContextMenu(AvMenuItem[] menuItems)
+        public AvContextMenu(params AvMenuItem[] menuItems)
             : this()
         {
             MenuItems.AddRange(menuItems);

@@ -13,7 +13,7 @@ namespace CYVETO.WinControls.Basic
     /// Zaklad slozenych prvku a formularu (AvFormBasedOnUserControl): UID, invoke z vlaken, evidence vlaken
     /// nacitajicich ciselniky, polozka filtru (PridejAddParams / VratVyrazWhere) a uvolneni objektu.
     /// </summary>
-    public class AvUserControl : UserControl, IUID, IOdstranSiObjekty
+    public class AvUserControl : UserControl, IUID, IOdstranSiObjekty, IAvUserControl
     {
         private string uid;
         protected bool odstranSiObjektyVolano = false;

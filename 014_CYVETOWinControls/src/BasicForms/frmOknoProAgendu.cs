@@ -12,6 +12,7 @@ using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Custom;
 using CYVETO.Sys.XamlPrizpusobeni;
+using CYVETO.Client;
 
 namespace CYVETO.WinControls.BasicForms
 {

@@ -13,18 +13,15 @@ namespace CYVETO.WinControls.Prizpusobeni
     /// vyber radku, souctove radky, nastaveni ukladane do XML a povoleni polozek menu.
     /// Identifikace, synchronizace a nacitani jsou z IDataGridProAgendu, ukladani bez UID z IOptionToXML.
     /// </summary>
-    public interface ISeznamSCudlySeVsemaVlastnostma : IDataGridProAgendu, IOptionToXML
+    public interface ISeznamSCudlySeVsemaVlastnostma : CYVETO.WinControls.Interfaces.ISeznamProMenu, IDataGridProAgendu, IOptionToXML
     {
         #region Data
-        IDataSource ObjektProLoad { get; set; }
-        DataTable GetDataTable();
         void SetDataTable(DataTable sourceTable);
         void SetDataTable(DataTable sourceTable, bool createColumns);
         void SetDataTable(DataView sourceView, bool createColumns);
         void Requery(int maxCount);
         void RequeryVeVlakne();
         bool UzProbehlRequery { get; }
-        void RefreshDataset();
         void RefreshDataset(bool vzdyBezVlakna);
         void DruhyRefreshKvuliSumamPodruhe();
         void BeginUpdate();
@@ -38,9 +35,6 @@ namespace CYVETO.WinControls.Prizpusobeni
         #endregion
 
         #region Radky a vyber
-        DataRow CurrentDataRow { get; }
-        int CurrentRowNumber { get; set; }
-        bool IsMultiSelect { get; set; }
         int SelectRows(string sColumn, string sValue);
         void SelectRows(string sColumn, string[] sValues);
         void SelectRows(int[] radky);

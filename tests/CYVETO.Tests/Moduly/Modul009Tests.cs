@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Serialization;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.Interfaces.Reports;
 using CYVETO.CYVETOFramework.RD;
 using CYVETO.CYVETOFramework.RDReports;
 using CYVETO.CYVETOFramework.Security;
@@ -76,6 +77,8 @@ namespace CYVETO.Tests.Moduly
     /// </summary>
     public class Modul009DatabazeTests
     {
+        private static bool nastaveniZapsano;
+
         private static DBGuid prihlas()
         {
             string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
@@ -87,9 +90,14 @@ namespace CYVETO.Tests.Moduly
             p.UserName = "postgres";
             p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
             p.UseForNonLoggedUsers = true;
-            using (FileStream fs = new FileStream(Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml"), FileMode.Create, FileAccess.Write))
+            // nastaveni se zapise jednou: kazdy zapis cte hlidac souboru nastaveni a dalsi zapis by se s nim potkal
+            if (!nastaveniZapsano)
             {
-                new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { p });
+                using (FileStream fs = new FileStream(Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml"), FileMode.Create, FileAccess.Write))
+                {
+                    new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { p });
+                }
+                nastaveniZapsano = true;
             }
             CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
             r.ObjectName = "cLogin";
@@ -199,6 +207,35 @@ namespace CYVETO.Tests.Moduly
             Assert.Equal("Loginy", nacteny.Caption);
             Assert.Equal("login", nacteny.VratStrukturuSloupcu()[0].NazevSQL);
             Assert.Single(cRDDatovyZdrojPuvod.LoadToList(relace, "cRDDatovyZdroj_id_vysledny = '" + odvozenyId + "' and cRDDatovyZdroj_id_zdrojovy = '" + zakladId + "'"));
+        }
+
+        [Fact]
+        public void DefiniceSestavy_SloupceASkupinyExportImport()
+        {
+            DBGuid relace = prihlas();
+            cRDReportDefinition sestava = new cRDReportDefinition(relace);
+            sestava.Jmeno = "Prehled";
+            sestava.Nadpis = "Prehled uzivatelu";
+            sestava.Dispozice = "S";
+            // sloupce navrhare: razeni sestupne a agregace pocet se ulozi jako 'D' a 'C'
+            ((IReportDesign)sestava).Columns = new List<IColumn> { new cRDColumnDefinition(relace) { SqlName = "login", Caption = "Login", SortDirection = SortDirectionEnum.DESC, Aggregate = AggregateEnum.Count } };
+            sestava.RDGroupDefinition.Add(new cRDGroupDefinition(relace) { SqlName = "jmeno" });
+            string id = sestava.ClientSave();
+
+            string export = cRDReportDefinitionSingl_Proxy.ExportReport(relace, new[] { new Guid(id) });
+            new cRDReportDefinition(relace).ClientHardDelete(id);
+            Assert.Single(cRDReportDefinitionSingl_Proxy.ImportReport(relace, export).Radky);
+
+            cRDReportDefinition nactena = (cRDReportDefinition)new cRDReportDefinition(relace).ClientLoad(id);
+            cRDColumnDefinition sloupec = Assert.Single(nactena.RDColumnDefinitions);
+            Assert.Equal("D", sloupec.Razeni.ToString());
+            Assert.Equal("C", sloupec.Agregace.ToString());
+            Assert.Equal("jmeno", Assert.Single(nactena.RDGroupDefinition).NazevDb.ToString());
+
+            // navrhar dostane ulozenou definici jako navrh se sloupci
+            ReportDesignData navrh = (ReportDesignData)cRDReportDefinitionSingl_Proxy.CopyReportDesign(nactena, new ReportDesignData());
+            Assert.Equal("Prehled uzivatelu", navrh.Nadpis);
+            Assert.Equal(SortDirectionEnum.DESC, Assert.Single(navrh.Columns).SortDirection);
         }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
+using CYVETO.CYVETOFramework.Interfaces.Reports;
 using CYVETO.CYVETOFramework.RD;
 
 namespace CYVETO.CYVETOFramework.RDReports
@@ -110,6 +111,37 @@ namespace CYVETO.CYVETOFramework.RDReports
                 throw;
             }
             return protokol;
+        }
+
+        /// <summary>
+        /// Prenese ulozenou definici (se sloupci, skupinami a zdrojem) do navrhu reportDesign;
+        /// navrh typu ReportDesignData dostane i vlastnika definice.
+        /// </summary>
+        [MethodSingl]
+        public IReportDesign CopyReportDesign(cRDReportDefinition reportDefinition, IReportDesign reportDesign)
+        {
+            reportDefinition.Copy(reportDesign);
+            ReportDesignData data = reportDesign as ReportDesignData;
+            if (data != null && !reportDefinition.CUzivatel_id_vlastnik.IsNull)
+                data.Owner = reportDefinition.CUzivatel_id_vlastnik.ToGuid();
+            return reportDesign;
+        }
+
+        /// <summary>
+        /// Naplni navrh z predane definice, jejiho zdroje, sloupcu a skupin (neulozenych).
+        /// </summary>
+        [MethodSingl]
+        public IReportDesign NactiReportDesignZDb(RDReportDefinitionDBObjects reportDefinition, IReportDesign reportDesign)
+        {
+            cRDReportDefinition definice = reportDefinition.RDReportDefinition;
+            if (reportDefinition.RDColumnDefinitions != null)
+                definice.RDColumnDefinitions = reportDefinition.RDColumnDefinitions;
+            if (reportDefinition.RDGroupDefinitions != null)
+                definice.RDGroupDefinition = reportDefinition.RDGroupDefinitions;
+            if (reportDefinition.RDDatovyZdroj != null)
+                definice.RDDatovyZdroj = reportDefinition.RDDatovyZdroj;
+            definice.Copy(reportDesign);
+            return reportDesign;
         }
     }
 }

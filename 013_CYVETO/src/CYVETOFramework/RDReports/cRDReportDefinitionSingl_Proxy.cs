@@ -42,5 +42,27 @@ namespace CYVETO.CYVETOFramework.RDReports
             }
             return new cRDReportDefinitionSingl().ImportReport(sId, xml);
         }
+
+        public static CYVETO.CYVETOFramework.Interfaces.Reports.IReportDesign CopyReportDesign(cRDReportDefinition reportDefinition, CYVETO.CYVETOFramework.Interfaces.Reports.IReportDesign reportDesign)
+        {
+            if (CYVETO.Sys.AvTrace.OnlyOneProxy)
+            {
+                return ((CYVETO.CYVETOFramework.Interfaces.Reports.IReportDesign)(CallProcedure.Invoke(typeof(cRDReportDefinitionSingl), "CopyReportDesign", new object[] {
+                    reportDefinition,
+                    reportDesign})));
+            }
+            return new cRDReportDefinitionSingl().CopyReportDesign(reportDefinition, reportDesign);
+        }
+
+        public static CYVETO.CYVETOFramework.Interfaces.Reports.IReportDesign NactiReportDesignZDb(RDReportDefinitionDBObjects reportDefinition, CYVETO.CYVETOFramework.Interfaces.Reports.IReportDesign reportDesign)
+        {
+            if (CYVETO.Sys.AvTrace.OnlyOneProxy)
+            {
+                return ((CYVETO.CYVETOFramework.Interfaces.Reports.IReportDesign)(CallProcedure.Invoke(typeof(cRDReportDefinitionSingl), "NactiReportDesignZDb", new object[] {
+                    reportDefinition,
+                    reportDesign})));
+            }
+            return new cRDReportDefinitionSingl().NactiReportDesignZDb(reportDefinition, reportDesign);
+        }
     }
 }

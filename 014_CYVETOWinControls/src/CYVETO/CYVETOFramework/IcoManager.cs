@@ -18,6 +18,14 @@ namespace CYVETO.CYVETOFramework
             Large32 = 32
         }
 
+        /// <summary>
+        /// Bitmapa z ikony v male velikosti (16 x 16, napr. pro polozky menu).
+        /// </summary>
+        public static Bitmap NavalBitmapuZIkony(string ikona)
+        {
+            return NavalBitmapuZIkony(ikona, IkonaSize.Small16);
+        }
+
         public static Bitmap NavalBitmapuZIkony(string ikona, IkonaSize velikost)
         {
             return NavalBitmapuZIkony(ikona, (int)velikost);
@@ -74,6 +82,27 @@ namespace CYVETO.CYVETOFramework
                 return new Icon(cesta);
             using (System.Windows.Forms.ErrorProvider ep = new System.Windows.Forms.ErrorProvider())
                 return (Icon)ep.Icon.Clone();
+        }
+
+        /// <summary>
+        /// Obrazek (bmp, jpg ...) z prostredku sestavy (slozka.soubor, podslozky souboru oddelene
+        /// teckou), jinak ze souboru slozka\soubor u aplikace; null, kdyz neni ani jedno.
+        /// </summary>
+        public static Bitmap LoadBitmapFromResource(string slozka, string soubor)
+        {
+            string jmeno = (slozka + "." + soubor).Replace('\\', '.').Replace('/', '.');
+            Assembly asm = typeof(IcoManager).Assembly;
+            foreach (string res in asm.GetManifestResourceNames())
+            {
+                if (res.EndsWith("." + jmeno, StringComparison.OrdinalIgnoreCase) || string.Equals(res, jmeno, StringComparison.OrdinalIgnoreCase))
+                {
+                    using (Stream s = asm.GetManifestResourceStream(res))
+                    using (Bitmap b = new Bitmap(s))
+                        return new Bitmap(b);
+                }
+            }
+            string cesta = Path.Combine(Path.Combine(Enviroment.GetAppPath(), slozka), soubor);
+            return File.Exists(cesta) ? new Bitmap(cesta) : null;
         }
 
         private static Icon NactiIkonu(string ikona, int velikost)

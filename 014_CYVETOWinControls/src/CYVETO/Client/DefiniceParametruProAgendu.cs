@@ -7,7 +7,7 @@ namespace CYVETO.Client
 	/// <summary>
 	/// Summary description for DefiniceParametruProAgendu.
 	/// </summary>
-	public class DefiniceParametruProAgendu
+	public partial class DefiniceParametruProAgendu
 	{
 		private CYVETO.CYVETOFramework.PraAgenda agenda;
 		/// <summary>

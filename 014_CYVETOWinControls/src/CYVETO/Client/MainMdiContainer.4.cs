@@ -18,6 +18,7 @@ using CYVETO.Sys.XamlPrizpusobeni;
 using System.Windows.Forms.Integration;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using System.Threading.Tasks;
+using Utils = CYVETO.WinControls.Utils;
 
 namespace CYVETO.Client
 {

@@ -17,6 +17,7 @@ using CYVETO.Rights;
 using CYVETO.Sys;
 
 using CYVETO.WinControls.Custom;
+using TransparentProxy = CYVETO.CYVETOFramework.TransparentProxy;
 
 namespace CYVETO.Client {
     public partial class MainMdiContainer : CYVETO.WinControls.Basic.AvForm, CYVETO.WinControls.Interfaces.IMainMdiContainer, CYVETO.Prizpusobeni.IMainAppForm, IMemoryTestFormProAgendu, IFormProAgendu {

@@ -28,6 +28,8 @@ using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
 using CYVETO.Rights;
 using CYVETO.WinControls;
+using Exceptions = CYVETO.CYVETOFramework.Exceptions;
+using Utils = CYVETO.WinControls.Utils;
 
 namespace CYVETO.Client
 {	

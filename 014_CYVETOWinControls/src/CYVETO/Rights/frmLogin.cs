@@ -19,6 +19,8 @@ using System.Data;
 using CYVETO.WinControls.Crypto.UI;
 using System.Security.Cryptography.X509Certificates;
 using CYVETO.Prizpusobeni;
+using Security = CYVETO.CYVETOFramework.Security;
+using Exceptions = CYVETO.CYVETOFramework.Exceptions;
 
 namespace CYVETO.Rights
 {

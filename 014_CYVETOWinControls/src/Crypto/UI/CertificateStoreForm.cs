@@ -808,7 +808,7 @@ namespace CYVETO.WinControls.Crypto.UI
             // open.
             if (forceCertificateSelection && this.SelectedCertificates.Length == 0)
             {
-                MessageBox.Show("Nebyl vybrán žádný certifikát!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show("Nebyl vybrán žádný certifikát!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
