@@ -48,8 +48,41 @@ create table cUzivatel (
     cZamestnanec_id uuid references cZamestnanec(id),
     cOrganizacniStruktura_id uuid references cOrganizacniStruktura(id),
     aktivni boolean not null default true,
-    povolitZmenuHesla boolean not null default true
+    povolitZmenuHesla boolean not null default true,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    generalMail boolean,
+    cStredisko_id uuid references cStredisko(id),
+    osobniCislo varchar(20)
 );
+
+-- role a skupiny uživatelů a jejich přiřazení uživatelům (cRoleUzivatel, cUzivatelSkupina)
+create table cRole (
+    id uuid primary key default gen_random_uuid(),
+    nazev varchar(200) not null
+);
+
+create table cRoleUzivatel (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid not null references cUzivatel(id),
+    cRole_id uuid not null references cRole(id)
+);
+
+create table cSkupinaUziv (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar(50) not null,
+    nazev varchar(200)
+);
+
+create table cUzivatelSkupina (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid not null references cUzivatel(id),
+    cSkupinaUziv_id uuid not null references cSkupinaUziv(id)
+);
+
+create view cUzivatelSkupinaStandard as
+    select us.id, us.cUzivatel_id, us.cSkupinaUziv_id, s.kod, s.nazev
+    from cUzivatelSkupina us join cSkupinaUziv s on s.id = us.cSkupinaUziv_id;
 
 -- přihlášení (relace): id je ID relace (Session.Current.ID); heslo se neukládá (sloupec je pro řádek objektu cLogin)
 create table cLogin (
@@ -187,9 +220,9 @@ insert into cUcetniRok (rok, platiOd, platiDo)
     select r, make_timestamp(r, 1, 1, 0, 0, 0), make_timestamp(r, 12, 31, 23, 59, 59) from generate_series(2020, 2035) r;
 insert into cZamestnanec (id, osobniCislo, jmeno, prijmeni, cStredisko_id)
     values ('5b3c2d7e-0000-4000-8000-000000000301', '1', 'Správce', 'Systému', '5b3c2d7e-0000-4000-8000-000000000101');
-insert into cUzivatel (id, login, heslo, cZamestnanec_id, cOrganizacniStruktura_id)
+insert into cUzivatel (id, login, heslo, cZamestnanec_id, cOrganizacniStruktura_id, osobniCislo)
     values ('5b3c2d7e-0000-4000-8000-000000000401', 'admin', encode(sha256(convert_to('admin', 'UTF8')), 'base64'),
-        '5b3c2d7e-0000-4000-8000-000000000301', '5b3c2d7e-0000-4000-8000-000000000201');
+        '5b3c2d7e-0000-4000-8000-000000000301', '5b3c2d7e-0000-4000-8000-000000000201', '1');
 insert into cUzivatelPravo (cUzivatel_id, pravo, pristup) values ('5b3c2d7e-0000-4000-8000-000000000401', '*', 3);
 
 -- oživení relace (cActiveUsersSingl_Proxy.UpdateUser): čas poslední aktivity, vrací čas serveru

@@ -533,9 +533,9 @@ namespace CYVETO.XAMLControls.Agendy
             Application.Current.Resources.Clear();
             Application.Current.Resources.MergedDictionaries.Clear();
             Xceed.Wpf.Themes.ThemeResourceDictionary vzhled = null;
-            var baseXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/Base.xaml").ResDictonary;
-            var BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedBlackPanels.xaml").ResDictonary;
-            var additionalXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/Additional.xaml").ResDictonary;
+            var baseXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/Base.xaml").ResDictonary;
+            var BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedBlackPanels.xaml").ResDictonary;
+            var additionalXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/Additional.xaml").ResDictonary;
 
             CYVETOMenuItem item = (CYVETOMenuItem)sender;
             foreach (var _item in ((CYVETOMenuItem)item.Parent).Items)
@@ -551,34 +551,34 @@ namespace CYVETO.XAMLControls.Agendy
                 case "OldSchool":
                     vzhled = null;
                     Application.Current.Resources.MergedDictionaries.Add(baseXAML);
-                    Application.Current.Resources.MergedDictionaries.Add(new Temata.ThemeItem("OldSchool", "/XAMLControls;component/Themes/OldSchool.xaml").ResDictonary);
+                    Application.Current.Resources.MergedDictionaries.Add(new Temata.ThemeItem("OldSchool", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/OldSchool.xaml").ResDictonary);
                     break;
                 case "GlassResourceDictionary":
                     vzhled = nastavGlassResourceDictionary();
-                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedOfficeSilver.xaml").ResDictonary;
+                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedOfficeSilver.xaml").ResDictonary;
                     break;
                 case "LiveExplorerResourceDictionary":
                     vzhled = nastavLiveExplorerResourceDictionary();
-                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedBlackPanels.xaml").ResDictonary;
+                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedBlackPanels.xaml").ResDictonary;
                     break;
                 case "MediaResourceDictionary":
                     vzhled = nastavMediaResourceDictionary();
                     break;
                 case "Office2007BlackResourceDictionary":
                     vzhled = nastavOffice2007BlackResourceDictionary();
-                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedBlackPanels.xaml").ResDictonary;
+                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedBlackPanels.xaml").ResDictonary;
                     break;
                 case "Office2007BlueResourceDictionary":
                     vzhled = nastavOffice2007BlueResourceDictionary();
-                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedOfficeSilver.xaml").ResDictonary;
+                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedOfficeSilver.xaml").ResDictonary;
                     break;
                 case "Office2007SilverResourceDictionary":
                     vzhled = nastavOffice2007SilverResourceDictionary();
-                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedOfficeSilver.xaml").ResDictonary;
+                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedOfficeSilver.xaml").ResDictonary;
                     break;
                 case "Windows7ResourceDictionary":
                     vzhled = nastavWindows7ResourceDictionary();
-                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/XAMLControls;component/Themes/XCeedOfficeSilver.xaml").ResDictonary;
+                    BlackPanelsXAML = new Temata.ThemeItem("Base", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/XCeedOfficeSilver.xaml").ResDictonary;
                     break;
             }
             if (vzhled != null)
@@ -785,17 +785,17 @@ namespace CYVETO.XAMLControls.Agendy
 
         private void radioClassic_Checked(object sender, RoutedEventArgs e)
         {
-            Application.Current.Resources = new Temata.ThemeItem("Normalní", "/XAMLControls;component/Themes/Classic.xaml").ResDictonary;
+            Application.Current.Resources = new Temata.ThemeItem("Normalní", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/Classic.xaml").ResDictonary;
         }
 
         private void radioExtreme_Checked(object sender, RoutedEventArgs e)
         {
-            Application.Current.Resources = new Temata.ThemeItem("Extremní", "/XAMLControls;component/Themes/Extreme.xaml").ResDictonary;
+            Application.Current.Resources = new Temata.ThemeItem("Extremní", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/Extreme.xaml").ResDictonary;
         }
 
         private void radioExpressionDark_Checked(object sender, RoutedEventArgs e)
         {
-            Application.Current.Resources = new Temata.ThemeItem("MS ExpressionDark", "/XAMLControls;component/Themes/ExpressionDark.xaml").ResDictonary;
+            Application.Current.Resources = new Temata.ThemeItem("MS ExpressionDark", "/CYVETO;component/008_CYVETOXAMLControls/src/Themes/ExpressionDark.xaml").ResDictonary;
         }
 
         #endregion

@@ -9,7 +9,7 @@ namespace CYVETO.DMS
     {
         DBGuid CDokumentDMS_ID { get; set; }
         string ID { get; }
-        object ClientLoad(string id);
+        SmallBaseObject ClientLoad(string id);
         string ClientSave();
     }
 }

@@ -107,6 +107,15 @@ namespace CYVETO.CYVETOFramework
                 dbServerName = p.DBServerName;
                 dbName = p.DBName;
             }
+
+            public static void GetUserDbInfo(DBGuid sessionId, ref DBString dbServerName, ref DBString dbName)
+            {
+                string server = null;
+                string databaze = null;
+                GetUserDbInfo(sessionId, ref server, ref databaze);
+                dbServerName = server;
+                dbName = databaze;
+            }
         }
 
         private static VisualStyleEnum visualStyleClient = VisualStyleEnum.Default;

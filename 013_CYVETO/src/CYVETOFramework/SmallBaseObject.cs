@@ -436,9 +436,9 @@ namespace CYVETO.CYVETOFramework
         #region klientske volani
 
         /// <summary>
-        /// Nacte zaznam id a vrati nacteny objekt (volajici si jej pretypuje).
+        /// Nacte zaznam id a vrati nacteny objekt.
         /// </summary>
-        public virtual object ClientLoad(string id)
+        public virtual SmallBaseObject ClientLoad(string id)
         {
             this.ServerLoad(id);
             return this;
@@ -471,6 +471,41 @@ namespace CYVETO.CYVETOFramework
         public virtual void ClientHardDelete(string id)
         {
             this.vTransakci(() => this.ServerHardDelete(id));
+        }
+
+        /// <summary>
+        /// Ulozi zmenene radky tabulky (editovatelny grid) v jedne transakci: pridane dsp_X_insert, zmenene
+        /// dsp_X_update, smazane ServerDelete; sloupce ReadOnly a id se neposilaji. Pak zmeny tabulky prijme.
+        /// </summary>
+        public virtual void ClientUlozDataZTabulky(DataTable tabulka)
+        {
+            this.vTransakci(() =>
+            {
+                foreach (DataRow radek in tabulka.Rows)
+                {
+                    if (radek.RowState == DataRowState.Deleted)
+                    {
+                        this.ServerDelete(radek["id", DataRowVersion.Original].ToString());
+                        continue;
+                    }
+                    if (radek.RowState != DataRowState.Added && radek.RowState != DataRowState.Modified)
+                        continue;
+                    bool novy = radek.RowState == DataRowState.Added;
+                    if (novy && (!tabulka.Columns.Contains("id") || radek["id"] == DBNull.Value))
+                        radek["id"] = System.Guid.NewGuid().ToString();
+                    CYVETODataProviderParameters parms = new CYVETODataProviderParameters();
+                    foreach (DataColumn sloupec in tabulka.Columns)
+                    {
+                        if (!sloupec.ReadOnly && !string.Equals(sloupec.ColumnName, "id", StringComparison.OrdinalIgnoreCase))
+                            parms[sloupec.ColumnName] = radek[sloupec];
+                    }
+                    parms.ObjektProSQL = this;
+                    this.PredUlozenimRadku(radek, novy);
+                    this.provedZapis(novy ? CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert : CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Update, radek["id"].ToString(), parms);
+                    this.PoUlozeniRadku(radek, novy);
+                }
+            });
+            tabulka.AcceptChanges();
         }
 
         private void vTransakci(Action akce)

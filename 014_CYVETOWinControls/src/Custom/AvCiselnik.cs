@@ -661,6 +661,14 @@ namespace CYVETO.WinControls.Custom
             }
         }
 
+        /// <summary>
+        /// Text, ktery ciselnik zobrazi pro radek (jeho DisplayField); grid jim zobrazuje klice bunek.
+        /// </summary>
+        public virtual string GetValueToDisplay(DataRow radek)
+        {
+            return hodnota(radek, displayField);
+        }
+
         private static string hodnota(DataRow radek, string sloupec)
         {
             if (radek == null || string.IsNullOrEmpty(sloupec) || !radek.Table.Columns.Contains(sloupec))

@@ -31,7 +31,7 @@ using CYVETO.WinControls.Utils;
 namespace CYVETO.WinControls.Custom
 {
     [DefaultEvent("RowChange")]
-    public class AvRWGrid : System.Windows.Forms.UserControl, CYVETO.CYVETOFramework.IKontrolaPameti, IDisposable, CYVETO.CYVETOFramework.IOdstranSiObjekty
+    public partial class AvRWGrid : System.Windows.Forms.UserControl, CYVETO.CYVETOFramework.IKontrolaPameti, IDisposable, CYVETO.CYVETOFramework.IOdstranSiObjekty
     {
         /// --------------------------INIT OBJECTS-------------------------------------- //
         private DevExpress.XtraEditors.Repository.PersistentRepository persistentRepository1;

@@ -76,7 +76,7 @@ namespace CYVETO.XAMLControls.Reports.Controls {
         public string SupressConditionPropertyName { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Property, Inherited = true, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
     public class CaptionPropertyListBoxAttribute : Attribute {
         string caption;
         public CaptionPropertyListBoxAttribute(string caption) {
