@@ -93,7 +93,7 @@ namespace CYVETO.WinControls.Basic
             catch (Exception ex)
             {
                 if (ex.InnerException != null && !(ex.InnerException is ArgumentException))
-                    CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
+                    CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
             }
             return obj;
         }

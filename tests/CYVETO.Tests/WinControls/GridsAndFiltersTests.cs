@@ -1,0 +1,155 @@
+using System.Data;
+using CYVETO.CYVETOFramework;
+using CYVETO.Sestavy;
+using CYVETO.WinControls.Ciselniky;
+using CYVETO.WinControls.CiselnikyWhere;
+using CYVETO.WinControls.Custom;
+using Xunit;
+
+namespace CYVETO.Tests.WinControls
+{
+    /// <summary>
+    /// Pravidla filtru a sestav z 014: textovy prvek filtru a jeho podminka, povinny ciselnik s jedinym
+    /// radkem, prvek filtru podle definice sestavy a volba zpracovani sestavy podle souboru sablony.
+    /// </summary>
+    public class GridsAndFiltersTests
+    {
+        private static DataTable kodyRadku(int pocet)
+        {
+            DataTable t = new DataTable("cCiselnikKodRadkuISP");
+            t.Columns.Add("id", typeof(string));
+            t.Columns.Add("kod_ra", typeof(string));
+            t.Columns.Add("popis", typeof(string));
+            t.Columns.Add("charakter", typeof(string));
+            for (int i = 1; i <= pocet; i++)
+                t.Rows.Add(i.ToString(), "R0" + i, "Radek " + i, "A");
+            return t;
+        }
+
+        [Fact]
+        public void TextovyPrvekFiltru_SestaviPodminkuARozeberJiZpet()
+        {
+            TextBoxWhere t = new TextBoxWhere();
+            t.UID = "nazev";
+            Assert.Null(t.VratVyrazWhere(false)); // bez hodnoty neni podminka
+
+            t.NastavHodnoty("O'Neil", null);
+            Assert.Equal("nazev = 'O''Neil'", t.VratVyrazWhere(false));
+
+            t.NastavOperatory("like", "like", null);
+            Assert.Equal("nazev like '%O''Neil%'", t.VratVyrazWhere(false));
+
+            TextBoxWhere zpet = new TextBoxWhere();
+            zpet.UID = "nazev";
+            zpet.RozeberVyraz("nazev >= 'A' AND nazev <= 'K'");
+            Assert.Equal("nazev >= 'A' AND nazev <= 'K'", zpet.VratVyrazWhere(false));
+        }
+
+        [Fact]
+        public void PovinnyCiselnik_SJedinymRadkem_SiHoVybere()
+        {
+            CiselnikKodRadkuISP jeden = new CiselnikKodRadkuISP();
+            jeden.LoadSeznam(kodyRadku(1));
+            jeden.DoplnHodnotuProPovinnePriJednomZaznamu();
+            Assert.Null(jeden.Key); // nepovinny zustava prazdny
+
+            jeden.Povinne = true;
+            jeden.DoplnHodnotuProPovinnePriJednomZaznamu();
+            Assert.Equal("1", jeden.Key);
+
+            CiselnikKodRadkuISP dva = new CiselnikKodRadkuISP();
+            dva.LoadSeznam(kodyRadku(2));
+            dva.Povinne = true;
+            dva.DoplnHodnotuProPovinnePriJednomZaznamu();
+            Assert.Null(dva.Key);
+        }
+
+        [Fact]
+        public void Ciselnik_ProRadekGriduZobrazuje_SvujKod()
+        {
+            DataTable t = kodyRadku(2);
+            CiselnikKodRadkuISP c = new CiselnikKodRadkuISP();
+            c.LoadSeznam(t);
+            Assert.Equal("R02", c.GetValueToDisplay(t.Rows[1]));
+        }
+
+        [Fact]
+        public void SloupecekSestavy_VytvoriCiselnikSDefiniciSestavy()
+        {
+            DefiniceSestavy definice = new DefiniceSestavy(System.Guid.NewGuid());
+            SloupecekProSestavu textovy = new SloupecekProSestavu { JmenoVDatabazi = "popis" };
+            Assert.Null(textovy.VratTriduZDefinice(definice));
+
+            SloupecekProSestavu ciselnik = new SloupecekProSestavu { JmenoVDatabazi = "kod_ra", ClassName = typeof(CiselnikKodRadkuISP).FullName };
+            object prvek = ciselnik.VratTriduZDefinice(definice);
+            Assert.IsType<CiselnikKodRadkuISP>(prvek);
+            Assert.Same(definice, ((CiselnikKodRadkuISP)prvek).DefiniceSestavy);
+        }
+
+        [Fact]
+        public void ZpracovaniSestavy_PodleSouboruSablony()
+        {
+            DefiniceSestavy definice = new DefiniceSestavy(System.Guid.NewGuid());
+            definice.SideProcessing = ReportUtility.SideProcessings.FormClientAgenda;
+
+            definice.PathRpt = "Seznam.RDLC";
+            ReportUtility.SetSideProcessingAndFormat(ref definice);
+            Assert.Equal(ReportUtility.SideProcessings.Local, definice.SideProcessing);
+            Assert.Equal(ReportUtility.ReportFormats.Rdlc, definice.ReportFormat);
+
+            // beh Crystal Reports (stand-in) je u programu
+            definice.PathRpt = "General.rpt";
+            ReportUtility.SetSideProcessingAndFormat(ref definice);
+            Assert.Equal(ReportUtility.ReportFormats.CrystalReports, definice.ReportFormat);
+
+            definice.PathRpt = "Model.xml";
+            ReportUtility.SetSideProcessingAndFormat(ref definice);
+            Assert.Equal(ReportUtility.ReportFormats.ReportModelRdlc, definice.ReportFormat);
+        }
+    }
+
+    /// <summary>
+    /// Vycet hodnot polozky objektu (DropDownSeznam(objekt, polozka)) z ciselniku cNazevZkratky a ulozeni
+    /// tabulky editovatelneho gridu (ClientUlozDataZTabulky) v databazi, kterou spusti db/start.sh (port v CYVETO_PG_PORT).
+    /// </summary>
+    [Collection("EdsDb")]
+    public class DropDownSeznamDatabaseTests
+    {
+        [Fact]
+        public void DropDownSeznam_NacteHodnotyPolozkyVPoradi()
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "DropDownSeznamDatabaseTests", null);
+            DropDownSeznam s = new DropDownSeznam("DropDown", "SeznamAnoNe");
+            Assert.Equal(new[] { "A", "N" }, System.Array.ConvertAll(s.Items, i => i.Kod));
+            Assert.Equal("Ano", s.Items[0].Popis);
+            Assert.Empty(new DropDownSeznam("DropDown", "NeznamaPolozka").Items);
+        }
+
+        [Fact]
+        public void UlozeniTabulkyGridu_VloziZmeniASmazeRadky()
+        {
+            DBGuid relace = CYVETO.Tests.Eds.EdsDb.Prihlas();
+            string kod = "G" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            DataTable t = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyStavRozOpatreni", relace, null, "HL.kod = 'ROZ'");
+            t.Rows[0]["nazev"] = "Rozpracované";
+            t.AcceptChanges();
+            DataRow novy = t.NewRow();
+            novy["kod"] = kod;
+            novy["nazev"] = "Z gridu";
+            t.Rows.Add(novy);
+
+            new CYVETO.EDS.Ciselniky.cKodyStavRozOpatreni(relace).ClientUlozDataZTabulky(t);
+            Assert.Equal(DataRowState.Unchanged, novy.RowState);
+            string id = novy["id"].ToString();
+            Assert.Equal("Z gridu", CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyStavRozOpatreni", relace, id).Rows[0]["nazev"]);
+
+            novy["nazev"] = "Zmeneno";
+            new CYVETO.EDS.Ciselniky.cKodyStavRozOpatreni(relace).ClientUlozDataZTabulky(t);
+            Assert.Equal("Zmeneno", CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyStavRozOpatreni", relace, id).Rows[0]["nazev"]);
+
+            novy.Delete();
+            new CYVETO.EDS.Ciselniky.cKodyStavRozOpatreni(relace).ClientUlozDataZTabulky(t);
+            Assert.Equal(0, CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyStavRozOpatreni", relace, id).Rows.Count);
+        }
+    }
+}
