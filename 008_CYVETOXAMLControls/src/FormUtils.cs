@@ -66,7 +66,7 @@ public class FormUtils
       }
     } catch (Exception e)
     {
-      CYVETOErrors.UserErrors(e, Session.Current.ID, Session.Current.LoginName);
+      CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(e, Session.Current.ID, Session.Current.LoginName);
     }
   }
 }

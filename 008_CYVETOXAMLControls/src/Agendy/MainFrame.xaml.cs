@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 using CYVETO.Client;
+using CYVETO.Core.UserVariables;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Interfaces;

@@ -3,6 +3,7 @@ using System.Windows;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Utils;
+using CYVETO.Servis;
 
 namespace CYVETO.XAMLControls.Custom
 {

@@ -10,7 +10,7 @@ namespace CYVETO.CYVETOFramework
     /// zobrazi v menu, toolbaru, kontextovem menu nebo tlacitkach. Klik shell preda zpet pres
     /// Click(id) a UIDToItem(id).ItemClick(id).
     /// </summary>
-    public class AvSeznamMenu : IAvSeznamMenu
+    public class AvSeznamMenu : IAvSeznamMenu, IDisposable
     {
         public delegate void ClickDelegate(string uid);
         public delegate void ZmenaEnableNaMenuDelegate(string agendaId, string uid, bool enable);
@@ -36,6 +36,14 @@ namespace CYVETO.CYVETOFramework
         }
 
         public PraAgenda Agenda { get; set; }
+
+        /// <summary>
+        /// ID menu = ID agendy, ke ktere menu patri.
+        /// </summary>
+        public string ID
+        {
+            get { return this.Agenda == null ? null : this.Agenda.ID; }
+        }
         public string Caption { get; set; }
         public bool PopiskyToolbarVzdy { get; set; }
 
@@ -47,7 +55,7 @@ namespace CYVETO.CYVETOFramework
         /// <summary>
         /// Nastavi polozky menu (null polozky se vynechaji) a priradi je tomuto menu.
         /// </summary>
-        public virtual void SetItems(Item[] items)
+        public virtual void SetItems(params Item[] items)
         {
             this.items = (items ?? new Item[0]).Where(i => i != null).ToArray();
             foreach (Item item in this.items)
@@ -89,11 +97,19 @@ namespace CYVETO.CYVETOFramework
         /// </summary>
         public void SetEnableOnMenuItem(string uid, bool enable)
         {
+            this.SetEnableOnMenuItem(this.ID, uid, enable);
+        }
+
+        /// <summary>
+        /// Povoli/zakaze polozku uid menu agendy agendaId a oznami to shellu.
+        /// </summary>
+        public void SetEnableOnMenuItem(string agendaId, string uid, bool enable)
+        {
             Item item = this.UIDToItem(uid, false);
             if (item != null)
                 item.Enabled = enable;
             if (this.SetEnableOnMenuItemEvent != null)
-                this.SetEnableOnMenuItemEvent(this.Agenda == null ? null : this.Agenda.ID, uid, enable);
+                this.SetEnableOnMenuItemEvent(agendaId, uid, enable);
         }
 
         /// <summary>
@@ -132,6 +148,14 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Uvolneni menu pri zavreni seznamu (viz OdstranSiObjekty).
+        /// </summary>
+        public void Dispose()
+        {
+            this.OdstranSiObjekty();
+        }
+
+        /// <summary>
         /// Polozka menu agendy.
         /// </summary>
         public class Item
@@ -145,7 +169,7 @@ namespace CYVETO.CYVETOFramework
                 None = 0,
                 PopUp = 1, Context = PopUp, contextMenu = PopUp, PopupMenu = PopUp,
                 ToolBar = 2, Toolbar = ToolBar, toolStrip = ToolBar, MenuBar = ToolBar,
-                Buttons = 4, buttonBar = Buttons, ButtonGroup = Buttons, SideButtons = Buttons,
+                Buttons = 4, buttonBar = Buttons, ButtonGroup = Buttons, ButtonGroup1 = Buttons, SideButtons = Buttons,
                 InMenu = 8, Menu = InMenu, Polozka = InMenu, HLAVNI = InMenu,
                 NewGroup = 16, addSeparator = NewGroup, Separator = NewGroup,
                 Bottom = 32, Dole = Bottom, SpodniCast = Bottom,
@@ -154,10 +178,12 @@ namespace CYVETO.CYVETOFramework
                 BASIC = 256, EDITACE = BASIC,
                 ADVANCE = 512,
                 RecordMenuFirst = 1024, Lokace_Radek = RecordMenuFirst, Lokace = RecordMenuFirst,
-                LocationsMax = 2048,
+                LocationsMax = 2048, LocationsMax_Naming = LocationsMax,
                 Standard = PopUp | ToolBar | Buttons | InMenu,
                 HLAVNI_SKUPINA_MENU = Standard | BASIC,
                 EDITACE_DODATECNA_SKUPINA_MENU = Standard | ADVANCE,
+                BASIC_RIB_MENU = HLAVNI_SKUPINA_MENU,
+                ADVANCE_RIB_MENU = EDITACE_DODATECNA_SKUPINA_MENU,
             }
 
             public event ClickDelegate OnItemClick;
@@ -198,6 +224,13 @@ namespace CYVETO.CYVETOFramework
             public bool Visible { get; set; }
             public Item NadrizeneMenu { get; set; }
             public AvSeznamMenu Menu { get; internal set; }
+            /// <summary>
+            /// Menu, ktere polozku vlastni (totez co Menu).
+            /// </summary>
+            public AvSeznamMenu Parent
+            {
+                get { return this.Menu; }
+            }
             /// <summary>
             /// Pravo (nazev prava), ktere uzivatel potrebuje ke spusteni polozky; prazdne = bez kontroly.
             /// </summary>

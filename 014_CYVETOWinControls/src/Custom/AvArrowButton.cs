@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
+using TransparentProxy = CYVETO.CYVETOFramework.TransparentProxy;
 
 namespace CYVETO.WinControls.Custom
 {
@@ -11,7 +12,7 @@ namespace CYVETO.WinControls.Custom
     /// Tlačítko se šipkou, která otevírá kontextové menu
     /// s dalšími akcemi tlačítka.
     /// </summary>
-    public class AvArrowButton : System.Windows.Forms.UserControl, IButtonPodForm
+    public class AvArrowButton : System.Windows.Forms.UserControl, IButtonPodForm, IButtonControl
     {
 
 

@@ -4,9 +4,6 @@ using CYVETO.WinControls.Agendy;
 
 namespace CYVETO.WinControls.Filter
 {
-    public delegate AvSeznamSCudlyProFilterObject VratSeznamSCudlyProPodseznam(AvSeznamSCudlyProFilterDefOnly p);
-    public delegate AvSeznamSCudlyProFilterObject VratSeznamSCudlyProPodseznamParamDelegate(AvSeznamSCudlyProFilterDefOnly p, object param);
-
     /// <summary>
     /// Definice pro tlacitko podseznamu 
     /// </summary>

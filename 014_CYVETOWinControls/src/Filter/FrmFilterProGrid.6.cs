@@ -14,7 +14,6 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.CYVETOKernelLibrary.Export;
 using CYVETO.Sys.Interfaces;
 using System.Runtime.CompilerServices;
 

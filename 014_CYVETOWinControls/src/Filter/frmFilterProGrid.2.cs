@@ -647,7 +647,7 @@ namespace CYVETO.WinControls.Filter
                         {
                             ((IEnumerable)oldVstupnik).DefiniceEnum.ProcName = ((ISeznamProMenu)seznamSCudly).ObjektProLoad.SQLObjectName;
                             // For this list the operator choice is hidden in the lookup input.
-                            if (seznamSCudly.GuidProText == "HL_REDITELSKA_HOTLINE") ((IEnumerable)oldVstupnik).ZobrazitOperatorVycet = false;
+                            if (seznamSCudly is ISeznamSCudlySeVsemaVlastnostmaWin && ((ISeznamSCudlySeVsemaVlastnostmaWin)seznamSCudly).GuidProText == "HL_REDITELSKA_HOTLINE") ((IEnumerable)oldVstupnik).ZobrazitOperatorVycet = false;
                         }
                         else
                         {

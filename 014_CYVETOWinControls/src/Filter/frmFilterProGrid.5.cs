@@ -4,7 +4,6 @@ using System.Data;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Utils;
 using System.Windows.Forms;
-using CYVETO.WinControls.BasicGrid;
 using System.Collections;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;

@@ -5,24 +5,13 @@ using System.Collections;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using CYVETO.Sys.Utility;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Acrobat;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.Globalization;
 using CYVETO.Sys.Interfaces;
-using CYVETO.Sys.Tools;
-using CYVETO.Sys.Structures.GetData;
-using CYVETO.Sys.SQL;
-using CYVETO.Sys.SQL.SQLStatements;
-using CYVETO.Sys.Locking.ObjectsInfo;
-using CYVETO.Sys.Utility.Interfaces;
 
 using CYVETO.WinControls;
-using CYVETO.WinControls.Other;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Basic.Interfaces;
 
 using CYVETO.CYVETOFramework.Interfaces;
 
@@ -542,7 +531,7 @@ namespace CYVETO.WinControls.Filter
         /// <returns></returns>
         public Control VratControlkuProFilter(int i, string primaryTableName)
         {
-            return vratControlProFilter(i, primaryTableName);
+            return (Control)vratControlProFilter(i, primaryTableName);
         }
     }
 }

@@ -35,5 +35,35 @@ namespace CYVETO.WinControls.Prizpusobeni
         /// <returns>Vyber</returns>
         AvSeznamSCudlyProFilterDefOnly[] GetSeznamyDefOnlyProVyber();
 
+        /// <summary>
+        /// Guid pro texty (popisky sloupcu) seznamu.
+        /// </summary>
+        string GuidProText { get; set; }
+
+        /// <summary>
+        /// Nazev parametru s id hlavicky, ktery se pro vyber z podseznamu odebira.
+        /// </summary>
+        string HlavickaIdParamertName { get; set; }
+
+        /// <summary>
+        /// Zda se pri nacitani zobrazuje cekaci okno.
+        /// </summary>
+        bool NahoditWorkingOkno { get; set; }
+
+        /// <summary>
+        /// Dodatecne podminky filtru (sloupce a typ prvku filtru).
+        /// </summary>
+        System.Collections.Generic.Dictionary<string[], System.Type> GetAdditionalFilterConditions();
+
+        /// <summary>
+        /// Typy prvku filtru podle sloupcu.
+        /// </summary>
+        System.Collections.Generic.Dictionary<string, System.Type> TypesForFilterTypeMapping { get; }
+
+        /// <summary>
+        /// Objekty pro prvky filtru podle sloupcu.
+        /// </summary>
+        System.Collections.Generic.Dictionary<string, object> ObjectsForFilterTypeMapping { get; }
+
     }
 }

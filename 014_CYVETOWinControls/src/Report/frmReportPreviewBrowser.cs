@@ -8,7 +8,6 @@ using CYVETO.Prizpusobeni;
 using CYVETO.Sestavy; 
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Dialogs;
 using CYVETO.WinControls.Basic;
 using CYVETO.LanbeVan.Servis;
 using System.IO;

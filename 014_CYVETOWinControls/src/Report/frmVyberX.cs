@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CYVETO.WinControls.BasicForms;
-using CYVETO.WinControls.Collections.Reflection;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.WinControls.Custom;
 

@@ -15,6 +15,7 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Utils;
+using CYVETO.Servis;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 using System.Data;

@@ -12,6 +12,7 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.TransparentProxy;
+using CYVETO.Core.UserVariables;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Prizpusobeni;

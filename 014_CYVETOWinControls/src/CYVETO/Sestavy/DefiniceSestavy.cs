@@ -65,7 +65,19 @@ namespace CYVETO.Sestavy
         /// Polozky filtru sestavy (z nich frmFilter sestavi sve prvky where).
         /// </summary>
         public SloupecekProSestavu[] SloupeckySestavy { get; set; }
+        /// <summary>
+        /// Sloupce, podle kterych lze sestavu tridit (frmSort).
+        /// </summary>
+        public SloupecekProSestavuSortovaci[] SloupeckySestavySortovaci { get; set; }
         public ReportUtility.ReportPaperOrientations ReportPaperOrientation { get; set; }
+        /// <summary>
+        /// Nastaveni obecne sestavy ze seznamu (Crystal).
+        /// </summary>
+        public GeneralReport GeneralReport { get; set; }
+        /// <summary>
+        /// Definice generovane RDLC sestavy.
+        /// </summary>
+        public GeneralReportRdlc GeneralReportRdlc { get; set; }
         /// <summary>
         /// Cim se sestava zpracuje (Crystal, RDLC ...); nastavuje ReportUtility.SetSideProcessingAndFormat.
         /// </summary>
