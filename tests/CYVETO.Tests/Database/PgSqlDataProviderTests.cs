@@ -22,20 +22,6 @@ namespace CYVETO.Tests.Database
         private const string Admin = "5b3c2d7e-0000-4000-8000-000000000401";
         private const string Cesko = "7c2e1d4f-0000-4000-8000-000000000001";
 
-        private static CYVETODataProviderConnectionParams pripojeni()
-        {
-            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
-            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
-            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
-            p.Alias = "CYVETO";
-            p.DBServerName = "127.0.0.1," + port;
-            p.DBName = "cyveto";
-            p.UserName = "postgres";
-            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
-            p.UseForNonLoggedUsers = true;
-            return p;
-        }
-
         private static CYVETODataProviderRequestParams pozadavek(string objekt, CYVETODataProviderRequestParams.CYVETOCommandTypeEnum typ, params object[] parametry)
         {
             CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
@@ -53,23 +39,15 @@ namespace CYVETO.Tests.Database
             return new Password(heslo).Hash;
         }
 
-        private static DBGuid prihlas()
-        {
-            PgSqlDataProvider p = new PgSqlDataProvider(pripojeni(), DBGuid.Null);
-            DataTable dt = p.GetData(pozadavek("cLogin", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert,
-                "login", "admin", "heslo", hash("admin"), "trusted", false, "dbName", "cyveto")).ResultTable;
-            return (Guid)dt.Rows[0]["id"];
-        }
-
         [Fact]
         public void Prihlaseni_OveriHesloAVratiUdajeRelace()
         {
-            PgSqlDataProvider p = new PgSqlDataProvider(pripojeni(), DBGuid.Null);
+            PgSqlDataProvider p = new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null);
             Exception chyba = Assert.ThrowsAny<Exception>(() => p.GetData(pozadavek("cLogin", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert,
                 "login", "admin", "heslo", hash("spatne"), "trusted", false)));
             Assert.Contains("User does not exists or invalid password", chyba.Message);
 
-            DBGuid relace = prihlas();
+            DBGuid relace = TestDatabase.Prihlas();
             DataRow info = p.GetData(pozadavek("cSessionInfo", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Select,
                 "sessionid", relace.ToGuid(), "proAktualniDatum", false)).ResultFirstRow;
             Assert.Equal(new Guid(Admin), info["cUzivatel_id"]);
@@ -79,7 +57,7 @@ namespace CYVETO.Tests.Database
         [Fact]
         public void Radek_SeUloziNacteAZmazePresProcedury()
         {
-            PgSqlDataProvider p = new PgSqlDataProvider(pripojeni(), prihlas());
+            PgSqlDataProvider p = new PgSqlDataProvider(TestDatabase.Pripojeni(), TestDatabase.Prihlas());
             string id = Guid.NewGuid().ToString();
             p.ExecuteNonQuery(pozadavek("_eAdresa", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert,
                 "sessionid", p.TransactionInfo.SessionId.ToGuid(), "id", id, "ulice", "Dlouhá", "obec", "Praha", "cStat_id", Cesko, "psc", DBNull.Value));
@@ -97,8 +75,8 @@ namespace CYVETO.Tests.Database
         [Fact]
         public void ObchodniObjekt_ClientSaveClientLoadClientHardDelete()
         {
-            zapisNastaveniPripojeni();
-            DBGuid relace = prihlas();
+            TestDatabase.ZapisNastaveni();
+            DBGuid relace = TestDatabase.Prihlas();
             string kod = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
             cKodyStavRozOpatreni stav = new cKodyStavRozOpatreni(relace);
             stav.Kod = kod;
@@ -117,8 +95,8 @@ namespace CYVETO.Tests.Database
         [Fact]
         public void Ciselnik_NacteRadkySPodminkouARazenim()
         {
-            zapisNastaveniPripojeni();
-            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cStat", prihlas(), null, "HL.[kod] in (N'CZ', 'SK')",
+            TestDatabase.ZapisNastaveni();
+            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cStat", TestDatabase.Prihlas(), null, "HL.[kod] in (N'CZ', 'SK')",
                 new CYVETODataCommunication.CYVETODataProviderParameters("orderby", " ORDER BY HL.kod "));
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal("CZ", dt.Rows[0]["kod"]);
@@ -128,8 +106,8 @@ namespace CYVETO.Tests.Database
         [Fact]
         public void Transakce_SeZChybouVratiCela()
         {
-            DBGuid relace = prihlas();
-            PgSqlDataProvider p = new PgSqlDataProvider(pripojeni(), relace);
+            DBGuid relace = TestDatabase.Prihlas();
+            PgSqlDataProvider p = new PgSqlDataProvider(TestDatabase.Pripojeni(), relace);
             string id = Guid.NewGuid().ToString();
             p.BeginTransaction(new CYVETODataProviderTranParams());
             p.BeginTransaction(new CYVETODataProviderTranParams());
@@ -141,7 +119,7 @@ namespace CYVETO.Tests.Database
             p.RollbackTransaction();
             Assert.Equal(0, p.TransactionInfo.TransactionCout);
 
-            PgSqlDataProvider jiny = new PgSqlDataProvider(pripojeni(), relace);
+            PgSqlDataProvider jiny = new PgSqlDataProvider(TestDatabase.Pripojeni(), relace);
             Assert.Equal(0, jiny.GetRowsCount(pozadavek("_eAdresa", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Select, "id", id)).RowCount);
         }
 
@@ -161,7 +139,7 @@ namespace CYVETO.Tests.Database
         [Fact]
         public void TSql_BezTabulkyBeziNaServeru()
         {
-            PgSqlDataProvider p = new PgSqlDataProvider(pripojeni(), DBGuid.Null);
+            PgSqlDataProvider p = new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null);
             DataRow r = p.GetData(pozadavek("cUzivatel", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Select,
                 "select", "select top 1 HL.login + '@' + isnull(HL.login, '') as jmeno, datediff(day, getdate(), dateadd(day, 3, getdate())) as dny, len(HL.[login]) as delka",
                 "where", "HL.aktivni = 1 and dbo.fnc_ValidOdDo(null, null, getdate()) = 1")).ResultFirstRow;
@@ -170,17 +148,5 @@ namespace CYVETO.Tests.Database
             Assert.Equal(5, r["delka"]);
         }
 
-        /// <summary>
-        /// Nastaveni pripojeni programu (CYVETODb.config.xml v adresari aplikace) pro cestu pres
-        /// CYVETODataCommunication a obchodni objekty.
-        /// </summary>
-        private static void zapisNastaveniPripojeni()
-        {
-            string soubor = Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml");
-            using (FileStream fs = new FileStream(soubor, FileMode.Create, FileAccess.Write))
-            {
-                new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { pripojeni() });
-            }
-        }
     }
 }

@@ -21,44 +21,13 @@ namespace CYVETO.Tests.Eds
     /// </summary>
     internal static class EdsDb
     {
-        private static readonly object zamek = new object();
-        private static bool nastavenoPripojeni;
-
-        private static CYVETODataProviderConnectionParams pripojeni()
-        {
-            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
-            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
-            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
-            p.Alias = "CYVETO";
-            p.DBServerName = "127.0.0.1," + port;
-            p.DBName = "cyveto";
-            p.UserName = "postgres";
-            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
-            p.UseForNonLoggedUsers = true;
-            return p;
-        }
-
         /// <summary>
         /// Zapise nastaveni pripojeni programu a prihlasi uzivatele admin; vrati relaci.
         /// </summary>
         public static DBGuid Prihlas()
         {
-            lock (zamek)
-            {
-                if (!nastavenoPripojeni)
-                {
-                    string soubor = Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml");
-                    using (FileStream fs = new FileStream(soubor, FileMode.Create, FileAccess.Write))
-                    {
-                        new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { pripojeni() });
-                    }
-                    nastavenoPripojeni = true;
-                }
-            }
-            PgSqlDataProvider p = new PgSqlDataProvider(pripojeni(), DBGuid.Null);
-            DataTable dt = p.GetData(pozadavek("cLogin", CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert,
-                "login", "admin", "heslo", new Password("admin").Hash, "trusted", false, "dbName", "cyveto")).ResultTable;
-            return (Guid)dt.Rows[0]["id"];
+            TestDatabase.ZapisNastaveni();
+            return TestDatabase.Prihlas();
         }
 
         /// <summary>
@@ -71,7 +40,7 @@ namespace CYVETO.Tests.Eds
             parametry[0] = "id";
             parametry[1] = id;
             Array.Copy(sloupce, 0, parametry, 2, sloupce.Length);
-            new PgSqlDataProvider(pripojeni(), relace).ExecuteNonQuery(pozadavek(objekt, CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert, parametry));
+            new PgSqlDataProvider(TestDatabase.Pripojeni(), relace).ExecuteNonQuery(pozadavek(objekt, CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert, parametry));
             return id;
         }
 

@@ -46,39 +46,13 @@ namespace CYVETO.Tests.Framework
             public CYVETODialogResult Show(string text) { return Show(text, ""); }
         }
 
-        private static CYVETODataProviderConnectionParams pripojeni()
-        {
-            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
-            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
-            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
-            p.Alias = "CYVETO";
-            p.DBServerName = "127.0.0.1," + port;
-            p.DBName = "cyveto";
-            p.UserName = "postgres";
-            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
-            p.UseForNonLoggedUsers = true;
-            return p;
-        }
-
         /// <summary>
         /// Zapise nastaveni pripojeni programu, prihlasi uzivatele admin, nastavi relaci klientovi a vrati ji.
         /// </summary>
         private static DBGuid prihlas()
         {
-            string soubor = Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml");
-            using (FileStream fs = new FileStream(soubor, FileMode.Create, FileAccess.Write))
-            {
-                new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { pripojeni() });
-            }
-            CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
-            r.ObjectName = "cLogin";
-            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert;
-            r.SetParam("login", "admin");
-            r.SetParam("heslo", new Password("admin").Hash);
-            r.SetParam("trusted", false);
-            r.SetParam("dbName", "cyveto");
-            DataTable dt = new PgSqlDataProvider(pripojeni(), DBGuid.Null).GetData(r).ResultTable;
-            Session.Current.NastavSiNoveSessionID((Guid)dt.Rows[0]["id"], "CoreServicesTests", null);
+            TestDatabase.ZapisNastaveni();
+            Session.Current.NastavSiNoveSessionID(TestDatabase.Prihlas(), "CoreServicesTests", null);
             return Session.Current.ID;
         }
 

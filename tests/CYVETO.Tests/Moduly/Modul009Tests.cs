@@ -77,36 +77,10 @@ namespace CYVETO.Tests.Moduly
     /// </summary>
     public class Modul009DatabazeTests
     {
-        private static bool nastaveniZapsano;
-
         private static DBGuid prihlas()
         {
-            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
-            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
-            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
-            p.Alias = "CYVETO";
-            p.DBServerName = "127.0.0.1," + port;
-            p.DBName = "cyveto";
-            p.UserName = "postgres";
-            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
-            p.UseForNonLoggedUsers = true;
-            // nastaveni se zapise jednou: kazdy zapis cte hlidac souboru nastaveni a dalsi zapis by se s nim potkal
-            if (!nastaveniZapsano)
-            {
-                using (FileStream fs = new FileStream(Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml"), FileMode.Create, FileAccess.Write))
-                {
-                    new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { p });
-                }
-                nastaveniZapsano = true;
-            }
-            CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
-            r.ObjectName = "cLogin";
-            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert;
-            r.SetParam("login", "admin");
-            r.SetParam("heslo", new Password("admin").Hash);
-            r.SetParam("trusted", false);
-            r.SetParam("dbName", "cyveto");
-            return (Guid)new PgSqlDataProvider(p, DBGuid.Null).GetData(r).ResultTable.Rows[0]["id"];
+            TestDatabase.ZapisNastaveni();
+            return TestDatabase.Prihlas();
         }
 
         [Fact]

@@ -19,15 +19,7 @@ namespace CYVETO.Tests.Start
 
         public LoginTests()
         {
-            string port = Environment.GetEnvironmentVariable("CYVETO_PG_PORT");
-            Assert.False(string.IsNullOrEmpty(port), "CYVETO_PG_PORT is not set: start the database with db/start.sh and export the port it prints.");
-            CYVETODataProviderConnectionParams p = new CYVETODataProviderConnectionParams();
-            p.Alias = "CYVETO";
-            p.DBServerName = "127.0.0.1," + port;
-            p.DBName = "cyveto";
-            p.UserName = "postgres";
-            p.CYVETODataProviderType = CYVETODataProviderConnectionParams.CYVETODataProviderTypeEnum.PostgreSQL;
-            p.UseForNonLoggedUsers = true;
+            CYVETODataProviderConnectionParams p = TestDatabase.Pripojeni();
             ServerSession.Pripojeni.Clear();
             ServerSession.Pripojeni.Add(p);
         }
