@@ -7,7 +7,6 @@ using CYVETO.EDS.Base;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Prizpusobeni.Dodatky;
 using System.Windows.Controls;
 using System.Xml.XPath;
 using CYVETO.Sys;

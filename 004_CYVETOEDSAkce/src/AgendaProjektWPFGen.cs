@@ -4,7 +4,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Prizpusobeni.Dodatky;
 using CYVETO.WinControls.Custom;
 using System.Windows.Threading;
 using System.Collections;

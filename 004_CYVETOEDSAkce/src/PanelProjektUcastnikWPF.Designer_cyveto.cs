@@ -14,7 +14,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.XAMLControls.Custom;
-using CYVETO.XAMLControls.CustomForms;
 using CYVETO.EDS.Akce;
 
 namespace CYVETO.EDS.Akce {

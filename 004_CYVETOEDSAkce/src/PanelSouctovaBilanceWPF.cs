@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls.Custom;
 using CYVETO.EDS.Base;
-using CYVETO.WinControls.Dialogs;
 using CYVETO.EDS.Base.DDDW;
 
 using CYVETO.SpolCiselniky.EDS;

@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Windows.Controls;
 
-using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls;
 using System.Windows;

@@ -16,7 +16,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.Prizpusobeni;
 using CYVETO.EDS.Base;
 using CYVETO.Sys;
-using CYVETO.WinControls.Grid.AvGrids;
 #endregion
 
 namespace CYVETO.EDS.Akce

@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows;
 using CYVETO.CYVETOFramework;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 using System.ServiceModel;
 
 namespace CYVETO.EDS.Akce

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using CYVETO.SpolCiselniky.OPD_CRR;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.CYVETOFramework;
 using System.Data.SqlClient;

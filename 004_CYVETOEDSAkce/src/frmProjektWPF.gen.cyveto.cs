@@ -5,9 +5,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Custom;
 using System.Windows.Controls;
-using CYVETO.XAMLControls.BasicEditable;
 using System.Data;
-using CYVETO.XAMLControls.Data;
 
 namespace CYVETO.EDS.Akce {
     /// <summary>

@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.XAMLControls.SupportCode;
 using CYVETO.XAMLControls.BasicForms;
-using CYVETO.WinControls.Presentation;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;

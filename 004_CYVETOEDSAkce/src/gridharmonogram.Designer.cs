@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Ciselniky;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Controller.Base;
 using CYVETO.WinControls.Basic;
 
 namespace CYVETO.EDS.Akce

@@ -7,7 +7,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
 using CYVETO.EDS.Ciselniky;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Controller.Base;
 using System.Collections.Generic;
 using CYVETO.WinControls.Basic;
 

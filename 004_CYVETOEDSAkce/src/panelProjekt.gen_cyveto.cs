@@ -1,10 +1,8 @@
 using System;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Forms;
 using CYVETO.XAMLControls.BasicForms;
 using System.ServiceModel;
-using CYVETO.WinControls.Enums;
 using CYVETO.EDS.Ciselniky;	
 using CYVETO.WinControls.Custom;	
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using CYVETO.WinControls.Forms;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.EDS.Akce

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Attributes;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 

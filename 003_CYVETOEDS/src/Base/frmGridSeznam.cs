@@ -280,7 +280,7 @@ namespace CYVETO.EDS.Base
 		private void InitializeComponent()
 		{
             this.components = new Container();
-            this.grid = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.VratSeznamSCudly();
+            this.grid = (CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostmaWin)CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.VratSeznamSCudly();
             this.HorniPanel.SuspendLayout();
             // 
             // btnOK

@@ -48,6 +48,9 @@ using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework.Interfaces;
 using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.XAMLControls.WinFormsZpetnaKompatibilita;
+using StartUpUtils = CYVETO.XAMLControls.Utils.StartUpUtils;
+using CykloInterfaces = CYVETO.Sys.CykloInterfaces;
 
 namespace CYVETO.XAMLControls.Agendy
 {

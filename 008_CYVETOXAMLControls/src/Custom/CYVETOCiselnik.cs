@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using CYVETO.LanbeVan.Servis;
 using CYVETO.Prizpusobeni;
 using CYVETO.Sestavy;
 using CYVETO.CYVETOFramework;
@@ -61,6 +62,8 @@ namespace CYVETO.XAMLControls.Custom
 
         public CYVETOCiselnik(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplnen)
         {
+            prednastavitOperator = _prednastavitOperator;
+            hodnotaKPredvyplneni = _hodnotaKPredvyplnen;
             if (Session.IsClient)
             {
                 paramButton = new IsValidBaseControl.AddButtonParameters();
@@ -888,7 +891,9 @@ namespace CYVETO.XAMLControls.Custom
         public enum CoMamVracetDoFiltruEnum
         {
             Display,
-            ID
+            ID,
+            Vse,
+            Filter
         }
 
         /// <summary>
@@ -1402,7 +1407,7 @@ namespace CYVETO.XAMLControls.Custom
                     // input.
                     textNastavenInterne = true;
                     int selectionStart = txtZaklad.SelectionStart;
-                    Fill(tempText, key);
+                    Fill(tempText, key, null);
                     txtZaklad.SelectionStart = Math.Min(selectionStart, txtZaklad.Text.Length);
                     //pokud byl backspace, tak se kurzor dával za první znak a musím ho vrátit
                     if (txtZaklad.SelectionStart > 0 && lastKeyDownIsBack && tempSelectionStart == txtZaklad.SelectionStart)
@@ -2161,6 +2166,34 @@ namespace CYVETO.XAMLControls.Custom
 
         protected string[] povoleneOperatory = null;
 
+        /// <summary>
+        /// Operator predvoleny ve filtru (z konstruktoru).
+        /// </summary>
+        public string PrednastavitOperator
+        {
+            get { return prednastavitOperator; }
+        }
+
+        protected string prednastavitOperator = null;
+
+        /// <summary>
+        /// Hodnota, kterou se ciselnik ve filtru predvyplni (z konstruktoru).
+        /// </summary>
+        public string HodnotaKPredvyplneni
+        {
+            get { return hodnotaKPredvyplneni; }
+        }
+
+        protected string hodnotaKPredvyplneni = null;
+
+        /// <summary>
+        /// Ciselnik nabizi hodnoty v popupu u pole, nikdy v novem okne.
+        /// </summary>
+        public bool NewWindow
+        {
+            get { return false; }
+        }
+
         public Hashtable AdditionalParams
         {
             get { return (Hashtable)GetValue(AdditionalParamsProperty); }
@@ -2434,7 +2467,7 @@ namespace CYVETO.XAMLControls.Custom
         }
         #endregion
 
-        public CYVETO.WinControls.Custom.DefiniceParametruProAgendu ParametryProAgendu
+        public CYVETO.Client.DefiniceParametruProAgendu ParametryProAgendu
         {
             get
             {
@@ -2446,7 +2479,7 @@ namespace CYVETO.XAMLControls.Custom
             }
         }
 
-        private CYVETO.WinControls.Custom.DefiniceParametruProAgendu parametryProAgendu = null;
+        private CYVETO.Client.DefiniceParametruProAgendu parametryProAgendu = null;
 
         public virtual string GetIdProAgenduNaCudliku()
         { return null; }

@@ -5,6 +5,7 @@ namespace CYVETO.XAMLControls.Custom {
   using System.Windows;
   using System.Windows.Forms.Integration;
   using System.Windows.Input;
+  using CYVETO.Client;
   using CYVETO.Sestavy;
   using CYVETO.Sys.XamlPrizpusobeni;
   using CYVETO.WinControls.Custom;
@@ -661,6 +662,33 @@ namespace CYVETO.XAMLControls.Custom {
     /// Occurs when [button pressed].
     /// </summary>
     public event System.EventHandler ButtonPressed;
+
+    /// <summary>
+    /// Nastavi datovy zdroj (SQL objekt) hostovaneho ciselniku.
+    /// </summary>
+    /// <param name="sqlobjectname">Nazev SQL objektu.</param>
+    public void Init(string sqlobjectname) {
+      ((ICiselnik)this.ciselnik).Init(sqlobjectname);
+    }
+
+    /// <summary>
+    /// Prida ciselniku tlacitko pro otevreni agendy; jeho stisk se hlasi jako ButtonPressed tohoto hostu.
+    /// </summary>
+    public void AddButton() {
+      this.ciselnik.AddButton();
+      this.ciselnik.ButtonPressed += (sender, e) => {
+        if (this.ButtonPressed != null) {
+          this.ButtonPressed(this, e);
+        }
+      };
+    }
+
+    /// <summary>
+    /// Id zaznamu, ktery ma otevrit agenda spustena tlacitkem ciselniku.
+    /// </summary>
+    public string GetIdProAgenduNaCudliku() {
+      return this.ciselnik.GetIdProAgenduNaCudliku();
+    }
 
     /// <summary>
     /// Gets or sets the parametry pro agendu.

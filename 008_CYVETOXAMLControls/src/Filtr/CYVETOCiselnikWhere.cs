@@ -340,7 +340,7 @@ namespace CYVETO.XAMLControls.Filtr
             }
             if (zpracujPodminkyUniverzalni)
             {
-                CYVETO.CYVETOWhereableItem.NH_VratPodminkyFiltru.VyberovePodminkyPrvku pp = new CYVETOWhereableItem.NH_VratPodminkyFiltru.VyberovePodminkyPrvku();
+                CYVETOWhereableItem.NH_VratPodminkyFiltru.VyberovePodminkyPrvku pp = new CYVETOWhereableItem.NH_VratPodminkyFiltru.VyberovePodminkyPrvku();
                 pp.OperatorSQL = CYVETOWhereOperators.GetOperatorsEnumFromSqlText(operatorSql);
                 pp.HodnotaVyctuSql = hodnotaVycetuSQL;
                 pp.HodnotaVyctuCZ = hodnotaVycetuSQL;

@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
+using static CYVETO.WinControls.Custom.DropDownSeznam;
 using CYVETO.XAMLControls.Basic;
 using static CYVETO.XAMLControls.Basic.IsValidBaseControl;
 using CYVETO.XAMLControls.Custom;
@@ -323,7 +324,7 @@ namespace CYVETO.XAMLControls.Filtr
                             // they are ignored and the loaded-data path is skipped.
                             if (Enviroment.JsemNaProseku())
                             {
-                                CYVETOErrors.UserErrors(ex);
+                                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
                             }
                         }
                     }

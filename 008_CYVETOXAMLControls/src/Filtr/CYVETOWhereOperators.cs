@@ -96,6 +96,34 @@ namespace CYVETO.XAMLControls.Filtr
                 case OperatorsEnum.JeRovnoAPodrizene:
                     result = "je rovno a podřízené (inn)";
                     break;
+                case OperatorsEnum.JeVetsiRovno:
+                    result = "je větší nebo rovno (>=)";
+                    break;
+                case OperatorsEnum.JeMensiRovno:
+                    result = "je menší nebo rovno (<=)";
+                    break;
+                case OperatorsEnum.Rovna:
+                    result = "je rovno (=)";
+                    break;
+                case OperatorsEnum.Nerovna:
+                    result = "různé (<>)";
+                    break;
+                case OperatorsEnum.Null:
+                    result = "je prázdný (is null)";
+                    break;
+                case OperatorsEnum.ObsahujeZacatek:
+                    result = "začíná na (like)";
+                    break;
+                case OperatorsEnum.MaTentoObsah:
+                case OperatorsEnum.ObsahujeObsahuje:
+                    result = "obsahuje (like)";
+                    break;
+                case OperatorsEnum.CoSKonciNa:
+                    result = "končí na (like)";
+                    break;
+                case OperatorsEnum.VSeznamu:
+                    result = "výčet (in)";
+                    break;
             }
             return result;
         }
@@ -142,6 +170,34 @@ namespace CYVETO.XAMLControls.Filtr
                 case OperatorsEnum.JeRovnoAPodrizene:
                     result = "je rovno a podřízené";
                     break;
+                case OperatorsEnum.JeVetsiRovno:
+                    result = ">=";
+                    break;
+                case OperatorsEnum.JeMensiRovno:
+                    result = "<=";
+                    break;
+                case OperatorsEnum.Rovna:
+                    result = "=";
+                    break;
+                case OperatorsEnum.Nerovna:
+                    result = "<>";
+                    break;
+                case OperatorsEnum.Null:
+                    result = "je prázdný";
+                    break;
+                case OperatorsEnum.ObsahujeZacatek:
+                    result = "začíná na";
+                    break;
+                case OperatorsEnum.MaTentoObsah:
+                case OperatorsEnum.ObsahujeObsahuje:
+                    result = "obsahuje";
+                    break;
+                case OperatorsEnum.CoSKonciNa:
+                    result = "končí na";
+                    break;
+                case OperatorsEnum.VSeznamu:
+                    result = "výčet";
+                    break;
             }
             return result;
         }
@@ -184,6 +240,30 @@ namespace CYVETO.XAMLControls.Filtr
                     break;
                 case OperatorsEnum.Podseznam:
                     result = "contain";
+                    break;
+                case OperatorsEnum.JeVetsiRovno:
+                    result = ">=";
+                    break;
+                case OperatorsEnum.JeMensiRovno:
+                    result = "<=";
+                    break;
+                case OperatorsEnum.Rovna:
+                    result = "=";
+                    break;
+                case OperatorsEnum.Nerovna:
+                    result = "!=";
+                    break;
+                case OperatorsEnum.Null:
+                    result = "is null";
+                    break;
+                case OperatorsEnum.MaTentoObsah:
+                case OperatorsEnum.ObsahujeZacatek:
+                case OperatorsEnum.ObsahujeObsahuje:
+                case OperatorsEnum.CoSKonciNa:
+                    result = "like";
+                    break;
+                case OperatorsEnum.VSeznamu:
+                    result = "in";
                     break;
             }
             return result;
@@ -228,6 +308,12 @@ namespace CYVETO.XAMLControls.Filtr
                 case "contain":
                     result = OperatorsEnum.Podseznam;
                     break;
+                case ">=":
+                    result = OperatorsEnum.JeVetsiRovno;
+                    break;
+                case "<=":
+                    result = OperatorsEnum.JeMensiRovno;
+                    break;
             }
 
             return result;
@@ -241,7 +327,7 @@ namespace CYVETO.XAMLControls.Filtr
         public static bool IsOperatorBezHodnoty(OperatorsEnum oper)
         {
             // These operators compare against nothing, so no Od or Do value is read for them.
-            if (oper == OperatorsEnum.JePrazdny || oper == OperatorsEnum.NeniPrazdny)
+            if (oper == OperatorsEnum.JePrazdny || oper == OperatorsEnum.NeniPrazdny || oper == OperatorsEnum.Null)
             {
                 return true;
             }
@@ -489,6 +575,21 @@ namespace CYVETO.XAMLControls.Filtr
             NeniPrazdny = 256,
             Podseznam = 512,
             JeRovnoAPodrizene = 1024,
+            JeVetsiRovno = 2048,
+            JeMensiRovno = 4096,
+            MaTentoObsah = 8192,
+            Rovna = 16384,
+            Nerovna = 32768,
+            Podrovna = 65536,
+            Null = 131072,
+            NullPomlcka = 262144,
+            Pomlcky = 524288,
+            ObsahujeZacatek = 1048576,
+            ObsahujeObsahuje = 2097152,
+            ObsahujeConcat = 4194304,
+            CoSKonciNa = 8388608,
+            VSeznamu = 16777216,
+            VSeznamuBezKontroly = 33554432,
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Windows.Threading;
 using CYVETO.CYVETOFramework;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.XAMLControls.Basic;
+using CYVETO.XAMLControls.Interfaces;
 using System.Windows.Controls;
 using CYVETO.XAMLControls.BasicForms;
 using static CYVETO.CYVETOFramework.CYVETODataCommunication;

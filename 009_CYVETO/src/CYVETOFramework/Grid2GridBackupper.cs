@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using CYVETO.WinControls.Grids;
 
 namespace CYVETO.CYVETOFramework
 {

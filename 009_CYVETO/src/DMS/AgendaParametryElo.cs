@@ -1,6 +1,5 @@
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.Windows;
 
 namespace CYVETO.DMS
 {

@@ -1,7 +1,6 @@
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.MultiLev;
 using System.Data;
 
 namespace CYVETO.DMS

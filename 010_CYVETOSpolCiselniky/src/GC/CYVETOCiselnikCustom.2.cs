@@ -2,6 +2,7 @@ using System;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
+using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.XAMLControls.Custom;

@@ -13,7 +13,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.XAMLControls.Custom;
 
-using WK = CYVETO.Resources.WorkFlow;
 
 
 namespace CYVETO.SpolCiselniky.GC

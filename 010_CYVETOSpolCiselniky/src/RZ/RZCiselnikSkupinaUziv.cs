@@ -4,6 +4,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
+using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.SpolCiselniky.RZ
 {

@@ -5,6 +5,7 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.CYVETOFramework;
 using System.Data;
 using CYVETO.Prizpusobeni;
+using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.SpolCiselniky.SS
 {

@@ -4,6 +4,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.Prizpusobeni;
+using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.SpolCiselniky.UT
 {

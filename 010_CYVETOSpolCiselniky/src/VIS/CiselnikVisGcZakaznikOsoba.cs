@@ -3,6 +3,7 @@ using CYVETO.Sys.XamlPrizpusobeni;
 
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
+using CYVETO.XAMLControls.Custom;
 
 namespace CYVETO.SpolCiselniky.VIS
 {

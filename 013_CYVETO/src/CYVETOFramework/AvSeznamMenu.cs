@@ -132,6 +132,16 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Nacte ulozene uzivatelske nastaveni menu (popisky toolbaru vzdy), stejny klic jako AvToolBar.
+        /// </summary>
+        public void ReadOptionFromXML()
+        {
+            if (this.ID == null)
+                return;
+            this.PopiskyToolbarVzdy = TransparentProxy.AvClientUserConfigSingl.GetProperty(@"AvToolBar\" + this.ID + @"\PopiskyVzdy", this.PopiskyToolbarVzdy.ToString()) == true.ToString();
+        }
+
+        /// <summary>
         /// Uvolni polozky menu (kazda polozka uvolni sve obsluhy) a vazbu na agendu.
         /// </summary>
         public virtual void OdstranSiObjekty()

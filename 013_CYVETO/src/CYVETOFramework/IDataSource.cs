@@ -10,7 +10,7 @@ namespace CYVETO.CYVETOFramework
     public interface IDataSource
     {
         string SQLObjectName { get; }
-        DBGuid SessionId { get; }
+        DBGuid SessionId { get; set; }
         string Where { get; set; }
         Hashtable AdditionalParms { get; set; }
         /// <summary>

@@ -189,6 +189,15 @@ namespace CYVETO.Prizpusobeni
             {
                 return CYVETOAplication.Instance.messageBox.Show(text);
             }
+
+            /// <summary>
+            /// Zprava nad oknem owner: registrovany IMessageBox vlastnika neprebira, zprava je modalni
+            /// k aktivnimu oknu aplikace (to je pri volani z formulare prave owner).
+            /// </summary>
+            public static CYVETODialogResult Show(IWin32Window owner, string text)
+            {
+                return CYVETOAplication.Instance.messageBox.Show(text);
+            }
         }
 
         public CYVETOTypRozhrani CYVETORozhrani

@@ -19,8 +19,10 @@ namespace CYVETO.Prizpusobeni
 
         /// <summary>
         /// Klavesova zkratka stisknuta v agende (WPF nebo WinForms udalost) se preda menu agendy.
+        /// WPF udalost (System.Windows.Input.KeyEventArgs) se predava jako object, aby WinForms okno
+        /// nepotrebovalo WPF uz pri nacteni typu (pod Mono WPF neni).
         /// </summary>
-        void OsetriShortCutKlavesyZMenuNaAgendu(System.Windows.Input.KeyEventArgs eInput = null, System.Windows.Forms.KeyEventArgs eForm = null);
+        void OsetriShortCutKlavesyZMenuNaAgendu(object eInput = null, System.Windows.Forms.KeyEventArgs eForm = null);
 
         void SetStatusBarText(string _key, string _text);
 

@@ -37,6 +37,7 @@ namespace CYVETO.WinControls.Agendy
         public DBGuid SessionId
         {
             get { return this.sessionId; }
+            set { this.sessionId = value; }
         }
 
         public string Where
@@ -71,6 +72,18 @@ namespace CYVETO.WinControls.Agendy
         {
             if (this.additionalParms != null)
                 this.additionalParms.Remove(nazev);
+        }
+
+        /// <summary>
+        /// Kopie zdroje (tehoz typu) s vlastni kopii dodatecnych parametru, aby zmeny parametru kopie
+        /// nezasahly puvodni zdroj.
+        /// </summary>
+        public DataProSeznam Clone()
+        {
+            DataProSeznam kopie = (DataProSeznam)this.MemberwiseClone();
+            if (this.additionalParms != null)
+                kopie.additionalParms = (Hashtable)this.additionalParms.Clone();
+            return kopie;
         }
 
         /// <summary>

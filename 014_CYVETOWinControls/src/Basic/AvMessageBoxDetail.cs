@@ -248,7 +248,7 @@ namespace CYVETO.WinControls.Basic {
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons,
             MessageBoxDefaultButton defaultButton, bool expandedDetail,
-            DataTable detailTable, string detailCaption, bool showSave, string[] nazvyTlacitek) {
+            DataTable detailTable, string detailCaption, bool showSave, params string[] nazvyTlacitek) {
 
             return show(text, caption, buttons, defaultButton, expandedDetail,
                 null, detailCaption, detailTable, showSave, -1, nazvyTlacitek);

@@ -29,7 +29,7 @@ namespace CYVETO.WinControls.Basic
         private string guidProPravo = null;
         private Pristupnosti pristup = Pristupnosti.Write;
         private bool zvyraznit = false;
-        private string povoleneOperatory;
+        private string[] povoleneOperatory;
         private string prednastavitOperator;
         private string hodnotaKPredvyplneni;
         private ISSWWinFormsHost cyvetoWinFormHost;
@@ -43,12 +43,13 @@ namespace CYVETO.WinControls.Basic
         }
 
         /// <summary>
-        /// Textbox pouzity jako polozka filtru: povolene operatory, predvybrany operator a hodnota, kterou se ma predvyplnit.
+        /// Textbox pouzity jako polozka filtru: povolene operatory (oddelene carkou), predvybrany operator a hodnota,
+        /// kterou se ma predvyplnit.
         /// </summary>
         public AvTextBox(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplneni)
             : this()
         {
-            povoleneOperatory = _povoleneOperatory;
+            povoleneOperatory = String.IsNullOrEmpty(_povoleneOperatory) ? null : _povoleneOperatory.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
             prednastavitOperator = _prednastavitOperator;
             hodnotaKPredvyplneni = _hodnotaKPredvyplneni;
             if (!String.IsNullOrEmpty(_hodnotaKPredvyplneni))
@@ -137,7 +138,7 @@ namespace CYVETO.WinControls.Basic
         }
 
         [DefaultValue(null)]
-        public string PovoleneOperatory
+        public string[] PovoleneOperatory
         {
             get { return povoleneOperatory; }
             set { povoleneOperatory = value; }

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYVETO.Sys.Funkce;
+using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Utils;
 using CYVETO.WinControls.Basic;
 using CYVETO.XAMLControls.Interfaces;

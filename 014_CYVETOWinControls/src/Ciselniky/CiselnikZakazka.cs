@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DMSFramework;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
 using CYVETO.WinControls.Basic;

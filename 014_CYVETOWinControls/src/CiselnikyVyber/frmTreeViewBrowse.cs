@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Agendy.Invoke;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;

@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using CYVETO.BusClasses;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Interfaces;
-using CYVETO.CYVETOFramework.XmlUtils;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.CiselnikyWhere;
 

@@ -66,12 +66,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
         }
 
         /// <summary>
-        /// Omezi nabidku operatoru (oddelenych carkou), predvybere operator a predvyplni hodnotu "od".
+        /// Omezi nabidku operatoru, predvybere operator a predvyplni hodnotu "od".
         /// </summary>
-        public void NastavOperatory(string povoleneOperatory, string prednastavitOperator, string hodnotaKPredvyplneni)
+        public void NastavOperatory(string[] povoleneOperatory, string prednastavitOperator, string hodnotaKPredvyplneni)
         {
-            string[] povolene = string.IsNullOrEmpty(povoleneOperatory) ? null : povoleneOperatory.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-            cmdWhereOperators.NastavOperatory(povolene, prednastavitOperator, hodnotaKPredvyplneni);
+            cmdWhereOperators.NastavOperatory(povoleneOperatory, prednastavitOperator, hodnotaKPredvyplneni);
             if (!string.IsNullOrEmpty(hodnotaKPredvyplneni))
                 txtOd.Text = hodnotaKPredvyplneni;
             zmenaHodnoty(null, null);

@@ -18,7 +18,7 @@ namespace CYVETO.WinControls.Custom
     /// a popisek (DetailField). Radky cte z datoveho zdroje dsp_[SqlObjectName]_select (Init) s podminkou
     /// WHEre a dodatecnymi parametry; vybrany radek je Key (hodnota KeyField).
     /// </summary>
-    public class AvCiselnik : AvUserControl, AvICiselnik
+    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable
     {
         public enum MaskTypes
         {
@@ -73,6 +73,31 @@ namespace CYVETO.WinControls.Custom
         public event EventHandler ButtonPressed;
         public event EventHandler ButtonCaptionPressed;
 
+        /// <summary>
+        /// Dotaz pred zmenou klice; vrati-li obsluha false, zustane puvodni klic.
+        /// </summary>
+        public delegate bool RetKeyChangeEventHandler(object sender, string newKey);
+
+        public event RetKeyChangeEventHandler BeforeKeyChangeEvent;
+
+        /// <summary>
+        /// Stisk obnovit v popupu; obsluha data ciselniku obnovi sama.
+        /// </summary>
+        public event EventHandler RefreshButtonClick;
+
+        /// <summary>
+        /// Odlozene vyvolani AfterKeyChangeEvent; ciselnik ho vyvolava hned pri zmene klice, volajici
+        /// nastavuji jen false.
+        /// </summary>
+        [Browsable(false)]
+        [DefaultValue(false)]
+        public bool NevyvolavejKeyChangeOkamzite { get; set; }
+
+        /// <summary>
+        /// Zmena textu v poli s kodem (psanim i vyberem radku).
+        /// </summary>
+        public event EventHandler AfterTextChanged;
+
         public AvCiselnik()
         {
             txtZaklad = new TextBox();
@@ -91,6 +116,7 @@ namespace CYVETO.WinControls.Custom
             btnPopup.Click += new EventHandler(btnPopup_Click);
             txtZaklad.Validating += new CancelEventHandler(txtZaklad_Validating);
             txtZaklad.KeyDown += new KeyEventHandler(txtZaklad_KeyDown);
+            txtZaklad.TextChanged += new EventHandler(txtZaklad_TextChanged);
             InitializeFromMDA();
             rozmistiPrvky();
         }
@@ -537,6 +563,8 @@ namespace CYVETO.WinControls.Custom
             }
             if (!string.IsNullOrEmpty(popupFilter))
                 filtr = filtr.Length > 0 ? "(" + filtr + ") and (" + popupFilter + ")" : popupFilter;
+            foreach (string klicovany in popupFiltry.Values)
+                filtr = filtr.Length > 0 ? "(" + filtr + ") and (" + klicovany + ")" : klicovany;
             return filtr;
         }
 
@@ -578,12 +606,40 @@ namespace CYVETO.WinControls.Custom
                 currentDataView.RowFilter = vratCelyFiltr();
         }
 
+        private readonly Dictionary<string, string> popupFiltry = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Filtr nabidky nastaveny programem pod klicem (stejny klic ho nahradi, prazdny text zrusi);
+        /// plati spolu s ostatnimi filtry.
+        /// </summary>
+        public void SetPopupFilter(string key, string filtr)
+        {
+            if (string.IsNullOrEmpty(filtr))
+                popupFiltry.Remove(key);
+            else
+                popupFiltry[key] = filtr;
+            if (currentDataView != null)
+                currentDataView.RowFilter = vratCelyFiltr();
+        }
+
+        /// <summary>
+        /// Zrusi filtr nabidky nastaveny pod klicem.
+        /// </summary>
+        public void RemovePopupFilter(string key)
+        {
+            if (popupFiltry.Remove(key) && currentDataView != null)
+                currentDataView.RowFilter = vratCelyFiltr();
+        }
+
         /// <summary>
         /// Pri stisku obnovit v popupu; true = potomek data obnovil sam.
         /// </summary>
         public virtual bool OnRefreshButtonClick()
         {
-            return false;
+            if (RefreshButtonClick == null)
+                return false;
+            RefreshButtonClick(this, EventArgs.Empty);
+            return true;
         }
 
         #endregion
@@ -619,6 +675,22 @@ namespace CYVETO.WinControls.Custom
             if (radek == null && novy != null && Loaded && PovolitDonacistJedenZaznamPodleKey && sqlObjectName != null && currentDataView != null)
                 radek = donactiZaznam(novy);
             string stary = key;
+            string novyKlic = radek != null ? Convert.ToString(radek[keyField]) : (Loaded ? null : novy);
+            if (stary != novyKlic && BeforeKeyChangeEvent != null && !BeforeKeyChangeEvent(this, novyKlic))
+            {
+                // zmena zamitnuta: pole znovu ukaze puvodni vybrany radek
+                nastavujiText = true;
+                try
+                {
+                    txtZaklad.Text = hodnota(currentDataRow, displayField);
+                    lblPopisek.Text = hodnota(currentDataRow, detailField);
+                }
+                finally
+                {
+                    nastavujiText = false;
+                }
+                return;
+            }
             currentDataRow = radek;
             key = radek != null ? Convert.ToString(radek[keyField]) : (Loaded ? null : novy);
             obnovZobrazeni();
@@ -700,6 +772,32 @@ namespace CYVETO.WinControls.Custom
         {
             get { return lblPopisek.Text; }
         }
+
+        /// <summary>
+        /// Hodnota DetailField vybraneho radku; null, kdyz neni vybran zadny radek.
+        /// </summary>
+        [Browsable(false)]
+        public string DisplayDetail
+        {
+            get { return currentDataRow != null ? hodnota(currentDataRow, detailField) : null; }
+        }
+
+        /// <summary>
+        /// Delka oznaceneho textu v poli s kodem.
+        /// </summary>
+        [Browsable(false)]
+        public int SelectionLength
+        {
+            get { return txtZaklad.SelectionLength; }
+            set { txtZaklad.SelectionLength = value; }
+        }
+
+        /// <summary>
+        /// Hostitel, kdyz je ciselnik vlozen do XAML formulare.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CYVETO.Sys.XamlPrizpusobeni.ISSWWinFormsHost CYVETOWinFormHost { get; set; }
 
         /// <summary>
         /// Najde radek s textem v DisplayField (bez ohledu na velikost pismen); jediny nalez vybere,
@@ -855,6 +953,12 @@ namespace CYVETO.WinControls.Custom
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CoMamVracetDoFiltruEnum CoMamVracetDoFiltru { get; set; }
+
+        private void txtZaklad_TextChanged(object sender, EventArgs e)
+        {
+            if (AfterTextChanged != null)
+                AfterTextChanged(this, e);
+        }
 
         private void txtZaklad_KeyDown(object sender, KeyEventArgs e)
         {
@@ -1320,6 +1424,64 @@ namespace CYVETO.WinControls.Custom
         /// </summary>
         public virtual void NastavParametry(object param)
         {
+        }
+
+        #endregion
+
+        #region Nahodna hodnota, delka kodu, zavisle ciselniky
+
+        /// <summary>
+        /// Ciselnik se nevyplnuje nahodnou hodnotou (automaticke vyplneni formulare pro testy).
+        /// </summary>
+        [DefaultValue(false)]
+        public bool NenastavovatNahodnouHodnotu { get; set; }
+
+        /// <summary>
+        /// Vybere nahodny radek nactenych dat (nenactena data nejdriv nacte); jen kdyz je ciselnik
+        /// pristupny a nema NenastavovatNahodnouHodnotu. Vrati true, kdyz radek vybral.
+        /// </summary>
+        public virtual bool NastavSiNahodnouHodnotu()
+        {
+            if (NenastavovatNahodnouHodnotu || !Enabled)
+                return false;
+            if (!Loaded)
+                NactiRucneData();
+            if (currentDataView == null || currentDataView.Count == 0 || keyField == null)
+                return false;
+            int nahodnyIndex = 0;
+            if (currentDataView.Count > 1)
+                nahodnyIndex = new Random().Next(currentDataView.Count);
+            Key = Convert.ToString(currentDataView[nahodnyIndex][keyField]);
+            return true;
+        }
+
+        /// <summary>
+        /// Nejvetsi delka zapisovaneho kodu.
+        /// </summary>
+        [DefaultValue(32767)]
+        public int MaxLength
+        {
+            get { return txtZaklad.MaxLength; }
+            set { txtZaklad.MaxLength = value; }
+        }
+
+        /// <summary>
+        /// Polozka kontextove nabidky, ke ktere ciselnik patri.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object PolozkaContextMenu { get; set; }
+
+        /// <summary>
+        /// Ciselniky, ktere se obnovi, kdyz se z tohoto ciselniku spusti jeho agenda (a v ni se data zmeni).
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CYVETO.Sys.XamlPrizpusobeni.ICiselnik[] SeznamZavislychCiselnikuProSpusteniAgendyZCiselniku { get; set; }
+
+        void CYVETO.Sys.XamlPrizpusobeni.ICiselnik.Init(string sqlobjectname)
+        {
+            Init(sqlobjectname);
         }
 
         #endregion

@@ -52,7 +52,7 @@ namespace CYVETO.WinControls.Custom{
 
     protected object refreshObject;
     #region Properties for form
-    private string nadpisNadForm;
+    protected string nadpisNadForm;
     private FormStartPosition startPosition = FormStartPosition.CenterScreen;
     private Form thisform = null;
     private string posledniKontrolniSoucetSoubeh;
@@ -245,6 +245,13 @@ namespace CYVETO.WinControls.Custom{
       get { return refreshObject; }
       set { refreshObject = value; }
     }
+
+    /// <summary>
+    /// Definice sestavy, do jejiho filtru je prvek vlozen (nastavi ji filtr pri vytvoreni prvku).
+    /// </summary>
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public virtual CYVETO.Sestavy.DefiniceSestavy DefiniceSestavy { get; set; }
 
     public virtual string NadpisNadForm
     {

@@ -906,6 +906,22 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
+        /// Informace o columne bez urceni typu bunky (typ podle datasource). Metoda MUSÍ být volaná PŘED spuštěním [nacti/setdata]
+        /// </summary>
+        public void AddMetaInfoLeft(string DataPropertyName, string ColumnName, bool ReadOnly)
+        {
+            avRWGridLeft.AddMetaDataInfo(DataPropertyName, ColumnName, ReadOnly, null);
+        }
+
+        /// <summary>
+        /// Informace o columne bez urceni typu bunky (typ podle datasource). Metoda MUSÍ být volaná PŘED spuštěním [nacti/setdata]
+        /// </summary>
+        public void AddMetaInfoRight(string DataPropertyName, string ColumnName, bool ReadOnly)
+        {
+            avRWGridRight.AddMetaDataInfo(DataPropertyName, ColumnName, ReadOnly, null);
+        }
+
+        /// <summary>
         /// The button above the right grid moves the selected right rows to the left.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 
-using CYVETO.WinControls.CiselnikyLite;
-using CYVETO.WinControls.ZjednoduseneWizardy.Data;
-using CYVETO.Sys.ApplicationBase;
 using CYVETO.Sys;
 using System.Security.Permissions;
 using System.Security;
@@ -284,7 +281,7 @@ namespace CYVETO.WinControls.Filter
                             // is used.
                             if (((CiselnikyWhere.AvSeznamSCudlyWhere)wac).SeznamSCudlyObject != null)
                             {
-                                cSeznamSCudly.cDefiniceFiltru definiceFiltru = ((CiselnikyWhere.AvSeznamSCudlyWhere)wac).SeznamSCudlyObject.SeznamSCudly.Definice;
+                                cDefiniceFiltru definiceFiltru = ((CiselnikyWhere.AvSeznamSCudlyWhere)wac).SeznamSCudlyObject.SeznamSCudly.Definice;
                                 // The definition is passed by ref, so NaplnDefiniciFiltru can
                                 // replace the instance held in definiceFiltru.
                                 CYVETO.WinControls.Agendy.AvFilterTabPage.NaplnDefiniciFiltru(ref definiceFiltru, ((CiselnikyWhere.AvSeznamSCudlyWhere)wac).SeznamSCudlyObject.SeznamSCudly, true);

@@ -251,6 +251,19 @@ namespace CYVETO.WinControls.Report
         }
 
         /// <summary>
+        /// Jako predchozi, bez titulku a popisku: titulkem sestavy je popisek agendy.
+        /// </summary>
+        public static void ReportGrid(ISeznamSCudlySeVsemaVlastnostma avSeznamSCudly, PraAgenda agenda,
+                                        string sReportFileName, bool bGeneralTemplate, bool bZobrazitVsechnySloupce,
+                                        bool bOrientationPortrail, bool bZobrazitMoznosti, DataTable dt, bool bgrid, string ceskyVyraz,
+                                        string jmenoSestavy)
+        {
+            ReportGrid(avSeznamSCudly, agenda, sReportFileName, bGeneralTemplate,
+                  bZobrazitVsechnySloupce, bOrientationPortrail, bZobrazitMoznosti, dt, bgrid, ceskyVyraz, jmenoSestavy, null, null,
+                 null, (LLReportData)null);
+        }
+
+        /// <summary>
         /// Definuje jméno reportu Gridové sestavy z jeho pojmenování
         /// Doplňuje definici sestavy o potřebné údaje, potom spouští tisk
         /// </summary>

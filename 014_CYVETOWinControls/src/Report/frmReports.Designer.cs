@@ -8,7 +8,7 @@ using System.Windows;
  
 namespace CYVETO.WinControls.Report
 {
-	public class frmReports : CYVETO.WinControls.Custom.AvFormBasedOnUserControl, CYVETO.WinControls.Interfaces.IDetailForm,CYVETO.CYVETOFramework.IOptionToXML
+	public partial class frmReports : CYVETO.WinControls.Custom.AvFormBasedOnUserControl, CYVETO.WinControls.Interfaces.IDetailForm,CYVETO.CYVETOFramework.IOptionToXML
 	{
         #region Atributy 
 

@@ -36,7 +36,7 @@ namespace CYVETO.Tests.WinControls
             t.NastavHodnoty("O'Neil", null);
             Assert.Equal("nazev = 'O''Neil'", t.VratVyrazWhere(false));
 
-            t.NastavOperatory("like", "like", null);
+            t.NastavOperatory(new[] { "like" }, "like", null);
             Assert.Equal("nazev like '%O''Neil%'", t.VratVyrazWhere(false));
 
             TextBoxWhere zpet = new TextBoxWhere();

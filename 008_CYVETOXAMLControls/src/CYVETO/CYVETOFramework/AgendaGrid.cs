@@ -99,6 +99,28 @@ namespace CYVETO.CYVETOFramework {
       }
     }
 
+    /// <summary>
+    /// Přiřadí sloupci seznamu výraz SQL (např. "nazev" -> "HL.nazev"), pod kterým ho seznam použije
+    /// ve WHERE a ORDER BY filtru. Volá se z SetSQLColumnMapping odvozené agendy.
+    /// </summary>
+    protected void SetSQLColumnMappingGrid(string nazevSloupecku, string nazevProSQL) {
+      GridProZobrazeniDat.SetSQLColumnMapping(nazevSloupecku, nazevProSQL);
+    }
+
+    /// <summary>
+    /// Sloupci seznamu přiřadí typ prvku (číselníku), kterým se ve filtru vybírá hodnota.
+    /// </summary>
+    protected void SetFilterTypeMappingGrid(string nazevSloupecku, Type typ) {
+      GridProZobrazeniDat.SetFilterTypeMapping(nazevSloupecku, typ);
+    }
+
+    /// <summary>
+    /// Sloupci seznamu přiřadí hotový prvek (např. DropDownSeznam), kterým se ve filtru vybírá hodnota.
+    /// </summary>
+    protected void SetFilterTypeMappingGrid(string nazevSloupecku, object prvek) {
+      GridProZobrazeniDat.SetFilterTypeMapping(nazevSloupecku, prvek);
+    }
+
     #region TreeProAgendu
 
     #endregion

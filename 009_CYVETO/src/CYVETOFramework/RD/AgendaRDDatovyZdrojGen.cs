@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using MSM.Models;
-using CYVETO.Objekty;
 using CYVETO.Prizpusobeni;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.SpolCiselniky.HT;

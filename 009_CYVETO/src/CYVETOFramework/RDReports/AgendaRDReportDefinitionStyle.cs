@@ -1,10 +1,8 @@
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.LanbeVan.SharedClasses;
-using CYVETO.Prezentace.XML;
 using CYVETO.WinControls.Agendy;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.CYVETOFramework.CM;
 using CYVETO.Prizpusobeni;
 using CYVETO.SpolCiselniky;
 

@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.LanbeVan.SharedClasses;
-using CYVETO.Prezentace.XML;
 using CYVETO.WinControls.Agendy;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.CYVETOFramework.CM;
 using CYVETO.Prizpusobeni;
 using CYVETO.SpolCiselniky;
 

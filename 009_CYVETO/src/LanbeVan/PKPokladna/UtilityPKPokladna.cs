@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows;
 using CYVETO.LanbeVan.GlobalniCiselniky;
-using CYVETO.LanbeVan.Fakturace;
-using CYVETO.LanbeVan.EDS.Ciselniky;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.LanbeVan.PKPokladna

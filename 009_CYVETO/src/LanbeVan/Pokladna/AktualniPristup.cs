@@ -4,22 +4,16 @@ using System.Windows.Forms;
 using System.Collections;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.DataTableExtensions;
-using CYVETO.CYVETOFramework.UtilsExtensions;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Utils;
-using CYVETO.WinControls.Data1;
-using CYVETO.WinControls.Helpers;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Agendy;
 
 using CYVETO.LanbeVan.RegistrZamestnancu;
 using CYVETO.LanbeVan.GlobalniCiselniky;
-using CYVETO.LanbeVan.PRNew.Business.Vypocty.VypC;
-using CYVETO.LanbeVan.Priklohy;
 
 namespace CYVETO.LanbeVan.Pokladna
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.SpolCiselniky;
 using CYVETO.WinControls.Basic;
-using SSWall = CYVETO.WinControls.All;
 using CYVETO.LanbeVan.SharedClasses;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.Tools;
 using CYVETO.WinControls;
 
 namespace CYVETO.LanbeVan.SharedClasses

@@ -11,7 +11,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.LanbeVan.PokladniPolicy;
 
 
 #endregion

@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.DBLayer;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.SpolMethods;
-using CYVETO.WinControls.Basic.Wrappers;
 
 namespace CYVETO.LanbeVan.VystrojniSklad
 {

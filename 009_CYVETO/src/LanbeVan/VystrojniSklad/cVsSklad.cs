@@ -14,6 +14,7 @@ namespace CYVETO.LanbeVan.VystrojniSklad
         private DBString kod;
         private DBString nazev;
         private DBGuid cStredisko_id;
+        private CYVETO.LanbeVan.RegistrZamestnancu.cStredisko strediskoObjekt;
 
         private cVsSklad()
         {
@@ -56,5 +57,18 @@ namespace CYVETO.LanbeVan.VystrojniSklad
         public DBString Kod { get { return this.kod; } set { this.kod = value; } }
         public DBString Nazev { get { return this.nazev; } set { this.nazev = value; } }
         public DBGuid CStredisko_id { get { return this.cStredisko_id; } set { this.cStredisko_id = value; } }
+
+        /// <summary>
+        /// Stredisko skladu, nactene pri prvnim cteni; null, kdyz sklad stredisko nema.
+        /// </summary>
+        public CYVETO.LanbeVan.RegistrZamestnancu.cStredisko StrediskoObjekt
+        {
+            get
+            {
+                if (this.strediskoObjekt == null && !this.cStredisko_id.IsNull)
+                    this.strediskoObjekt = (CYVETO.LanbeVan.RegistrZamestnancu.cStredisko)new CYVETO.LanbeVan.RegistrZamestnancu.cStredisko(this.SessionId).ClientLoad(this.cStredisko_id.ToString());
+                return this.strediskoObjekt;
+            }
+        }
     }
 }

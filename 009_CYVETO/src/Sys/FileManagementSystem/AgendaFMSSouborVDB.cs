@@ -5,19 +5,16 @@ using System.Collections;
 using CYVETO.SpolCiselniky;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls.Prizpusobeni;
-using MSM.Models;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.WinControls.Custom;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.XAMLControls.Agendy;
-using CYVETO.Objekty;
 
 namespace CYVETO.Sys.FileManagementSystem
 {
   using System.Data;
-  using CYVETO.DBase;
 
   /// <summary>
   /// Agenda pro seznam file management file.

@@ -15,21 +15,15 @@ namespace CYVETO.Sys.FileManagementSystem
   using CYVETO.XAMLControls.Utils;
   using CYVETO.XAMLControls.Agendy;
   using CYVETO.CYVETOFramework;
-  using MSM.Models;
-  using CYVETO.Objekty;
   using CYVETO.XAMLControls.Custom;
   using CYVETOFramework;
 
 
-  using CYVETO.WinGrid;
   using CYVETO.XAMLControls.PodAgendy;
-  using CYVETO.CYVETOFramework.AvSeznamFiltru;
-  using CYVETO.GlobalPrizpusobeni;
   using CYVETO.XAMLControls.BasicForms;
   using CYVETO.XAMLControls.Basic;
   using CYVETO.XAMLControls.Agendy.PodAgendy;
-  using CYVETO.CYVETOFramework.AvSeznamMenu;
-  using CYVETO.CYVETOFramework.AvSeznamAzMDA;
+  using static CYVETO.CYVETOFramework.AvSeznamMenu;
   using CYVETO.XAMLControls.BasicForms.MDA;
   using CYVETO.XAMLControls.Agendy.MDA;
   using CYVETO.XAMLControls.Wizard;

@@ -250,7 +250,7 @@ namespace CYVETO.Client {
 
 
 
-        public void OsetriShortCutKlavesyZMenuNaAgendu(System.Windows.Input.KeyEventArgs eInput = null, System.Windows.Forms.KeyEventArgs eForm = null) { }
+        public void OsetriShortCutKlavesyZMenuNaAgendu(object eInput = null, System.Windows.Forms.KeyEventArgs eForm = null) { }
 
         /// <summary>
         /// The module to test is taken from the second command-line argument after the program

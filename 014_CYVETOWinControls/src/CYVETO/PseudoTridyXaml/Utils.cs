@@ -1,6 +1,5 @@
 namespace CYVETO.PseudoTridyXaml
 {
-    using CYVETO.Custom;
     using CYVETO.Prizpusobeni;
     using CYVETO.CYVETOFramework;
     using CYVETO.Sys;

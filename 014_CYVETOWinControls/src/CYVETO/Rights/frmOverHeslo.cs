@@ -6,12 +6,9 @@ using System.Security.Principal;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Security;
-using CYVETO.CYVETOFramework.DBClasses;
 using static CYVETO.CYVETOFramework.Enviroment;
-using CYVETO.SSWDBClasses;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.SSWDBClasses.WinForm;
 using CYVETO.WinControls.BasicForms;
 
 namespace CYVETO.Rights

@@ -46,6 +46,8 @@ namespace CYVETO.Sestavy
             object prvek = Activator.CreateInstance(typ);
             if (prvek is AvCiselnik)
                 ((AvCiselnik)prvek).DefiniceSestavy = definice;
+            else if (prvek is AvFormBasedOnUserControl)
+                ((AvFormBasedOnUserControl)prvek).DefiniceSestavy = definice;
             return prvek;
         }
     }

@@ -1,7 +1,6 @@
 using CYVETO.WinControls.Agendy;
 using System.Windows;
 using System.Windows.Controls;
-using CYVETO.XAMLControls.ExtendedWPFControls;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.XAMLControls.BasicForms

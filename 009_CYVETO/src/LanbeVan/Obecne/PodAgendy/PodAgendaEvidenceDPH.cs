@@ -7,7 +7,7 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Custom;
 using CYVETO.SpolClass;
-using CYVETO.LanbeVan.SharedClasses.AgEvidenceDPH;
+using static CYVETO.LanbeVan.SharedClasses.AgEvidenceDPH;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using System.Linq;
 using System.Data;

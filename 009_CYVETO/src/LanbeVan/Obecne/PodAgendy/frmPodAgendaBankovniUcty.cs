@@ -7,20 +7,15 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using CYVETO.Utils;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.WorkWin;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.WinControls.CiselnikyWhere;
 using CYVETO.WinControls.Interfaces;
 
-using CYVETO.LanbeVan.Glob;
-using CYVETO.LanbeVan.Import;
 using CYVETO.LanbeVan.GlobalniCiselniky;
-using CYVETO.LanbeVan.Postovni;
 
 namespace CYVETO.LanbeVan.Obecne.PodAgendy
 {

@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using CYVETO.LanbeVan.Framework;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.LanbeVan.SharedClasses;
-using CYVETO.CYVETOFramework.IncludeLibrary;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.Framework.IncludeLibrary;
 
 namespace CYVETO.LanbeVan.Obecne.PodAgendy
 {

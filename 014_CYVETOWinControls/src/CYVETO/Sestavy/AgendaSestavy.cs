@@ -1,0 +1,31 @@
+using CYVETO.CYVETOFramework;
+using CYVETO.WinControls.Agendy;
+using CYVETO.WinControls.Interfaces;
+
+namespace CYVETO.Sestavy
+{
+    /// <summary>
+    /// Agenda katalogu sestav: strom zaznamu cSestavySeznam (seskupeni a sestavy, vazba idParent)
+    /// s nabidkou SestavyMenu, jejiz polozky se povoluji podle vybraneho radku. Jen z teto agendy
+    /// lze sestavu otevrit v samostatnem okne.
+    /// </summary>
+    public class AgendaSestavy : PraAgenda
+    {
+        public const string SqlObjectName = "cSestavySeznam";
+
+        public AgendaSestavy(IDefiniceAgendy agenda)
+            : base(agenda)
+        {
+            AvTreeViewSCudly tree = new AvTreeViewSCudly();
+            tree.IDParentIdentifier = "idParent";
+            tree.IDText = "text";
+            tree.ObjektProLoad = new DataProSeznam(SqlObjectName, Session.Current.ID);
+            Seznam = tree;
+            tree.Requery();
+
+            SestavyMenu menu = new SestavyMenu(this);
+            AvMenu = menu;
+            tree.SynchronizeEvent += new SynchronizeDelegate(menu.Synchronize);
+        }
+    }
+}
