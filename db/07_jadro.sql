@@ -44,3 +44,9 @@ create table cParametrSpusteni (
     id uuid primary key,
     AgendaGUID uuid
 );
+
+-- ukázky formátu data a čísla na serveru (MainMdiContainer: 31.12.2003, 7.1.2003 a 92,5 jako text serveru)
+create function dsp_ZjistiNastaveniDatumuACisla_select(sessionid uuid default null)
+returns table (datum varchar, datum2 varchar, cislo varchar) language sql stable as $$
+    select (date '2003-12-31')::text::varchar, (date '2003-01-07')::text::varchar, (92.5)::numeric::text::varchar;
+$$;

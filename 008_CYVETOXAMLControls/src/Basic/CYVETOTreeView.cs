@@ -72,6 +72,7 @@ namespace CYVETO.XAMLControls.Basic
         public string CurrentNodeID
         {
             get { return CYVETOSelectedNode == null ? null : LastSelectedNode.ID; }
+            set { SelectRow(value); }
         }
 
         public DataRow CurrentDataRow

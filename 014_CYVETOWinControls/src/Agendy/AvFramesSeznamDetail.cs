@@ -646,6 +646,19 @@ namespace CYVETO.WinControls.Agendy
     HasDetailEnum hasDetail = HasDetailEnum.Neni;
     int defaultDetailHeight = 250;
 
+    // WPF typy jen zde: pod Mono WPF neni a metoda s nimi se neprelozi.
+    private static void nactiOptionsWpfDetailu(PraAgenda agenda)
+    {
+                  System.Windows.UIElement wpfUC = ((ElementHost)(agenda.Detail.Controls[0])).Child;
+                  if (wpfUC != null)
+                  {
+                    if (wpfUC is IOptionToXML)
+                      ((IOptionToXML)wpfUC).ReadOptionFromXML();
+                    if (wpfUC is IOptionToXMLParam)
+                      ((IOptionToXMLParam)wpfUC).ReadOptionFromXML(agenda.IDForUserSettings);
+                  }
+    }
+
     public void SestavDetail(PraAgenda agenda, bool sestavVzdy)
     {
       if (!odstranSiObjektyVolano)
@@ -689,17 +702,8 @@ namespace CYVETO.WinControls.Agendy
               // WPF prvek v Integration.ElementHost
               if (agenda.Detail.Controls.Count > 0)
               {
-                if (agenda.Detail.Controls[0] is ElementHost)
-                {
-                  System.Windows.UIElement wpfUC = ((ElementHost)(agenda.Detail.Controls[0])).Child;
-                  if (wpfUC != null)
-                  {
-                    if (wpfUC is IOptionToXML)
-                      ((IOptionToXML)wpfUC).ReadOptionFromXML();
-                    if (wpfUC is IOptionToXMLParam)
-                      ((IOptionToXMLParam)wpfUC).ReadOptionFromXML(agenda.IDForUserSettings);
-                  }
-                }
+                if (WinControls.Utils.Utils.JeTypu(agenda.Detail.Controls[0], "System.Windows.Forms.Integration.ElementHost"))
+                  nactiOptionsWpfDetailu(agenda);
               }
               #endregion
 

@@ -1083,8 +1083,19 @@ namespace CYVETO.WinControls.Custom{
         else
           errorProvider.SetError(control, "");
       }
-      if (control is Sys.XamlPrizpusobeni.CYVETOElementHost)
+      if (WinControls.Utils.Utils.JeTypu(control, "CYVETO.Sys.XamlPrizpusobeni.CYVETOElementHost"))
+        zvyrazniPovinneWpf(control, zvyrazni);
+
+      for (int i = 0; i < control.Controls.Count; i++)
       {
+        Control contr = control.Controls[i];
+        zvyrazniPovinne(contr, zvyrazni);
+      }
+    }
+
+    // WPF typy jen zde: pod Mono WPF neni a metoda s nimi se neprelozi.
+    private static void zvyrazniPovinneWpf(Control control, Boolean zvyrazni)
+    {
         System.Windows.UIElement element = ((Sys.XamlPrizpusobeni.CYVETOElementHost)control).Child;
         if (element is XAMLControls.Interfaces.IIsValid)
         {
@@ -1097,13 +1108,6 @@ namespace CYVETO.WinControls.Custom{
           else
             elem.NastavSe(XAMLControls.Interfaces.StavyPovinne.None);
         }
-      }
-
-      for (int i = 0; i < control.Controls.Count; i++)
-      {
-        Control contr = control.Controls[i];
-        zvyrazniPovinne(contr, zvyrazni);
-      }
     }
 
     /// <summary>
@@ -1213,8 +1217,17 @@ namespace CYVETO.WinControls.Custom{
         }
       }
 
-      if (control is Sys.XamlPrizpusobeni.CYVETOElementHost)
-      {
+      if (WinControls.Utils.Utils.JeTypu(control, "CYVETO.Sys.XamlPrizpusobeni.CYVETOElementHost"))
+        ok = checkControlWpf(control, ok, ref message);
+
+      foreach (System.Windows.Forms.Control ctrl in control.Controls)
+        ok = checkControl(ctrl, thisForm, ok, ref message);
+      return ok;
+    }
+
+    // WPF typy jen zde: pod Mono WPF neni a metoda s nimi se neprelozi.
+    private static bool checkControlWpf(Control control, bool ok, ref string message)
+    {
         System.Windows.UIElement element = ((Sys.XamlPrizpusobeni.CYVETOElementHost)control).Child;
         if (element is XAMLControls.Interfaces.IIsValid)
         {
@@ -1228,11 +1241,7 @@ namespace CYVETO.WinControls.Custom{
             }
           }
         }
-      }
-
-      foreach (System.Windows.Forms.Control ctrl in control.Controls)
-        ok = checkControl(ctrl, thisForm, ok, ref message);
-      return ok;
+        return ok;
     }
     #endregion
 

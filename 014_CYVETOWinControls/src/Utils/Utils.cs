@@ -28,7 +28,9 @@ namespace CYVETO.WinControls.Utils
     {
       // Click handlers are kept in the private Events list under the static EventClick key, so
       // reflection is the only way to remove all of them at once.
-      FieldInfo f1 = typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
+      // .NET names the key EventClick, Mono ClickEvent.
+      FieldInfo f1 = typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy)
+          ?? typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
       object obj = f1.GetValue(toolStripItem);
       PropertyInfo pi = toolStripItem.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy);
       EventHandlerList list = (EventHandlerList)pi.GetValue(toolStripItem, null);
@@ -134,7 +136,37 @@ namespace CYVETO.WinControls.Utils
     /// <param name="_visible"></param>
     /// <param name="_adapterParent"></param>
     /// <param name="_name"></param>
+    // WPF typy (WindowsFormsIntegration) jsou jen v metodach *Wpf: pod Mono WPF neni a metoda s nimi
+    // se neprelozi, proto se volaji jen pro rodice typu WinFormsAdapter (jen u nej se host hleda).
+    private static bool jeWinFormsAdapter(object o)
+    {
+      return JeTypu(o, "System.Windows.Forms.Integration.WinFormsAdapter");
+    }
+
+    /// <summary>
+    /// Je objekt typu s danym plnym nazvem (nebo z nej odvozeny)? Test podle nazvu nenacita WPF, kde neni.
+    /// </summary>
+    public static bool JeTypu(object o, string plnyNazevTypu)
+    {
+      for (Type t = o == null ? null : o.GetType(); t != null; t = t.BaseType)
+        if (t.FullName == plnyNazevTypu)
+          return true;
+      return false;
+    }
+
     public static void NastavVisibilityParenta(bool _visible, object _adapterParent, string _name)
+    {
+      if (jeWinFormsAdapter(_adapterParent))
+        nastavVisibilityParentaWpf(_visible, _adapterParent, _name);
+    }
+
+    public static void NastavHightParenta(int _height, object _adapterParent, string _name)
+    {
+      if (jeWinFormsAdapter(_adapterParent))
+        nastavHightParentaWpf(_height, _adapterParent, _name);
+    }
+
+    private static void nastavVisibilityParentaWpf(bool _visible, object _adapterParent, string _name)
     {
       if (_adapterParent != null)
       {
@@ -169,7 +201,7 @@ namespace CYVETO.WinControls.Utils
       }
     }
 
-    public static void NastavHightParenta(int _height, object _adapterParent, string _name)
+    private static void nastavHightParentaWpf(int _height, object _adapterParent, string _name)
     {
       if (_adapterParent != null)
       {

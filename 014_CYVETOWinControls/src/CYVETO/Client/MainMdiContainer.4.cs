@@ -287,6 +287,21 @@ namespace CYVETO.Client
 			}
 		}
 
+		// A WPF list is wrapped in an ElementHost inside a WinForms UserControl, because the frame
+		// accepts only WinForms controls. WPF types stay in this method: under Mono WPF is missing
+		// and a method that names them does not compile.
+		private static UserControl hostujWpfSeznam(object seznam)
+		{
+				var elementHost = new CYVETOElementHost();
+				var userControlWinForms = new UserControl();
+
+				elementHost.Dock = DockStyle.Fill;
+				elementHost.Child = (System.Windows.UIElement)seznam;
+
+				userControlWinForms.Controls.Add(elementHost);
+				return userControlWinForms;
+		}
+
 		private void addToSeznam(PraAgenda agenda)
 		{
 			string uid = agenda.ID;
@@ -344,19 +359,9 @@ namespace CYVETO.Client
 			{
 				agImpl.AddToSeznam((Control) agenda.Seznam, uid);
 			}
-			else if (agenda.Seznam is System.Windows.Controls.Control)
+			else if (WinControls.Utils.Utils.JeTypu(agenda.Seznam, "System.Windows.Controls.Control"))
 			{
-				// A WPF list is wrapped in an ElementHost inside a WinForms UserControl, because
-				// the frame accepts only WinForms controls.
-				var elementHost = new CYVETOElementHost();
-				var userControlWinForms = new UserControl();
-
-				elementHost.Dock = DockStyle.Fill;
-				elementHost.Child = (System.Windows.UIElement)agenda.Seznam;
-
-				userControlWinForms.Controls.Add(elementHost);
-
-				agImpl.AddToSeznam(userControlWinForms, uid);
+				agImpl.AddToSeznam(hostujWpfSeznam(agenda.Seznam), uid);
 			}
 			else if (agenda.Seznam is IUlozAPridejKompatibility)
             {

@@ -123,8 +123,8 @@ namespace CYVETO.Rights
         public override void ServerSave()
         {
             Cipher cipher = new Cipher();
-            if (string.IsNullOrEmpty(ID) || ID == Guid.Empty.ToString())
-                ID = Guid.NewGuid().ToString();
+            // ID relace dostane objekt az po uspesnem prihlaseni (frmLogin ho po chybe predava relaci).
+            string noveId = string.IsNullOrEmpty(ID) || ID == Guid.Empty.ToString() ? Guid.NewGuid().ToString() : ID;
 
             CYVETODataCommunication.CYVETODataProviderParameters parms = new CYVETODataCommunication.CYVETODataProviderParameters();
             parms["login"] = login.IsNull ? null : cipher.Decrypt(login.ToString());
@@ -136,7 +136,7 @@ namespace CYVETO.Rights
             parms["ldapRoles"] = ldapRoles;
             parms["identity"] = identity;
             CYVETODataProviderRequestParams pozadavek = CYVETODataCommunication.vytvorRequest(SQLObjectName,
-                CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert, DBGuid.Null, ID, null, parms);
+                CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert, DBGuid.Null, noveId, null, parms);
             CYVETODataProviderReturnValue vysledek = CYVETODataCommunication.proved(DBGuid.Null, pozadavek,
                 CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.GetData);
             DataTable dt = vysledek != null && vysledek.ResultDataset != null && vysledek.ResultDataset.Tables.Count > 0

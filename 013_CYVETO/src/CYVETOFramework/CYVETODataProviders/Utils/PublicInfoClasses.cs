@@ -119,6 +119,17 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
 
 
         /// <summary>
+        /// Parametry jako Hashtable (nova kopie dvojic nazev - hodnota).
+        /// </summary>
+        public System.Collections.Hashtable ToHashtable()
+        {
+            System.Collections.Hashtable ret = new System.Collections.Hashtable();
+            foreach (KeyValuePair<string, object> p in this)
+                ret[p.Key] = p.Value;
+            return ret;
+        }
+
+        /// <summary>
         /// Serializes to XML.
         /// </summary>
         /// <returns></returns>

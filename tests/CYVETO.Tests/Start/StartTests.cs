@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CYVETO.Tests.Start
+{
+    /// <summary>
+    /// Start programu jako z README (Program.Main): prihlasovaci dialog, spatne heslo programove hlaseni,
+    /// spravne heslo otevre hlavni okno s menu, "Otevrit agendu" nabidne agendy. Dialogy obsluhuje casovac
+    /// ve smycce zprav programu.
+    /// </summary>
+    public class StartTests
+    {
+        private readonly List<string> hlaseni = new List<string>();
+        private readonly List<string> menu = new List<string>();
+        private readonly List<string> agendy = new List<string>();
+        private int krok;
+        private int tiky;
+
+        private static object pole(object o, string nazev)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return f.GetValue(o);
+            }
+            return null;
+        }
+
+        private static IEnumerable<Control> vsechny(Control c)
+        {
+            foreach (Control d in c.Controls)
+            {
+                yield return d;
+                foreach (Control e in vsechny(d))
+                    yield return e;
+            }
+        }
+
+        private void tik()
+        {
+            tiky++;
+            Form[] okna = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+            // frmLogin je AvFormBasedOnUserControl: ukazuje se v okne, ktere ho hostuje
+            Form login = okna.FirstOrDefault(f => vsechny(f).OfType<CYVETO.Rights.frmLogin>().Any());
+            Control dialog = login == null ? null : vsechny(login).OfType<CYVETO.Rights.frmLogin>().First();
+            Form hlavni = okna.FirstOrDefault(f => f is CYVETO.Client.MainMdiContainer);
+            foreach (Form f in okna.Where(f => f != login && f != hlavni && f.Modal))
+            {
+                if (krok >= 3 && f.Text == "Seznam agend")
+                {
+                    // seznam agend k otevreni (po prihlaseni se ukaze sam, pak z menu "Otevrit agendu")
+                    agendy.Clear();
+                    foreach (Control c in vsechny(f))
+                        agendy.Add(c.Text.Trim());
+                    if (krok == 4)
+                        krok = 5;
+                    f.Close();
+                    return;
+                }
+                // hlaseni programu (message box): zapsat text a zavrit
+                // text hlaseni: pole msgbox_text okna MessageBox pod Mono, jinak texty prvku
+                hlaseni.Add(f.Text + ": " + (pole(f, "msgbox_text") ?? string.Join(" ", vsechny(f).Select(c => c.Text))));
+                f.Close();
+                return;
+            }
+            if (login != null && (krok == 0 || krok == 2))
+            {
+                ((Control)pole(dialog, "txtLogin")).Text = "admin";
+                ((Control)pole(dialog, "txtHeslo")).Text = krok == 0 ? "spatne" : "admin";
+                Button ok = (Button)pole(dialog, "btnOK");
+                krok++;
+                login.BeginInvoke((Action)(() => ok.PerformClick()));
+                return;
+            }
+            if (login != null && krok == 1 && hlaseni.Any(h => h.Contains("Přihlášení nebylo")))
+                krok = 2;
+            if (hlavni != null && login == null && krok == 3)
+            {
+                MenuStrip ms = vsechny(hlavni).OfType<MenuStrip>().First();
+                menu.AddRange(ms.Items.Cast<ToolStripItem>().Select(i => i.Text.Replace("&", "")));
+                ToolStripMenuItem otevrit = (ToolStripMenuItem)pole(hlavni, "mnuOtevritAgendu");
+                krok = 4;
+                hlavni.BeginInvoke((Action)(() => otevrit.PerformClick()));
+                return;
+            }
+            if (krok == 5 || tiky > 400)
+            {
+                krok = krok == 5 ? 6 : krok;
+                Application.Exit();
+            }
+        }
+
+        [Fact]
+        public void Start_SpatneHesloOdmitne_SpravneOtevreHlavniOknoSMenuASeznamemAgend()
+        {
+            TestDatabase.ZapisNastaveni();
+            Timer casovac = new Timer();
+            casovac.Interval = 250;
+            casovac.Tick += (s, e) => tik();
+            casovac.Start();
+            MethodInfo main = Type.GetType("CYVETO.Program, CYVETO").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            main.Invoke(null, new object[] { new string[0] });
+            casovac.Stop();
+
+            Assert.Contains(hlaseni, h => h.Contains("Přihlášení nebylo úspěšné: špatně zadané uživatelské jméno nebo heslo."));
+            Assert.True(krok == 6, "prihlaseni neproslo: krok " + krok + "; hlaseni: " + string.Join(" | ", hlaseni));
+            Assert.Equal(new[] { "Soubor", "Vzhled agendy", "Okno", "Nápověda" }, menu.Where(m => m != "").Take(4).ToArray());
+            Assert.Contains("EDS", agendy);
+        }
+    }
+}
