@@ -15,6 +15,9 @@ insert into cParametr (id, hodnota, popis) values
     ('OOSO_SchvalitObjednavkuWF', 'false', 'Schvalovat objednávku přes workflow'),
     ('OOSO_SchvalitZadankuWF', 'false', 'Schvalovat žádanku přes workflow');
 
+-- modul parametrů workflow (UserFunctionSingl.LoadParameters/SaveParameters se skupinou "WF": odesílatel notifikací)
+insert into cModul (kodModulu, popis) values ('WF', 'Workflow');
+
 -- kontrola souběhu (cServerSoubehSingl_Proxy): kdo má otevřený který záznam, v jaké relaci a od kdy
 create table cServerSoubeh (
     id uuid primary key,

@@ -34,5 +34,6 @@ namespace CYVETO.XAMLControls.Agendy
         PrintHistory = 10,
         Refresh = 11,
         RefreshCriteria = 12,
+        Nothing = 13,
     }
 }

@@ -145,7 +145,7 @@ namespace CYVETO.XAMLControls.Basic {
             CYVETOFramework.DBBool isChanged = (nastaveneDatum.IsNull != this.Datum.IsNull) || (nastaveneDatum != this.Datum);
             if (isChanged)
             {
-                Fill(txtZaklad.Text, nastaveneDatum);
+                Fill(txtZaklad.Text, nastaveneDatum, null);
 
                 if (CYVETODateChanged != null)
                 {

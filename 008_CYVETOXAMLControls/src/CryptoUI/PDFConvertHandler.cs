@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CYVETO.DMS;
+using CYVETO.Sys.Pdf;
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.CryptoUI.GUI.CertificateStoreWindow;
 using System.Security.Cryptography.X509Certificates;

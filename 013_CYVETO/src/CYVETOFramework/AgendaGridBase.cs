@@ -1,5 +1,13 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using CYVETO.Prizpusobeni;
+using CYVETO.Sys;
+using CYVETO.WinControls.Agendy;
+using CYVETO.WinControls.Interfaces;
+using CYVETO.WinControls.Prizpusobeni;
+using CYVETO.XAMLControls.Agendy;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -7,9 +15,16 @@ namespace CYVETO.CYVETOFramework
     /// Zaklad agendy se seznamem v gridu a editacnim formularem. Odvozena agenda rekne, kterym
     /// formularem se zaznam edituje (GetTypeOfEditForm) a ktery obchodni objekt formular plni
     /// (GetBusinessObject); menu agendy (Pridat, Opravit, Smazat) je pouziva.
+    /// Seznam (GridProZobrazeniDat) se sestavi v konstruktoru: nacita ho procedura ProceduraProNacteni
+    /// s parametry GetAdditionalParams, sloupce a jejich mapovani dava odvozena agenda.
     /// </summary>
     public class AgendaGridBase : PraAgenda
     {
+        /// <summary>
+        /// Seznam agendy (grid), ve kterem se zobrazuji data nactena procedurou ProceduraProNacteni.
+        /// </summary>
+        protected ISeznamSCudlySeVsemaVlastnostma gridProZobrazeniDat;
+
         public AgendaGridBase(PraAgenda.NoInitializeEnum ee)
             : base(ee)
         {
@@ -18,11 +33,51 @@ namespace CYVETO.CYVETOFramework
         public AgendaGridBase(IDefiniceAgendy agenda)
             : base(agenda)
         {
+            InitGridProZobrazeniDat();
         }
 
         public AgendaGridBase(PraAgenda nadAgenda, Hashtable addp, string IDAgendy, string idForXML, string nadpisNadAgendou)
             : base(nadAgenda, addp, IDAgendy, idForXML, nadpisNadAgendou)
         {
+            InitGridProZobrazeniDat();
+        }
+
+        public ISeznamSCudlySeVsemaVlastnostma GridProZobrazeniDat
+        {
+            get { return gridProZobrazeniDat; }
+        }
+
+        /// <summary>
+        /// Seznam agendy gridu je vzdy seznam s cudly (PraAgenda.Seznam s jeho rozhranim).
+        /// </summary>
+        public new ISeznamSCudlySeVsemaVlastnostma Seznam
+        {
+            get { return base.Seznam as ISeznamSCudlySeVsemaVlastnostma; }
+            set { base.Seznam = value; }
+        }
+
+        /// <summary>
+        /// Menu agendy sestavene GetMenu (standardni polozky Pridat, Opravit, Smazat, Tisk ...).
+        /// </summary>
+        protected CYVETOObecneMenu CYVETOMenu
+        {
+            get { return this.AvMenu as CYVETOObecneMenu; }
+        }
+
+        /// <summary>
+        /// Jmeno procedury (SQL objektu), ktera nacita data seznamu; odvozena agenda ho vraci.
+        /// </summary>
+        public virtual string ProceduraProNacteni
+        {
+            get { return this.PrimaryTableName; }
+        }
+
+        /// <summary>
+        /// Sloupec aktualniho radku seznamu s identifikatorem zaznamu pro historii.
+        /// </summary>
+        public virtual string IDProHistorii
+        {
+            get { return gridProZobrazeniDat != null && !String.IsNullOrEmpty(gridProZobrazeniDat.IDIdentifier) ? gridProZobrazeniDat.IDIdentifier : "id"; }
         }
 
         /// <summary>
@@ -34,11 +89,180 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Typ editacniho formulare pro dany ucel (napr. detail agendy); bez prepsani stejny jako GetTypeOfEditForm().
+        /// </summary>
+        public virtual Type GetTypeOfEditForm(GetTypeOfEditFormOrBusinessObjectParams parametry)
+        {
+            return GetTypeOfEditForm();
+        }
+
+        /// <summary>
         /// Novy obchodni objekt agendy pro editacni formular; null, kdyz ho agenda nema.
         /// </summary>
         public virtual SmallBaseObject GetBusinessObject()
         {
             return null;
+        }
+
+        /// <summary>
+        /// Editacni formular zaznamu vytvoreny z typu GetTypeOfEditForm; null, kdyz agenda formular nema.
+        /// </summary>
+        public virtual IDetailForm GetEditForm()
+        {
+            Type typ = GetTypeOfEditForm();
+            return typ == null ? null : CYVETO.XAMLControls.Agendy.AvItem.VytvorFormZTypu(this, typ);
+        }
+
+        #region sestaveni seznamu
+
+        /// <summary>
+        /// Seznam (grid) pro agendu z tovarny gridu podle rozhrani aplikace.
+        /// </summary>
+        protected virtual IDataGridProAgendu GetDataGridProAgendu()
+        {
+            return CYVETOAgendaGridGenerator.CreateAgendaGrid(this);
+        }
+
+        /// <summary>
+        /// Sestavi seznam agendy: zdroj dat (ProceduraProNacteni s GetAdditionalParams), mapovani sloupcu,
+        /// SQL a filtru, nacteni dat a menu; seznam synchronizuje agendu s aktualnim radkem.
+        /// </summary>
+        protected virtual void InitGridProZobrazeniDat()
+        {
+            this.gridProZobrazeniDat = (ISeznamSCudlySeVsemaVlastnostma)GetDataGridProAgendu();
+            this.Seznam = this.gridProZobrazeniDat;
+            this.gridProZobrazeniDat.UID = this.ID;
+            this.gridProZobrazeniDat.IDIdentifier = "id";
+            this.gridProZobrazeniDat.ObjektProLoad = GetOProNacteniDatForDetail();
+            this.gridProZobrazeniDat.GuidForXML = this.IDForUserSettings;
+            InitGridProZobrazeniDatMDA();
+            AfterInitGridProZobrazeniDat();
+            this.gridProZobrazeniDat.Requery();
+            this.AvMenu = GetMenu();
+            this.gridProZobrazeniDat.SynchronizeEvent += Synchronize;
+        }
+
+        /// <summary>
+        /// Mapovani sloupcu seznamu z GetColumnMapping, SetSQLColumnMapping a SetFilterTypeMapping
+        /// odvozene agendy, pak AfterInitGridProZobrazeniDatMDA.
+        /// </summary>
+        protected virtual void InitGridProZobrazeniDatMDA()
+        {
+            Dictionary<string, string> mapa = GetColumnMapping();
+            if (mapa != null && mapa.Count > 0)
+            {
+                string[] sloupce = new string[mapa.Count];
+                string[] nadpisy = new string[mapa.Count];
+                mapa.Keys.CopyTo(sloupce, 0);
+                mapa.Values.CopyTo(nadpisy, 0);
+                this.gridProZobrazeniDat.ColumnMapping(sloupce, nadpisy);
+            }
+            SetSQLColumnMapping();
+            SetFilterTypeMapping();
+            AfterInitGridProZobrazeniDatMDA();
+        }
+
+        /// <summary>
+        /// Sloupce seznamu (jmeno ve vysledku procedury -> nadpis sloupce).
+        /// </summary>
+        protected virtual Dictionary<string, string> GetColumnMapping()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        /// <summary>
+        /// Sloupce seznamu v detailu (frmGridSeznam); stejne jako v seznamu agendy.
+        /// </summary>
+        public virtual Dictionary<string, string> GetColumnMappingForDetail()
+        {
+            return GetColumnMapping();
+        }
+
+        /// <summary>
+        /// Misto pro SetSQLColumnMappingGrid odvozene agendy; zakladni agenda zadne SQL mapovani nema.
+        /// </summary>
+        protected virtual void SetSQLColumnMapping()
+        {
+        }
+
+        /// <summary>
+        /// Misto pro SetFilterTypeMappingGrid odvozene agendy; zakladni agenda typy filtru nemeni.
+        /// </summary>
+        protected virtual void SetFilterTypeMapping()
+        {
+        }
+
+        /// <summary>
+        /// Vola se na konci InitGridProZobrazeniDatMDA; zvlastni nastaveni seznamu odvozene agendy.
+        /// </summary>
+        protected virtual void AfterInitGridProZobrazeniDatMDA()
+        {
+        }
+
+        /// <summary>
+        /// Vola se po sestaveni seznamu, pred nactenim dat a sestavenim menu.
+        /// </summary>
+        public virtual void AfterInitGridProZobrazeniDat()
+        {
+        }
+
+        /// <summary>
+        /// Dodatecne parametry procedury seznamu; bez prepsani parametry agendy (Parms.AdditionalParms).
+        /// </summary>
+        protected virtual Hashtable GetAdditionalParams()
+        {
+            return this.Parms == null ? null : this.Parms.AdditionalParms;
+        }
+
+        /// <summary>
+        /// Zdroj dat seznamu: procedura ProceduraProNacteni s parametry GetAdditionalParams.
+        /// </summary>
+        public override DataProSeznam GetOProNacteniDatForDetail()
+        {
+            DataProSeznam data = new DataProSeznam(ProceduraProNacteni, Session.Current.ID);
+            Hashtable parametry = GetAdditionalParams();
+            if (parametry != null)
+            {
+                foreach (DictionaryEntry p in parametry)
+                    data.PridejAdditionalParms(p.Key.ToString(), p.Value);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Menu agendy se standardnimi polozkami nad editacnim formularem a obchodnim objektem agendy.
+        /// </summary>
+        protected virtual CYVETOObecneMenu GetMenu()
+        {
+            CYVETOObecneMenu menu = new CYVETOObecneMenu(this, GetTypeOfEditForm(), GetBusinessObject());
+            menu.AutomatickyVyplnPolozky();
+            return menu;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Zmena aktualniho radku: detail a pak polozky, ktere si resi odvozena agenda.
+        /// </summary>
+        public override void Synchronize(string uid, DataRow dr)
+        {
+            base.Synchronize(uid, dr);
+            SynchronizeNonCommonItems(uid, dr);
+        }
+
+        /// <summary>
+        /// Pri zmene aktualniho radku nastavi odvozena agenda, co zavisi na radku (napr. povoleni polozek menu).
+        /// </summary>
+        protected virtual void SynchronizeNonCommonItems(string UID, DataRow dr)
+        {
+        }
+
+        /// <summary>
+        /// Dvojklik na radek seznamu agendy zobrazeneho v detailu (frmGridSeznam). Zakladni agenda na nej
+        /// nereaguje; prepise ji agenda, ktera ma pro radek akci (napr. nahled prilohy).
+        /// </summary>
+        public virtual void AkceNaDoubleClickVDetailu(DataRow dr)
+        {
         }
     }
 }

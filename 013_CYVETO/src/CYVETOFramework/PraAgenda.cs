@@ -42,6 +42,7 @@ namespace CYVETO.CYVETOFramework
         {
             public string IdZvolenehoZaznamuVSeznamu { get; set; }
             public string WusrControlProAkci { get; set; }
+            public string WusrControlProSeznam { get; set; }
             public object ParametryProAkci { get; set; }
             public bool RefreshSeznam { get; set; }
         }
@@ -154,6 +155,15 @@ namespace CYVETO.CYVETOFramework
         /// Seznam agendy (WinForms seznam s cudly, strom, nebo WPF grid).
         /// </summary>
         public object Seznam { get; set; }
+
+        /// <summary>
+        /// Zdroj dat pro seznam teto agendy zobrazeny v detailu (frmGridSeznam): zdroj dat seznamu agendy.
+        /// </summary>
+        public virtual CYVETO.WinControls.Agendy.DataProSeznam GetOProNacteniDatForDetail()
+        {
+            CYVETO.WinControls.Interfaces.ISeznamProMenu seznam = this.Seznam as CYVETO.WinControls.Interfaces.ISeznamProMenu;
+            return seznam == null ? null : seznam.ObjektProLoad as CYVETO.WinControls.Agendy.DataProSeznam;
+        }
 
         public AvSeznamMenu AvMenu { get; set; }
 

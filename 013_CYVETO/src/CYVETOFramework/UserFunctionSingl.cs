@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using CYVETO.CYVETOFramework.Attribute;
 
@@ -20,6 +21,29 @@ namespace CYVETO.CYVETOFramework
             if (dt == null || dt.Rows.Count == 0 || dt.Rows[0]["rok"] == DBNull.Value)
                 return 0;
             return Convert.ToInt32(dt.Rows[0]["rok"]);
+        }
+
+        /// <summary>
+        /// Hodnoty parametru skupiny (cParametry v modulu skupina) pro klice predane v parametry;
+        /// chybejici parametr ma hodnotu "".
+        /// </summary>
+        [MethodSingl]
+        public Hashtable LoadParameters(Hashtable parametry, DBGuid sessionId, string skupina)
+        {
+            Hashtable hodnoty = new Hashtable();
+            foreach (object klic in parametry.Keys)
+                hodnoty[klic] = cParametry.DejHodnotu(klic.ToString(), sessionId, skupina);
+            return hodnoty;
+        }
+
+        /// <summary>
+        /// Ulozi vsechny parametry tabulky do skupiny (cParametry v modulu skupina); chybejici zalozi.
+        /// </summary>
+        [MethodSingl]
+        public void SaveParameters(Hashtable parametry, DBGuid sessionId, string skupina)
+        {
+            foreach (DictionaryEntry parametr in parametry)
+                cParametry.UlozHodnotu(parametr.Key.ToString(), sessionId, parametr.Value == null ? null : parametr.Value.ToString(), skupina);
         }
     }
 }

@@ -51,7 +51,19 @@ namespace CYVETO.WinControls.Agendy
         /// <summary>
         /// Polozka, kterou volajici nastavi cele sam (ID, popisky, akce), jako Custom.
         /// </summary>
-        Vse = Custom
+        Vse = Custom,
+        /// <summary>
+        /// Uzivatelska polozka (ID, popisky a akce nastavi volajici), jako Custom.
+        /// </summary>
+        USER = Custom,
+        /// <summary>
+        /// Polozka spoustejici akci volajiciho (Action), jako Custom.
+        /// </summary>
+        Procedure = Custom,
+        /// <summary>
+        /// Prosta polozka (popisky a akci nastavi volajici), jako Custom.
+        /// </summary>
+        AvPrastaPolozka = Custom
     }
 
 

@@ -98,7 +98,7 @@ namespace CYVETO.WinControls.BasicForms
             forma.MujCiselnik = ciselnik;
             if (ciselnik.ParametryProAgendu != null)
                 ciselnik.ParametryProAgendu.IdZaznamuVCiselniku = ciselnik.Key;
-            PraAgenda agenda = AvSeznamDefinovanychAgend.VratDefiniciAgendy(idAgenda);
+            IDefiniceAgendy agenda = AvSeznamDefinovanychAgend.VratDefiniciAgendy(idAgenda);
             Client.Agendy.SpustAgendu(agenda, forma, ciselnik.ParametryProAgendu);
         }
 
@@ -344,7 +344,7 @@ namespace CYVETO.WinControls.BasicForms
             // Runs even after the lookup-field branch above has closed the window.
             if (mojeDefinice != null)
             {
-                mojeDefinice.DialogResult = CYVETODialogResult.OK;
+                mojeDefinice.DialogResult = System.Windows.Forms.DialogResult.OK;
                 if (mojeDefinice.ZavritOknoSAgendou)
                     Close();
             }

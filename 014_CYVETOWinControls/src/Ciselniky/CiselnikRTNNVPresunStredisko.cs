@@ -3,7 +3,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.CommunicationDataObjects;
 
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -3,12 +3,7 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Agendy;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.DetCentra;
-using CYVETO.WinControls.Agendy.Views;
 using DevExpress.XtraEditors;
-using PublicClasses;
-using CYVETO.DMSFramework.PublicClasses;
-using CYVETO.WinControls.Agendy.Controllers;
 
 namespace CYVETO.WinControls.Custom
 {

@@ -18,7 +18,7 @@ namespace CYVETO.WinControls.Custom
     /// a popisek (DetailField). Radky cte z datoveho zdroje dsp_[SqlObjectName]_select (Init) s podminkou
     /// WHEre a dodatecnymi parametry; vybrany radek je Key (hodnota KeyField).
     /// </summary>
-    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable
+    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable, ISecurityWinControl
     {
         public enum MaskTypes
         {
@@ -1179,6 +1179,62 @@ namespace CYVETO.WinControls.Custom
             get { return GetType().FullName; }
         }
 
+        #region Security
+        private string guidProPravo;
+        private CYVETO.CYVETOFramework.Security.ConditionList condList;
+        private CYVETO.CYVETOFramework.Security.Pristupnosti pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Write;
+
+        /// <summary>
+        /// GUID prava k polozce; formular podle nej pres RefreshSecurityStatus nastavi Pristup.
+        /// </summary>
+        [DefaultValue(null)]
+        public string GuidProPravo
+        {
+            get { return guidProPravo; }
+            set { guidProPravo = value; }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CYVETO.CYVETOFramework.Security.ConditionList CondList
+        {
+            get { return condList; }
+            set { condList = value; }
+        }
+
+        /// <summary>
+        /// Write nechava ciselnik jak je, Read a Deny ho zakazou.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CYVETO.CYVETOFramework.Security.Pristupnosti Pristup
+        {
+            get { return pristup; }
+            set
+            {
+                pristup = value;
+                if (!pristup.Equals(CYVETO.CYVETOFramework.Security.Pristupnosti.Write))
+                    Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Nacte prava k polozce podle GuidProPravo (a podminek); prvni povolene z Write, Read, Deny vyhrava.
+        /// </summary>
+        public void RefreshSecurityStatus()
+        {
+            if (GuidProPravo == null)
+                return;
+            bool sPodminkama = CYVETO.WinControls.Utils.Utils.PravaSPodminkama(CondList);
+            if (sPodminkama ? Session.Current.Rights.IsAccessWrite(GuidProPravo, CondList) : Session.Current.Rights.IsAccessWrite(GuidProPravo))
+                Pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Write;
+            else if (sPodminkama ? Session.Current.Rights.IsAccessRead(GuidProPravo, CondList) : Session.Current.Rights.IsAccessRead(GuidProPravo))
+                Pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Read;
+            else if (sPodminkama ? Session.Current.Rights.IsAccessDeny(GuidProPravo, CondList) : Session.Current.Rights.IsAccessDeny(GuidProPravo))
+                Pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Deny;
+        }
+        #endregion
+
         /// <summary>
         /// Id agendy otevirane z ciselniku (null = zadna).
         /// </summary>
@@ -1228,6 +1284,14 @@ namespace CYVETO.WinControls.Custom
         public void ShowPopup()
         {
             ukazPopup();
+        }
+
+        /// <summary>
+        /// Presune focus do pole s kodem.
+        /// </summary>
+        public bool CYVETOFocus()
+        {
+            return txtZaklad.Focus();
         }
 
         private void ukazPopup()
@@ -1464,6 +1528,52 @@ namespace CYVETO.WinControls.Custom
             get { return txtZaklad.MaxLength; }
             set { txtZaklad.MaxLength = value; }
         }
+
+        /// <summary>
+        /// Text zapsany v poli s kodem, jak ho uzivatel pise; prirazeni nevybira radek (to dela Display).
+        /// </summary>
+        [DefaultValue("")]
+        public string LookupText
+        {
+            get { return txtZaklad.Text; }
+            set { txtZaklad.Text = value; }
+        }
+
+        /// <summary>
+        /// Obnoveni dat tlacitkem obnovit: nacte radky znovu ze serveru a znovu zobrazi vybrany klic.
+        /// </summary>
+        public void RefreshClasic()
+        {
+            RefreshDataSet();
+        }
+
+        /// <summary>
+        /// Mrizka, v jejiz bunce ciselnik edituje (null = ciselnik neni v mrizce).
+        /// </summary>
+        [Browsable(false)]
+        public DataGridView EditingControlDataGridView { get; set; }
+
+        /// <summary>
+        /// Hodnota editovane bunky: klic vybraneho radku.
+        /// </summary>
+        [Browsable(false)]
+        public object EditingControlFormattedValue
+        {
+            get { return Key; }
+            set { Key = Convert.ToString(value); }
+        }
+
+        /// <summary>
+        /// Radek mrizky, ve kterem ciselnik edituje.
+        /// </summary>
+        [Browsable(false)]
+        public int EditingControlRowIndex { get; set; }
+
+        /// <summary>
+        /// Hodnota v mrizce se od zacatku editace zmenila.
+        /// </summary>
+        [Browsable(false)]
+        public bool EditingControlValueChanged { get; set; }
 
         /// <summary>
         /// Polozka kontextove nabidky, ke ktere ciselnik patri.

@@ -10,6 +10,7 @@ using CYVETO.Sys;
 using CYVETO.Prizpusobeni;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Custom;
+using CYVETO.Client;
 
 namespace CYVETO.CYVETOFramework {
   /// <summary>
