@@ -290,6 +290,12 @@ namespace CYVETO.XAMLControls.Agendy
 
 
 
+        // IMainAppForm predava WPF udalost jako object (WinForms okno nesmi WPF typ potrebovat uz v podpisu).
+        void CYVETO.Prizpusobeni.IMainAppForm.OsetriShortCutKlavesyZMenuNaAgendu(object eInput, System.Windows.Forms.KeyEventArgs eForm)
+        {
+            OsetriShortCutKlavesyZMenuNaAgendu(eInput as KeyEventArgs, eForm);
+        }
+
         public void OsetriShortCutKlavesyZMenuNaAgendu(KeyEventArgs eInput = null, System.Windows.Forms.KeyEventArgs eForm = null )
         {
             string shorncut_char = "";

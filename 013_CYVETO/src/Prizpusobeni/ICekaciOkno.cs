@@ -10,6 +10,7 @@ namespace CYVETO.Prizpusobeni
         string NahodOkno(string text);
         string NahodOkno(string text, bool zobrazOkno);
         void ShodOkno(string guid);
+        void ZmenText(string text);
         Hashtable HideAllWorkingWindow();
         void ShowAllWorkingWindow(Hashtable states);
     }
