@@ -41,6 +41,34 @@ namespace C1.WPF.FlexGrid
                 return pd == null ? null : pd.GetValue(DataItem);
             }
         }
+
+        private readonly Dictionary<string, object> unboundValues = new Dictionary<string, object>();
+
+        /// <summary>The value of this row in the named column: from the data item, or kept in the row itself when it has none (footer rows).</summary>
+        public object this[string columnName]
+        {
+            get
+            {
+                if (DataItem == null)
+                {
+                    object v;
+                    return unboundValues.TryGetValue(columnName, out v) ? v : null;
+                }
+                PropertyDescriptor pd = TypeDescriptor.GetProperties(DataItem)[columnName];
+                return pd == null ? null : pd.GetValue(DataItem);
+            }
+            set
+            {
+                if (DataItem == null)
+                {
+                    unboundValues[columnName] = value;
+                    return;
+                }
+                PropertyDescriptor pd = TypeDescriptor.GetProperties(DataItem)[columnName];
+                if (pd != null)
+                    pd.SetValue(DataItem, value);
+            }
+        }
     }
 
     /// <summary>A row that shows one data item.</summary>

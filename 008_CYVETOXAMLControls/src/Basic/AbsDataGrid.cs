@@ -2015,5 +2015,458 @@ namespace CYVETO.XAMLControls.Basic
         }
         #endregion
 
+        #region Doplnene cleny ISeznamSCudlySeVsemaVlastnostma a IDataGridProAgendu
+
+        public string UID { get; set; }
+
+        /// <summary>
+        /// Sloupec s identifikatorem zaznamu, je to IDColumnName gridu.
+        /// </summary>
+        public string IDIdentifier
+        {
+            get { return IDColumnName; }
+            set { IDColumnName = value; }
+        }
+
+        private bool nevyvolavejSynchroEventy = false;
+        public bool NevyvolavejSynchroEventy
+        {
+            get { return nevyvolavejSynchroEventy; }
+            set { nevyvolavejSynchroEventy = value; }
+        }
+
+        private AvISynchronize objektProSynchronizaci;
+
+        /// <summary>
+        /// Detail synchronizovany s aktualnim radkem; po nastaveni se synchronizuje hned a pak pri kazde zmene radku.
+        /// </summary>
+        public AvISynchronize ObjektProSynchronizaci
+        {
+            get { return objektProSynchronizaci; }
+            set
+            {
+                objektProSynchronizaci = value;
+                CYVETOSelectedRowChange -= synchronizujSAktualnimRadkem;
+                CYVETOSelectedRowChange += synchronizujSAktualnimRadkem;
+                synchronizujSAktualnimRadkem(null, null);
+            }
+        }
+
+        private void synchronizujSAktualnimRadkem(object sender, EventArgs e)
+        {
+            if (NevyvolavejSynchroEventy)
+                return;
+
+            DataRow dr = GetCurrentDataRow();
+            string id = dr == null ? null : dr[IDColumnName].ToString();
+
+            if (objektProSynchronizaci != null)
+                objektProSynchronizaci.Synchronize(id, dr);
+            if (SynchronizeEvent != null)
+                SynchronizeEvent(id, dr);
+        }
+
+        /// <summary>
+        /// Odebere synchronizaci detailu se zmenou radku.
+        /// </summary>
+        public void StopniTimerOdeberEvent()
+        {
+            CYVETOSelectedRowChange -= synchronizujSAktualnimRadkem;
+        }
+
+        /// <summary>
+        /// Agregace se po obnoveni dat prepocitaji znovu.
+        /// </summary>
+        public void DruhyRefreshKvuliSumamPodruhe()
+        {
+            SpocitejAgregacniFunkce();
+        }
+
+        public void ReadOptionFromXML()
+        {
+            ReadOptionFromXML(GuidForXML);
+        }
+
+        /// <summary>
+        /// Nastaveni (poradi, sirky, razeni, seskupeni) uklada a nacita nadrazeny AbsDataGridTemp.
+        /// </summary>
+        public void ReadOptionFromXML(string uid)
+        {
+            if (ParentGrid != null)
+                ParentGrid.ReadOptionFromXML(uid);
+        }
+
+        public void SaveOptionToXML()
+        {
+            SaveOptionToXML(GuidForXML);
+        }
+
+        public void SaveOptionToXML(string uid)
+        {
+            if (ParentGrid != null)
+                ParentGrid.SaveOptionToXML(uid);
+        }
+
+        public void SmazNastaveniZXml()
+        {
+            CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SmazKonkrNastavUzivatele("AbsDataGridTempSettings\\" + GuidForXML, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id);
+
+            requery(veVlakne);
+        }
+
+        public string PrefixForGuidForXML { get; set; }
+
+        public string NazevNadrizAgendy { get; private set; }
+
+        public string[,] PolozkyProGridReport { get; set; }
+
+        public string IdParentSQLColumnName { get; set; }
+
+        public string IdSqlColumnMaping { get; set; }
+
+        public string[] CheckBoxColumns { get; set; }
+
+        public bool FilterEnabled { get; set; }
+
+        public bool FilterTabPageVisible { get; set; }
+
+        public bool GroupingEnabled { get; set; }
+
+        public bool GroupPanelShow
+        {
+            get { return GroupingEnabled; }
+            set { GroupingEnabled = value; }
+        }
+
+        public bool SortEnabled
+        {
+            get { return CanUserSortColumns; }
+            set { CanUserSortColumns = value; }
+        }
+
+        /// <summary>
+        /// Text SQL panelu; samotny grid panel nema, text si jen drzi.
+        /// </summary>
+        public string SqlPanelText { get; set; }
+
+        /// <summary>
+        /// Text se zobrazuje v informacni liste nadrazeneho AbsDataGridTemp.
+        /// </summary>
+        public void SetInfoBarText(int index, string newText)
+        {
+            if (ParentGrid != null)
+                ParentGrid.SetInfoBarText(index, newText);
+        }
+
+        /// <summary>
+        /// Vyraz filtru dat v gridu (RowFilter zdrojoveho DataView).
+        /// </summary>
+        public string FilterExpression
+        {
+            get { return GetFilter(); }
+            set { FiltrujSe(value); }
+        }
+
+        public string GetFilter()
+        {
+            DataView dv = ItemsSource as DataView;
+            return dv == null ? null : dv.RowFilter;
+        }
+
+        public bool VratFilterProPodSeznam(string guidProFrmWorking)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Polozky menu povoluje hlavni okno (WinForms); WPF grid menu agendy nema.
+        /// </summary>
+        public void SetEnableOnMenuItem(string UID, bool enable)
+        {
+        }
+
+        /// <summary>
+        /// Grid nema dialog pro vyber sloupcu.
+        /// </summary>
+        public void ColumnsCustomization()
+        {
+        }
+
+        /// <summary>
+        /// Znovu vyhodnoti zobrazene radky.
+        /// </summary>
+        public void Refresh()
+        {
+            Items.Refresh();
+        }
+
+        private IDisposable odlozeniObnovy;
+        private System.Collections.IEnumerable zdrojPredUpdate;
+
+        public void BeginUpdate()
+        {
+            BeginUpdate(false);
+        }
+
+        /// <summary>
+        /// Odlozi obnovu zobrazeni az do EndUpdate; s odeberZdroj se grid do EndUpdate odpoji od dat.
+        /// </summary>
+        public void BeginUpdate(bool odeberZdroj)
+        {
+            if (odeberZdroj)
+            {
+                if (zdrojPredUpdate == null)
+                {
+                    zdrojPredUpdate = ItemsSource;
+                    ItemsSource = null;
+                }
+            }
+            else if (odlozeniObnovy == null)
+                odlozeniObnovy = Items.DeferRefresh();
+        }
+
+        public void EndUpdate()
+        {
+            if (odlozeniObnovy != null)
+            {
+                odlozeniObnovy.Dispose();
+                odlozeniObnovy = null;
+            }
+            if (zdrojPredUpdate != null)
+            {
+                ItemsSource = zdrojPredUpdate;
+                zdrojPredUpdate = null;
+            }
+        }
+
+        public void UpravSloupce()
+        {
+            foreach (DataGridColumn column in Columns)
+            {
+                column.Width = DataGridLength.Auto;
+            }
+        }
+
+        /// <summary>
+        /// Nazev (v datasetu) aktualniho sloupce.
+        /// </summary>
+        public string FocusedColumnName
+        {
+            get { return CurrentColumn == null ? null : CurrentColumn.SortMemberPath; }
+            set { CurrentColumn = Columns.FirstOrDefault(c => c.SortMemberPath == value); }
+        }
+
+        public object LocateObject(System.Drawing.Point point)
+        {
+            bool inRow = false;
+            string column = string.Empty;
+
+            DependencyObject prvek = InputHitTest(new Point(point.X, point.Y)) as DependencyObject;
+            while (prvek != null && !(prvek is DataGridRow))
+            {
+                if (prvek is DataGridCell && ((DataGridCell)prvek).Column != null)
+                    column = ((DataGridCell)prvek).Column.SortMemberPath;
+                prvek = prvek is Visual ? VisualTreeHelper.GetParent(prvek) : LogicalTreeHelper.GetParent(prvek);
+            }
+            inRow = prvek != null;
+
+            return new CYVETOGridHitInfo(inRow, column);
+        }
+
+        private Action<object, System.Windows.Forms.MouseEventArgs> delegateProKlik;
+
+        public void SetOnMouseClick(Action<object, System.Windows.Forms.MouseEventArgs> delegateClick)
+        {
+            if (delegateProKlik == null)
+                this.MouseLeftButtonUp += vyvolejDelegateProKlik;
+            delegateProKlik = delegateClick;
+        }
+
+        private void vyvolejDelegateProKlik(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            if (delegateProKlik != null)
+            {
+                Point p = e.GetPosition(this);
+                delegateProKlik(this, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, e.ClickCount, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0));
+            }
+        }
+
+        private string[,] filterTypeMapping;
+        private Type[] realFilterTypeMapping;
+        private string[,] filterColumnMapping;
+
+        public void SetFilterTypeMapping(string _nazevSloupecku, Type _typ)
+        {
+            typesForFilterTypeMapping[_nazevSloupecku] = _typ;
+        }
+
+        public void SetFilterTypeMapping(string _nazevSloupecku, object _object)
+        {
+            objectsForFilterTypeMapping[_nazevSloupecku] = _object;
+        }
+
+        public void SetFilterTypeMapping(string[] nazevSloupecku, string[] typ)
+        {
+            SetFilterTypeMapping(nazevSloupecku, typ, null);
+        }
+
+        public void SetFilterTypeMapping(string[] nazevSloupecku, string[] typ, Type[] realTypy)
+        {
+            if (nazevSloupecku.Length != typ.Length)
+                throw new Exception("Pole předaná do metody SetFilterTypeMapping musí mít shodnou délku.");
+
+            filterTypeMapping = new string[typ.Length, 2];
+            realFilterTypeMapping = new Type[typ.Length];
+            for (int i = 0; i < typ.Length; i++)
+            {
+                filterTypeMapping[i, 0] = nazevSloupecku[i];
+                filterTypeMapping[i, 1] = typ[i];
+                if (realTypy != null)
+                    realFilterTypeMapping[i] = realTypy[i];
+            }
+        }
+
+        public string[,] GetFilterTypeMapping()
+        {
+            return filterTypeMapping;
+        }
+
+        public Type[] GetRealFilterTypeMapping()
+        {
+            return realFilterTypeMapping;
+        }
+
+        public void SetFilterColumnMapping(string nazevSloupecku, string nazevProFilter)
+        {
+            if (string.IsNullOrEmpty(nazevSloupecku) || string.IsNullOrEmpty(nazevProFilter))
+                throw new Exception("Parametr nemůže být prázdný.");
+
+            int i = 0;
+            if (filterColumnMapping == null)
+                filterColumnMapping = new string[1, 2];
+            else
+            {
+                string[,] puvodni = filterColumnMapping;
+                filterColumnMapping = new string[puvodni.GetLength(0) + 1, 2];
+                for (i = 0; i < puvodni.GetLength(0); i++)
+                {
+                    filterColumnMapping[i, 0] = puvodni[i, 0];
+                    filterColumnMapping[i, 1] = puvodni[i, 1];
+                }
+            }
+            filterColumnMapping[i, 0] = nazevSloupecku;
+            filterColumnMapping[i, 1] = nazevProFilter;
+        }
+
+        public void SetFilterColumnMapping(string[] nazevSloupecku, string[] nazevProFilter)
+        {
+            if (nazevSloupecku.Length != nazevProFilter.Length)
+                throw new Exception("Pole předaná do metody SetFilterColumnMapping musí mít shodnou délku.");
+
+            filterColumnMapping = new string[nazevProFilter.Length, 2];
+            for (int i = 0; i < nazevProFilter.Length; i++)
+            {
+                filterColumnMapping[i, 0] = nazevSloupecku[i];
+                filterColumnMapping[i, 1] = nazevProFilter[i];
+            }
+        }
+
+        public string[,] GetFilterColumnMapping()
+        {
+            return filterColumnMapping;
+        }
+
+        public void SetSQLColumnMapping(string nazevSloupecku, string nazevProSQL)
+        {
+            if (string.IsNullOrEmpty(nazevSloupecku) || string.IsNullOrEmpty(nazevProSQL))
+                throw new Exception("Parametr nemůže být prázdný.");
+
+            sqlColumnMapping[nazevSloupecku] = nazevProSQL;
+        }
+
+        public void SetSQLColumnMapping(string[] nazevSloupecku, string[] nazevProSQL)
+        {
+            if (nazevSloupecku.Length != nazevProSQL.Length)
+                throw new Exception("Pole předaná do metody SetSQLColumnMapping musí mít shodnou délku.");
+
+            for (int i = 0; i < nazevProSQL.Length; i++)
+                sqlColumnMapping[nazevSloupecku[i]] = nazevProSQL[i];
+        }
+
+        public string[,] GetSQLColumnMapping()
+        {
+            string[,] ret = new string[sqlColumnMapping.Count, 2];
+            int i = 0;
+            foreach (KeyValuePair<string, string> pair in sqlColumnMapping)
+            {
+                ret[i, 0] = pair.Key;
+                ret[i, 1] = pair.Value;
+                i++;
+            }
+            return ret;
+        }
+
+        public string[] GetSummaryItem()
+        {
+            return aggregateColumns.Where(a => a.Value == SummaryType.Sum).Select(a => a.Key.SortMemberPath).ToArray();
+        }
+
+        /// <summary>
+        /// Radky vysledku: 0 nazev v datasetu, 1 hlavicka, 2 index v gridu (-1 skryty, -2 neni v gridu),
+        /// 3 smer razeni nebo "None", 4 poradi seskupeni nebo -1, 5 "1" pro bool sloupce, 6 sirka (-1 neni v gridu).
+        /// </summary>
+        public string[,] GetGridColumns()
+        {
+            DataTable dataTable = GetDataTable();
+            ICollectionView view = CollectionViewSource.GetDefaultView(ItemsSource);
+            string[,] allColumns = new string[7, dataTable.Columns.Count];
+
+            for (int i = 0; i < dataTable.Columns.Count; i++)
+            {
+                DataColumn tableColumn = dataTable.Columns[i];
+                DataGridColumn dgColumn = Columns.FirstOrDefault(c => c.SortMemberPath == tableColumn.ColumnName);
+
+                allColumns[0, i] = tableColumn.ColumnName;
+                if (dgColumn != null)
+                {
+                    allColumns[1, i] = dgColumn.Header == null ? tableColumn.ColumnName : dgColumn.Header.ToString();
+                    allColumns[2, i] = (dgColumn.Visibility == Visibility.Visible ? dgColumn.DisplayIndex : -1).ToString();
+
+                    allColumns[3, i] = "None";
+                    foreach (SortDescription sd in view.SortDescriptions)
+                    {
+                        if (sd.PropertyName == tableColumn.ColumnName)
+                            allColumns[3, i] = sd.Direction.ToString();
+                    }
+
+                    allColumns[4, i] = "-1";
+                    for (int j = 0; j < view.GroupDescriptions.Count; j++)
+                    {
+                        PropertyGroupDescription pgd = view.GroupDescriptions[j] as PropertyGroupDescription;
+                        if (pgd != null && pgd.PropertyName == tableColumn.ColumnName)
+                        {
+                            allColumns[4, i] = j.ToString();
+                            break;
+                        }
+                    }
+
+                    allColumns[5, i] = (tableColumn.DataType == typeof(bool) || tableColumn.DataType == typeof(DBBool) ? "1" : "0");
+                    allColumns[6, i] = dgColumn.ActualWidth.ToString();
+                }
+                else
+                {
+                    allColumns[1, i] = tableColumn.ColumnName;
+                    allColumns[2, i] = "-2";
+                    allColumns[3, i] = "None";
+                    allColumns[4, i] = "-1";
+                    allColumns[5, i] = "0";
+                    allColumns[6, i] = "-1";
+                }
+            }
+
+            return allColumns;
+        }
+
+        #endregion
     }
 }

@@ -2563,6 +2563,231 @@ namespace CYVETO.XAMLControls.Basic
             this.IsReadOnly = true;
         }
 
+        #region Doplnene cleny ISeznamSCudlySeVsemaVlastnostma a IDataGridProAgendu
+
+        public string UID { get; set; }
+
+        public bool SortEnabled
+        {
+            get { return AllowSorting; }
+            set
+            {
+                AllowSorting = value;
+                ShowSort = value;
+            }
+        }
+
+        public string NazevNadrizAgendy { get; private set; }
+
+        public string[,] PolozkyProGridReport { get; set; }
+
+        public string IdParentSQLColumnName { get; set; }
+
+        public string PrefixForGuidForXML { get; set; }
+
+        /// <summary>
+        /// Text SQL panelu; samotny grid panel nema, text si jen drzi.
+        /// </summary>
+        public string SqlPanelText { get; set; }
+
+        /// <summary>
+        /// Filtr se sklada v SQL (CYVETOFilterForm), vyraz filtru grid nema.
+        /// </summary>
+        public string FilterExpression
+        {
+            get { return null; }
+            set { }
+        }
+
+        public string GetFilter()
+        {
+            BindingListCollectionView blcv = ItemsSource as BindingListCollectionView;
+            return blcv == null ? null : blcv.CustomFilter;
+        }
+
+        public void BeginUpdate()
+        {
+        }
+
+        public void BeginUpdate(bool odeberZdroj)
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
+
+        public void DruhyRefreshKvuliSumamPodruhe()
+        {
+        }
+
+        /// <summary>
+        /// Zastavi casovac pro vyvolani zmeny radku a odebere jeho obsluhu.
+        /// </summary>
+        public void StopniTimerOdeberEvent()
+        {
+            if (timerProVyvolaniRowChange != null)
+            {
+                timerProVyvolaniRowChange.Stop();
+                timerProVyvolaniRowChange.Tick -= onTimerProVyvolaniRowChange;
+                timerProVyvolaniRowChange = null;
+            }
+        }
+
+        /// <summary>
+        /// Grid nema informacni listu (ma ji az agenda nad nim).
+        /// </summary>
+        public void SetInfoBarText(int index, string newText)
+        {
+        }
+
+        public void ZrusZebru()
+        {
+            AlternatingRowBackground = Background;
+        }
+
+        public void ShowSelectedRow()
+        {
+            if (SelectedIndex != -1)
+                ScrollIntoView(SelectedIndex, 0);
+        }
+
+        public bool VratFilterProPodSeznam(string guidProFrmWorking)
+        {
+            return false;
+        }
+
+        public void SmazNastaveniZXml()
+        {
+            AvClientUserConfigSingl.SmazKonkrNastavUzivatele("AbsDataGridTempSettings\\" + GuidForXML, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id);
+
+            vymazNastaveniProRefresh();
+
+            requery(veVlakne);
+        }
+
+        public void SetColumnNumericFormat(string nazevSloupce, int pocetDesetin)
+        {
+            sloupceSeZmenenymPoctemDesetinnychMist[nazevSloupce] = pocetDesetin;
+        }
+
+        /// <summary>
+        /// Nastavi vychozi razeni dat gridu (public nazvy sloupcu a smer razeni).
+        /// </summary>
+        public void SetSortOrder(string[] columns, ColumnSortOrder[] order)
+        {
+            if (columns != null && order != null && columns.Length == order.Length && SortEnabled && sourceView != null)
+            {
+                using (sourceView.DeferRefresh())
+                {
+                    sourceView.SortDescriptions.Clear();
+                    for (int i = 0; i < columns.Length; i++)
+                    {
+                        string nazev = ceskyNazev_dataSetNazev.ContainsKey(columns[i]) ? ceskyNazev_dataSetNazev[columns[i]] : columns[i];
+                        sourceView.SortDescriptions.Add(new SortDescription(nazev, order[i] == ColumnSortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending));
+                    }
+                }
+            }
+        }
+
+        public void UnselectRow(int rowHandle)
+        {
+            if (rowHandle < 0)
+                Select(-1, -1);
+            else if (Rows.Count > rowHandle && Rows[rowHandle].Selected)
+            {
+                if (!IsMultiSelect)
+                    Select(-1, -1);
+                else
+                {
+                    List<int> oznaceneRadky = Rows.Where(row => row.Selected).Select(row => row.Index).ToList();
+                    oznaceneRadky.Remove(rowHandle);
+
+                    Select(-1, -1);
+
+                    // aktualnim se stane nejblizsi zbyvajici oznaceny radek
+                    int nejblizsi = -1;
+                    foreach (int i in oznaceneRadky)
+                    {
+                        if (nejblizsi == -1 || Math.Abs(rowHandle - i) < Math.Abs(rowHandle - nejblizsi))
+                            nejblizsi = i;
+                    }
+                    SelectedIndex = nejblizsi;
+                    ScrollIntoView(SelectedIndex, 0);
+
+                    Rows.Where(row => oznaceneRadky.Contains(row.Index)).ToList().ForEach(row => row.Selected = true);
+                }
+            }
+        }
+
+        public string[] GetSummaryItem()
+        {
+            List<string> summaryItems = new List<string>();
+            foreach (Column c in Columns)
+            {
+                if (c.GroupAggregate == Aggregate.Sum)
+                    summaryItems.Add(ceskyNazev_dataSetNazev.ContainsKey(c.Header) ? ceskyNazev_dataSetNazev[c.Header] : c.ColumnName);
+            }
+            return summaryItems.ToArray();
+        }
+
+        /// <summary>
+        /// Radky vysledku: 0 nazev v datasetu, 1 hlavicka, 2 index v gridu (-1 skryty, -2 neni v gridu),
+        /// 3 smer razeni nebo "None", 4 poradi seskupeni nebo -1, 5 "1" pro bool sloupce, 6 sirka (-1 neni v gridu).
+        /// </summary>
+        public string[,] GetGridColumns()
+        {
+            DataTable dataTable = GetDataTable();
+            string[,] allColumns = new string[7, dataTable.Columns.Count];
+
+            for (int i = 0; i < dataTable.Columns.Count; i++)
+            {
+                DataColumn tableColumn = dataTable.Columns[i];
+
+                if (Columns.Contains(tableColumn.ColumnName))
+                {
+                    Column dgColumn = Columns[tableColumn.ColumnName];
+                    allColumns[0, i] = tableColumn.ColumnName;
+                    allColumns[1, i] = dgColumn.Header;
+                    allColumns[2, i] = (dgColumn.Visible ? dgColumn.Index : -1).ToString();
+
+                    allColumns[3, i] = "None";
+                    foreach (SortDescription sd in sourceView.SortDescriptions)
+                    {
+                        if (sd.PropertyName == tableColumn.ColumnName)
+                            allColumns[3, i] = sd.Direction.ToString();
+                    }
+
+                    allColumns[4, i] = "-1";
+                    for (int j = 0; j < sourceView.GroupDescriptions.Count; j++)
+                    {
+                        if (((PropertyGroupDescription)sourceView.GroupDescriptions[j]).PropertyName == tableColumn.ColumnName)
+                        {
+                            allColumns[4, i] = j.ToString();
+                            break;
+                        }
+                    }
+
+                    allColumns[5, i] = (dgColumn.DataType == typeof(bool) || dgColumn.DataType == typeof(DBBool) ? "1" : "0");
+                    allColumns[6, i] = dgColumn.ActualWidth.ToString();
+                }
+                else
+                {
+                    allColumns[0, i] = tableColumn.ColumnName;
+                    allColumns[1, i] = tableColumn.ColumnName;
+                    allColumns[2, i] = "-2";
+                    allColumns[3, i] = "None";
+                    allColumns[4, i] = "-1";
+                    allColumns[5, i] = "0";
+                    allColumns[6, i] = "-1";
+                }
+            }
+
+            return allColumns;
+        }
+
+        #endregion
+
         #region class NastaveniProRefresh
         /// <summary>
         /// Uchovava si konfiguraci grodu pred refreshem, aby se po refreshi dal obnovit nasteveni

@@ -1,6 +1,6 @@
 namespace CYVETO.XAMLControls.Basic {
 	/// <summary>
-	/// Values are numbered 0 to 4 in this order, so reordering changes their numbers.
+	/// Values are numbered 0 to 5 in this order, so reordering changes their numbers.
 	/// </summary>
 	public enum AbsDataGridC1Enum {
 
@@ -12,7 +12,9 @@ namespace CYVETO.XAMLControls.Basic {
 
 		SSWC1ROGridLight,
 
-		SSWC1ROGridAgenda
+		SSWC1ROGridAgenda,
+
+		SSWC1GridUprava
 
 	}
 }

@@ -1386,5 +1386,260 @@ namespace CYVETO.XAMLControls.Basic
             set { inGrid.ParentRWGrid = value; }
         }
         #endregion
+        #region Doplnene cleny ISeznamSCudlySeVsemaVlastnostma a IDataGridProAgendu (predava se do inGrid)
+
+        public string UID
+        {
+            get { return inGrid.UID; }
+            set { inGrid.UID = value; }
+        }
+
+        public string IDIdentifier
+        {
+            get { return inGrid.IDIdentifier; }
+            set { inGrid.IDIdentifier = value; }
+        }
+
+        public CYVETO.WinControls.Interfaces.AvISynchronize ObjektProSynchronizaci
+        {
+            get { return inGrid.ObjektProSynchronizaci; }
+            set
+            {
+                inGrid.SynchronizeEvent -= inGrid_SynchronizeEvent;
+                inGrid.SynchronizeEvent += inGrid_SynchronizeEvent;
+                inGrid.ObjektProSynchronizaci = value;
+            }
+        }
+
+        private void inGrid_SynchronizeEvent(string uid, System.Data.DataRow dr)
+        {
+            if (SynchronizeEvent != null) SynchronizeEvent(uid, dr);
+        }
+
+        public bool NevyvolavejSynchroEventy
+        {
+            get { return inGrid.NevyvolavejSynchroEventy; }
+            set { inGrid.NevyvolavejSynchroEventy = value; }
+        }
+
+        public string[] CheckBoxColumns
+        {
+            get { return inGrid.CheckBoxColumns; }
+            set { inGrid.CheckBoxColumns = value; }
+        }
+
+        public bool FilterEnabled
+        {
+            get { return inGrid.FilterEnabled; }
+            set { inGrid.FilterEnabled = value; }
+        }
+
+        public string FilterExpression
+        {
+            get { return inGrid.FilterExpression; }
+            set { inGrid.FilterExpression = value; }
+        }
+
+        public bool FilterTabPageVisible
+        {
+            get { return inGrid.FilterTabPageVisible; }
+            set { inGrid.FilterTabPageVisible = value; }
+        }
+
+        public string FocusedColumnName
+        {
+            get { return inGrid.FocusedColumnName; }
+            set { inGrid.FocusedColumnName = value; }
+        }
+
+        public bool GroupPanelShow
+        {
+            get { return inGrid.GroupPanelShow; }
+            set { inGrid.GroupPanelShow = value; }
+        }
+
+        public bool GroupingEnabled
+        {
+            get { return inGrid.GroupingEnabled; }
+            set { inGrid.GroupingEnabled = value; }
+        }
+
+        public string IdParentSQLColumnName
+        {
+            get { return inGrid.IdParentSQLColumnName; }
+            set { inGrid.IdParentSQLColumnName = value; }
+        }
+
+        public string IdSqlColumnMaping
+        {
+            get { return inGrid.IdSqlColumnMaping; }
+            set { inGrid.IdSqlColumnMaping = value; }
+        }
+
+        public string[,] PolozkyProGridReport
+        {
+            get { return inGrid.PolozkyProGridReport; }
+            set { inGrid.PolozkyProGridReport = value; }
+        }
+
+        public string PrefixForGuidForXML
+        {
+            get { return inGrid.PrefixForGuidForXML; }
+            set { inGrid.PrefixForGuidForXML = value; }
+        }
+
+        public bool SortEnabled
+        {
+            get { return inGrid.SortEnabled; }
+            set { inGrid.SortEnabled = value; }
+        }
+
+        public string SqlPanelText
+        {
+            get { return inGrid.SqlPanelText; }
+            set { inGrid.SqlPanelText = value; }
+        }
+
+        public string NazevNadrizAgendy
+        {
+            get { return inGrid.NazevNadrizAgendy; }
+        }
+
+        public void BeginUpdate()
+        {
+            inGrid.BeginUpdate();
+        }
+
+        public void BeginUpdate(bool odeberZdroj)
+        {
+            inGrid.BeginUpdate(odeberZdroj);
+        }
+
+        public void EndUpdate()
+        {
+            inGrid.EndUpdate();
+        }
+
+        public void ColumnsCustomization()
+        {
+            inGrid.ColumnsCustomization();
+        }
+
+        public void DruhyRefreshKvuliSumamPodruhe()
+        {
+            inGrid.DruhyRefreshKvuliSumamPodruhe();
+        }
+
+        public void StopniTimerOdeberEvent()
+        {
+            inGrid.StopniTimerOdeberEvent();
+        }
+
+        public void UpravSloupce()
+        {
+            inGrid.UpravSloupce();
+        }
+
+        public void SmazNastaveniZXml()
+        {
+            inGrid.SmazNastaveniZXml();
+        }
+
+        public string GetFilter()
+        {
+            return inGrid.GetFilter();
+        }
+
+        public string[,] GetFilterColumnMapping()
+        {
+            return inGrid.GetFilterColumnMapping();
+        }
+
+        public string[,] GetFilterTypeMapping()
+        {
+            return inGrid.GetFilterTypeMapping();
+        }
+
+        public string[,] GetGridColumns()
+        {
+            return inGrid.GetGridColumns();
+        }
+
+        public Type[] GetRealFilterTypeMapping()
+        {
+            return inGrid.GetRealFilterTypeMapping();
+        }
+
+        public string[,] GetSQLColumnMapping()
+        {
+            return inGrid.GetSQLColumnMapping();
+        }
+
+        public string[] GetSummaryItem()
+        {
+            return inGrid.GetSummaryItem();
+        }
+
+        public object LocateObject(System.Drawing.Point point)
+        {
+            return inGrid.LocateObject(point);
+        }
+
+        public bool VratFilterProPodSeznam(string guidProFrmWorking)
+        {
+            return inGrid.VratFilterProPodSeznam(guidProFrmWorking);
+        }
+
+        public void SetEnableOnMenuItem(string UID, bool enable)
+        {
+            inGrid.SetEnableOnMenuItem(UID, enable);
+        }
+
+        public void SetFilterColumnMapping(string nazevSloupecku, string nazevProFilter)
+        {
+            inGrid.SetFilterColumnMapping(nazevSloupecku, nazevProFilter);
+        }
+
+        public void SetFilterColumnMapping(string[] nazevSloupecku, string[] nazevProFilter)
+        {
+            inGrid.SetFilterColumnMapping(nazevSloupecku, nazevProFilter);
+        }
+
+        public void SetFilterTypeMapping(string _nazevSloupecku, Type _typ)
+        {
+            inGrid.SetFilterTypeMapping(_nazevSloupecku, _typ);
+        }
+
+        public void SetFilterTypeMapping(string _nazevSloupecku, object _object)
+        {
+            inGrid.SetFilterTypeMapping(_nazevSloupecku, _object);
+        }
+
+        public void SetFilterTypeMapping(string[] nazevSloupecku, string[] typ)
+        {
+            inGrid.SetFilterTypeMapping(nazevSloupecku, typ);
+        }
+
+        public void SetFilterTypeMapping(string[] nazevSloupecku, string[] typ, Type[] realTypy)
+        {
+            inGrid.SetFilterTypeMapping(nazevSloupecku, typ, realTypy);
+        }
+
+        public void SetOnMouseClick(Action<object, System.Windows.Forms.MouseEventArgs> delegateClick)
+        {
+            inGrid.SetOnMouseClick(delegateClick);
+        }
+
+        public void SetSQLColumnMapping(string nazevSloupecku, string nazevProSQL)
+        {
+            inGrid.SetSQLColumnMapping(nazevSloupecku, nazevProSQL);
+        }
+
+        public void SetSQLColumnMapping(string[] nazevSloupecku, string[] nazevProSQL)
+        {
+            inGrid.SetSQLColumnMapping(nazevSloupecku, nazevProSQL);
+        }
+
+        #endregion
     }
 }

@@ -38,6 +38,16 @@ namespace CYVETO.XAMLControls.BasicForms
         private MenuItemType itemType;
         private object refreshObject;
         private string uid_fieldName;
+        private bool disposeAfterCloseWindow = true;
+
+        /// <summary>
+        /// Zda se formular po zavreni sveho okna uvolni (CYVETODispose); false = formular se pouzije znovu.
+        /// </summary>
+        public bool DisposeAfterCloseWindow
+        {
+            get { return disposeAfterCloseWindow; }
+            set { disposeAfterCloseWindow = value; }
+        }
 
         public CYVETOBaseEditForm() : this(null) { }
 
@@ -209,6 +219,8 @@ namespace CYVETO.XAMLControls.BasicForms
                 okno.Content = null;
                 if (thisform == okno)
                     thisform = null;
+                if (disposeAfterCloseWindow)
+                    Dispose();
             };
         }
 

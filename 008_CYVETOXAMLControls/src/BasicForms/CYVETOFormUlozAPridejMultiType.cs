@@ -131,7 +131,7 @@ namespace CYVETO.XAMLControls.BasicForms
         {
             get
             {
-                return Agenda as AgendaTree;
+                return (object)Agenda as AgendaTree;
             }
         }
 

@@ -58,6 +58,51 @@ namespace CYVETO.XAMLControls.Custom
 
         #region IIsValid Members
 
+        private bool povinne;
+
+        /// <summary>
+        /// Cena nema vlastni vstup; je platna, kdyz neni povinna nebo ma obsah.
+        /// </summary>
+        public bool IsValid
+        {
+            get { return !povinne || Content != null; }
+        }
+
+        public bool Povinne
+        {
+            get { return povinne; }
+            set { povinne = value; }
+        }
+
+        public string ErrorMessageProNevyplneny
+        {
+            get { return AbsTextBox.ErrorMessageProNevyplnenyGlobal; }
+        }
+
+        public string ErrorMessageToolTipNadVykricnikemProNevyplneny
+        {
+            get { return AbsTextBox.ErrorMessageToolTipProNevyplneneControlkyGlobal; }
+        }
+
+        public void NastavSe(StavyPovinne stav)
+        {
+            switch (stav)
+            {
+                case StavyPovinne.Nepovinny:
+                    CYVETO.XAMLControls.Utils.ThemeUtils.SetStyle(this, "WinControlsNepovinny");
+                    break;
+                case StavyPovinne.Vyplneno:
+                    CYVETO.XAMLControls.Utils.ThemeUtils.SetStyle(this, "WinControlsCYVETOIndicator");
+                    break;
+                case StavyPovinne.Nevyplneno:
+                    CYVETO.XAMLControls.Utils.ThemeUtils.SetStyle(this, "WinControlsCYVETOIndicatorNevyplneno");
+                    break;
+                case StavyPovinne.SpatneVyplneno:
+                    CYVETO.XAMLControls.Utils.ThemeUtils.SetStyle(this, "WinControlsCYVETOIndicatorSpatneVyplneno");
+                    break;
+            }
+        }
+
         #region IIsValid Members
 
         System.Windows.HorizontalAlignment IIsValid.HorizontalAlignment

@@ -185,7 +185,7 @@ namespace CYVETO.XAMLControls.Filtr
                 if (element is CYVETOWhereableItem)
                 {
                     where = ((CYVETOWhereableItem)element).VratPodminkyFiltru(additionalParams, vratPodminky);
-                    if (vratPodminky == CYVETOWhereableItem.VratPodminkyFiltruEnum.DoSimplu || vratPodminky == CYVETOWhereableItem.VratPodminkyFiltruEnum.Oboje)
+                    if (vratPodminky == CYVETOWhereableItem.VratPodminkyFiltruEnum.PouzeSQL || vratPodminky == CYVETOWhereableItem.VratPodminkyFiltruEnum.Oboje)
                     {
                         if (String.IsNullOrEmpty(where.VyrazSQL) == false)
                         {
