@@ -4,38 +4,17 @@ using CYVETO.CYVETOFramework.Attribute;
 namespace CYVETO.CYVETOFramework
 {
     /// <summary>
-    /// Ulozeni vyberu ucelu pro sestavu: radky uzivatele a sestavy v cUcelVyber se nahradi vybranymi
-    /// (dsp_cUcelVyber_delete, pak dsp_cUcelVyber_insert po radcich se sloupci sestava cUcel_id kod nazev cUzivatel_id).
+    /// Ulozeni vyberu ucelu pro sestavu do cUcelVyber (sloupce sestava cUcel_id kod nazev cUzivatel_id).
     /// </summary>
     [ServerSide(ServerMode.PartialServerSideWithLocal)]
-    public class cUcelVyberSingl : cBaseForSingl
+    public class cUcelVyberSingl : cVyberProSestavuSingl
     {
         public const string VyberObjectName = "cUcelVyber";
 
-        public cUcelVyberSingl()
-        {
-        }
-
-        /// <summary>
-        /// Smaze predchozi vyber uzivatele (sloupec cUzivatel_id radku) pro sestavu a zapise radky vybrane;
-        /// bez vyberu (jeVyber false nebo zadny radek) nic nemeni.
-        /// </summary>
         [MethodSingl]
         public void SaveSelectedUcel(DBGuid sessionId, DataTable vybrane, string sestava, bool jeVyber)
         {
-            if (!jeVyber || vybrane == null || vybrane.Rows.Count == 0)
-                return;
-            CYVETODataCommunication.CYVETODataProviderParameters parms = new CYVETODataCommunication.CYVETODataProviderParameters();
-            parms["sestava"] = sestava;
-            parms["cUzivatel_id"] = vybrane.Rows[0]["cUzivatel_id"];
-            CYVETODataCommunication.ExecuteRequestInDataStore("dsp_" + VyberObjectName + "_delete", sessionId, null, null, parms);
-            foreach (DataRow radek in vybrane.Rows)
-            {
-                parms = new CYVETODataCommunication.CYVETODataProviderParameters();
-                foreach (string sloupec in new string[] { "sestava", "cUcel_id", "kod", "nazev", "cUzivatel_id" })
-                    parms[sloupec] = radek[sloupec];
-                CYVETODataCommunication.ExecuteRequestInDataStore("dsp_" + VyberObjectName + "_insert", sessionId, null, null, parms);
-            }
+            ulozVyber(VyberObjectName, sessionId, vybrane, sestava, jeVyber, "sestava", "cUcel_id", "kod", "nazev", "cUzivatel_id");
         }
     }
 }
