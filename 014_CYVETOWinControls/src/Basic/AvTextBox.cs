@@ -209,13 +209,9 @@ namespace CYVETO.WinControls.Basic
         {
             if (GuidProPravo == null)
                 return;
-            bool sPodminkama = Utils.Utils.PravaSPodminkama(CondList);
-            if (sPodminkama ? Session.Current.Rights.IsAccessWrite(GuidProPravo, CondList) : Session.Current.Rights.IsAccessWrite(GuidProPravo))
-                Pristup = Pristupnosti.Write;
-            else if (sPodminkama ? Session.Current.Rights.IsAccessRead(GuidProPravo, CondList) : Session.Current.Rights.IsAccessRead(GuidProPravo))
-                Pristup = Pristupnosti.Read;
-            else if (sPodminkama ? Session.Current.Rights.IsAccessDeny(GuidProPravo, CondList) : Session.Current.Rights.IsAccessDeny(GuidProPravo))
-                Pristup = Pristupnosti.Deny;
+            Pristupnosti? p = Utils.Utils.VratPristup(GuidProPravo, CondList);
+            if (p != null)
+                Pristup = p.Value;
         }
         #endregion
 

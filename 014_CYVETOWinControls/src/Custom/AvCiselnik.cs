@@ -1225,13 +1225,9 @@ namespace CYVETO.WinControls.Custom
         {
             if (GuidProPravo == null)
                 return;
-            bool sPodminkama = CYVETO.WinControls.Utils.Utils.PravaSPodminkama(CondList);
-            if (sPodminkama ? Session.Current.Rights.IsAccessWrite(GuidProPravo, CondList) : Session.Current.Rights.IsAccessWrite(GuidProPravo))
-                Pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Write;
-            else if (sPodminkama ? Session.Current.Rights.IsAccessRead(GuidProPravo, CondList) : Session.Current.Rights.IsAccessRead(GuidProPravo))
-                Pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Read;
-            else if (sPodminkama ? Session.Current.Rights.IsAccessDeny(GuidProPravo, CondList) : Session.Current.Rights.IsAccessDeny(GuidProPravo))
-                Pristup = CYVETO.CYVETOFramework.Security.Pristupnosti.Deny;
+            CYVETO.CYVETOFramework.Security.Pristupnosti? p = CYVETO.WinControls.Utils.Utils.VratPristup(GuidProPravo, CondList);
+            if (p != null)
+                Pristup = p.Value;
         }
         #endregion
 

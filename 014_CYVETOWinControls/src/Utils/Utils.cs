@@ -131,6 +131,21 @@ namespace CYVETO.WinControls.Utils
     }
 
     /// <summary>
+    /// Pristup k polozce podle prava (a podminek): prvni povolene z Write, Read, Deny; null, kdyz zadne.
+    /// </summary>
+    public static CYVETO.CYVETOFramework.Security.Pristupnosti? VratPristup(string guidProPravo, CYVETO.CYVETOFramework.Security.ConditionList condList)
+    {
+      bool sPodminkama = PravaSPodminkama(condList);
+      if (sPodminkama ? Session.Current.Rights.IsAccessWrite(guidProPravo, condList) : Session.Current.Rights.IsAccessWrite(guidProPravo))
+        return CYVETO.CYVETOFramework.Security.Pristupnosti.Write;
+      if (sPodminkama ? Session.Current.Rights.IsAccessRead(guidProPravo, condList) : Session.Current.Rights.IsAccessRead(guidProPravo))
+        return CYVETO.CYVETOFramework.Security.Pristupnosti.Read;
+      if (sPodminkama ? Session.Current.Rights.IsAccessDeny(guidProPravo, condList) : Session.Current.Rights.IsAccessDeny(guidProPravo))
+        return CYVETO.CYVETOFramework.Security.Pristupnosti.Deny;
+      return null;
+    }
+
+    /// <summary>
     ///   Nastavi viditelnost hostitele WindowsFormsHost, pripadne jeho rodice ContentControl
     /// </summary>
     /// <param name="_visible"></param>
