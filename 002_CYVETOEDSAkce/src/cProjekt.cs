@@ -1032,6 +1032,19 @@ namespace CYVETO.EDS.Akce
 			return ((SmallBaseObject)new cProjekt(sId)).GetSingleOrNull<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
 		}
 
+		public static cProjekt GetSingleOrNull(DBGuid sId, Expression<Func<cProjekt, bool>> expression, string textProViceZaznamuOnlyMessageBoxException)
+		{
+			return GetSingleOrNull(sId, expression, null, textProViceZaznamuOnlyMessageBoxException);
+		}
+
+		/// <summary>
+		/// Nový, dosud neuložený projekt přihlášeného uživatele (s výchozími hodnotami konstruktoru).
+		/// </summary>
+		public static cProjekt CreateNewBusObject()
+		{
+			return new cProjekt(Session.Current.ID);
+		}
+
 		public static cProjekt GetSingle(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, false);

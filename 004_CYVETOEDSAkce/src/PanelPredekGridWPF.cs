@@ -34,7 +34,7 @@ namespace CYVETO.EDS.Akce
                 rwDataGrid.GuidForXML = CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString() + SqlObjekt;
                 CreateMapping();
                 rwDataGrid.SetDataTable(DataVazba.VratDataTable(SqlObjekt));
-                ReadOptionFromXML();
+                rwDataGrid.ReadOptionFromXML();
                 // Set only after every step succeeds, so an exception part way through allows a
                 // retry on the next call.
                 nacteno = true;

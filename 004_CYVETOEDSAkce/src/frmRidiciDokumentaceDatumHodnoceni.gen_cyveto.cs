@@ -108,7 +108,7 @@ namespace CYVETO.EDS.Akce
                     
                     // The whole list is reloaded since the change can alter other documents' rows,
                     // not just the current one.
-                    this.Agenda.Seznam.RefreshDataset();
+                    ((ISeznamProMenu)this.Agenda.Seznam).RefreshDataset();
                     bRet = true;
                 }
                 catch (Exception ex)

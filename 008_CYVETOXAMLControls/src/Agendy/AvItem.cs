@@ -34,6 +34,26 @@ namespace CYVETO.XAMLControls.Agendy
         public MenuItemType ItemType { get; set; }
 
         /// <summary>
+        /// Polozka, kterou v seznamu agendy spousti dvojklik.
+        /// </summary>
+        public bool ItemForDoubleClick { get; set; }
+
+        /// <summary>
+        /// Spusti akci polozky (u polozky Pridat pridani zaznamu do seznamu) s predanymi argumenty.
+        /// </summary>
+        public void AvItem_AddToGrid_Action(object sender, CancelEventArgs e)
+        {
+            if (this.Action != null)
+                this.Action(this, e);
+        }
+
+        /// <summary>
+        /// Metoda, ktera se pri kliku spusti misto akce polozky (Action), napr. kdyz agenda
+        /// obsluhuje standardni polozku po svem.
+        /// </summary>
+        public CancelEventHandler ExternalMethodInsteadOfActionEvent { get; set; }
+
+        /// <summary>
         /// Ma uzivatel relace pravo polozku spustit?
         /// </summary>
         public bool MaPravo
@@ -49,7 +69,9 @@ namespace CYVETO.XAMLControls.Agendy
             if (!this.Enabled || !this.MaPravo)
                 return;
             CancelEventArgs e = new CancelEventArgs();
-            if (this.Action != null)
+            if (this.ExternalMethodInsteadOfActionEvent != null)
+                this.ExternalMethodInsteadOfActionEvent(this, e);
+            else if (this.Action != null)
                 this.Action(this, e);
             if (!e.Cancel)
                 base.ItemClick(uid);

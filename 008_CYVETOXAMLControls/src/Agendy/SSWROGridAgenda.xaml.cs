@@ -22,6 +22,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.XAMLControls.Interfaces;
 using CYVETO.XAMLControls.Custom;
 using CYVETO.WinControls;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 
 namespace CYVETO.XAMLControls.Agendy
 {

@@ -27,6 +27,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Xml;
 using MessageBox = CYVETO.Prizpusobeni.CYVETOAplication.MessageBox;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 using SelectionMode = C1.WPF.FlexGrid.SelectionMode;
 
 namespace CYVETO.XAMLControls.Basic
@@ -46,6 +47,7 @@ namespace CYVETO.XAMLControls.Basic
                 timerProVyvolaniRowChange.Tick -= onTimerProVyvolaniRowChange;
                 timerProVyvolaniRowChange = null;
             }
+            SetRefreshInterval(0);
             if (frmFilter != null)
             {
                 frmFilter.Dispose();
@@ -2103,10 +2105,7 @@ namespace CYVETO.XAMLControls.Basic
                     if (dr != null)
                         id = dr[IDColumnName].ToString();
 
-                    if (objektProSynchronizaci != null)
-                        objektProSynchronizaci.Synchronize(id, dr);
-                    if (SynchronizeEvent != null)
-                        SynchronizeEvent(id, dr);
+                    OnSynchronize(id, dr);
                 }
             }
         }
@@ -2784,6 +2783,123 @@ namespace CYVETO.XAMLControls.Basic
             }
 
             return allColumns;
+        }
+
+        #endregion
+
+        #region Cleny pro SSWC1ROGridAgenda
+
+        public bool NahoditWorkingOkno { get; set; }
+
+        public string HlavickaIdParamertName { get; set; }
+
+        public string GuidProText { get; set; }
+
+        public string NazevProcProNaplneniTmpHist { get; set; }
+
+        public string PrimaryTablePrefix { get; set; }
+
+        public string PrimaryTableName { get; set; }
+
+        /// <summary>
+        /// Filtr menu nabizi agenda (CYVETOFilterForm), grid sam ne.
+        /// </summary>
+        public bool ShowFiltrMenu
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Vrati kopii radku, ktere prosly filtrem pohledu, v jeho poradi.
+        /// </summary>
+        public DataTable GetFilteredRows()
+        {
+            DataTable filteredRows = null;
+            if (sourceView != null)
+            {
+                filteredRows = GetDataTable().Clone();
+                foreach (DataRowView rowView in sourceView)
+                    filteredRows.ImportRow(rowView.Row);
+            }
+            return filteredRows;
+        }
+
+        public void SetColumnsNumericFormat(string[] nazvySloupcu, int pocetDesetin)
+        {
+            if (nazvySloupcu != null)
+            {
+                foreach (string nazevSloupce in nazvySloupcu)
+                    SetColumnNumericFormat(nazevSloupce, pocetDesetin);
+            }
+        }
+
+        /// <summary>
+        /// Znovu vyhodnoti zobrazene radky (filtr, razeni, seskupeni).
+        /// </summary>
+        public void Refresh()
+        {
+            if (sourceView != null)
+                sourceView.Refresh();
+        }
+
+        public int[] GetSelectedRowsNumbers()
+        {
+            return Rows.Where(row => row.Selected).Select(row => row.Index).ToArray();
+        }
+
+        private DispatcherTimer timerProRefresh;
+
+        /// <summary>
+        /// Kladny pocet sekund zapne pravidelne obnovovani dat gridu, jinak ho vypne.
+        /// </summary>
+        public void SetRefreshInterval(int second)
+        {
+            if (second > 0)
+            {
+                if (timerProRefresh == null)
+                {
+                    timerProRefresh = new DispatcherTimer();
+                    timerProRefresh.Tick += onTimerProRefresh;
+                }
+                timerProRefresh.Interval = new TimeSpan(0, 0, second);
+                timerProRefresh.Start();
+            }
+            else if (timerProRefresh != null)
+            {
+                timerProRefresh.Stop();
+                timerProRefresh.Tick -= onTimerProRefresh;
+                timerProRefresh = null;
+            }
+        }
+
+        private void onTimerProRefresh(object sender, EventArgs e)
+        {
+            try
+            {
+                RefreshDataset();
+            }
+            catch (Exception ex)
+            {
+                CYVETOErrors.UserErrors(ex);
+            }
+        }
+
+        /// <summary>
+        /// Grid nema informacni listu (ma ji az agenda nad nim), texty nema kam dat; viz SetInfoBarText.
+        /// </summary>
+        public void InitializeInfoBar(string[] texty)
+        {
+        }
+
+        /// <summary>
+        /// Synchronizuje navazane objekty (ObjektProSynchronizaci, SynchronizeEvent) se zadanym radkem.
+        /// </summary>
+        public void OnSynchronize(string UID, DataRow dr)
+        {
+            if (objektProSynchronizaci != null)
+                objektProSynchronizaci.Synchronize(UID, dr);
+            if (SynchronizeEvent != null)
+                SynchronizeEvent(UID, dr);
         }
 
         #endregion

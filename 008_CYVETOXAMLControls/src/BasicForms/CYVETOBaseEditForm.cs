@@ -51,6 +51,11 @@ namespace CYVETO.XAMLControls.BasicForms
 
         public CYVETOBaseEditForm() : this(null) { }
 
+        /// <summary>
+        /// Nacte ciselniky formulare (viz CYVETOReadLookups); vola se po InitializeComponent.
+        /// </summary>
+        public virtual void ReadLookups() { CYVETOReadLookups.ReadLookups(this); }
+
         public CYVETOBaseEditForm(PraAgenda agenda)
         {
             this.agenda = agenda;
@@ -112,6 +117,14 @@ namespace CYVETO.XAMLControls.BasicForms
         public bool JsemVDetailu
         {
             get { return thisform == null && Parent != null; }
+        }
+
+        /// <summary>
+        /// Skryje dolni panel ramu s tlacitky (Uloz, Zrus).
+        /// </summary>
+        public void SkryjDolniPanel()
+        {
+            formButtons.SkryjDolniPanel();
         }
 
         public WindowStartupLocation WindowStartupLocation
@@ -191,8 +204,14 @@ namespace CYVETO.XAMLControls.BasicForms
         /// <summary>
         /// Zavre okno formulare s danym vysledkem.
         /// </summary>
+        /// <summary>
+        /// Vysledek, se kterym byl formular zavren (nastavi CloseWithDialogResult).
+        /// </summary>
+        public CYVETODialogResult CYVETODialogResult { get; set; }
+
         public void CloseWithDialogResult(CYVETODialogResult result)
         {
+            CYVETODialogResult = result;
             if (thisform != null)
             {
                 thisform.CYVETODialogResult = result;

@@ -8,6 +8,7 @@ using System.Windows.Automation;
 using CYVETO.XAMLControls.Basic;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 
 /*
  * CYVETOFormButtons - OK/Zruš tlačítka

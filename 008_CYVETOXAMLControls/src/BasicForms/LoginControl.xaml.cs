@@ -61,11 +61,11 @@ namespace CYVETO.XAMLControls.BasicForms
             txtLogin.Text = defautUser;
             setPassToBox(defaultPass);
             #endregion
-            this.LoginClickEvent += new LoginClickDel(MainFrame.RefToME.LoginC_LoginClickEvent);
+            this.LoginClickEvent += new LoginClickDel(Agendy.MainFrame.RefToME.LoginC_LoginClickEvent);
 
             btnLogin.Click += new EventHandler(btnLogin_Click);
 
-            if (CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.CYVETORozhrani == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.CYVETOTypRozhrani.Internet)
+            if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOTypRozhrani.Internet)
             {
                 chckPrihlasovatAutomaticky.Checked = false;
                 chckPrihlasovatAutomaticky.Enabled = false;
@@ -129,7 +129,7 @@ namespace CYVETO.XAMLControls.BasicForms
 
         private void btnLogin_Click(object sender, EventArgs e)
         {
-            string currentCursorTokenCekaciOkno = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
+            string currentCursorTokenCekaciOkno = CYVETO.Prizpusobeni.CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
 
             try
             {
@@ -192,7 +192,7 @@ namespace CYVETO.XAMLControls.BasicForms
             }
             finally
             {
-                CYVETO.Prizpusobeni.CYVETOAplication.CYVETOAplication.Instance.cekaciOkno.ShodOkno(currentCursorTokenCekaciOkno);
+                CYVETO.Prizpusobeni.CYVETOAplication.Instance.cekaciOkno.ShodOkno(currentCursorTokenCekaciOkno);
             }
         }
 

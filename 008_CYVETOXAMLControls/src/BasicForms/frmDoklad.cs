@@ -19,6 +19,7 @@ namespace CYVETO.XAMLControls.BasicForms
     using CYVETO.XAMLControls.Interfaces;
     using System.Windows.Media;
     using static CYVETO.CYVETOFramework.CYVETODataCommunication;
+    using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 
 
     public abstract class frmDokladG<TH, TR> : CYVETOFormUlozAPridej<SmallBaseObject>,

@@ -8,6 +8,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Utils;
 using CYVETO.WinControls.Prizpusobeni;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 
 namespace CYVETO.XAMLControls.BasicForms
 {

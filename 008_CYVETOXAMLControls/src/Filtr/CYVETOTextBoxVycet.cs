@@ -314,9 +314,7 @@ namespace CYVETO.XAMLControls.Filtr
                             loadedDataView = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(MainControlWhere.ObjektProLoad_gridu.SQLObjectName,
                                 Session.Current.ID, null,
                                 " " + MainControlWhere.GetRightSQLColumnExpression() + " is not null ",
-                                new CYVETODataCommunication.CYVETODataProviderParameters("select", " select distinct " + MainControlWhere.GetRightSQLColumnExpression() + " "),
-                                ((ICustomCYVETODataProviderSingl)ObjektProLoad_gridu).CustomCYVETODataProviderSingl,
-                                false, null, null, null).DefaultView;
+                                new CYVETODataCommunication.CYVETODataProviderParameters("select", " select distinct " + MainControlWhere.GetRightSQLColumnExpression() + " ")).DefaultView;
                         }
                         catch (Exception ex)
                         {

@@ -33,7 +33,11 @@ namespace CYVETO.XAMLControls.Filtr
             /// <summary>
             /// The or.
             /// </summary>
-            or = 2
+            or = 2,
+
+            And = and,
+
+            Or = or
         }
 
         #endregion

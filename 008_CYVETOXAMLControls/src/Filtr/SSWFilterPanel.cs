@@ -15,6 +15,8 @@ using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
 using static CYVETO.XAMLControls.Filtr.CYVETOWhereableItem;
 using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.CYVETOFramework.TransparentProxy;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.Custom;
 

@@ -872,10 +872,10 @@ namespace CYVETO.XAMLControls.Reports
             textBoxStyle.Items = new Object[]
             {
                 "Middle",
-                CYVETO.WinControls.Report.RdlcConstant.CellPadding,
-                CYVETO.WinControls.Report.RdlcConstant.CellPadding,
-                CYVETO.WinControls.Report.RdlcConstant.CellPadding,
-                CYVETO.WinControls.Report.RdlcConstant.CellPadding
+                RdlcConstant.CellPadding,
+                RdlcConstant.CellPadding,
+                RdlcConstant.CellPadding,
+                RdlcConstant.CellPadding
             };
             textBoxStyle.ItemsElementName = new Rdl2008.ItemsChoiceType4[]
             { 

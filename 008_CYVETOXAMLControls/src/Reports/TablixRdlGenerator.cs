@@ -750,7 +750,7 @@ namespace CYVETO.XAMLControls.Reports
 
                         TablixRowType tablixRowType_GroupHeader = new TablixRowType();
 
-                        TablixCellsType tablixCellsType_header = new TablixCellsType();
+                        tablixCellsType_header = new TablixCellsType();
                         row++;
 
                         tablixCellName_header = "group_header_" + reportColumn.ColumnName + row;
@@ -872,7 +872,7 @@ namespace CYVETO.XAMLControls.Reports
                         DataColumn reportColumn = reportSource.Tables[0].Columns[groupDefArray[i]];
                         GroupDefinition gDef = _generalReportRdlc.ReportGroupDefinition[groupDefArray[i]];
 
-                        TablixCellsType tablixCellsType_footer = new TablixCellsType();
+                        tablixCellsType_footer = new TablixCellsType();
                         TablixCellsType tablixCellsType_footerValues = new TablixCellsType();
 
                         TablixRowType tablixRowType_GroupFooterCaption = new TablixRowType();

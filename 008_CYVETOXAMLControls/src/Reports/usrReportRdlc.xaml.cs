@@ -20,6 +20,7 @@ using System.IO.IsolatedStorage;
 using System.Windows.Forms;
 using System.Reflection;
 using CYVETO.CYVETOFramework.TransparentProxy;
+using BrareLiaConfigSingl = CYVETO.CYVETOFramework.TransparentProxy.AvCompConfigSingl;
 
 namespace CYVETO.XAMLControls.Reports
 {

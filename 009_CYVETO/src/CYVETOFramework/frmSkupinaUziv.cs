@@ -3,7 +3,6 @@ using System.Xaml;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.BasicForms;
-using CYVETO.List;
 using CYVETO.WinControls.Interfaces;
 
 namespace CYVETO.CYVETOFramework

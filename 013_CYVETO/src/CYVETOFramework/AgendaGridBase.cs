@@ -139,6 +139,7 @@ namespace CYVETO.CYVETOFramework
             AfterInitGridProZobrazeniDat();
             this.gridProZobrazeniDat.Requery();
             this.AvMenu = GetMenu();
+            pridejPolozkuWF4(this.AvMenu);
             this.gridProZobrazeniDat.SynchronizeEvent += Synchronize;
         }
 
@@ -237,6 +238,57 @@ namespace CYVETO.CYVETOFramework
             CYVETOObecneMenu menu = new CYVETOObecneMenu(this, GetTypeOfEditForm(), GetBusinessObject());
             menu.AutomatickyVyplnPolozky();
             return menu;
+        }
+
+        /// <summary>
+        /// Agenda, ke ktere je pripojena definice workflow (cWF4DefiniceWFAgenda), ma v menu polozku
+        /// Spustit workflow; jeji klik obslouzi pozadavekNaWF4.
+        /// </summary>
+        private void pridejPolozkuWF4(AvSeznamMenu menu)
+        {
+            if (menu == null || !existujeWFKTetoAgende())
+                return;
+            CYVETO.XAMLControls.Agendy.AvItem polozka = new CYVETO.XAMLControls.Agendy.AvItem(CYVETO.XAMLControls.Agendy.MenuItemType.Normal, menu);
+            polozka.ID = "menuItemWF4";
+            polozka.Label = "Spustit &workflow";
+            polozka.Description = "Spustí workflow pro vybraný záznam.";
+            polozka.Action += (sender, e) => pozadavekNaWF4();
+        }
+
+        #endregion
+
+        #region WF4
+
+        /// <summary>
+        /// Pozadavek z menu agendy na spusteni workflow pro aktualni zaznam; zakladni agenda workflow
+        /// nespousti, obslouzi ho odvozena agenda (AgendaGrid).
+        /// </summary>
+        protected virtual void pozadavekNaWF4()
+        {
+        }
+
+        /// <summary>
+        /// Id agendy v tabulce agend (cAgenda.id podle kodu agendy = ID agendy); null, kdyz tam agenda neni.
+        /// </summary>
+        protected string getAgendaGuid()
+        {
+            if (String.IsNullOrEmpty(this.ID))
+                return null;
+            Guid? id = CYVETODataCommunication.GetValueOrDefaultFromDataStore<Guid?>("cAgenda", Session.Current.ID, "id", "HL.kodAgendy = @kodAgendy",
+                new CYVETODataCommunication.CYVETODataProviderParameters("kodAgendy", this.ID));
+            return id.HasValue ? id.Value.ToString() : null;
+        }
+
+        /// <summary>
+        /// Je k teto agende pripojena nejaka definice workflow (cWF4DefiniceWFAgenda)?
+        /// </summary>
+        protected bool existujeWFKTetoAgende()
+        {
+            string guid = getAgendaGuid();
+            if (guid == null)
+                return false;
+            return CYVETODataCommunication.GetResultRowCountFromDataStore("cWF4DefiniceWFAgenda", Session.Current.ID, "HL.cAgenda_id = @cAgenda_id",
+                new CYVETODataCommunication.CYVETODataProviderParameters("cAgenda_id", new Guid(guid))) > 0;
         }
 
         #endregion

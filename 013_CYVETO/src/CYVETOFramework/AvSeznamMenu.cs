@@ -72,6 +72,11 @@ namespace CYVETO.CYVETOFramework
             this.items = this.items.Where(i => i.ID != uid).ToArray();
         }
 
+        public void RemoveItem(Item item)
+        {
+            this.RemoveItem(item.ID);
+        }
+
         /// <summary>
         /// Polozka podle ID; kdyz neexistuje, vyjimka (vyjimkaKdyzNeni) nebo null.
         /// </summary>

@@ -58,6 +58,20 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Totez s razenim vysledku: orderBy jde procedure jako parametr orderBy (jako u GetListFromDataStore).
+        /// </summary>
+        public static DataTable GetDataTableFromDataStore(string sqlObjectName, DBGuid sessionId, string id, string where, CYVETODataProviderParameters parameters, string orderBy)
+        {
+            CYVETODataProviderParameters parms = parameters;
+            if (!string.IsNullOrEmpty(orderBy))
+            {
+                parms = kopieParametru(parameters);
+                parms["orderBy"] = orderBy;
+            }
+            return GetDataTableFromDataStoreVS2010(sqlObjectName, sessionId, id, where, parms);
+        }
+
+        /// <summary>
         /// Vysledek dsp_[sqlObjectName]_select; prazdna tabulka, kdyz procedura nic nevrati.
         /// </summary>
         public static DataTable GetDataTableFromDataStoreVS2010(string sqlObjectName, DBGuid sessionId, string id = null, string where = null, CYVETODataProviderParameters parms = null)
@@ -214,6 +228,19 @@ namespace CYVETO.CYVETOFramework
             foreach (DictionaryEntry entry in hashtable)
                 parms[entry.Key.ToString()] = entry.Value;
             return parms;
+        }
+
+        /// <summary>
+        /// Opak GetCYVETODataProviderParametersFromHashTable: parametry jako Hashtable (nazev -> hodnota).
+        /// </summary>
+        public static Hashtable GetHashTableFromCYVETODataProviderParameters(CYVETODataProviderParameters parameters)
+        {
+            if (parameters == null)
+                return null;
+            Hashtable hashtable = new Hashtable();
+            foreach (KeyValuePair<string, object> pair in parameters)
+                hashtable[pair.Key] = pair.Value;
+            return hashtable;
         }
 
         public static CYVETODataProviderParameters GetCYVETODataProviderParametersFromDictionary(IDictionary<string, object> dictionary)

@@ -24,7 +24,7 @@ namespace CYVETO.CYVETOFramework
         private bool defined;
 		private bool isAccessDeny;
 
-        private DBGuid(string value) {
+        public DBGuid(string value) {
             if (string.IsNullOrWhiteSpace(value)) this.value = null;
             else {
                 // Guid.Parse throws FormatException for text that is not a GUID.

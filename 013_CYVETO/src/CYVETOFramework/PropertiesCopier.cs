@@ -13,12 +13,13 @@ namespace CYVETO.CYVETOFramework
         /// <summary>
         /// Zkopiruje vsechny ctene a zapisovatelne vlastnosti rozhrani (typu) T vcetne zdedenych rozhrani.
         /// </summary>
-        public static void Copy<T>(T source, T target)
+        public static T Copy<T>(T source, T target)
         {
             List<Type> typy = new List<Type>() { typeof(T) };
             typy.AddRange(typeof(T).GetInterfaces());
             foreach (PropertyInfo vlastnost in typy.SelectMany(t => t.GetProperties()).Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0))
                 vlastnost.SetValue(target, vlastnost.GetValue(source, null), null);
+            return target;
         }
 
         /// <summary>

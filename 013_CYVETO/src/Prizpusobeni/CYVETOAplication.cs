@@ -288,6 +288,14 @@ namespace CYVETO.Prizpusobeni
 
             public static void ReportGrid(object avSeznamSCudly, object agenda, string sReportFileName,
                bool bGeneralTemplate, bool bZobrazitVsechnySloupce, bool bOrientationPortrail, bool bZobrazitMoznosti,
+               System.Data.DataTable dt, bool bgrid)
+            {
+                ReportGrid(avSeznamSCudly, agenda, sReportFileName, bGeneralTemplate, bZobrazitVsechnySloupce, bOrientationPortrail,
+                    bZobrazitMoznosti, dt, bgrid, null, null, null, null, null, null);
+            }
+
+            public static void ReportGrid(object avSeznamSCudly, object agenda, string sReportFileName,
+               bool bGeneralTemplate, bool bZobrazitVsechnySloupce, bool bOrientationPortrail, bool bZobrazitMoznosti,
                System.Data.DataTable dt, bool bgrid, string ceskyVyraz, string jmenoSestavy,
                string titulek, string titulekPopis, System.EventHandler poTisku, string[] summaryFields)
             {

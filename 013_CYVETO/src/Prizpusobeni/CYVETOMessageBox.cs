@@ -26,5 +26,6 @@ namespace CYVETO.Prizpusobeni
 		Question,
 		Warning,
 		Stop,
+		Hand,
 	}
 }

@@ -32,5 +32,20 @@ namespace CYVETO.Prizpusobeni
         void SpustPodAgendu(IDefiniceAgendy ag);
 
         void UpdateStatusBar();
+
+        /// <summary>
+        /// Zapoji menu agendy do hlavniho menu okna a zobrazi ho (uz zapojene menu jen zobrazi).
+        /// </summary>
+        void ZapojAgendaMenu(IAvSeznamMenu menu, bool ctrlKeyPressed);
+
+        /// <summary>
+        /// Prepne hlavni menu na zapojene menu agendy; bez Ctrl skryje menu ostatnich agend.
+        /// </summary>
+        void PrepniAgendaMenu(string agenda_id, bool ctrlKeyPressed);
+
+        /// <summary>
+        /// Odebere menu agendy z hlavniho menu okna (agenda se zavira).
+        /// </summary>
+        void UvolniAgendaMenu(string agenda_id);
     }
 }

@@ -9,5 +9,11 @@ namespace CYVETO.Prizpusobeni
         /// Po prvnim nacteni dat rozbalit cely strom.
         /// </summary>
         bool ExpandAfterFirstRequery { get; set; }
+
+        /// <summary>
+        /// Sloupec s identifikatorem nadrizeneho uzlu a sloupec s textem uzlu.
+        /// </summary>
+        string IDParentIdentifier { get; set; }
+        string IDText { get; set; }
     }
 }

@@ -18,6 +18,24 @@ namespace CYVETO.WinControls.Basic
         private ContentAlignment textAlignCYVETO = ContentAlignment.MiddleRight;
         private CYVETO.Sys.XamlPrizpusobeni.ISSWWinFormsHost cyvetoWinFormHost;
 
+        private string guidProPravo;
+
+        /// <summary>
+        /// Klic prava k hodnote; pri nastaveni je vyber pristupny jen s pravem zapisu.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(null)]
+        public string GuidProPravo
+        {
+            get { return guidProPravo; }
+            set
+            {
+                guidProPravo = value;
+                CYVETO.CYVETOFramework.Security.Pristupnosti? p = value == null ? null : CYVETO.WinControls.Utils.Utils.VratPristup(value, null);
+                if (p != null)
+                    Enabled = p.Value == CYVETO.CYVETOFramework.Security.Pristupnosti.Write;
+            }
+        }
+
         [DefaultValue(null)]
         public string UID
         {

@@ -309,7 +309,7 @@ namespace CYVETO.WinControls.Basic
 
         private KladnaZapornaObojiEnum kladnaZapornaOboji = KladnaZapornaObojiEnum.Oboji;
         private bool podleMasky = false;
-        public enum KladnaZapornaObojiEnum { Kladna, Zaporna, Oboji}
+        public enum KladnaZapornaObojiEnum { Kladna, Zaporna, Oboji, Plus = Kladna, KladnaAZaporna = Oboji, ZadneOboji = Kladna, zaobe_jen_kladne = Kladna, Bez = Kladna }
 
         private int pocetPevnychMist = int.MaxValue;
         private int pocetDesMist = int.MaxValue;

@@ -19,7 +19,8 @@ namespace CYVETO.WinControls.Basic
         {
             PouzeKladna,
             PouzeZaporna,
-            Oboji
+            Oboji,
+            zaobe_jen_kladne = PouzeKladna
         }
 
         bool puvodniEnabled;

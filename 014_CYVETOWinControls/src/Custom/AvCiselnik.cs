@@ -32,7 +32,8 @@ namespace CYVETO.WinControls.Custom
         public enum CoMamVracetDoFiltruEnum
         {
             Display,
-            ID
+            ID,
+            ObjektVse
         }
 
         /// <summary>
@@ -1032,8 +1033,10 @@ namespace CYVETO.WinControls.Custom
             set { povoleneOperatory = string.IsNullOrEmpty(value) ? null : value.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries); }
         }
 
+        protected string prednastavitOperator;
+
         [DefaultValue(null)]
-        public string PrednastavitOperator { get; set; }
+        public string PrednastavitOperator { get { return prednastavitOperator; } set { prednastavitOperator = value; } }
 
         [DefaultValue(null)]
         public string HodnotaKPredvyplneni { get; set; }

@@ -1039,6 +1039,14 @@ namespace CYVETO.WinControls.Custom{
       control.ResumeLayout(false);
     }
 
+    /// <summary>
+    /// Vyznaci povinne polozky v controlu (jako ZvyrazniPovinne(control, true)).
+    /// </summary>
+    public void ZvyrazniPovinne(Control control)
+    {
+      ZvyrazniPovinne(control, true);
+    }
+
     public virtual void ZvyrazniPovinneOnbase(Control control, bool zvyrazni)
     {
       this.zvyrazniPovinne(control, zvyrazni);

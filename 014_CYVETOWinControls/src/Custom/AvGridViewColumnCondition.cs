@@ -2,7 +2,7 @@ namespace CYVETO.WinControls.Custom
 {
     /// <summary>
     /// Podminka pravidla pro barveni radku nebo read only bunky v seznamu (AvGridView, AbsDataGrid, AbsDataGridC1Base).
-    /// Starsi i novejsi jmena podminek vedle sebe.
+    /// Starsi i novejsi jmena podminek vedle sebe; jmena tehoz vyznamu maji stejnou hodnotu.
     /// </summary>
     public enum AvGridViewColumnCondition
     {
@@ -15,23 +15,23 @@ namespace CYVETO.WinControls.Custom
         GREATER_THAN_EQUAL,
         LESS_THAN,
         LESS_THAN_EQUAL,
-        Between,
-        NotBetwenn,
-        Equal,
-        NotEqual,
-        GreaterThan,
-        GreaterThanOrEqual,
-        LessThan,
-        LessThanOrEqual,
         EmptyValue,
-        Is,
-        IsNot,
-        IsNull,
-        IsGreaterThan,
-        IsGreaterThanOrEqualTo,
-        IsLessThan,
-        IsLessThanOrEqualTo,
-        IsInRangeEx,
-        IsRangeEx
+        Between = BETWEEN,
+        NotBetwenn = NOT_BETWEEN,
+        Equal = EQUAL_TO,
+        NotEqual = NOT_EQUAL_TO,
+        GreaterThan = GREATER_THAN,
+        GreaterThanOrEqual = GREATER_THAN_EQUAL,
+        LessThan = LESS_THAN,
+        LessThanOrEqual = LESS_THAN_EQUAL,
+        Is = EQUAL_TO,
+        IsNot = NOT_EQUAL_TO,
+        IsNull = EmptyValue,
+        IsGreaterThan = GREATER_THAN,
+        IsGreaterThanOrEqualTo = GREATER_THAN_EQUAL,
+        IsLessThan = LESS_THAN,
+        IsLessThanOrEqualTo = LESS_THAN_EQUAL,
+        IsInRangeEx = BETWEEN,
+        IsRangeEx = NOT_BETWEEN
     }
 }

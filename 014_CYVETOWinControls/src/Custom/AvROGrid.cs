@@ -3128,6 +3128,14 @@ namespace CYVETO.WinControls.Custom
             setSortOrder(columns, nejakePole);
         }
 
+        /// <summary>
+        /// Všechny sloupce týmž směrem.
+        /// </summary>
+        public void SetSortOrder(string[] columns, ColumnSortOrder order)
+        {
+            SetSortOrder(columns, Array.ConvertAll(columns, c => order));
+        }
+
         public Hashtable GetFixedColumns()
         {
             // Merges pending pins with the pins live in the grid. The returned table is the same

@@ -66,6 +66,38 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
+        /// Podminka ve tvaru, ktery vyhodnocuji WPF seznamy (AbsDataGrid, AbsDataGridC1Base);
+        /// podminky, ktere tam nemaji obdobu, davaji NONE.
+        /// </summary>
+        public AvGridViewColumnCondition AbstractColumnCondition
+        {
+            get
+            {
+                switch (podminka)
+                {
+                    case ColorConditionsEnum.Equal:
+                        return AvGridViewColumnCondition.Equal;
+                    case ColorConditionsEnum.NotEqual:
+                        return AvGridViewColumnCondition.NotEqual;
+                    case ColorConditionsEnum.Vetsi:
+                        return AvGridViewColumnCondition.GreaterThan;
+                    case ColorConditionsEnum.VetsiNeboStejne:
+                        return AvGridViewColumnCondition.GreaterThanOrEqual;
+                    case ColorConditionsEnum.Mensi:
+                        return AvGridViewColumnCondition.LessThan;
+                    case ColorConditionsEnum.MensiNeboStejne:
+                        return AvGridViewColumnCondition.LessThanOrEqual;
+                    case ColorConditionsEnum.BeetweenConditional:
+                        return AvGridViewColumnCondition.Between;
+                    case ColorConditionsEnum.NotBeetweenConditional:
+                        return AvGridViewColumnCondition.NotBetwenn;
+                    default:
+                        return AvGridViewColumnCondition.NONE;
+                }
+            }
+        }
+
+        /// <summary>
         /// Jmeno stylu v gridu: sloupec, podminka, hodnota a barva (stejne pravidlo = stejne jmeno).
         /// </summary>
         public string StyleName

@@ -17,6 +17,12 @@ namespace CYVETO.XAMLControls.Reports.Designer
 			propertiesValidator.ObjectCaption = "sloupce";
 		}
 
+		public Column(Interfaces.IPropertyEditorFocusControler propertyEditorFocusControler)
+			: this()
+		{
+			PropertyEditorFocusControler = propertyEditorFocusControler;
+		}
+
 		[CaptionPropertyListBox("Šířka")]
 		public int ColumnWidth
 		{

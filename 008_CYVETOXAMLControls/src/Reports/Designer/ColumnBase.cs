@@ -19,6 +19,12 @@ namespace CYVETO.XAMLControls.Reports.Designer
             propertiesValidator.ObjectCaptionPropertyName = "SqlName";
         }
 
+        public ColumnBase(IPropertyEditorFocusControler propertyEditorFocusControler)
+            : this()
+        {
+            this.PropertyEditorFocusControler = propertyEditorFocusControler;
+        }
+
         #region Předprogramované vlastnosti
 
         [XAMLControls.Reports.Controls.IgnorePropertyListBox()]

@@ -7,6 +7,7 @@ using CYVETO.XAMLControls.Reports.Designer.Interfaces;
 using CYVETO.XAMLControls.Reports.Controls;
 using CYVETO.CYVETOFramework.RD;
 using CYVETO.CYVETOFramework.Interfaces.Reports;
+using System.ComponentModel;
 
 
 namespace CYVETO.XAMLControls.Reports.Designer
@@ -15,7 +16,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
     /// Loads the columns of a chosen data source, presets the report with them and keeps the list
     /// of columns not yet placed in the report.
     /// </summary>
-    public class DataSourceControler : IDataSourceControler
+    public class DataSourceControler : IDataSourceControler, IDataSourceController
     {
         private IReportDesignControler reportDesign;
         private IPropertyEditorFocusControler propertyEditorFocusControler;
@@ -78,14 +79,14 @@ namespace CYVETO.XAMLControls.Reports.Designer
             presetReportByDataSource(datasourceColumns);
             reportDesign.EndColumnsUpdate();
 
-            DataSourceVisual.ItemsSource = new ObservableCollection<IColumnBase>(datasourceColumns);
+            zobrazNepouzite(datasourceColumns);
         }
 
         public void UpdateUnusedColumnsList(IEnumerable<IColumnBase> usedColumns)
         {
             // SQL names are compared case-insensitively, so a used "Name" hides an unused "NAME".
             var unusedColumns = columns.Where(column => !usedColumns.Where(usedColumn => usedColumn.SqlName.ToLower() == column.SqlName.ToLower()).Any());
-            DataSourceVisual.ItemsSource = new ObservableCollection<IColumnBase>(unusedColumns);
+            zobrazNepouzite(unusedColumns);
         }
 
         /// <summary>
@@ -135,5 +136,63 @@ namespace CYVETO.XAMLControls.Reports.Designer
             get { return dataSourceSelector; }
             set { dataSourceSelector = value; }
         }
+
+        #region IDataSourceController
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private NotifiableCollection<IFilterColumn> itemsSource = new NotifiableCollection<IFilterColumn>();
+
+        public NotifiableCollection<IFilterColumn> ItemsSource
+        {
+            get { return itemsSource; }
+            set
+            {
+                itemsSource = value;
+                if (PropertyChanged != null)
+                    PropertyChanged(this, new PropertyChangedEventArgs("ItemsSource"));
+            }
+        }
+
+        /// <summary>
+        /// Nepouzite sloupce datoveho zdroje: nova kolekce v ItemsSource i v seznamu (DataSourceVisual).
+        /// </summary>
+        private void zobrazNepouzite(IEnumerable<IColumnBase> nepouzite)
+        {
+            NotifiableCollection<IFilterColumn> kolekce = new NotifiableCollection<IFilterColumn>();
+            foreach (IFilterColumn sloupec in nepouzite.OfType<IFilterColumn>())
+                kolekce.Add(sloupec);
+            ItemsSource = kolekce;
+            DataSourceVisual.ItemsSource = kolekce;
+        }
+
+        public void UpdateUnusedColumnsList(IEnumerable<IFilterColumn> usedColumns)
+        {
+            UpdateUnusedColumnsList(usedColumns.OfType<IColumnBase>());
+        }
+
+        /// <summary>
+        /// Sloupcum navrhu bez popisku doplni popisek sloupce datoveho zdroje se stejnou datovou polozkou.
+        /// </summary>
+        public void RepairCollumnsWithDataSource(IEnumerable<IColumnBase> columns)
+        {
+            foreach (IColumnBase column in columns.Where(c => String.IsNullOrWhiteSpace(c.Caption)))
+            {
+                IColumnBase zdroj = this.columns.FirstOrDefault(c => String.Equals(c.SqlName, column.SqlName, StringComparison.OrdinalIgnoreCase));
+                if (zdroj != null)
+                    column.Caption = zdroj.Caption;
+            }
+        }
+
+        /// <summary>
+        /// Prida sloupec datoveho zdroje na konec sloupcu sestavy a obnovi seznam nepouzitych sloupcu.
+        /// </summary>
+        public void InsertToColumns(IFilterColumn columnBase)
+        {
+            reportDesign.Columns.Add(new Column(PropertyEditorFocusControler) { Caption = columnBase.Caption, SqlName = columnBase.SqlName, DataType = columnBase.DataType });
+            UpdateUnusedColumnsList(reportDesign.Columns.Concat<IColumnBase>(reportDesign.Groups));
+        }
+
+        #endregion
     }// end of class DataSourceControler
 }

@@ -20,7 +20,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
 	/// </summary>
 	public class ReportDesign : IPropertyEditorFocusable, IReportDesignControler
 	{
-        ColumnsResizer columnResizer = new ColumnsResizer();
+        ColumnsResizer columnResizer;
         GroupsListBox groupsListBox = new GroupsListBox();
         PropertyListBox propertyListBox;
         DataSourceControler dataSourceControler;
@@ -49,6 +49,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
         public CYVETOUserControl CreateEditorControl(DataSourceSelectorBase dataSourceSelector)
         {
             propertyListBox = new PropertyListBox();
+            columnResizer = new ColumnsResizer(new ColumnFactroy(propertyListBox));
 
             // Must be hooked before any column change so sort edits are handled.
             columns.ItemChanged += new PropertyChangedEventHandler(columns_ItemChanged);
@@ -76,7 +77,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
             editorControl.PropertyEditorFocusControler = propertyListBox;
             editorControl.PropertyEditorSestava = new PropertyListBox();
             editorControl.PropertyEditorSestava.SetFocusedObject(this);
-			editorControl.ReportDesign = this;
+			editorControl.DataContext = this;
             editorControl.Dependecies = new DIContainer() 
                     { 
                         ColumnsResizer = columnResizer,
@@ -116,7 +117,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
                 {
                     columns_ItemChangedEnabled = false;
                     if (e.PropertyName == "SortDirection")
-                        onSortDirectionChanged(sender as IColumnBase);
+                        onSortDirectionChanged(sender as IVisibleColumn);
                 }
                 finally
                 {
@@ -130,13 +131,13 @@ namespace CYVETO.XAMLControls.Reports.Designer
         /// Example with Shift: keys A=1, B=2, adding C gives C=3, then all are renumbered 1..n in
         /// order.
         /// </summary>
-        private void onSortDirectionChanged(IColumnBase sender)
+        private void onSortDirectionChanged(IVisibleColumn sender)
         {
             if (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift))
             {
                 foreach (IColumn column in columns)
                 {
-                    IColumnBase columnBase = column as IColumnBase;
+                    IVisibleColumn columnBase = column as IVisibleColumn;
                     // Columns without a direction lose their order so they neither count in Max
                     // nor keep stale numbers.
                     if (columnBase.SortDirection == SortDirectionEnum.Disabled)
@@ -153,7 +154,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
 
                 foreach (IColumn column in sortedList)
                 {
-                    IColumnBase columnBase = column as IColumnBase;
+                    IVisibleColumn columnBase = column as IVisibleColumn;
                     columnBase.SortOrder = orderNumber++;
                 }
             }
@@ -161,7 +162,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
             {
                 foreach (IColumn column in columns)
                 {
-                    IColumnBase columnBase = column as IColumnBase;
+                    IVisibleColumn columnBase = column as IVisibleColumn;
 
                     // Columns are compared by reference with the sender.
                     if (columnBase == sender)

@@ -13,11 +13,8 @@ using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.XAMLControls.BasicForms;
-using CYVETO.XAMLControls.BasicForms.MDA;
 using CYVETO.XAMLControls.Custom;
-using CYVETO.XAMLControls.PodAgendy;
 using CYVETO.XAMLControls.Utils;
-using CYVETO.XAMLControls.Wizard;
 
 namespace CYVETO.CYVETOFramework.RD
 {

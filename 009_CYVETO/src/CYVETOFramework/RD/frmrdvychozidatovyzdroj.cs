@@ -1,17 +1,12 @@
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows;
-using CYVETO.LanbeVan.BaseObjects;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.XAMLControls.Controls;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Validation;
 using CYVETO.WinControls.Custom;
 using CYVETO.XAMLControls.Interfaces;
-using taSpec = CYVETO.WinControls.TypACinnost.cSpecifikace;
-using CYVETO.XAMLControls.Advanced;
 using CYVETO.XAMLControls.Reports.Controls;
 using CYVETO.SpolCiselniky.RD;
 

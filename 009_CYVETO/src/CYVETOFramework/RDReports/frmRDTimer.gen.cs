@@ -7,15 +7,12 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using CYVETO.WinControls.Interfaces;
-using CYVETO.XAMLControls.Pripojeni;
-using CYVETO.XAMLControls.Pravidla2;
 using CYVETO.XAMLControls.BasicForms;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.Prizpusobeni;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETOAplication = CYVETO.Prizpusobeni.CYVETOAplication;
 using CYVETO.CYVETOFramework;
-using CYVETO.XAMLControls.PluginsBusObjekt;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using CYVETO.WinControls.Custom;

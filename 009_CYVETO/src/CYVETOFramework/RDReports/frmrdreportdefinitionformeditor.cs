@@ -4,7 +4,6 @@ using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.Windows;
 using System.Windows.Controls;
 using CYVETO.CYVETOFramework;
-using WFFramework;
 using System.Data;
 using CYVETO.XAMLControls.Basic;
 using CYVETO.CYVETOFramework.RD;

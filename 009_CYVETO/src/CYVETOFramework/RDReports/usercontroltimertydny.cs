@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using CYVETO.XAMLControls.Basic;
-using CYVETO.XAMLControls.Controls;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
 using CYVETO.SpolCiselniky;

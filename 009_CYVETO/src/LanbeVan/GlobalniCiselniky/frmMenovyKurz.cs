@@ -282,7 +282,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 				// The calling list is refreshed only after a successful save that produced an ID.
 				if (cMenovyKurz.ID != null && this.RefreshObject != null)
 				{
-					this.RefreshObject.RefreshRow(cMenovyKurz.ID, false);
+					((CYVETO.Prizpusobeni.IDataGridProAgendu)this.RefreshObject).RefreshRow(cMenovyKurz.ID, false);
 				}
 			}
 			return ok;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CYVETO.ADIS.BaseObjects;
 using CYVETO.XAMLControls.Custom;
-using CYVETO.ADIS.Forms;
-using CYVETO.XAMLControls.Controls;
-using CYVETO.ADIS.FormsAdd;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.WinControls;

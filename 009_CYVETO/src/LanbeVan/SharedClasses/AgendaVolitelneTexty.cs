@@ -9,7 +9,6 @@ using CYVETO.WinControls.Basic;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.LanbeVan.GlobalniCiselniky;
 using CYVETO.WinControls.Agendy;
-using CYVETO.CommonTypes;
 using CYVETO.WinControls.Filter;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.CiselnikyWhere;

@@ -8,17 +8,12 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.LanbeVan.SharedClasses;
 using CYVETO.WinControls.Custom;
-using CYVETO.CYVETOFramework.CM;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Business;
 using CYVETO.SpolCiselniky;
-using CYVETO.Prizpusobeni.Interfaces;
 using CYVETO.XAMLControls.Agendy;
-using Kocka = CYVETO.WinControls.Kostky.Kostka;
 using ISeznamSCudly = CYVETO.WinControls.Interfaces.ISeznamSCudly;
-using CYVETO.Init;
-using CYVETO.Prizpusobeni.DataAkce;
 
 namespace CYVETO.LanbeVan.SharedClasses
 {

@@ -19,14 +19,9 @@ namespace CYVETO.Sys.FileManagementSystem
   using CYVETOFramework;
 
 
-  using CYVETO.XAMLControls.PodAgendy;
   using CYVETO.XAMLControls.BasicForms;
   using CYVETO.XAMLControls.Basic;
-  using CYVETO.XAMLControls.Agendy.PodAgendy;
   using static CYVETO.CYVETOFramework.AvSeznamMenu;
-  using CYVETO.XAMLControls.BasicForms.MDA;
-  using CYVETO.XAMLControls.Agendy.MDA;
-  using CYVETO.XAMLControls.Wizard;
 
   /// <summary>
   /// Agenda pro seznam file management file.

@@ -18,6 +18,15 @@ namespace CYVETO.Sys.FileManagementSystem
 
         public string FileName { get; set; }
         public byte[] Data { get; set; }
+
+        /// <summary>
+        /// Obsah souboru (totez co Data).
+        /// </summary>
+        public byte[] Buffer
+        {
+            get { return this.Data; }
+            set { this.Data = value; }
+        }
         public DBDateTime PlatnostOd { get; set; }
         public DBDateTime PlatnostDo { get; set; }
         public OneFileStateEnum OneFileState { get; set; }

@@ -19,6 +19,29 @@ namespace CYVETO.CYVETOFramework.RD
         public IList<IJoinObjectBusiness> JoinedTables { get; set; } = new List<IJoinObjectBusiness>();
         public string WhereCondition { get; set; }
 
+        /// <summary>
+        /// Zacatek nazvu sloupcu prevodnich tabulek; takove sloupce se v designeru nenabizeji.
+        /// </summary>
+        public const string PrevodniTabulkaPrefix = "PrevodniTabulka_";
+
+        /// <summary>
+        /// Zkontroluje vyraz vlastniho sloupce: kazdy odkaz alias.sloupec musi mirit na alias
+        /// pripojene tabulky procedury, jinak OnlyMessageBoxException.
+        /// </summary>
+        public static void CheckPropertyExpression(IProcObjectBusiness proc, IRDDataSourceColumn column)
+        {
+            if (column == null || string.IsNullOrWhiteSpace(column.Expression))
+                return;
+            HashSet<string> aliasy = new HashSet<string>((proc.JoinedTables ?? new List<IJoinObjectBusiness>()).Select(t => t.TableAlias ?? ""), StringComparer.OrdinalIgnoreCase);
+            string bezRetezcu = System.Text.RegularExpressions.Regex.Replace(column.Expression, "'[^']*'", "''");
+            foreach (System.Text.RegularExpressions.Match odkaz in System.Text.RegularExpressions.Regex.Matches(bezRetezcu, @"(?<![\w.\]])\[?([A-Za-z_][\w]*)\]?\.\[?[A-Za-z_]"))
+            {
+                string alias = odkaz.Groups[1].Value;
+                if (!aliasy.Contains(alias) && !alias.Equals("dbo", StringComparison.OrdinalIgnoreCase))
+                    throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("Výraz sloupce " + column.Alias + " odkazuje na neznámou tabulku " + alias + ".");
+            }
+        }
+
         public static string SaveToXml(IProcObjectBusiness proc)
         {
             XElement koren = new XElement("Proc",

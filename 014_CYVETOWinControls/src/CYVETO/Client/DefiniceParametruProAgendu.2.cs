@@ -3,6 +3,13 @@ namespace CYVETO.Client
 	public partial class DefiniceParametruProAgendu
 	{
 		/// <summary>
+		/// Parametry bez agendy (Agenda je null).
+		/// </summary>
+		public DefiniceParametruProAgendu()
+		{
+		}
+
+		/// <summary>
 		/// Kdy agenda nacte data seznamu.
 		/// </summary>
 		public enum ZobrazitFilterEnum

@@ -613,6 +613,79 @@ namespace CYVETO.Client
 			}
 		}
 
+		// Menu agend, ktere nemaji vlastni ramec (podagendy otevrene v panelu stromove agendy),
+		// podle ID agendy; v hlavnim menu se zobrazuji vedle menu ramce vybrane agendy.
+		private readonly System.Collections.Generic.Dictionary<string, AvMenuItem> menuAgendBezRamce = new System.Collections.Generic.Dictionary<string, AvMenuItem>();
+
+		/// <summary>
+		/// Zapoji menu agendy do hlavniho menu a zobrazi ho; menu agendy s vlastnim ramcem uz je
+		/// zapojene ramcem.
+		/// </summary>
+		public void ZapojAgendaMenu(IAvSeznamMenu menu, bool ctrlKeyPressed)
+		{
+			AvSeznamMenu avMenu = menu as AvSeznamMenu;
+			if (avMenu == null || avMenu.ID == null || VratFramesSeznamDetailAgendy(avMenu.ID) != null)
+				return;
+			AvMenuItem polozkaMenu;
+			if (!menuAgendBezRamce.TryGetValue(avMenu.ID, out polozkaMenu))
+			{
+				polozkaMenu = new AvMenuItem(avMenu.Caption);
+				polozkaMenu.UID = avMenu.ID;
+				foreach (AvSeznamMenu.Item item in avMenu.Items)
+				{
+					if (item.Label == "-")
+					{
+						polozkaMenu.MenuItems.Add(new AvToolStripSeparator());
+						continue;
+					}
+					string idPolozky = item.ID;
+					polozkaMenu.MenuItems.Add(new AvMenuItem(item, delegate(object sender, EventArgs e)
+					{
+						try
+						{
+							avMenu.Click(idPolozky);
+							avMenu.UIDToItem(idPolozky).ItemClick(idPolozky);
+						}
+						catch (Exception ex)
+						{
+							CYVETOErrors.UserErrors(ex);
+						}
+					}));
+				}
+				menuAgendBezRamce.Add(avMenu.ID, polozkaMenu);
+			}
+			if (!hlavniMenuProApp.MenuItems.Contains(polozkaMenu))
+				PrihodItemDoMenu(polozkaMenu);
+		}
+
+		/// <summary>
+		/// Zobrazi zapojene menu agendy; bez Ctrl odebere z hlavniho menu menu ostatnich agend bez ramce.
+		/// </summary>
+		public void PrepniAgendaMenu(string agenda_id, bool ctrlKeyPressed)
+		{
+			if (!ctrlKeyPressed)
+				foreach (AvMenuItem polozka in menuAgendBezRamce.Values)
+					if (hlavniMenuProApp.MenuItems.Contains(polozka))
+						OdeberItemZMenu(polozka);
+			AvMenuItem polozkaMenu;
+			if (agenda_id != null && menuAgendBezRamce.TryGetValue(agenda_id, out polozkaMenu) && !hlavniMenuProApp.MenuItems.Contains(polozkaMenu))
+				PrihodItemDoMenu(polozkaMenu);
+		}
+
+		/// <summary>
+		/// Odebere menu zavirane agendy z hlavniho menu a uvolni ho.
+		/// </summary>
+		public void UvolniAgendaMenu(string agenda_id)
+		{
+			AvMenuItem polozkaMenu;
+			if (agenda_id == null || !menuAgendBezRamce.TryGetValue(agenda_id, out polozkaMenu))
+				return;
+			if (hlavniMenuProApp.MenuItems.Contains(polozkaMenu))
+				OdeberItemZMenu(polozkaMenu);
+			menuAgendBezRamce.Remove(agenda_id);
+			polozkaMenu.OdstranSiObjekty();
+		}
+
 		private void nastavVelikostViceAgend()
 		{
 			try

@@ -50,7 +50,11 @@ namespace CYVETO.WinControls.Crypto.UI
             /// <summary>
             /// Zobrazen NotAfter.
             /// </summary>
-			NotAfter
+			NotAfter,
+            /// <summary>
+            /// Certifikat ze souboroveho uloziste (prihlaseni certifikatem); zobrazen NotBefore.
+            /// </summary>
+            certificateZeSouborovehoUloziste = NotBefore
 		};
 
         /// <summary>

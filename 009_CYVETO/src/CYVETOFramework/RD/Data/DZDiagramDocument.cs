@@ -1,6 +1,5 @@
 using CYVETO.CYVETODiagramFramework;
 using System.Xml.Serialization;
-using CYVETO.CYVETOFramework.RDReports.DesignDocument;
 
 namespace CYVETO.CYVETOFramework.RD.Data
 {

@@ -12,17 +12,7 @@ using System.Reflection;
 using System.Windows;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using CYVETO.CYVETOFramework.RD.Reports;
-using CYVETO.CYVETOFramework.Databases;
-using CYVETO.CYVETOFramework.Databases.Generated;
-using CYVETO.CYVETOFramework.RD.Designer.DataProperties;
-using CYVETO.CYVETOFramework.RD.Designer.CodeTables;
-using CYVETO.CYVETOFramework.CYVETOProgressDialog;
-using CYVETO.CYVETOFramework.RD.Designer.Diagram;
-using CYVETO.CYVETOFramework.RDReports.Converters;
-using CYVETO.XAMLControls.Reports.Designer.EditorControls.ObjectCreator;
 using CYVETO.CYVETODiagramFramework;
-using CYVETO.CYVETOFramework.GeneratedClasses;
 using CYVETO.CYVETOFramework.Interfaces.Reports;
 
 namespace CYVETO.CYVETOFramework.RD.Data

@@ -13,7 +13,6 @@ using CYVETO.CYVETOFramework.Interfaces.Reports;
 using System.Collections.ObjectModel;
 using CYVETO.XAMLControls.Reports.Controls;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.GlobalniCiselniky;
 
 namespace CYVETO.CYVETOFramework.RD.Data
 {

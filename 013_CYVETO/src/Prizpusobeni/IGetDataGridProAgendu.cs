@@ -1,0 +1,10 @@
+namespace CYVETO.Prizpusobeni
+{
+    /// <summary>
+    /// Vytvari seznam (grid) pro agendu.
+    /// </summary>
+    public interface IGetDataGridProAgendu
+    {
+        IDataGridProAgendu GetDataGridProAgendu(object _praAgenda);
+    }
+}
