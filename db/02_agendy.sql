@@ -17,6 +17,7 @@ create table cAgenda (
 
 insert into cAgenda (id, cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyName, className, poradi) values
     ('6a1f0c3e-0000-4000-8000-000000000001', null, 'EDS', 'EDS', 'Evidenční dotační systém', null, null, null, 1),
+    (default, '6a1f0c3e-0000-4000-8000-000000000001', 'EDS_FORMULAR', 'Formulář EDS', 'Formulář projektu EDS', null, 'CYVETO', 'CYVETO.EDS.Akce.AgendaEDS', 0),
     (default, '6a1f0c3e-0000-4000-8000-000000000001', 'EDS_PROJEKTY', 'Projekty', 'Číselník projektů (akcí)', null, 'CYVETO', 'CYVETO.EDS.Akce.AgendaCiselnikProjektu', 1),
     (default, '6a1f0c3e-0000-4000-8000-000000000001', 'EDS_UCASTNICI', 'Účastníci', 'Účastníci projektů', null, 'CYVETO', 'CYVETO.EDS.Akce.AgendaUcastnik', 2),
     (default, '6a1f0c3e-0000-4000-8000-000000000001', 'EDS_PRILOHY', 'Přílohy', 'Přílohy projektů', null, 'CYVETO', 'CYVETO.EDS.Akce.AgendaPriloha', 3),

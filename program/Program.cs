@@ -5,6 +5,8 @@ using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Base;
 using CYVETO.Prizpusobeni;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CYVETO.Tests")]
+
 namespace CYVETO
 {
     /// <summary>

@@ -20,6 +20,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 
 using CYVETO.Prizpusobeni;
+using CYVETO.CYVETOFramework.IAEDataZpravy;
 
 
 namespace CYVETO.EDS.Akce

@@ -318,6 +318,14 @@ namespace CYVETO.XAMLControls.BasicForms
             }
         }
 
+        /// <summary>
+        /// Nacte do formulare objekt s danym id bez radku agendy; prazdne id da novy objekt.
+        /// </summary>
+        public void Nacti(string uid)
+        {
+            Nacti(uid, null);
+        }
+
         public void NactiMimoAgendu(T busObject)
         {
             // Wraps the given object directly, with no create or load step.

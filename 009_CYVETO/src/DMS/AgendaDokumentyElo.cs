@@ -8,17 +8,17 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.Prizpusobeni;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.LanbeVan.SpisovaSluzba;
-using CYVETO.WinControls.Custom.PrilohyKRadku;
 using System.Windows;
 using CYVETO.WinControls.Prizpusobeni;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
 using System.Data;
 using System.Windows.Forms;
-using SsAvisLib;
 using CYVETO.Sys;
-using CYVETO.Sys.Security;
 using CYVETO.WinControls.Basic;
 using CYVETO.LanbeVan.ERMSSpravaElektronickychDokumentu;
+using frmHistorieDoDetailu = CYVETO.XAMLControls.Agendy.frmHistorieDoDetailu;
+using frmGridSeznam = CYVETO.XAMLControls.Agendy.frmGridSeznam;
+using CYVETOErrors = CYVETO.CYVETOFramework.CYVETOErrors;
 
 namespace CYVETO.DMS
 {

@@ -16,6 +16,7 @@ using CYVETO.Prizpusobeni;
 using System.Collections.Generic;
 using CYVETO.WinControls.Custom;
 using CYVETO.LanbeVan.DMS.Interfaces;
+using CryptoUI = CYVETO.XAMLControls.CryptoUI;
 
 namespace CYVETO.DMS {
     public class EloUtils {

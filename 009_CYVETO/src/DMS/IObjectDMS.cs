@@ -9,6 +9,7 @@ namespace CYVETO.DMS
     {
         DBGuid CDokumentDMS_ID { get; set; }
         string ID { get; }
+        string SQLObjectName { get; }
         SmallBaseObject ClientLoad(string id);
         string ClientSave();
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.CYVETOFramework.AttributyCYVETOFramework;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.Sys;
 using System.Data;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq.Expressions;
 using CYVETO.CYVETOFramework;
+using CYVETO.Sys.SQLUtils;
 
 namespace CYVETO.DMS
 {
@@ -27,6 +29,8 @@ namespace CYVETO.DMS
         private DBBool novePodepsany;
         private DBBool vynechatZPrenosu;
         private DBString deleted;
+        private DBString typ;
+        private DBGuid cDokumentDMS_id;
         private List<DMSDocumentInDB> noveSoubory = new List<DMSDocumentInDB>();
 
         private cDokumentDMS()
@@ -117,6 +121,15 @@ namespace CYVETO.DMS
             return entity;
         }
 
+        /// <summary>
+        /// Dokumenty podle podminky expression (prevedene na SQL where relace sId).
+        /// </summary>
+        public static List<cDokumentDMS> LoadToList(DBGuid sId, Expression<Func<cDokumentDMS, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters _addp = null)
+        {
+            string _where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
+            return new cDokumentDMS(sId).LoadToList<cDokumentDMS>(_where, _addp);
+        }
+
         protected override void FillPropertiesFromDataRowAfterLoadMDA(DataRow dr)
         {
             this.jmeno = dr["jmeno"].ToString();
@@ -132,6 +145,8 @@ namespace CYVETO.DMS
             this.novePodepsany = dr["novePodepsany"].ToString();
             this.vynechatZPrenosu = dr["vynechatZPrenosu"].ToString();
             this.deleted = dr["deleted"].ToString();
+            this.typ = dr["typ"].ToString();
+            this.cDokumentDMS_id = dr["cDokumentDMS_id"].ToString();
         }
 
         protected override void FillDataRowFromPropertiesBeforeSaveMDA(DataRow dr)
@@ -149,6 +164,8 @@ namespace CYVETO.DMS
             dr["novePodepsany"] = this.novePodepsany.Value;
             dr["vynechatZPrenosu"] = this.vynechatZPrenosu.Value;
             dr["deleted"] = this.deleted.Value;
+            dr["typ"] = this.typ.Value;
+            dr["cDokumentDMS_id"] = this.cDokumentDMS_id.Value;
         }
 
         public DBString Jmeno { get { return this.jmeno; } set { this.jmeno = value; } }
@@ -163,6 +180,14 @@ namespace CYVETO.DMS
         public DBString NovyFormat { get { return this.novyFormat; } set { this.novyFormat = value; } }
         public DBBool NovePodepsany { get { return this.novePodepsany; } set { this.novePodepsany = value; } }
         public DBBool VynechatZPrenosu { get { return this.vynechatZPrenosu; } set { this.vynechatZPrenosu = value; } }
+        /// <summary>
+        /// Typ dokumentu (nazev EloDocumentType).
+        /// </summary>
+        public DBString Typ { get { return this.typ; } set { this.typ = value; } }
+        /// <summary>
+        /// Hlavni dokument, ke kteremu je tento dokument doplnujici; u hlavniho dokumentu prazdne.
+        /// </summary>
+        public DBGuid CDokumentDMS_id { get { return this.cDokumentDMS_id; } set { this.cDokumentDMS_id = value; } }
         /// <summary>
         /// Stav vazby dokumentu (Pripojeny, Odpojeny, Zniceny).
         /// </summary>

@@ -4,19 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.Prizpusobeni;
-using CYVETO.Databaze;
 using CYVETO.WinControls.Basic;
 using CYVETO.CYVETOFramework.Interfaces;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.CYVETOFramework.CYVETOMath.RoundStrategies;
 using System.Data;
-using CYVETO.CYVETOFramework.SpolCiselniky;
 using CYVETO.WinControls;
-using CYVETO.CYVETOFramework.CYVETORegEx;
 using CYVETO.WinControls.Custom;
-using CYVETO.CYVETOFramework.SmallBaseObjects;
 
 
 namespace CYVETO.DMS

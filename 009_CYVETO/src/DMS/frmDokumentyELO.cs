@@ -6,7 +6,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.BasicForms;
 using Microsoft.Win32;
 using CYVETO.Sys.Pdf;
-using CYVETO.DMSFramework;
 using CYVETO.WinControls.Basic;
 using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 

@@ -3,16 +3,12 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using CYVETO.Objects;
-using CYVETO.Objects.Dokument;
 
 
 using CYVETO.Prizpusobeni;
-using CYVETO.Utilities;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
 
-using SCCmn = CYVETO.Objects.Dokument;
 
 namespace CYVETO.DMS
 {

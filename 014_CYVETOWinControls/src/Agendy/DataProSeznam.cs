@@ -17,6 +17,7 @@ namespace CYVETO.WinControls.Agendy
         private string where;
         private Hashtable additionalParms = new Hashtable();
         private bool permanentConnection;
+        private string id;
 
         public DataProSeznam()
         {
@@ -32,6 +33,15 @@ namespace CYVETO.WinControls.Agendy
         {
             get { return this.sqlObjectName; }
             set { this.sqlObjectName = value; }
+        }
+
+        /// <summary>
+        /// Parametr id procedury zdroje (napr. zaznam, k nemuz se seznam vede); null = bez omezeni.
+        /// </summary>
+        public string ID
+        {
+            get { return this.id; }
+            set { this.id = value; }
         }
 
         public DBGuid SessionId
@@ -91,7 +101,7 @@ namespace CYVETO.WinControls.Agendy
         /// </summary>
         public virtual DataTable LoadTable()
         {
-            return this.LoadTable(null);
+            return this.LoadTable(this.id);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Text;
@@ -85,6 +86,32 @@ namespace CYVETO.CYVETOFramework.RDReports
             borders.TopBorder = strany[2];
             borders.BottomBorder = strany[3];
             return borders;
+        }
+
+        /// <summary>
+        /// Nastavi oddilum sestavy vzhled ze stylu (cRDReportDefinitionStyleSekce, radek na oddil): sekce je jmeno
+        /// vlastnosti GeneralReportRdlc.Sections, font, barvaTextu, barvaPozadi a ohraniceni maji zapis jako prvky
+        /// formularove sestavy. Prazdny sloupec necha oddilu jeho dosavadni vzhled.
+        /// </summary>
+        public static void ApplyStyleToGeneralReportRdlc(GeneralReportRdlc generalReportRdlc, DBGuid styleId)
+        {
+            DataTable sekce = CYVETODataCommunication.GetDataTableFromDataStore("cRDReportDefinitionStyleSekce", Session.Current.ID,
+                new CYVETODataCommunication.CYVETODataProviderParameters("cRDReportDefinitionStyle_id", styleId));
+            foreach (DataRow dr in sekce.Rows)
+            {
+                System.Reflection.PropertyInfo vlastnost = typeof(GeneralReportRdlc.Sections).GetProperty(dr["sekce"].ToString());
+                GeneralReportRdlc.Section section = vlastnost == null ? null : vlastnost.GetValue(generalReportRdlc.ReportSections, null) as GeneralReportRdlc.Section;
+                if (section == null)
+                    continue;
+                DBString font = dr["font"].ToString();
+                DBString barvaTextu = dr["barvaTextu"].ToString();
+                DBString barvaPozadi = dr["barvaPozadi"].ToString();
+                DBString ohraniceni = dr["ohraniceni"].ToString();
+                if (!font.IsNull) section.Font = ConvertFromStringToFont(font);
+                if (!barvaTextu.IsNull) section.TextColor = ConvertFromStringToColor(barvaTextu);
+                if (!barvaPozadi.IsNull) section.BackgroundColor = ConvertFromStringToColor(barvaPozadi);
+                if (!ohraniceni.IsNull) section.Borders = ConvertFromStringToBorder(ohraniceni.ToString());
+            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Management;
 using CYVETO.CYVETOFramework;
-using CYVETO.LanbeVan.SpisovaSluzba;
 using System.ComponentModel;
 using System.Security.Principal;
 using PDFConvertNG;
