@@ -1,7 +1,10 @@
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.RDReports;
 using CYVETO.Sestavy;
 using CYVETO.XAMLControls.Reports;
 using Xunit;
@@ -10,7 +13,7 @@ namespace CYVETO.Tests.Reporting
 {
     /// <summary>
     /// The RDL 2008 definition that the report preview (usrReportRdlc.renderReport) builds from a
-    /// report's columns, sort and groups.
+    /// report's columns, sort and groups, and the report style it applies first.
     /// </summary>
     public class RdlReportTests
     {
@@ -83,6 +86,24 @@ namespace CYVETO.Tests.Reporting
             Assert.Equal("=Fields!kod.Value", skupina.Descendants(Rdl + "GroupExpression").Single().Value);
             XElement trideni = skupina.Parent.Element(Rdl + "SortExpressions").Element(Rdl + "SortExpression");
             Assert.Equal("Ascending", trideni.Element(Rdl + "Direction").Value);
+        }
+
+        [Fact]
+        public void StylSestavy_NastaviFormatOddiluPrazdneHodnotyNecha()
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "RdlReportTests", null);
+            DataTable styly = CYVETODataCommunication.GetDataTableFromDataStore("cRDReportDefinitionStyle", Session.Current.ID,
+                new CYVETODataCommunication.CYVETODataProviderParameters("popis", "Základní"));
+            GeneralReportRdlc r = sestava();
+
+            RDUtils.ApplyStyleToGeneralReportRdlc(r, styly.Rows[0]["id"].ToString());
+
+            Assert.Equal(12f, r.ReportSections.PageHeader.Font.Size);
+            Assert.True(r.ReportSections.PageHeader.Font.Bold);
+            Assert.Equal(Color.FromArgb(-2894893).ToArgb(), r.ReportSections.TableHeader.BackgroundColor.ToArgb());
+            Assert.Equal(GeneralReportRdlc.BorderStyle.Solid, r.ReportSections.TableHeader.Borders.BottomBorder.Style);
+            // radky tabulky styl pozadi nema: zustava vychozi bile
+            Assert.Equal(Color.White.ToArgb(), r.ReportSections.TableDetail.BackgroundColor.ToArgb());
         }
     }
 }
