@@ -39,7 +39,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		{
 		}
 
-		public enum JakyKartyVracetEnum { Vsechny, JenNeurcKZANeZrus, JenNezrus };
+		public enum JakyKartyVracetEnum { Vsechny, JenNeurcKZANeZrus, JenNezrus, JenNeDoadresovane };
 
 		private string cUsKarta_id = "";
 
