@@ -289,9 +289,9 @@ namespace CYVETO.EDS.Akce
                     continue;
                 }
 
-                if (control is CYVETO.XAMLControls.Custom.CYVETOCiselnikElementHost)
+                if (CYVETO.WinControls.Utils.Utils.JeTypu(control, "CYVETO.XAMLControls.Custom.CYVETOCiselnikElementHost"))
                 {
-                    (control as CYVETO.XAMLControls.Custom.CYVETOCiselnikElementHost).AfterKeyChangeEvent += new KeyChangeEventHandler(anyCtrl_Changed);
+                    napojCiselnikWpf(control);
                     continue;
                 }
 
@@ -316,6 +316,12 @@ namespace CYVETO.EDS.Akce
         private void anyCtrl_Changed(object sender, EventArgs e)
         {
             NastavZmeneno(true);
+        }
+
+        // WPF typy jen zde: pod Mono WPF neni a metoda s nimi se neprelozi.
+        private void napojCiselnikWpf(Control control)
+        {
+            (control as CYVETO.XAMLControls.Custom.CYVETOCiselnikElementHost).AfterKeyChangeEvent += new KeyChangeEventHandler(anyCtrl_Changed);
         }
 
         private void anyCtrl_Changed(object sender, string key)

@@ -309,7 +309,7 @@ namespace CYVETO.EDS.Akce
         {
             // při plnění prvků se nereaguje na jejich změny
             nereagovatNaUdalosti = true;
-            txtIdentCisloEds.Text = projekt.CisloEDS.ToString();
+            txtIdentCisloEds.Text = projekt.CisloEDS.ToString() ?? "";
             txtIdentCisloSf.Text = projekt.StrukturalniFond.ToString();
             cisKapitola.Key = projekt.EKodyKapitola_id.ToString();
             cisCiselnikStredisek.Key = projekt.CStredisko_id.ToString();
