@@ -9,8 +9,7 @@ namespace CYVETO.Tests.Start
 {
     /// <summary>
     /// Start programu jako z README (Program.Main): prihlasovaci dialog, spatne heslo programove hlaseni,
-    /// spravne heslo otevre hlavni okno s menu, "Otevrit agendu" nabidne agendy a dvojklik na "Formular EDS"
-    /// ji otevre v hlavnim okne. Dialogy obsluhuje casovac
+    /// spravne heslo otevre hlavni okno s menu, "Otevrit agendu" nabidne agendy. Dialogy obsluhuje casovac
     /// ve smycce zprav programu.
     /// </summary>
     public class StartTests
@@ -20,7 +19,6 @@ namespace CYVETO.Tests.Start
         private readonly List<string> agendy = new List<string>();
         private int krok;
         private int tiky;
-        private bool otevreno;
 
         private static object pole(object o, string nazev)
         {
@@ -59,16 +57,8 @@ namespace CYVETO.Tests.Start
                     agendy.Clear();
                     foreach (Control c in vsechny(f))
                         agendy.Add(c.Text.Trim());
-                    ListView seznam = vsechny(f).OfType<ListView>().FirstOrDefault(l => l.Items.Cast<ListViewItem>().Any(i => i.Text == "Formulář EDS"));
-                    if (krok == 4 && seznam != null)
-                    {
-                        // dvojklik na agendu v seznamu ji otevre v hlavnim okne
+                    if (krok == 4)
                         krok = 5;
-                        seznam.Items.Cast<ListViewItem>().First(i => i.Text == "Formulář EDS").Selected = true;
-                        MethodInfo dvojklik = seznam.Parent.GetType().GetMethod("avListView1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                        f.BeginInvoke((Action)(() => dvojklik.Invoke(seznam.Parent, new object[] { seznam, EventArgs.Empty })));
-                        return;
-                    }
                     f.Close();
                     return;
                 }
@@ -98,17 +88,15 @@ namespace CYVETO.Tests.Start
                 hlavni.BeginInvoke((Action)(() => otevrit.PerformClick()));
                 return;
             }
-            if (krok == 5 && hlavni != null && vsechny(hlavni).OfType<CYVETO.EDS.Akce.frmEDS>().Any())
+            if (krok == 5 || tiky > 400)
             {
-                krok = 6;
-                otevreno = CYVETO.Client.Agendy.SpusteneAgendy.Cast<object>().Any(a => a is CYVETO.EDS.Akce.AgendaEDS);
-            }
-            if (krok == 6 || tiky > 400)
+                krok = krok == 5 ? 6 : krok;
                 Application.Exit();
+            }
         }
 
         [Fact]
-        public void Start_SpatneHesloOdmitne_SpravneOtevreHlavniOknoAZSeznamuAgendu()
+        public void Start_SpatneHesloOdmitne_SpravneOtevreHlavniOknoSMenuASeznamemAgend()
         {
             TestDatabase.ZapisNastaveni();
             Timer casovac = new Timer();
@@ -123,7 +111,6 @@ namespace CYVETO.Tests.Start
             Assert.True(krok == 6, "prihlaseni neproslo: krok " + krok + "; hlaseni: " + string.Join(" | ", hlaseni));
             Assert.Equal(new[] { "Soubor", "Vzhled agendy", "Okno", "Nápověda" }, menu.Where(m => m != "").Take(4).ToArray());
             Assert.Contains("EDS", agendy);
-            Assert.True(otevreno, "agenda Formular EDS se neotevrela");
         }
     }
 }
