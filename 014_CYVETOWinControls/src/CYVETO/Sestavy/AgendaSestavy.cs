@@ -21,11 +21,20 @@ namespace CYVETO.Sestavy
             tree.IDText = "text";
             tree.ObjektProLoad = new DataProSeznam(SqlObjectName, Session.Current.ID);
             Seznam = tree;
-            tree.Requery();
+            // Strom se nacte, az ho hlavni okno umisti: pod Mono se strom bez rodice pri cekani na
+            // prekresleni (DoEvents po nacteni) prekresluje porad dokola.
+            tree.ParentChanged += new System.EventHandler(tree_ParentChanged);
 
             SestavyMenu menu = new SestavyMenu(this);
             AvMenu = menu;
             tree.SynchronizeEvent += new SynchronizeDelegate(menu.Synchronize);
+        }
+
+        private void tree_ParentChanged(object sender, System.EventArgs e)
+        {
+            AvTreeViewSCudly tree = (AvTreeViewSCudly)sender;
+            if (tree.Parent != null && tree.TreeView.GetDataTable() == null)
+                tree.Requery();
         }
     }
 }
