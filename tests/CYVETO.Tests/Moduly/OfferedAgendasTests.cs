@@ -16,6 +16,9 @@ namespace CYVETO.Tests.Moduly
     {
         private static PraAgenda spust(string kodAgendy)
         {
+            // WinForms prizpusobeni jako pri startu programu (StartUpUtils.InitApplication)
+            if (!(CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance is CYVETO.WinControls.Prizpusobeni.ViditelnePrvky))
+                CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance = new CYVETO.WinControls.Prizpusobeni.ViditelnePrvky();
             Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
                 "HL.kodAgendy = '" + kodAgendy + "'", null);
@@ -46,6 +49,41 @@ namespace CYVETO.Tests.Moduly
             Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
             Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
             Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+        }
+
+        [Fact]
+        public void ParametryDms_OknoUkazeParametryModuluEL()
+        {
+            PraAgenda agenda = spust("DMS_PARAMETRY");
+
+            CYVETO.DMS.frmParametryElo okno = Assert.IsType<CYVETO.DMS.frmParametryElo>(agenda.Seznam);
+            Assert.Contains(okno.Controls.Find("txtPOP3Server", true), c => c.Text == "pop3.example.cz");
+        }
+
+        [Fact]
+        public void ParametryWorkflow_OknoUkazeOdesilateleNotifikaci()
+        {
+            PraAgenda agenda = spust("WF_PARAMETRY");
+
+            CYVETO.LanbeVan.SharedClasses.frmParametryWF okno = Assert.IsType<CYVETO.LanbeVan.SharedClasses.frmParametryWF>(agenda.Seznam);
+            okno.Nacti(null, null);
+            Assert.Contains(okno.Controls.Find("txtMailOdesilatel", true), c => c.Text == "workflow@example.cz");
+            Assert.Equal("Parametry modulu Workflow", agenda.NadpisNadAgendou);
+        }
+
+        [Fact]
+        public void ExterniProgram_SpustiProgramZKoduAgendyAAgendaNezustane()
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null);
+            AvSeznamAgend.Item d = new AvSeznamAgend.Item();
+            d.ID = "SV_EXE_true";
+            d.Label = "Externí program";
+            d.AssemblyName = "CYVETO";
+            d.ClassName = "CYVETO.LanbeVan.SharedClasses.AgendaSpustExterniProgram";
+
+            System.Reflection.TargetInvocationException chyba = Assert.Throws<System.Reflection.TargetInvocationException>(() => CYVETO.Client.Agendy.SpustAgendu(d, null));
+            Assert.IsType<CYVETO.CYVETOFramework.Exceptions.InvisibleException>(chyba.InnerException);
+            Assert.False(CYVETO.Client.Agendy.JeSpustenaAgenda(d));
         }
     }
 }

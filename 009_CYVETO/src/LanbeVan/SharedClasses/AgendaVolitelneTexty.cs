@@ -34,6 +34,14 @@ namespace CYVETO.LanbeVan.SharedClasses
             private set { m_modul = value; }
         }
         /// <summary>
+        /// Konstruktor pro seznam agend: texty vsech modulu (modul GC texty neomezuje).
+        /// </summary>
+        public AgendaVolitelneTexty(IDefiniceAgendy agenda)
+            : this(agenda, AgVolitelneTexty.Modul.GC)
+        {
+        }
+
+        /// <summary>
         /// Konstruktor
         /// </summary>
         /// <param name="agenda"></param>

@@ -1,0 +1,35 @@
+-- Stand-in for SQL Server over PostgreSQL: agendas of parts 009 that nothing opened, offered in the agenda list
+-- (parameters of DMS/ELO and of workflow, optional texts, starting an external program) with the rows they read.
+set search_path = dbo, public;
+
+-- moduly seznamu agend: Dokumenty (DMS) a Společné
+insert into cAgenda (id, cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyName, className, poradi) values
+    ('6a1f0c3e-0000-4000-8000-000000000034', null, 'DMS', 'Dokumenty', 'Elektronické dokumenty (DMS)', null, null, null, 5),
+    ('6a1f0c3e-0000-4000-8000-000000000035', null, 'SPOLECNE', 'Společné', 'Společné agendy', null, null, null, 6);
+
+insert into cAgenda (cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyName, className, poradi) values
+    ('6a1f0c3e-0000-4000-8000-000000000034', 'DMS_PARAMETRY', 'Parametry DMS', 'Parametry archivu ELO a pošty', null, 'CYVETO', 'CYVETO.DMS.AgendaParametryElo', 1),
+    ('9e4a1b2c-0000-4000-8000-000000000001', 'WF_PARAMETRY', 'Parametry modulu Workflow', 'Odesílatel notifikací workflow', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaParametryWF', 2),
+    ('6a1f0c3e-0000-4000-8000-000000000035', 'SPOLECNE_VOLITELNE_TEXTY', 'Volitelné texty', 'Volitelné texty všech modulů', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaVolitelneTexty', 1),
+    -- AgendaSpustExterniProgram spouští program podle kódu agendy: SV_EXE_<program>[_<argumenty>]
+    ('6a1f0c3e-0000-4000-8000-000000000035', 'SV_EXE_xcalc', 'Kalkulačka', 'Spustí externí program (xcalc)', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaSpustExterniProgram', 2);
+
+-- parametry modulu EL (frmParametryElo; bez ELOUrl se dokumenty ukládají do SQL) a WF (frmParametryWF)
+insert into cParametry (cModul_id, klic, hodnota, popis)
+    select m.id, p.klic, p.hodnota, p.popis from cModul m, (values
+        ('MAILPOP3Servername', 'pop3.example.cz', 'Server POP3'),
+        ('MAILPOP3Username', 'dokumenty', 'Účet POP3'),
+        ('MAILPort', '110', 'Port POP3'),
+        ('MAILUseSSL', '0', 'POP3 přes SSL'),
+        ('MAILEmail', 'dokumenty@example.cz', 'E-mail odesílatele')) p(klic, hodnota, popis)
+    where m.kodModulu = 'EL';
+insert into cParametry (cModul_id, klic, hodnota, popis)
+    select m.id, p.klic, p.hodnota, p.popis from cModul m, (values
+        ('AdresaOdesilateleNotifikace', 'workflow@example.cz', 'Adresa odesílatele notifikací'),
+        ('HesloOdesilateleNotifikace', '', 'Heslo odesílatele notifikací')) p(klic, hodnota, popis)
+    where m.kodModulu = 'WF';
+
+-- volitelné texty (cGcText) pro dva moduly
+insert into cGcText (popis, volitelnyText, cModul_id, platnostOd) values
+    ('Zápatí dopisu', 'S pozdravem', (select id from cModul where kodModulu = 'GC'), '2025-01-01'),
+    ('Poznámka k projektu', 'Projekt je spolufinancován ze státního rozpočtu.', (select id from cModul where kodModulu = 'EDS'), '2025-01-01');
