@@ -39,16 +39,18 @@ namespace CYVETO.Tests.Moduly
             Assert.IsType<CYVETO.Sestavy.AgendaSestavy>(agenda);
             AvTreeViewSCudly strom = (AvTreeViewSCudly)agenda.Seznam;
             // strom se nacte, jakmile ho hlavni okno umisti
-            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
-            okno.Size = new System.Drawing.Size(900, 600);
-            okno.Show();
-            strom.Dock = System.Windows.Forms.DockStyle.Fill;
-            strom.NevyhazujCekaciOkno = true;
-            okno.Controls.Add(strom);
-            DataTable dt = strom.TreeView.GetDataTable();
-            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
-            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
-            Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+            using (System.Windows.Forms.Form okno = new System.Windows.Forms.Form())
+            {
+                okno.Size = new System.Drawing.Size(900, 600);
+                okno.Show();
+                strom.Dock = System.Windows.Forms.DockStyle.Fill;
+                strom.NevyhazujCekaciOkno = true;
+                okno.Controls.Add(strom);
+                DataTable dt = strom.TreeView.GetDataTable();
+                Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
+                Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
+                Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+            }
         }
 
         [Fact]

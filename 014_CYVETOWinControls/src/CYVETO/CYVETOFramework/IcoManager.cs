@@ -111,6 +111,11 @@ namespace CYVETO.CYVETOFramework
                 return null;
             if (File.Exists(ikona))
                 return new Icon(ikona, velikost, velikost);
+            // ikona programu podle cesty (\Images\<slozka>\<ikona>, i za adresarem aplikace) je v prostredcich
+            // programu pod jmenem Images.<slozka>.<ikona>
+            int images = ikona.Replace('/', '\\').IndexOf("\\Images\\", StringComparison.OrdinalIgnoreCase);
+            if (images >= 0)
+                return NactiZProstredku(ikona.Substring(images + 1).Replace('\\', '.').Replace('/', '.'), velikost);
             return NactiZProstredku(ikona, velikost);
         }
 
