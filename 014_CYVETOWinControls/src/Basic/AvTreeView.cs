@@ -87,14 +87,19 @@ namespace CYVETO.WinControls.Basic
         /// </summary>
         private void treeView1_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
+            // Barvy se nastavuji jen pri zmene: pod Mono nastaveni barvy uzlu prekresli strom znovu, i kdyz se
+            // barva nemeni, a strom by se prekresloval porad dokola.
             if ((e.State & TreeNodeStates.Selected) == 0 && (e.State & TreeNodeStates.Focused) != 0)
             {
-                e.Node.BackColor = System.Drawing.SystemColors.Highlight;
-                e.Node.ForeColor = System.Drawing.Color.White;
+                if (e.Node.BackColor != System.Drawing.SystemColors.Highlight)
+                    e.Node.BackColor = System.Drawing.SystemColors.Highlight;
+                if (e.Node.ForeColor != System.Drawing.Color.White)
+                    e.Node.ForeColor = System.Drawing.Color.White;
             }
             else
             {
-                e.Node.ForeColor = System.Drawing.Color.Black;
+                if (e.Node.ForeColor != System.Drawing.Color.Black)
+                    e.Node.ForeColor = System.Drawing.Color.Black;
                 if (puvodniNeOznacenaBackColor != e.Node.BackColor)
                 {
                     puvodniNeOznacenaBackColor = e.Node.BackColor;
