@@ -177,19 +177,20 @@ namespace CYVETO.CYVETOFramework
         {
             /// <summary>
             /// Kde se polozka zobrazuje (priznaky); jednotlive nazvy jsou aliasy tehoz umisteni.
+            /// MenuBar je horni menu okna, Grid kontextove menu seznamu; NoTop vsude krome horniho menu.
             /// </summary>
             [Flags]
             public enum ItemLocation
             {
                 None = 0,
-                PopUp = 1, Context = PopUp, contextMenu = PopUp, PopupMenu = PopUp,
-                ToolBar = 2, Toolbar = ToolBar, toolStrip = ToolBar, MenuBar = ToolBar,
+                PopUp = 1, Context = PopUp, contextMenu = PopUp, PopupMenu = PopUp, Grid = PopUp,
+                ToolBar = 2, Toolbar = ToolBar, toolStrip = ToolBar,
                 Buttons = 4, buttonBar = Buttons, ButtonGroup = Buttons, ButtonGroup1 = Buttons, SideButtons = Buttons,
-                InMenu = 8, Menu = InMenu, Polozka = InMenu, HLAVNI = InMenu,
+                InMenu = 8, Menu = InMenu, Polozka = InMenu, HLAVNI = InMenu, MenuBar = InMenu,
                 NewGroup = 16, addSeparator = NewGroup, Separator = NewGroup,
                 Bottom = 32, Dole = Bottom, SpodniCast = Bottom,
-                NoTop = 64,
-                Datoveng = 128, GR = Datoveng, Grid = Datoveng, GR_ALL = Datoveng,
+                NoTop = PopUp | ToolBar | Buttons,
+                Datoveng = 128, GR = Datoveng, GR_ALL = Datoveng,
                 BASIC = 256, EDITACE = BASIC,
                 ADVANCE = 512,
                 RecordMenuFirst = 1024, Lokace_Radek = RecordMenuFirst, Lokace = RecordMenuFirst,

@@ -61,13 +61,14 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
-        /// Nejmensi sirka skupiny je sirka nejsirsiho popisku tlacitka.
+        /// Nejmensi sirka skupiny je sirka nejsirsiho popisku tlacitka (meri se text: pod Mono vraci
+        /// GetPreferredSize tlacitka bez AutoSize jen jeho soucasnou velikost).
         /// </summary>
         public void SetMinWidth()
         {
             int min = 0;
             foreach (AvButton cudl in cudly)
-                min = Math.Max(min, cudl.GetPreferredSize(Size.Empty).Width + 2 * okraj + SystemInformation.VerticalScrollBarWidth);
+                min = Math.Max(min, TextRenderer.MeasureText(cudl.Text, cudl.Font).Width + 4 * okraj + 2 * okraj + SystemInformation.VerticalScrollBarWidth);
             this.MinimumSize = new Size(min, 0);
             if (this.Width < min)
                 this.Width = min;
