@@ -173,7 +173,8 @@ namespace CYVETO.StandIn.PostgreSql
                     {
                         text = "select " + text;
                     }
-                    text += " from dbo." + tabulka + " HL " + TSqlNaPgSql.Preved(hodnota(parametry, "join")) + " where 1 = 1";
+                    text += " from dbo." + tabulka + " HL " + TSqlNaPgSql.Preved(hodnota(parametry, "join"))
+                        + aliasyRadku(hodnota(parametry, "join"), select, hodnota(parametry, "where"), hodnota(parametry, "orderby")) + " where 1 = 1";
                     text += podminky(parametry, sl, "HL.");
                     string where = hodnota(parametry, "where");
                     if (!string.IsNullOrWhiteSpace(where))
@@ -219,6 +220,31 @@ namespace CYVETO.StandIn.PostgreSql
                     }
                     return "delete from dbo." + tabulka + " where 1 = 1" + podm;
             }
+        }
+
+        /// <summary>
+        /// Aliasy, které dané select, where a orderby jmenují (PR., Sklad. ...) a které dotaz nezná (HL, aliasy
+        /// z join): každý jako další jméno téhož řádku HL, jako ho definuje procedura SQL Serveru.
+        /// </summary>
+        private static string aliasyRadku(string join, params string[] texty)
+        {
+            string ret = "";
+            HashSet<string> znam = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "HL", "dbo" };
+            foreach (Match m in Regex.Matches(join ?? "", @"([A-Za-z_]\w*)\s+on\b", RegexOptions.IgnoreCase))
+            {
+                znam.Add(m.Groups[1].Value);
+            }
+            foreach (string t in texty)
+            {
+                foreach (Match m in Regex.Matches(Regex.Replace(t ?? "", "'[^']*'", "''"), @"(?<![\w.$@])([A-Za-z_]\w*)\.(?=[A-Za-z_\[""])"))
+                {
+                    if (znam.Add(m.Groups[1].Value))
+                    {
+                        ret += " cross join lateral (select HL.*) " + m.Groups[1].Value;
+                    }
+                }
+            }
+            return ret;
         }
 
         /// <summary>
