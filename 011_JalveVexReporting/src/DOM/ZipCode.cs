@@ -51,6 +51,22 @@ namespace JalveVex.Reporting.DOM
 			painter.PaintString ( gr, ContentRectangle.Location, code );
 		}
 
+		protected override void PopulateProperties(ReportControl production)
+		{
+			base.PopulateProperties (production);
+			ZipCode p = production as ZipCode;
+			p.Code = Code;
+			p.Color = Color;
+		}
+
+		public override void Render()
+		{
+			ZipCode r = new ZipCode();
+			PopulateProperties(r);
+			RenderLocation (r);
+			Engine.ProductionPage.Controls.Add(r);
+		}
+
 		ZipCodePainter painter = new ZipCodePainter();
 		string code = String.Empty;
 		Color color = Color.Black;

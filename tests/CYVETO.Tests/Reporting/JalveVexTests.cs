@@ -300,6 +300,49 @@ namespace CYVETO.Tests.Reporting
                 return dir;
             }
 
+            // The content streams of the pages, in page order.
+            private static List<string> ContentStreams(string pdf)
+            {
+                List<string> res = new List<string>();
+                foreach (Match m in Regex.Matches(pdf, @"<</Length (\d+) >>\r?\nstream\r?\n"))
+                    res.Add(pdf.Substring(m.Index + m.Length, int.Parse(m.Groups[1].Value)));
+                return res;
+            }
+
+            // A reader draws a text (Tj) in the font last selected (Tf) in the graphics state it is
+            // in: q saves that state, Q brings the saved one back, a page starts without a font.
+            private static void AssertFontBeforeEachText(string content)
+            {
+                Stack<bool> saved = new Stack<bool>();
+                bool font = false;
+                int texts = 0;
+                foreach (string line in content.Split('\n'))
+                {
+                    if (line == "q")
+                        saved.Push(font);
+                    else if (line == "Q")
+                        font = saved.Pop();
+                    else if (line.EndsWith(" Tf"))
+                        font = true;
+                    else if (line.EndsWith(" Tj"))
+                    {
+                        Assert.True(font, "no font selected before " + line);
+                        texts++;
+                    }
+                }
+                Assert.True(texts > 0);
+            }
+
+            private static Document RenderHeader(params ReportControl[] controls)
+            {
+                Document doc = new Document();
+                doc.ScriptLanguage = ScriptLanguage.CSharp;
+                Page page = new Page();
+                doc.Pages.Add(page);
+                Band<PageHeader>(page, 400, controls);
+                return RenderOrders(doc, Orders(1));
+            }
+
             [Fact]
             public void Jpg_OneFilePerPageAtPageSize()
             {
@@ -357,6 +400,10 @@ namespace CYVETO.Tests.Reporting
                 Assert.Contains("/Count " + result.Pages.Count, pdf);
                 Assert.Contains("(Sum 32400) Tj", pdf);
                 Assert.Contains("(Page 2) Tj", pdf);
+                List<string> contents = ContentStreams(pdf);
+                Assert.Equal(result.Pages.Count, contents.Count);
+                foreach (string content in contents)
+                    AssertFontBeforeEachText(content);
                 // startxref gives the offset of the cross-reference table.
                 int sx = pdf.LastIndexOf("startxref");
                 int offset = int.Parse(pdf.Substring(sx + 9).Trim().Split('\n')[0].Trim());
@@ -369,6 +416,122 @@ namespace CYVETO.Tests.Reporting
                     int at = int.Parse(table[2 + n].Substring(0, 10));
                     Assert.StartsWith(n + " 0 obj", pdf.Substring(at));
                 }
+            }
+
+            [Fact]
+            public void Pdf_BarCodePictureAndCzechText()
+            {
+                BarCode code = new BarCode { Code = "CYVETO 24", Size = new Vector(900, 200) };
+                Bitmap red = new Bitmap(20, 20);
+                using (Graphics g = Graphics.FromImage(red))
+                    g.Clear(Color.Red);
+                Picture picture = new Picture { Image = red, SizeMode = PictureSizeMode.Normal, Location = new Vector(1000, 0), Size = new Vector(200, 200) };
+                TextBox text = Cell("text", 0, "Žluťoučký kůň", null);
+                text.Location = new Vector(0, 250);
+                Document result = RenderHeader(code, picture, text);
+                string file = Path.Combine(NewFolder(), "r.pdf");
+                new PDFExportFilter().Export(result, file);
+                string pdf = Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(file));
+                Directory.Delete(Path.GetDirectoryName(file), true);
+
+                // Bar code and picture (not stretched) go in as JPEG images of their painting.
+                MatchCollection images = Regex.Matches(pdf, @"/Filter /DCTDecode\s+/BitsPerComponent 8\s+/Length (\d+)\s+>>\s+stream\r?\n");
+                Assert.Equal(2, images.Count);
+                foreach (Match m in images)
+                {
+                    Assert.True(int.Parse(m.Groups[1].Value) > 100);
+                    Assert.Equal("\u00FF\u00D8", pdf.Substring(m.Index + m.Length, 2));
+                }
+                // Czech text goes in code page 1250, which the font's encoding names glyph by glyph.
+                Assert.Contains("(\\216lu\\235ou\\350k\\375 k\\371\\362) Tj", pdf);
+                Assert.Contains("/BaseEncoding /WinAnsiEncoding /Differences [", pdf);
+                Assert.Contains(" 156 /sacute /tcaron ", pdf);
+                Assert.Contains(" 232 /ccaron ", pdf);
+                Assert.Contains(" 248 /rcaron /uring ", pdf);
+            }
+
+            [Fact]
+            public void Bmp_Code39BarCodeWithItsStartStopAndSpace()
+            {
+                BarCode code = new BarCode { Code = "A B", ShowLabel = false, Size = new Vector(1500, 300) };
+                Document result = RenderHeader(code);
+                string dir = NewFolder();
+                new BitmapExportFilter().Export(result, Path.Combine(dir, "r.bmp"));
+                string file = Path.Combine(dir, "r_1.bmp");
+                byte[] head = new byte[2];
+                using (FileStream fs = File.OpenRead(file))
+                    fs.Read(head, 0, 2);
+                List<int> runs = new List<int>();
+                using (Bitmap bmp = new Bitmap(file))
+                {
+                    // A row a little below the top of the bars (the notice lies lower down).
+                    int row = 0;
+                    while (bmp.GetPixel(0, row).R >= 100)
+                        row++;
+                    row += 5;
+                    // Widths of the bars and spaces from the first bar on.
+                    bool dark = false;
+                    for (int x = 0; x < bmp.Width; x++)
+                    {
+                        bool d = bmp.GetPixel(x, row).R < 100;
+                        if (runs.Count == 0 && !d)
+                            continue;
+                        if (runs.Count == 0 || d != dark)
+                            runs.Add(0);
+                        dark = d;
+                        runs[runs.Count - 1]++;
+                    }
+                }
+                Directory.Delete(dir, true);
+                Assert.Equal("BM", Encoding.ASCII.GetString(head));
+                // The quiet zone after the last bar is no element.
+                runs.RemoveAt(runs.Count - 1);
+                // "*A B*": 5 characters of 5 bars and 4 spaces, with a gap between characters.
+                Assert.Equal(5 * 9 + 4, runs.Count);
+                int narrow = int.MaxValue;
+                foreach (int r in runs)
+                    narrow = Math.Min(narrow, r);
+                StringBuilder elements = new StringBuilder();
+                foreach (int r in runs)
+                    elements.Append(r > narrow * 1.5 ? '1' : '0');
+                string e = elements.ToString();
+                Assert.Equal("010010100", e.Substring(0, 9));
+                Assert.Equal("100001001", e.Substring(10, 9));
+                Assert.Equal("011000100", e.Substring(20, 9));
+                Assert.Equal("010010100", e.Substring(40, 9));
+            }
+
+            [Fact]
+            public void ZipCode_IsPlacedOnTheRenderedPage()
+            {
+                ZipCode zip = new ZipCode { Code = "14000", Color = Color.Blue, Location = new Vector(100, 50), Size = new Vector(600, 120) };
+                Document result = RenderHeader(zip);
+                ZipCode placed = null;
+                foreach (ReportControl c in result.Pages[0].Controls)
+                    if (c is ZipCode)
+                        placed = (ZipCode)c;
+                Assert.NotNull(placed);
+                Assert.NotSame(zip, placed);
+                Assert.Equal("14000", placed.Code);
+                Assert.Equal(Color.Blue, placed.Color);
+                Assert.Equal(100f, placed.Location.X, 3);
+                Assert.Equal(new Vector(600, 120), placed.Size);
+            }
+
+            [Fact]
+            public void PdfAndHtml_CarryTheUnregisteredNoticeOnEveryPage()
+            {
+                Document result = RenderOrders(Template(), Orders(80));
+                string dir = NewFolder();
+                new PDFExportFilter().Export(result, Path.Combine(dir, "r.pdf"));
+                new HtmlExportFilter().Export(result, Path.Combine(dir, "r.html"));
+                string pdf = Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(Path.Combine(dir, "r.pdf")));
+                string html = File.ReadAllText(Path.Combine(dir, "r.html"));
+                Directory.Delete(dir, true);
+                bool trial = Register.Version == ProductVersion.Trial;
+                foreach (string content in ContentStreams(pdf))
+                    Assert.Equal(trial, content.Contains("(Report Sharp-Shooter - Unregistered) Tj"));
+                Assert.Equal(trial ? result.Pages.Count : 0, Regex.Matches(html, @">\s*Report Sharp-Shooter - Unregistered\s*<").Count);
             }
 
             [Fact]

@@ -116,7 +116,7 @@ namespace JalveVex.Reporting.Export.Graph
 
 
 	/// <summary>
-	/// The TIFF export filter
+	/// The BMP export filter
 	/// </summary>
 	[ToolboxBitmap(typeof(BitmapExportFilter))]
 	public class BitmapExportFilter: BitmapImageExportFilter
@@ -145,7 +145,7 @@ namespace JalveVex.Reporting.Export.Graph
 		/// <returns></returns>
 		protected override ImageFormat GetImageFormat()
 		{
-			return ImageFormat.Tiff;
+			return ImageFormat.Bmp;
 		}
 
 		/// <summary>

@@ -113,6 +113,8 @@ namespace JalveVex.Reporting.Export.Html
                     writer.RenderBeginTag(HtmlTextWriterTag.Div);
                     foreach (ReportControl c in page.Controls)
                         WriteControl(c, new Vector(0, 0));
+                    if (Register.Version == ProductVersion.Trial)
+                        WriteUnregistered();
                     writer.RenderEndTag();
                 }
                 writer.RenderEndTag();
@@ -140,6 +142,21 @@ namespace JalveVex.Reporting.Export.Html
             if (line != null && line.Style != LineStyle.None)
                 writer.AddStyleAttribute("border-" + side, Math.Max(1, line.Width * scale).ToString(CultureInfo.InvariantCulture) + "px "
                     + (line.Style == LineStyle.Solid ? "solid" : line.Style == LineStyle.Dot ? "dotted" : "dashed") + " " + HtmlColor(line.Color));
+        }
+
+        // The notice Page.OnPaint draws on the pages of an unregistered library, in its place.
+        private void WriteUnregistered()
+        {
+            writer.AddStyleAttribute("position", "absolute");
+            writer.AddStyleAttribute("left", FormatUnits(100));
+            writer.AddStyleAttribute("top", FormatUnits(100));
+            writer.AddStyleAttribute("white-space", "nowrap");
+            writer.AddStyleAttribute("font-family", "Arial");
+            writer.AddStyleAttribute("font-size", Math.Round(12 * 300f / 72f * scale, 2).ToString(CultureInfo.InvariantCulture) + "px");
+            writer.AddStyleAttribute("color", "red");
+            writer.RenderBeginTag(HtmlTextWriterTag.Div);
+            writer.WriteEncodedText("Report Sharp-Shooter - Unregistered");
+            writer.RenderEndTag();
         }
 
         private void WriteControl(ReportControl c, Vector offset)

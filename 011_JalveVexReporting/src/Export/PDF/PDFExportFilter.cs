@@ -58,6 +58,8 @@ namespace JalveVex.Reporting.Export.PDF
                 ShowDialog();
             PdfFile pdf = new PdfFile(title != string.Empty ? title : document.Title);
             pdf.DPI = 300;
+            // PdfFile reads the images only when it saves, so the bitmaps painted here live until then.
+            ArrayList bitmaps = new ArrayList();
             using (Bitmap bmp = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bmp))
             {
@@ -66,12 +68,16 @@ namespace JalveVex.Reporting.Export.PDF
                 {
                     Vector size = page.Size;
                     pdf.NewPage((SizeF)size);
-                    PageWriter w = new PageWriter(pdf, g, size.Height, imageResolution);
+                    PageWriter w = new PageWriter(pdf, g, size.Height, imageResolution, bitmaps);
                     foreach (ReportControl c in page.Controls)
                         w.WriteControl(c, new Vector(0, 0));
+                    if (Register.Version == ProductVersion.Trial)
+                        w.WriteUnregistered();
                 }
             }
             pdf.Save(fileName);
+            foreach (Bitmap b in bitmaps)
+                b.Dispose();
         }
 
         private class PageWriter
@@ -80,9 +86,11 @@ namespace JalveVex.Reporting.Export.PDF
             private Graphics g;
             private float pageHeight;
             private float dpi;
+            private ArrayList bitmaps;
 
-            public PageWriter(PdfFile pdf, Graphics g, float pageHeight, float dpi)
+            public PageWriter(PdfFile pdf, Graphics g, float pageHeight, float dpi, ArrayList bitmaps)
             {
+                this.bitmaps = bitmaps;
                 this.pdf = pdf;
                 this.g = g;
                 this.pageHeight = pageHeight;
@@ -131,8 +139,9 @@ namespace JalveVex.Reporting.Export.PDF
                 }
                 else
                 {
-                    using (Bitmap bmp = ControlBitmap.Create(c, dpi, Color.White))
-                        pdf.DrawImage(bmp, Corner(r), r.Size);
+                    Bitmap bmp = ControlBitmap.Create(c, dpi, Color.White);
+                    bitmaps.Add(bmp);
+                    pdf.DrawImage(bmp, Corner(r), r.Size);
                 }
             }
 
@@ -199,6 +208,15 @@ namespace JalveVex.Reporting.Export.PDF
                 }
                 pdf.RestoreState();
                 WriteBorder(t.Border, r);
+            }
+
+            // The notice Page.OnPaint draws on the pages of an unregistered library, in its place.
+            public void WriteUnregistered()
+            {
+                Font font = new Font("Arial", 12);
+                FontFamily ff = font.FontFamily;
+                float ascent = font.GetHeight(g) * ff.GetCellAscent(font.Style) / ff.GetLineSpacing(font.Style);
+                pdf.OutText("Report Sharp-Shooter - Unregistered", new PointF(100, pageHeight - (100 + ascent)), font, Color.Red);
             }
 
             // Breaks the text into lines that fit the width, at spaces (a longer word stays whole).

@@ -42,8 +42,8 @@ namespace JalveVex.Reporting.Export.PDF
 		#region Public methods
 		public void Save(Stream stream)
 		{
-			// Code page 1252 writes one byte per character, which matches the WinAnsiEncoding
-			// declared for fonts and lets a character count serve as a byte count.
+			// Code page 1252 writes one byte per character, which lets a character count serve as a
+			// byte count; text strings are written in code page 1250 as octal escapes (ConvertText).
 			using (StreamWriter writer = new StreamWriter(stream, Encoding.GetEncoding(1252)))
 				InternalWrite(writer);
 		}
@@ -224,6 +224,25 @@ namespace JalveVex.Reporting.Export.PDF
 			return result;
 		}
 
+		// Text goes in code page 1250 (Central European: Č, ř, ů ...), every byte outside printable
+		// ASCII as an octal escape; the fonts' encoding (CentralEuropeanDifferences) names its glyphs.
+		private static readonly Encoding textEncoding = Encoding.GetEncoding(1250);
+
+		private string ConvertText(string source)
+		{
+			StringBuilder result = new StringBuilder("(");
+			foreach (byte b in textEncoding.GetBytes(source))
+			{
+				if (b == '(' || b == ')' || b == '\\')
+					result.Append('\\').Append((char)b);
+				else if (b < 32 || b > 126)
+					result.Append('\\').Append(Convert.ToString(b, 8).PadLeft(3, '0'));
+				else
+					result.Append((char)b);
+			}
+			return result.Append(")").ToString();
+		}
+
 		private string FormatFloat(float x)
 		{
 			// Invariant culture keeps the decimal point as '.', whatever the machine's locale is.
@@ -365,6 +384,9 @@ namespace JalveVex.Reporting.Export.PDF
 		{
 			SetState(st.Nothing);
 			WriteLine("Q");
+			// Q brings back the colours, line and font of the matching q, so the remembered ones
+			// no longer hold and the next call writes its operator again.
+			InitState();
 		}
 
 		public void SetClip(RectangleF rect)
@@ -383,7 +405,7 @@ namespace JalveVex.Reporting.Export.PDF
 				SetTextColor(color);
 				SetFont(font);
 				WriteLine(FormatTextPos(location) + " Td");
-				WriteLine(ConvertString(text) + " Tj");
+				WriteLine(ConvertText(text) + " Tj");
 			}
 		}
 
@@ -527,6 +549,13 @@ namespace JalveVex.Reporting.Export.PDF
 				this.font = font;
 			}
 			internal Font Font{get{return font;}}
+			// The codes where code page 1250 differs from WinAnsiEncoding, with the names of their glyphs.
+			private const string CentralEuropeanDifferences = "[140 /Sacute /Tcaron 143 /Zacute 156 /sacute /tcaron 159 /zacute"
+				+ " 161 /caron /breve /Lslash 165 /Aogonek 170 /Scedilla 175 /Zdotaccent 178 /ogonek /lslash 185 /aogonek /scedilla"
+				+ " 188 /Lcaron /hungarumlaut /lcaron /zdotaccent /Racute 195 /Abreve 197 /Lacute /Cacute 200 /Ccaron 202 /Eogonek"
+				+ " 204 /Ecaron 207 /Dcaron /Dcroat /Nacute /Ncaron 213 /Ohungarumlaut 216 /Rcaron /Uring 219 /Uhungarumlaut"
+				+ " 222 /Tcommaaccent 224 /racute 227 /abreve 229 /lacute /cacute 232 /ccaron 234 /eogonek 236 /ecaron"
+				+ " 239 /dcaron /dcroat /nacute /ncaron 245 /ohungarumlaut 248 /rcaron /uring 251 /uhungarumlaut 254 /tcommaaccent /dotaccent]";
 			internal static string FontName(Font f)
 			{
 				// "Times New Roman" in bold italic gives "TimesNewRoman,BoldItalic"; italic alone
@@ -548,7 +577,7 @@ namespace JalveVex.Reporting.Export.PDF
 				writer.WriteLine("/Subtype /TrueType");
 				writer.WriteLine("/Name /F" + Num);
 				writer.WriteLine("/BaseFont /" + FontName(Font));
-				writer.WriteLine("/Encoding /WinAnsiEncoding");
+				writer.WriteLine("/Encoding << /Type /Encoding /BaseEncoding /WinAnsiEncoding /Differences " + CentralEuropeanDifferences + " >>");
 				writer.WriteLine(">>");
 			}
 		}
