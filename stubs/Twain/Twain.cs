@@ -1,3 +1,4 @@
+// Stand-in for the TWAIN scanner driver (twain_32.dll, reached through TwainLib's Twain class): no scanner here, choosing a source fails and a started scan closes at once with no pictures.
 using System;
 using System.Collections;
 using System.Windows.Forms;
