@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Akce;
@@ -8,36 +9,10 @@ using Xunit;
 namespace CYVETO.Tests.Eds
 {
     /// <summary>
-    /// Rules of the EDS screens that run without WPF: the project lock text (cZamek) and the print
-    /// of the EDS form (ZobrazReport).
+    /// Rules of the EDS screens that run without WPF: the print of the EDS form (ZobrazReport).
     /// </summary>
     public class EdsScreensTests
     {
-        private static readonly DBGuid Navrh = "0f0e0d0c-0000-4000-8000-000000000001";
-        private static readonly DBGuid Uzivatel = "0f0e0d0c-0000-4000-8000-000000000002";
-
-        [Fact]
-        public void Zamek_ProjektVNavrhuJeZamcenVzdy()
-        {
-            Assert.Equal(cZamek.TextZamcenoNavrhem, cZamek.TextZamku(Navrh, Uzivatel, false));
-            Assert.Equal(cZamek.TextZamcenoNavrhem, cZamek.TextZamku(Navrh, DBGuid.Null, true));
-        }
-
-        [Fact]
-        public void Zamek_ZamekUzivatelemPlatiJenMimoDotazNaNavrh()
-        {
-            Assert.Equal(cZamek.TextZamcenoUzivatelem, cZamek.TextZamku(DBGuid.Null, Uzivatel, false));
-            Assert.Equal("", cZamek.TextZamku(DBGuid.Null, Uzivatel, true));
-            Assert.Equal("", cZamek.TextZamku(DBGuid.Null, DBGuid.Null, false));
-        }
-
-        [Fact]
-        public void Zamek_NovyZaznamNeniZamcen()
-        {
-            Assert.Equal("", cZamek.JeZamceno(""));
-            Assert.Equal("", cZamek.JeZamcenoNavrhem(null));
-        }
-
         [Fact]
         public void ZobrazReport_SablonaPodleAplikace()
         {
@@ -69,6 +44,34 @@ namespace CYVETO.Tests.Eds
             Assert.True(zr.VratDataTable(0).Columns.Contains("IC_RC_CZU"));
             Assert.True(zr.VratDataTable(5).Columns.Contains("Cislo"));
             Assert.True(zr.VratDataTable(6).Columns.Contains("cilek"));
+        }
+    }
+
+    /// <summary>
+    /// The project lock that the EDS form (frmEDS) and the forms under a project (frmIsprofinPodAkceUPBase)
+    /// put into their title and their ProjektZamcen: cZamek.JeZamceno on a project loaded from the
+    /// database; empty text = free, locked by a budget measure proposal or by a user.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class ZamekProjektuTests
+    {
+        private const string VolnyProjekt = "8d3f2e5a-0000-4000-8000-000000000001";
+        private static readonly Guid Admin = new Guid("5b3c2d7e-0000-4000-8000-000000000401");
+
+        [Fact]
+        public void JeZamceno_PodleNavrhuAUzivateleZDatabaze()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Session.Current.NastavSiNoveSessionID(relace, "ZamekProjektuTests", null);
+            string zamklUzivatel = EdsDb.Vloz(relace, "_eProjekt", "cisloEDS", "ZAMEK1", "rok", 2025, "cUzivatel_id_zamkl", Admin).ToString();
+            string vNavrhu = EdsDb.Vloz(relace, "_eProjekt", "cisloEDS", "ZAMEK2", "rok", 2025, "eRozpoctoveOpatreni_id", Guid.NewGuid(), "cUzivatel_id_zamkl", Admin).ToString();
+
+            Assert.Equal("", cZamek.JeZamceno(VolnyProjekt));
+            Assert.Equal(cZamek.TextZamcenoUzivatelem, cZamek.JeZamceno(zamklUzivatel));
+            Assert.Equal(cZamek.TextZamcenoNavrhem, cZamek.JeZamceno(vNavrhu));
+            // The forms that only ask for the proposal lock leave a project locked by a user open.
+            Assert.Equal("", cZamek.JeZamcenoNavrhem(zamklUzivatel));
+            Assert.Equal(cZamek.TextZamcenoNavrhem, cZamek.JeZamcenoNavrhem(vNavrhu));
         }
     }
 }

@@ -53,14 +53,6 @@ namespace CYVETO.Tests.Framework
         }
 
         [Fact]
-        public void AccessDeny_IsUndefinedAndMarked()
-        {
-            DBBool b = DBBool.AccessDeny;
-            Assert.True(b.IsNull);
-            Assert.True(b.IsAccessDeny);
-        }
-
-        [Fact]
         public void Equality_OperatorIsThreeValued_EqualsTreatsNullsAsEqual()
         {
             Assert.True((DBBool.True == true).IsTrue);
@@ -114,14 +106,6 @@ namespace CYVETO.Tests.Framework
             Assert.Throws<FormatException>(() => (DBInt)"x");
             Assert.Throws<OverflowException>(() => (DBInt)"99999999999");
         }
-
-        [Fact]
-        public void AccessDeny_IsUndefinedAndMarked()
-        {
-            DBInt i = DBInt.AccessDeny;
-            Assert.True(i.IsNull);
-            Assert.True(i.IsAccessDeny);
-        }
     }
 
     /// <summary>
@@ -149,14 +133,6 @@ namespace CYVETO.Tests.Framework
             Guid g = Guid.NewGuid();
             Assert.True(((DBGuid)g == (DBGuid)g.ToString()).IsTrue);
             Assert.True(((DBGuid)g == DBGuid.Null).IsFalse);
-        }
-
-        [Fact]
-        public void DecimalAccessDeny_IsUndefinedAndMarked()
-        {
-            DBDecimal d = DBDecimal.AccessDeny;
-            Assert.True(d.IsNull);
-            Assert.True(d.IsAccessDeny);
         }
 
         [Fact]

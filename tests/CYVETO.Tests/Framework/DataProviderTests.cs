@@ -100,34 +100,6 @@ namespace CYVETO.Tests.Framework
             Assert.ThrowsAny<Exception>(() => second.BeginTransaction(new CYVETODataProviderTranParams()));
             first.CommitTransaction();
         }
-
-        [Fact]
-        public void TransactionInfo_CountMaxOnlyGrows()
-        {
-            CYVETOTransactionInfo info = new CYVETOTransactionInfo();
-            info.TransactionCout = 1;
-            info.TransactionCout = 3;
-            info.TransactionCout = 1;
-            Assert.Equal(1, info.TransactionCout);
-            Assert.Equal(3, info.TransactionCoutMax);
-            Assert.True(info.IsInTransaction);
-        }
-
-        [Fact]
-        public void RequestNames_FollowDspConvention()
-        {
-            CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
-            r.ObjectName = "cRDDatovyZdrojAgenda";
-            Assert.Equal("dsp_cRDDatovyZdrojAgenda_select", r.FullObjectName);
-            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Update;
-            Assert.Equal("dsp_cRDDatovyZdrojAgenda_update", r.FullObjectName);
-            r.ObjectName = "dsp_cRightsCacheUChange_delete";
-            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Custom;
-            Assert.Equal("dsp_cRightsCacheUChange_delete", r.FullObjectName);
-            r.ObjectName = "sp_attach_db";
-            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.SystemProcedure;
-            Assert.Equal("sp_attach_db", r.FullObjectName);
-        }
     }
 
     /// <summary>

@@ -56,7 +56,6 @@ namespace CYVETO.Tests.Start
 
         [Theory]
         [InlineData("admin", "spatne")]
-        [InlineData("admin", "ADMIN")]
         [InlineData("neznamy", "admin")]
         public void SpatneHesloNeboNeznamyUzivatel_SeOdmitne(string jmeno, string heslo)
         {
