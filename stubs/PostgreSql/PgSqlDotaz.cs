@@ -199,7 +199,7 @@ namespace CYVETO.StandIn.PostgreSql
                         klice.Add("login");
                         hodnoty.Add("(select u.login from dbo.cUzivatel u where u.id = @" + najdiKlic(parametry, "idUzivatel") + ")");
                     }
-                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice) + ") values (" + string.Join(", ", hodnoty) + ")";
+                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice.Select(k => "\"" + k.ToLowerInvariant() + "\"")) + ") values (" + string.Join(", ", hodnoty) + ")";
                     return vracetData ? text + " returning *" : text;
 
                 case "update":
@@ -207,7 +207,7 @@ namespace CYVETO.StandIn.PostgreSql
                     {
                         throw new Exception("dsp_" + objekt + "_update: chybí parametr id.");
                     }
-                    List<string> nastav = parametry.Keys.Where(k => k.ToLowerInvariant() != "id" && k.ToLowerInvariant() != "sessionid" && sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant())).Select(k => k + " = @" + k).ToList();
+                    List<string> nastav = parametry.Keys.Where(k => k.ToLowerInvariant() != "id" && k.ToLowerInvariant() != "sessionid" && sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant())).Select(k => "\"" + k.ToLowerInvariant() + "\" = @" + k).ToList();
                     text = "update dbo." + tabulka + " set " + string.Join(", ", nastav) + " where id = @" + id;
                     return vracetData ? text + " returning *" : text;
 
