@@ -62,7 +62,7 @@ namespace CYVETO.StandIn.PostgreSql
                 Match m = procedura.Match(nazev);
                 if (argumenty != null)
                 {
-                    List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => a + " => @" + najdiKlic(parametry, a)).ToList();
+                    List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => "\"" + a + "\" => @" + najdiKlic(parametry, a)).ToList();
                     text = "select * from dbo." + nazev.Replace("dbo.", "") + "(" + string.Join(", ", predane) + ")";
                 }
                 else if (m.Success)
