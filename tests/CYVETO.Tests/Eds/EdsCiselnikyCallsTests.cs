@@ -101,7 +101,8 @@ namespace CYVETO.Tests.Eds
         {
             DBGuid relace = EdsDb.Prihlas();
             Guid titul = Guid.NewGuid();
-            Guid rok = new Guid(radky(relace, "_eKodySystemovyRok", null).Rows[0]["id"].ToString());
+            // aktualni systemovy rok je nejvyssi rok
+            Guid rok = new Guid(radky(relace, "_eKodySystemovyRok", null).Rows.Cast<DataRow>().OrderByDescending(r => Convert.ToInt32(r["rok"])).First()["id"].ToString());
             cTitulVydajovyLimit limit = new cTitulVydajovyLimit(relace);
             limit.EKodyFunkceStatu_id = titul;
             limit.EKodySystemovyRok_id = rok;
@@ -314,6 +315,120 @@ namespace CYVETO.Tests.Eds
 
             Assert.True(cKodRaSeskupeniSingl_Proxy.MaPodVetve(cleneni.ToString(), bus));
             Assert.False(cKodRaSeskupeniSingl_Proxy.MaPodVetve(podvetev.ToString(), bus));
+        }
+    
+        [Fact]
+        public void BankyISPROFIN_Prirad_Vyrad()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid banka1 = Guid.NewGuid();
+            Guid banka2 = Guid.NewGuid();
+            string podminka = "HL.cBanka_id in ('" + banka1 + "', '" + banka2 + "')";
+
+            cBankaISPROFINSingl_Proxy.PriradBankyKIsprofinu(new[] { banka1.ToString(), banka2.ToString() }, relace);
+
+            DataTable zarazene = radky(relace, "_bankaISPROFIN", podminka);
+            Assert.Equal(new List<Guid> { banka1, banka2 }.OrderBy(g => g).ToList(), hodnoty(zarazene, "cBanka_id"));
+            string vazba1 = zarazene.Rows.Cast<DataRow>().Single(r => r["cBanka_id"].ToString() == banka1.ToString())["id"].ToString();
+
+            cBankaISPROFINSingl_Proxy.VyradBankyZIsprofinu(new[] { vazba1 }, relace);
+
+            Assert.Equal(new List<Guid> { banka2 }, hodnoty(radky(relace, "_bankaISPROFIN", podminka), "cBanka_id"));
+        }
+
+        [Fact]
+        public void UlozBankovniUcet_NovyHlavniUcet_PuvodniPrestaneBytHlavni_KratkyUcetOdmitne()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid banka = Guid.NewGuid();
+            Guid puvodni = EdsDb.Vloz(relace, "_eBankovniUcet", "ucet", "19-123457/0710", "hlavniUcet", true, "eKodyBanky_id", banka);
+            cBankovniUcet ucet = new cBankovniUcet(relace);
+            ucet.Ucet = "2000145399/0800";
+            ucet.HlavniUcet = true;
+            ucet.EKodyBanky_id = banka;
+
+            string id = cBankovniUcetSingl_Proxy.UlozBankovniUcet(ucet, true);
+
+            DataTable hlavni = radky(relace, "_eBankovniUcet", "HL.eKodyBanky_id = '" + banka + "' and HL.hlavniUcet = 1");
+            Assert.Equal(id, hlavni.Rows.Cast<DataRow>().Single()["id"].ToString());
+            Assert.Equal(2, radky(relace, "_eBankovniUcet", "HL.eKodyBanky_id = '" + banka + "'").Rows.Count);
+            Assert.NotEqual(puvodni.ToString(), id);
+
+            cBankovniUcet kratky = new cBankovniUcet(relace);
+            kratky.Ucet = "1";
+            kratky.EKodyBanky_id = banka;
+            OnlyMessageBoxException chyba = Assert.Throws<OnlyMessageBoxException>(() => cBankovniUcetSingl_Proxy.UlozBankovniUcet(kratky, false));
+            Assert.Equal("Nesprávně zadaný bankovní účet.\nBankovní účet musí mít délku minimálně dva znaky.", chyba.Message);
+        }
+
+        [Fact]
+        public void UlozOdvetvoveTrideni_ZmenaKodu_PrepiseKodyPodstromu()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid odvetvi = EdsDb.Vloz(relace, "_eKodyOdvetvoveTrideni", "kodOdvetvi", "7", "nazevOdvetvi", "Doprava", "uroven", "1");
+            Guid skupina = EdsDb.Vloz(relace, "_eKodyOdvetvoveTrideni", "kodOdvetvi", "72", "nazevOdvetvi", "Silniční doprava", "uroven", "2", "eKodyOdvetvoveTrideni_id", odvetvi);
+            Guid pododdil = EdsDb.Vloz(relace, "_eKodyOdvetvoveTrideni", "kodOdvetvi", "721", "nazevOdvetvi", "Dálnice", "uroven", "3", "eKodyOdvetvoveTrideni_id", skupina);
+            cKodyOdvetvoveTrideni o = new cKodyOdvetvoveTrideni(relace);
+            o.ServerLoad(odvetvi.ToString());
+            DBString puvodniKod = o.KodOdvetvi;
+            o.KodOdvetvi = "8";
+
+            string id = cKodyOdvetvoveTrideniSingl_Proxy.UlozOdvetvoveTrideni(o, puvodniKod, o.PlatnostOd, o.PlatnostDo);
+
+            Assert.Equal(odvetvi.ToString(), id);
+            Assert.Equal("82", radky(relace, "_eKodyOdvetvoveTrideni", "HL.id = '" + skupina + "'").Rows[0]["kodOdvetvi"]);
+            Assert.Equal("821", radky(relace, "_eKodyOdvetvoveTrideni", "HL.id = '" + pododdil + "'").Rows[0]["kodOdvetvi"]);
+        }
+
+        [Fact]
+        public void UlozDruhoveTrideni_ZuzeniPlatnosti_ZuziPodrizene()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid trida = EdsDb.Vloz(relace, "_eKodyDruhoveTrideni", "kodPolozky", "5", "nazevPolozky", "Běžné výdaje", "uroven", "1", "platnostOd", new DateTime(2020, 1, 1));
+            Guid seskupeni = EdsDb.Vloz(relace, "_eKodyDruhoveTrideni", "kodPolozky", "51", "nazevPolozky", "Neinvestiční nákupy", "uroven", "2",
+                "eKodyDruhoveTrideni_id", trida, "platnostOd", new DateTime(2020, 1, 1));
+            cKodyDruhoveTrideni d = new cKodyDruhoveTrideni(relace);
+            d.ServerLoad(trida.ToString());
+            DBDateTime puvodniOd = d.PlatnostOd;
+            d.PlatnostOd = new DateTime(2024, 1, 1);
+
+            cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(d, d.KodPolozky, puvodniOd, d.PlatnostDo);
+
+            Assert.Equal(new DateTime(2024, 1, 1), Convert.ToDateTime(radky(relace, "_eKodyDruhoveTrideni", "HL.id = '" + seskupeni + "'").Rows[0]["platnostOd"]));
+        }
+
+        [Fact]
+        public void CopyTrideni_ZkopirujeStromDoNovehoRoku_PrazdnyRokOdmitne()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid rokOld = EdsDb.Vloz(relace, "_eKodySystemovyRok", "rok", 2001);
+            Guid rokNew = EdsDb.Vloz(relace, "_eKodySystemovyRok", "rok", 2002);
+            Guid odvetvi = EdsDb.Vloz(relace, "_eKodyOdvetvoveTrideni", "kodOdvetvi", "3", "uroven", "1", "rok", 2001, "eKodySystemovyRok_id", rokOld);
+            EdsDb.Vloz(relace, "_eKodyOdvetvoveTrideni", "kodOdvetvi", "31", "uroven", "2", "rok", 2001, "eKodySystemovyRok_id", rokOld, "eKodyOdvetvoveTrideni_id", odvetvi);
+
+            cKodyOdvetvoveTrideniSingl_Proxy.Copy(relace, "OT", rokOld.ToString(), rokNew.ToString());
+
+            DataTable kopie = radky(relace, "_eKodyOdvetvoveTrideni", "HL.eKodySystemovyRok_id = '" + rokNew + "'");
+            Assert.Equal(2, kopie.Rows.Count);
+            DataRow koren = kopie.Rows.Cast<DataRow>().Single(r => r["kodOdvetvi"].ToString() == "3");
+            DataRow podrizeny = kopie.Rows.Cast<DataRow>().Single(r => r["kodOdvetvi"].ToString() == "31");
+            Assert.Equal(koren["id"].ToString(), podrizeny["eKodyOdvetvoveTrideni_id"].ToString());
+            Assert.Equal(2002, Convert.ToInt32(koren["rok"]));
+
+            OnlyMessageBoxException chyba = Assert.Throws<OnlyMessageBoxException>(() => cKodyOdvetvoveTrideniSingl_Proxy.Copy(relace, "DT", rokOld.ToString(), rokNew.ToString()));
+            Assert.Equal("Zdrojový rok neobsahuje data, kopírování dat nelze provést!", chyba.Message);
+        }
+
+        [Fact]
+        public void MaParagrafy_OdvetviSParagrafemABezNej()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid sParagrafem = EdsDb.Vloz(relace, "cRozOdvetvi", "kod", "22", "popis", "Doprava");
+            EdsDb.Vloz(relace, "cRozOdvetvi", "kod", "2212", "popis", "Silnice", "cRozOdvetvi_id", sParagrafem);
+            Guid bezParagrafu = EdsDb.Vloz(relace, "cRozOdvetvi", "kod", "23", "popis", "Vodní hospodářství");
+
+            Assert.True(cKodOdvetvoveTrideniSingl_Proxy.MaParagrafy(sParagrafem.ToString(), new cKodOdvetvoveTrideni(relace)));
+            Assert.False(cKodOdvetvoveTrideniSingl_Proxy.MaParagrafy(bezParagrafu.ToString(), new cKodOdvetvoveTrideni(relace)));
         }
     }
 }
