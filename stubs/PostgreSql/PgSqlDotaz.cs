@@ -62,7 +62,7 @@ namespace CYVETO.StandIn.PostgreSql
                 Match m = procedura.Match(nazev);
                 if (argumenty != null)
                 {
-                    List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => a + " => @" + najdiKlic(parametry, a)).ToList();
+                    List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => "\"" + a + "\" => @" + najdiKlic(parametry, a)).ToList();
                     text = "select * from dbo." + nazev.Replace("dbo.", "") + "(" + string.Join(", ", predane) + ")";
                 }
                 else if (m.Success)
@@ -200,7 +200,7 @@ namespace CYVETO.StandIn.PostgreSql
                         klice.Add("login");
                         hodnoty.Add("(select u.login from dbo.cUzivatel u where u.id = @" + najdiKlic(parametry, "idUzivatel") + ")");
                     }
-                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice) + ") values (" + string.Join(", ", hodnoty) + ")";
+                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice.Select(k => "\"" + k.ToLowerInvariant() + "\"")) + ") values (" + string.Join(", ", hodnoty) + ")";
                     return vracetData ? text + " returning *" : text;
 
                 case "update":
@@ -208,7 +208,7 @@ namespace CYVETO.StandIn.PostgreSql
                     {
                         throw new Exception("dsp_" + objekt + "_update: chybí parametr id.");
                     }
-                    List<string> nastav = parametry.Keys.Where(k => k.ToLowerInvariant() != "id" && k.ToLowerInvariant() != "sessionid" && sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant())).Select(k => k + " = @" + k).ToList();
+                    List<string> nastav = parametry.Keys.Where(k => k.ToLowerInvariant() != "id" && k.ToLowerInvariant() != "sessionid" && sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant())).Select(k => "\"" + k.ToLowerInvariant() + "\" = @" + k).ToList();
                     text = "update dbo." + tabulka + " set " + string.Join(", ", nastav) + " where id = @" + id;
                     return vracetData ? text + " returning *" : text;
 
