@@ -1,9 +1,17 @@
 using System;
+using System.IO;
+using System.ServiceModel;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using CYVETO.Client;
+using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.EDS.Akce;
 using CYVETO.EDS.Base;
+using CYVETO.EDS.Base.EDSWebForm;
 using CYVETO.Prizpusobeni;
+using CYVETO.Sys;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CYVETO.Tests")]
 
@@ -11,13 +19,19 @@ namespace CYVETO
 {
     /// <summary>
     /// Start klienta: pripravi aplikaci, pri splash screenu nacte konfiguraci a spusti hlavni okno,
-    /// ktere pri nacteni prihlasi uzivatele.
+    /// ktere pri nacteni prihlasi uzivatele. Argument sluzbaEDS misto toho hostuje webovou sluzbu
+    /// formulare EDS (FormularEDSSMVS).
     /// </summary>
     static class Program
     {
         [STAThread]
         static void Main(string[] args)
         {
+            if (args.Length > 0 && string.Compare(args[0], "sluzbaEDS", true) == 0)
+            {
+                hostujSluzbuEDS();
+                return;
+            }
             try
             {
                 CYVETOAplication.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDS;
@@ -33,6 +47,34 @@ namespace CYVETO
             {
                 // aplikace se ukoncuje, uzivatel uz byl informovan
             }
+        }
+
+        /// <summary>
+        /// Hostuje sluzbu FormularEDSSMVS na adrese webServiceFormular z client.config (tam ji hleda i formular),
+        /// dokud se proces neukonci.
+        /// </summary>
+        private static void hostujSluzbuEDS()
+        {
+            CYVETOAplication.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDS;
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(Enviroment.GetAppPath(), AvTrace.FileNameClientConfigApplicationIdentifier));
+            string adresa = config.SelectSingleNode("//webServiceFormular/@webServiceAddress").Value;
+            using (ServiceHost host = VytvorHostSluzbyEDS(adresa))
+            {
+                host.Open();
+                Console.WriteLine("Služba FormularEDSSMVS běží na " + adresa);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+
+        /// <summary>
+        /// Host sluzby cProjektSingle_Wcf s BasicHttpBinding formulare na adrese adresa (neotevreny).
+        /// </summary>
+        internal static ServiceHost VytvorHostSluzbyEDS(string adresa)
+        {
+            ServiceHost host = new ServiceHost(typeof(cProjektSingle_Wcf));
+            host.AddServiceEndpoint(typeof(CYVETO.EDS.Akce.IcProjektSingle_Wcf), WebServiceClient.CreateBinding(adresa), adresa);
+            return host;
         }
     }
 }

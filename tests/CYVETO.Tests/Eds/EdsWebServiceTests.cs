@@ -1,0 +1,101 @@
+using System;
+using System.Data;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using CYVETO.CYVETOFramework;
+using CYVETO.EDS.Akce;
+using CYVETO.EDS.Base.EDSWebForm;
+using Xunit;
+
+namespace CYVETO.Tests.Eds
+{
+    /// <summary>
+    /// Webova sluzba formulare EDS (FormularEDSSMVS): skutecna trida cProjektSingle_Wcf v hostu programu
+    /// (Program.VytvorHostSluzbyEDS, BasicHttpBinding na volnem portu 127.0.0.1), volana klientem formulare
+    /// IcProjektSingle_WcfClient; sluzba prihlasuje servisniho uzivatele aliasu EDSForm ze SSWAL.config.xml.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class EdsWebServiceTests
+    {
+        // typ projektu E1 (db/19_eds_formular.sql)
+        private static readonly Guid typE1 = new Guid("7c2e1d4f-0000-4000-8000-000000000602");
+
+        private static T zavolej<T>(Func<IcProjektSingle_WcfClient, T> volani)
+        {
+            TcpListener volny = new TcpListener(IPAddress.Loopback, 0);
+            volny.Start();
+            int port = ((IPEndPoint)volny.LocalEndpoint).Port;
+            volny.Stop();
+            string adresa = "http://127.0.0.1:" + port + "/FormularEDSSMVS/WebEndpoint";
+            ServiceHost host = Program.VytvorHostSluzbyEDS(adresa);
+            host.Open();
+            IcProjektSingle_WcfClient klient = WebServiceClient.CreateClient<IcProjektSingle_WcfClient>(adresa, "");
+            try
+            {
+                return volani(klient);
+            }
+            finally
+            {
+                klient.Abort();
+                host.Abort();
+            }
+        }
+
+        [Fact]
+        public void EDSTestSpojeni_ServerOdpovi()
+        {
+            EdsDb.Prihlas();
+            Assert.Equal("Server odpověděl", zavolej(k => k.EDSTestSpojeni()));
+        }
+
+        [Fact]
+        public void EDSDejStav_VratiTypProjektuZDatabaze()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "eKodyTypuProjektu_id", typE1, "rok", 2025);
+
+            string stav = zavolej(k => k.EDSDejStav(projekt.ToString(), true));
+
+            // XML zpravy nese konec radku \r jako \n
+            Assert.Equal("Projekt je ve stavu:\n\nE1 Investiční záměr.", stav);
+        }
+
+        [Fact]
+        public void EDSUlozDataZWebu_UlozProjektDoDatabaze()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid kapitola = Guid.NewGuid();
+            EdsDb.Vloz(relace, "_eKodyKapitolaRok", "rok", 2025, "eKodyKapitola_id", kapitola);
+            // projekt ulozeny formularem: sluzba ho smaze a ulozi znovu s daty formulare
+            Guid ulozeny = EdsDb.Vloz(relace, "_eProjekt", "eKodyKapitola_id", kapitola, "rok", 2025, "nazev", "Střecha");
+            cProjekt projekt = new cProjekt(relace);
+            projekt.ID = ulozeny.ToString();
+            projekt.EKodyKapitola_id = kapitola;
+            projekt.EKodyCinnost_id = Guid.NewGuid();
+            projekt.CStredisko_id = new Guid("5b3c2d7e-0000-4000-8000-000000000101");
+            projekt.Rok = 2025;
+            projekt.Nazev = "Oprava střechy";
+            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
+            ucastnik.Obec = "Praha";
+
+            NH_Projekt vysledek = zavolej(k => k.EDSUlozDataZWebu(true, DBGuid.Null, projekt, ucastnik, null, null, 0, 0, 0, 0, null, null, null, null, null));
+
+            Assert.Null(vysledek.Chyba);
+            Assert.Equal(projekt.ID, vysledek.Hlaska);
+            DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", relace, projekt.ID);
+            Assert.Equal("Oprava střechy", radky.Rows[0]["nazev"]);
+        }
+
+        [Fact]
+        public void EDSDejStav_NeznamyTypProjektu_PrijdeZpravaProgramu()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid typ = Guid.NewGuid();
+            Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "eKodyTypuProjektu_id", typ, "rok", 2025);
+
+            FaultException<WebServiceFault> chyba = Assert.Throws<FaultException<WebServiceFault>>(() => zavolej(k => k.EDSDejStav(projekt.ToString(), true)));
+            Assert.Equal("Záznam " + typ + " nebyl nalezen (_eKodyTypuProjektu).", chyba.Message);
+        }
+    }
+}
