@@ -62,8 +62,12 @@ namespace CYVETO.StandIn.PostgreSql
                 Match m = procedura.Match(nazev);
                 if (argumenty != null)
                 {
-                    List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => "\"" + a + "\" => @" + najdiKlic(parametry, a)).ToList();
-                    text = "select * from dbo." + nazev.Replace("dbo.", "") + "(" + string.Join(", ", predane) + ")";
+                    // procedura s více výsledky: další výsledky dávají funkce [název]_2, [název]_3 ...
+                    for (int i = 1; argumenty != null; argumenty = argumentyFunkce(prikaz.Connection, nazev + "_" + ++i))
+                    {
+                        List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => "\"" + a + "\" => @" + najdiKlic(parametry, a)).ToList();
+                        text = (text == null ? "" : text + "; ") + "select * from dbo." + nazev.Replace("dbo.", "") + (i > 1 ? "_" + i : "") + "(" + string.Join(", ", predane) + ")";
+                    }
                 }
                 else if (m.Success)
                 {
