@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.EDS.Akce;
+using Xunit;
+
+namespace CYVETO.Tests.Eds
+{
+    /// <summary>
+    /// Verejna volani casti 002 (cLimitPrikazSingl_Proxy, cProjektPvsSingl_Proxy, cBilanceGridSingle_Proxy,
+    /// cRidiciDokumentaceSingl_Proxy, cProjektSingle_Proxy) proti databazi, jak je vola volajici.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class EdsProjektCallsTests
+    {
+        private static DataTable radky(DBGuid relace, string objekt, string where)
+        {
+            return CYVETODataCommunication.GetDataTableFromDataStoreVS2010(objekt, relace, null, where, null);
+        }
+
+        private static Guid projekt(DBGuid relace)
+        {
+            return EdsDb.Vloz(relace, "_eProjekt", "nazev", "Oprava mostu", "rok", 2025,
+                "eKodyKapitola_id", new Guid("7c2e1d4f-0000-4000-8000-000000000201"));
+        }
+
+        [Fact]
+        public void UlozLimitPrikaz_UloziPrikazSRadky_SmazanyRadekOdstrani()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid staryPrikaz = EdsDb.Vloz(relace, "_eLimitPrikaz", "eProjekt_id", akce, "cisloJednaci", "L-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Guid smazat = EdsDb.Vloz(relace, "_eLimitPrikazRadek", "eLimitPrikaz_id", staryPrikaz, "castka", 10m);
+            cLimitPrikaz prikaz = new cLimitPrikaz(relace);
+            prikaz.EProjekt_id = akce;
+            prikaz.CisloJednaci = "L-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            prikaz.Rok = 2025;
+            prikaz.Limit = "N";
+            cLimitPrikazRadek radek1 = new cLimitPrikazRadek(relace);
+            radek1.KodRadku = "6111";
+            radek1.Castka = 250000m;
+            cLimitPrikazRadek radek2 = new cLimitPrikazRadek(relace);
+            radek2.KodRadku = "6121";
+            radek2.Castka = 50000m;
+
+            string id = cLimitPrikazSingl_Proxy.UlozLimitPrikaz(prikaz, new[] { radek1, null, radek2 }, new ArrayList { smazat.ToString() }, null);
+
+            Assert.Equal(prikaz.ID, id);
+            DataTable ulozene = radky(relace, "_eLimitPrikazRadek", "HL.eLimitPrikaz_id = '" + id + "'");
+            Assert.Equal(new[] { "6111", "6121" }, ulozene.Rows.Cast<DataRow>().Select(r => r["kodRadku"].ToString()).OrderBy(k => k).ToArray());
+            Assert.Equal(0, radky(relace, "_eLimitPrikazRadek", "HL.id = '" + smazat + "'").Rows.Count);
+        }
+
+        [Fact]
+        public void ZruzitPrikaz_PrikazZablokuje_UvolneneCastkyRadkuSnizi()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid prikaz = EdsDb.Vloz(relace, "_eLimitPrikaz", "eProjekt_id", projekt(relace), "cisloJednaci", "Z-" + Guid.NewGuid().ToString("N").Substring(0, 8),
+                "limit", "N", "stavZablokovani", 0);
+            Guid radek = EdsDb.Vloz(relace, "_eLimitPrikazRadek", "eLimitPrikaz_id", prikaz, "castka", 100m, "uvolneno", 300m, "uvolnenoLimitPrikaz", 300m);
+
+            cLimitPrikazSingl_Proxy.ZruzitPrikaz(prikaz.ToString(), relace);
+
+            cLimitPrikaz zruseny = new cLimitPrikaz(relace);
+            zruseny.ServerLoad(prikaz.ToString());
+            Assert.True((bool)zruseny.StavZablokovani);
+            DataRow r = radky(relace, "_eLimitPrikazRadek", "HL.id = '" + radek + "'").Rows[0];
+            Assert.Equal(200m, Convert.ToDecimal(r["uvolnenoLimitPrikaz"]));
+            Assert.Equal(200m, Convert.ToDecimal(r["uvolneno"]));
+        }
+
+        [Fact]
+        public void ZmenCacheCiselniku_eKodyRaLimityDD_ZvysiVerziCiselniku()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Func<int> verze = () =>
+            {
+                DataTable dt = radky(relace, "cCiselnikCacheCislaVerzi", "HL.nazev = '_eKodyRaLimityDD'");
+                return dt.Rows.Count == 0 ? 0 : Convert.ToInt32(dt.Rows[0]["verze"]);
+            };
+            int pred = verze();
+
+            cLimitPrikazSingl_Proxy.ZmenCacheCiselniku_eKodyRaLimityDD();
+
+            Assert.True(verze() > pred);
+        }
+
+        [Fact]
+        public void SaveAll_NajdeNeboZalozBilanciPodleSkladby_NeznamyKodOdmitne()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            string kodParagrafu = "P" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Guid paragraf = EdsDb.Vloz(relace, "_eKodyOdvetvoveTrideni", "kodOdvetvi", kodParagrafu, "uroven", "4");
+            IK_Bilance skladba = new IK_Bilance { Paragraf = kodParagrafu, Zdroj = "1100000" };
+            cProjektPvs pvs = new cProjektPvs(relace);
+            pvs.EProjekt_id = akce;
+            pvs.Rok = 2025;
+
+            cProjektPvsSingl_Proxy.SaveAll(pvs, skladba);
+
+            DataTable bilance = radky(relace, "_eBilance", "HL.eProjekt_id = '" + akce + "'");
+            DataRow b = bilance.Rows.Cast<DataRow>().Single();
+            Assert.Equal(paragraf.ToString(), b["eKodyOdvetvoveTrideni_id"].ToString());
+            Assert.Equal(b["id"].ToString(), radky(relace, "_eProjektPvs", "HL.id = '" + pvs.ID + "'").Rows[0]["eBilance_id"].ToString());
+
+            cProjektPvs druhy = new cProjektPvs(relace);
+            druhy.EProjekt_id = akce;
+            druhy.Rok = 2026;
+            cProjektPvsSingl_Proxy.SaveAll(druhy, skladba);
+            Assert.Equal(1, radky(relace, "_eBilance", "HL.eProjekt_id = '" + akce + "'").Rows.Count);
+
+            cProjektPvs chybny = new cProjektPvs(relace);
+            chybny.EProjekt_id = akce;
+            OnlyMessageBoxException chyba = Assert.Throws<OnlyMessageBoxException>(() => cProjektPvsSingl_Proxy.SaveAll(chybny, new IK_Bilance { Paragraf = "XX99" }));
+            Assert.Equal("Rozpočtová skladba: neznámý kód paragraf 'XX99'.", chyba.Message);
+        }
+
+        [Fact]
+        public void UlozRidiciDokumentaci_UlozCastiADrivejsiPlatnouZneplatni()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid drivejsi = EdsDb.Vloz(relace, "_eRidiciDokumentace", "eProjekt_id", akce, "typRD", "R", "platnyProVyhodnoceni", true);
+            cRidiciDokumentace rd = new cRidiciDokumentace(relace);
+            rd.EProjekt_id = akce;
+            rd.TypRD = "R";
+            rd.CisloJednaci = "MF-1/2025";
+            rd.PlatnyProVyhodnoceni = true;
+            cRidiciDokumentaceIdentifikace identifikace = new cRidiciDokumentaceIdentifikace(relace);
+            identifikace.NazevProjektu = "Oprava mostu";
+            cRidiciDokumentaceCil cil = new cRidiciDokumentaceCil(relace);
+            cil.Cil = "Most v provozu";
+
+            string id = cRidiciDokumentaceSingl_Proxy.UlozRidiciDokumentaci(null, rd, identifikace, new[] { cil }, new cRidiciDokumentaceIndikator[0],
+                new cRidiciDokumentaceParametr[0], new cRidiciDokumentaceTerminy[0], new cRidiciDokumentaceBilance[0], null);
+
+            Assert.Equal("MF-1/2025", radky(relace, "_eRidiciDokumentace", "HL.id = '" + id + "'").Rows[0]["cisloJednaci"]);
+            Assert.Equal("Oprava mostu", radky(relace, "_eRidiciDokumentaceIdentifikace", "HL.eRidiciDokumentace_id = '" + id + "'").Rows[0]["nazevProjektu"]);
+            Assert.Equal("Most v provozu", radky(relace, "_eRidiciDokumentaceCil", "HL.eRidiciDokumentace_id = '" + id + "'").Rows[0]["cil"]);
+            Assert.False(Convert.ToBoolean(radky(relace, "_eRidiciDokumentace", "HL.id = '" + drivejsi + "'").Rows[0]["platnyProVyhodnoceni"]));
+        }
+
+        [Fact]
+        public void ProjektTestSpojeniADejStav()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            // typ E1 Investicni zamer z db/19_eds_formular.sql
+            Guid akce = EdsDb.Vloz(relace, "_eProjekt", "nazev", "Oprava mostu", "eKodyTypuProjektu_id", new Guid("7c2e1d4f-0000-4000-8000-000000000602"));
+
+            Assert.Equal("Server odpověděl", cProjektSingle_Proxy.TestSpojeni());
+            Assert.Equal("Projekt je ve stavu:\n\rE1 Investiční záměr.", cProjektSingle_Proxy.DejStav(relace, akce.ToString(), true));
+            Assert.Equal("E1", cProjektSingle_Proxy.DejStav(relace, akce.ToString(), false));
+            Assert.Equal("Projekt není v centrální databázi uložen", cProjektSingle_Proxy.DejStav(relace, Guid.NewGuid().ToString(), true));
+        }
+
+        [Fact]
+        public void MohuZneplatnit_VypiseSkutecnostIVydaneLimitky()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid radekBilance = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "6111B", "charakter", "I");
+            Guid bilance = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "eKodyRadku_id", radekBilance);
+            EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance, "rok", 2024, "skutecnost", 1200m);
+            Guid prikaz = EdsDb.Vloz(relace, "_eLimitPrikaz", "eProjekt_id", akce, "cisloJednaci", "LP-" + Guid.NewGuid().ToString("N").Substring(0, 6), "rok", 2025, "stavZablokovani", 0);
+            EdsDb.Vloz(relace, "_eLimitPrikazRadek", "eLimitPrikaz_id", prikaz, "castka", 500m);
+
+            string text = cProjektSingle_Proxy.MohuZneplatnit(relace, akce);
+
+            Assert.Contains("Akce má vyplněnou skutečnost (Kód řádku, Rok, Skutečnost)", text);
+            Assert.Contains("6111B     2024     1200", text);
+            Assert.Contains("Akce má platné příkazy nebo vydané nesnulované limitky (Doklad, Rok, Částka)", text);
+            Assert.Contains("2025     500", text);
+            Assert.Equal("", cProjektSingle_Proxy.MohuZneplatnit(relace, projekt(relace)));
+        }
+
+        [Fact]
+        public void BilanceGrid_NactiData_RadkyARokyBilanceAkce()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid investicni = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "6121", "charakter", "I", "sr", "A");
+            Guid neinvesticni = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "5169", "charakter", "N", "sr", "A");
+            Guid bilanceI = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "eKodyRadku_id", investicni);
+            EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "eKodyRadku_id", neinvesticni);
+            Guid rok2025 = EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilanceI, "rok", 2025, "castka", 700m);
+            EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilanceI, "rok", 2026, "castka", 300m);
+
+            DataTable grid = cBilanceGridSingle_Proxy.NactiData(relace, akce.ToString(), true);
+
+            DataRow r = grid.Rows.Cast<DataRow>().Single();
+            Assert.Equal(investicni, (Guid)r["eKodyRadku_ID"]);
+            Assert.Equal(700m, (decimal)r["R2025"]);
+            Assert.Equal(rok2025.ToString(), r["IDR2025"].ToString());
+            Assert.Equal(1000m, (decimal)r["cel"]);
+            Assert.Equal(1, cBilanceGridSingle_Proxy.NactiData(relace, akce.ToString(), false).Rows.Count);
+        }
+    }
+}
