@@ -197,6 +197,27 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(rok2025.ToString(), r["IDR2025"].ToString());
             Assert.Equal(1000m, (decimal)r["cel"]);
             Assert.Equal(1, cBilanceGridSingle_Proxy.NactiData(relace, akce.ToString(), false).Rows.Count);
+
+            // jedna bilance podle id: investicni a neinvesticni tabulka, roky od nejnizsiho roku bilance
+            NH_DT_DT_Int_Int_Int_Int jedna = cBilanceGridSingle_Proxy.NactiData(relace, null, bilanceI.ToString(), 2025);
+            Assert.Equal(700m, (decimal)jedna.RetDataTableI.Rows.Cast<DataRow>().Single()["R2025"]);
+            Assert.Equal(0, jedna.RetDataTableN.Rows.Count);
+            Assert.Equal(2023, jedna.MinRokInvest);
+            Assert.True(cBilanceGridSingle_Proxy.VytvorPrazdnouTabulku(2025).Columns.Contains("R2028"));
+        }
+
+        [Fact]
+        public void GetDataProUlozeniDoSouboru_RadekAkceSeSloupciTabulky()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            cProjekt akce = new cProjekt(relace);
+            akce.ServerLoad(projekt(relace).ToString());
+
+            DataTable data = cProjektSingle_Proxy.GetDataProUlozeniDoSouboru(akce).RetDataTable;
+
+            Assert.Equal("_eProjekt", data.TableName);
+            Assert.Equal(akce.ID, data.Rows[0]["id"].ToString());
+            Assert.Equal("Oprava mostu", data.Rows[0]["nazev"]);
         }
     }
 }
