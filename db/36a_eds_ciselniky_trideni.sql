@@ -116,3 +116,68 @@ begin
         || coalesce(' and (' || nullif(trim(dsp_cRozOdvetvi_select."where"), '') || ')', '')
         using dsp_cRozOdvetvi_select.id;
 end $$;
+
+-- typy rozpočtových opatření po účetních letech a jejich uživatelé (cKodyTypRozOpatreniUzivatel: _eKodyTypRozOpatreniUzivatel);
+-- seznam typů (cRTRozpoctoveOpatreniTypAgenda) s prázdným cUcetniRok_id (nulové guid) vrací typy všech let
+create table if not exists cRTRozpoctoveOpatreniTyp (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar,
+    nazev varchar,
+    cUcetniRok_id uuid
+);
+create or replace function dsp_cRTRozpoctoveOpatreniTypAgenda_select(cUcetniRok_id uuid default null)
+returns table (id uuid, kod varchar, nazev varchar, cUcetniRok_id uuid, rok int) language sql stable as $$
+    select T.id, T.kod, T.nazev, T.cUcetniRok_id, R.rok
+    from cRTRozpoctoveOpatreniTyp T left join cUcetniRok R on R.id = T.cUcetniRok_id
+    where dsp_cRTRozpoctoveOpatreniTypAgenda_select.cUcetniRok_id is null
+        or dsp_cRTRozpoctoveOpatreniTypAgenda_select.cUcetniRok_id = '00000000-0000-0000-0000-000000000000'
+        or T.cUcetniRok_id = dsp_cRTRozpoctoveOpatreniTypAgenda_select.cUcetniRok_id $$;
+create table if not exists isp_eKodyTypRozOpatreniUzivatel (
+    id uuid primary key default gen_random_uuid(),
+    lastVersion int,
+    cRTRozpoctoveOpatreniTyp_id uuid,
+    cUzivatel_id uuid
+);
+create or replace view _eKodyTypRozOpatreniUzivatel as select * from isp_eKodyTypRozOpatreniUzivatel;
+create table if not exists _eKodyTypRozOpatreniUzivatelHistorie (like _eProjektHistorie including all);
+
+-- přenos uživatelů a jejich vazeb do jiné databáze (cUzivatelPrenosSingl.Export: cUzivatelExport, devět výsledků):
+-- uživatelé podle podmínky where (tabulka cUzivatel pod aliasem HL), role (kód = název), skupiny, kapitoly, typy
+-- rozpočtových opatření (kód a rok) a vazby vybraných uživatelů na ně
+create or replace function dsp_cUzivatelExport_select("where" varchar default null)
+returns setof cUzivatel language plpgsql stable as $$
+begin
+    return query execute 'select HL.* from cUzivatel HL' || coalesce(' where ' || nullif(trim(dsp_cUzivatelExport_select."where"), ''), '');
+end $$;
+create or replace function dsp_cUzivatelExport_select_2() returns table (id uuid, kod varchar) language sql stable as $$
+    select R.id, R.nazev from cRole R $$;
+create or replace function dsp_cUzivatelExport_select_3() returns table (id uuid, kod varchar) language sql stable as $$
+    select S.id, S.kod from cSkupinaUziv S $$;
+create or replace function dsp_cUzivatelExport_select_4() returns table (id uuid, kod varchar) language sql stable as $$
+    select K.id, K.kod_ka from isp_eKodyKa K $$;
+create or replace function dsp_cUzivatelExport_select_5() returns table (id uuid, kod varchar, rok int) language sql stable as $$
+    select T.id, T.kod, R.rok from cRTRozpoctoveOpatreniTyp T left join cUcetniRok R on R.id = T.cUcetniRok_id $$;
+create or replace function dsp_cUzivatelExport_select_6("where" varchar default null) returns table (cRole_id uuid, cUzivatel_id uuid)
+language plpgsql stable as $$
+begin
+    return query execute 'select V.cRole_id, V.cUzivatel_id from cRoleUzivatel V where V.cUzivatel_id in (select HL.id from cUzivatel HL'
+        || coalesce(' where ' || nullif(trim(dsp_cUzivatelExport_select_6."where"), ''), '') || ')';
+end $$;
+create or replace function dsp_cUzivatelExport_select_7("where" varchar default null) returns table (cSkupinaUziv_id uuid, cUzivatel_id uuid)
+language plpgsql stable as $$
+begin
+    return query execute 'select V.cSkupinaUziv_id, V.cUzivatel_id from cUzivatelSkupina V where V.cUzivatel_id in (select HL.id from cUzivatel HL'
+        || coalesce(' where ' || nullif(trim(dsp_cUzivatelExport_select_7."where"), ''), '') || ')';
+end $$;
+create or replace function dsp_cUzivatelExport_select_8("where" varchar default null) returns table (kodyka_id uuid, cUzivatel_id uuid)
+language plpgsql stable as $$
+begin
+    return query execute 'select V.isp_kodyka_id, V.cUzivatel_id from isp_eKodyKapitolaUzivatel V where V.cUzivatel_id in (select HL.id from cUzivatel HL'
+        || coalesce(' where ' || nullif(trim(dsp_cUzivatelExport_select_8."where"), ''), '') || ')';
+end $$;
+create or replace function dsp_cUzivatelExport_select_9("where" varchar default null) returns table (cRTRozpoctoveOpatreniTyp uuid, cUzivatel_id uuid)
+language plpgsql stable as $$
+begin
+    return query execute 'select V.cRTRozpoctoveOpatreniTyp_id, V.cUzivatel_id from isp_eKodyTypRozOpatreniUzivatel V where V.cUzivatel_id in (select HL.id from cUzivatel HL'
+        || coalesce(' where ' || nullif(trim(dsp_cUzivatelExport_select_9."where"), ''), '') || ')';
+end $$;

@@ -7,6 +7,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Ciselniky;
 using CYVETO.EDS.Ciselniky.Obecne;
+using CYVETO.EDS.Ciselniky.Stare;
 using CYVETO.EDS.Ciselniky.ZakladniDimenze;
 using Xunit;
 using cAdresa = CYVETO.EDS.Ciselniky.cAdresa;
@@ -429,6 +430,57 @@ namespace CYVETO.Tests.Eds
 
             Assert.True(cKodOdvetvoveTrideniSingl_Proxy.MaParagrafy(sParagrafem.ToString(), new cKodOdvetvoveTrideni(relace)));
             Assert.False(cKodOdvetvoveTrideniSingl_Proxy.MaParagrafy(bezParagrafu.ToString(), new cKodOdvetvoveTrideni(relace)));
+        }
+    
+        [Fact]
+        public void ExportUzivatelu_UzivatelSVazbami()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            string login = "exp" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Guid uzivatel = EdsDb.Vloz(relace, "cUzivatel", "login", login, "heslo", "HASH1", "platnostOd", new DateTime(2024, 1, 1));
+            Guid role = EdsDb.Vloz(relace, "cRole", "nazev", "Role " + login);
+            EdsDb.Vloz(relace, "cRoleUzivatel", "cUzivatel_id", uzivatel, "cRole_id", role);
+            EdsDb.Vloz(relace, "_eKodyKapitolaUzivatel", "cUzivatel_id", uzivatel, "isp_kodyka_id", new Guid("7c2e1d4f-0000-4000-8000-000000000202"));
+
+            string davka = cUzivatelPrenosSingl_Proxy.Export("HL.login = '" + login + "'", relace);
+
+            // davka je sifrovana klicem, ktery v kodu pouziva export
+            string xml = new CYVETO.CYVETOFramework.Security.Cryptography().DecryptRijndael(davka, "YOUR_TRANSFER_ENCRYPTION_KEY");
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
+            Assert.Equal(1, doc.SelectNodes("/EDSUser/Users/U").Count);
+            System.Xml.XmlNode u = doc.SelectSingleNode("/EDSUser/Users/U");
+            Assert.Equal(login, u.Attributes["login"].Value);
+            Assert.Equal("HASH1", u.Attributes["pswd"].Value);
+            Assert.Equal("2024-01-01", u.Attributes["od"].Value);
+            Assert.Equal(1, doc.SelectNodes("/EDSUser/Roles/Role[@Kod='Role " + login + "']/U[@id='0']").Count);
+            Assert.Equal(1, doc.SelectNodes("/EDSUser/KodyKas/KodyKa[@Kod='333']/U[@id='0']").Count);
+        }
+
+        [Fact]
+        public void ImportUzivatelu_ZalozUzivateleAVazby_NeznamaRoleDoProtokolu_PoskozenaDavkaOdmitne()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            string login = "imp" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            EdsDb.Vloz(relace, "cRole", "nazev", "Role " + login);
+            string xml = "<EDSUser><Users><U id=\"0\" login=\"" + login + "\" pswd=\"HASH2\" od=\"2025-01-01\" /></Users>"
+                + "<Roles><Role Kod=\"Role " + login + "\"><U id=\"0\" /></Role><Role Kod=\"Neznama " + login + "\"><U id=\"0\" /></Role></Roles>"
+                + "<SkupinaUzivs /><KodyKas><KodyKa Kod=\"312\"><U id=\"0\" /></KodyKa></KodyKas><RTRozpoctoveOpatreniTyps /></EDSUser>";
+            CYVETO.CYVETOFramework.Security.Cryptography sifra = new CYVETO.CYVETOFramework.Security.Cryptography();
+
+            CYVETO.EDS.Ciselniky.Stare.UzivatelImportResult vysledek = cUzivatelPrenosSingl_Proxy.Import(sifra.EncryptRijndael(xml, ""), relace);
+
+            Assert.Null(vysledek.Error);
+            Assert.Contains("Uživatel " + login + " nebyl nalezen v databázi a bude vytvořen.", vysledek.Protocol);
+            Assert.Contains("Role \"Neznama " + login + "\" nebyla nalezena v databázi a nebude k ní přiřazováno.", vysledek.Protocol);
+            Assert.Contains("Import dokončen.", vysledek.Protocol);
+            DataRow novy = radky(relace, "cUzivatel", "HL.login = '" + login + "'").Rows[0];
+            Assert.Equal("HASH2", novy["heslo"]);
+            Assert.Equal(1, radky(relace, "cRoleUzivatel", "HL.cUzivatel_id = '" + novy["id"] + "'").Rows.Count);
+            Assert.Equal("7c2e1d4f-0000-4000-8000-000000000201", radky(relace, "_eKodyKapitolaUzivatel", "HL.cUzivatel_id = '" + novy["id"] + "'").Rows[0]["isp_kodyka_id"].ToString());
+
+            Exception chyba = Assert.ThrowsAny<Exception>(() => cUzivatelPrenosSingl_Proxy.Import(sifra.EncryptRijndael("<EDSUser><Users /></EDSUser>", ""), relace));
+            Assert.Equal("Neplatná nebo poškozená importní dávka vazebních tabulek uživatelů.", chyba.Message);
         }
     }
 }
