@@ -370,3 +370,23 @@ returns table (id uuid, lastVersion int, eBilance_ID uuid, rok int, castka numer
         and (dsp__eBilanceGridRW_select_2.eBilance_ID is null or B.id = dsp__eBilanceGridRW_select_2.eBilance_ID)
         and (dsp__eBilanceGridRW_select_2.invest is null or (lower(dsp__eBilanceGridRW_select_2.invest) = 'true') = (left(R.kodRadku, 1) = '6'))
     order by BR.rok $$;
+
+-- parametry akce (cParametr: _eParametr); cRidiciDokumentaceSingl.OpravDatumSchvaleni je srovná se závazností parametrů
+-- řídicí dokumentace (parametr eProjekt_ID)
+create table if not exists isp_eParametr (
+    id uuid primary key default gen_random_uuid(),
+    lastVersion int,
+    cislo varchar,
+    poradoveCislo int,
+    parametr varchar,
+    jednotka varchar,
+    hodnota numeric(19,2),
+    zavaznost varchar,
+    minHodnota numeric(19,2),
+    maxHodnota numeric(19,2),
+    eProjekt_id uuid,
+    hashbyteCol varchar
+);
+create or replace view _eParametr as select * from isp_eParametr;
+create table if not exists _eParametrHistorie (like _eProjektHistorie including all);
+

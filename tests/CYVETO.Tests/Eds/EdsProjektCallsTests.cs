@@ -219,5 +219,32 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(akce.ID, data.Rows[0]["id"].ToString());
             Assert.Equal("Oprava mostu", data.Rows[0]["nazev"]);
         }
+    
+        [Fact]
+        public void OpravDatumSchvaleni_UlozDatumSrovnaParametryAkceZapiseHistorii()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid rdId = EdsDb.Vloz(relace, "_eRidiciDokumentace", "eProjekt_id", akce, "typRD", "R", "cisloJednaci", "MF-2/2025", "platnyProVyhodnoceni", false);
+            EdsDb.Vloz(relace, "_eRidiciDokumentaceParametr", "eRidiciDokumentace_id", rdId, "parametrNazev", "Kapacita", "poradoveCislo", 1,
+                "zavaznost", "int", "minHodnota", 10m, "maxHodnota", 20m);
+            Guid parametr = EdsDb.Vloz(relace, "_eParametr", "eProjekt_id", akce, "parametr", "Kapacita", "poradoveCislo", 1, "zavaznost", "max", "maxHodnota", 30m);
+            cRidiciDokumentace rd = new cRidiciDokumentace(relace);
+            rd.ServerLoad(rdId.ToString());
+            rd.DatumSchvaleni = new DateTime(2025, 6, 30);
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+
+            cRidiciDokumentaceSingl_Proxy.OpravDatumSchvaleni(rd, p, false, false, true);
+
+            Assert.Equal(new DateTime(2025, 6, 30), Convert.ToDateTime(radky(relace, "_eRidiciDokumentace", "HL.id = '" + rdId + "'").Rows[0]["datumSchvaleni"]));
+            DataRow par = radky(relace, "_eParametr", "HL.id = '" + parametr + "'").Rows[0];
+            Assert.Equal("int", par["zavaznost"]);
+            Assert.Equal(10m, Convert.ToDecimal(par["minHodnota"]));
+            Assert.Equal(20m, Convert.ToDecimal(par["maxHodnota"]));
+            DataTable historie = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjektHistorie", relace, null,
+                "HL.idObjektu = '" + akce + "' and HL.property = 'Export DotInfo'", null);
+            Assert.Equal("Řídící dokument zakázán", historie.Rows.Cast<DataRow>().Single()["novaHodnota"]);
+        }
     }
 }
