@@ -246,5 +246,38 @@ namespace CYVETO.Tests.Eds
                 "HL.idObjektu = '" + akce + "' and HL.property = 'Export DotInfo'", null);
             Assert.Equal("Řídící dokument zakázán", historie.Rows.Cast<DataRow>().Single()["novaHodnota"]);
         }
+    
+        [Fact]
+        public void UlozData_UlozAkciAZapiseZmenuDoHistorie()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+            p.Nazev = "Oprava mostu přes Vltavu";
+            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
+            ucastnik.ObchodniJmeno = "Město Písek";
+
+            string id = cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, null, null, 0, 0, 0, 0, null, null, null, null, null);
+
+            Assert.Equal(akce.ToString(), id);
+            Assert.Equal("Oprava mostu přes Vltavu", radky(relace, "_eProjekt", "HL.id = '" + akce + "'").Rows[0]["nazev"]);
+            DataTable historie = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjektHistorie", relace, null,
+                "HL.idObjektu = '" + akce + "' and HL.property = 'nazev'", null);
+            Assert.Equal("Oprava mostu přes Vltavu", historie.Rows.Cast<DataRow>().Single()["novaHodnota"]);
+            DataRow u = radky(relace, "_eProjektUcastnik", "HL.id = '" + ucastnik.ID + "'").Rows[0];
+            Assert.Equal("Město Písek", u["obchodniJmeno"]);
+        }
+
+        [Fact]
+        public void ZapojeniProstredku_ViceNez200Projektu_Odmitne()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            System.Collections.Generic.List<string> projekty = Enumerable.Range(0, 201).Select(i => Guid.NewGuid().ToString()).ToList();
+
+            OnlyMessageBoxException chyba = Assert.Throws<OnlyMessageBoxException>(() => cBilanceGridSingle_Proxy.ZapojeniProstredku(relace, null, projekty));
+
+            Assert.Equal("Je třeba vyberat méně než 200 projektů.", chyba.Message);
+        }
     }
 }
