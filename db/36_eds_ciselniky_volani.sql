@@ -240,3 +240,11 @@ create table if not exists isp_KodyRaCleneniRok (
 );
 create or replace view _KodyRaCleneniRok as select * from isp_KodyRaCleneniRok;
 create table if not exists _KodyRaCleneniRokHistorie (like _eProjektHistorie including all);
+
+-- změna aktuálního roku databáze (cKodyKapitolaRokSingle.PosunRokDatabaze, až jsou všechny kapitoly převedeny): aktuální
+-- rok databáze je nejvyšší systémový rok, posun založí rok následující
+create or replace function dsp__eZmenaRokuDatabaze() returns int language sql as $$
+    insert into isp_eKodySystemovyRok (rok, platiOd, platiDo, stav)
+    select S.rok + 1, make_date(S.rok + 1, 1, 1), make_date(S.rok + 1, 12, 31), 'A'
+    from isp_eKodySystemovyRok S order by S.rok desc limit 1
+    returning rok $$;
