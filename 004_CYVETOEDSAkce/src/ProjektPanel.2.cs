@@ -365,6 +365,47 @@ namespace CYVETO.EDS.Akce
             nastavDleStatu();
             nastavKurz();
             nastavStrediskoPrevodu();
+            nastavDleKapitoly();
+        }
+
+        /// <summary>
+        /// Středisko a úroveň výdaje (a podle ní dotační titul) se vybírají z číselníků zvolené kapitoly v jejím roce:
+        /// se zvolenou kapitolou se povolí, data formuláře dostanou rok kapitoly (nový projekt i do pole Rok);
+        /// bez kapitoly zůstávají zakázané.
+        /// </summary>
+        private void nastavDleKapitoly()
+        {
+            bool zvolena = !String.IsNullOrEmpty(cisKapitola.Key);
+            if (zvolena && ObjDataZalozek != null)
+            {
+                ObjDataZalozek.DataFormu.KapitolaRok = caMain.KapitolaRok((DBGuid)cisKapitola.Key);
+                if (txtRok.Text.Length == 0)
+                    txtRok.Text = ObjDataZalozek.DataFormu.KapitolaRok.ToString();
+            }
+            NastavEnabled(zvolena, cisCiselnikStredisek, cisUrovenVydaje);
+        }
+
+        /// <summary>
+        /// Dotační titul úrovně výdaje: její předek 1. úrovně hierarchie (úroveň 1 je titulem sama); program (úroveň 0)
+        /// ani prázdná úroveň titul nemají.
+        /// </summary>
+        private string dotacniTitulUrovne(string urovenVydaje_id)
+        {
+            DataView data = cisUrovenVydaje.CurrentDataView;
+            string id = urovenVydaje_id;
+            while (id != null && data != null)
+            {
+                DataRow radek = null;
+                foreach (DataRow r in data.Table.Rows)
+                    if (String.Equals(r["id"].ToString(), id, StringComparison.OrdinalIgnoreCase))
+                        radek = r;
+                if (radek == null || radek["urovenHierarchie"] == DBNull.Value || Convert.ToInt32(radek["urovenHierarchie"]) < 1)
+                    return null;
+                if (Convert.ToInt32(radek["urovenHierarchie"]) == 1)
+                    return id;
+                id = radek["eKodyFunkceStatu_id"] == DBNull.Value ? null : radek["eKodyFunkceStatu_id"].ToString();
+            }
+            return null;
         }
 
         /// <summary>
@@ -433,7 +474,10 @@ namespace CYVETO.EDS.Akce
             if (ObjDataZalozek != null)
                 ObjDataZalozek.Kapitola_id = newKey;
             if (!nereagovatNaUdalosti)
+            {
                 nastavStrediskoPrevodu();
+                nastavDleKapitoly();
+            }
         }
 
         /// <summary>
@@ -464,12 +508,16 @@ namespace CYVETO.EDS.Akce
         }
 
         /// <summary>
-        /// Úroveň výdaje určuje dotační titul projektu.
+        /// Úroveň výdaje určuje dotační titul projektu (jejího předka 1. úrovně).
         /// </summary>
         private void cisUrovenVydaje_AfterKeyChangeEvent(object sender, string newKey)
         {
+            if (nereagovatNaUdalosti)
+                return;
+            cisDotacniTitul.Key = dotacniTitulUrovne(newKey);
+            txtDotacniTitul.Text = (cisDotacniTitul.Display + " " + cisDotacniTitul.DisplayDetail).Trim();
             if (ObjDataZalozek != null)
-                ObjDataZalozek.DotacniTitul_id = newKey;
+                ObjDataZalozek.DotacniTitul_id = cisDotacniTitul.Key;
         }
 
         private void ciselnikPsc_AfterKeyChangeEvent(object sender, string newKey)
