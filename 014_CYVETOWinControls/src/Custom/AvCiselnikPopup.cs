@@ -51,7 +51,9 @@ namespace CYVETO.WinControls.Custom
                 sirka += w > 0 ? w : 100;
                 grid.Columns.Add(col);
             }
-            grid.DataSource = data;
+            // vlastni pohled na data: obsluha vyberu (napr. BeforeKeyChangeEvent) muze razeni sdileneho pohledu
+            // ciselniku zmenit, zatimco se popup zavira
+            grid.DataSource = new DataView(data.Table, data.RowFilter, data.Sort, data.RowStateFilter);
             Controls.Add(grid);
             ClientSize = new Size(Math.Max(200, sirka + 20), 250);
 

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace CYVETO.WinControls.Custom
@@ -6,8 +7,13 @@ namespace CYVETO.WinControls.Custom
     /// Barevne rozliseni radku seznamu: radky, jejichz sloupec ColumnName splni Podminku s Hodnota1
     /// (a Hodnota2 u intervalu), dostanou barvu pozadi Barva.
     /// </summary>
-    public class AvisGridStyle
+    public class AvisGridStyle : IAvGridViewColumnCondition
     {
+        /// <summary>
+        /// Id stylu, podle ktereho AvGridView pravidlo vyhodnoti jako barvu radku.
+        /// </summary>
+        private static readonly Guid styleBarva = new Guid("A7A3C0DB-CAAE-4C77-BAAE-2CF23438B336");
+
         /// <summary>
         /// Barvy radku podle vyznamu.
         /// </summary>
@@ -133,5 +139,17 @@ namespace CYVETO.WinControls.Custom
                 }
             }
         }
+
+        string IAvGridViewColumnCondition.ISloupec { get { return columnName; } }
+
+        string IAvGridViewColumnCondition.IROSloupec { get { return null; } }
+
+        object IAvGridViewColumnCondition.IHodnotaProAvGridView1 { get { return hodnota1; } }
+
+        object IAvGridViewColumnCondition.IHodnotaProAvGridView2 { get { return hodnota2; } }
+
+        Guid IAvGridViewColumnCondition.ISortStyleId { get { return styleBarva; } }
+
+        Color IAvGridViewColumnCondition.IColor { get { return Barva; } }
     }
 }
