@@ -6,13 +6,3 @@ insert into cUzivatel (id, login, heslo, cOrganizacniStruktura_id)
     values ('5b3c2d7e-0000-4000-8000-000000003101', 'edsform', encode(sha256(convert_to('edsform', 'UTF8')), 'base64'),
         '5b3c2d7e-0000-4000-8000-000000000201');
 
--- sloupce, které cProjekt při načtení čte navíc k ukládaným (FillPropertiesFromDataRowAfterLoadMDA): stav projektu
--- ve službě (EDSDejStav) i uložení projektu službou (EDSUlozDataZWebu) projekt načítají
-alter table isp_eProjekt add column if not exists unqCisloEDS varchar;
-alter table isp_eProjekt add column if not exists hashIISSP int;
-alter table isp_eProjekt add column if not exists hashbyteCol varchar;
-create or replace view _eProjekt as select * from isp_eProjekt;
-create or replace view _eProjektAgendaCiselnikProjektu as select * from isp_eProjekt;
-
--- typ projektu (cKodyTypuProjektu: _eKodyTypuProjektu), podle něj služba hlásí stav projektu (EDSDejStav)
-create view _eKodyTypuProjektu as select * from isp_eKodyTypuProjektu;

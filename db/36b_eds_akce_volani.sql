@@ -9,13 +9,6 @@ alter table _eLimitPrikaz add column if not exists lastVersion int;
 create unique index if not exists "IX_UNQ_isp_eLimitPrikaz$cisloEDS$cisloJednaci" on _eLimitPrikaz (cisloEDS, cisloJednaci);
 create table if not exists _eLimitPrikazHistorie (like _eProjektHistorie including all);
 
--- akce (cProjekt: _eProjekt, db/04_eds.sql): jedinečné číslo EDS a otisky se jen čtou (OnlySelectColumns), ServerLoad je
--- čte (cProjektSingle.DejStav, cRidiciDokumentaceSingl); pohled dostane nové sloupce na konci
-alter table isp_eProjekt add column if not exists unqCisloEDS varchar;
-alter table isp_eProjekt add column if not exists hashIISSP int;
-alter table isp_eProjekt add column if not exists hashbyteCol varchar;
-create or replace view _eProjekt as select * from isp_eProjekt;
-
 -- řádky limitky (cLimitPrikazRadek: _eLimitPrikazRadek)
 create table if not exists isp_eLimitPrikazRadek (
     id uuid primary key default gen_random_uuid(),
@@ -318,8 +311,7 @@ create or replace view _eBilanceRokyRidiciDokumentace as
     left join isp_eKodyDruhoveTrideni D on D.id = B.eKodyDruhoveTrideni_id
     left join isp_eKodyUcelovyZnak UZ on UZ.id = B.eKodyUcelovyZnak_id;
 
--- typy projektu (cKodyTypuProjektu: _eKodyTypuProjektu; cProjektSingle.DejStav)
-create or replace view _eKodyTypuProjektu as select * from isp_eKodyTypuProjektu;
+-- historie typů projektu (cKodyTypuProjektu: _eKodyTypuProjektu, db/30)
 create table if not exists _eKodyTypuProjektuHistorie (like _eProjektHistorie including all);
 
 -- kontrola před zneplatněním akce (cProjektSingle.MohuZneplatnit, dva výsledky): řádky bilance s vyplněnou skutečností
