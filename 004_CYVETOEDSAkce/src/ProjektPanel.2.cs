@@ -174,6 +174,9 @@ namespace CYVETO.EDS.Akce
                 return (T)((Object)null);
             if (projekt == null)
                 projekt = new cProjekt(Session.Current.ID);
+            // nový projekt má ID už před uložením: cProjektSingle.UlozData podle něj připravuje řádky záložek
+            if (String.IsNullOrEmpty(projekt.ID))
+                projekt.ID = Guid.NewGuid().ToString();
 
             projekt.CisloEDS = txtIdentCisloEds.Text;
             projekt.StrukturalniFond = txtIdentCisloSf.Text;

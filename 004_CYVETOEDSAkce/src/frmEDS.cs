@@ -1521,8 +1521,9 @@ namespace CYVETO.EDS.Akce
                             break;
                         }
                         // CompareTo returns a value greater than -1 when the expiry is now or
-                        // later. Copying is allowed up to and including the expiry moment.
-                        if (objDataZalozek.DataFormu.DatumExpirace.ToDateTime().CompareTo(DateTime.Now) > -1)
+                        // later. Copying is allowed up to and including the expiry moment; a
+                        // project with no expiry (not opened from a file) can always be copied.
+                        if (objDataZalozek.DataFormu.DatumExpirace.ToDateTime(DateTime.MaxValue).CompareTo(DateTime.Now) > -1)
                         {
                             // The working file name is cleared so the copy is not written over the
                             // source project's file.
@@ -1563,6 +1564,10 @@ namespace CYVETO.EDS.Akce
                     case "OAPP":
                         AboutBox fm = new AboutBox();
                         fm.ShowDialog();
+                        break;
+                    case "HELPIK":
+                        // nápověda agendy (CYVETOHelpFile agendy EDS) jako F1 v hlavním okně
+                        CYVETO.Client.MainMdiContainer.hlavniOknoAplikace.UkazHelp();
                         break;
                 }
             }

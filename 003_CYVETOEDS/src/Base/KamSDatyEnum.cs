@@ -6,8 +6,10 @@ namespace CYVETO.EDS.Base
         Databaze = 0,
         Soubor = 1,
         Webservice = 2,
-        XML = 3,
-        Prochazim = 4,
+        // jmena, kterymi cil dat nazyva frmEDS: XML je soubor projektu (.EDS), Prochazim je prohlizeni a ukladani
+        // v agende, tj. databaze (i po otevreni souboru, ktery se do ni importuje)
+        XML = Soubor,
+        Prochazim = Databaze,
         CentralniDatabaze = 5,
     }
 }
