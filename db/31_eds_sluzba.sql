@@ -16,3 +16,12 @@ create or replace view _eProjektAgendaCiselnikProjektu as select * from isp_ePro
 
 -- typ projektu (cKodyTypuProjektu: _eKodyTypuProjektu), podle něj služba hlásí stav projektu (EDSDejStav)
 create view _eKodyTypuProjektu as select * from isp_eKodyTypuProjektu;
+
+-- agenda Projekty (AgendaCiselnikProjektu, seznam _eProjektAgendaCiselnikProjektu): k projektu sloupce seznamu
+-- kapitola (KK.kodKapitola), typ výdaje (KFS.kod), typ akce a financování (KTP.kodTypProjektu, KTP.statniRozpocet)
+create or replace view _eProjektAgendaCiselnikProjektu as
+    select P.*, KK.kod_ka as kodKapitola, KFS.kod, KTP.kodTypProjektu, KTP.statniRozpocet
+    from isp_eProjekt P
+    left join isp_eKodyKa KK on KK.id = P.eKodyKapitola_id
+    left join isp_eKodyFunkceStatu KFS on KFS.id = P.eKodyFunkceStatu_id
+    left join isp_eKodyTypuProjektu KTP on KTP.id = P.eKodyTypuProjektu_id;

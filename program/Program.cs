@@ -20,7 +20,7 @@ namespace CYVETO
     /// <summary>
     /// Start klienta: pripravi aplikaci, pri splash screenu nacte konfiguraci a spusti hlavni okno,
     /// ktere pri nacteni prihlasi uzivatele. Argument sluzbaEDS misto toho hostuje webovou sluzbu
-    /// formulare EDS (FormularEDSSMVS).
+    /// formulare EDS (FormularEDSSMVS), argument wpf spusti rozhrani WPF (hlavni ramec MainFrame).
     /// </summary>
     static class Program
     {
@@ -30,6 +30,11 @@ namespace CYVETO
             if (args.Length > 0 && string.Compare(args[0], "sluzbaEDS", true) == 0)
             {
                 hostujSluzbuEDS();
+                return;
+            }
+            if (args.Length > 0 && string.Compare(args[0], "wpf", true) == 0)
+            {
+                spustWpf();
                 return;
             }
             try
@@ -47,6 +52,35 @@ namespace CYVETO
             {
                 // aplikace se ukoncuje, uzivatel uz byl informovan
             }
+        }
+
+        /// <summary>
+        /// Rozhrani WPF: aplikace WPF s oknem, ve kterem je hlavni ramec MainFrame (prihlaseni LoginControl,
+        /// seznam agend, agendy v ramci). Kde WPF neni (Mono), skonci chybovou zpravou programu.
+        /// </summary>
+        private static void spustWpf()
+        {
+            CYVETOAplication.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDS;
+            CYVETOAplication.Instance.CYVETORozhrani = CYVETOAplication.CYVETOTypRozhrani.WPF;
+            try
+            {
+                spustWpfOkno();
+            }
+            catch (Exception e)
+            {
+                StartUpUtils.SetUIVariablesWin();
+                CYVETOAplication.CYVETOErrors.UserErrors(e);
+            }
+        }
+
+        // WPF typy jen v teto metode: kde WPF neni, selze az jeji volani (v try vyse)
+        private static void spustWpfOkno()
+        {
+            System.Windows.Application aplikace = new System.Windows.Application();
+            System.Windows.Window okno = new System.Windows.Window();
+            okno.Title = CYVETOAplication.Instance.ApplicationName;
+            okno.Content = new CYVETO.XAMLControls.Agendy.MainFrame(okno);
+            aplikace.Run(okno);
         }
 
         /// <summary>
