@@ -106,8 +106,11 @@ namespace CYVETO
         /// </summary>
         internal static ServiceHost VytvorHostSluzbyEDS(string adresa)
         {
+            BasicHttpBinding binding = (BasicHttpBinding)WebServiceClient.CreateBinding(adresa);
+            // naslouchat jen na hostiteli adresy (127.0.0.1), ne na vsech rozhranich
+            binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
             ServiceHost host = new ServiceHost(typeof(cProjektSingle_Wcf));
-            host.AddServiceEndpoint(typeof(CYVETO.EDS.Akce.IcProjektSingle_Wcf), WebServiceClient.CreateBinding(adresa), adresa);
+            host.AddServiceEndpoint(typeof(CYVETO.EDS.Akce.IcProjektSingle_Wcf), binding, adresa);
             return host;
         }
     }
