@@ -109,11 +109,18 @@ namespace CYVETO.EDS.Akce {
 		          // default.t5(7319): / Alias,  ColumnCisl nebo guid        Column
 		          
 		          GridProZobrazeniDat.SetFilterColumnMapping("kod", "kod");
-		          SetFilterTypeMappingGrid("kodTypProjektu", typeof(CiselnikKodyTypuProjektu));
+		          // CiselnikKodyTypuProjektu is a WPF lookup: under Mono a method naming it does not compile
+		          if (CYVETOAplication.Instance.CYVETORozhrani == CYVETOAplication.CYVETOTypRozhrani.WPF)
+		              setFilterTypeMappingWpf();
 		          // default.t5(7319): / Alias,  ColumnCisl nebo guid        Column
 		          
 		          GridProZobrazeniDat.SetFilterColumnMapping("kodTypProjektu", "kodTypProjektu");
 		          
+		      }
+
+		      private void setFilterTypeMappingWpf()
+		      {
+		          SetFilterTypeMappingGrid("kodTypProjektu", typeof(CiselnikKodyTypuProjektu));
 		      }
 
     /// <summary>

@@ -107,6 +107,8 @@ namespace CYVETO.XAMLControls.Agendy
         {
             if (typFormulare != null)
                 return typFormulare;
+            if (Agenda is AgendaTreeBase)
+                return ((AgendaTreeBase)Agenda).GetTypeOfEditForm(new GetTypeOfEditFormOrBusinessObjectParams(GetTypeOfEditFormOrBusinessObjectParams.PurposeEnum.SetTypeOfForm, MenuItemType.Edit));
             return Agenda is AgendaGridBase ? ((AgendaGridBase)Agenda).GetTypeOfEditForm() : null;
         }
 

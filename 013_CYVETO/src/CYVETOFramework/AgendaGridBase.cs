@@ -231,11 +231,12 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Menu agendy se standardnimi polozkami nad editacnim formularem a obchodnim objektem agendy.
+        /// Menu agendy se standardnimi polozkami nad editacnim formularem a obchodnim objektem agendy;
+        /// menu si je od agendy vyzada az pri akci (formular muze byt WPF, ktery pod WinForms neni).
         /// </summary>
         protected virtual CYVETOObecneMenu GetMenu()
         {
-            CYVETOObecneMenu menu = new CYVETOObecneMenu(this, GetTypeOfEditForm(), GetBusinessObject());
+            CYVETOObecneMenu menu = new CYVETOObecneMenu(this);
             menu.AutomatickyVyplnPolozky();
             return menu;
         }

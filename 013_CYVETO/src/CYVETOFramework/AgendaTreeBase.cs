@@ -123,11 +123,12 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Menu agendy se standardnimi polozkami nad editacnim formularem agendy.
+        /// Menu agendy se standardnimi polozkami nad editacnim formularem agendy; menu si ho od agendy
+        /// vyzada az pri akci (formular muze byt WPF, ktery pod WinForms neni).
         /// </summary>
         protected virtual CYVETOObecneMenu GetMenu()
         {
-            CYVETOObecneMenu menu = new CYVETOObecneMenu(this, GetTypeOfEditForm(new GetTypeOfEditFormOrBusinessObjectParams(GetTypeOfEditFormOrBusinessObjectParams.PurposeEnum.SetTypeOfForm, CYVETO.XAMLControls.Agendy.MenuItemType.Edit)));
+            CYVETOObecneMenu menu = new CYVETOObecneMenu(this);
             menu.AutomatickyVyplnPolozky();
             return menu;
         }
