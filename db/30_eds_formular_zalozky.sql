@@ -30,3 +30,23 @@ create table isp_eKodyHarmonogramTypProjektu (
     isp_eKodyTypuProjektu_id uuid, isp_eKodyHarmonogram_id uuid, akce varchar
 );
 create view _eKodyHarmonogramTypProjektu as select * from isp_eKodyHarmonogramTypProjektu;
+
+-- kódy řádků bilance (cKodyRadku: _eKodyRadku; sloupce podle cKodyRadku): záložky Investiční a Neinvestiční bilance
+-- vybírají kód řádku z CiselnikKodyRadku (_eKodyRadkuCiselnikDD), strom CiselnikKodyRadkuTree (_eKodyRadkuDD) se
+-- skládá přes rodiče eKodyRadku_id a text proStrom
+create table isp_eKodyRadku (
+    id uuid primary key default gen_random_uuid(),
+    lastVersion int,
+    kodRadku varchar, popis varchar, charakter varchar, sr varchar, typRadku varchar, zobrazovat varchar, rezerva varchar,
+    kodFormulare varchar, eKodyRadku_id uuid, platnostOd timestamp, platnostDo timestamp
+);
+create view _eKodyRadku as select * from isp_eKodyRadku;
+create view _eKodyRadkuCiselnikDD as select * from isp_eKodyRadku;
+create view _eKodyRadkuDD as
+    select R.*, R.kodRadku || ' - ' || R.popis as proStrom, case when R.eKodyRadku_id is null then 0 else 1 end as ikona,
+        true as vybratelny
+    from isp_eKodyRadku R;
+insert into isp_eKodyRadku (id, kodRadku, popis, charakter, sr, typRadku, zobrazovat) values
+    ('7c2e1d4f-0000-4000-8000-000000000701', '1000', 'Stavební část', 'V', 'A', 'I', 'A'),
+    ('7c2e1d4f-0000-4000-8000-000000000702', '2000', 'Technologická část', 'V', 'A', 'I', 'A'),
+    ('7c2e1d4f-0000-4000-8000-000000000703', '5000', 'Neinvestiční výdaje', 'V', 'A', 'N', 'A');

@@ -1588,6 +1588,8 @@ namespace CYVETO.EDS.Akce
         private void zobrazReport()
         {
             //metoda zobrazReport naplní datatable všech záložek daty z panelů-záložek formuláře
+            // (záložky, které uživatel ještě neotevřel, se načtou, jako před kopírováním)
+            nactiZalozku("vse");
             ZobrazReport zr = new ZobrazReport();
             zr.naplnProjektUcastnik(projektPanel1, ucastnikPanel1);
             // Each tab fills its own report table by index. Investment and non-investment rows
