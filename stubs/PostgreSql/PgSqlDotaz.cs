@@ -168,23 +168,22 @@ namespace CYVETO.StandIn.PostgreSql
                         top = mTop.Groups[2].Value;
                         select = "select" + mTop.Groups[1].Value + " " + select.Substring(mTop.Length);
                     }
-                    text = string.IsNullOrEmpty(select) ? "select HL.*" : TSqlNaPgSql.Preved(select);
+                    text = string.IsNullOrEmpty(select) ? "select HL.*" : TSqlNaPgSql.Preved(naHL(select, parametry));
                     if (!Regex.IsMatch(text, @"^\s*select\b", RegexOptions.IgnoreCase))
                     {
                         text = "select " + text;
                     }
-                    text += " from dbo." + tabulka + " HL " + TSqlNaPgSql.Preved(hodnota(parametry, "join"))
-                        + aliasyRadku(hodnota(parametry, "join"), select, hodnota(parametry, "where"), hodnota(parametry, "orderby")) + " where 1 = 1";
+                    text += " from dbo." + tabulka + " HL " + TSqlNaPgSql.Preved(hodnota(parametry, "join")) + " where 1 = 1";
                     text += podminky(parametry, sl, "HL.");
                     string where = hodnota(parametry, "where");
                     if (!string.IsNullOrWhiteSpace(where))
                     {
-                        text += " and (" + TSqlNaPgSql.Preved(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase)) + ")";
+                        text += " and (" + TSqlNaPgSql.Preved(naHL(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase), parametry)) + ")";
                     }
                     string orderby = hodnota(parametry, "orderby");
                     if (!string.IsNullOrWhiteSpace(orderby))
                     {
-                        text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(orderby);
+                        text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(naHL(orderby, parametry));
                     }
                     if (!string.IsNullOrWhiteSpace(top))
                     {
@@ -223,28 +222,23 @@ namespace CYVETO.StandIn.PostgreSql
         }
 
         /// <summary>
-        /// Aliasy, které dané select, where a orderby jmenují (PR., Sklad. ...) a které dotaz nezná (HL, aliasy
-        /// z join): každý jako další jméno téhož řádku HL, jako ho definuje procedura SQL Serveru.
+        /// Alias, který daný text jmenuje (PR., Sklad. ...) a dotaz nezná (není HL, tabulka ani alias z from/join
+        /// v textech požadavku), je alias hlavního objektu procedury SQL Serveru: nahradí se HL. Řetězce
+        /// v apostrofech zůstávají.
         /// </summary>
-        private static string aliasyRadku(string join, params string[] texty)
+        private static string naHL(string text, CYVETODataProviderRequestAdditionalParams parametry)
         {
-            string ret = "";
             HashSet<string> znam = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "HL", "dbo" };
-            foreach (Match m in Regex.Matches(join ?? "", @"([A-Za-z_]\w*)\s+on\b", RegexOptions.IgnoreCase))
+            foreach (string t in new[] { hodnota(parametry, "join"), hodnota(parametry, "select"), hodnota(parametry, "where") })
             {
-                znam.Add(m.Groups[1].Value);
-            }
-            foreach (string t in texty)
-            {
-                foreach (Match m in Regex.Matches(Regex.Replace(t ?? "", "'[^']*'", "''"), @"(?<![\w.$@])([A-Za-z_]\w*)\.(?=[A-Za-z_\[""])"))
+                foreach (Match m in Regex.Matches(Regex.Replace(t ?? "", "'[^']*'", "''"), @"\b(?:from|join)\s+(?:\w+\.)?\[?(\w+)\]?(?:\s+(?:as\s+)?([A-Za-z_]\w*))?", RegexOptions.IgnoreCase))
                 {
-                    if (znam.Add(m.Groups[1].Value))
-                    {
-                        ret += " cross join lateral (select HL.*) " + m.Groups[1].Value;
-                    }
+                    znam.Add(m.Groups[1].Value);
+                    znam.Add(m.Groups[2].Value);
                 }
             }
-            return ret;
+            return Regex.Replace(text, @"('[^']*')|(?<![\w.$@])([A-Za-z_]\w*)\.(?=[A-Za-z_\[""])",
+                m => m.Groups[1].Success || znam.Contains(m.Groups[2].Value) ? m.Value : "HL.");
         }
 
         /// <summary>
