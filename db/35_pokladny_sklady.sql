@@ -8,6 +8,9 @@ insert into cUzivatel (id, login, heslo, cOrganizacniStruktura_id, osobniCislo)
         '5b3c2d7e-0000-4000-8000-000000000201', '35');
 insert into cUzivatelPravo (cUzivatel_id, pravo, pristup) values ('5b3c2d7e-0000-4000-8000-000000003501', '*', 3);
 
+-- středisko přihlášení k pokladně (RegistrZamestnancu.cStredisko) čte i adresu střediska
+alter table cStredisko add column if not exists cAdresa_id uuid;
+
 -- parametry pokladny: stav zpracování hlavního pokladníka (jen u něj běží automatický přenos do účetnictví)
 -- a interval přenosu do účetnictví ve dnech
 insert into cParametr (id, hodnota, popis) values

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.CYVETOFramework.Security;
+using CYVETO.LanbeVan.Pokladna;
+using CYVETO.LanbeVan.UcetniSklad;
+using CYVETO.Prizpusobeni;
+using CYVETO.StandIn.PostgreSql;
+using Npgsql;
+using Xunit;
+
+namespace CYVETO.Tests.Moduly
+{
+    /// <summary>
+    /// Prihlaseni k pokladne (AktualniPristup.JePrihlasen) a k ucetnimu skladu (Prihlaseni_UsSklad.Prihlasit)
+    /// nad radky z db/35: admin ma jednu pokladnu s obdobim a jeden sklad, uzivatel pokladni pokladnu bez obdobi.
+    /// Hlaseni programu (message box) zavre casovac ve smycce zprav a zapise jejich text.
+    /// </summary>
+    public class PrihlaseniPokladnaSkladTests
+    {
+        private readonly List<string> hlaseni = new List<string>();
+
+        /// <summary>
+        /// Hlavni okno, jak ho prihlaseni potrebuje (odhlaseni uzivatele odhlasi i pokladnu a sklad).
+        /// </summary>
+        private class HlavniOkno : IMainAppForm
+        {
+            public event EventHandler UserLogin;
+            public event EventHandler UserLogout;
+            public void DoEvents() { Application.DoEvents(); }
+            public void OsetriShortCutKlavesyZMenuNaAgendu(object eInput = null, KeyEventArgs eForm = null) { }
+            public void SetStatusBarText(string _key, string _text) { }
+            public void SpustPodAgendu(IDefiniceAgendy ag) { }
+            public void UpdateStatusBar() { }
+            public void ZapojAgendaMenu(IAvSeznamMenu menu, bool ctrlKeyPressed) { }
+            public void PrepniAgendaMenu(string agenda_id, bool ctrlKeyPressed) { }
+            public void UvolniAgendaMenu(string agenda_id) { }
+        }
+
+        private static void prihlas(string login)
+        {
+            TestDatabase.ZapisNastaveni();
+            CYVETODataProviderRequestParams r = new CYVETODataProviderRequestParams();
+            r.ObjectName = "cLogin";
+            r.CommandType = CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert;
+            r.SetParam("login", login);
+            r.SetParam("heslo", new Password(login).Hash);
+            r.SetParam("trusted", false);
+            r.SetParam("dbName", "cyveto");
+            Guid relace = (Guid)new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null).GetData(r).ResultTable.Rows[0]["id"];
+            Session.Current.NastavSiNoveSessionID(relace, "PrihlaseniPokladnaSkladTests", null, false, true);
+            Session.Current.SetLoginName(login);
+            if (CYVETOAplication.Instance.GetMainAppFormObject() == null)
+                CYVETOAplication.Instance.SetMainAppFormObject(new HlavniOkno());
+        }
+
+        private Timer zaviracHlaseni()
+        {
+            Timer casovac = new Timer();
+            casovac.Interval = 200;
+            casovac.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    hlaseni.Add(text == null ? f.Text : (string)text.GetValue(f));
+                    f.Close();
+                }
+            };
+            casovac.Start();
+            return casovac;
+        }
+
+        private static void sql(string prikaz)
+        {
+            using (NpgsqlConnection spojeni = new NpgsqlConnection(new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null).GetConnectionString()))
+            {
+                spojeni.Open();
+                using (NpgsqlCommand cmd = new NpgsqlCommand(prikaz, spojeni))
+                    cmd.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void Pokladna_JedinaSObdobim_Prihlasi()
+        {
+            prihlas("admin");
+            Assert.True(AktualniPristup.JePrihlasen(true));
+            Assert.Equal("P01", AktualniPristup.Pokladna.KodPokladny.ToString());
+            Assert.Equal(1, AktualniPristup.StavZpracovani.Stav.ToInt32());
+            Assert.Equal(DateTime.Today.ToString("yyMM"), AktualniPristup.Obdobi.Obdobi.ToString());
+            Assert.Equal("100", AktualniPristup.Stredisko.Cislo.ToString());
+            Assert.Equal(2, AktualniPristup.SeznamIDDruhuDokladu.Length);
+            // stav pokladny: prijem 5000 zaknihovan, vydaj 1200 jeste ne
+            Assert.Contains("Aktuální pokladna: P01, Pokladna ústředí", AktualniPristup.InfoText);
+            Assert.Equal(3800m, AktualniPristup.PenezNaKase);
+        }
+
+        [Fact]
+        public void Pokladna_BezObdobi_OdmitneSHlasenim()
+        {
+            prihlas("pokladni");
+            OnlyMessageBoxException chyba = Assert.Throws<OnlyMessageBoxException>(() => AktualniPristup.JePrihlasen(true));
+            Assert.StartsWith("Pro pokladnu není založeno pokladní období.", chyba.Message);
+            Assert.Null(AktualniPristup.Pokladna);
+            Assert.False(AktualniPristup.JePrihlasen());
+        }
+
+        [Fact]
+        public void Sklad_JedinyPristupny_Prihlasi()
+        {
+            prihlas("admin");
+            Prihlaseni_UsSklad.Odhlasit(null, null);
+            Timer casovac = zaviracHlaseni();
+            // platnost skladu se porovnava pres text d.M.yyyy prevedeny zpet podle kultury klienta (cesky klient)
+            CultureInfo kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("cs-CZ");
+            int pocet;
+            try
+            {
+                pocet = Prihlaseni_UsSklad.Prihlasit(false, null);
+            }
+            finally
+            {
+                casovac.Stop();
+                Thread.CurrentThread.CurrentCulture = kultura;
+            }
+            Assert.Empty(hlaseni);
+            Assert.Equal(1, pocet);
+            Assert.Equal("5b3c2d7e-0000-4000-8000-000000003561", Prihlaseni_UsSklad.ID_Skladu);
+            Assert.Equal(new[] { "Přihlášen ke skladu: 01, Sklad ústředí", "Skladové období: " + DateTime.Today.ToString("yyMM") },
+                Prihlaseni_UsSklad.StatusBarValues());
+        }
+
+        [Fact]
+        public void Sklad_ZadnyPristupny_OdmitneSHlasenim()
+        {
+            prihlas("admin");
+            sql("create table dbo.cUsSklad_zaloha as select * from dbo.cUsSklad; delete from dbo.cUsSklad;");
+            Timer casovac = zaviracHlaseni();
+            int pocet;
+            try
+            {
+                pocet = Prihlaseni_UsSklad.Prihlasit(false, null);
+            }
+            finally
+            {
+                casovac.Stop();
+                sql("insert into dbo.cUsSklad select * from dbo.cUsSklad_zaloha; drop table dbo.cUsSklad_zaloha;");
+            }
+            Assert.Equal(0, pocet);
+            Assert.Null(Prihlaseni_UsSklad.ID_Skladu);
+            Assert.Equal(new[] { "Buďto nejsou definovány žádné sklady, nebo nemáte k žádnému skladu přístup." }, hlaseni.ToArray());
+        }
+    }
+}
