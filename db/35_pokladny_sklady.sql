@@ -11,6 +11,10 @@ insert into cUzivatelPravo (cUzivatel_id, pravo, pristup) values ('5b3c2d7e-0000
 -- středisko přihlášení k pokladně (RegistrZamestnancu.cStredisko) čte i adresu střediska
 alter table cStredisko add column if not exists cAdresa_id uuid;
 
+-- domácí měna (Enviroment.GetCDomaciMena_id: HL.[domaci] = 1): pokladna v ní ukazuje zůstatky bez kódu měny
+alter table cMena add column if not exists domaci int not null default 0;
+update cMena set domaci = 1 where kod = 'CZK';
+
 -- parametry pokladny: stav zpracování hlavního pokladníka (jen u něj běží automatický přenos do účetnictví)
 -- a interval přenosu do účetnictví ve dnech
 insert into cParametr (id, hodnota, popis) values
@@ -94,9 +98,9 @@ insert into cStavZpracovani (id, stav, nazevStavu) values
 insert into cDruhPoDokladu (id, kodDruhu, popisDruhu, typDruhu) values
     ('5b3c2d7e-0000-4000-8000-000000003521', 'PPD', 'Příjmový pokladní doklad', 'P'),
     ('5b3c2d7e-0000-4000-8000-000000003522', 'VPD', 'Výdajový pokladní doklad', 'V');
-insert into cPokladna (id, kodPokladny, popisPokladny, typPokladny, cStredisko_id, nazevOrganizace, automatickyZauctovat, ptatSePoLimitu) values
-    ('5b3c2d7e-0000-4000-8000-000000003531', 'P01', 'Pokladna ústředí', 'H', '5b3c2d7e-0000-4000-8000-000000000101', 'Ministerstvo', false, true),
-    ('5b3c2d7e-0000-4000-8000-000000003532', 'P02', 'Pokladna pobočky', 'V', '5b3c2d7e-0000-4000-8000-000000000101', 'Ministerstvo', false, true);
+insert into cPokladna (id, kodPokladny, popisPokladny, typPokladny, cMena_id, cStredisko_id, nazevOrganizace, automatickyZauctovat, ptatSePoLimitu) values
+    ('5b3c2d7e-0000-4000-8000-000000003531', 'P01', 'Pokladna ústředí', 'H', '7c2e1d4f-0000-4000-8000-000000000101', '5b3c2d7e-0000-4000-8000-000000000101', 'Ministerstvo', false, true),
+    ('5b3c2d7e-0000-4000-8000-000000003532', 'P02', 'Pokladna pobočky', 'V', '7c2e1d4f-0000-4000-8000-000000000101', '5b3c2d7e-0000-4000-8000-000000000101', 'Ministerstvo', false, true);
 insert into cPoObdobi (id, cPokladna_id, obdobi) values
     ('5b3c2d7e-0000-4000-8000-000000003541', '5b3c2d7e-0000-4000-8000-000000003531', to_char(localtimestamp, 'YYMM'));
 insert into cPokladnaPristup (cUzivatel_id, cPokladna_id, cStavZpracovani_id, cDruhPoDokladu_id) values
@@ -166,8 +170,8 @@ create table cPKOperacePKDokladDruh (
 insert into cPKStavZpracovani (id, stav, nazevStavu) values ('5b3c2d7e-0000-4000-8000-000000003551', 1, 'Pokladník');
 insert into cPKDokladDruh (id, kodDruhu, popisDruhu, typDruhu) values
     ('5b3c2d7e-0000-4000-8000-000000003552', 'PPK', 'Příjem pokladny', 'P');
-insert into cPKPokladna (id, kodPokladny, popisPokladny, automatickaUzaverka) values
-    ('5b3c2d7e-0000-4000-8000-000000003553', 'PK01', 'Pokladna knihy', false);
+insert into cPKPokladna (id, kodPokladny, popisPokladny, cMena_id, automatickaUzaverka) values
+    ('5b3c2d7e-0000-4000-8000-000000003553', 'PK01', 'Pokladna knihy', '7c2e1d4f-0000-4000-8000-000000000101', false);
 insert into cPKPokladnaPristup (cUzivatel_id, cPKPokladna_id, cPKStavZpracovani_id, cPKDokladDruh_id) values
     ('5b3c2d7e-0000-4000-8000-000000000401', '5b3c2d7e-0000-4000-8000-000000003553', '5b3c2d7e-0000-4000-8000-000000003551', '5b3c2d7e-0000-4000-8000-000000003552');
 insert into cPKObdobi (cPKPokladna_id, obdobi) values ('5b3c2d7e-0000-4000-8000-000000003553', to_char(localtimestamp, 'YYMM'));
@@ -194,3 +198,13 @@ insert into cUsObdobi (cUsSklad_id, obdobi) values ('5b3c2d7e-0000-4000-8000-000
 insert into cUsKarta (cUsSklad_id, cisloKarty, nazevZbozi, pocet) values
     ('5b3c2d7e-0000-4000-8000-000000003561', '0001', 'Papír A4', 40),
     ('5b3c2d7e-0000-4000-8000-000000003561', '0002', 'Toner', 0);
+
+-- texty aplikace pod kódem (Helpdesk.cWritening): popisky stavu PK pokladny v seznamu dokladů
+create table cWritening (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar(50) not null unique,
+    text varchar(400)
+);
+insert into cWritening (kod, text) values
+    ('TXTSYE061958', 'Předpokládaný zůstatek: '),
+    ('TXTSYE061960', 'Zůstatek: ');

@@ -11,6 +11,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.Security;
+using CYVETO.LanbeVan.PKPokladna;
 using CYVETO.LanbeVan.Pokladna;
 using CYVETO.LanbeVan.UcetniSklad;
 using CYVETO.Prizpusobeni;
@@ -113,6 +114,17 @@ namespace CYVETO.Tests.Moduly
             Assert.StartsWith("Pro pokladnu není založeno pokladní období.", chyba.Message);
             Assert.Null(AktualniPristup.Pokladna);
             Assert.False(AktualniPristup.JePrihlasen());
+        }
+
+        [Fact]
+        public void PKPokladna_JedinaSObdobim_Prihlasi()
+        {
+            prihlas("admin");
+            Assert.True(PKAktualniPristup.JePrihlasen(true));
+            Assert.Equal("PK01", PKAktualniPristup.Pokladna.KodPokladny.ToString());
+            Assert.Equal(DateTime.Today.ToString("yyMM"), PKAktualniPristup.Obdobi.Obdobi.ToString());
+            Assert.Single(PKAktualniPristup.SeznamIDDruhuDokladu);
+            Assert.Equal("Předpokládaný zůstatek: " + 0m.ToString("N2"), PKAktualniPristup.InfoTextDoGridu[0]);
         }
 
         [Fact]

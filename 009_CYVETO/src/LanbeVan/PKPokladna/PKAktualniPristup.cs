@@ -26,6 +26,52 @@ namespace CYVETO.LanbeVan.PKPokladna
 			return JePrihlasen(false);
 		}
 
+		/// <summary>
+		/// Jako AktualniPristup.JePrihlasen: s jedinou pristupnou pokladnou bez dialogu, jinak po OK v dialogu;
+		/// pokladna bez otevreneho obdobi se odmitne hlasenim (OnlyMessageBoxException).
+		/// </summary>
+		public static bool JePrihlasen(bool ZkusHoPrihlasit)
+		{
+			if (!uzSemSeZachytil)
+			{
+				CYVETOAplication.Instance.GetMainAppFormObject().UserLogout += OdhlasSe;
+				uzSemSeZachytil = true;
+			}
+
+			bool ret = Pokladna != null;
+			if (!ret && ZkusHoPrihlasit)
+			{
+				frmPrihlaseniPKPokladna frmPrihlasovani = new frmPrihlaseniPKPokladna();
+				DataTable dt = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.GetDataTable();
+				if (dt.Rows.Count == 1 || frmPrihlasovani.ShowAsDialog() == System.Windows.Forms.DialogResult.OK)
+				{
+					DataRow drRadekVGridu = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentDataRow;
+					if (frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentRowNumber > -1)
+					{
+						string pokladnaId = drRadekVGridu["cPKPokladna_id"].ToString();
+						cPKObdobi aktObd = cPKObdobiSingl_Proxy.SoucasneObdobi(CYVETOFramework.Session.Current.ID, pokladnaId);
+						if (aktObd == null) throw new OnlyMessageBoxException("Pro pokladnu není založeno pokladní období. Přihlásit se k ní lze až po založení období.");
+
+						cPKPokladna pokladnaLoad = new cPKPokladna(CYVETOFramework.Session.Current.ID);
+						Pokladna = (cPKPokladna)pokladnaLoad.ClientLoad(pokladnaId);
+
+						cPKStavZpracovani stavLoad = new cPKStavZpracovani(CYVETOFramework.Session.Current.ID);
+						StavZpracovani = (cPKStavZpracovani)stavLoad.ClientLoad(drRadekVGridu["cPKStavZpracovani_id"].ToString());
+
+						Obdobi = aktObd;
+						SeznamIDDruhuDokladu = frmPrihlasovani.SeznamIDDruhuDokladu;
+						cUcetniRok_id = CYVETOFramework.Session.Current.CUcetniRok_id;
+
+						ret = true;
+
+						ProjedAutomatickeAkce();
+					}
+				}
+			}
+
+			return ret;
+		}
+
 		public static void ProjedAutomatickeAkce()
 		{
 			// Only the month-based condition and the cash register's own flag decide whether the
