@@ -208,3 +208,52 @@ create table cWritening (
 insert into cWritening (kod, text) values
     ('TXTSYE061958', 'Předpokládaný zůstatek: '),
     ('TXTSYE061960', 'Zůstatek: ');
+
+-- platební předkontace (UtilityPlatebniPredkontace): období modulu FA (stav '0' otevřené), stavy dokladů
+-- a plateb podle písmenka (U uhrazený, T převedený k úhradě), platby k dokladu (cObject_id), řádky se sazbou DPH
+create table cFaObdobi (
+    id uuid primary key default gen_random_uuid(),
+    obdobi varchar(4),
+    stav varchar(1)
+);
+
+create table cFaPrijatyDokladStav (
+    id uuid primary key default gen_random_uuid(),
+    pismenko varchar(1),
+    nazev varchar(200)
+);
+
+create table cFaVydanyDokladStav (
+    id uuid primary key default gen_random_uuid(),
+    pismenko varchar(1),
+    nazev varchar(200)
+);
+
+create table cPlatbaStav (
+    id uuid primary key default gen_random_uuid(),
+    pismenko varchar(1),
+    nazev varchar(200)
+);
+
+alter table cPlatba add column if not exists cObject_id uuid;
+
+create table cFaPrijatyDokladRadek (
+    id uuid primary key default gen_random_uuid(),
+    cFaPrijatyDoklad_id uuid,
+    popis varchar(400),
+    sazbaDph varchar(10),
+    castka numeric(19,2)
+);
+
+create table cFaVydanyDokladRadek (
+    id uuid primary key default gen_random_uuid(),
+    cFaVydanyDoklad_id uuid,
+    popis varchar(400),
+    sazbaDph varchar(10),
+    castka numeric(19,2)
+);
+
+insert into cFaObdobi (obdobi, stav) values (to_char(localtimestamp, 'YYMM'), '0');
+insert into cFaPrijatyDokladStav (pismenko, nazev) values ('E', 'Evidovaný'), ('T', 'Převedený k úhradě'), ('U', 'Uhrazený');
+insert into cFaVydanyDokladStav (pismenko, nazev) values ('E', 'Evidovaný'), ('T', 'Převedený k úhradě'), ('U', 'Uhrazený');
+insert into cPlatbaStav (pismenko, nazev) values ('E', 'Evidovaná'), ('U', 'Uhrazená');

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
+using CYVETO.DMS;
 using CYVETO.LanbeVan.Fakturace;
 using CYVETO.LanbeVan.StykSBankou;
 using CYVETO.LanbeVan.SmlouvyAObjednavky;
