@@ -1,9 +1,8 @@
 using System;
 using System.Data;
-using System.Globalization;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.Exceptions;
+using CYVETO.LanbeVan.Pokladna;
 
 namespace CYVETO.LanbeVan.PKPokladna
 {
@@ -29,26 +28,7 @@ namespace CYVETO.LanbeVan.PKPokladna
             DataTable druhy = CYVETODataCommunication.GetDataTableFromDataStore("cPKDokladDruh", sId,
                 new CYVETODataCommunication.CYVETODataProviderParameters());
 
-            DataTable info = new DataTable("cPKPokladnaInfo");
-            foreach (string sloupec in new string[] { "sumaCelkem", "sumaZaknihovano", "sumaCelkemCM", "sumaZaknihovanoCM" })
-                info.Columns.Add(sloupec, typeof(decimal));
-            decimal celkem = 0, zaknihovano = 0, celkemCM = 0, zaknihovanoCM = 0;
-            foreach (DataRow d in doklady.Rows)
-            {
-                DataRow[] druh = druhy.Select("id = '" + d["cPKDokladDruh_id"] + "'");
-                decimal znamenko = (druh.Length > 0 && Convert.ToString(druh[0]["typDruhu"]) == "V") ? -1 : 1;
-                decimal castka = d["castka"] == DBNull.Value ? 0 : znamenko * Convert.ToDecimal(d["castka"]);
-                decimal castkaCM = d["castkaCM"] == DBNull.Value ? 0 : znamenko * Convert.ToDecimal(d["castkaCM"]);
-                celkem += castka;
-                celkemCM += castkaCM;
-                if (d["datumKnihovani"] != DBNull.Value)
-                {
-                    zaknihovano += castka;
-                    zaknihovanoCM += castkaCM;
-                }
-            }
-            info.Rows.Add(celkem, zaknihovano, celkemCM, zaknihovanoCM);
-            return info;
+            return PokladniDoklady.Soucty(doklady, druhy, "cPKDokladDruh_id", "castka", "castkaCM");
         }
 
         /// <summary>
@@ -59,12 +39,7 @@ namespace CYVETO.LanbeVan.PKPokladna
         public void UdelejUzaverku(cPKPokladna pokladna)
         {
             cPKObdobi soucasne = new cPKObdobiSingl().SoucasneObdobi(pokladna.SessionId, pokladna.ID);
-            if (soucasne == null)
-                throw new OnlyMessageBoxException("Pro pokladnu není založeno pokladní období.");
-            string obdobi = soucasne.Obdobi.ToString();
-            DateTime zacatek = DateTime.ParseExact(obdobi, "yyMM", CultureInfo.InvariantCulture);
-            if (zacatek.AddMonths(1) > DateTime.Today)
-                throw new OnlyMessageBoxException("Pokladní období " + obdobi + " ještě neskončilo, nelze ho uzavřít.");
+            string dalsiObdobi = PokladniDoklady.ObdobiPoUzaverce(soucasne == null ? null : soucasne.Obdobi.ToString());
 
             soucasne.BeginTransaction();
             try
@@ -73,7 +48,7 @@ namespace CYVETO.LanbeVan.PKPokladna
                 soucasne.ServerSave();
                 cPKObdobi dalsi = new cPKObdobi(pokladna.SessionId);
                 dalsi.CPKPokladna_id = pokladna.ID;
-                dalsi.Obdobi = zacatek.AddMonths(1).ToString("yyMM", CultureInfo.InvariantCulture);
+                dalsi.Obdobi = dalsiObdobi;
                 dalsi.Uzavreno = false;
                 dalsi.ServerSave();
                 soucasne.CommitTransaction();

@@ -3,7 +3,6 @@ using System.Data;
 using System.Globalization;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 
 namespace CYVETO.LanbeVan.Pokladna
@@ -31,26 +30,7 @@ namespace CYVETO.LanbeVan.Pokladna
             DataTable druhy = CYVETODataCommunication.GetDataTableFromDataStore("cDruhPoDokladu", pokladna.SessionId,
                 new CYVETODataCommunication.CYVETODataProviderParameters());
 
-            DataTable info = new DataTable("cPokladnaInfo");
-            foreach (string sloupec in new string[] { "sumaCelkem", "sumaZaknihovano", "sumaCelkemCM", "sumaZaknihovanoCM" })
-                info.Columns.Add(sloupec, typeof(decimal));
-            decimal celkem = 0, zaknihovano = 0, celkemCM = 0, zaknihovanoCM = 0;
-            foreach (DataRow d in doklady.Rows)
-            {
-                DataRow[] druh = druhy.Select("id = '" + d["cDruhPoDokladu_id"] + "'");
-                decimal znamenko = (druh.Length > 0 && Convert.ToString(druh[0]["typDruhu"]) == "V") ? -1 : 1;
-                decimal castka = d["castkaCelkem"] == DBNull.Value ? 0 : znamenko * Convert.ToDecimal(d["castkaCelkem"]);
-                decimal castkaCM = d["castkaCelkemCM"] == DBNull.Value ? 0 : znamenko * Convert.ToDecimal(d["castkaCelkemCM"]);
-                celkem += castka;
-                celkemCM += castkaCM;
-                if (d["datumKnihovani"] != DBNull.Value)
-                {
-                    zaknihovano += castka;
-                    zaknihovanoCM += castkaCM;
-                }
-            }
-            info.Rows.Add(celkem, zaknihovano, celkemCM, zaknihovanoCM);
-            return info;
+            return PokladniDoklady.Soucty(doklady, druhy, "cDruhPoDokladu_id", "castkaCelkem", "castkaCelkemCM");
         }
 
         /// <summary>
@@ -133,12 +113,7 @@ namespace CYVETO.LanbeVan.Pokladna
         public void UdelejUzaverku(cPokladna pokladna)
         {
             cPoObdobi soucasne = new cPoObdobiSingl().SoucasneObdobi(pokladna.SessionId, pokladna.ID);
-            if (soucasne == null)
-                throw new OnlyMessageBoxException("Pro pokladnu není založeno pokladní období.");
-            string obdobi = soucasne.Obdobi.ToString();
-            DateTime zacatek = DateTime.ParseExact(obdobi, "yyMM", CultureInfo.InvariantCulture);
-            if (zacatek.AddMonths(1) > DateTime.Today)
-                throw new OnlyMessageBoxException("Pokladní období " + obdobi + " ještě neskončilo, nelze ho uzavřít.");
+            string dalsiObdobi = PokladniDoklady.ObdobiPoUzaverce(soucasne == null ? null : soucasne.Obdobi.ToString());
 
             soucasne.BeginTransaction();
             try
@@ -147,7 +122,7 @@ namespace CYVETO.LanbeVan.Pokladna
                 soucasne.ServerSave();
                 cPoObdobi dalsi = new cPoObdobi(pokladna.SessionId);
                 dalsi.CPokladna_id = pokladna.ID;
-                dalsi.Obdobi = zacatek.AddMonths(1).ToString("yyMM", CultureInfo.InvariantCulture);
+                dalsi.Obdobi = dalsiObdobi;
                 dalsi.Uzavreno = false;
                 dalsi.ServerSave();
                 soucasne.CommitTransaction();
