@@ -99,15 +99,10 @@ insert into cFMSSouborVDB (id, cObjectID, vazbaNaObjekt, nazevSouboru, data, dat
         convert_to('polozka;castka' || chr(10) || '5169;120000', 'UTF8'), '2025-02-20 14:05', '2025-02-20');
 
 -- zdroje a účelové znaky rozpočtové skladby (cProjektPvsSingl.SaveAll hledá kód: cRSPKodyZdroj.kod, _eKodyUcelovyZnak.kodUcelovyZnak)
-create table cRSPKodyZdroj (
-    id uuid primary key default gen_random_uuid(),
-    kod varchar, nazev varchar, popis varchar, platnostOd timestamp, platnostDo timestamp
-);
-create table isp_eKodyUcelovyZnak (
-    id uuid primary key default gen_random_uuid(),
-    kodUcelovyZnak varchar, popis varchar, platnostOd timestamp, platnostDo timestamp
-);
-create view _eKodyUcelovyZnak as select * from isp_eKodyUcelovyZnak;
+-- (tabulky z db/36b; popis, který čtou číselníky agendy)
+alter table cRSPKodyZdroj add column if not exists popis varchar;
+alter table isp_eKodyUcelovyZnak add column if not exists popis varchar;
+create or replace view _eKodyUcelovyZnak as select * from isp_eKodyUcelovyZnak;
 insert into cRSPKodyZdroj (id, kod, nazev, popis) values
     ('37a9e0c1-0000-4000-8000-000000000401', '1100000', 'Národní zdroje', 'Národní zdroje'),
     ('37a9e0c1-0000-4000-8000-000000000402', '1500000', 'Zdroje EU', 'Prostředky EU');
@@ -118,17 +113,7 @@ insert into isp_eKodyUcelovyZnak (id, kodUcelovyZnak, popis) values
 -- projekty PVS (AgendaProjektPvs, cProjektPvs: _eProjektPvs; frmProjektPvsNovy ukládá přes cProjektPvsSingl.SaveAll):
 -- rok a platnost projektu v programové (výkonové) struktuře; seznam _eProjektPvsAgenda s kódy projektu a jeho bilance,
 -- pouzePlatne / pouzeNeplatne jsou parametry seznamu (GetAdditionalParams, záložka Neplatné doklady)
-create table isp_eProjektPvs (
-    id uuid primary key default gen_random_uuid(),
-    rok int,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    eKodyCinnost_id uuid,
-    eProjekt_id uuid,
-    eBilance_id uuid
-);
-create view _eProjektPvs as select * from isp_eProjektPvs;
-create table isp_eProjektPvsHistorie (like _eProjektHistorie including all);
+-- (tabulka isp_eProjektPvs, pohled _eProjektPvs a jeho historie jsou v db/36b)
 create view _eProjektPvsAgenda as
     select PV.*, PV.id::text as ikKlic, P.cisloEDS, K.kod_ka as kodKapitola, DT.kodPolozky as polozka,
         OT.kodOdvetvi as paragraf, Z.kod as kodZdroj, U.kod as kodUcel, UZ.kodUcelovyZnak, C.kod as kodPVS,

@@ -45,10 +45,17 @@ namespace CYVETO.Tests.Moduly
             strom.Dock = System.Windows.Forms.DockStyle.Fill;
             strom.NevyhazujCekaciOkno = true;
             okno.Controls.Add(strom);
-            DataTable dt = strom.TreeView.GetDataTable();
-            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
-            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
-            Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+            try
+            {
+                DataTable dt = strom.TreeView.GetDataTable();
+                Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
+                Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
+                Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+            }
+            finally
+            {
+                okno.Close();
+            }
         }
 
         [Fact]
