@@ -1521,8 +1521,9 @@ namespace CYVETO.EDS.Akce
                             break;
                         }
                         // CompareTo returns a value greater than -1 when the expiry is now or
-                        // later. Copying is allowed up to and including the expiry moment.
-                        if (objDataZalozek.DataFormu.DatumExpirace.ToDateTime().CompareTo(DateTime.Now) > -1)
+                        // later. Copying is allowed up to and including the expiry moment; a
+                        // project with no expiry (not opened from a file) can always be copied.
+                        if (objDataZalozek.DataFormu.DatumExpirace.ToDateTime(DateTime.MaxValue).CompareTo(DateTime.Now) > -1)
                         {
                             // The working file name is cleared so the copy is not written over the
                             // source project's file.
@@ -1564,6 +1565,10 @@ namespace CYVETO.EDS.Akce
                         AboutBox fm = new AboutBox();
                         fm.ShowDialog();
                         break;
+                    case "HELPIK":
+                        // nápověda agendy (CYVETOHelpFile agendy EDS) jako F1 v hlavním okně
+                        CYVETO.Client.MainMdiContainer.hlavniOknoAplikace.UkazHelp();
+                        break;
                 }
             }
             catch (Exception ex)
@@ -1583,6 +1588,8 @@ namespace CYVETO.EDS.Akce
         private void zobrazReport()
         {
             //metoda zobrazReport naplní datatable všech záložek daty z panelů-záložek formuláře
+            // (záložky, které uživatel ještě neotevřel, se načtou, jako před kopírováním)
+            nactiZalozku("vse");
             ZobrazReport zr = new ZobrazReport();
             zr.naplnProjektUcastnik(projektPanel1, ucastnikPanel1);
             // Each tab fills its own report table by index. Investment and non-investment rows
@@ -1621,7 +1628,7 @@ namespace CYVETO.EDS.Akce
                 // target so both copies match. The finally block restores the original target even
                 // if the central save fails.
                 KamSDatyEnum kamPredtim = objDataZalozek.DataFormu.KamUkladamData;
-                objDataZalozek.DataFormu.KamUkladamData = KamSDatyEnum.CentralniDatabaze;
+                objDataZalozek.DataFormu.KamUkladamData = KamSDatyEnum.Webservice;
                 // The central database receives every tab, not only edited ones.
                 foreach (var panel in _panely)
                 {

@@ -62,8 +62,12 @@ namespace CYVETO.StandIn.PostgreSql
                 Match m = procedura.Match(nazev);
                 if (argumenty != null)
                 {
-                    List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => a + " => @" + najdiKlic(parametry, a)).ToList();
-                    text = "select * from dbo." + nazev.Replace("dbo.", "") + "(" + string.Join(", ", predane) + ")";
+                    // procedura s více výsledky: další výsledky dávají funkce [název]_2, [název]_3 ...
+                    for (int i = 1; argumenty != null; argumenty = argumentyFunkce(prikaz.Connection, nazev + "_" + ++i))
+                    {
+                        List<string> predane = argumenty.Where(a => najdiKlic(parametry, a) != null).Select(a => "\"" + a + "\" => @" + najdiKlic(parametry, a)).ToList();
+                        text = (text == null ? "" : text + "; ") + "select * from dbo." + nazev.Replace("dbo.", "") + (i > 1 ? "_" + i : "") + "(" + string.Join(", ", predane) + ")";
+                    }
                 }
                 else if (m.Success)
                 {
@@ -168,7 +172,7 @@ namespace CYVETO.StandIn.PostgreSql
                         top = mTop.Groups[2].Value;
                         select = "select" + mTop.Groups[1].Value + " " + select.Substring(mTop.Length);
                     }
-                    text = string.IsNullOrEmpty(select) ? "select HL.*" : TSqlNaPgSql.Preved(select);
+                    text = string.IsNullOrEmpty(select) ? "select HL.*" : TSqlNaPgSql.Preved(naHL(select, parametry));
                     if (!Regex.IsMatch(text, @"^\s*select\b", RegexOptions.IgnoreCase))
                     {
                         text = "select " + text;
@@ -178,12 +182,12 @@ namespace CYVETO.StandIn.PostgreSql
                     string where = hodnota(parametry, "where");
                     if (!string.IsNullOrWhiteSpace(where))
                     {
-                        text += " and (" + TSqlNaPgSql.Preved(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase)) + ")";
+                        text += " and (" + TSqlNaPgSql.Preved(naHL(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase), parametry)) + ")";
                     }
                     string orderby = hodnota(parametry, "orderby");
                     if (!string.IsNullOrWhiteSpace(orderby))
                     {
-                        text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(orderby);
+                        text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(naHL(orderby, parametry));
                     }
                     if (!string.IsNullOrWhiteSpace(top))
                     {
@@ -199,7 +203,7 @@ namespace CYVETO.StandIn.PostgreSql
                         klice.Add("login");
                         hodnoty.Add("(select u.login from dbo.cUzivatel u where u.id = @" + najdiKlic(parametry, "idUzivatel") + ")");
                     }
-                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice) + ") values (" + string.Join(", ", hodnoty) + ")";
+                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice.Select(k => "\"" + k.ToLowerInvariant() + "\"")) + ") values (" + string.Join(", ", hodnoty) + ")";
                     return vracetData ? text + " returning *" : text;
 
                 case "update":
@@ -207,7 +211,7 @@ namespace CYVETO.StandIn.PostgreSql
                     {
                         throw new Exception("dsp_" + objekt + "_update: chybí parametr id.");
                     }
-                    List<string> nastav = parametry.Keys.Where(k => k.ToLowerInvariant() != "id" && k.ToLowerInvariant() != "sessionid" && sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant())).Select(k => k + " = @" + k).ToList();
+                    List<string> nastav = parametry.Keys.Where(k => k.ToLowerInvariant() != "id" && k.ToLowerInvariant() != "sessionid" && sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant())).Select(k => "\"" + k.ToLowerInvariant() + "\" = @" + k).ToList();
                     text = "update dbo." + tabulka + " set " + string.Join(", ", nastav) + " where id = @" + id;
                     return vracetData ? text + " returning *" : text;
 
@@ -219,6 +223,26 @@ namespace CYVETO.StandIn.PostgreSql
                     }
                     return "delete from dbo." + tabulka + " where 1 = 1" + podm;
             }
+        }
+
+        /// <summary>
+        /// Alias, který daný text jmenuje (PR., Sklad. ...) a dotaz nezná (není HL, tabulka ani alias z from/join
+        /// v textech požadavku), je alias hlavního objektu procedury SQL Serveru: nahradí se HL. Řetězce
+        /// v apostrofech zůstávají.
+        /// </summary>
+        private static string naHL(string text, CYVETODataProviderRequestAdditionalParams parametry)
+        {
+            HashSet<string> znam = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "HL", "dbo" };
+            foreach (string t in new[] { hodnota(parametry, "join"), hodnota(parametry, "select"), hodnota(parametry, "where") })
+            {
+                foreach (Match m in Regex.Matches(Regex.Replace(t ?? "", "'[^']*'", "''"), @"\b(?:from|join)\s+(?:\w+\.)?\[?(\w+)\]?(?:\s+(?:as\s+)?([A-Za-z_]\w*))?", RegexOptions.IgnoreCase))
+                {
+                    znam.Add(m.Groups[1].Value);
+                    znam.Add(m.Groups[2].Value);
+                }
+            }
+            return Regex.Replace(text, @"('[^']*')|(?<![\w.$@])([A-Za-z_]\w*)\.(?=[A-Za-z_\[""])",
+                m => m.Groups[1].Success || znam.Contains(m.Groups[2].Value) ? m.Value : "HL.");
         }
 
         /// <summary>
