@@ -174,7 +174,7 @@ create view isp_eUcastnikIdentifikaceOsobAgenda as
     select O.*, fnc_nazevZkratky('cDOUcastnikIdentifikaceOsob', 'kodVztahuOsobaUcastnik', O.kodVztahuOsobaUcastnik) as kodVztahuOsobaUcastnikLong,
         fnc_nazevZkratky('DropDown', 'SeznamAnoNe', O.statutarniOrgan) as statutarniOrganLong,
         fnc_nazevZkratky('DropDown', 'SeznamAnoNe', O.pravnickaOsoba) as pravnickaOsobaLong,
-        KPF.kodPravniForma, KU.kodUzemi, ST.kod as kodStatu
+        KPF.kodPravniForma, KU.kodUzemi, ST.kod as kodStatu, ST.kod as ST_
     from isp_eUcastnikIdentifikaceOsob O
     left join isp_eKodyPravniForma KPF on KPF.id = O.eKodyPravniForma_id
     left join isp_eKodyUzemi KU on KU.id = O.eKodyUzemi_id

@@ -19,7 +19,7 @@ namespace CYVETO.Tests.Moduly
             // WinForms prizpusobeni jako pri startu programu (StartUpUtils.InitApplication)
             if (!(CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance is CYVETO.WinControls.Prizpusobeni.ViditelnePrvky))
                 CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance = new CYVETO.WinControls.Prizpusobeni.ViditelnePrvky();
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null);
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
                 "HL.kodAgendy = '" + kodAgendy + "'", null);
             Assert.Equal(1, radek.Rows.Count);
@@ -81,7 +81,7 @@ namespace CYVETO.Tests.Moduly
         [Fact]
         public void ExterniProgram_SpustiProgramZKoduAgendyAAgendaNezustane()
         {
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null);
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
             AvSeznamAgend.Item d = new AvSeznamAgend.Item();
             d.ID = "SV_EXE_true";
             d.Label = "Externí program";
@@ -91,6 +91,61 @@ namespace CYVETO.Tests.Moduly
             System.Reflection.TargetInvocationException chyba = Assert.Throws<System.Reflection.TargetInvocationException>(() => CYVETO.Client.Agendy.SpustAgendu(d, null));
             Assert.IsType<CYVETO.CYVETOFramework.Exceptions.InvisibleException>(chyba.InnerException);
             Assert.False(CYVETO.Client.Agendy.JeSpustenaAgenda(d));
+        }
+
+        private static DataTable seznam(PraAgenda agenda)
+        {
+            return ((CYVETO.WinControls.Interfaces.ISeznamProMenu)agenda.Seznam).GetDataTable();
+        }
+
+        [Fact]
+        public void StylySestav_SeznamUkazeStyly()
+        {
+            PraAgenda agenda = spust("RD_STYLY");
+
+            Assert.IsType<CYVETO.CYVETOFramework.RDReports.AgendaRDReportDefinitionStyle>(agenda);
+            Assert.Contains(seznam(agenda).Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Základní");
+        }
+
+        [Fact]
+        public void RegistrSmluv_SeznamUkazeDokladySNazvyStavu()
+        {
+            PraAgenda agenda = spust("SO_REGISTR_SMLUV");
+
+            Assert.IsType<CYVETO.LanbeVan.RegistrSmluv.AgendaSORegistrSmluv>(agenda);
+            DataTable dt = seznam(agenda);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.False(string.IsNullOrEmpty(r["stavLong"].ToString())));
+        }
+
+        [Fact]
+        public void SouboryVDatabazi_SeznamUkazeSoubory()
+        {
+            PraAgenda agenda = spust("SYS_FMS_SOUBORY");
+
+            Assert.IsType<CYVETO.Sys.FileManagementSystem.AgendaFMSSouborVDB>(agenda);
+            Assert.Equal(2, seznam(agenda).Rows.Count);
+            Assert.All(seznam(agenda).Rows.Cast<DataRow>(), r => Assert.False(string.IsNullOrEmpty(r["nazevSouboru"].ToString())));
+        }
+
+        [Fact]
+        public void ProjektyPvs_SeznamUkazeRozpoctovouSkladbu()
+        {
+            PraAgenda agenda = spust("EDS_PROJEKTY_PVS");
+
+            Assert.IsType<CYVETO.EDS.Akce.AgendaProjektPvs>(agenda);
+            Assert.Equal(2, seznam(agenda).Rows.Count);
+        }
+
+        [Fact]
+        public void IdentifikaceOsob_SeznamUkazeOsobySKodemStatu()
+        {
+            PraAgenda agenda = spust("EDS_UCASTNIK_IDENTIFIKACE_OSOB");
+
+            Assert.IsType<CYVETO.EDS.Akce.AgendaUcastnikIdentifikaceOsob>(agenda);
+            DataTable dt = seznam(agenda);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["prijmeni"].ToString() == "Dvořák" && r["ST_"].ToString() != "");
         }
     }
 }
