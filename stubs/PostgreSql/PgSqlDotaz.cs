@@ -173,14 +173,15 @@ namespace CYVETO.StandIn.PostgreSql
                     {
                         text = "select " + text;
                     }
-                    text += " from dbo." + tabulka + " HL " + TSqlNaPgSql.Preved(hodnota(parametry, "join")) + " where 1 = 1";
-                    text += podminky(parametry, sl, "HL.");
+                    string join = TSqlNaPgSql.Preved(hodnota(parametry, "join"));
                     string where = hodnota(parametry, "where");
+                    string orderby = hodnota(parametry, "orderby");
+                    text += " from dbo." + tabulka + " HL" + dalsiAliasy(text + " " + join + " " + where + " " + orderby, sl) + " " + join + " where 1 = 1";
+                    text += podminky(parametry, sl, "HL.");
                     if (!string.IsNullOrWhiteSpace(where))
                     {
                         text += " and (" + TSqlNaPgSql.Preved(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase)) + ")";
                     }
-                    string orderby = hodnota(parametry, "orderby");
                     if (!string.IsNullOrWhiteSpace(orderby))
                     {
                         text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(orderby);
@@ -219,6 +220,40 @@ namespace CYVETO.StandIn.PostgreSql
                     }
                     return "delete from dbo." + tabulka + " where 1 = 1" + podm;
             }
+        }
+
+        /// <summary>
+        /// Aliasy, které dané SQL (select, join, where, orderby) používá a nikde nedefinuje (T.dotace, KK.kodKapitola):
+        /// na SQL Serveru je definuje procedura dsp_X_select, tady pohled dbo.X nese jejich sloupce pod týmiž názvy,
+        /// takže alias je týž řádek pohledu se sloupci, které se přes něj čtou (" cross join lateral (select HL.dotace) T");
+        /// sloupec, který má pohled i pod jménem alias$sloupec (z$jmeno vedle jmeno), se čte z něj.
+        /// </summary>
+        private static string dalsiAliasy(string sql, List<string> sl)
+        {
+            string text = Regex.Replace(sql ?? "", @"'(?:[^']|'')*'", "''");
+            HashSet<string> definovane = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "HL", "dbo" };
+            foreach (Match m in Regex.Matches(text, @"\b(?:from|join)\s+[\w.\[\]""]+\s+(?:as\s+)?(\w+)", RegexOptions.IgnoreCase))
+            {
+                definovane.Add(m.Groups[1].Value);
+            }
+            Dictionary<string, List<string>> aliasy = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+            foreach (Match m in Regex.Matches(text, @"(?<![\w.@$#])([A-Za-z_]\w*)\.\[?([A-Za-z_]\w*)\b\]?(?!\s*\()"))
+            {
+                string alias = m.Groups[1].Value;
+                if (definovane.Contains(alias))
+                {
+                    continue;
+                }
+                if (!aliasy.ContainsKey(alias))
+                {
+                    aliasy[alias] = new List<string>();
+                }
+                if (!aliasy[alias].Contains(m.Groups[2].Value, StringComparer.OrdinalIgnoreCase))
+                {
+                    aliasy[alias].Add(m.Groups[2].Value);
+                }
+            }
+            return string.Concat(aliasy.Select(a => " cross join lateral (select " + string.Join(", ", a.Value.Select(c => sl.Contains((a.Key + "$" + c).ToLowerInvariant()) ? "HL.\"" + (a.Key + "$" + c).ToLowerInvariant() + "\" as " + c : "HL." + c)) + ") " + a.Key));
         }
 
         /// <summary>
