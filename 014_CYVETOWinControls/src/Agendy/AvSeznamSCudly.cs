@@ -220,8 +220,9 @@ namespace CYVETO.WinControls.Agendy
             get
             {
                 string text = "";
+                // AvROGrid.Text is null until set; the window caption under Mono (X11) must not be null
                 if (AvROGrid1 != null)
-                    text = AvROGrid1.Text;
+                    text = AvROGrid1.Text ?? "";
                 return text;
             }
             set
