@@ -2761,20 +2761,9 @@ namespace CYVETO.WinControls.Agendy
                             {
                                 (v.Value as Control).Parent.Controls.Remove(v.Value as Control);
                             }
-                            else if (v.Value is System.Windows.Controls.Control && (v.Value as System.Windows.Controls.Control).Parent != null)
+                            else if (CYVETO.WinControls.Utils.Utils.JeTypu(v.Value, "System.Windows.Controls.Control"))
                             {
-                                if ((v.Value as System.Windows.Controls.Control).Parent is System.Windows.Controls.Panel)
-                                {
-                                    ((v.Value as System.Windows.Controls.Control).Parent as System.Windows.Controls.Panel).Children.Remove(v.Value as System.Windows.Controls.Control);
-                                }
-                                else if ((v.Value as System.Windows.Controls.Control).Parent is System.Windows.Controls.ContentControl)
-                                {
-                                    ((v.Value as System.Windows.Controls.Control).Parent as System.Windows.Controls.ContentControl).Content = null;
-                                }
-                                else if ((v.Value as System.Windows.Controls.Control).Parent is System.Windows.Controls.ItemsControl)
-                                {
-                                    ((v.Value as System.Windows.Controls.Control).Parent as System.Windows.Controls.ItemsControl).Items.Remove(v.Value);
-                                }
+                                odeberWpfPrvekZRodice(v.Value);
                             }
                         }
 					}
@@ -2787,6 +2776,26 @@ namespace CYVETO.WinControls.Agendy
                 shodHodiny();
             }
             return ok;
+        }
+
+        // WPF typy jsou jen v teto metode: pod Mono WPF neni a metoda s nimi se neprelozi (NastavFilter by nesel spustit).
+        private static void odeberWpfPrvekZRodice(object prvek)
+        {
+            if ((prvek as System.Windows.Controls.Control).Parent != null)
+            {
+                if ((prvek as System.Windows.Controls.Control).Parent is System.Windows.Controls.Panel)
+                {
+                    ((prvek as System.Windows.Controls.Control).Parent as System.Windows.Controls.Panel).Children.Remove(prvek as System.Windows.Controls.Control);
+                }
+                else if ((prvek as System.Windows.Controls.Control).Parent is System.Windows.Controls.ContentControl)
+                {
+                    ((prvek as System.Windows.Controls.Control).Parent as System.Windows.Controls.ContentControl).Content = null;
+                }
+                else if ((prvek as System.Windows.Controls.Control).Parent is System.Windows.Controls.ItemsControl)
+                {
+                    ((prvek as System.Windows.Controls.Control).Parent as System.Windows.Controls.ItemsControl).Items.Remove(prvek);
+                }
+            }
         }
         #endregion
         #region public void CloseFilter()

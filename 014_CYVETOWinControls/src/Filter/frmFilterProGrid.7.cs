@@ -18,6 +18,14 @@ namespace CYVETO.WinControls.Filter
     /// </summary>
     public partial class frmFilterProGrid
     {
+        /// <summary>
+        /// Formular filtru s prvky z InitializeComponent (zalozky filtru doplni VylovFilter).
+        /// </summary>
+        public frmFilterProGrid()
+        {
+            InitializeComponent();
+        }
+
         #region Prvky formulare (vytvari InitializeComponent a sestaveni zalozek)
         private AvLine avLine1;
         private TextBox txtNazev;
@@ -98,7 +106,8 @@ namespace CYVETO.WinControls.Filter
         private bool allowExpert = true;
         private bool open = true;
         private List<IWhereAbleControl> listWhereableControlAfterValueChange;
-        private List<CYVETOCiselnikWhereHost> listObjektHostovanehoWpfCiselniku;
+        // hostitele WPF ciselniku (CYVETOCiselnikWhereHost, ElementHost): pole jejich typu by pod Mono nedovolilo nacist formular
+        private System.Collections.IList listObjektHostovanehoWpfCiselniku;
         private List<AvSeznamSCudlyWhere> listAvSeznamSCudlyWhere;
 
         #region Udaje pro zaznam cinnosti uzivatele
@@ -179,13 +188,14 @@ namespace CYVETO.WinControls.Filter
             dt.Columns.Add("nazvyPodseznamu", typeof(string));
             // Nazev kriteria je jednoznacny; radek se stejnym nazvem neprojde (ConstraintException v naplneni gridu).
             dt.PrimaryKey = new DataColumn[] { dt.Columns["name"] };
-            grid.SetDataTable(dt);
 
+            // popis sloupcu pred daty: grid je cte uz pri nastaveni zdroje dat
             grid.AddMetaDataInfo("name", "Název", true, null);
             grid.AddMetaDataInfo("criteriaCZ", "Podmínka", true, null);
             grid.AddMetaDataInfo("logicOperatorCZ", "Operátor", true, null);
             grid.AddMetaDataInfo("implicit", "Výchozí");
             grid.AddMetaDataInfo("count", "Počítat");
+            grid.SetDataTable(dt);
 
             grid.ColumnValueChanged += new ColumnChangedEventHandler(grid_ColumnValueChanged);
             grid.SelectionChanged += new SelectionHandler(grid_SelectionChanged);
