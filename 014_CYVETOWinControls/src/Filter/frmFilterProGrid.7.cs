@@ -19,11 +19,13 @@ namespace CYVETO.WinControls.Filter
     public partial class frmFilterProGrid
     {
         /// <summary>
-        /// Formular filtru s prvky z InitializeComponent (zalozky filtru doplni VylovFilter).
+        /// Formular filtru s prvky z InitializeComponent (zalozky filtru doplni VylovFilter); Ulozit spusti
+        /// vyber (btnOK_Click).
         /// </summary>
         public frmFilterProGrid()
         {
             InitializeComponent();
+            btnUloz.ItemUloz.Click += new EventHandler(btnOK_Click);
         }
 
         #region Prvky formulare (vytvari InitializeComponent a sestaveni zalozek)
