@@ -193,3 +193,29 @@ insert into cWF4SpusteneWF (id, cWF4DefiniceWF_id, hlavniObjektID, cUzivatel_id,
      (select id from cUzivatel where login = 'admin'), 'D', '2025-02-02 09:00', '2025-02-03 14:30', null),
     ('3a7d5c1e-0000-4000-8000-000000000702', '3a7d5c1e-0000-4000-8000-000000000601', '8d3f2e5a-0000-4000-8000-000000000002',
      (select id from cUzivatel where login = 'admin'), 'B', '2025-03-13 10:00', null, null);
+
+-- údaje organizace na tiskových sestavách (záhlaví: uplnyNazevUtvaru střediska uživatele)
+create view cOrganizaceToPrint as select S.id, S.cislo, S.nazev as uplnyNazevUtvaru from cStredisko S;
+
+-- historie změn záznamu (Tisk historie, záložka Historie): object je tabulka agendy (isp_eProjekt, cRDTimer ...),
+-- změny jsou v tabulce historie jejího obchodního objektu (isp_eX -> _eXHistorie, jinak XHistorie), když ji objekt má
+create type cHistoryShowRadek as (id uuid, idObjektu uuid, tableName varchar, property varchar, staraHodnota varchar,
+    novaHodnota varchar, poradoveCisloZmeny int, cas timestamp, interniCas timestamp, login varchar, loginZastupovanyUzivatel varchar,
+    "object" varchar, popisek varchar, nazev varchar);
+create function dsp_cHistoryShow_select(id uuid, object varchar, popisek varchar default null, nazev varchar default null,
+    tisk int default null)
+returns setof cHistoryShowRadek
+language plpgsql stable as $$
+declare
+    tabulka varchar := case when dsp_cHistoryShow_select.object like 'isp\_%' then substr(dsp_cHistoryShow_select.object, 4)
+                            else dsp_cHistoryShow_select.object end || 'Historie';
+begin
+    if to_regclass('dbo.' || quote_ident(lower(tabulka))) is null then
+        return;
+    end if;
+    return query execute format('select h.id, h.idObjektu, h.tableName, h.property, h.staraHodnota, h.novaHodnota, h.poradoveCisloZmeny,
+            h.cas, h.cas, coalesce(h.login, (select u.login from dbo.cUzivatel u where u.id = h.idUzivatel)), h.loginZastupovanyUzivatel,
+            $2, $3, $4
+        from dbo.%I h where h.idObjektu = $1 order by h.poradoveCisloZmeny desc, h.property', lower(tabulka))
+        using dsp_cHistoryShow_select.id, dsp_cHistoryShow_select.object, dsp_cHistoryShow_select.popisek, dsp_cHistoryShow_select.nazev;
+end $$;

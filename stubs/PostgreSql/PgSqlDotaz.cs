@@ -16,7 +16,8 @@ namespace CYVETO.StandIn.PostgreSql
     /// Sestaví příkaz pro jeden požadavek:
     /// - funkce schématu dbo téhož jména jako procedura (dsp_cLogin_insert ...) se volá s pojmenovanými argumenty,
     ///   předají se jen parametry, které funkce má;
-    /// - jinak se dsp_X_select/insert/update/delete mapuje na tabulku či pohled dbo.X (XHistoryMDA na XHistorie):
+    /// - jinak se dsp_X_select/insert/update/delete mapuje na tabulku či pohled dbo.X (XHistoryMDA na XHistorie, select
+    ///   vrací změny objektu id):
     ///   select bere parametry select, join, where, orderby, top a id, ostatní parametry, které jsou sloupci (i sessionid),
     ///   filtrují rovností; insert/update zapisují parametry, které jsou sloupci; update a delete podle id;
     /// - ObjektProSQL s UkladatPrimoPresSQL jako CYVETOSqlDataUtils (KompletniDotaz, nebo generovaný příkaz);
@@ -158,7 +159,9 @@ namespace CYVETO.StandIn.PostgreSql
                     }
                     if (historie)
                     {
-                        return "select h.*, '" + objekt.Replace("HistoryMDA", "") + "' as object from dbo." + tabulka + " h where 1 = 2";
+                        // změny objektu id z tabulky historie (bez id všechny), jak je zapsalo jeho uložení
+                        return "select h.*, '" + objekt.Replace("HistoryMDA", "") + "' as object from dbo." + tabulka + " h where 1 = 1"
+                            + (id != null ? " and h.idObjektu = @" + id : "") + " order by h.poradoveCisloZmeny";
                     }
                     string select = hodnota(parametry, "select");
                     string top = hodnota(parametry, "top");
