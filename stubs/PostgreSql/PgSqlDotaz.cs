@@ -16,7 +16,8 @@ namespace CYVETO.StandIn.PostgreSql
     /// Sestaví příkaz pro jeden požadavek:
     /// - funkce schématu dbo téhož jména jako procedura (dsp_cLogin_insert ...) se volá s pojmenovanými argumenty,
     ///   předají se jen parametry, které funkce má;
-    /// - jinak se dsp_X_select/insert/update/delete mapuje na tabulku či pohled dbo.X (XHistoryMDA na XHistorie):
+    /// - jinak se dsp_X_select/insert/update/delete mapuje na tabulku či pohled dbo.X (XHistoryMDA na XHistorie, select
+    ///   vrací změny objektu id):
     ///   select bere parametry select, join, where, orderby, top a id, ostatní parametry, které jsou sloupci (i sessionid),
     ///   filtrují rovností; insert/update zapisují parametry, které jsou sloupci; update a delete podle id;
     /// - ObjektProSQL s UkladatPrimoPresSQL jako CYVETOSqlDataUtils (KompletniDotaz, nebo generovaný příkaz);
@@ -162,7 +163,9 @@ namespace CYVETO.StandIn.PostgreSql
                     }
                     if (historie)
                     {
-                        return "select h.*, '" + objekt.Replace("HistoryMDA", "") + "' as object from dbo." + tabulka + " h where 1 = 2";
+                        // změny objektu id z tabulky historie (bez id všechny), jak je zapsalo jeho uložení
+                        return "select h.*, '" + objekt.Replace("HistoryMDA", "") + "' as object from dbo." + tabulka + " h where 1 = 1"
+                            + (id != null ? " and h.idObjektu = @" + id : "") + " order by h.poradoveCisloZmeny";
                     }
                     string select = hodnota(parametry, "select");
                     string top = hodnota(parametry, "top");
@@ -177,17 +180,18 @@ namespace CYVETO.StandIn.PostgreSql
                     {
                         text = "select " + text;
                     }
-                    text += " from dbo." + tabulka + " HL " + TSqlNaPgSql.Preved(hodnota(parametry, "join")) + " where 1 = 1";
-                    text += podminky(parametry, sl, "HL.");
+                    string join = TSqlNaPgSql.Preved(hodnota(parametry, "join"));
                     string where = hodnota(parametry, "where");
+                    string orderby = hodnota(parametry, "orderby");
+                    text += " from dbo." + tabulka + " HL" + dalsiAliasy(text + " " + join + " " + where + " " + orderby, sl) + " " + join + " where 1 = 1";
+                    text += podminky(parametry, sl, "HL.");
                     if (!string.IsNullOrWhiteSpace(where))
                     {
-                        text += " and (" + TSqlNaPgSql.Preved(naHL(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase), parametry)) + ")";
+                        text += " and (" + TSqlNaPgSql.Preved(Regex.Replace(where, @"^\s*where\b", "", RegexOptions.IgnoreCase)) + ")";
                     }
-                    string orderby = hodnota(parametry, "orderby");
                     if (!string.IsNullOrWhiteSpace(orderby))
                     {
-                        text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(naHL(orderby, parametry));
+                        text += (Regex.IsMatch(orderby, @"^\s*order\s+by\b", RegexOptions.IgnoreCase) ? " " : " order by ") + TSqlNaPgSql.Preved(orderby);
                     }
                     if (!string.IsNullOrWhiteSpace(top))
                     {
@@ -226,23 +230,37 @@ namespace CYVETO.StandIn.PostgreSql
         }
 
         /// <summary>
-        /// Alias, který daný text jmenuje (PR., Sklad. ...) a dotaz nezná (není HL, tabulka ani alias z from/join
-        /// v textech požadavku), je alias hlavního objektu procedury SQL Serveru: nahradí se HL. Řetězce
-        /// v apostrofech zůstávají.
+        /// Aliasy, které dané SQL (select, join, where, orderby) používá a nikde nedefinuje (T.dotace, KK.kodKapitola):
+        /// na SQL Serveru je definuje procedura dsp_X_select, tady pohled dbo.X nese jejich sloupce pod týmiž názvy,
+        /// takže alias je týž řádek pohledu se sloupci, které se přes něj čtou (" cross join lateral (select HL.dotace) T");
+        /// sloupec, který má pohled i pod jménem alias$sloupec (z$jmeno vedle jmeno), se čte z něj.
         /// </summary>
-        private static string naHL(string text, CYVETODataProviderRequestAdditionalParams parametry)
+        private static string dalsiAliasy(string sql, List<string> sl)
         {
-            HashSet<string> znam = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "HL", "dbo" };
-            foreach (string t in new[] { hodnota(parametry, "join"), hodnota(parametry, "select"), hodnota(parametry, "where") })
+            string text = Regex.Replace(sql ?? "", @"'(?:[^']|'')*'", "''");
+            HashSet<string> definovane = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "HL", "dbo" };
+            foreach (Match m in Regex.Matches(text, @"\b(?:from|join)\s+[\w.\[\]""]+\s+(?:as\s+)?(\w+)", RegexOptions.IgnoreCase))
             {
-                foreach (Match m in Regex.Matches(Regex.Replace(t ?? "", "'[^']*'", "''"), @"\b(?:from|join)\s+(?:\w+\.)?\[?(\w+)\]?(?:\s+(?:as\s+)?([A-Za-z_]\w*))?", RegexOptions.IgnoreCase))
+                definovane.Add(m.Groups[1].Value);
+            }
+            Dictionary<string, List<string>> aliasy = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+            foreach (Match m in Regex.Matches(text, @"(?<![\w.@$#])([A-Za-z_]\w*)\.\[?([A-Za-z_]\w*)\b\]?(?!\s*\()"))
+            {
+                string alias = m.Groups[1].Value;
+                if (definovane.Contains(alias))
                 {
-                    znam.Add(m.Groups[1].Value);
-                    znam.Add(m.Groups[2].Value);
+                    continue;
+                }
+                if (!aliasy.ContainsKey(alias))
+                {
+                    aliasy[alias] = new List<string>();
+                }
+                if (!aliasy[alias].Contains(m.Groups[2].Value, StringComparer.OrdinalIgnoreCase))
+                {
+                    aliasy[alias].Add(m.Groups[2].Value);
                 }
             }
-            return Regex.Replace(text, @"('[^']*')|(?<![\w.$@])([A-Za-z_]\w*)\.(?=[A-Za-z_\[""])",
-                m => m.Groups[1].Success || znam.Contains(m.Groups[2].Value) ? m.Value : "HL.");
+            return string.Concat(aliasy.Select(a => " cross join lateral (select " + string.Join(", ", a.Value.Select(c => sl.Contains((a.Key + "$" + c).ToLowerInvariant()) ? "HL.\"" + (a.Key + "$" + c).ToLowerInvariant() + "\" as " + c : "HL." + c)) + ") " + a.Key));
         }
 
         /// <summary>
