@@ -50,3 +50,13 @@ insert into isp_eKodyRadku (id, kodRadku, popis, charakter, sr, typRadku, zobraz
     ('7c2e1d4f-0000-4000-8000-000000000701', '1000', 'Stavební část', 'V', 'A', 'I', 'A'),
     ('7c2e1d4f-0000-4000-8000-000000000702', '2000', 'Technologická část', 'V', 'A', 'I', 'A'),
     ('7c2e1d4f-0000-4000-8000-000000000703', '5000', 'Neinvestiční výdaje', 'V', 'A', 'N', 'A');
+
+-- název organizace do hlavičky sestav (frmReports.setFormulaFields, usrReportRdlc: cOrganizaceToPrint podle id střediska
+-- přihlášeného uživatele, sloupec uplnyNazevUtvaru): organizací je středisko uživatele
+create view cOrganizaceToPrint as select S.id, S.cislo, S.nazev as uplnyNazevUtvaru from cStredisko S;
+
+-- projekt (cProjekt: _eProjekt) čte i sloupce, které se jen vybírají (OnlySelectColumns): unqCisloEDS (číslo EDS, bez
+-- něj id, pro jedinečnost), hashIISSP a hashbyteCol (otisk řádku); bez nich formulář uložený projekt nenačte
+create or replace view _eProjekt as
+    select P.*, coalesce(P.cisloEDS, P.id::text) as unqCisloEDS, null::int as hashIISSP, md5(P::text) as hashbyteCol
+    from isp_eProjekt P;

@@ -1,0 +1,260 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CYVETO.CYVETOFramework;
+using CYVETO.EDS.Akce;
+using CYVETO.EDS.Base;
+using CYVETO.WinControls.Agendy;
+using Xunit;
+
+namespace CYVETO.Tests.Eds
+{
+    /// <summary>
+    /// Formular EDS (agenda AgendaEDS, frmEDS) otevreny jako ze seznamu agend (Agendy.SpustAgendu), nad databazi,
+    /// kterou spusti db/start.sh (port v CYVETO_PG_PORT).
+    /// </summary>
+    [Collection("EdsDb")]
+    public class EdsFormTests
+    {
+        private static readonly string Kapitola312 = "7c2e1d4f-0000-4000-8000-000000000201";
+        private static readonly string Titul312010 = "7c2e1d4f-0000-4000-8000-000000000401";
+        private static readonly string Uroven312012 = "7c2e1d4f-0000-4000-8000-000000000402";
+
+        private static object pole(object o, string nazev)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, nazev);
+        }
+
+        private static object zavolej(object o, string metoda, params object[] parametry)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == metoda && x.GetParameters().Length == parametry.Length);
+                if (m != null)
+                {
+                    try
+                    {
+                        return m.Invoke(o, parametry);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                        throw;
+                    }
+                }
+            }
+            throw new MissingMethodException(o.GetType().Name, metoda);
+        }
+
+        /// <summary>
+        /// Agenda Formular EDS jako z nabidky agend; vrati jeji formular.
+        /// </summary>
+        private static frmEDS otevri()
+        {
+            Session.Current.NastavSiNoveSessionID(EdsDb.Prihlas(), "EdsFormTests", null);
+            AvSeznamAgend.Item d = new AvSeznamAgend.Item();
+            d.ID = "TEST_EDS_" + Guid.NewGuid().ToString("N");
+            d.Label = "Formulář EDS";
+            d.AssemblyName = "CYVETO";
+            d.ClassName = "CYVETO.EDS.Akce.AgendaEDS";
+            d.Picture = "";
+            PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(d, null);
+            return (frmEDS)agenda.Seznam;
+        }
+
+        /// <summary>
+        /// Spusti akci a zavre vsechna hlaseni (message boxy), ktera pri ni program ukaze; vrati jejich texty.
+        /// </summary>
+        private static List<string> hlaseni(Action akce)
+        {
+            List<string> texty = new List<string>();
+            using (Timer casovac = new Timer())
+            {
+                casovac.Interval = 200;
+                casovac.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        texty.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+                };
+                casovac.Start();
+                akce();
+            }
+            return texty;
+        }
+
+        private static Control prvek(object panel, string nazev)
+        {
+            return (Control)pole(panel, nazev);
+        }
+
+        [Fact]
+        public void Rozmisteni_ZalozkyAPanelyVyplniFormular()
+        {
+            frmEDS form = otevri();
+            form.Size = new Size(1000, 700);
+            form.PerformLayout();
+
+            TabControl tab = (TabControl)pole(form, "avTab");
+            Assert.Equal(DockStyle.Fill, tab.Dock);
+            Assert.Equal(DockStyle.Fill, prvek(form, "projektPanel1").Dock);
+            Assert.Equal(DockStyle.Top, prvek(form, "avPanelProObrazek").Dock);
+            Assert.True(tab.Width > 900, "zalozky jsou siroke " + tab.Width);
+            Assert.Equal("Identifikace", ((TabPage)pole(form, "tabIdentifikace")).Text);
+        }
+
+        [Fact]
+        public void Menu_PrikazyEDSJsouVBocnichTlacitkachKontextovemMenuANastrojich_NeVHornimMenu()
+        {
+            frmEDS form = otevri();
+            PraAgenda agenda = (PraAgenda)pole(form, "iAgenda");
+            AvFramesSeznamDetail ramec = new AvFramesSeznamDetail(agenda);
+            ramec.ControlProAddToToolbar = new Panel();
+            ramec.AddToSeznam(form, agenda.ID);
+
+            ramec.AddToGridMenu(agenda.AvMenu, agenda.ID);
+
+            Hashtable objekty = (Hashtable)pole(ramec, "TabulkaObjektu");
+            string[] tlacitka = ramec.AvButtonGroup1.Controls.OfType<Button>().Select(b => b.Text).ToArray();
+            Assert.Equal(10, tlacitka.Length);
+            Assert.Contains("&Kontrolovat", tlacitka);
+            Assert.DoesNotContain("Uložit &jako", tlacitka);
+            Assert.Equal(10, ((ContextMenuStrip)objekty[agenda.ID + "C"]).Items.Count);
+            Assert.Equal(10, ((ToolStrip)objekty[agenda.ID + "T"]).Items.Count);
+            Assert.Empty(((ToolStripMenuItem)objekty[agenda.ID + "M"]).DropDownItems.Cast<ToolStripItem>());
+        }
+
+        [Fact]
+        public void Identifikace_KapitolaPovoliPovinnePolozky_UrovenVydajeUrciTitul_ZalozkySeOtevrou()
+        {
+            frmEDS form = otevri();
+            TabControl tab = (TabControl)pole(form, "avTab");
+            tab.SelectTab("tabIdentifikace");
+            object panel = pole(form, "projektPanel1");
+            Assert.False(prvek(panel, "cisUrovenVydaje").Enabled);
+
+            ((CYVETO.WinControls.Custom.AvCiselnik)prvek(panel, "cisKapitola")).Key = Kapitola312;
+            ((CYVETO.WinControls.Custom.AvCiselnik)prvek(panel, "cisUrovenVydaje")).Key = Uroven312012;
+
+            Assert.True(prvek(panel, "cisCiselnikStredisek").Enabled);
+            Assert.True(prvek(panel, "cisUrovenVydaje").Enabled);
+            Assert.Equal(Titul312010, ((CYVETO.WinControls.Custom.AvCiselnik)prvek(panel, "cisDotacniTitul")).Key);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(Titul312010, data.DotacniTitul_id);
+            Assert.NotEqual(0, data.DataFormu.KapitolaRok);
+            tab.SelectTab("tabParametry");
+            Assert.Equal("tabParametry", tab.SelectedTab.Name);
+        }
+
+        /// <summary>
+        /// Novy projekt s ucastnikem a dvema radky parametru a poznamek, ulozeny daty formulare (jako Ulozit),
+        /// vrati id projektu.
+        /// </summary>
+        private static string ulozNovyProjekt(frmEDS form, string nazev)
+        {
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            cProjekt projekt = new cProjekt(Session.Current.ID);
+            projekt.ID = Guid.NewGuid().ToString();
+            projekt.Nazev = nazev;
+            projekt.Rok = "2025";
+            projekt.EKodyKapitola_id = Kapitola312;
+            projekt.EKodyFunkceStatu_id = Uroven312012;
+            projekt.EKodyFunkceStatu_id_1u = Titul312010;
+            cProjektUcastnik ucastnik = new cProjektUcastnik(Session.Current.ID);
+            ucastnik.ObchodniJmeno = "Ministerstvo financi";
+
+            DataTable parametry = data.DataFormu.VratTabulku("_eParametr").Clone();
+            parametry.Columns.Add("deleteRow", typeof(bool));
+            parametry.Rows.Add(radek(parametry, "ID", Guid.NewGuid(), "poradoveCislo", 1, "parametr", "Plocha", "jednotka", "m2", "hodnota", 1200m, "zavaznost", "min", "deleteRow", false));
+            parametry.Rows.Add(radek(parametry, "ID", Guid.NewGuid(), "poradoveCislo", 2, "parametr", "Kapacita", "jednotka", "osob", "hodnota", 80m, "zavaznost", "min", "deleteRow", false));
+            DataTable poznamky = data.DataFormu.VratTabulku("_ePoznamka").Clone();
+            poznamky.Columns.Add("deleteRow", typeof(bool));
+            poznamky.Rows.Add(radek(poznamky, "ID", Guid.NewGuid(), "poradoveCislo", 1, "poznamka", "Poznamka spravce kapitoly", "deleteRow", false));
+            poznamky.Rows.Add(radek(poznamky, "ID", Guid.NewGuid(), "poradoveCislo", 2, "poznamka", "Poznamka spravce titulu", "deleteRow", false));
+
+            return data.DataFormu.UlozData(projekt, ucastnik, null, null, 2025, 2025, 2025, 2025, null, parametry, null, null, poznamky);
+        }
+
+        private static DataRow radek(DataTable dt, params object[] hodnoty)
+        {
+            DataRow r = dt.NewRow();
+            for (int i = 0; i < hodnoty.Length; i += 2)
+                r[(string)hodnoty[i]] = hodnoty[i + 1];
+            return r;
+        }
+
+        [Fact]
+        public void Ulozeni_NovyProjektSRadkyParametruAPoznamek_ZapiseSeANactePonovu()
+        {
+            frmEDS form = otevri();
+
+            string id = ulozNovyProjekt(form, "Projekt s parametry");
+
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            data.eProjektID = id;
+            Assert.Equal("Projekt s parametry", data.DataFormu.Nacti<cProjekt>().Nazev.ToString());
+            Assert.Equal(new[] { "Kapacita", "Plocha" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"].ToString()).OrderBy(x => x).ToArray());
+            Assert.Equal(2, data.DataFormu.VratTabulku("_ePoznamka").Rows.Count);
+        }
+
+        [Fact]
+        public void Kontrolovat_PrazdnaPovinnaPolozka_HlaseniProgramu()
+        {
+            frmEDS form = otevri();
+            // kontrola povinnosti se tyka viditelnych prvku: formular v okne, jako v hlavnim okne programu
+            Form okno = new Form();
+            okno.Size = new Size(1200, 900);
+            form.Dock = DockStyle.Fill;
+            okno.Controls.Add(form);
+            okno.Show();
+            ((TabControl)pole(form, "avTab")).SelectTab("tabIdentifikace");
+            // vyplnena jen kapitola, nazev a dalsi povinne polozky chybi
+            ((CYVETO.WinControls.Custom.AvCiselnik)prvek(pole(form, "projektPanel1"), "cisKapitola")).Key = Kapitola312;
+
+            List<string> texty = hlaseni(() => form.UdalostMenu("CHECK"));
+            okno.Close();
+
+            Assert.Contains(texty, t => t.Contains("povinné položky nejsou vyplněny"));
+        }
+
+        [Fact]
+        public void Kopirovat_ProjektBezSouboru_ZkopirujeDoNovehoProjektu()
+        {
+            frmEDS form = otevri();
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            DBGuid puvodni = data.eProjektID;
+
+            List<string> texty = hlaseni(() => form.UdalostMenu("COPY"));
+
+            Assert.Contains("Data projektu byla zkopírována.", texty);
+            Assert.False(data.eProjektID.IsNull);
+            Assert.NotEqual(puvodni.ToString(), data.eProjektID.ToString());
+        }
+
+        [Fact]
+        public void Vytisknout_NaplniSestavuZeVsechZalozekBezChyby()
+        {
+            frmEDS form = otevri();
+
+            List<string> texty = hlaseni(() => form.UdalostMenu("PRINTLOCAL"));
+
+            Assert.DoesNotContain(texty, t => t.Contains("Object reference"));
+            Assert.DoesNotContain(texty, t => t.Contains("Could not find"));
+        }
+    }
+}
