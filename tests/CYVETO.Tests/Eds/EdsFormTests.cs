@@ -63,6 +63,8 @@ namespace CYVETO.Tests.Eds
         /// </summary>
         private static frmEDS otevri()
         {
+            // jako start programu (Program.Main): aplikace EDS
+            CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EDS;
             Session.Current.NastavSiNoveSessionID(EdsDb.Prihlas(), "EdsFormTests", null);
             AvSeznamAgend.Item d = new AvSeznamAgend.Item();
             d.ID = "TEST_EDS_" + Guid.NewGuid().ToString("N");
@@ -210,6 +212,59 @@ namespace CYVETO.Tests.Eds
             Assert.Equal("Projekt s parametry", data.DataFormu.Nacti<cProjekt>().Nazev.ToString());
             Assert.Equal(new[] { "Kapacita", "Plocha" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"].ToString()).OrderBy(x => x).ToArray());
             Assert.Equal(2, data.DataFormu.VratTabulku("_ePoznamka").Rows.Count);
+        }
+
+        [Fact]
+        public void SouborEDS_ProjektSeUloziDoSouboruAOtevreSeZNejSeStejnymiHodnotami()
+        {
+            // soubor nese data v ceskem formatu (datum expirace dd.MM.yyyy), jako na pocitacich uzivatelu
+            System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("cs-CZ");
+            try
+            {
+                ulozASouborOtevri();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+            }
+        }
+
+        private static void ulozASouborOtevri()
+        {
+            frmEDS form = otevri();
+            string id = ulozNovyProjekt(form, "Projekt do souboru");
+            cDataFormu data = ((cSynchroDataFormu)pole(form, "objDataZalozek")).DataFormu;
+            data.eProjektID = id;
+            cProjekt projekt = data.Nacti<cProjekt>();
+            data.eProjektUcastnikID = projekt.EProjektUcastnik_id_noFK;
+            cProjektUcastnik ucastnik = data.Nacti<cProjektUcastnik>();
+            DataTable parametry = data.VratTabulku("_eParametr").Copy();
+            DataTable poznamky = data.VratTabulku("_ePoznamka").Copy();
+            string soubor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Projekt_" + Guid.NewGuid().ToString("N") + ".EDS");
+            // soubor projektu (XML): ciselniky souboru a data projektu z databaze
+            data.DsCiselniky = new DataSet("Ciselniky");
+            DataTable cinnosti = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyCinnostDD", Session.Current.ID, null).Copy();
+            cinnosti.TableName = "_eKodyCinnost";
+            data.DsCiselniky.Tables.Add(cinnosti);
+            data.NaplnitDSProjektu(projekt, ucastnik, new DataTable(), new DataTable(), 2025, 2025, 2025, 2025,
+                data.VratTabulku("_eHarmonogramGrid").Copy(), parametry, data.VratTabulku("_eCil").Copy(), data.VratTabulku("_eIndikator").Copy(),
+                poznamky, KlicovaSlovaEDS.ProjektExport);
+            data.KamUkladamData = KamSDatyEnum.XML;
+            data.Soubor2Argument = soubor;
+            data.UlozitDataDoSouboru();
+
+            cDataFormu otevreny = new cDataFormu();
+            otevreny.SouborPracovni = soubor;
+            otevreny.KamUkladamData = KamSDatyEnum.XML;
+            bool otevreno = false;
+            List<string> texty = hlaseni(() => otevreno = otevreny.OtevriSouborProjektu());
+            Assert.True(otevreno, string.Join(" | ", texty));
+
+            Assert.Equal("Projekt do souboru", otevreny.Nacti<cProjekt>().Nazev.ToString());
+            Assert.Equal("Ministerstvo financi", otevreny.Nacti<cProjektUcastnik>().ObchodniJmeno.ToString());
+            Assert.Equal(new[] { "Kapacita", "Plocha" }, otevreny.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"].ToString()).OrderBy(x => x).ToArray());
+            System.IO.File.Delete(soubor);
         }
 
         [Fact]
