@@ -643,7 +643,8 @@ namespace CYVETO.WinControls.Custom
         public void ChangeColumnHeaderBySlashRSlashN() {
             foreach (string key in p_DataPropertyColumnName.Keys) {
                 if (p_DataPropertyColumnName[key].Contains("\n\r")) {
-                    Size newHei = TextRenderer.MeasureText(p_DataPropertyColumnName[key], this.Columns[key].DefaultCellStyle.Font);
+                    // sloupec bez vlastniho pisma meri pismem gridu (Mono nebere null jako vychozi pismo)
+                    Size newHei = TextRenderer.MeasureText(p_DataPropertyColumnName[key], this.Columns[key].DefaultCellStyle.Font ?? this.Font);
                     if (newHei.Height != 0) {
                         this.ColumnHeadersHeight = 2 * newHei.Height + 1;
                     }
