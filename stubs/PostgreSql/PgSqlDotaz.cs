@@ -175,7 +175,7 @@ namespace CYVETO.StandIn.PostgreSql
                         top = mTop.Groups[2].Value;
                         select = "select" + mTop.Groups[1].Value + " " + select.Substring(mTop.Length);
                     }
-                    text = string.IsNullOrEmpty(select) ? "select HL.*" : TSqlNaPgSql.Preved(naHL(select, parametry));
+                    text = string.IsNullOrEmpty(select) ? "select HL.*" : TSqlNaPgSql.Preved(select);
                     if (!Regex.IsMatch(text, @"^\s*select\b", RegexOptions.IgnoreCase))
                     {
                         text = "select " + text;
