@@ -400,9 +400,9 @@ namespace CYVETO.Sys
                         //Declare event handler
                         watcher.Changed += new FileSystemEventHandler(zmenaConfig);
 
-                        // Only LastAccess changes are watched. The watcher is not stored in a
-                        // field and is not disposed anywhere.
-                        watcher.NotifyFilter = NotifyFilters.LastAccess;
+                        // Only LastWrite changes are watched (reading the file in zmenaConfig is an
+                        // access itself). The watcher is not stored in a field and is not disposed anywhere.
+                        watcher.NotifyFilter = NotifyFilters.LastWrite;
                         watcher.EnableRaisingEvents = true;
                     }
                     catch

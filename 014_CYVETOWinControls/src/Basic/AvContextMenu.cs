@@ -100,11 +100,12 @@ namespace CYVETO.WinControls.Basic
 
         /// <summary>
         /// Disposing also tears down the objects, and the flag keeps the repeated base.Dispose from
-        /// running the teardown twice.
+        /// running the teardown twice. From the finalizer (disposing false) the items are not touched.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            OdstranSiObjekty();
+            if (disposing)
+                OdstranSiObjekty();
             base.Dispose(disposing);
         }
     }

@@ -553,7 +553,7 @@ namespace CYVETO.Client {
 
             // The default value follows the same layout: not hidden, then the placement and the
             // icon size taken from the customisation settings.
-            string stat = "false|" + SeznamSpustenychAgend.ZjistiUmisteniSeznamuSpustenychAgendZPrizpusobeni().ToString().ToLower() + "|" + (SeznamSpustenychAgend.ZjistiVelikostIkonSeznamuSpustenychAgendZPrizpusobeni() == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Mensi).ToString().ToLower();
+            string stat = "false|" + SeznamSpustenychAgend.ZjistiUmisteniSeznamuSpustenychAgendZPrizpusobeni().ToString().ToLower() + "|" + (SeznamSpustenychAgend.ZjistiVelikostIkonSeznamuSpustenychAgendZPrizpusobeni() == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Velke).ToString().ToLower();
             string[] agSett = TransparentProxy.AvClientUserConfigSingl.GetProperty(@"AvMainMdiContainer" + "\\" + "AgendyHideAble", stat).ToLower().Split('|');
 
             // All control changes are run through AvInvoke, so this method may be called off the
@@ -565,10 +565,11 @@ namespace CYVETO.Client {
                     CYVETO.Prizpusobeni.CYVETOAplication.XPStyleMenuActiveItemColor = System.Drawing.Color.FromArgb(System.Int32.Parse(rgb[0]), System.Int32.Parse(rgb[1]), System.Int32.Parse(rgb[2]));
                 }
 
-                // Only "false" in the second field docks the list on the left; any other value, or
-                // a missing field, docks it at the bottom.
-                if (agSett.Length > 1 && agSett[1] == "false") {
-                    SpusteneAgendy.Dock = System.Windows.Forms.DockStyle.Left;
+                // The second field is the dock side that SaveOptionToXML writes (lowercased); a
+                // missing field or one that is no dock side docks the list at the bottom.
+                System.Windows.Forms.DockStyle dock;
+                if (agSett.Length > 1 && Enum.TryParse(agSett[1], true, out dock)) {
+                    SpusteneAgendy.Dock = dock;
                 }
                 else {
                     SpusteneAgendy.Dock = System.Windows.Forms.DockStyle.Bottom;

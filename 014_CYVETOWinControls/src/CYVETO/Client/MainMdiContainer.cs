@@ -535,9 +535,10 @@ namespace CYVETO.Client {
         protected virtual void mnuKonec_Click(object sender, System.EventArgs e) {
             Utils.AvApplicationDoEvents();
             // Close runs the form's Closing checks first. Application.Exit then ends the message
-            // loop for any remaining forms.
+            // loop for any remaining forms, unless the Closing checks cancelled the close.
             this.Close();
-            Application.Exit();
+            if (IsDisposed)
+                Application.Exit();
         }
 
         /// <summary>Vrac&#237; <i>sub-hlavn&#237; menu</i> Vzhled klasick&eacute; <i>hlavn&#237; menu aplikace</i>.</summary>

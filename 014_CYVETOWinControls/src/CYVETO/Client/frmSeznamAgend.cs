@@ -219,6 +219,16 @@ namespace CYVETO.Client
 			}
 		}
 
+		/// <summary>
+		/// Load scales the form by AutoScaleBaseSize; the stored size was saved already scaled, so it is
+		/// set again after the scaling instead of being scaled once more at every start.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			nastavOption();
+		}
+
 		private void btnEsc_Click(object sender, EventArgs e)
 		{
 			this.Close();
