@@ -257,3 +257,17 @@ insert into cFaObdobi (obdobi, stav) values (to_char(localtimestamp, 'YYMM'), '0
 insert into cFaPrijatyDokladStav (pismenko, nazev) values ('E', 'Evidovaný'), ('T', 'Převedený k úhradě'), ('U', 'Uhrazený');
 insert into cFaVydanyDokladStav (pismenko, nazev) values ('E', 'Evidovaný'), ('T', 'Převedený k úhradě'), ('U', 'Uhrazený');
 insert into cPlatbaStav (pismenko, nazev) values ('E', 'Evidovaná'), ('U', 'Uhrazená');
+
+-- přijaté faktury pro platební předkontaci: FP2026001 s řádky v sazbě 21 %, FP2026002 se dvěma platbami
+insert into cFaPrijatyDoklad (id, kodRealDokladu, cislo, uhradaCM, kurz, cMena_id, datumSplatnosti, datumVystaveni, poznamka, castkaPlatby, cFaPrijatyDokladStav_id, ucelPlatby) values
+    ('5b3c2d7e-0000-4000-8000-000000003571', 'FP', 'FP2026001', 12100, 1, '7c2e1d4f-0000-4000-8000-000000000101', '2026-12-20', '2026-12-01', 'Kancelářský nábytek',
+        12100, (select id from cFaPrijatyDokladStav where pismenko = 'E'), 'Úhrada faktury FP2026001'),
+    ('5b3c2d7e-0000-4000-8000-000000003572', 'FP', 'FP2026002', 3000, 1, '7c2e1d4f-0000-4000-8000-000000000101', '2026-11-30', '2026-11-02', 'Servis tiskáren',
+        3000, (select id from cFaPrijatyDokladStav where pismenko = 'E'), 'Úhrada faktury FP2026002');
+insert into cFaPrijatyDokladRadek (cFaPrijatyDoklad_id, popis, sazbaDph, castka) values
+    ('5b3c2d7e-0000-4000-8000-000000003571', 'Stůl', '21', 8000),
+    ('5b3c2d7e-0000-4000-8000-000000003571', 'Židle', '21', 2000),
+    ('5b3c2d7e-0000-4000-8000-000000003572', 'Servis', '21', 2479.34);
+insert into cPlatba (cPlatbaStav_id, cObject_id) values
+    ((select id from cPlatbaStav where pismenko = 'E'), '5b3c2d7e-0000-4000-8000-000000003572'),
+    ((select id from cPlatbaStav where pismenko = 'E'), '5b3c2d7e-0000-4000-8000-000000003572');
