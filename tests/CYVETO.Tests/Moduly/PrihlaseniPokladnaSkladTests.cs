@@ -117,6 +117,31 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void Pokladna_PrenosDoUcetnictvi_PreneseZaknihovaneDoklady()
+        {
+            prihlas("admin");
+            cPokladna pokladna = (cPokladna)new cPokladna(Session.Current.ID).ClientLoad("5b3c2d7e-0000-4000-8000-000000003531");
+            Assert.Equal("", cPokladnaSingl_Proxy.UdelejPrenosDoUcta(pokladna, false, Session.Current.CStredisko_id, false, false));
+            DataTable doklady = CYVETODataCommunication.GetDataTableFromDataStore("cPoDoklad", Session.Current.ID,
+                new CYVETODataCommunication.CYVETODataProviderParameters("cPokladna_id", pokladna.ID));
+            // zaknihovany prijem ma ucetni doklad se svym cislem, nezaknihovany vydaj ne
+            DataRow prijem = doklady.Select("cisloDokladu = 'PPD001'")[0];
+            Assert.Equal("PPD001", CYVETODataCommunication.GetValueFromDataStore<string>("cUcDoklad", Session.Current.ID, "cisloDokladu",
+                "HL.id = '" + prijem["cUcDoklad_id"] + "'"));
+            Assert.Equal(DBNull.Value, doklady.Select("cisloDokladu = 'VPD001'")[0]["cUcDoklad_id"]);
+            Assert.False(cPokladnaSingl_Proxy.VyprselIntervalProPrenosDoPU(pokladna));
+        }
+
+        [Fact]
+        public void Pokladna_UzaverkaTrvajicihoObdobi_Odmitne()
+        {
+            prihlas("admin");
+            cPokladna pokladna = (cPokladna)new cPokladna(Session.Current.ID).ClientLoad("5b3c2d7e-0000-4000-8000-000000003531");
+            OnlyMessageBoxException chyba = Assert.Throws<OnlyMessageBoxException>(() => cPokladnaSingl_Proxy.UdelejUzaverku(pokladna));
+            Assert.Equal("Pokladní období " + DateTime.Today.ToString("yyMM") + " ještě neskončilo, nelze ho uzavřít.", chyba.Message);
+        }
+
+        [Fact]
         public void PKPokladna_JedinaSObdobim_Prihlasi()
         {
             prihlas("admin");
