@@ -234,6 +234,14 @@ namespace CYVETO.StandIn.PostgreSql
             {
                 znam.Add(m.Groups[1].Value);
             }
+            // aliasy, které si texty samy definují (poddotaz "from dbo.X as S")
+            foreach (string t in texty)
+            {
+                foreach (Match m in Regex.Matches(t ?? "", @"\b(?:from|join)\s+[\w.\[\]]+\s+(?:as\s+)?([A-Za-z_]\w*)", RegexOptions.IgnoreCase))
+                {
+                    znam.Add(m.Groups[1].Value);
+                }
+            }
             foreach (string t in texty)
             {
                 foreach (Match m in Regex.Matches(Regex.Replace(t ?? "", "'[^']*'", "''"), @"(?<![\w.$@])([A-Za-z_]\w*)\.(?=[A-Za-z_\[""])"))
