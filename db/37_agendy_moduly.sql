@@ -93,9 +93,9 @@ create view cFMSSouborVDBAgenda as
     select F.id, F.cObjectID, F.vazbaNaObjekt, F.nazevSouboru, F.datumVlozeni, F.platnostOd, F.platnostDo from cFMSSouborVDB F;
 create table cFMSSouborVDBHistorie (like _eProjektHistorie including all);
 insert into cFMSSouborVDB (id, cObjectID, vazbaNaObjekt, nazevSouboru, data, datumVlozeni, platnostOd) values
-    ('37a9e0c1-0000-4000-8000-000000000301', '8d3f2e5a-0000-4000-8000-000000000001', 'isp_eProjekt', 'zadost.txt',
+    ('37a9e0c1-0000-4000-8000-000000000301', '8d3f2e5a-0000-4000-8000-000000000001', '_eProjekt', 'zadost.txt',
         convert_to('Žádost o dotaci na rekonstrukci budovy.', 'UTF8'), '2025-01-15 09:30', '2025-01-15'),
-    ('37a9e0c1-0000-4000-8000-000000000302', '8d3f2e5a-0000-4000-8000-000000000002', 'isp_eProjekt', 'rozpocet.csv',
+    ('37a9e0c1-0000-4000-8000-000000000302', '8d3f2e5a-0000-4000-8000-000000000002', '_eProjekt', 'rozpocet.csv',
         convert_to('polozka;castka' || chr(10) || '5169;120000', 'UTF8'), '2025-02-20 14:05', '2025-02-20');
 
 -- zdroje a účelové znaky rozpočtové skladby (cProjektPvsSingl.SaveAll hledá kód: cRSPKodyZdroj.kod, _eKodyUcelovyZnak.kodUcelovyZnak)
@@ -128,7 +128,7 @@ create table isp_eProjektPvs (
     eBilance_id uuid
 );
 create view _eProjektPvs as select * from isp_eProjektPvs;
-create table isp_eProjektPvsHistorie (like _eProjektHistorie including all);
+create table _eProjektPvsHistorie (like _eProjektHistorie including all);
 create view _eProjektPvsAgenda as
     select PV.*, PV.id::text as ikKlic, P.cisloEDS, K.kod_ka as kodKapitola, DT.kodPolozky as polozka,
         OT.kodOdvetvi as paragraf, Z.kod as kodZdroj, U.kod as kodUcel, UZ.kodUcelovyZnak, C.kod as kodPVS,
@@ -184,7 +184,6 @@ create table isp_eUcastnikIdentifikaceOsob (
 );
 create view _eUcastnikIdentifikaceOsob as select * from isp_eUcastnikIdentifikaceOsob;
 create table _eUcastnikIdentifikaceOsobHistorie (like _eProjektHistorie including all);
-create table isp_eUcastnikIdentifikaceOsobHistorie (like _eProjektHistorie including all);
 create view isp_eUcastnikIdentifikaceOsobAgenda as
     select O.*, fnc_nazevZkratky('cDOUcastnikIdentifikaceOsob', 'kodVztahuOsobaUcastnik', O.kodVztahuOsobaUcastnik) as kodVztahuOsobaUcastnikLong,
         fnc_nazevZkratky('DropDown', 'SeznamAnoNe', O.statutarniOrgan) as statutarniOrganLong,
@@ -232,3 +231,16 @@ insert into isp_eProjektUcastnik (id, obchodniJmeno, ulice, cisloPopisne, psc, o
         'CZ00287351', 'Eva Malá', 'mala@mesto-kromeriz.cz', 'Jaroslav Němec', 'starosta', '8d3f2e5a-0000-4000-8000-000000000001', '2025-01-01'),
     ('37a9e0c1-0000-4000-8000-000000000602', 'Základní škola Zlín', 'Komenského', '2', '76001', 'Zlín', '70932581',
         null, 'Jan Hora', 'hora@zszlin.cz', 'Marie Horová', 'ředitelka', '8d3f2e5a-0000-4000-8000-000000000002', '2025-01-01');
+
+-- parametry projektu (záložka Parametry detailu AgendaProjektWPF a PanelParametryWPF; ABOcParametr: _eParametr)
+create table isp_eParametr (
+    id uuid primary key default gen_random_uuid(),
+    lastVersion int,
+    cislo varchar, poradoveCislo int, parametr varchar, jednotka varchar, hodnota numeric(19,4), zavaznost varchar,
+    minHodnota numeric(19,4), maxHodnota numeric(19,4), eProjekt_id uuid, hashbyteCol varchar
+);
+create view _eParametr as select * from isp_eParametr;
+create table _eParametrHistorie (like _eProjektHistorie including all);
+insert into isp_eParametr (eProjekt_id, cislo, poradoveCislo, parametr, jednotka, hodnota, zavaznost, minHodnota, maxHodnota) values
+    ('8d3f2e5a-0000-4000-8000-000000000001', '1', 1, 'Užitná plocha', 'm2', 1250, 'Z', 1200, 1300),
+    ('8d3f2e5a-0000-4000-8000-000000000001', '2', 2, 'Obestavěný prostor', 'm3', 5400, 'N', null, null);
