@@ -60,10 +60,7 @@ create table isp_eProjekt (
     eProjektUcastnik_id_noFK uuid,
     eRozpoctoveOpatreni_id uuid,
     stav varchar,
-    cRSPKodyZaznamovaJednotka_id uuid,
-    unqCisloEDS varchar,
-    hashIISSP int,
-    hashbyteCol varchar
+    cRSPKodyZaznamovaJednotka_id uuid
 );
 create view _eProjekt as select * from isp_eProjekt;
 create view _eProjektAgendaCiselnikProjektu as select * from isp_eProjekt;

@@ -11,8 +11,7 @@ create or replace view _eProjektAgendaCiselnikProjektu as
     left join isp_eKodyKa KK on KK.id = P.eKodyKapitola_id
     left join isp_eKodyFunkceStatu KFS on KFS.id = P.eKodyFunkceStatu_id
     left join isp_eKodyTypuProjektu KTP on KTP.id = P.eKodyTypuProjektu_id;
--- typy projektů (cKodyTypuProjektu, kritérium Typ akce)
-create view _eKodyTypuProjektu as select * from isp_eKodyTypuProjektu;
+-- typy projektů (cKodyTypuProjektu, kritérium Typ akce; pohled _eKodyTypuProjektu je v db/30)
 update isp_eKodyTypuProjektu set statniRozpocet = case when dotace = 'P' then 'N' else 'A' end where statniRozpocet is null;
 update isp_eProjekt set eKodyTypuProjektu_id = '7c2e1d4f-0000-4000-8000-000000000602', projektEDS = 'E'
     where id = '8d3f2e5a-0000-4000-8000-000000000001' and eKodyTypuProjektu_id is null;
@@ -87,8 +86,8 @@ create or replace view _eRidiciDokumentaceGrid as
     left join isp_eRidiciDokumentaceSouhlasMF MF on MF.id = RD.eRidiciDokumentaceSouhlasMF_id;
 -- poslední a původní dokument projektu (příkazy Ex ante / Ex post, tisk)
 create view _eRidiciDokumentacePosledni as select * from _eRidiciDokumentaceGrid where posledniRD;
-create view _eRidiciDokumentacePuvodni as
-    select G.* from _eRidiciDokumentaceGrid G where G.eRidiciDokumentace_id_puvodni is null;
+-- (původní: dokumenty projektu, které formuláře data schválení a cRidiciDokumentaceSingl filtrují projektem a platností)
+create view _eRidiciDokumentacePuvodni as select G.* from _eRidiciDokumentaceGrid G;
 -- vazby typů projektů (předchozí -> následující) a jejich seznam
 create view _eKodyTypuProjektuVazba as select * from isp_eKodyTypuProjektuVazba;
 create view _eKodyTypuProjektuVazbaAgenda as
@@ -194,8 +193,7 @@ insert into cWF4SpusteneWF (id, cWF4DefiniceWF_id, hlavniObjektID, cUzivatel_id,
     ('3a7d5c1e-0000-4000-8000-000000000702', '3a7d5c1e-0000-4000-8000-000000000601', '8d3f2e5a-0000-4000-8000-000000000002',
      (select id from cUzivatel where login = 'admin'), 'B', '2025-03-13 10:00', null, null);
 
--- údaje organizace na tiskových sestavách (záhlaví: uplnyNazevUtvaru střediska uživatele)
-create view cOrganizaceToPrint as select S.id, S.cislo, S.nazev as uplnyNazevUtvaru from cStredisko S;
+-- údaje organizace na tiskových sestavách: cOrganizaceToPrint je v db/30
 
 -- historie změn záznamu (Tisk historie, záložka Historie): object je tabulka agendy (isp_eProjekt, cRDTimer ...),
 -- změny jsou v tabulce historie jejího obchodního objektu (isp_eX -> _eXHistorie, jinak XHistorie), když ji objekt má

@@ -72,7 +72,7 @@ create table if not exists _eKodyUcelovyZnakHistorie (like _eProjektHistorie inc
 
 -- řídicí dokumentace (cRidiciDokumentaceSingl.UlozRidiciDokumentaci/OpravDatumSchvaleni): dřívější dokumentace akce platné
 -- pro vyhodnocení (parametry eProjekt_id a platnyProVyhodnoceni) ztratí platnost, když se uloží nová
-create or replace view _eRidiciDokumentacePuvodni as select * from isp_eRidiciDokumentace;
+-- (pohled _eRidiciDokumentacePuvodni je v db/33)
 
 -- části řídicí dokumentace (sloupce podle FillDataRowFromPropertiesBeforeSaveMDA tříd cRidiciDokumentace*)
 -- cRidiciDokumentaceIdentifikace: _eRidiciDokumentaceIdentifikace

@@ -218,14 +218,7 @@ insert into isp_eProjektUcastnik (id, obchodniJmeno, ulice, cisloPopisne, psc, o
         null, 'Jan Hora', 'hora@zszlin.cz', 'Marie Horová', 'ředitelka', '8d3f2e5a-0000-4000-8000-000000000002', '2025-01-01');
 
 -- parametry projektu (záložka Parametry detailu AgendaProjektWPF a PanelParametryWPF; ABOcParametr: _eParametr)
-create table isp_eParametr (
-    id uuid primary key default gen_random_uuid(),
-    lastVersion int,
-    cislo varchar, poradoveCislo int, parametr varchar, jednotka varchar, hodnota numeric(19,4), zavaznost varchar,
-    minHodnota numeric(19,4), maxHodnota numeric(19,4), eProjekt_id uuid, hashbyteCol varchar
-);
-create view _eParametr as select * from isp_eParametr;
-create table _eParametrHistorie (like _eProjektHistorie including all);
+-- (tabulka isp_eParametr, pohled _eParametr a jeho historie jsou v db/30 a db/36b)
 insert into isp_eParametr (eProjekt_id, cislo, poradoveCislo, parametr, jednotka, hodnota, zavaznost, minHodnota, maxHodnota) values
     ('8d3f2e5a-0000-4000-8000-000000000001', '1', 1, 'Užitná plocha', 'm2', 1250, 'Z', 1200, 1300),
     ('8d3f2e5a-0000-4000-8000-000000000001', '2', 2, 'Obestavěný prostor', 'm3', 5400, 'N', null, null);
