@@ -10,7 +10,7 @@ insert into cAgenda (id, cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyN
 insert into cAgenda (cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyName, className, poradi) values
     ('6a1f0c3e-0000-4000-8000-000000000034', 'DMS_PARAMETRY', 'Parametry DMS', 'Parametry archivu ELO a pošty', null, 'CYVETO', 'CYVETO.DMS.AgendaParametryElo', 1),
     ('9e4a1b2c-0000-4000-8000-000000000001', 'WF_PARAMETRY', 'Parametry modulu Workflow', 'Odesílatel notifikací workflow', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaParametryWF', 2),
-    ('6a1f0c3e-0000-4000-8000-000000000035', 'SPOLECNE_VOLITELNE_TEXTY', 'Volitelné texty', 'Volitelné texty všech modulů', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaVolitelneTexty', 1),
+    ('6a1f0c3e-0000-4000-8000-000000000035', 'SPOLECNE_VOLITELNE_TEXTY', 'Volitelné texty', 'Volitelné texty všech modulů', '\Images\univerzalni\volitelneTexty.ico', 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaVolitelneTexty', 1),
     -- AgendaSpustExterniProgram spouští program podle kódu agendy: SV_EXE_<program>[_<argumenty>]
     ('6a1f0c3e-0000-4000-8000-000000000035', 'SV_EXE_xcalc', 'Kalkulačka', 'Spustí externí program (xcalc)', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaSpustExterniProgram', 2);
 

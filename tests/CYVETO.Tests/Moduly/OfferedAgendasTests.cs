@@ -28,6 +28,7 @@ namespace CYVETO.Tests.Moduly
             d.Label = radek.Rows[0]["nazev"].ToString();
             d.AssemblyName = radek.Rows[0]["assemblyName"].ToString();
             d.ClassName = radek.Rows[0]["className"].ToString();
+            d.Picture = radek.Rows[0]["ICOFile"] as string;
             return CYVETO.Client.Agendy.SpustAgendu(d, null);
         }
 
@@ -145,6 +146,17 @@ namespace CYVETO.Tests.Moduly
             Assert.IsType<CYVETO.EDS.Akce.AgendaUcastnikIdentifikaceOsob>(agenda);
             DataTable dt = seznam(agenda);
             Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["prijmeni"].ToString() == "Dvořák" && r["ST_"].ToString() != "");
+        }
+
+        [Fact]
+        public void VolitelneTexty_SeznamUkazeTextyVsechModulu()
+        {
+            PraAgenda agenda = spust("SPOLECNE_VOLITELNE_TEXTY");
+
+            Assert.Equal(CYVETO.LanbeVan.SharedClasses.AgVolitelneTexty.Modul.GC, ((CYVETO.LanbeVan.SharedClasses.AgendaVolitelneTexty)agenda).Modul);
+            DataTable dt = seznam(agenda);
+            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Zápatí dopisu");
+            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Poznámka k projektu");
         }
     }
 }
