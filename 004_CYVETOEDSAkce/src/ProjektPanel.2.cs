@@ -139,6 +139,9 @@ namespace CYVETO.EDS.Akce
             if (projekt == null)
             {
                 projekt = ObjDataZalozek.DataFormu.Nacti<cProjekt>();
+                // projekt otevřený ze souboru nese své ID jen v datech souboru: formulář podle něj ukládá a hledá v databázi
+                if (ObjDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.XML && !String.IsNullOrEmpty(projekt.ID))
+                    ObjDataZalozek.eProjektID = projekt.ID;
                 dataDoFormulare();
             }
         }

@@ -925,7 +925,7 @@ namespace CYVETO.EDS.Akce
             {
                pt = CYVETODataCommunication.GetDataTableFromDataStore
                 ("_eProjekt", Session.Current.ID, null, 
-                String.Format("HL.id=''{0}''", objDataZalozek.DataFormu.eProjektID).ToString(), null, null);
+                String.Format("HL.id='{0}'", objDataZalozek.DataFormu.eProjektID).ToString(), null, null);
                // An imported file always counts as a new project, so a row with the same ID means
                // the save would overwrite it. Only an explicit Yes continues; the default button
                // is No.
