@@ -1,0 +1,109 @@
+using System;
+using System.Data;
+using System.Linq;
+using CYVETO.CYVETOFramework;
+using CYVETO.EDS.Akce;
+using CYVETO.WinControls.Agendy;
+using Xunit;
+
+namespace CYVETO.Tests.WinControls
+{
+    /// <summary>
+    /// Seznamove agendy ze seznamu agend (Agendy.SpustAgendu jako dvojklik v seznamu agend): pod WinForms se
+    /// otevrou se seznamem AvSeznamSCudly, ktery ukaze radky z databaze (db/start.sh, CYVETO_PG_PORT);
+    /// Obnovit seznam znovu nacte; zalozka historie ukaze obe zmeny dvakrat ulozene prilohy.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class GridAgendasTests
+    {
+        private static AgendaGridBase spust(string id, string trida)
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "GridAgendasTests", null, false, true);
+            AvSeznamAgend.Item d = new AvSeznamAgend.Item();
+            d.ID = id + "_" + Guid.NewGuid().ToString("N");
+            d.Label = id;
+            d.AssemblyName = "CYVETO";
+            d.ClassName = trida;
+            AgendaGridBase agenda = Assert.IsAssignableFrom<AgendaGridBase>(CYVETO.Client.Agendy.SpustAgendu(d, null));
+            Assert.IsType<AvSeznamSCudly>(agenda.GridProZobrazeniDat);
+            return agenda;
+        }
+
+        private static string[] sloupec(AgendaGridBase agenda, string nazev)
+        {
+            DataTable dt = ((AvSeznamSCudly)agenda.GridProZobrazeniDat).GetDataTable();
+            return dt.Rows.Cast<DataRow>().Select(r => r[nazev].ToString()).ToArray();
+        }
+
+        [Fact]
+        public void Projekty_UkazeProjektySKapitolouATypem_ObnovitNacteNovy()
+        {
+            AgendaGridBase agenda = spust("EDS_PROJEKTY", "CYVETO.EDS.Akce.AgendaCiselnikProjektu");
+            Assert.Contains("312D00000000101", sloupec(agenda, "cisloEDS"));
+            Assert.Contains("312", sloupec(agenda, "kodKapitola"));
+            Assert.Contains("E1", sloupec(agenda, "kodTypProjektu"));
+
+            string cislo = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            CYVETO.Tests.Eds.EdsDb.Vloz(Session.Current.ID, "_eProjekt", "cisloEDS", cislo, "nazev", "Obnovit");
+            Assert.DoesNotContain(cislo, sloupec(agenda, "cisloEDS"));
+            agenda.AvMenu.UIDToItem("REFRESH").ItemClick("REFRESH");
+            Assert.Contains(cislo, sloupec(agenda, "cisloEDS"));
+        }
+
+        [Fact]
+        public void Ucastnici_UkazouPravniFormuStatAUzemi()
+        {
+            AgendaGridBase agenda = spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
+            Assert.Contains("Stavby Letná s.r.o.", sloupec(agenda, "obchodniJmeno"));
+            Assert.Contains("112", sloupec(agenda, "kodPravniForma"));
+            Assert.Contains("CZ", sloupec(agenda, "kodStatuZkraceny"));
+        }
+
+        [Fact]
+        public void Prilohy_UkazouPrilohyProjektu()
+        {
+            AgendaGridBase agenda = spust("EDS_PRILOHY", "CYVETO.EDS.Akce.AgendaPriloha");
+            Assert.Contains("Smlouva o dílo", sloupec(agenda, "popisDokumentu"));
+            Assert.Contains("https://example.org/povoleni", sloupec(agenda, "odkaz"));
+        }
+
+        [Fact]
+        public void Sestavy_UkazouDefiniceSVlastnikemAStylem()
+        {
+            AgendaGridBase agenda = spust("SESTAVY", "CYVETO.CYVETOFramework.RDReports.AgendaRDReportDefinition");
+            Assert.Contains("Projekty podle kapitol", sloupec(agenda, "nadpis"));
+            Assert.Contains("Veřejná", sloupec(agenda, "dispoziceLong"));
+        }
+
+        [Fact]
+        public void SpustenaWorkflow_UkazouSpusteniSeStavem()
+        {
+            AgendaGridBase agenda = spust("WF4_SPUSTENEWF", "CYVETO.WF4.AgendaWF4SpusteneWF");
+            Assert.Contains("Schválení projektu", sloupec(agenda, "nazev"));
+            Assert.Contains("Běží", sloupec(agenda, "stavLong"));
+        }
+
+        [Fact]
+        public void HistoriePrilohy_DveUlozeniUkazouObeZmeny()
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "GridAgendasTests", null, false, true);
+            Guid id = CYVETO.Tests.Eds.EdsDb.Vloz(Session.Current.ID, "_ePriloha", "cisloPriloha", 9, "nazevSouboru", "priloha.txt", "popisDokumentu", "Původní",
+                "eProjekt_id", new Guid("8d3f2e5a-0000-4000-8000-000000000001"));
+            foreach (string popis in new[] { "První změna", "Druhá změna" })
+            {
+                cPriloha priloha = (cPriloha)new cPriloha(Session.Current.ID).ClientLoad(id.ToString());
+                priloha.PopisDokumentu = popis;
+                priloha.ClientSave();
+            }
+
+            frmHistorieDoDetailu historie = new frmHistorieDoDetailu();
+            historie.SQLObjectName = "cHistoryShow";
+            historie.ObjectTable = "isp_ePriloha";
+            historie.NactiHistorii(id.ToString());
+            DataRow[] zmeny = historie.GridHistorie.GetDataTable().Rows.Cast<DataRow>().Where(r => r["property"].ToString() == "popisDokumentu").ToArray();
+            Assert.Equal(2, zmeny.Length);
+            Assert.Contains(zmeny, r => r["staraHodnota"].ToString() == "Původní" && r["novaHodnota"].ToString() == "První změna");
+            Assert.Contains(zmeny, r => r["staraHodnota"].ToString() == "První změna" && r["novaHodnota"].ToString() == "Druhá změna");
+        }
+    }
+}
