@@ -15,6 +15,9 @@ namespace CYVETO.Sestavy
         public DefiniceSestavy(DBGuid sessionId)
         {
             this.SessionId = sessionId;
+            // tisky ShowReport.ReportGrid ukazuji okno sestavy jen se sirokym vystupem a zadny z volajicich
+            // vystup nenastavuje: siroky vystup je vychozi
+            this.ReportOutput = ReportUtility.ReportOutputs.Siroka;
         }
 
         public DefiniceSestavy(DBGuid sessionId, DBGuid user_id, string machineName)

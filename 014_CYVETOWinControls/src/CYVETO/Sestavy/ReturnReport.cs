@@ -84,7 +84,10 @@ namespace CYVETO.Sestavy
         private object vytvorCrystal(DefiniceSestavy definiceSestavy, DataSet dataSource)
         {
             CrystalDecisions.CrystalReports.Engine.ReportDocument report = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-            report.Load(definiceSestavy.PathRpt.ToString());
+            // sablona (cesta od adresare sablon, napr. EDS\Formulare\...rpt) je na disku serveru v SablonyRPT
+            // a nacte se z mistni kopie v TempRPT, jako General.rpt pri startu programu
+            report.Load(new CYVETO.WinControls.Utils.ReadServerFiles().ReturnLocation(
+                definiceSestavy.PathRpt.ToString().Replace('\\', Path.DirectorySeparatorChar), "TempRPT", "SablonyRPT"));
             report.SetDataSource(dataSource);
             bool naSirku = definiceSestavy.ReportPaperOrientation.Equals(ReportUtility.ReportPaperOrientations.Landscape)
                 || (!definiceSestavy.Portrait.IsNull && !definiceSestavy.Portrait.IsTrue);
