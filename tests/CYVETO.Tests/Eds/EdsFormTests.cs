@@ -105,6 +105,16 @@ namespace CYVETO.Tests.Eds
             return (Control)pole(panel, nazev);
         }
 
+        private static IEnumerable<Control> prvky(Control rodic)
+        {
+            foreach (Control c in rodic.Controls)
+            {
+                yield return c;
+                foreach (Control d in prvky(c))
+                    yield return d;
+            }
+        }
+
         [Fact]
         public void Rozmisteni_ZalozkyAPanelyVyplniFormular()
         {
@@ -306,10 +316,22 @@ namespace CYVETO.Tests.Eds
         {
             frmEDS form = otevri();
 
+            Form[] predTiskem = Application.OpenForms.Cast<Form>().ToArray();
+
             List<string> texty = hlaseni(() => form.UdalostMenu("PRINTLOCAL"));
 
-            Assert.DoesNotContain(texty, t => t.Contains("Object reference"));
-            Assert.DoesNotContain(texty, t => t.Contains("Could not find"));
+            // zadne hlaseni (chyba ani prazdna sestava), okno sestavy s nahledem Crystal sestavy formulare EDS
+            Assert.Empty(texty);
+            Form okno = Application.OpenForms.Cast<Form>().Except(predTiskem).Single();
+            CYVETO.WinControls.Report.frmReports sestava = prvky(okno).OfType<CYVETO.WinControls.Report.frmReports>().Single();
+            CYVETO.WinControls.Report.frmReportPreviewRpt nahled = Assert.IsType<CYVETO.WinControls.Report.frmReportPreviewRpt>(sestava.FrmReportPreviewWindow);
+            CrystalDecisions.CrystalReports.Engine.ReportDocument dokument = Assert.IsType<CrystalDecisions.CrystalReports.Engine.ReportDocument>(nahled.crViewer.ReportSource);
+            Assert.EndsWith("EDSFormular.rpt", dokument.FileName);
+            DataSet data = Assert.IsType<DataSet>(dokument.DataSource);
+            Assert.Equal(new[] { "MainReportData", "Parametry", "Harmonogram", "Bilance", "Poznamky", "Indikatory", "Cile" },
+                data.Tables.Cast<DataTable>().Select(t => t.TableName).ToArray());
+            Assert.Single(data.Tables["MainReportData"].Rows);
+            okno.Close();
         }
     }
 }
