@@ -1289,7 +1289,10 @@ namespace CYVETO.EDS.Akce
 
         private void frmEDS_Enter(object sender, EventArgs e)
         {
-            OtevriSoubor();
+            // během Otevřít/Nový se soubor už otevírá (Mono hlásí vstup do formuláře, když se po otevření
+            // souboru povolí záložky)
+            if (!otvitaniSouboruPovoleno)
+                OtevriSoubor();
         }
 
         /// <summary>
