@@ -312,6 +312,18 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void OtevritNovy_VstupDoFormulareBehemOtevirani_NeotviraSouborZnovu()
+        {
+            frmEDS form = otevri();
+            // jako uprostred Otevrit/Novy: otevirani souboru je povoleno a po otevreni souboru se vstoupi do formulare
+            form.OtvitaniSouboruPovoleno = true;
+
+            List<string> texty = hlaseni(() => zavolej(form, "OnEnter", EventArgs.Empty));
+
+            Assert.Empty(texty);
+        }
+
+        [Fact]
         public void Vytisknout_NaplniSestavuZeVsechZalozekBezChyby()
         {
             frmEDS form = otevri();
