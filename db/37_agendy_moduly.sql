@@ -98,37 +98,14 @@ insert into cFMSSouborVDB (id, cObjectID, vazbaNaObjekt, nazevSouboru, data, dat
     ('37a9e0c1-0000-4000-8000-000000000302', '8d3f2e5a-0000-4000-8000-000000000002', '_eProjekt', 'rozpocet.csv',
         convert_to('polozka;castka' || chr(10) || '5169;120000', 'UTF8'), '2025-02-20 14:05', '2025-02-20');
 
--- zdroje a účelové znaky rozpočtové skladby (cProjektPvsSingl.SaveAll hledá kód: cRSPKodyZdroj.kod, _eKodyUcelovyZnak.kodUcelovyZnak)
-create table cRSPKodyZdroj (
-    id uuid primary key default gen_random_uuid(),
-    kod varchar, nazev varchar, popis varchar, platnostOd timestamp, platnostDo timestamp
-);
-create table isp_eKodyUcelovyZnak (
-    id uuid primary key default gen_random_uuid(),
-    kodUcelovyZnak varchar, popis varchar, platnostOd timestamp, platnostDo timestamp
-);
-create view _eKodyUcelovyZnak as select * from isp_eKodyUcelovyZnak;
-insert into cRSPKodyZdroj (id, kod, nazev, popis) values
-    ('37a9e0c1-0000-4000-8000-000000000401', '1100000', 'Národní zdroje', 'Národní zdroje'),
-    ('37a9e0c1-0000-4000-8000-000000000402', '1500000', 'Zdroje EU', 'Prostředky EU');
-insert into isp_eKodyUcelovyZnak (id, kodUcelovyZnak, popis) values
+-- účelové znaky rozpočtové skladby (cProjektPvsSingl.SaveAll hledá kód: _eKodyUcelovyZnak.kodUcelovyZnak, db/36b)
+insert into isp_eKodyUcelovyZnak (id, kodUcelovyZnak, popisUcelovehoZnaku) values
     ('37a9e0c1-0000-4000-8000-000000000411', '98008', 'Investice do budov'),
     ('37a9e0c1-0000-4000-8000-000000000412', '33166', 'Vzdělávání');
 
--- projekty PVS (AgendaProjektPvs, cProjektPvs: _eProjektPvs; frmProjektPvsNovy ukládá přes cProjektPvsSingl.SaveAll):
--- rok a platnost projektu v programové (výkonové) struktuře; seznam _eProjektPvsAgenda s kódy projektu a jeho bilance,
+-- projekty PVS (AgendaProjektPvs, cProjektPvs: _eProjektPvs z db/36b; frmProjektPvsNovy ukládá přes cProjektPvsSingl.SaveAll):
+-- seznam _eProjektPvsAgenda s kódy projektu a jeho bilance,
 -- pouzePlatne / pouzeNeplatne jsou parametry seznamu (GetAdditionalParams, záložka Neplatné doklady)
-create table isp_eProjektPvs (
-    id uuid primary key default gen_random_uuid(),
-    rok int,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    eKodyCinnost_id uuid,
-    eProjekt_id uuid,
-    eBilance_id uuid
-);
-create view _eProjektPvs as select * from isp_eProjektPvs;
-create table _eProjektPvsHistorie (like _eProjektHistorie including all);
 create view _eProjektPvsAgenda as
     select PV.*, PV.id::text as ikKlic, P.cisloEDS, K.kod_ka as kodKapitola, DT.kodPolozky as polozka,
         OT.kodOdvetvi as paragraf, Z.kod as kodZdroj, U.kod as kodUcel, UZ.kodUcelovyZnak, C.kod as kodPVS,
@@ -150,7 +127,7 @@ insert into isp_eKodyDruhoveTrideni (id, kodPolozky, nazevPolozky, uroven, rok, 
     ('37a9e0c1-0000-4000-8000-000000000442', '6121', 'Budovy, haly a stavby', 4, 2025, '2025-01-01');
 insert into isp_eBilance (id, eProjekt_id, eKodyDruhoveTrideni_id, eKodyOdvetvoveTrideni_id, cRSPKodyZdroj_id, eKodyUcelovyZnak_id) values
     ('37a9e0c1-0000-4000-8000-000000000421', '8d3f2e5a-0000-4000-8000-000000000001', '37a9e0c1-0000-4000-8000-000000000442',
-        '37a9e0c1-0000-4000-8000-000000000441', '37a9e0c1-0000-4000-8000-000000000401', '37a9e0c1-0000-4000-8000-000000000411');
+        '37a9e0c1-0000-4000-8000-000000000441', (select id from cRSPKodyZdroj where kod = '1100000'), '37a9e0c1-0000-4000-8000-000000000411');
 insert into isp_eBilanceRoky (eBilance_id, rok, castka, skutecnost) values
     ('37a9e0c1-0000-4000-8000-000000000421', 2025, 1500000, 250000);
 insert into isp_eProjektPvs (id, rok, platnostOd, platnostDo, eKodyCinnost_id, eProjekt_id, eBilance_id) values
@@ -163,7 +140,7 @@ insert into isp_eProjektPvs (id, rok, platnostOd, platnostDo, eKodyCinnost_id, e
 
 -- osoby se vztahem k účastníkovi projektu (AgendaUcastnikIdentifikaceOsob, cUcastnikIdentifikaceOsob: _eUcastnikIdentifikaceOsob);
 -- seznam isp_eUcastnikIdentifikaceOsobAgenda s názvy kódů (kodVztahuOsobaUcastnik: cNazevZkratky, A/N: SeznamAnoNe)
--- a kódy právní formy, území a státu (KPF., KU., ST.)
+-- a kódy právní formy, území a státu (KPF., KU., ST.; sloupec ST_ seznamu je ST.kodStatu)
 insert into cNazevZkratky (objekt, polozka, kod, nazev, poradi) values
     ('cDOUcastnikIdentifikaceOsob', 'kodVztahuOsobaUcastnik', 'S', 'Statutární zástupce', 1),
     ('cDOUcastnikIdentifikaceOsob', 'kodVztahuOsobaUcastnik', 'P', 'Osoba s podílem', 2),
@@ -188,7 +165,7 @@ create view isp_eUcastnikIdentifikaceOsobAgenda as
     select O.*, fnc_nazevZkratky('cDOUcastnikIdentifikaceOsob', 'kodVztahuOsobaUcastnik', O.kodVztahuOsobaUcastnik) as kodVztahuOsobaUcastnikLong,
         fnc_nazevZkratky('DropDown', 'SeznamAnoNe', O.statutarniOrgan) as statutarniOrganLong,
         fnc_nazevZkratky('DropDown', 'SeznamAnoNe', O.pravnickaOsoba) as pravnickaOsobaLong,
-        KPF.kodPravniForma, KU.kodUzemi, ST.kod as kodStatu
+        KPF.kodPravniForma, KU.kodUzemi, ST.kod as kodStatu, ST.kod as ST_
     from isp_eUcastnikIdentifikaceOsob O
     left join isp_eKodyPravniForma KPF on KPF.id = O.eKodyPravniForma_id
     left join isp_eKodyUzemi KU on KU.id = O.eKodyUzemi_id
@@ -232,15 +209,7 @@ insert into isp_eProjektUcastnik (id, obchodniJmeno, ulice, cisloPopisne, psc, o
     ('37a9e0c1-0000-4000-8000-000000000602', 'Základní škola Zlín', 'Komenského', '2', '76001', 'Zlín', '70932581',
         null, 'Jan Hora', 'hora@zszlin.cz', 'Marie Horová', 'ředitelka', '8d3f2e5a-0000-4000-8000-000000000002', '2025-01-01');
 
--- parametry projektu (záložka Parametry detailu AgendaProjektWPF a PanelParametryWPF; ABOcParametr: _eParametr)
-create table isp_eParametr (
-    id uuid primary key default gen_random_uuid(),
-    lastVersion int,
-    cislo varchar, poradoveCislo int, parametr varchar, jednotka varchar, hodnota numeric(19,4), zavaznost varchar,
-    minHodnota numeric(19,4), maxHodnota numeric(19,4), eProjekt_id uuid, hashbyteCol varchar
-);
-create view _eParametr as select * from isp_eParametr;
-create table _eParametrHistorie (like _eProjektHistorie including all);
+-- parametry projektu (záložka Parametry detailu AgendaProjektWPF: _eParametr z db/30)
 insert into isp_eParametr (eProjekt_id, cislo, poradoveCislo, parametr, jednotka, hodnota, zavaznost, minHodnota, maxHodnota) values
     ('8d3f2e5a-0000-4000-8000-000000000001', '1', 1, 'Užitná plocha', 'm2', 1250, 'Z', 1200, 1300),
     ('8d3f2e5a-0000-4000-8000-000000000001', '2', 2, 'Obestavěný prostor', 'm3', 5400, 'N', null, null);

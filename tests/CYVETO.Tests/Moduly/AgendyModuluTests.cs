@@ -16,10 +16,8 @@ namespace CYVETO.Tests.Moduly
     {
         private static AvSeznamAgend.Item definice(string kodAgendy)
         {
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "AgendyModuluTests", null);
-            // prizpusobeni WinForms, jak ho nastavi start programu (StartUpUtils.InitApplication)
-            if (CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.GetType() == typeof(CYVETO.WinControls.Prizpusobeni.ViditelnePrvkyBase))
-                CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance = new CYVETO.WinControls.Prizpusobeni.ViditelnePrvky();
+            // prava relace jako po prihlaseni (sloupce seznamu se ukazi podle prav)
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "AgendyModuluTests", null, false, true);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
                 "HL.kodAgendy = '" + kodAgendy + "'", null);
             Assert.Equal(1, radek.Rows.Count);
@@ -40,6 +38,57 @@ namespace CYVETO.Tests.Moduly
         {
             AgendaGridBase grid = Assert.IsAssignableFrom<AgendaGridBase>(agenda);
             return Assert.IsType<AvSeznamSCudly>(grid.GridProZobrazeniDat).GetDataTable();
+        }
+
+        [Fact]
+        public void StylySestav()
+        {
+            Assert.True(radky(spust("RD_STYLY")).Rows.Count >= 2);
+        }
+
+        [Fact]
+        public void RegistrSmluv()
+        {
+            Assert.True(radky(spust("SO_REGISTR_SMLUV")).Rows.Count >= 2);
+        }
+
+        [Fact]
+        public void SouboryVDatabazi()
+        {
+            Assert.True(radky(spust("SYS_FMS_SOUBORY")).Rows.Count >= 2);
+        }
+
+        [Fact]
+        public void ProjektyPortal_SeznamAZalozkaUcastniku()
+        {
+            // AgendaProjektWPF ma ve virtualnich metodach WPF typy: pod Mono se trida nenacte, seznam a detail jsou WPF.
+            // Seznam cte _eProjektGrid (sloupce podle GetColumnMapping), zalozka Ucastnik podagendu AgendaProjektUcastnik
+            // (frmGridSeznam s vazbou eProjekt_ID na radek projektu).
+            Assert.Equal("CYVETO.EDS.Akce.AgendaProjektWPF", definice("EDS_PROJEKTY_PORTAL").ClassName);
+
+            DataTable projekty = CYVETODataCommunication.GetDataTableFromDataStore("_eProjektGrid", Session.Current.ID, null, null);
+            DataRow projekt = Assert.Single(projekty.Select("cisloEDS = '312D00000000101'"));
+            Assert.Equal("Město Kroměříž", projekt["ucastnik"]);
+            Assert.Equal(1500000m, projekt["financovanoLetos"]);
+
+            CYVETO.EDS.Akce.AgendaProjektUcastnik podagenda = new CYVETO.EDS.Akce.AgendaProjektUcastnik(PraAgenda.NoInitializeEnum.NoInitialize);
+            DataProSeznam data = podagenda.GetOProNacteniDatForDetail();
+            data.PridejAdditionalParms("eProjekt_ID", projekt["id"]);
+            DataTable ucastnici = data.LoadTable();
+            Assert.Contains(ucastnici.Rows.Cast<DataRow>(), r => r["obchodniJmeno"].ToString() == "Město Kroměříž");
+            Assert.DoesNotContain(ucastnici.Rows.Cast<DataRow>(), r => r["obchodniJmeno"].ToString() == "Základní škola Zlín");
+        }
+
+        [Fact]
+        public void ProjektyPvs()
+        {
+            Assert.True(radky(spust("EDS_PROJEKTY_PVS")).Rows.Count >= 2);
+        }
+
+        [Fact]
+        public void UcastniciIdentifikaceOsob()
+        {
+            Assert.True(radky(spust("EDS_UCASTNIK_IDENTIFIKACE_OSOB")).Rows.Count >= 2);
         }
 
         // ---- ulozeni z detailnich formularu (WPF, pod Mono se neotevrou): pozadavky, ktere formular posle ----
