@@ -98,10 +98,14 @@ insert into cFMSSouborVDB (id, cObjectID, vazbaNaObjekt, nazevSouboru, data, dat
     ('37a9e0c1-0000-4000-8000-000000000302', '8d3f2e5a-0000-4000-8000-000000000002', '_eProjekt', 'rozpocet.csv',
         convert_to('polozka;castka' || chr(10) || '5169;120000', 'UTF8'), '2025-02-20 14:05', '2025-02-20');
 
--- účelové znaky rozpočtové skladby (cProjektPvsSingl.SaveAll hledá kód: _eKodyUcelovyZnak.kodUcelovyZnak, db/36b)
-insert into isp_eKodyUcelovyZnak (id, kodUcelovyZnak, popisUcelovehoZnaku) values
-    ('37a9e0c1-0000-4000-8000-000000000411', '98008', 'Investice do budov'),
-    ('37a9e0c1-0000-4000-8000-000000000412', '33166', 'Vzdělávání');
+-- zdroje a účelové znaky rozpočtové skladby (cProjektPvsSingl.SaveAll hledá kód: cRSPKodyZdroj.kod z db/36b,
+-- _eKodyUcelovyZnak.kodUcelovyZnak); popis, který čtou číselníky agendy
+alter table cRSPKodyZdroj add column if not exists popis varchar;
+alter table isp_eKodyUcelovyZnak add column if not exists popis varchar;
+create or replace view _eKodyUcelovyZnak as select * from isp_eKodyUcelovyZnak;
+insert into isp_eKodyUcelovyZnak (id, kodUcelovyZnak, popisUcelovehoZnaku, popis) values
+    ('37a9e0c1-0000-4000-8000-000000000411', '98008', 'Investice do budov', 'Investice do budov'),
+    ('37a9e0c1-0000-4000-8000-000000000412', '33166', 'Vzdělávání', 'Vzdělávání');
 
 -- projekty PVS (AgendaProjektPvs, cProjektPvs: _eProjektPvs z db/36b; frmProjektPvsNovy ukládá přes cProjektPvsSingl.SaveAll):
 -- seznam _eProjektPvsAgenda s kódy projektu a jeho bilance,

@@ -8,8 +8,9 @@ using Xunit;
 namespace CYVETO.Tests.Moduly
 {
     /// <summary>
-    /// Agendy modulu 009 a 004, ktere seznam agend nabizi radkem cAgenda (db/37_agendy_moduly.sql): kazda se otevre
-    /// pres Agendy.SpustAgendu z definice, jakou seznam agend sestavi z radku, a nacte sva data z databaze.
+    /// Agendy modulu 009 a 004, ktere seznam agend nabizi radkem cAgenda (db/37_agendy_moduly.sql; seznamy pres
+    /// Agendy.SpustAgendu v OfferedAgendasTests): WPF agenda Projekty (portal) a pozadavky, ktere posilaji WPF
+    /// detailni formulare agend pri ulozeni.
     /// </summary>
     [Collection("EdsDb")]
     public class AgendyModuluTests
@@ -27,35 +28,6 @@ namespace CYVETO.Tests.Moduly
             d.AssemblyName = radek.Rows[0]["assemblyName"].ToString();
             d.ClassName = radek.Rows[0]["className"].ToString();
             return d;
-        }
-
-        private static PraAgenda spust(string kodAgendy)
-        {
-            return CYVETO.Client.Agendy.SpustAgendu(definice(kodAgendy), null);
-        }
-
-        private static DataTable radky(PraAgenda agenda)
-        {
-            AgendaGridBase grid = Assert.IsAssignableFrom<AgendaGridBase>(agenda);
-            return Assert.IsType<AvSeznamSCudly>(grid.GridProZobrazeniDat).GetDataTable();
-        }
-
-        [Fact]
-        public void StylySestav()
-        {
-            Assert.True(radky(spust("RD_STYLY")).Rows.Count >= 2);
-        }
-
-        [Fact]
-        public void RegistrSmluv()
-        {
-            Assert.True(radky(spust("SO_REGISTR_SMLUV")).Rows.Count >= 2);
-        }
-
-        [Fact]
-        public void SouboryVDatabazi()
-        {
-            Assert.True(radky(spust("SYS_FMS_SOUBORY")).Rows.Count >= 2);
         }
 
         [Fact]
@@ -77,18 +49,6 @@ namespace CYVETO.Tests.Moduly
             DataTable ucastnici = data.LoadTable();
             Assert.Contains(ucastnici.Rows.Cast<DataRow>(), r => r["obchodniJmeno"].ToString() == "Město Kroměříž");
             Assert.DoesNotContain(ucastnici.Rows.Cast<DataRow>(), r => r["obchodniJmeno"].ToString() == "Základní škola Zlín");
-        }
-
-        [Fact]
-        public void ProjektyPvs()
-        {
-            Assert.True(radky(spust("EDS_PROJEKTY_PVS")).Rows.Count >= 2);
-        }
-
-        [Fact]
-        public void UcastniciIdentifikaceOsob()
-        {
-            Assert.True(radky(spust("EDS_UCASTNIK_IDENTIFIKACE_OSOB")).Rows.Count >= 2);
         }
 
         // ---- ulozeni z detailnich formularu (WPF, pod Mono se neotevrou): pozadavky, ktere formular posle ----

@@ -19,7 +19,7 @@ namespace CYVETO.Tests.Moduly
             // WinForms prizpusobeni jako pri startu programu (StartUpUtils.InitApplication)
             if (!(CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance is CYVETO.WinControls.Prizpusobeni.ViditelnePrvky))
                 CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance = new CYVETO.WinControls.Prizpusobeni.ViditelnePrvky();
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null);
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
                 "HL.kodAgendy = '" + kodAgendy + "'", null);
             Assert.Equal(1, radek.Rows.Count);
@@ -28,6 +28,7 @@ namespace CYVETO.Tests.Moduly
             d.Label = radek.Rows[0]["nazev"].ToString();
             d.AssemblyName = radek.Rows[0]["assemblyName"].ToString();
             d.ClassName = radek.Rows[0]["className"].ToString();
+            d.Picture = radek.Rows[0]["ICOFile"] as string;
             return CYVETO.Client.Agendy.SpustAgendu(d, null);
         }
 
@@ -45,10 +46,17 @@ namespace CYVETO.Tests.Moduly
             strom.Dock = System.Windows.Forms.DockStyle.Fill;
             strom.NevyhazujCekaciOkno = true;
             okno.Controls.Add(strom);
-            DataTable dt = strom.TreeView.GetDataTable();
-            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
-            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
-            Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+            try
+            {
+                DataTable dt = strom.TreeView.GetDataTable();
+                Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Seznam projektů");
+                Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["text"].ToString() == "Projekty podle roku" && (bool)r["userRdlc"]);
+                Assert.Equal("Sestavy EDS", strom.TreeView.Nodes[0].Text);
+            }
+            finally
+            {
+                okno.Close();
+            }
         }
 
         [Fact]
@@ -74,7 +82,7 @@ namespace CYVETO.Tests.Moduly
         [Fact]
         public void ExterniProgram_SpustiProgramZKoduAgendyAAgendaNezustane()
         {
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null);
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
             AvSeznamAgend.Item d = new AvSeznamAgend.Item();
             d.ID = "SV_EXE_true";
             d.Label = "Externí program";
@@ -84,6 +92,71 @@ namespace CYVETO.Tests.Moduly
             System.Reflection.TargetInvocationException chyba = Assert.Throws<System.Reflection.TargetInvocationException>(() => CYVETO.Client.Agendy.SpustAgendu(d, null));
             Assert.IsType<CYVETO.CYVETOFramework.Exceptions.InvisibleException>(chyba.InnerException);
             Assert.False(CYVETO.Client.Agendy.JeSpustenaAgenda(d));
+        }
+
+        private static DataTable seznam(PraAgenda agenda)
+        {
+            return ((CYVETO.WinControls.Interfaces.ISeznamProMenu)agenda.Seznam).GetDataTable();
+        }
+
+        [Fact]
+        public void StylySestav_SeznamUkazeStyly()
+        {
+            PraAgenda agenda = spust("RD_STYLY");
+
+            Assert.IsType<CYVETO.CYVETOFramework.RDReports.AgendaRDReportDefinitionStyle>(agenda);
+            Assert.Contains(seznam(agenda).Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Základní");
+        }
+
+        [Fact]
+        public void RegistrSmluv_SeznamUkazeDokladySNazvyStavu()
+        {
+            PraAgenda agenda = spust("SO_REGISTR_SMLUV");
+
+            Assert.IsType<CYVETO.LanbeVan.RegistrSmluv.AgendaSORegistrSmluv>(agenda);
+            DataTable dt = seznam(agenda);
+            Assert.True(dt.Rows.Count >= 2);
+            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.False(string.IsNullOrEmpty(r["stavLong"].ToString())));
+        }
+
+        [Fact]
+        public void SouboryVDatabazi_SeznamUkazeSoubory()
+        {
+            PraAgenda agenda = spust("SYS_FMS_SOUBORY");
+
+            Assert.IsType<CYVETO.Sys.FileManagementSystem.AgendaFMSSouborVDB>(agenda);
+            Assert.True(seznam(agenda).Rows.Count >= 2);
+            Assert.All(seznam(agenda).Rows.Cast<DataRow>(), r => Assert.False(string.IsNullOrEmpty(r["nazevSouboru"].ToString())));
+        }
+
+        [Fact]
+        public void ProjektyPvs_SeznamUkazeRozpoctovouSkladbu()
+        {
+            PraAgenda agenda = spust("EDS_PROJEKTY_PVS");
+
+            Assert.IsType<CYVETO.EDS.Akce.AgendaProjektPvs>(agenda);
+            Assert.Contains(seznam(agenda).Rows.Cast<DataRow>(), r => r["id"].ToString() == "37a9e0c1-0000-4000-8000-000000000431" && r["rok"].ToString() == "2025");
+        }
+
+        [Fact]
+        public void IdentifikaceOsob_SeznamUkazeOsobySKodemStatu()
+        {
+            PraAgenda agenda = spust("EDS_UCASTNIK_IDENTIFIKACE_OSOB");
+
+            Assert.IsType<CYVETO.EDS.Akce.AgendaUcastnikIdentifikaceOsob>(agenda);
+            DataTable dt = seznam(agenda);
+            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["prijmeni"].ToString() == "Dvořák" && r["ST_"].ToString() != "");
+        }
+
+        [Fact]
+        public void VolitelneTexty_SeznamUkazeTextyVsechModulu()
+        {
+            PraAgenda agenda = spust("SPOLECNE_VOLITELNE_TEXTY");
+
+            Assert.Equal(CYVETO.LanbeVan.SharedClasses.AgVolitelneTexty.Modul.GC, ((CYVETO.LanbeVan.SharedClasses.AgendaVolitelneTexty)agenda).Modul);
+            DataTable dt = seznam(agenda);
+            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Zápatí dopisu");
+            Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Poznámka k projektu");
         }
     }
 }
