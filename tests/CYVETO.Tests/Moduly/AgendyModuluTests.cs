@@ -8,18 +8,17 @@ using Xunit;
 namespace CYVETO.Tests.Moduly
 {
     /// <summary>
-    /// Agendy modulu 009 a 004, ktere seznam agend nabizi radkem cAgenda (db/37_agendy_moduly.sql): kazda se otevre
-    /// pres Agendy.SpustAgendu z definice, jakou seznam agend sestavi z radku, a nacte sva data z databaze.
+    /// Agendy modulu 009 a 004, ktere seznam agend nabizi radkem cAgenda (db/37_agendy_moduly.sql; seznamy pres
+    /// Agendy.SpustAgendu v OfferedAgendasTests): WPF agenda Projekty (portal) a pozadavky, ktere posilaji WPF
+    /// detailni formulare agend pri ulozeni.
     /// </summary>
     [Collection("EdsDb")]
     public class AgendyModuluTests
     {
         private static AvSeznamAgend.Item definice(string kodAgendy)
         {
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "AgendyModuluTests", null);
-            // prizpusobeni WinForms, jak ho nastavi start programu (StartUpUtils.InitApplication)
-            if (CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.GetType() == typeof(CYVETO.WinControls.Prizpusobeni.ViditelnePrvkyBase))
-                CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance = new CYVETO.WinControls.Prizpusobeni.ViditelnePrvky();
+            // prava relace jako po prihlaseni (sloupce seznamu se ukazi podle prav)
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "AgendyModuluTests", null, false, true);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
                 "HL.kodAgendy = '" + kodAgendy + "'", null);
             Assert.Equal(1, radek.Rows.Count);
@@ -31,15 +30,25 @@ namespace CYVETO.Tests.Moduly
             return d;
         }
 
-        private static PraAgenda spust(string kodAgendy)
+        [Fact]
+        public void ProjektyPortal_SeznamAZalozkaUcastniku()
         {
-            return CYVETO.Client.Agendy.SpustAgendu(definice(kodAgendy), null);
-        }
+            // AgendaProjektWPF ma ve virtualnich metodach WPF typy: pod Mono se trida nenacte, seznam a detail jsou WPF.
+            // Seznam cte _eProjektGrid (sloupce podle GetColumnMapping), zalozka Ucastnik podagendu AgendaProjektUcastnik
+            // (frmGridSeznam s vazbou eProjekt_ID na radek projektu).
+            Assert.Equal("CYVETO.EDS.Akce.AgendaProjektWPF", definice("EDS_PROJEKTY_PORTAL").ClassName);
 
-        private static DataTable radky(PraAgenda agenda)
-        {
-            AgendaGridBase grid = Assert.IsAssignableFrom<AgendaGridBase>(agenda);
-            return Assert.IsType<AvSeznamSCudly>(grid.GridProZobrazeniDat).GetDataTable();
+            DataTable projekty = CYVETODataCommunication.GetDataTableFromDataStore("_eProjektGrid", Session.Current.ID, null, null);
+            DataRow projekt = Assert.Single(projekty.Select("cisloEDS = '312D00000000101'"));
+            Assert.Equal("Město Kroměříž", projekt["ucastnik"]);
+            Assert.Equal(1500000m, projekt["financovanoLetos"]);
+
+            CYVETO.EDS.Akce.AgendaProjektUcastnik podagenda = new CYVETO.EDS.Akce.AgendaProjektUcastnik(PraAgenda.NoInitializeEnum.NoInitialize);
+            DataProSeznam data = podagenda.GetOProNacteniDatForDetail();
+            data.PridejAdditionalParms("eProjekt_ID", projekt["id"]);
+            DataTable ucastnici = data.LoadTable();
+            Assert.Contains(ucastnici.Rows.Cast<DataRow>(), r => r["obchodniJmeno"].ToString() == "Město Kroměříž");
+            Assert.DoesNotContain(ucastnici.Rows.Cast<DataRow>(), r => r["obchodniJmeno"].ToString() == "Základní škola Zlín");
         }
 
         // ---- ulozeni z detailnich formularu (WPF, pod Mono se neotevrou): pozadavky, ktere formular posle ----
