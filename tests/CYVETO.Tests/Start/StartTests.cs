@@ -9,8 +9,9 @@ namespace CYVETO.Tests.Start
 {
     /// <summary>
     /// Start programu jako z README (Program.Main): prihlasovaci dialog, spatne heslo programove hlaseni,
-    /// spravne heslo otevre hlavni okno s menu, "Otevrit agendu" nabidne agendy. Dialogy obsluhuje casovac
-    /// ve smycce zprav programu.
+    /// spravne heslo otevre hlavni okno s menu, "Otevrit agendu" nabidne agendy, dvojklik na "Formular EDS"
+    /// ji otevre v hlavnim okne a Soubor > Konec program ukonci (Program.Main se vrati, zadne okno nezustane,
+    /// finalizery nespusti kod oken). Dialogy obsluhuje casovac ve smycce zprav programu.
     /// </summary>
     public class StartTests
     {
@@ -19,6 +20,9 @@ namespace CYVETO.Tests.Start
         private readonly List<string> agendy = new List<string>();
         private int krok;
         private int tiky;
+        private bool otevreno;
+        private Form hlavniOkno;
+        private int tikPoKonci;
 
         private static object pole(object o, string nazev)
         {
@@ -57,8 +61,16 @@ namespace CYVETO.Tests.Start
                     agendy.Clear();
                     foreach (Control c in vsechny(f))
                         agendy.Add(c.Text.Trim());
-                    if (krok == 4)
+                    ListView seznam = vsechny(f).OfType<ListView>().FirstOrDefault(l => l.Items.Cast<ListViewItem>().Any(i => i.Text == "Formulář EDS"));
+                    if (krok == 4 && seznam != null)
+                    {
+                        // dvojklik na agendu v seznamu ji otevre v hlavnim okne
                         krok = 5;
+                        seznam.Items.Cast<ListViewItem>().First(i => i.Text == "Formulář EDS").Selected = true;
+                        MethodInfo dvojklik = seznam.Parent.GetType().GetMethod("avListView1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                        f.BeginInvoke((Action)(() => dvojklik.Invoke(seznam.Parent, new object[] { seznam, EventArgs.Empty })));
+                        return;
+                    }
                     f.Close();
                     return;
                 }
@@ -88,15 +100,33 @@ namespace CYVETO.Tests.Start
                 hlavni.BeginInvoke((Action)(() => otevrit.PerformClick()));
                 return;
             }
-            if (krok == 5 || tiky > 400)
+            if (krok == 5 && hlavni != null && vsechny(hlavni).OfType<CYVETO.EDS.Akce.frmEDS>().Any())
             {
-                krok = krok == 5 ? 6 : krok;
+                // formular EDS otevren: Soubor > Konec
+                krok = 6;
+                otevreno = CYVETO.Client.Agendy.SpusteneAgendy.Cast<object>().Any(a => a is CYVETO.EDS.Akce.AgendaEDS);
+                ToolStripMenuItem konec = (ToolStripMenuItem)pole(hlavni, "mnuKonec");
+                hlavniOkno = hlavni;
+                hlavni.BeginInvoke((Action)(() => konec.PerformClick()));
+                return;
+            }
+            if (krok == 6 && hlavniOkno.IsDisposed && ++tikPoKonci == 20)
+            {
+                // Konec hlavni okno zavrel a zrusil a zavolal Application.Exit; Mono posila WM_QUIT oknu
+                // hlavniho formulare kontextu, a kdyz uz jeho X okno zaniklo, zprava se obcas ztrati a smycka
+                // zprav ceka dal: bez hlavniho formulare kontextu jde WM_QUIT skrytemu oknu Mono
+                object vlakno = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic)?.GetProperty("Current", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(null);
+                ApplicationContext kontext = vlakno?.GetType().GetProperty("Context", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(vlakno) as ApplicationContext;
+                if (kontext != null)
+                    kontext.MainForm = null;
                 Application.Exit();
             }
+            if (tiky > 400)
+                Application.Exit();
         }
 
         [Fact]
-        public void Start_SpatneHesloOdmitne_SpravneOtevreHlavniOknoSMenuASeznamemAgend()
+        public void Start_SpatneHesloOdmitne_SpravneOtevreHlavniOknoAgenduEDSAKonecProgramUkonci()
         {
             TestDatabase.ZapisNastaveni();
             Timer casovac = new Timer();
@@ -106,11 +136,18 @@ namespace CYVETO.Tests.Start
             MethodInfo main = Type.GetType("CYVETO.Program, CYVETO").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             main.Invoke(null, new object[] { new string[0] });
             casovac.Stop();
+            bool zbyloOkno = Application.OpenForms.Cast<Form>().Any(f => f.Visible);
+            // okna po dialozich nezustavaji na finalizer (pod Mono by kod oken ve finalizeru proces ukoncil)
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
 
             Assert.Contains(hlaseni, h => h.Contains("Přihlášení nebylo úspěšné: špatně zadané uživatelské jméno nebo heslo."));
             Assert.True(krok == 6, "prihlaseni neproslo: krok " + krok + "; hlaseni: " + string.Join(" | ", hlaseni));
             Assert.Equal(new[] { "Soubor", "Vzhled agendy", "Okno", "Nápověda" }, menu.Where(m => m != "").Take(4).ToArray());
             Assert.Contains("EDS", agendy);
+            Assert.True(otevreno, "agenda Formular EDS se neotevrela");
+            Assert.True(tiky <= 400 && hlavniOkno.IsDisposed, "program se po Soubor > Konec neukoncil; hlaseni: " + string.Join(" | ", hlaseni));
+            Assert.False(zbyloOkno, "po Konec zustalo okno: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
         }
     }
 }
