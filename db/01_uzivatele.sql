@@ -96,7 +96,19 @@ create table cLogin (
     dbServerName varchar(100),
     applicationIdentifier int,
     ldapRoles varchar(4000),
-    cas timestamp not null default localtimestamp
+    cas timestamp not null default localtimestamp,
+    -- zastupování zvolené v relaci (dsp_cRightsCacheU_insert): typ (InnerSession.TypZastupu) a zastupovaný uživatel
+    typZastupu int not null default 0,
+    cUzivatel_id_zastupovany uuid references cUzivatel(id)
+);
+
+-- koho smí uživatel zastupovat (cUzivatel_id zastupuje cUzivatel_id_zastupovany), v období platnosti
+create table cUzivatelZastup (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid not null references cUzivatel(id),
+    cUzivatel_id_zastupovany uuid not null references cUzivatel(id),
+    platnostOd timestamp,
+    platnostDo timestamp
 );
 
 -- přihlášení (cLogin.ClientSave): ověří jméno a heslo (login a Password.Hash nezašifrované, trusted = bez hesla),
@@ -143,15 +155,20 @@ returns table (id uuid, login varchar, cUzivatel_id uuid, cUzivatel_id_zastupova
     cOrganizacniStruktura_id uuid, kodUtvaru varchar, nazevUtvaru varchar, uliceUtvaru varchar, pscUtvaru varchar,
     nazevObceUtvaru varchar, statUtvaru varchar, ico varchar, dic varchar,
     cUcetniRok_id uuid, ucetniRok int, ucetniRok_platiOd timestamp, ucetniRok_platiDo timestamp,
-    verzeDB varchar, jeKohoZastupovat boolean)
+    verzeDB varchar, jeKohoZastupovat boolean, loginZastupovany varchar, jmenoZamestnanceZastupovany varchar)
 language sql stable as $$
-    select l.id, u.login::varchar, u.id, null::uuid, 1,
+    select l.id, u.login::varchar, u.id, l.cUzivatel_id_zastupovany, 1,
         z.id, (z.jmeno || ' ' || z.prijmeni)::varchar, s.id, s.cislo, s.nazev,
         o.id, o.kod, o.nazev, o.ulice, o.psc, o.obec, o.stat, o.ico, o.dic,
         r.id, r.rok, r.platiOd, r.platiDo,
-        '1.0'::varchar, false
+        '1.0'::varchar,
+        exists (select 1 from cUzivatelZastup uz join cUzivatel zu on zu.id = uz.cUzivatel_id_zastupovany
+            where uz.cUzivatel_id = u.id and zu.aktivni and localtimestamp between coalesce(uz.platnostOd, '-infinity') and coalesce(uz.platnostDo, 'infinity')),
+        zu.login::varchar, (zz.jmeno || ' ' || zz.prijmeni)::varchar
     from cLogin l
     join cUzivatel u on u.id = l.cUzivatel_id
+    left join cUzivatel zu on zu.id = l.cUzivatel_id_zastupovany
+    left join cZamestnanec zz on zz.id = zu.cZamestnanec_id
     left join cZamestnanec z on z.id = u.cZamestnanec_id
     left join cStredisko s on s.id = z.cStredisko_id
     left join cOrganizacniStruktura o on o.id = u.cOrganizacniStruktura_id
@@ -179,6 +196,9 @@ create table cRightsCacheU (
 create function dsp_cRightsCacheU_insert(sessionid uuid, id uuid, typZastupu int default 0,
     cUzivatel_id_zastupovany uuid default null, cFunkcniMisto_id uuid default null, trusted boolean default false)
 returns void language sql as $$
+    update cLogin l set typZastupu = coalesce(dsp_cRightsCacheU_insert.typZastupu, 0),
+        cUzivatel_id_zastupovany = dsp_cRightsCacheU_insert.cUzivatel_id_zastupovany
+    where l.id = dsp_cRightsCacheU_insert.sessionid;
     delete from cRightsCacheU c where c.sessionid = dsp_cRightsCacheU_insert.sessionid;
     insert into cRightsCacheU (sessionid, cUzivatel_id, pravo, pristup)
     select dsp_cRightsCacheU_insert.sessionid, p.cUzivatel_id, p.pravo, p.pristup

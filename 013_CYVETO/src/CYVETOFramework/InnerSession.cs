@@ -18,7 +18,8 @@ namespace CYVETO.CYVETOFramework
             Ano = 1,
             Specific = 2,
             Mixed = 3,
-            Docasny = 4
+            // docasne zastupovani jineho uzivatele (frmZastup) je zastupovani (Ano), ktere ukazuje stavovy radek
+            Docasny = Ano
         }
 
         /// <summary>
@@ -201,6 +202,9 @@ namespace CYVETO.CYVETOFramework
             if (onZastupInfoNeed != null && (novaRelace || zmenaPrav))
             {
                 bool jeKohoZastupovat = row.Table.Columns.Contains("jeKohoZastupovat") && row["jeKohoZastupovat"] != DBNull.Value && Convert.ToBoolean(row["jeKohoZastupovat"]);
+                // vyber zastupovani (frmZastup) uz cte prava relace: nejdriv prava uzivatele samotneho
+                if (jeKohoZastupovat)
+                    PregenerujCacheAPrenactiPravaClientOnly();
                 ZastupInfo zastupInfo = onZastupInfoNeed(this, jeKohoZastupovat);
                 if (zastupInfo != null)
                 {

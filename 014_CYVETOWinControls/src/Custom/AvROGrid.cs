@@ -87,7 +87,7 @@ namespace CYVETO.WinControls.Custom
 		/// <summary>
 		/// Archive for gsexpressed classes.
 		/// </summary>
-		private string text;
+		private string text = ""; // text okna seznamu (AvSeznamSCudly.Text): Mono okno s textem null nevytvori
 
 		public CollectionChangeAction LastSelectionChangedAction;
 

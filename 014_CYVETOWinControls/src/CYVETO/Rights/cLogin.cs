@@ -105,13 +105,21 @@ namespace CYVETO.Rights
         #endregion
 
         /// <summary>
-        /// Zaznam uctu Windows do Identity: jmeno uctu a jeho SID.
+        /// Zaznam uctu Windows do Identity: jmeno uctu a jeho SID (kde ho prostredi zna; Mono SID nema).
         /// </summary>
         public static string GetMeEntry(WindowsIdentity windowsIdentity)
         {
             if (windowsIdentity == null)
                 return null;
-            return windowsIdentity.Name + (windowsIdentity.User != null ? ";" + windowsIdentity.User.Value : "");
+            string sid = null;
+            try
+            {
+                sid = windowsIdentity.User != null ? windowsIdentity.User.Value : null;
+            }
+            catch (NotImplementedException)
+            {
+            }
+            return windowsIdentity.Name + (sid != null ? ";" + sid : "");
         }
 
         #region server
@@ -137,7 +145,14 @@ namespace CYVETO.Rights
             parms["identity"] = identity;
             CYVETODataProviderRequestParams pozadavek = CYVETODataCommunication.vytvorRequest(SQLObjectName,
                 CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert, DBGuid.Null, noveId, null, parms);
-            CYVETODataProviderReturnValue vysledek = CYVETODataCommunication.proved(DBGuid.Null, pozadavek,
+            // prihlaseni bezi v databazi, kterou uzivatel zvolil (dbServerName, dbName): nova relace k ni patri uz od pozadavku
+            DBGuid relace = DBGuid.Null;
+            if (!dbServerName.IsNull && !dbName.IsNull)
+            {
+                relace = new Guid(noveId);
+                ServerSession.PridejSession(relace, dbServerName.ToString(), dbName.ToString());
+            }
+            CYVETODataProviderReturnValue vysledek = CYVETODataCommunication.proved(relace, pozadavek,
                 CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.GetData);
             DataTable dt = vysledek != null && vysledek.ResultDataset != null && vysledek.ResultDataset.Tables.Count > 0
                 ? vysledek.ResultDataset.Tables[0] : new DataTable(SQLObjectName);

@@ -791,10 +791,10 @@ namespace CYVETO.Rights
 				}
 				finally
 				{
+                    // relace patri ke zvolene databazi drive, nez se nactou jeji udaje
+                    session.SetDBAlias(dbAlias);
                         session.NastavSiNoveSessionID(login.ID, "CYVETO.Rights.frmLogin.btnOK_Click.finally", OnZastupInfoNeed, false,false);
                         session.SetLoginName(logger);
-
-                    session.SetDBAlias(dbAlias);
 
                     //upravit registry podle nastaveni
 					//obecna situace - save ukladani hesla do registry povoleno
@@ -902,8 +902,8 @@ namespace CYVETO.Rights
                         }
                         finally
                         {
-                            Session.Current.NastavSiNoveSessionID(login.ID, "CYVETO.Rights.frmLogin.btnOK_Click.finally", OnZastupInfoNeed, false, false);
                             Session.Current.SetDBAlias(dbAlias);
+                            Session.Current.NastavSiNoveSessionID(login.ID, "CYVETO.Rights.frmLogin.btnOK_Click.finally", OnZastupInfoNeed, false, false);
                         }
 
                     }
