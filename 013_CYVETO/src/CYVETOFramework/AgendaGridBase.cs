@@ -125,7 +125,7 @@ namespace CYVETO.CYVETOFramework
 
         /// <summary>
         /// Sestavi seznam agendy: zdroj dat (ProceduraProNacteni s GetAdditionalParams), mapovani sloupcu,
-        /// SQL a filtru, nacteni dat a menu; seznam synchronizuje agendu s aktualnim radkem.
+        /// SQL a filtru, nacteni dat, ulozene nastaveni seznamu a menu; seznam synchronizuje agendu s aktualnim radkem.
         /// </summary>
         protected virtual void InitGridProZobrazeniDat()
         {
@@ -138,6 +138,8 @@ namespace CYVETO.CYVETOFramework
             InitGridProZobrazeniDatMDA();
             AfterInitGridProZobrazeniDat();
             this.gridProZobrazeniDat.Requery();
+            // ulozene nastaveni seznamu; seznam WinForms tim teprve zacne hlasit zmenu radku (LockChanges)
+            this.gridProZobrazeniDat.ReadOptionFromXML(this.IDForUserSettings);
             this.AvMenu = GetMenu();
             pridejPolozkuWF4(this.AvMenu);
             this.gridProZobrazeniDat.SynchronizeEvent += Synchronize;
