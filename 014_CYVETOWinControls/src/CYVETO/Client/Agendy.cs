@@ -236,6 +236,8 @@ namespace CYVETO.Client
                 {
                     formProAgendu.ZapojAgenduDoObehu(agenda);
                     formProAgendu.ReadOptionFromXML(agenda.ID);
+                    // nova agenda se v okne prepne jako bezici (vybrana v seznamu spustenych agend)
+                    formProAgendu.SwitchTo(agenda.ID);
                 }
             }
             catch
