@@ -77,7 +77,12 @@ namespace CYVETO.CYVETOFramework
         public static DataTable GetDataTableFromDataStoreVS2010(string sqlObjectName, DBGuid sessionId, string id = null, string where = null, CYVETODataProviderParameters parms = null)
         {
             DataSet ds = GetDataSetFromDataStore(sqlObjectName, sessionId, id, where, parms);
-            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable(sqlObjectName);
+            if (ds.Tables.Count == 0)
+                return new DataTable(sqlObjectName);
+            // samostatna tabulka (jako pri prenosu DataTable): volajici ji vklada do sve DataSet (napr. tisk)
+            DataTable dt = ds.Tables[0];
+            ds.Tables.Remove(dt);
+            return dt;
         }
 
         /// <summary>
