@@ -478,9 +478,13 @@ namespace CYVETO.Client {
         }
 
         protected virtual void mnuSestavy_Click(object sender, System.EventArgs e) {
-            var defAg = (AvSeznamAgend.Item)AvSeznamDefinovanychAgend.VratDefiniciAgendy("SESTAVY");
-            if (defAg != null)
-                spustNeboPrepniNaAgendu("SESTAVY", defAg);
+            try {
+                var defAg = (AvSeznamAgend.Item)AvSeznamDefinovanychAgend.VratDefiniciAgendy("SESTAVY");
+                if (defAg != null)
+                    spustNeboPrepniNaAgendu("SESTAVY", defAg);
+            } catch(Exception ex) {
+                CYVETOErrors.UserErrors(ex);
+            }
         }
 
         /// <summary>
