@@ -67,16 +67,15 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Nastavi zpracovani sestavy: vzdy lokalne; format podle souboru sablony (PathRpt): .rdlc je Rdlc,
-        /// .rpt je Crystal Reports, je-li jeho beh k dispozici; jinak ReportModelRdlc.
+        /// Nastavi zpracovani sestavy: vzdy lokalne; format podle souboru sablony (PathRpt): .rpt je Crystal
+        /// Reports, je-li jeho beh k dispozici; jinak ReportModelRdlc (sablona .rdlc nebo generovana sestava),
+        /// ktery okno sestav (frmReports) ukaze v nahledu RDLC.
         /// </summary>
         public static void SetSideProcessingAndFormat(ref DefiniceSestavy definiceSestavy)
         {
             definiceSestavy.SideProcessing = SideProcessings.Local;
             string pripona = definiceSestavy.PathRpt == null || definiceSestavy.PathRpt.IsNull ? "" : Path.GetExtension(definiceSestavy.PathRpt.ToString());
-            if (string.Equals(pripona, ".rdlc", StringComparison.OrdinalIgnoreCase))
-                definiceSestavy.ReportFormat = ReportFormats.Rdlc;
-            else if (string.Equals(pripona, ".rpt", StringComparison.OrdinalIgnoreCase) && IsCrystalReports())
+            if (string.Equals(pripona, ".rpt", StringComparison.OrdinalIgnoreCase) && IsCrystalReports())
                 definiceSestavy.ReportFormat = ReportFormats.CrystalReports;
             else
                 definiceSestavy.ReportFormat = ReportFormats.ReportModelRdlc;

@@ -129,6 +129,7 @@ namespace CYVETO.WinControls.BasicForms
                 this.titulek = definiceSestavy.Text.ToString();
                 this.rptPath = definiceSestavy.PathRpt.ToString();
                 this.jmenoRPTFajlu = definiceSestavy.PathRpt.ToString();
+                this.idProc = definiceSestavy.IDProc.ToString();
                 cSestavaSeznam_id = definiceSestavy.ID;
 
                 // Sets this form's JmenoSestavy to the prefix, then the base form's value to the

@@ -77,7 +77,7 @@ namespace CYVETO.Sestavy
         /// <summary>
         /// Definice generovane RDLC sestavy.
         /// </summary>
-        public GeneralReportRdlc GeneralReportRdlc { get; set; }
+        public GeneralReportRdlc GeneralReportRdlc { get; set; } = new GeneralReportRdlc();
         /// <summary>
         /// Cim se sestava zpracuje (Crystal, RDLC ...); nastavuje ReportUtility.SetSideProcessingAndFormat.
         /// </summary>

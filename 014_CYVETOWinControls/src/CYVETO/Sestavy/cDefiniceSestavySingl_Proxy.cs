@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using CYVETO.CYVETOFramework;
 
@@ -62,7 +64,36 @@ namespace CYVETO.Sestavy
             if (dr.Table.Columns.Contains("idProc") && dr["idProc"] != DBNull.Value) definiceSestavy.IDProc = dr["idProc"].ToString();
             if (dr.Table.Columns.Contains("userDefined") && dr["userDefined"] != DBNull.Value) definiceSestavy.UserModified = (bool)dr["userDefined"];
             if (dr.Table.Columns.Contains("userRdlc") && dr["userRdlc"] != DBNull.Value) definiceSestavy.UserRdlc = (bool)dr["userRdlc"];
+            if (dr.Table.Columns.Contains("portrait") && dr["portrait"] != DBNull.Value) definiceSestavy.Portrait = (bool)dr["portrait"];
+            // Sestava katalogu je obecna sestava: jeji filtr (frmFilter) se sestavi z parametru sestavy.
+            definiceSestavy.ObecnaSestava = true;
+            definiceSestavy.SloupeckySestavy = vratSloupecky(definiceSestavy);
+            definiceSestavy.HaveFilter = definiceSestavy.SloupeckySestavy.Length > 0;
             ReportUtility.SetSideProcessingAndFormat(ref definiceSestavy);
+        }
+
+        /// <summary>
+        /// Parametry sestavy (polozky jejiho filtru) z cSestavySeznamSloupce v poradi poradi.
+        /// </summary>
+        private static SloupecekProSestavu[] vratSloupecky(DefiniceSestavy definiceSestavy)
+        {
+            Hashtable parametry = new Hashtable();
+            parametry["cSestavySeznam_id"] = definiceSestavy.ID;
+            DataTable sloupce = cBaseDataCommunication.VratTabulkuZSQL("cSestavySeznamSloupce", definiceSestavy.SessionId, null, parametry);
+            List<SloupecekProSestavu> vysledek = new List<SloupecekProSestavu>();
+            foreach (DataRowView r in new DataView(sloupce, null, "poradi", DataViewRowState.CurrentRows))
+            {
+                vysledek.Add(new SloupecekProSestavu
+                {
+                    JmenoVDatabazi = r["jmenoVDatabazi"].ToString(),
+                    UzivatelskeJmeno = r["uzivatelskeJmeno"].ToString(),
+                    ClassName = r["className"] == DBNull.Value ? null : r["className"].ToString(),
+                    Povinne = (bool)r["povinne"],
+                    DoAdditionalParams = (bool)r["doAdditionalParams"],
+                    DalsiWhere = r["dalsiWhere"] == DBNull.Value ? null : r["dalsiWhere"].ToString()
+                });
+            }
+            return vysledek.ToArray();
         }
     }
 }
