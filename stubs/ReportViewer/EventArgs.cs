@@ -31,6 +31,8 @@ namespace Microsoft.Reporting.WinForms
         }
 
         public Exception Exception { get; private set; }
+        /// <summary>True: the host handled the error and the viewer ignores it.</summary>
+        public bool Handled { get; set; }
     }
 
     public class RenderingCompleteEventArgs : EventArgs

@@ -9,7 +9,8 @@ namespace Microsoft.Reporting.WinForms
     /// <summary>
     /// A WinForms control that holds a local report, its display and zoom settings and raises the viewer events.
     /// It does not lay out RDLC itself: RefreshReport raises RenderingBegin and then ReportError with a
-    /// NotSupportedException, unless RenderingBegin was cancelled.
+    /// NotSupportedException, unless RenderingBegin was cancelled; an error the host leaves unhandled the
+    /// viewer shows as its text, as ReportViewer shows it in its report area.
     /// </summary>
     public class ReportViewer : UserControl
     {
@@ -18,9 +19,13 @@ namespace Microsoft.Reporting.WinForms
         private ZoomMode zoomMode = ZoomMode.Percent;
         private int zoomPercent = 100;
         private PrinterSettings printerSettings = new PrinterSettings();
+        private Label zprava = new Label();
 
         public ReportViewer()
         {
+            zprava.Dock = DockStyle.Fill;
+            zprava.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            Controls.Add(zprava);
             ShowExportButton = true;
             ShowParameterPrompts = true;
             ShowRefreshButton = true;
@@ -90,6 +95,7 @@ namespace Microsoft.Reporting.WinForms
             displayMode = DisplayMode.Normal;
             zoomMode = ZoomMode.Percent;
             zoomPercent = 100;
+            zprava.Text = "";
         }
 
         public void RefreshReport()
@@ -100,9 +106,11 @@ namespace Microsoft.Reporting.WinForms
             if (begin.Cancel)
                 return;
             NotSupportedException error = new NotSupportedException("Vykreslení sestavy RDLC není v této náhradě ReportVieweru k dispozici.");
-            if (ReportError == null)
-                throw error;
-            ReportError(this, new ReportErrorEventArgs(error));
+            ReportErrorEventArgs chyba = new ReportErrorEventArgs(error);
+            if (ReportError != null)
+                ReportError(this, chyba);
+            if (!chyba.Handled)
+                zprava.Text = error.Message;
         }
 
         protected virtual void OnZoomChange(ZoomChangeEventArgs e)
