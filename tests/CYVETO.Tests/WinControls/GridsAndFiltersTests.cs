@@ -95,7 +95,8 @@ namespace CYVETO.Tests.WinControls
             definice.PathRpt = "Seznam.RDLC";
             ReportUtility.SetSideProcessingAndFormat(ref definice);
             Assert.Equal(ReportUtility.SideProcessings.Local, definice.SideProcessing);
-            Assert.Equal(ReportUtility.ReportFormats.Rdlc, definice.ReportFormat);
+            // sablonu .rdlc ukaze okno sestav (frmReports) v nahledu RDLC
+            Assert.Equal(ReportUtility.ReportFormats.ReportModelRdlc, definice.ReportFormat);
 
             // beh Crystal Reports (stand-in) je u programu
             definice.PathRpt = "General.rpt";
