@@ -60,6 +60,47 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void KatalogSestav_SestavaSParametremUkazeNahledDatZadanehoRoku()
+        {
+            PraAgenda agenda = spust("SESTAVY_KATALOG");
+            AvTreeViewSCudly strom = (AvTreeViewSCudly)agenda.Seznam;
+            // detail agendy (okno sestav) vedle stromu, jak je hlavni okno sestavi
+            CYVETO.WinControls.Report.frmReports sestava = (CYVETO.WinControls.Report.frmReports)agenda.SestavDetail();
+            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
+            okno.Size = new System.Drawing.Size(900, 700);
+            strom.Dock = System.Windows.Forms.DockStyle.Top;
+            strom.Height = 200;
+            strom.NevyhazujCekaciOkno = true;
+            sestava.Dock = System.Windows.Forms.DockStyle.Fill;
+            okno.Controls.Add(sestava);
+            okno.Controls.Add(strom);
+            okno.Show();
+            try
+            {
+                strom.TreeView.SelectedNode = strom.TreeView.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Seznam projektů");
+                System.Windows.Forms.Application.DoEvents();
+
+                // filtr sestavy ma jeji parametr Rok; zada se rok a prepne na nahled
+                CYVETO.WinControls.CiselnikyWhere.TextBoxWhere rok = prvky((System.Windows.Forms.Control)sestava.frmFilter)
+                    .OfType<CYVETO.WinControls.CiselnikyWhere.TextBoxWhere>().Single();
+                Assert.Equal("rok", rok.UID);
+                rok.NastavHodnoty("2025", null);
+                sestava.avReportTab.SelectedTab = sestava.tabReport;
+                System.Windows.Forms.Application.DoEvents();
+
+                CYVETO.WinControls.Report.frmReportPreviewRdlc nahled = Assert.IsType<CYVETO.WinControls.Report.frmReportPreviewRdlc>(sestava.FrmReportPreviewWindow);
+                Assert.Contains(nahled, sestava.tabReport.Controls.Cast<System.Windows.Forms.Control>());
+                DataTable data = nahled.DataSource.Tables[0];
+                Assert.NotEmpty(data.Rows);
+                Assert.All(data.Rows.Cast<DataRow>(), r => Assert.Equal(2025, Convert.ToInt32(r["rok"])));
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
         public void ParametryDms_OknoUkazeParametryModuluEL()
         {
             PraAgenda agenda = spust("DMS_PARAMETRY");
@@ -92,6 +133,16 @@ namespace CYVETO.Tests.Moduly
             System.Reflection.TargetInvocationException chyba = Assert.Throws<System.Reflection.TargetInvocationException>(() => CYVETO.Client.Agendy.SpustAgendu(d, null));
             Assert.IsType<CYVETO.CYVETOFramework.Exceptions.InvisibleException>(chyba.InnerException);
             Assert.False(CYVETO.Client.Agendy.JeSpustenaAgenda(d));
+        }
+
+        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> prvky(System.Windows.Forms.Control rodic)
+        {
+            foreach (System.Windows.Forms.Control c in rodic.Controls)
+            {
+                yield return c;
+                foreach (System.Windows.Forms.Control d in prvky(c))
+                    yield return d;
+            }
         }
 
         private static DataTable seznam(PraAgenda agenda)
