@@ -60,7 +60,7 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
-        public void KatalogSestav_SestavaSParametremUkazeNahledDatZadanehoRoku()
+        public void KatalogSestav_SestavaSParametremUkazeNahledDatZadaneObce()
         {
             PraAgenda agenda = spust("SESTAVY_KATALOG");
             AvTreeViewSCudly strom = (AvTreeViewSCudly)agenda.Seznam;
@@ -77,22 +77,21 @@ namespace CYVETO.Tests.Moduly
             okno.Show();
             try
             {
-                strom.TreeView.SelectedNode = strom.TreeView.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Seznam projektů");
+                strom.TreeView.SelectedNode = strom.TreeView.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Účastníci projektů");
                 System.Windows.Forms.Application.DoEvents();
 
-                // filtr sestavy ma jeji parametr Rok; zada se rok a prepne na nahled
-                CYVETO.WinControls.CiselnikyWhere.TextBoxWhere rok = prvky((System.Windows.Forms.Control)sestava.frmFilter)
+                // filtr sestavy ma jeji parametr Obec; zada se obec a prepne na nahled
+                CYVETO.WinControls.CiselnikyWhere.TextBoxWhere obec = prvky((System.Windows.Forms.Control)sestava.frmFilter)
                     .OfType<CYVETO.WinControls.CiselnikyWhere.TextBoxWhere>().Single();
-                Assert.Equal("rok", rok.UID);
-                rok.NastavHodnoty("2025", null);
+                Assert.Equal("obec", obec.UID);
+                obec.NastavHodnoty("Brno", null);
                 sestava.avReportTab.SelectedTab = sestava.tabReport;
                 System.Windows.Forms.Application.DoEvents();
 
                 CYVETO.WinControls.Report.frmReportPreviewRdlc nahled = Assert.IsType<CYVETO.WinControls.Report.frmReportPreviewRdlc>(sestava.FrmReportPreviewWindow);
                 Assert.Contains(nahled, sestava.tabReport.Controls.Cast<System.Windows.Forms.Control>());
                 DataTable data = nahled.DataSource.Tables[0];
-                Assert.NotEmpty(data.Rows);
-                Assert.All(data.Rows.Cast<DataRow>(), r => Assert.Equal(2025, Convert.ToInt32(r["rok"])));
+                Assert.Equal("Brno", Assert.Single(data.Rows.Cast<DataRow>())["obec"]);
             }
             finally
             {
