@@ -1,14 +1,34 @@
 // Stand-in for CrystalDecisions.Windows.Forms.CrystalReportViewer (Crystal Reports): the viewer control with the settings part 014 sets.
+using System.Data;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
 
 namespace CrystalDecisions.Windows.Forms
 {
     /// <summary>
-    /// A panel that holds the report it is given and its view settings. It does not draw Crystal layouts.
+    /// A panel that holds the report it is given and its view settings. It does not draw Crystal layouts:
+    /// it shows the report's data (the first table of its data set) as a read-only table.
     /// </summary>
     public class CrystalReportViewer : Control
     {
-        public object ReportSource { get; set; }
+        private readonly DataGridView data = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+        private object reportSource;
+
+        public CrystalReportViewer()
+        {
+            Controls.Add(data);
+        }
+
+        public object ReportSource
+        {
+            get { return reportSource; }
+            set
+            {
+                reportSource = value;
+                object zdroj = value is ReportDocument ? ((ReportDocument)value).DataSource : null;
+                data.DataSource = zdroj is DataSet ? (((DataSet)zdroj).Tables.Count > 0 ? ((DataSet)zdroj).Tables[0] : null) : zdroj;
+            }
+        }
         public int ActiveViewIndex { get; set; }
         public bool DisplayGroupTree { get; set; }
         public string SelectionFormula { get; set; }
