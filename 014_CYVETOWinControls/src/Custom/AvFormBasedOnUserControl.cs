@@ -1837,6 +1837,8 @@ namespace CYVETO.WinControls.Custom{
     #region Dispose/Destruktor
     protected override void Dispose( bool disposing )
     {
+      // From the finalizer (disposing false) no window code runs: the panels and handlers are left alone.
+      if (disposing)
       try
       {
         // Descendants clean up first, while the panels and the agenda still exist.

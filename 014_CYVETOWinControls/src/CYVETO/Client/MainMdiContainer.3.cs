@@ -263,6 +263,8 @@ namespace CYVETO.Client
         {
             frmUzivatelskeSchranky frmSch = new frmUzivatelskeSchranky(null);
             frmSch.ShowAsDialog();
+            if (frmSch.Thisform != null)
+                frmSch.Thisform.Dispose();
         }
 
         protected virtual void mnuUkazHelp_Click(object sender, EventArgs e)

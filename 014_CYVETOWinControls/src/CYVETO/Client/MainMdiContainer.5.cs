@@ -488,6 +488,7 @@ namespace CYVETO.Client {
                 CYVETO.WinControls.Prizpusobeni.frmAbout frmAbout = getFrmAbout(jmenomodulu);
                 CekaciOkno.ShodOkno(idCekaciOkno);
                 frmAbout.ShowDialog(this);
+                frmAbout.Dispose();
             }
             catch (Exception ex) {
                 CYVETOErrors.UserErrors(ex);

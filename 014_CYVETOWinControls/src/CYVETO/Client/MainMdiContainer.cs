@@ -531,6 +531,9 @@ namespace CYVETO.Client {
             LanbeVan.RegistrZamestnancu.frmChangePassword frmChangePassword = new LanbeVan.RegistrZamestnancu.frmChangePassword();
             frmChangePassword.NactiPassword(Session.Current.CUzivatel_id.ToString());
             frmChangePassword.ShowAsDialog();
+            // the dialog's window is released here, not left for the finalizer
+            if (frmChangePassword.Thisform != null)
+                frmChangePassword.Thisform.Dispose();
             Utils.AvApplicationDoEvents();
         }
 
