@@ -9,7 +9,7 @@ namespace CYVETO.CYVETOFramework.Security
         None,
         /// <summary>Jen platne certifikaty.</summary>
         Valid,
-        /// <summary>Certifikat odeslany k prihlaseni.</summary>
-        OdeslanyCertifikat
+        /// <summary>Certifikat odeslany k prihlaseni: vybira se z platnych certifikatu (CertificateStoreForm zna None a Valid).</summary>
+        OdeslanyCertifikat = Valid
     }
 }
