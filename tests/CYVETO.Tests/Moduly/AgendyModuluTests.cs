@@ -15,28 +15,13 @@ namespace CYVETO.Tests.Moduly
     [Collection("EdsDb")]
     public class AgendyModuluTests
     {
-        private static AvSeznamAgend.Item definice(string kodAgendy)
-        {
-            // prava relace jako po prihlaseni (sloupce seznamu se ukazi podle prav)
-            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "AgendyModuluTests", null, false, true);
-            DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
-                "HL.kodAgendy = '" + kodAgendy + "'", null);
-            Assert.Equal(1, radek.Rows.Count);
-            AvSeznamAgend.Item d = new AvSeznamAgend.Item();
-            d.ID = kodAgendy + "_" + Guid.NewGuid().ToString("N");
-            d.Label = radek.Rows[0]["nazev"].ToString();
-            d.AssemblyName = radek.Rows[0]["assemblyName"].ToString();
-            d.ClassName = radek.Rows[0]["className"].ToString();
-            return d;
-        }
-
         [Fact]
         public void ProjektyPortal_SeznamAZalozkaUcastniku()
         {
             // AgendaProjektWPF ma ve virtualnich metodach WPF typy: pod Mono se trida nenacte, seznam a detail jsou WPF.
             // Seznam cte _eProjektGrid (sloupce podle GetColumnMapping), zalozka Ucastnik podagendu AgendaProjektUcastnik
             // (frmGridSeznam s vazbou eProjekt_ID na radek projektu).
-            Assert.Equal("CYVETO.EDS.Akce.AgendaProjektWPF", definice("EDS_PROJEKTY_PORTAL").ClassName);
+            Assert.Equal("CYVETO.EDS.Akce.AgendaProjektWPF", OfferedAgendasTests.definice("EDS_PROJEKTY_PORTAL").ClassName);
 
             DataTable projekty = CYVETODataCommunication.GetDataTableFromDataStore("_eProjektGrid", Session.Current.ID, null, null);
             DataRow projekt = Assert.Single(projekty.Select("cisloEDS = '312D00000000101'"));

@@ -19,6 +19,12 @@ namespace CYVETO.Tests.Moduly
             // WinForms prizpusobeni jako pri startu programu (StartUpUtils.InitApplication)
             if (!(CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance is CYVETO.WinControls.Prizpusobeni.ViditelnePrvky))
                 CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance = new CYVETO.WinControls.Prizpusobeni.ViditelnePrvky();
+            return CYVETO.Client.Agendy.SpustAgendu(definice(kodAgendy), null);
+        }
+
+        /// <summary>Definice agendy z jejiho radku cAgenda, jak ji sestavi seznam agend; relace s pravy jako po prihlaseni.</summary>
+        internal static AvSeznamAgend.Item definice(string kodAgendy)
+        {
             Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
                 "HL.kodAgendy = '" + kodAgendy + "'", null);
@@ -29,7 +35,7 @@ namespace CYVETO.Tests.Moduly
             d.AssemblyName = radek.Rows[0]["assemblyName"].ToString();
             d.ClassName = radek.Rows[0]["className"].ToString();
             d.Picture = radek.Rows[0]["ICOFile"] as string;
-            return CYVETO.Client.Agendy.SpustAgendu(d, null);
+            return d;
         }
 
         [Fact]
