@@ -76,29 +76,6 @@ namespace CYVETO.Tests.Eds
             return (frmEDS)agenda.Seznam;
         }
 
-        /// <summary>
-        /// Spusti akci a zavre vsechna hlaseni (message boxy), ktera pri ni program ukaze; vrati jejich texty.
-        /// </summary>
-        private static List<string> hlaseni(Action akce)
-        {
-            List<string> texty = new List<string>();
-            using (Timer casovac = new Timer())
-            {
-                casovac.Interval = 200;
-                casovac.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
-                    {
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        texty.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                        f.Close();
-                    }
-                };
-                casovac.Start();
-                akce();
-            }
-            return texty;
-        }
 
         private static Control prvek(object panel, string nazev)
         {
@@ -268,7 +245,7 @@ namespace CYVETO.Tests.Eds
             otevreny.SouborPracovni = soubor;
             otevreny.KamUkladamData = KamSDatyEnum.XML;
             bool otevreno = false;
-            List<string> texty = hlaseni(() => otevreno = otevreny.OtevriSouborProjektu());
+            List<string> texty = Hlaseni.Zachyt(() => otevreno = otevreny.OtevriSouborProjektu());
             Assert.True(otevreno, string.Join(" | ", texty));
 
             Assert.Equal("Projekt do souboru", otevreny.Nacti<cProjekt>().Nazev.ToString());
@@ -291,7 +268,7 @@ namespace CYVETO.Tests.Eds
             // vyplnena jen kapitola, nazev a dalsi povinne polozky chybi
             ((CYVETO.WinControls.Custom.AvCiselnik)prvek(pole(form, "projektPanel1"), "cisKapitola")).Key = Kapitola312;
 
-            List<string> texty = hlaseni(() => form.UdalostMenu("CHECK"));
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("CHECK"));
             okno.Close();
 
             Assert.Contains(texty, t => t.Contains("povinné položky nejsou vyplněny"));
@@ -304,7 +281,7 @@ namespace CYVETO.Tests.Eds
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             DBGuid puvodni = data.eProjektID;
 
-            List<string> texty = hlaseni(() => form.UdalostMenu("COPY"));
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("COPY"));
 
             Assert.Contains("Data projektu byla zkopírována.", texty);
             Assert.False(data.eProjektID.IsNull);
@@ -318,7 +295,7 @@ namespace CYVETO.Tests.Eds
             // jako uprostred Otevrit/Novy: otevirani souboru je povoleno a po otevreni souboru se vstoupi do formulare
             form.OtvitaniSouboruPovoleno = true;
 
-            List<string> texty = hlaseni(() => zavolej(form, "OnEnter", EventArgs.Empty));
+            List<string> texty = Hlaseni.Zachyt(() => zavolej(form, "OnEnter", EventArgs.Empty));
 
             Assert.Empty(texty);
         }
@@ -330,7 +307,7 @@ namespace CYVETO.Tests.Eds
 
             Form[] predTiskem = Application.OpenForms.Cast<Form>().ToArray();
 
-            List<string> texty = hlaseni(() => form.UdalostMenu("PRINTLOCAL"));
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("PRINTLOCAL"));
 
             // zadne hlaseni (chyba ani prazdna sestava), okno sestavy s nahledem Crystal sestavy formulare EDS
             Assert.Empty(texty);

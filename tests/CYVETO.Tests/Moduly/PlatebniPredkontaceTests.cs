@@ -40,28 +40,8 @@ namespace CYVETO.Tests.Moduly
         public void VicePlateb_OdmitneSHlasenim()
         {
             prihlas();
-            List<string> hlaseni = new List<string>();
-            Timer casovac = new Timer();
-            casovac.Interval = 200;
-            casovac.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    hlaseni.Add(text == null ? f.Text : (string)text.GetValue(f));
-                    f.Close();
-                }
-            };
-            casovac.Start();
-            ParametrProPredDoklady p;
-            try
-            {
-                p = UtilityPlatebniPredkontace.VytvorPlatebniPredkontace("5b3c2d7e-0000-4000-8000-000000003572", null, "FA_PRIJATE_FAKTURY");
-            }
-            finally
-            {
-                casovac.Stop();
-            }
+            ParametrProPredDoklady p = null;
+            List<string> hlaseni = Hlaseni.Zachyt(() => p = UtilityPlatebniPredkontace.VytvorPlatebniPredkontace("5b3c2d7e-0000-4000-8000-000000003572", null, "FA_PRIJATE_FAKTURY"));
             Assert.Null(p);
             Assert.Equal(new[] { "K prvotnímu dokladu existuje více plateb, platební předkontace lze vytvořit pouze v agendě Platby k úhradě." }, hlaseni.ToArray());
         }

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace CYVETO.Tests
+{
+    /// <summary>Hlaseni programu (message boxy), ktera test zachyti a zavre.</summary>
+    internal static class Hlaseni
+    {
+        /// <summary>
+        /// Spusti akci a zavre vsechna hlaseni (message boxy), ktera pri ni program ukaze; vrati jejich texty.
+        /// </summary>
+        public static List<string> Zachyt(Action akce)
+        {
+            List<string> texty = new List<string>();
+            using (Timer casovac = new Timer())
+            {
+                casovac.Interval = 200;
+                casovac.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        texty.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+                };
+                casovac.Start();
+                akce();
+            }
+            return texty;
+        }
+    }
+}
