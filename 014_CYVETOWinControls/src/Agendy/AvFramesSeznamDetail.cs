@@ -1228,6 +1228,7 @@ namespace CYVETO.WinControls.Agendy
           tb.OdstranSiObjekty();
       }
       #endregion
+      AvButtonGroup1.OdeberCudly(UID);
       // After this call the toolbar host is cleared, so AddToToolbar needs a new host before it is
       // called again.
       controlProAddToToolbar = null;

@@ -46,6 +46,20 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
+        /// Odebere tlacitka polozek seznamu s danym UID (ParentUID), napr. pred novym pridanim jeho menu.
+        /// </summary>
+        public void OdeberCudly(string parentUID)
+        {
+            foreach (AvButton cudl in cudly.FindAll(c => c.ParentUID == parentUID))
+            {
+                cudly.Remove(cudl);
+                this.Controls.Remove(cudl);
+                cudl.Dispose();
+            }
+            nastavViditelnost();
+        }
+
+        /// <summary>
         /// Srovna tlacitka pod sebe v poradi pridani, pres celou sirku skupiny.
         /// </summary>
         public void SrovnejCudly()

@@ -105,5 +105,25 @@ namespace CYVETO.Tests.WinControls
             Assert.Contains(zmeny, r => r["staraHodnota"].ToString() == "Původní" && r["novaHodnota"].ToString() == "První změna");
             Assert.Contains(zmeny, r => r["staraHodnota"].ToString() == "První změna" && r["novaHodnota"].ToString() == "Druhá změna");
         }
+
+        [Fact]
+        public void RozmisteniMenu_PoOkJsouBocniTlacitkaJenJednou()
+        {
+            AgendaGridBase agenda = spust("EDS_PRILOHY", "CYVETO.EDS.Akce.AgendaPriloha");
+            AvFramesSeznamDetail ramec = new AvFramesSeznamDetail(agenda);
+            ramec.ControlProAddToToolbar = new System.Windows.Forms.Panel();
+            ramec.AddToSeznam((System.Windows.Forms.Control)agenda.Seznam, agenda.ID);
+            ramec.AddToGridMenu(agenda.AvMenu, agenda.ID);
+            string[] predtim = ramec.AvButtonGroup1.Controls.OfType<System.Windows.Forms.Button>().Select(b => b.Text).ToArray();
+            Assert.NotEmpty(predtim);
+
+            // Vzhled agendy > Rozmisteni menu, OK (MainMdiContainer.mnuRozmisteniMenu): menu se odebere a prida znovu.
+            AvSeznamMenu menu = ramec.GetAvMenu(agenda.ID);
+            ramec.RemoveMenu(agenda.ID, false);
+            ramec.ControlProAddToToolbar = new System.Windows.Forms.Panel();
+            ramec.AddToGridMenu(menu, agenda.ID);
+
+            Assert.Equal(predtim, ramec.AvButtonGroup1.Controls.OfType<System.Windows.Forms.Button>().Select(b => b.Text).ToArray());
+        }
     }
 }

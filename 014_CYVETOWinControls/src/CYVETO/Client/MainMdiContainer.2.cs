@@ -396,11 +396,13 @@ namespace CYVETO.Client
 					frmUpravaAgendy frm = new frmUpravaAgendy(avMenuv);
 					frm.NadpisNadForm = "Úprava menu - agenda '" + SpusteneAgendy.SelectedItems[0].Label + "'";
 					// The dialog works on the same menu object that the frame returned. On OK the
-					// menu is removed and added again so the grid shows the edited items. The
+					// menu is removed and added again (RemoveMenu clears the toolbar host, so it is given
+					// again) so the grid shows the edited items. The
 					// module is then switched to and brought to the front.
 					if (frm.ShowAsDialog() == DialogResult.OK)
 					{
 						ramceAgendy.RemoveMenu(uidAgendy, false);
+						ramceAgendy.ControlProAddToToolbar = panelProAgendy;
 						ramceAgendy.AddToGridMenu(avMenuv, uidAgendy);
 						SwitchTo(uidAgendy);
 						ramceAgendy.BringToFront();
