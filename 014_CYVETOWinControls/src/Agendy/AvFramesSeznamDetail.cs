@@ -1173,7 +1173,7 @@ namespace CYVETO.WinControls.Agendy
       object o = TabulkaObjektu[UID + "M"];
       if (o != null)
       {
-        if (removeVse && thisform != null)
+        if (thisform != null)
           thisform.OdeberItemZMenu(o);
         TabulkaObjektu.Remove(UID + "M");
       }
