@@ -1,5 +1,6 @@
 -- Stand-in for SQL Server over PostgreSQL: what Řídicí dokumentace, Datové zdroje and Časovače sestav ask for beyond
 -- db/33 (their agendas are WPF-bound under Mono, followed through the code).
+set search_path = dbo, public;
 
 -- Řídicí dokumentace, záložka "Žádosti o rezervaci" (getisp_eRidiciDokumentaceRezervaceDetailTab: stavLong,
 -- rezervaceCisloEkis, rezervaceCisloIissp, chyba, datumOdpoved, datumUkonceni podle eRidiciDokumentace_id) a obchodní
