@@ -125,5 +125,24 @@ namespace CYVETO.Tests.WinControls
 
             Assert.Equal(predtim, ramec.AvButtonGroup1.Controls.OfType<System.Windows.Forms.Button>().Select(b => b.Text).ToArray());
         }
+
+        [Fact]
+        public void RidiciDokumentaceRezervace_ZadostSeNactePodleCislaEkisAUlozenaZmenaJeVHistorii()
+        {
+            // Zalozka "Zadosti o rezervaci" (WPF) cte _eRidiciDokumentaceRezervaceAgenda; objekt zadosti se nacte a ulozi.
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "GridAgendasTests", null, false, true);
+            string id = "3a7d5c1e-0000-4000-8000-000000000311";
+            cRidiciDokumentaceRezervace zadost = (cRidiciDokumentaceRezervace)new cRidiciDokumentaceRezervace(Session.Current.ID).ClientLoad(id);
+            Assert.Equal("EK-2025-0101", zadost.RezervaceCisloEkis.ToString());
+            zadost.Chyba = "Chybí částka";
+            zadost.ClientSave();
+
+            frmHistorieDoDetailu historie = new frmHistorieDoDetailu();
+            historie.SQLObjectName = "cHistoryShow";
+            historie.ObjectTable = "isp_eRidiciDokumentaceRezervace";
+            historie.NactiHistorii(id);
+            Assert.Contains(historie.GridHistorie.GetDataTable().Rows.Cast<DataRow>(),
+                r => r["property"].ToString() == "chyba" && r["novaHodnota"].ToString() == "Chybí částka");
+        }
     }
 }
