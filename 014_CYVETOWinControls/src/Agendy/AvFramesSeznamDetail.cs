@@ -1173,7 +1173,7 @@ namespace CYVETO.WinControls.Agendy
       object o = TabulkaObjektu[UID + "M"];
       if (o != null)
       {
-        if (removeVse && thisform != null)
+        if (thisform != null)
           thisform.OdeberItemZMenu(o);
         TabulkaObjektu.Remove(UID + "M");
       }
@@ -1228,6 +1228,7 @@ namespace CYVETO.WinControls.Agendy
           tb.OdstranSiObjekty();
       }
       #endregion
+      AvButtonGroup1.OdeberCudly(UID);
       // After this call the toolbar host is cleared, so AddToToolbar needs a new host before it is
       // called again.
       controlProAddToToolbar = null;
