@@ -879,6 +879,8 @@ namespace CYVETO.EDS.Base
                             break;
                     }
                 }
+                else
+                    tmp.DataVychozi();
                 if (KamUkladamData == KamSDatyEnum.Soubor)
                     tmp.NastavPropertyDleSouboru(vratTabulku(tmp.SQLObjectName, DsProjektu));
                 // In Webservice mode the project object stored by the last upload is returned,

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Akce;
+using CYVETO.EDS.Base;
 using CYVETO.EDS.Base.EDSWebForm;
 using Xunit;
 
@@ -85,6 +86,19 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(projekt.ID, vysledek.Hlaska);
             DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", relace, projekt.ID);
             Assert.Equal("Oprava střechy", radky.Rows[0]["nazev"]);
+        }
+
+        [Fact]
+        public void OdeslatMF_NovyProjektFormulare_NeseVychoziHodnotyProjektuEDS()
+        {
+            Session.Current.NastavSiNoveSessionID(EdsDb.Prihlas(), "EdsWebServiceTests", null);
+            cDataFormu data = new cDataFormu();
+            data.KamUkladamData = KamSDatyEnum.Databaze;
+
+            // supNaWeb posila sluzbe projektEDS = ProjektEDS.StartsWith("E")
+            cProjekt projekt = data.Nacti<cProjekt>();
+
+            Assert.Equal("E", projekt.ProjektEDS.ToString());
         }
 
         [Fact]
