@@ -21,8 +21,8 @@ namespace CYVETO.Tests.Start
         private int krok;
         private int tiky;
         private bool otevreno;
+        private bool otevreniSkoncilo;
         private Form hlavniOkno;
-        private int tikPoKonci;
 
         private static object pole(object o, string nazev)
         {
@@ -97,29 +97,19 @@ namespace CYVETO.Tests.Start
                 menu.AddRange(ms.Items.Cast<ToolStripItem>().Select(i => i.Text.Replace("&", "")));
                 ToolStripMenuItem otevrit = (ToolStripMenuItem)pole(hlavni, "mnuOtevritAgendu");
                 krok = 4;
-                hlavni.BeginInvoke((Action)(() => otevrit.PerformClick()));
+                hlavni.BeginInvoke((Action)(() => { otevrit.PerformClick(); otevreniSkoncilo = true; }));
                 return;
             }
-            if (krok == 5 && hlavni != null && vsechny(hlavni).OfType<CYVETO.EDS.Akce.frmEDS>().Any())
+            if (krok == 5 && otevreniSkoncilo && hlavni != null && vsechny(hlavni).OfType<CYVETO.EDS.Akce.frmEDS>().Any())
             {
-                // formular EDS otevren: Soubor > Konec
+                // formular EDS otevren a "Otevrit agendu" dobehlo: Soubor > Konec (Konec uprostred otevirani,
+                // z jeho DoEvents, by pod Mono ukoncil smycku jen nahodou: dalsi DoEvents otevirani vybere WM_QUIT)
                 krok = 6;
                 otevreno = CYVETO.Client.Agendy.SpusteneAgendy.Cast<object>().Any(a => a is CYVETO.EDS.Akce.AgendaEDS);
                 ToolStripMenuItem konec = (ToolStripMenuItem)pole(hlavni, "mnuKonec");
                 hlavniOkno = hlavni;
                 hlavni.BeginInvoke((Action)(() => konec.PerformClick()));
                 return;
-            }
-            if (krok == 6 && hlavniOkno.IsDisposed && ++tikPoKonci == 20)
-            {
-                // Konec hlavni okno zavrel a zrusil a zavolal Application.Exit; Mono posila WM_QUIT oknu
-                // hlavniho formulare kontextu, a kdyz uz jeho X okno zaniklo, zprava se obcas ztrati a smycka
-                // zprav ceka dal: bez hlavniho formulare kontextu jde WM_QUIT skrytemu oknu Mono
-                object vlakno = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic)?.GetProperty("Current", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(null);
-                ApplicationContext kontext = vlakno?.GetType().GetProperty("Context", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(vlakno) as ApplicationContext;
-                if (kontext != null)
-                    kontext.MainForm = null;
-                Application.Exit();
             }
             if (tiky > 400)
                 Application.Exit();
