@@ -31,6 +31,8 @@ namespace CYVETO.Tests.WinControls
             Assert.IsType<CYVETO.WinControls.Custom.AgParametryModulu>(agenda);
             Assert.Equal("Parametry modulu", agenda.NadpisNadAgendou);
             Assert.True(CYVETO.Client.Agendy.JeSpustenaAgenda(d));
+            // hotovou agendu okno zavre (Soubor > Zavrit agendu)
+            Assert.True(agenda.AgendaJeHotovaSestavena);
             Assert.Same(agenda, CYVETO.Client.Agendy.SpustAgendu(d, null));
             Assert.Same(agenda, CYVETO.Client.Agendy.AktualniAgenda);
         }

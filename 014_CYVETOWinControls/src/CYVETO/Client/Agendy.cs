@@ -246,6 +246,8 @@ namespace CYVETO.Client
                 RadaAgend.UmistiKdejeMistoPoZavreni(agenda.ID);
                 throw;
             }
+            // agenda je sestavena a zapojena: teprve hotovou agendu okno zavre (Zavrit agendu)
+            agenda.ZavolejAfterLoadEvent();
 
             if (ZobrazovatCasSpusteniAgendy)
             {
