@@ -67,12 +67,15 @@ insert into cNazevZkratky (objekt, polozka, kod, nazev, poradi) values
     ('isp_eRidiciDokumentace', 'stavRidiciDokumentace', 'R', 'Rozpracovaný', 1),
     ('isp_eRidiciDokumentace', 'stavRidiciDokumentace', 'S', 'Schválený', 2),
     ('isp_eRidiciDokumentace', 'stavRidiciDokumentace', 'Z', 'Zrušený', 3);
+-- souhlas MF (cRidiciDokumentaceSouhlasMF: _eRidiciDokumentaceSouhlasMF; datumSchvaleniMF čte seznam dokumentů)
 create table isp_eRidiciDokumentaceSouhlasMF (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
     eRidiciDokumentace_id uuid,
     cisloMF varchar,
-    datumSchvaleniMF timestamp
+    datumSchvaleniMF timestamp,
+    pozadavek varchar, datumSchvaleni timestamp, poskytovatel varchar, schvalil varchar, schvalilFunkce varchar,
+    vypracoval varchar, vypracovalTelefon varchar, vypracovalUtvar varchar, vypracovalEmail varchar
 );
 create view _eRidiciDokumentaceSouhlasMF as select * from isp_eRidiciDokumentaceSouhlasMF;
 create or replace view _eRidiciDokumentaceGrid as

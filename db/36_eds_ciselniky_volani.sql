@@ -191,21 +191,7 @@ create table if not exists _eKodyUzemiHistorie (like _eProjektHistorie including
 create or replace view _eKodySKP as select * from isp_eKodySKP;
 create table if not exists _eKodySKPHistorie (like _eProjektHistorie including all);
 
-create table if not exists isp_eKodyRadku (
-    id uuid primary key default gen_random_uuid(),
-    lastVersion int,
-    kodRadku varchar,
-    popis varchar,
-    charakter varchar,
-    rezerva varchar,
-    sr varchar,
-    zobrazovat varchar,
-    typRadku varchar,
-    eKodyRadku_id uuid,
-    platnostOd timestamp,
-    platnostDo timestamp
-);
-create or replace view _eKodyRadku as select * from isp_eKodyRadku;
+-- (tabulka isp_eKodyRadku a pohled _eKodyRadku jsou v db/30)
 create table if not exists _eKodyRadkuHistorie (like _eProjektHistorie including all);
 
 alter table isp_eKodyFunkceStatu add column if not exists hashIISSP varchar;

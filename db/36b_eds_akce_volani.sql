@@ -281,23 +281,7 @@ create table if not exists isp_eRidiciDokumentaceBilance (
 create or replace view _eRidiciDokumentaceBilance as select * from isp_eRidiciDokumentaceBilance;
 create table if not exists _eRidiciDokumentaceBilanceHistorie (like _eProjektHistorie including all);
 
--- cRidiciDokumentaceSouhlasMF: _eRidiciDokumentaceSouhlasMF
-create table if not exists isp_eRidiciDokumentaceSouhlasMF (
-    id uuid primary key default gen_random_uuid(),
-    lastVersion int,
-    cisloMF varchar,
-    pozadavek varchar,
-    datumSchvaleni timestamp,
-    poskytovatel varchar,
-    schvalil varchar,
-    schvalilFunkce varchar,
-    vypracoval varchar,
-    vypracovalTelefon varchar,
-    vypracovalUtvar varchar,
-    vypracovalEmail varchar,
-    eRidiciDokumentace_id uuid
-);
-create or replace view _eRidiciDokumentaceSouhlasMF as select * from isp_eRidiciDokumentaceSouhlasMF;
+-- cRidiciDokumentaceSouhlasMF: tabulka a pohled _eRidiciDokumentaceSouhlasMF jsou v db/33
 create table if not exists _eRidiciDokumentaceSouhlasMFHistorie (like _eProjektHistorie including all);
 
 -- roky bilancí akce s kódy rozpočtové skladby (cRidiciDokumentaceSingl.getTableBilanceRoky, parametr eProjekt_ID)
@@ -365,20 +349,6 @@ returns table (id uuid, lastVersion int, eBilance_ID uuid, rok int, castka numer
 
 -- parametry akce (cParametr: _eParametr); cRidiciDokumentaceSingl.OpravDatumSchvaleni je srovná se závazností parametrů
 -- řídicí dokumentace (parametr eProjekt_ID)
-create table if not exists isp_eParametr (
-    id uuid primary key default gen_random_uuid(),
-    lastVersion int,
-    cislo varchar,
-    poradoveCislo int,
-    parametr varchar,
-    jednotka varchar,
-    hodnota numeric(19,2),
-    zavaznost varchar,
-    minHodnota numeric(19,2),
-    maxHodnota numeric(19,2),
-    eProjekt_id uuid,
-    hashbyteCol varchar
-);
-create or replace view _eParametr as select * from isp_eParametr;
+-- (tabulka isp_eParametr a pohled _eParametr jsou v db/30)
 create table if not exists _eParametrHistorie (like _eProjektHistorie including all);
 
