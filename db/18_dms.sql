@@ -13,10 +13,11 @@ create view cDokumentDMS_GridRadek as
         d.deleted, case when d.casoveRazitko then 2 when d.elektronickyPodpis then 1 when d.vystupniFormat then 9 else 0 end as imgIndex
     from cDokumentDMS d;
 
--- strom dokumentů: hlavní dokument id a jeho doplňující dokumenty
+-- strom dokumentů: hlavní dokument id a jeho doplňující dokumenty; bez id všechny dokumenty (agenda dokumentů ze seznamu agend)
 create function dsp_cDokumentDMS_Grid_select(id uuid default null) returns setof cDokumentDMS_GridRadek language sql stable as $$
     select * from cDokumentDMS_GridRadek g
-    where g.id = dsp_cDokumentDMS_Grid_select.id or g.cDokumentDMS_id = dsp_cDokumentDMS_Grid_select.id;
+    where dsp_cDokumentDMS_Grid_select.id is null or g.id = dsp_cDokumentDMS_Grid_select.id
+        or g.cDokumentDMS_id = dsp_cDokumentDMS_Grid_select.id;
 $$;
 
 -- strom dokumentů záznamu id tabulky objectName (přes její sloupec cDokumentDMS_id)
@@ -26,7 +27,9 @@ declare
     hlavni uuid;
 begin
     execute format('select cDokumentDMS_id from %I where id = $1', lower(objectName)) into hlavni using dsp_cDokumentyProvazane_select.id;
-    return query select * from dsp_cDokumentDMS_Grid_select(hlavni);
+    if hlavni is not null then
+        return query select * from dsp_cDokumentDMS_Grid_select(hlavni);
+    end if;
 end;
 $$;
 

@@ -188,7 +188,8 @@ namespace CYVETO.DMS
         }
 
         /// <summary>
-        /// Sablona novych kontejneru: zadana, jinak kontejner hlavniho dokumentu, jinak podle typu dokumentu.
+        /// Sablona novych kontejneru: zadana, jinak kontejner hlavniho dokumentu, jinak podle typu dokumentu;
+        /// novy hlavni dokument bez zaznamu (agenda dokumentu otevrena ze seznamu agend) je pisemnost.
         /// </summary>
         private static PrimaryDocContainer sablona(PrimaryDocContainer docContainerTemplate, PrimaryDocContainer primaryContainer, cDokumentDMS cdoc)
         {
@@ -196,7 +197,7 @@ namespace CYVETO.DMS
                 return docContainerTemplate;
             if (primaryContainer != null)
                 return primaryContainer;
-            return new PrimaryDocContainer(BaseDocContainer.AbbrevAsDocumentType(cdoc.Typ.ToString()), null);
+            return new PrimaryDocContainer(cdoc == null ? EloDocumentType.Pisemnost : BaseDocContainer.AbbrevAsDocumentType(cdoc.Typ.ToString()), null);
         }
     }
 }

@@ -218,7 +218,7 @@ namespace CYVETO.WinControls.Basic
             get { return currentNodeID; }
             set
             {
-                AvTreeNode tn = FindNode(value) as AvTreeNode;
+                AvTreeNode tn = value == null ? null : FindNode(value) as AvTreeNode;
                 if (tn != null)
                 {
                     currentNodeID = value;
@@ -634,9 +634,7 @@ namespace CYVETO.WinControls.Basic
                 {
                     if (FindNode(uid) != null)
                     {
-                        // Nodes.Remove looks only at root nodes, so a deleted child node stays in
-                        // the tree.
-                        Nodes.Remove(FindNode(uid) as AvTreeNode);
+                        (FindNode(uid) as AvTreeNode).Remove();
                     }
                 }
                 // Republishes RowChange when the current row changed or was deleted.
