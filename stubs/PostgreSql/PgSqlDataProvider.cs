@@ -16,7 +16,8 @@ namespace CYVETO.StandIn.PostgreSql
     /// každý požadavek na vlastním spojení z poolu (StoredProcedure v krátké transakci), v explicitní
     /// transakci jedno spojení, transakce se otevře až s prvním požadavkem, vnoření se jen počítá,
     /// commit v nejvyšší úrovni, rollback hned. Chyba příkazu v transakci vrátí jen ten příkaz
-    /// (savepoint), transakce běží dál jako na SQL Serveru. Příkazy sestavuje PgSqlDotaz.
+    /// (savepoint), transakce běží dál jako na SQL Serveru. Příkazy sestavuje PgSqlDotaz; chybu, kterou SQL Server
+    /// hlásí číslem, jež kód čte (jedinečnost, cizí klíč), vyhodí jako SqlException PgSqlChyba.
     /// </summary>
     public class PgSqlDataProvider : ISSWDataProvider, IDisposable
     {
@@ -211,6 +212,11 @@ namespace CYVETO.StandIn.PostgreSql
                     if (ex1 is NpgsqlException)
                     {
                         this.buildLastExecErrorRequestText(parameters);
+                        Exception sqlChyba = PgSqlChyba.NaSqlException(ex1 as PostgresException, sconn, parameters.FullObjectName);
+                        if (sqlChyba != null)
+                        {
+                            throw sqlChyba;
+                        }
                     }
                     throw;
                 }
