@@ -63,8 +63,8 @@ namespace CYVETO.Tests.Eds
         {
             DBGuid relace = EdsDb.Prihlas();
             Session.Current.NastavSiNoveSessionID(relace, "ZamekProjektuTests", null);
-            string zamklUzivatel = EdsDb.Vloz(relace, "_eProjekt", "cisloEDS", "ZAMEK1", "rok", 2025, "cUzivatel_id_zamkl", Admin).ToString();
-            string vNavrhu = EdsDb.Vloz(relace, "_eProjekt", "cisloEDS", "ZAMEK2", "rok", 2025, "eRozpoctoveOpatreni_id", Guid.NewGuid(), "cUzivatel_id_zamkl", Admin).ToString();
+            string zamklUzivatel = EdsDb.Vloz(relace, "_eProjekt", "cisloEDS", "ZAMEK1-" + Guid.NewGuid().ToString("N"), "rok", 2025, "cUzivatel_id_zamkl", Admin).ToString();
+            string vNavrhu = EdsDb.Vloz(relace, "_eProjekt", "cisloEDS", "ZAMEK2-" + Guid.NewGuid().ToString("N"), "rok", 2025, "eRozpoctoveOpatreni_id", Guid.NewGuid(), "cUzivatel_id_zamkl", Admin).ToString();
 
             Assert.Equal("", cZamek.JeZamceno(VolnyProjekt));
             Assert.Equal(cZamek.TextZamcenoUzivatelem, cZamek.JeZamceno(zamklUzivatel));
