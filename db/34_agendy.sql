@@ -9,6 +9,8 @@ insert into cAgenda (id, cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyN
 
 insert into cAgenda (cAgenda_id, kodAgendy, nazev, popis, ICOFile, assemblyName, className, poradi) values
     ('6a1f0c3e-0000-4000-8000-000000000034', 'DMS_PARAMETRY', 'Parametry DMS', 'Parametry archivu ELO a pošty', null, 'CYVETO', 'CYVETO.DMS.AgendaParametryElo', 1),
+    -- AgendaDokumentyElo z definice agendy: strom všech dokumentů DMS (dsp_cDokumentDMS_Grid_select bez id)
+    ('6a1f0c3e-0000-4000-8000-000000000034', 'DMS_DOKUMENTY', 'Dokumenty DMS', 'Dokumenty uložené v DMS', null, 'CYVETO', 'CYVETO.DMS.AgendaDokumentyElo', 2),
     ('9e4a1b2c-0000-4000-8000-000000000001', 'WF_PARAMETRY', 'Parametry modulu Workflow', 'Odesílatel notifikací workflow', null, 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaParametryWF', 2),
     ('6a1f0c3e-0000-4000-8000-000000000035', 'SPOLECNE_VOLITELNE_TEXTY', 'Volitelné texty', 'Volitelné texty všech modulů', '\Images\univerzalni\volitelneTexty.ico', 'CYVETO', 'CYVETO.LanbeVan.SharedClasses.AgendaVolitelneTexty', 1),
     -- AgendaSpustExterniProgram spouští program podle kódu agendy: SV_EXE_<program>[_<argumenty>]
@@ -33,3 +35,11 @@ insert into cParametry (cModul_id, klic, hodnota, popis)
 insert into cGcText (popis, volitelnyText, cModul_id, platnostOd) values
     ('Zápatí dopisu', 'S pozdravem', (select id from cModul where kodModulu = 'GC'), '2025-01-01'),
     ('Poznámka k projektu', 'Projekt je spolufinancován ze státního rozpočtu.', (select id from cModul where kodModulu = 'EDS'), '2025-01-01');
+
+-- dva dokumenty DMS uložené v databázi (bez ELOUrl): hlavní dokument a jeho doplňující dokument
+insert into cDokumentDMS (id, jmeno, typ, cDokumentDMS_id) values
+    ('6a1f0c3e-0000-4000-8000-0000000000d1', 'Žádost o dotaci', 'Pisemnost', null),
+    ('6a1f0c3e-0000-4000-8000-0000000000d2', 'Rozpočet akce', 'Pisemnost', '6a1f0c3e-0000-4000-8000-0000000000d1');
+insert into DMSDocumentInDB (cDokumentDMS_id, filename, data, vlozeno) values
+    ('6a1f0c3e-0000-4000-8000-0000000000d1', 'zadost.txt', convert_to('Žádáme o dotaci na akci.', 'UTF8'), localtimestamp),
+    ('6a1f0c3e-0000-4000-8000-0000000000d2', 'rozpocet.txt', convert_to('Rozpočet: 100 000 Kč', 'UTF8'), localtimestamp);

@@ -30,7 +30,7 @@ namespace CYVETO.Tests.Framework
             public string UidProKontroluSoubehu { get; set; }
         }
 
-        private class Odpoved : IMessageBox
+        internal class Odpoved : IMessageBox
         {
             public CYVETODialogResult Vysledek = CYVETODialogResult.No;
             public List<string> Texty = new List<string>();

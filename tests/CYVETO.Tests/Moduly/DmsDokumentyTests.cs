@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.DMS;
 using CYVETO.LanbeVan.SpisovaSluzba;
@@ -53,5 +54,59 @@ namespace CYVETO.Tests.Moduly
             ulozeny = (cDokumentDMS)new cDokumentDMS(Session.Current.ID).ClientLoad(radek["id"].ToString());
             Assert.Equal(CYVETOFramework.PrevodniTabulka.cDokumentDMS.Deleted.Odpojeny, ulozeny.Deleted.Value);
         }
+
+        /// <summary>
+        /// Agenda Dokumenty DMS ze seznamu agend: strom ukaze ulozene dokumenty, k vybranemu se menu pripoji doplnujici
+        /// dokument ze souboru (okno frmDokumentyEloFile, Ulozit), jeho obsah se nacte z databaze a Smazat vazbu ho smaze.
+        /// </summary>
+        [Fact]
+        public void AgendaDokumentu_PripojiKRadkuDoplnujiciDokumentUkazeOtevreASmaze()
+        {
+            PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(OfferedAgendasTests.definice("DMS_DOKUMENTY"), null);
+            AvTreeViewSCudly strom = (AvTreeViewSCudly)Assert.IsType<AgendaDokumentyElo>(agenda).Seznam;
+            MenuDokumentyElo menu = (MenuDokumentyElo)agenda.AvMenu;
+            string soubor = Path.Combine(Path.GetTempPath(), "smlouva-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(soubor, "Smlouva o dílo");
+            string nazev = "Smlouva " + Guid.NewGuid().ToString("N");
+            Form okno = new Form();
+            strom.NevyhazujCekaciOkno = true;
+            okno.Controls.Add(strom);
+            okno.Show();
+            CYVETO.Tests.Framework.CoreServicesTests.Odpoved odpoved = new CYVETO.Tests.Framework.CoreServicesTests.Odpoved();
+            CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMessageBoxObject(odpoved);
+            try
+            {
+                Assert.Contains(strom.TreeView.Nodes.Cast<TreeNode>(), n => n.Text == "Žádost o dotaci" && n.Nodes.Cast<TreeNode>().Any(p => p.Text == "Rozpočet akce"));
+                strom.TreeView.SelectedNode = strom.TreeView.Nodes.Cast<TreeNode>().First(n => n.Text == "Žádost o dotaci");
+                Application.DoEvents();
+
+                // okno pridani (nemodalni): vyplni se nazev a soubor a ulozi
+                menu.OnSelect("PRIDEJ_PRILOHU_DISK");
+                frmDokumentyEloFile pridani = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<frmDokumentyEloFile>()).Single();
+                pridani.Controls.Find("txtAttachmentName", true)[0].Text = nazev;
+                pridani.Controls.Find("txtSoubor", true)[0].Text = soubor;
+                pridani.ItemUloz_Click(null, null);
+                DataRow radek = strom.TreeView.GetDataTable().Rows.Cast<DataRow>().Single(r => r["jmeno"].ToString() == nazev);
+                Assert.Equal("6a1f0c3e-0000-4000-8000-0000000000d1", radek["cDokumentDMS_id"].ToString());
+
+                DMSDocumentInDB obsah;
+                Assert.True(EloUtils.GetDocumentOrShowErrorSQLOnly(radek["id"].ToString(), out obsah));
+                Assert.Equal("Smlouva o dílo", System.Text.Encoding.UTF8.GetString(obsah.Data));
+
+                strom.TreeView.CurrentNodeID = radek["id"].ToString();
+                odpoved.Vysledek = CYVETO.Prizpusobeni.CYVETODialogResult.Yes;
+                string id = radek["id"].ToString();
+                menu.OnSelect("SMAZVAZBU");
+                Assert.Equal(new[] { "Opravdu si přejete smazat vazbu na dokument v DMS?" }, odpoved.Texty);
+                Assert.Null(strom.TreeView.FindNode(id));
+                Assert.Equal(0, CYVETODataCommunication.GetDataTableFromDataStore("cDokumentDMS", Session.Current.ID, "HL.id = '" + id + "'", null).Rows.Count);
+            }
+            finally
+            {
+                CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMessageBoxObject(null);
+                okno.Close();
+            }
+        }
+
     }
 }
