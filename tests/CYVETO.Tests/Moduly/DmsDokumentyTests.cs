@@ -108,5 +108,39 @@ namespace CYVETO.Tests.Moduly
             }
         }
 
+        /// <summary>
+        /// S parametrem ELOUrl (slozka archivu ELO na tomto stroji) jde hlavni dokument pridany agendou do archivu ELO
+        /// a odtud se i nacte.
+        /// </summary>
+        [Fact]
+        public void AgendaDokumentu_SELOUrlUloziHlavniDokumentDoArchivuELO()
+        {
+            PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(OfferedAgendasTests.definice("DMS_DOKUMENTY"), null);
+            string archiv = Path.Combine(Path.GetTempPath(), "elo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(archiv);
+            string soubor = Path.Combine(archiv, "dopis.txt");
+            File.WriteAllText(soubor, "Dopis do archivu");
+            cParametry.UlozHodnotu("ELOUrl", Session.Current.ID, new Uri(archiv).AbsoluteUri, "EL");
+            try
+            {
+                ((MenuDokumentyElo)agenda.AvMenu).OnSelect("PRIDEJ_DISK");
+                frmDokumentyEloFile pridani = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<frmDokumentyEloFile>()).Single();
+                pridani.Controls.Find("txtPrimaryDocName", true)[0].Text = "Dopis ELO";
+                pridani.Controls.Find("txtSoubor", true)[0].Text = soubor;
+                pridani.UlozitOriginalniSoubor = true;
+                pridani.ItemUloz_Click(null, null);
+
+                DataRow radek = ((AvTreeViewSCudly)agenda.Seznam).TreeView.GetDataTable().Rows.Cast<DataRow>().Single(r => r["jmeno"].ToString() == "Dopis ELO");
+                Assert.Contains(radek["dmsID"].ToString(), Directory.GetDirectories(archiv).Select(Path.GetFileName));
+                EloDocumentContainer kontejner;
+                EloDocument dokument;
+                Assert.True(EloUtils.GetDocumentOrShowErrorELOOnly(new DBGuid(radek["dmsID"].ToString()), out kontejner, out dokument));
+                Assert.Equal("Dopis do archivu", System.Text.Encoding.UTF8.GetString(dokument.Data));
+            }
+            finally
+            {
+                cParametry.UlozHodnotu("ELOUrl", Session.Current.ID, "", "EL");
+            }
+        }
     }
 }
