@@ -8,9 +8,8 @@ namespace Microsoft.Reporting.WinForms
 {
     /// <summary>
     /// A WinForms control that holds a local report, its display and zoom settings and raises the viewer events.
-    /// It does not lay out RDLC itself: RefreshReport raises RenderingBegin and then ReportError with a
-    /// NotSupportedException, unless RenderingBegin was cancelled; an error the host leaves unhandled the
-    /// viewer shows as its text, as ReportViewer shows it in its report area.
+    /// It does not lay out RDLC itself: RefreshReport raises RenderingBegin and, unless that was cancelled,
+    /// shows the report's data (its first data source) as a read-only table and raises RenderingComplete.
     /// </summary>
     public class ReportViewer : UserControl
     {
@@ -19,13 +18,11 @@ namespace Microsoft.Reporting.WinForms
         private ZoomMode zoomMode = ZoomMode.Percent;
         private int zoomPercent = 100;
         private PrinterSettings printerSettings = new PrinterSettings();
-        private Label zprava = new Label();
+        private readonly DataGridView data = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
 
         public ReportViewer()
         {
-            zprava.Dock = DockStyle.Fill;
-            zprava.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            Controls.Add(zprava);
+            Controls.Add(data);
             ShowExportButton = true;
             ShowParameterPrompts = true;
             ShowRefreshButton = true;
@@ -95,7 +92,7 @@ namespace Microsoft.Reporting.WinForms
             displayMode = DisplayMode.Normal;
             zoomMode = ZoomMode.Percent;
             zoomPercent = 100;
-            zprava.Text = "";
+            data.DataSource = null;
         }
 
         public void RefreshReport()
@@ -105,12 +102,9 @@ namespace Microsoft.Reporting.WinForms
                 RenderingBegin(this, begin);
             if (begin.Cancel)
                 return;
-            NotSupportedException error = new NotSupportedException("Vykreslení sestavy RDLC není v této náhradě ReportVieweru k dispozici.");
-            ReportErrorEventArgs chyba = new ReportErrorEventArgs(error);
-            if (ReportError != null)
-                ReportError(this, chyba);
-            if (!chyba.Handled)
-                zprava.Text = error.Message;
+            data.DataSource = localReport.DataSources.Count > 0 ? localReport.DataSources[0].Value : null;
+            if (RenderingComplete != null)
+                RenderingComplete(this, new RenderingCompleteEventArgs());
         }
 
         protected virtual void OnZoomChange(ZoomChangeEventArgs e)
