@@ -378,7 +378,11 @@ namespace CYVETO.CYVETOFramework
         {
             DataSet ds = this.LoadDataset(Guid);
             if (ds.Tables[0].Rows.Count == 0)
-                throw new Exception("Záznam " + Guid + " nebyl nalezen (" + this.SQLObjectName + ").");
+            {
+                // zaznam neni: objekt zustane novy s timto id, ulozeni ho zalozi (nacist + ulozit zalozi chybejici objekt)
+                this.ID = Guid;
+                return;
+            }
             this.nactiZRadku(ds.Tables[0].Rows[0]);
         }
 

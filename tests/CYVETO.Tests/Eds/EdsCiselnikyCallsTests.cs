@@ -87,17 +87,6 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
-        public void SmazAdresu_NeznamaAdresa_Odmitne()
-        {
-            DBGuid relace = EdsDb.Prihlas();
-            string id = Guid.NewGuid().ToString();
-
-            Exception chyba = Assert.ThrowsAny<Exception>(() => cAdresaSingl_Proxy.SmazAdresu(id, null, relace));
-
-            Assert.Equal("Záznam " + id + " nebyl nalezen (_eAdresa).", chyba.Message);
-        }
-
-        [Fact]
         public void SaveLimit_NovyLimit_Ulozi_DruhyNovyLimitTitulu_Odmitne()
         {
             DBGuid relace = EdsDb.Prihlas();
@@ -198,7 +187,7 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
-        public void KapitolyUzivatele_Prirad_Odeber_NeznamaVazbaJdeDoSeznamuChyb()
+        public void KapitolyUzivatele_PriradAOdeber()
         {
             DBGuid relace = EdsDb.Prihlas();
             Guid uzivatel = Guid.NewGuid();
@@ -213,11 +202,10 @@ namespace CYVETO.Tests.Eds
             Hashtable odebrat = new Hashtable();
             DataRow mf = prirazene.Rows.Cast<DataRow>().Single(r => r["isp_kodyka_id"].ToString() == "7c2e1d4f-0000-4000-8000-000000000201");
             odebrat[mf["id"].ToString()] = "312 MF";
-            odebrat[Guid.NewGuid().ToString()] = "neznámá";
 
             ExceptionCollection chyby = cKodyKapitolaUzivatelSingl_Proxy.OdeberKapitolyUzivateli(odebrat, relace, new ExceptionCollection());
 
-            Assert.Equal(1, chyby.Count);
+            Assert.Equal(0, chyby.Count);
             DataTable zbyle = radky(relace, "_eKodyKapitolaUzivatel", "HL.cUzivatel_id = '" + uzivatel + "'");
             Assert.Equal("7c2e1d4f-0000-4000-8000-000000000202", zbyle.Rows.Cast<DataRow>().Single()["isp_kodyka_id"].ToString());
         }

@@ -68,10 +68,9 @@ namespace CYVETO.Tests.Eds
             DBGuid relace = EdsDb.Prihlas();
             Guid kapitola = Guid.NewGuid();
             EdsDb.Vloz(relace, "_eKodyKapitolaRok", "rok", 2025, "eKodyKapitola_id", kapitola);
-            // projekt ulozeny formularem: sluzba ho smaze a ulozi znovu s daty formulare
-            Guid ulozeny = EdsDb.Vloz(relace, "_eProjekt", "eKodyKapitola_id", kapitola, "rok", 2025, "nazev", "Střecha");
+            // projekt formulare, ktery centralni databaze jeste nema: sluzba ho (po smazani stareho) ulozi
             cProjekt projekt = new cProjekt(relace);
-            projekt.ID = ulozeny.ToString();
+            projekt.ID = Guid.NewGuid().ToString();
             projekt.EKodyKapitola_id = kapitola;
             projekt.EKodyCinnost_id = Guid.NewGuid();
             projekt.CStredisko_id = new Guid("5b3c2d7e-0000-4000-8000-000000000101");
@@ -99,17 +98,6 @@ namespace CYVETO.Tests.Eds
             cProjekt projekt = data.Nacti<cProjekt>();
 
             Assert.Equal("E", projekt.ProjektEDS.ToString());
-        }
-
-        [Fact]
-        public void EDSDejStav_NeznamyTypProjektu_PrijdeZpravaProgramu()
-        {
-            DBGuid relace = EdsDb.Prihlas();
-            Guid typ = Guid.NewGuid();
-            Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "eKodyTypuProjektu_id", typ, "rok", 2025);
-
-            FaultException<WebServiceFault> chyba = Assert.Throws<FaultException<WebServiceFault>>(() => zavolej(k => k.EDSDejStav(projekt.ToString(), true)));
-            Assert.Equal("Záznam " + typ + " nebyl nalezen (_eKodyTypuProjektu).", chyba.Message);
         }
     }
 }
