@@ -53,10 +53,7 @@ namespace CYVETO.StandIn.PostgreSql
                         }
                     }
                 }
-                foreach (string nazev in PgSqlDotaz.NazvySchematu(spojeni))
-                {
-                    tvary[nazev.ToLowerInvariant()] = nazev;
-                }
+                tvary = PgSqlDotaz.TvaryNazvu(spojeni);
             }
             catch (Exception)
             {

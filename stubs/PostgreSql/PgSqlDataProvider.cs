@@ -287,11 +287,7 @@ namespace CYVETO.StandIn.PostgreSql
         /// </summary>
         private static void obnovVelikostPismen(DataSet ds, NpgsqlCommand prikaz)
         {
-            Dictionary<string, string> tvary = new Dictionary<string, string>();
-            foreach (string nazev in PgSqlDotaz.NazvySchematu(prikaz.Connection))
-            {
-                tvary[nazev.ToLowerInvariant()] = nazev;
-            }
+            Dictionary<string, string> tvary = PgSqlDotaz.TvaryNazvu(prikaz.Connection);
             foreach (Match m in Regex.Matches(prikaz.CommandText, @"[A-Za-z_][A-Za-z0-9_$]*"))
             {
                 if (m.Value != m.Value.ToLowerInvariant())

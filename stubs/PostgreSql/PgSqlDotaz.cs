@@ -381,6 +381,19 @@ namespace CYVETO.StandIn.PostgreSql
             return ret;
         }
 
+        /// <summary>
+        /// Tvary názvů ze schématu (NazvySchematu) podle jejich podoby malými písmeny, jak je vrací PostgreSQL.
+        /// </summary>
+        public static Dictionary<string, string> TvaryNazvu(NpgsqlConnection spojeni)
+        {
+            Dictionary<string, string> tvary = new Dictionary<string, string>();
+            foreach (string nazev in NazvySchematu(spojeni))
+            {
+                tvary[nazev.ToLowerInvariant()] = nazev;
+            }
+            return tvary;
+        }
+
         private static List<string> nactiSeznam(NpgsqlConnection spojeni, string dotaz, string nazev)
         {
             List<string> ret = new List<string>();
