@@ -363,6 +363,7 @@ namespace CYVETO.Tests.Reporting
             [Fact]
             public void Page_PaintsItsTextAndTheUnregisteredWatermark()
             {
+                Assert.Equal(ProductVersion.Trial, Register.Version);
                 Document result = RenderOrders(Template(), Orders(2));
                 Page page = result.Pages[0];
                 using (Bitmap bmp = new Bitmap(794, 1123))
@@ -382,7 +383,7 @@ namespace CYVETO.Tests.Reporting
                             if (c.R > 200 && c.G < 80 && c.B < 80) red++;
                         }
                     Assert.True(dark > 50);
-                    Assert.Equal(Register.Version == ProductVersion.Trial, red > 0);
+                    Assert.True(red > 0);
                 }
             }
 
@@ -521,6 +522,7 @@ namespace CYVETO.Tests.Reporting
             [Fact]
             public void PdfAndHtml_CarryTheUnregisteredNoticeOnEveryPage()
             {
+                Assert.Equal(ProductVersion.Trial, Register.Version);
                 Document result = RenderOrders(Template(), Orders(80));
                 string dir = NewFolder();
                 new PDFExportFilter().Export(result, Path.Combine(dir, "r.pdf"));
@@ -528,10 +530,9 @@ namespace CYVETO.Tests.Reporting
                 string pdf = Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(Path.Combine(dir, "r.pdf")));
                 string html = File.ReadAllText(Path.Combine(dir, "r.html"));
                 Directory.Delete(dir, true);
-                bool trial = Register.Version == ProductVersion.Trial;
                 foreach (string content in ContentStreams(pdf))
-                    Assert.Equal(trial, content.Contains("(Report Sharp-Shooter - Unregistered) Tj"));
-                Assert.Equal(trial ? result.Pages.Count : 0, Regex.Matches(html, @">\s*Report Sharp-Shooter - Unregistered\s*<").Count);
+                    Assert.Contains("(Report Sharp-Shooter - Unregistered) Tj", content);
+                Assert.Equal(result.Pages.Count, Regex.Matches(html, @">\s*Report Sharp-Shooter - Unregistered\s*<").Count);
             }
 
             [Fact]

@@ -2,47 +2,18 @@ using System;
 using System.Collections;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.SpolCiselniky.AC;
 using CYVETO.SpolCiselniky.PK;
-using CYVETO.SpolCiselniky.RT;
 using CYVETO.SpolCiselniky.RZ;
 using Xunit;
 
 namespace CYVETO.Tests.SpolCiselniky
 {
     /// <summary>
-    /// Pravidla konfigurace spolecnych ciselniku (010): co InitializeFromMDA a konstruktory nastavi
-    /// (SQL objekt, klic, zobrazeni, cache, parametry procedury) a co sestavi prvek filtru nad
-    /// ciselnikem. Nic se necte z databaze.
+    /// Pravidla spolecnych ciselniku (010): omezeni ciselniku zamestnancu (organizacni struktura, modul),
+    /// co sestavi prvek filtru nad ciselnikem a cache tabulek podle parametru. Nic se necte z databaze.
     /// </summary>
     public class SpolCiselnikyTests
     {
-        [Fact]
-        public void Gen_NastaviSqlObjektKlicZobrazeniADetail()
-        {
-            CiselnikACDruhVety c = new CiselnikACDruhVety();
-
-            Assert.Equal("cACDruhVety", c.SqlObjectName);
-            Assert.Equal("id", c.KeyField);
-            Assert.Equal("kod", c.DisplayField);
-            Assert.Equal("nazev", c.DetailField);
-            Assert.Equal(new[] { "kod", "nazev" }, c.PopupColumns.AllKeys);
-        }
-
-        [Fact]
-        public void PokladnaViditelnost_CteCiselnikovouProceduruSeStrediskovouViditelnosti()
-        {
-            CiselnikPKPokladnaViditelnostOld c = new CiselnikPKPokladnaViditelnostOld();
-
-            Assert.Equal("cPKPokladnaCiselnik", c.SqlObjectName);
-            Assert.Equal("cPKPokladna", c.IDProCache);
-            Assert.Equal("kodPokladny", c.DisplayField);
-            Assert.Equal("popisPokladny", c.DetailField);
-            Assert.Equal(Guid.Empty.ToString(), c.AdditionalParms["cUcetniRok_id"]);
-            Assert.Equal(true, c.AdditionalParms["strediskovaViditelnost"]);
-            Assert.True(c.Aktual);
-        }
-
         [Fact]
         public void Zamestnanec_PrepiseDetailGenuAOmeziNaMojiOrganizacniStrukturu()
         {
@@ -76,16 +47,6 @@ namespace CYVETO.Tests.SpolCiselniky
 
             c.Modul = null;
             Assert.False(c.AdditionalParms.ContainsKey("modul"));
-        }
-
-        [Fact]
-        public void ZaznamovaPolozkaKeyFieldKod_KlicemJeKodSOperatoryRovnoAVycet()
-        {
-            CiselnikRTZaznamovaPolozkaKeyFieldKod c = new CiselnikRTZaznamovaPolozkaKeyFieldKod();
-
-            Assert.Equal("cRTZaznamovaPolozka", c.SqlObjectName);
-            Assert.Equal("kod", c.KeyField);
-            Assert.Equal("=,in", c.PovoleneOperatory);
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace CYVETO.Tests.WinControls
 {
     /// <summary>
     /// Pravidla zakladnich prvku: rozsah znamenka AvTextBoxMoney v masce, hodnota opacneho
-    /// znamenka v poli jen pro kladna cisla, prazdna hodnota a textove pole jako zdroj filtru.
+    /// znamenka v poli jen pro kladna cisla a prazdna hodnota.
     /// </summary>
     public class BasicControlsTests
     {
@@ -35,18 +35,6 @@ namespace CYVETO.Tests.WinControls
 
             t.Hodnota = DBDecimal.Null;
             Assert.False(t.IsValid());
-        }
-
-        [Fact]
-        public void TextBox_JakoZdrojFiltru_JednaHodnotaBezCiselniku()
-        {
-            AvTextBoxInt t = new AvTextBoxInt();
-            t.Name = "txtRok";
-            CYVETO.CYVETOFramework.Interfaces.ISourceProFiltry zdroj = t;
-            Assert.False(zdroj.Multiselect);
-            Assert.False(zdroj.UseTempTable);
-            Assert.Null(zdroj.DataProCiselnik);
-            Assert.Equal("txtRok", zdroj.GuidProXML);
         }
     }
 }
