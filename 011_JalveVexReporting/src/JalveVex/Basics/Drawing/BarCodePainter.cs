@@ -340,7 +340,8 @@ namespace JalveVex.Basics.Drawing
             List<int> values = new List<int>();
             foreach (char c in code)
             {
-                string e = codeType == BarCodeType.Code93Extended ? FullAscii(c) : char.ToUpperInvariant(c).ToString();
+                // $ % / + are data characters of their own beside the shifts.
+                string e = codeType != BarCodeType.Code93Extended || "$%/+".IndexOf(c) >= 0 ? char.ToUpperInvariant(c).ToString() : FullAscii(c);
                 if (e == null || C39Chars.IndexOf(e[e.Length - 1]) < 0 || e[e.Length - 1] == '*') return null;
                 if (e.Length == 2) values.Add(43 + "$%/+".IndexOf(e[0]));
                 values.Add(C39Chars.IndexOf(e[e.Length - 1]));
