@@ -29,6 +29,7 @@ create function dbo.datediff(jednotka text, od timestamp, do_ timestamp) returns
     end $$;
 create function dbo.dateadd(jednotka text, pocet int, d timestamp) returns timestamp language sql immutable as $$
     select d + (pocet || ' ' || case jednotka when 'dd' then 'day' when 'mm' then 'month' when 'yy' then 'year' else jednotka end)::interval $$;
+create function dbo.getdate() returns timestamp language sql stable as $$ select localtimestamp $$;
 create function dbo.datepart(jednotka text, d timestamp) returns int language sql immutable as $$
     select date_part(case jednotka when 'dw' then 'dow' when 'weekday' then 'dow' else jednotka end, d)::int $$;
 

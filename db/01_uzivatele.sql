@@ -176,6 +176,12 @@ language sql stable as $$
     where l.id = sessionid
 $$;
 
+-- zvolený účetní rok relace (TempUtils.VratUcetniRok: platiOd - platiDo ve stavovém řádku WPF), týž jako v údajích relace
+create function dsp_cVybranyUcetniRok_select(sessionid uuid)
+returns table (id uuid, rok int, platiOd timestamp, platiDo timestamp) language sql stable as $$
+    select i.cUcetniRok_id, i.ucetniRok, i.ucetniRok_platiOd, i.ucetniRok_platiDo from dsp_cSessionInfo_select(sessionid) i
+$$;
+
 -- práva uživatelů: pravo = kód agendy/modulu/akce nebo '*' (všechna neuvedená), pristup 0 zakázáno, 1 čtení, 2 zápis, 3 spuštění
 create table cUzivatelPravo (
     id uuid primary key default gen_random_uuid(),

@@ -22,7 +22,8 @@ create view isp_eKodyKapitola as select K.id, K.kod_ka as kodKapitola, K.popis, 
 create table isp_eKodyPravniForma (
     id uuid primary key default gen_random_uuid(),
     kodPravniForma varchar,
-    nazev varchar
+    nazev varchar,
+    seskupeni varchar
 );
 create table isp_eKodyUzemi (
     id uuid primary key default gen_random_uuid(),

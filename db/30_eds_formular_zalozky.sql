@@ -30,6 +30,14 @@ create table isp_eKodyHarmonogramTypProjektu (
     isp_eKodyTypuProjektu_id uuid, isp_eKodyHarmonogram_id uuid, akce varchar
 );
 create view _eKodyHarmonogramTypProjektu as select * from isp_eKodyHarmonogramTypProjektu;
+-- řádek harmonogramu (cKodyHarmonogram: _eKodyHarmonogram) a systémové řádky, které dostane nový projekt typu E0 (akce Z)
+create view _eKodyHarmonogram as select * from isp_eKodyHarmonogram;
+insert into isp_eKodyHarmonogram (id, kodRadku, popisRadku, opakovatelny, systemovy) values
+    ('7c2e1d4f-0000-4000-8000-000000000701', 'S1', 'Založení záměru projektu', false, true),
+    ('7c2e1d4f-0000-4000-8000-000000000702', 'S2', 'Předložení záměru ke schválení', false, true);
+insert into isp_eKodyHarmonogramTypProjektu (isp_eKodyTypuProjektu_id, isp_eKodyHarmonogram_id, akce) values
+    ('7c2e1d4f-0000-4000-8000-000000000601', '7c2e1d4f-0000-4000-8000-000000000701', 'Z'),
+    ('7c2e1d4f-0000-4000-8000-000000000601', '7c2e1d4f-0000-4000-8000-000000000702', 'Z');
 
 -- kódy řádků bilance (cKodyRadku: _eKodyRadku; sloupce podle cKodyRadku): záložky Investiční a Neinvestiční bilance
 -- vybírají kód řádku z CiselnikKodyRadku (_eKodyRadkuCiselnikDD), strom CiselnikKodyRadkuTree (_eKodyRadkuDD) se

@@ -91,10 +91,12 @@ create or replace view _eRidiciDokumentaceGrid as
 create view _eRidiciDokumentacePosledni as select * from _eRidiciDokumentaceGrid where posledniRD;
 -- (původní: dokumenty projektu, které formuláře data schválení a cRidiciDokumentaceSingl filtrují projektem a platností)
 create view _eRidiciDokumentacePuvodni as select G.* from _eRidiciDokumentaceGrid G;
--- vazby typů projektů (předchozí -> následující) a jejich seznam
+-- vazby typů projektů (předchozí -> následující) a jejich seznam; kód následujícího typu i jako KTPPOST.kodTypProjektu
+-- (podmínka moznoSpustitZaverecneVyhodnoceni)
 create view _eKodyTypuProjektuVazba as select * from isp_eKodyTypuProjektuVazba;
 create view _eKodyTypuProjektuVazbaAgenda as
-    select V.*, KTPRED.kodTypProjektu as kodTypProjektuPred, KTPPOST.kodTypProjektu as kodTypProjektuPost
+    select V.*, KTPRED.kodTypProjektu as kodTypProjektuPred, KTPPOST.kodTypProjektu as kodTypProjektuPost,
+        KTPPOST.kodTypProjektu as "ktppost$kodtypprojektu"
     from isp_eKodyTypuProjektuVazba V
     left join isp_eKodyTypuProjektu KTPRED on KTPRED.id = V.eKodyTypuProjektu_id_pred
     join isp_eKodyTypuProjektu KTPPOST on KTPPOST.id = V.eKodyTypuProjektu_id_post;
@@ -114,11 +116,30 @@ create view _eRidiciDokumentaceRezervaceAgenda as select * from isp_eRidiciDokum
 create view _eRidiciDokumentaceTiskHodnoceniRPT as
     select G.*, P.nazev as nazevProjektu, P.cisloEDS from _eRidiciDokumentaceGrid G left join isp_eProjekt P on P.id = G.eProjekt_id;
 create view _eRidiciDokumentaceTiskBezHodnoceniRPT as select * from _eRidiciDokumentaceTiskHodnoceniRPT;
--- závěrečné vyhodnocení: bilance let a skutečnost projektu dokumentu
+-- závěrečné vyhodnocení (AgendaRidiciDokumentace.moznoSpustitZaverecneVyhodnoceni, parametr eProjekt_id): projekt typu
+-- s vazbou na typ EA8 / EP8; brání mu roky bilance od rokPorovnani s vyplněnou částkou, varuje nulová celková skutečnost
+-- projektu (isp_eBilance.skutecnostProjektu, "Skut. projektu v Kč" v bilanci). rokPorovnani je rok po aktuálním roce
+-- akce: bilance (cBilanceGridSingle.NactiData, frmGridSeznamAkceBilance) ukazuje do aktuálního roku skutečnost, od něj
+-- návrh ("Návrh R", pak R+1 ... "Po R+4"); aktuální rok je rok kapitoly akce, bez něj rok databáze
+-- (cIsprofinMain.VratRok, jak jej bere cRidiciDokumentaceSingl pro částky dokumentace)
+insert into isp_eKodyTypuProjektu (id, kodTypProjektu, popis, dotace, typ) values
+    ('7c2e1d4f-0000-4000-8000-000000000605', 'EA8', 'Závěrečné vyhodnocení akce', 'A', 'E');
+insert into isp_eKodyTypuProjektuVazba (eKodyTypuProjektu_id_pred, eKodyTypuProjektu_id_post) values
+    ('7c2e1d4f-0000-4000-8000-000000000602', '7c2e1d4f-0000-4000-8000-000000000605');
 create view _eBilanceRokyRD_ZaverecneVyhodnoceni as
-    select RD.id as eRidiciDokumentace_id, RD.eProjekt_id, RD.rok from isp_eRidiciDokumentace RD where 1 = 2;
+    select B.eProjekt_id, R.rok, R.castka, R.skutecnost, A.rokPorovnani
+    from isp_eBilance B
+    join isp_eBilanceRoky R on R.eBilance_id = B.id
+    join isp_eProjekt P on P.id = B.eProjekt_id
+    cross join lateral (select coalesce((select max(KR.rok) from isp_eKodyKapitolaRok KR where KR.eKodyKapitola_id = P.eKodyKapitola_id),
+        (select max(S.rok) from isp_eKodySystemovyRok S)) + 1 as rokPorovnani) A
+    where R.rok >= A.rokPorovnani and (coalesce(R.castka, 0) <> 0 or coalesce(R.skutecnost, 0) <> 0)
+    order by R.rok;
 create view _eBilanceSkutecnostProjektu_ZaverecneVyhodnoceni as
-    select RD.id as eRidiciDokumentace_id, RD.eProjekt_id, RD.rok from isp_eRidiciDokumentace RD where 1 = 2;
+    select B.eProjekt_id, sum(coalesce(B.skutecnostProjektu, 0)) as skutecnostProjektu
+    from isp_eBilance B
+    group by B.eProjekt_id
+    having sum(coalesce(B.skutecnostProjektu, 0)) = 0;
 insert into isp_eRidiciDokumentace (id, cisloJednaci, datumSchvaleni, poradi, rok, vypracoval, platnyProVyhodnoceni, typRD, typRDNazev,
     eKodyTypuProjektu_id, eProjekt_id, stavRidiciDokumentace, posledniRD, integraceEkis) values
     ('3a7d5c1e-0000-4000-8000-000000000301', 'MF-1234/2025', '2025-02-20', 1, 2025, 'admin', true, 'RD', 'Registrace akce',
@@ -219,4 +240,23 @@ begin
             $2, $3, $4
         from dbo.%I h where h.idObjektu = $1 order by h.poradoveCisloZmeny desc, h.property', lower(tabulka))
         using dsp_cHistoryShow_select.id, dsp_cHistoryShow_select.object, dsp_cHistoryShow_select.popisek, dsp_cHistoryShow_select.nazev;
+end $$;
+-- změna zapsaná mimo historii objektu (SmallHistoricItem "cHistoryGeneral", např. systémové řádky harmonogramu
+-- nového projektu) jde do tabulky historie tabulky tableName, odkud ji čte dsp_cHistoryShow_select
+create function dsp_cHistoryGeneral_insert(id uuid, idObjektu uuid, tableName varchar, property varchar, staraHodnota varchar,
+    novaHodnota varchar, poradoveCisloZmeny int, cas timestamp, login varchar default null, idUzivatel uuid default null,
+    loginZastupovanyUzivatel varchar default null, cUzivatel_id_zastupovany uuid default null, lastVersion int default null)
+returns void language plpgsql as $$
+declare
+    tabulka varchar := case when dsp_cHistoryGeneral_insert.tableName like 'isp\_%' then substr(dsp_cHistoryGeneral_insert.tableName, 4)
+                            else dsp_cHistoryGeneral_insert.tableName end || 'Historie';
+begin
+    execute format('insert into dbo.%I (id, idObjektu, tableName, property, staraHodnota, novaHodnota, poradoveCisloZmeny, cas, login,
+            idUzivatel, loginZastupovanyUzivatel, cUzivatel_id_zastupovany, lastVersion)
+        values ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13)', lower(tabulka))
+        using dsp_cHistoryGeneral_insert.id, dsp_cHistoryGeneral_insert.idObjektu, dsp_cHistoryGeneral_insert.tableName,
+            dsp_cHistoryGeneral_insert.property, dsp_cHistoryGeneral_insert.staraHodnota, dsp_cHistoryGeneral_insert.novaHodnota,
+            dsp_cHistoryGeneral_insert.poradoveCisloZmeny, dsp_cHistoryGeneral_insert.cas, dsp_cHistoryGeneral_insert.login,
+            dsp_cHistoryGeneral_insert.idUzivatel, dsp_cHistoryGeneral_insert.loginZastupovanyUzivatel,
+            dsp_cHistoryGeneral_insert.cUzivatel_id_zastupovany, dsp_cHistoryGeneral_insert.lastVersion;
 end $$;

@@ -199,6 +199,30 @@ insert into cUsKarta (cUsSklad_id, cisloKarty, nazevZbozi, pocet) values
     ('5b3c2d7e-0000-4000-8000-000000003561', '0001', 'Papír A4', 40),
     ('5b3c2d7e-0000-4000-8000-000000003561', '0002', 'Toner', 0);
 
+-- přístup uživatele k výstrojnímu skladu s platností (VsAktualniPristup, frmPrihlaseniVsSkladu: cVsSkladPristupAgenda
+-- s filtrem cUzivatel_id a platností HL.platnostOd/HL.platnostDo, sloupce skladu a jeho střediska); admin má jeden sklad
+create table cVsSkladPristup (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid,
+    cVsSklad_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp
+);
+create view cVsSkladPristupAgenda as
+    select p.*, v.kod as kodSkladu, v.nazev as nazevSkladu, s.cislo as cisloStrediska, s.nazev as nazevStrediska
+    from cVsSkladPristup p join cVsSklad v on v.id = p.cVsSklad_id left join cStredisko s on s.id = v.cStredisko_id;
+-- podmínku s hodnotami ve zdvojených apostrofech procedura vkládá do textu v apostrofech (jako dotaz v dotazu)
+create function dsp_cVsSkladPristupAgenda_select("where" varchar default null) returns setof cVsSkladPristupAgenda
+language plpgsql stable as $$
+begin
+    return query execute 'select HL.* from cVsSkladPristupAgenda HL'
+        || coalesce(' where ' || nullif(trim(replace(dsp_cVsSkladPristupAgenda_select."where", '''''', '''')), ''), '');
+end $$;
+insert into cVsSklad (id, kod, nazev, cStredisko_id) values
+    ('5b3c2d7e-0000-4000-8000-000000003571', 'VS01', 'Výstrojní sklad ústředí', '5b3c2d7e-0000-4000-8000-000000000101');
+insert into cVsSkladPristup (cUzivatel_id, cVsSklad_id, platnostOd, platnostDo) values
+    ('5b3c2d7e-0000-4000-8000-000000000401', '5b3c2d7e-0000-4000-8000-000000003571', '2020-01-01', null);
+
 -- texty aplikace pod kódem (Helpdesk.cWritening): popisky stavu PK pokladny v seznamu dokladů
 create table cWritening (
     id uuid primary key default gen_random_uuid(),

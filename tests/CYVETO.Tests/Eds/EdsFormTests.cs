@@ -154,7 +154,7 @@ namespace CYVETO.Tests.Eds
         /// Novy projekt s ucastnikem a dvema radky parametru a poznamek, ulozeny daty formulare (jako Ulozit),
         /// vrati id projektu.
         /// </summary>
-        private static string ulozNovyProjekt(frmEDS form, string nazev)
+        private static string ulozNovyProjekt(frmEDS form, string nazev, string typ = null)
         {
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             cProjekt projekt = new cProjekt(Session.Current.ID);
@@ -164,6 +164,7 @@ namespace CYVETO.Tests.Eds
             projekt.EKodyKapitola_id = Kapitola312;
             projekt.EKodyFunkceStatu_id = Uroven312012;
             projekt.EKodyFunkceStatu_id_1u = Titul312010;
+            projekt.EKodyTypuProjektu_id = typ;
             cProjektUcastnik ucastnik = new cProjektUcastnik(Session.Current.ID);
             ucastnik.ObchodniJmeno = "Ministerstvo financi";
 
@@ -199,6 +200,32 @@ namespace CYVETO.Tests.Eds
             Assert.Equal("Projekt s parametry", data.DataFormu.Nacti<cProjekt>().Nazev.ToString());
             Assert.Equal(new[] { "Kapacita", "Plocha" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"].ToString()).OrderBy(x => x).ToArray());
             Assert.Equal(2, data.DataFormu.VratTabulku("_ePoznamka").Rows.Count);
+        }
+
+        [Fact]
+        public void Ulozeni_NovyProjektTypuE0_DostaneSystemoveRadkyHarmonogramu()
+        {
+            frmEDS form = otevri();
+
+            // typ E0 Zamer projektu (db/19), jeho systemove radky harmonogramu pri zalozeni (db/30)
+            string id = ulozNovyProjekt(form, "Zamer s harmonogramem", "7c2e1d4f-0000-4000-8000-000000000601");
+
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            data.eProjektID = id;
+            Assert.Equal(new[] { "S1", "S2" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>().Select(r => r["kodRadku"].ToString()).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void Ucastnik_ZapsanyKodPravniFormyObce_VybereUzemniSamospravnyCelek()
+        {
+            frmEDS form = otevri();
+            ((TabControl)pole(form, "avTab")).SelectTab("tabUcastnik");
+            CYVETO.WinControls.Custom.AvCiselnik forma = (CYVETO.WinControls.Custom.AvCiselnik)prvek(pole(form, "ucastnikPanel1"), "cisPravniForma");
+
+            forma.Display = "801";
+
+            Assert.Equal("Obec", forma.DisplayDetail);
+            Assert.True(((cSynchroDataFormu)pole(form, "objDataZalozek")).IsPravniForma_usc);
         }
 
         [Fact]

@@ -14,6 +14,7 @@ using CYVETO.CYVETOFramework.Security;
 using CYVETO.LanbeVan.PKPokladna;
 using CYVETO.LanbeVan.Pokladna;
 using CYVETO.LanbeVan.UcetniSklad;
+using CYVETO.LanbeVan.VystrojniSklad;
 using CYVETO.Prizpusobeni;
 using CYVETO.StandIn.PostgreSql;
 using Npgsql;
@@ -176,6 +177,41 @@ namespace CYVETO.Tests.Moduly
             Assert.Equal("5b3c2d7e-0000-4000-8000-000000003561", Prihlaseni_UsSklad.ID_Skladu);
             Assert.Equal(new[] { "Přihlášen ke skladu: 01, Sklad ústředí", "Skladové období: " + DateTime.Today.ToString("yyMM") },
                 Prihlaseni_UsSklad.StatusBarValues());
+        }
+
+        [Fact]
+        public void VystrojniSklad_SPristupem_Prihlasi()
+        {
+            prihlas("admin");
+            VsAktualniPristup.Sklad = null;
+            Timer casovac = zaviracHlaseni();
+            try
+            {
+                Assert.True(VsAktualniPristup.JePrihlasen(true));
+            }
+            finally
+            {
+                casovac.Stop();
+            }
+            Assert.Empty(hlaseni);
+            Assert.Equal(new[] { "Aktuální sklad: VS01 Výstrojní sklad ústředí", "Středisko: 100 Ústředí" }, VsAktualniPristup.InfoText);
+        }
+
+        [Fact]
+        public void VystrojniSklad_BezPristupu_OdmitneSHlasenim()
+        {
+            prihlas("pokladni");
+            VsAktualniPristup.Sklad = null;
+            Timer casovac = zaviracHlaseni();
+            try
+            {
+                Assert.False(VsAktualniPristup.JePrihlasen(true));
+            }
+            finally
+            {
+                casovac.Stop();
+            }
+            Assert.Equal(new[] { "Nemáte přístup k žádnému skladu!" }, hlaseni.ToArray());
         }
 
         [Fact]

@@ -48,5 +48,14 @@ namespace CYVETO.Tests.Start
             Assert.Equal(CYVETOAplication.CYVETOTypRozhrani.WPF, nastavene);
             Assert.Contains(hlaseni, h => h.Contains("PresentationFramework"));
         }
+
+        [Fact]
+        public void StavovyRadekPoPrihlaseni_UcetniRokRelace()
+        {
+            TestDatabase.ZapisNastaveni();
+            CYVETO.CYVETOFramework.Session.Current.NastavSiNoveSessionID(TestDatabase.Prihlas(), "WpfStartTests", null);
+            int rok = DateTime.Today.Year;
+            Assert.Equal("1.1." + rok + " - 31.12." + rok, CYVETO.XAMLControls.Utils.TempUtils.VratUcetniRok());
+        }
     }
 }

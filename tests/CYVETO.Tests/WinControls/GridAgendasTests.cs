@@ -144,5 +144,31 @@ namespace CYVETO.Tests.WinControls
             Assert.Contains(historie.GridHistorie.GetDataTable().Rows.Cast<DataRow>(),
                 r => r["property"].ToString() == "chyba" && r["novaHodnota"].ToString() == "Chybí částka");
         }
+
+        [Fact]
+        public void RidiciDokumentace_ZaverecneVyhodnoceni_NuloveSkutecnostiAPakCastkyPoRokuAkce()
+        {
+            // AgendaRidiciDokumentace (WPF, pod Mono se nenacte): dotazy moznoSpustitZaverecneVyhodnoceni, jak je posila
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "GridAgendasTests", null, false, true);
+            DBGuid relace = Session.Current.ID;
+            Guid kapitola = Guid.NewGuid();
+            CYVETO.Tests.Eds.EdsDb.Vloz(relace, "_eKodyKapitolaRok", "rok", 2025, "eKodyKapitola_id", kapitola);
+            string typ = "7c2e1d4f-0000-4000-8000-000000000602";
+            Guid projekt = CYVETO.Tests.Eds.EdsDb.Vloz(relace, "_eProjekt", "eKodyTypuProjektu_id", typ, "eKodyKapitola_id", kapitola, "rok", 2025);
+            Guid bilance = CYVETO.Tests.Eds.EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", projekt, "skutecnostProjektu", 0m);
+            CYVETO.Tests.Eds.EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance, "rok", 2025, "castka", 1000m);
+            System.Collections.Hashtable ht = new System.Collections.Hashtable();
+            ht.Add("eProjekt_id", projekt.ToString());
+
+            // typ projektu E1 ma vazbu na typ EA8 zaverecneho vyhodnoceni
+            Assert.Equal("7c2e1d4f-0000-4000-8000-000000000605", cBaseDataCommunication.VratTabulkuZSQL("_eKodyTypuProjektuVazbaAgenda", relace,
+                string.Format(@" HL.[eKodyTypuProjektu_ID_pred] = '{0}' and KTPPOST.[kodTypProjektu] in ('{1}', '{2}')", typ, "EA8", "EP8"), null)
+                .Rows[0]["eKodyTypuProjektu_ID_post"].ToString());
+            Assert.Equal(0, cBaseDataCommunication.VratTabulkuZSQL("_eBilanceRokyRD_ZaverecneVyhodnoceni", relace, null, ht).Rows.Count);
+            Assert.Equal(1, cBaseDataCommunication.VratTabulkuZSQL("_eBilanceSkutecnostProjektu_ZaverecneVyhodnoceni", relace, null, ht).Rows.Count);
+
+            CYVETO.Tests.Eds.EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance, "rok", 2026, "castka", 500m);
+            Assert.Equal("2026", cBaseDataCommunication.VratTabulkuZSQL("_eBilanceRokyRD_ZaverecneVyhodnoceni", relace, null, ht).Rows[0]["rokPorovnani"].ToString());
+        }
     }
 }
