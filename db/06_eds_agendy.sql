@@ -32,6 +32,9 @@ create table isp_eKodyUzemi (
 );
 alter table cStat add column kodStatuZkraceny varchar(3);
 update cStat set kodStatuZkraceny = kod;
+-- výběr státu (CiselnikStat, CiselnikStatWPFGen) a spojení ST.kodStatu
+alter table cStat add column kodStatu varchar(3), add column stat varchar(100);
+update cStat set kodStatu = kod, stat = nazev;
 
 -- seznam účastníků (AgendaUcastnik, _eProjektUcastnikAgendaP2O): sloupce a spojení posílá volající (select, join)
 create view _eProjektUcastnikAgenda as select * from isp_eProjektUcastnik;
