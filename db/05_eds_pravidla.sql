@@ -22,10 +22,11 @@ create table isp_eKodyKapitolaRok (
 );
 create view _eKodyKapitolaRok as select * from isp_eKodyKapitolaRok;
 
--- bilance projektu (cBilance: _eBilance) a její roky (cBilanceRoky: _eBilanceRoky)
+-- bilance projektu (cBilance: _eBilance; kódy řádku, účelového znaku a druhového třídění v tvaru, podle kterého
+-- cBilance.UpravHistoryPredSave převádí id v historii na kód) a její roky (cBilanceRoky: _eBilanceRoky)
 create table isp_eBilance (
     id uuid primary key default gen_random_uuid(),
-    eKodyRadku_id uuid, eKodyUcelovyZnak_id uuid, eKodyDruhoveTrideni_id uuid, spolufinancovani varchar, nnpv varchar,
+    EKodyRadku_ID uuid, EKodyUcelovyZnak_ID uuid, EKodyDruhoveTrideni_ID uuid, spolufinancovani varchar, nnpv varchar,
     skutecnostProjektu numeric(19,2), prevodDoAgregace numeric(19,2), odvodDoSR numeric(19,2), zavaznost varchar,
     minHodnota numeric(19,2), maxHodnota numeric(19,2), min int, max int, datzap timestamp, eProjekt_id uuid,
     poznamka varchar, kamarad_id uuid, hashbyteCol varchar, eKodyOdvetvoveTrideni_id uuid, cRSPKodyZdroj_id uuid, cRSPKodyUcel_id uuid

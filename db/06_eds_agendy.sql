@@ -1,12 +1,13 @@
 -- Stand-in for SQL Server over PostgreSQL: EDS agendas (participants, attachments, governing documents) and the change history of the EDS objects.
 set search_path = dbo, public;
 
--- účastníci projektu (cProjektUcastnik: _eProjektUcastnik; sloupce podle FillDataRowFromPropertiesBeforeSaveMDA)
+-- účastníci projektu (cProjektUcastnik: _eProjektUcastnik; sloupce podle FillDataRowFromPropertiesBeforeSaveMDA, právní forma
+-- a území v tvaru, podle kterého UpravHistoryPredSave převádí jejich id v historii na kód)
 create table isp_eProjektUcastnik (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
-    obchodniJmeno varchar, eKodyPravniForma_id uuid, ulice varchar, cisloEvidencni varchar, cisloPopisne varchar,
-    cisloOrientacni varchar, psc varchar, obec varchar, dorucovaciPosta varchar, eKodyUzemi_id uuid, cStat_id uuid,
+    obchodniJmeno varchar, EKodyPravniForma_ID uuid, ulice varchar, cisloEvidencni varchar, cisloPopisne varchar,
+    cisloOrientacni varchar, psc varchar, obec varchar, dorucovaciPosta varchar, EKodyUzemi_ID uuid, cStat_id uuid,
     iC varchar, dIC varchar, iCZahranici varchar, rodneCislo varchar, prijmeni varchar, jmeno varchar, titulPred varchar,
     titulZa varchar, cStredisko_id uuid, ucet varchar, kodBanky varchar, iban varchar, swift varchar, kontakt varchar,
     kontaktTelefon varchar, kontaktFax varchar, kontaktEmail varchar, statutar varchar, statutarFunkce varchar,

@@ -142,11 +142,12 @@ insert into isp_eKodyHarmonogram (kodRadku, popisRadku, opakovatelny, systemovy)
     ('2', 'Realizace projektu', false, false),
     ('3', 'Vyhodnocení projektu', false, false);
 
--- harmonogram projektu (cHarmonogram: _eHarmonogram; záložka Harmonogram: _eHarmonogramGrid s údaji řádku harmonogramu)
+-- harmonogram projektu (cHarmonogram: _eHarmonogram; záložka Harmonogram: _eHarmonogramGrid s údaji řádku harmonogramu);
+-- EKodyHarmonogram_id v tvaru, podle kterého cHarmonogram.UpravHistoryPredSave převádí id v historii na kód
 create table isp_eHarmonogram (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
-    eProjekt_id uuid, eKodyHarmonogram_id uuid, poradoveCislo int, datumZahajeni timestamp, datumUkonceni timestamp,
+    eProjekt_id uuid, EKodyHarmonogram_id uuid, poradoveCislo int, datumZahajeni timestamp, datumUkonceni timestamp,
     zavaznostDatumZahajeni varchar, zavaznostDatumUkonceni varchar, poznamka varchar
 );
 create view _eHarmonogram as select * from isp_eHarmonogram;

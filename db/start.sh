@@ -30,11 +30,18 @@ for f in "$DB_DIR"/[0-9]*.sql; do
     "$PG_BIN/psql" -h 127.0.0.1 -p "$PORT" -U postgres -q -v ON_ERROR_STOP=1 -f "$f" "$DB_NAME" >/dev/null
 done
 
-# názvy s velkými písmeny ze schématu: PostgreSQL vrací sloupce malými písmeny, poskytovatel jim podle
-# této tabulky vrátí tvar, v jakém je zná kód (cUzivatel_id, kodAgendy ...)
-sed -e 's/--.*$//' -e "s/'[^']*'//g" "$DB_DIR"/[0-9]*.sql | grep -oE '[A-Za-z_][A-Za-z0-9_$]*' | grep '[A-Z]' | sort -u |
-    sed "s/.*/insert into dbo.nazvy (nazev) values ('&') on conflict do nothing;/" |
-    (echo "create table dbo.nazvy (nazev varchar primary key);"; cat) |
+# názvy ze schématu: PostgreSQL vrací sloupce malými písmeny, poskytovatel jim podle této tabulky vrátí tvar, v jakém
+# je zná kód (cUzivatel_id, kodAgendy ...); zdroj je tabulka, pohled, typ či funkce (malými písmeny), v jejíž definici
+# (do prvního ";") název stojí, '' mimo definice; poradi je pořadí výskytu
+sed -e 's/--.*$//' -e "s/'[^']*'//g" "$DB_DIR"/[0-9]*.sql | grep -oE '[A-Za-z_][A-Za-z0-9_$]*|;' | awk '
+    { t = $0; l = tolower(t) }
+    t == ";" { zdroj = ""; stav = 0; next }
+    stav == 2 && l !~ /^(if|not|exists|only|dbo|public)$/ { zdroj = l; stav = 0; next }
+    stav == 1 && l ~ /^(table|view|type|function)$/ { stav = 2; next }
+    l ~ /^(create|alter)$/ { stav = 1 }
+    stav == 1 && l !~ /^(create|alter|or|replace|materialized|temporary|temp)$/ { stav = 0 }
+    zdroj != "" || t ~ /[A-Z]/ { print zdroj "\t" t "\t" NR }' |
+    (echo "create table dbo.nazvy (zdroj varchar, nazev varchar, poradi int); copy dbo.nazvy from stdin;"; cat; echo '\.') |
     "$PG_BIN/psql" -h 127.0.0.1 -p "$PORT" -U postgres -q -v ON_ERROR_STOP=1 "$DB_NAME" >/dev/null
 
 for OUT_DIR in "$@"; do

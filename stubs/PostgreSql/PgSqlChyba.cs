@@ -53,7 +53,7 @@ namespace CYVETO.StandIn.PostgreSql
                         }
                     }
                 }
-                tvary = PgSqlDotaz.TvaryNazvu(spojeni);
+                tvary = PgSqlDotaz.TvaryNazvu(spojeni, chyba.TableName + " " + omezeni[1]);
             }
             catch (Exception)
             {

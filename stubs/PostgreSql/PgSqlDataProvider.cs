@@ -282,19 +282,12 @@ namespace CYVETO.StandIn.PostgreSql
         }
 
         /// <summary>
-        /// PostgreSQL vrací názvy bez uvozovek malými písmeny; sloupec dostane tvar, v jakém ho zná kód:
-        /// podle textu příkazu (HL.cisloPopisne, as S$cislo), jinak podle názvů ve schématu (dbo.nazvy).
+        /// PostgreSQL vrací názvy bez uvozovek malými písmeny; sloupec dostane tvar, v jakém ho zná kód: podle textu
+        /// příkazu (HL.cisloPopisne, as S$cislo), jinak podle definice zdroje, který příkaz jmenuje, jinak podle schématu.
         /// </summary>
         private static void obnovVelikostPismen(DataSet ds, NpgsqlCommand prikaz)
         {
-            Dictionary<string, string> tvary = PgSqlDotaz.TvaryNazvu(prikaz.Connection);
-            foreach (Match m in Regex.Matches(prikaz.CommandText, @"[A-Za-z_][A-Za-z0-9_$]*"))
-            {
-                if (m.Value != m.Value.ToLowerInvariant())
-                {
-                    tvary[m.Value.ToLowerInvariant()] = m.Value;
-                }
-            }
+            Dictionary<string, string> tvary = PgSqlDotaz.TvaryNazvu(prikaz.Connection, prikaz.CommandText);
             foreach (DataTable dt in ds.Tables)
             {
                 List<string> nazvy = new List<string>();

@@ -31,7 +31,7 @@ namespace CYVETO.StandIn.PostgreSql
         private static readonly string[] rezervovane = { "select", "join", "where", "orderby", "top", "id" };
         private static readonly ConcurrentDictionary<string, List<string>> sloupce = new ConcurrentDictionary<string, List<string>>();
         private static readonly ConcurrentDictionary<string, List<string>> funkce = new ConcurrentDictionary<string, List<string>>();
-        private static readonly ConcurrentDictionary<string, List<string>> nazvy = new ConcurrentDictionary<string, List<string>>();
+        private static readonly ConcurrentDictionary<string, ILookup<string, string>> nazvy = new ConcurrentDictionary<string, ILookup<string, string>>();
 
         public static void Sestav(NpgsqlCommand prikaz, CYVETODataProviderRequestParams pozadavek, bool vracetData)
         {
@@ -367,31 +367,56 @@ namespace CYVETO.StandIn.PostgreSql
         }
 
         /// <summary>
-        /// Názvy s velkými písmeny ze schématu (tabulka dbo.nazvy, kterou plní db/start.sh), prázdné bez ní.
+        /// Názvy ze schématu (tabulka dbo.nazvy, kterou plní db/start.sh) v pořadí výskytu podle zdroje (tabulka, pohled,
+        /// typ či funkce malými písmeny, v jejíž definici stojí; "" mimo definice), prázdné bez ní.
         /// </summary>
-        public static List<string> NazvySchematu(NpgsqlConnection spojeni)
+        public static ILookup<string, string> NazvySchematu(NpgsqlConnection spojeni)
         {
-            List<string> ret;
+            ILookup<string, string> ret;
             if (!nazvy.TryGetValue(spojeni.ConnectionString, out ret))
             {
-                ret = nactiSeznam(spojeni, "select coalesce(to_regclass('dbo.nazvy')::text, '') where @nazev = ''", "");
-                ret = ret[0] == "" ? new List<string>() : nactiSeznam(spojeni, "select nazev from dbo.nazvy where @nazev = ''", "");
+                List<string> radky = nactiSeznam(spojeni, "select coalesce(to_regclass('dbo.nazvy')::text, '') where @nazev = ''", "");
+                radky = radky[0] == "" ? new List<string>() : nactiSeznam(spojeni, "select zdroj || ' ' || nazev from dbo.nazvy where @nazev = '' order by poradi", "");
+                ret = radky.Select(r => r.Split(' ')).ToLookup(r => r[0], r => r[1]);
                 nazvy[spojeni.ConnectionString] = ret;
             }
             return ret;
         }
 
         /// <summary>
-        /// Tvary názvů ze schématu (NazvySchematu) podle jejich podoby malými písmeny, jak je vrací PostgreSQL.
+        /// Tvary názvů podle jejich podoby malými písmeny, jak je vrací PostgreSQL: názvy s velkými písmeny z celého schématu,
+        /// přes ně tvary zdrojů, které text jmenuje (dřív jmenovaný má přednost; zdroj dává tvary své definice a pod nimi
+        /// tvary zdrojů, které jmenuje ona), nakonec názvy s velkými písmeny z textu samého.
         /// </summary>
-        public static Dictionary<string, string> TvaryNazvu(NpgsqlConnection spojeni)
+        public static Dictionary<string, string> TvaryNazvu(NpgsqlConnection spojeni, string text)
         {
+            ILookup<string, string> schema = NazvySchematu(spojeni);
+            List<string> vTextu = Regex.Matches(text ?? "", @"[A-Za-z_][A-Za-z0-9_$]*").Cast<Match>().Select(m => m.Value).ToList();
             Dictionary<string, string> tvary = new Dictionary<string, string>();
-            foreach (string nazev in NazvySchematu(spojeni))
+            foreach (string nazev in schema.SelectMany(g => g).Where(n => n != n.ToLowerInvariant()))
+            {
+                tvary[nazev.ToLowerInvariant()] = nazev;
+            }
+            prevezmiZdroje(tvary, schema, vTextu, new HashSet<string>());
+            foreach (string nazev in vTextu.Where(n => n != n.ToLowerInvariant()))
             {
                 tvary[nazev.ToLowerInvariant()] = nazev;
             }
             return tvary;
+        }
+
+        private static void prevezmiZdroje(Dictionary<string, string> tvary, ILookup<string, string> schema, IEnumerable<string> jmenovane, HashSet<string> hotove)
+        {
+            List<string> zdroje = jmenovane.Select(n => n.ToLowerInvariant()).Where(n => n != "" && schema.Contains(n) && hotove.Add(n)).ToList();
+            zdroje.Reverse();
+            foreach (string zdroj in zdroje)
+            {
+                prevezmiZdroje(tvary, schema, schema[zdroj], hotove);
+                foreach (string nazev in schema[zdroj])
+                {
+                    tvary[nazev.ToLowerInvariant()] = nazev;
+                }
+            }
         }
 
         private static List<string> nactiSeznam(NpgsqlConnection spojeni, string dotaz, string nazev)

@@ -16,7 +16,7 @@ namespace CYVETO.Tests.WinControls
     [Collection("EdsDb")]
     public class GridAgendasTests
     {
-        private static AgendaGridBase spust(string id, string trida)
+        internal static AgendaGridBase spust(string id, string trida)
         {
             Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "GridAgendasTests", null, false, true);
             AvSeznamAgend.Item d = new AvSeznamAgend.Item();
