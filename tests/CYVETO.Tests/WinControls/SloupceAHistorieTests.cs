@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.RDReports;
+using CYVETO.EDS.Akce;
+using CYVETO.Tests.Eds;
 using CYVETO.WinControls.Agendy;
 using Xunit;
 
@@ -10,7 +13,7 @@ namespace CYVETO.Tests.WinControls
 {
     /// <summary>
     /// Sloupce seznamu v tvaru, jak je jmenuje jeho zdroj (kritéria Vybrat porovnávají mapu sloupců agendy s načtenou
-    /// tabulkou rozlišujíce velikost písmen).
+    /// tabulkou rozlišujíce velikost písmen); historie změny právní formy účastníka a časovače sestav.
     /// </summary>
     [Collection("EdsDb")]
     public class SloupceAHistorieTests
@@ -24,6 +27,52 @@ namespace CYVETO.Tests.WinControls
             string[,] mapa = seznam.GetColumnMapping();
             List<string> sloupce = seznam.GetDataTable().Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
             Assert.Empty(Enumerable.Range(0, mapa.GetLength(0)).Select(i => mapa[i, 0]).Where(s => !sloupce.Contains(s)));
+        }
+    
+        [Fact]
+        public void ZmenaPravniFormyUcastnika_HistorieProjektuUkazeKodyForem()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Func<string, string> forma = kod => CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyPravniForma", relace, null,
+                "HL.kodPravniForma = '" + kod + "'", null).Rows[0]["id"].ToString();
+            Guid akce = EdsDb.Vloz(relace, "_eProjekt", "nazev", "Oprava mostu", "rok", 2025, "eKodyKapitola_id", new Guid("7c2e1d4f-0000-4000-8000-000000000201"));
+            Guid id = EdsDb.Vloz(relace, "_eProjektUcastnik", "obchodniJmeno", "Město Písek", "eProjekt_id", akce, "EKodyPravniForma_ID", forma("112"));
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
+            ucastnik.ServerLoad(id.ToString());
+            ucastnik.EKodyPravniForma_id = new DBGuid(forma("801"));
+
+            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, null, null, 0, 0, 0, 0, null, null, null, null, null);
+
+            DataRow zmena = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjektHistorie", relace, null,
+                "HL.idObjektu = '" + akce + "' and HL.property = 'Účastník - EKodyPravniForma_ID'", null).Rows.Cast<DataRow>().Single();
+            Assert.Equal("112", zmena["staraHodnota"]);
+            Assert.Equal("801", zmena["novaHodnota"]);
+        }
+
+        [Fact]
+        public void DvakratZmenenyCasovac_TiskHistorieUkazeObeZmeny()
+        {
+            Session.Current.NastavSiNoveSessionID(EdsDb.Prihlas(), "SloupceAHistorieTests", null, false, true);
+            cRDTimer casovac = new cRDTimer(Session.Current.ID);
+            casovac.Nazev = "Měsíční přehled";
+            casovac.TypCasovani = "D";
+            casovac.PevneDatum = new DateTime(2027, 1, 4);
+            string id = casovac.ClientSave();
+            foreach (string popis in new[] { "První změna", "Druhá změna" })
+            {
+                casovac = (cRDTimer)new cRDTimer(Session.Current.ID).ClientLoad(id);
+                casovac.Popis = popis;
+                casovac.ClientSave();
+            }
+
+            frmHistorieDoDetailu historie = new frmHistorieDoDetailu();
+            historie.SQLObjectName = "cHistoryShow";
+            historie.ObjectTable = "cRDTimer";
+            historie.NactiHistorii(id);
+            Assert.Equal(new[] { "Druhá změna", "První změna" }, historie.GridHistorie.GetDataTable().Rows.Cast<DataRow>()
+                .Where(r => r["property"].ToString() == "popis").Select(r => r["novaHodnota"].ToString()).ToArray());
         }
     }
 }

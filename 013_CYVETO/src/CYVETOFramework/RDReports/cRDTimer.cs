@@ -8,10 +8,11 @@ namespace CYVETO.CYVETOFramework.RDReports
     /// Casovac sestavy: kdy a komu se ma sestava (definice sestavy nebo datovy zdroj) poslat.
     /// Jednorazove k pevnemu datu, nebo opakovane ve vybranych dnech tydne ci mesicich
     /// (den v mesici) od data zacatku; opakovani lze omezit poctem odeslani nebo datem konce.
-    /// Nasledujici odeslani se pocita pred ulozenim; "zadne dalsi" je 9999-12-31.
+    /// Nasledujici odeslani se pocita pred ulozenim; "zadne dalsi" je 9999-12-31. Zmeny se zapisuji do historie
+    /// (cRDTimerHistoryMDA), kterou agenda casovacu tiskne (SQLObjectNameProHistorii "cRDTimer").
     /// </summary>
     [Serializable]
-    public class cRDTimer : SmallBaseObject
+    public class cRDTimer : SmallHistoricObject
     {
         public enum TypCasovaniEnum { KonkretniDatum, OpakovaneSpousteni_Tydny, OpakovaneSpousteni_Mesice }
 
