@@ -44,6 +44,9 @@ namespace DevExpress.XtraGrid.Localization
                 case GridStringId.MenuColumnSortAscending: return "Sort Ascending";
                 case GridStringId.MenuColumnSortDescending: return "Sort Descending";
                 case GridStringId.MenuColumnClearSorting: return "Clear Sorting";
+                case GridStringId.MenuColumnGroup: return "Group By This Column";
+                case GridStringId.MenuColumnUnGroup: return "UnGroup";
+                case GridStringId.MenuGroupPanelClearGrouping: return "Clear Grouping";
                 case GridStringId.MenuColumnBestFit: return "Best Fit";
                 case GridStringId.MenuColumnBestFitAllColumns: return "Best Fit (all columns)";
                 case GridStringId.MenuColumnColumnCustomization: return "Column Chooser";

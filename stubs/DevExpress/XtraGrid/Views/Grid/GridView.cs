@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, summaries and styles onto the GridControl's DataGridView.
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), summaries and styles onto the GridControl's DataGridView.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,6 +39,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private Form customizationForm;
         private RepositoryItem editingItem;
         private Control editingControl;
+        private GridColumn draggedColumn;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event SelectionChangedEventHandler SelectionChanged;
@@ -150,6 +151,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.ColumnWidthChanged += OnGridColumnWidthChanged;
             g.Scroll += OnGridScroll;
             g.DataBindingComplete += OnDataBindingComplete;
+            g.MouseDown += OnGridMouseDown;
+            g.MouseUp += OnGridMouseUp;
+            g.RowPostPaint += OnGridRowPostPaint;
+            grid.GroupPanel.ContextMenuStrip = new ContextMenuStrip();
+            grid.GroupPanel.ContextMenuStrip.Opening += OnGroupPanelMenuOpening;
             OnDataSourceChanged();
         }
 
@@ -169,6 +175,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 g.ColumnWidthChanged -= OnGridColumnWidthChanged;
                 g.Scroll -= OnGridScroll;
                 g.DataBindingComplete -= OnDataBindingComplete;
+                g.MouseDown -= OnGridMouseDown;
+                g.MouseUp -= OnGridMouseUp;
+                g.RowPostPaint -= OnGridRowPostPaint;
+                GridControl.GroupPanel.ContextMenuStrip.Dispose();
+                GridControl.GroupPanel.ContextMenuStrip = null;
                 g.DataSource = null;
                 g.Columns.Clear();
             }
@@ -735,6 +746,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             menu.Items.Add(loc.GetLocalizedString(GridStringId.MenuColumnSortAscending), null, delegate { c.SortOrder = ColumnSortOrder.Ascending; });
             menu.Items.Add(loc.GetLocalizedString(GridStringId.MenuColumnSortDescending), null, delegate { c.SortOrder = ColumnSortOrder.Descending; });
             menu.Items.Add(loc.GetLocalizedString(GridStringId.MenuColumnClearSorting), null, delegate { ClearSorting(); });
+            if (optionsCustomization.AllowGroup)
+                menu.Items.Add(loc.GetLocalizedString(c.GroupIndex < 0 ? GridStringId.MenuColumnGroup : GridStringId.MenuColumnUnGroup), null,
+                    delegate { c.GroupIndex = c.GroupIndex < 0 ? GroupedColumns.Count : -1; });
             menu.Items.Add(new ToolStripSeparator());
             menu.Items.Add(loc.GetLocalizedString(GridStringId.MenuColumnBestFit), null, delegate { BestFitColumn(c); });
             menu.Items.Add(loc.GetLocalizedString(GridStringId.MenuColumnBestFitAllColumns), null, delegate { BestFitColumns(); });
@@ -799,6 +813,55 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grouped[i].SetGroupIndexCore(i);
             ApplySort();
             LayoutChanged();
+        }
+
+        public void ClearGrouping()
+        {
+            foreach (GridColumn c in GroupedColumns)
+                c.SetGroupIndexCore(-1);
+            ApplySort();
+            LayoutChanged();
+        }
+
+        /// <summary>
+        /// A column header pressed and let go over the group panel groups the rows by that column (after those already grouped).
+        /// </summary>
+        private void OnGridMouseDown(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = Grid.HitTest(e.X, e.Y);
+            draggedColumn = e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.ColumnHeader ? Grid.Columns[hit.ColumnIndex].Tag as GridColumn : null;
+        }
+
+        private void OnGridMouseUp(object sender, MouseEventArgs e)
+        {
+            GridColumn c = draggedColumn;
+            draggedColumn = null;
+            Label panel = GridControl.GroupPanel;
+            if (c != null && c.GroupIndex < 0 && optionsCustomization.AllowGroup && panel.Visible
+                && panel.RectangleToScreen(panel.ClientRectangle).Contains(Grid.PointToScreen(e.Location)))
+                c.GroupIndex = GroupedColumns.Count;
+        }
+
+        /// <summary>
+        /// The group panel's own menu (the grid's menu does not open over it) ungroups the rows.
+        /// </summary>
+        private void OnGroupPanelMenuOpening(object sender, CancelEventArgs e)
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)sender;
+            menu.Items.Clear();
+            menu.Items.Add(GridLocalizer.Active.GetLocalizedString(GridStringId.MenuGroupPanelClearGrouping), null, delegate { ClearGrouping(); });
+            e.Cancel = GroupedColumns.Count == 0;
+        }
+
+        /// <summary>
+        /// The stand-in shows no group rows: a line above the first row of each group marks where it starts.
+        /// </summary>
+        private void OnGridRowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            IList<GridColumn> grouped = GroupedColumns;
+            if (e.RowIndex > 0 && grouped.Any(c => !Equals(GetRowCellValue(e.RowIndex, c), GetRowCellValue(e.RowIndex - 1, c))))
+                using (Pen pero = new Pen(SystemColors.ControlDarkDark, 2))
+                    e.Graphics.DrawLine(pero, e.RowBounds.Left, e.RowBounds.Top, e.RowBounds.Right, e.RowBounds.Top);
         }
 
         public void BestFitColumns()
