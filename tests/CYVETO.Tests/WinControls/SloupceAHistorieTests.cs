@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.RDReports;
 using CYVETO.EDS.Akce;
@@ -13,7 +16,8 @@ namespace CYVETO.Tests.WinControls
 {
     /// <summary>
     /// Sloupce seznamu v tvaru, jak je jmenuje jeho zdroj (kritéria Vybrat porovnávají mapu sloupců agendy s načtenou
-    /// tabulkou rozlišujíce velikost písmen); historie změny právní formy účastníka a časovače sestav.
+    /// tabulkou rozlišujíce velikost písmen); seskupení seznamu přetažením hlavičky na panel; historie změny právní formy
+    /// účastníka a časovače sestav.
     /// </summary>
     [Collection("EdsDb")]
     public class SloupceAHistorieTests
@@ -29,6 +33,40 @@ namespace CYVETO.Tests.WinControls
             Assert.Empty(Enumerable.Range(0, mapa.GetLength(0)).Select(i => mapa[i, 0]).Where(s => !sloupce.Contains(s)));
         }
     
+        [Fact]
+        public void Projekty_HlavickaPustenaNaPanelSeskupi_MenuPaneluSeskupeniZrusi()
+        {
+            AvSeznamSCudly seznam = (AvSeznamSCudly)GridAgendasTests.spust("EDS_PROJEKTY", "CYVETO.EDS.Akce.AgendaCiselnikProjektu").GridProZobrazeniDat;
+            using (Form okno = new Form { Width = 900, Height = 500 })
+            {
+                seznam.Dock = DockStyle.Fill;
+                okno.Controls.Add(seznam);
+                okno.Show();
+                Application.DoEvents();
+                Func<Control, IEnumerable<Control>> vse = null;
+                vse = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(d => vse(d)));
+                CYVETO.WinControls.Basic.AvGrid grid = vse(seznam).OfType<CYVETO.WinControls.Basic.AvGrid>().Single();
+                DataGridView mrizka = grid.Controls.OfType<DataGridView>().Single();
+                Label panel = grid.Controls.OfType<Label>().Single(l => l.Dock == DockStyle.Top);
+                Rectangle hlavicka = mrizka.GetCellDisplayRectangle(mrizka.Columns["kodKapitola"].Index, -1, false);
+                Action<string, Point> mys = (udalost, bod) => typeof(Control).GetMethod(udalost, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(mrizka, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bod.X, bod.Y, 0) });
+
+                mys("OnMouseDown", new Point(hlavicka.X + 5, hlavicka.Y + 5));
+                mys("OnMouseUp", mrizka.PointToClient(panel.PointToScreen(new Point(10, 5))));
+
+                DevExpress.XtraGrid.Views.Grid.GridView pohled = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                string[] kapitoly = Enumerable.Range(0, pohled.RowCount).Select(i => pohled.GetDataRow(i)["kodKapitola"].ToString()).ToArray();
+                Assert.Equal("Kapitola", panel.Text);
+                Assert.Equal(kapitoly.OrderBy(k => k, StringComparer.Ordinal), kapitoly);
+                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(panel.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
+                panel.ContextMenuStrip.Items[0].PerformClick();
+                Assert.Empty(pohled.GroupedColumns);
+                okno.Controls.Remove(seznam);
+            }
+        }
+
         [Fact]
         public void ZmenaPravniFormyUcastnika_HistorieProjektuUkazeKodyForem()
         {
