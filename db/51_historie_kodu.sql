@@ -2,8 +2,7 @@
 set search_path = dbo, public;
 
 -- právní forma (cKodyPravniForma: _eKodyPravniForma); cProjektUcastnik.UpravHistoryPredSave jí převádí id změněné právní
--- formy účastníka v historii na kód; seskupení (CiselnikKodyPravniForma) v číselníku
-alter table isp_eKodyPravniForma add column if not exists seskupeni varchar;
+-- formy účastníka v historii na kód
 create view _eKodyPravniForma as
     select K.*, K.nazev as popis, null::timestamp as platnostOd, null::timestamp as platnostDo from isp_eKodyPravniForma K;
 
