@@ -440,7 +440,7 @@ namespace CYVETO.Client
 								}
 							});
 						}
-						Task.Factory.StartNew(()=>
+						ProbihaPrenacitaniPrav.ContinueWith(t =>
 						{
 							try
 							{

@@ -954,6 +954,8 @@ namespace CYVETO.Rights
                     zast = new frmZastup();
                     zast.ShowAsDialog();
                     info = zast.Result;
+                    if (zast.Thisform != null)
+                        zast.Thisform.Dispose();
                 }
                 else info = new InnerSession.ZastupInfo(null, null, InnerSession.TypZastupu.E_Zadny);
 	        }
