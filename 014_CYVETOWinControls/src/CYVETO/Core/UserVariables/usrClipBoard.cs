@@ -8,7 +8,8 @@ namespace CYVETO.Core.UserVariables
     /// <summary>
     /// Uzivatelske schranky: pojmenovane hodnoty prihlaseneho uzivatele. Ukladaji se do jeho
     /// uzivatelskych nastaveni (AvClientUserConfigSingl, klic UzivatelskeSchranky\nazev), v pameti
-    /// se drzi jen jejich kopie, kterou odhlaseni zahodi (FlushCache).
+    /// se drzi jen jejich kopie, kterou odhlaseni zahodi (FlushCache). Nazev se uklada zakodovany
+    /// (Uri.EscapeDataString), aby oddelovac seznamu '|' ani zpetne lomitko klice nebyly v nazvu omezenim.
     /// </summary>
     public static class usrClipBoard
     {
@@ -49,7 +50,7 @@ namespace CYVETO.Core.UserVariables
         /// </summary>
         public static void Nastav(string nazev, string hodnota)
         {
-            if (string.IsNullOrEmpty(nazev) || nazev.IndexOf(oddelovac) >= 0 || nazev.IndexOf('\\') >= 0)
+            if (string.IsNullOrEmpty(nazev))
                 throw new ArgumentException("Neplatný název schránky: " + nazev);
             lock (locker)
             {
@@ -58,8 +59,8 @@ namespace CYVETO.Core.UserVariables
                     dic.Remove(nazev);
                 else
                     dic[nazev] = hodnota;
-                AvClientUserConfigSingl.SetProperty(klicSchranek + "\\" + nazev, hodnota);
-                AvClientUserConfigSingl.SetProperty(klicSchranek, string.Join(oddelovac.ToString(), dic.Keys.ToArray()));
+                AvClientUserConfigSingl.SetProperty(klicSchranek + "\\" + Uri.EscapeDataString(nazev), hodnota);
+                AvClientUserConfigSingl.SetProperty(klicSchranek, string.Join(oddelovac.ToString(), dic.Keys.Select(Uri.EscapeDataString).ToArray()));
             }
         }
 
@@ -80,11 +81,11 @@ namespace CYVETO.Core.UserVariables
             {
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 string nazvy = AvClientUserConfigSingl.GetProperty(klicSchranek, "");
-                foreach (string nazev in nazvy.Split(new char[] { oddelovac }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string ulozeny in nazvy.Split(new char[] { oddelovac }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    string hodnota = AvClientUserConfigSingl.GetProperty(klicSchranek + "\\" + nazev, (string)null);
+                    string hodnota = AvClientUserConfigSingl.GetProperty(klicSchranek + "\\" + ulozeny, (string)null);
                     if (hodnota != null)
-                        dic[nazev] = hodnota;
+                        dic[Uri.UnescapeDataString(ulozeny)] = hodnota;
                 }
                 schranky = dic;
             }
