@@ -8,8 +8,8 @@ namespace Microsoft.Office.Interop.Word
     public delegate void DocumentBeforeSaveEventHandler(Document Doc, ref bool SaveAsUI, ref bool Cancel);
 
     /// <summary>
-    /// Holds the open documents and raises the close and save events. Macros cannot run here: Run fails as Word
-    /// does for a macro it cannot find.
+    /// Holds the open documents and raises the close event. Macros, new documents from a template and saves need
+    /// Word itself: Run, Documents.Add and Document.Save refuse with the message that Word is not available here.
     /// </summary>
     public class Application
     {
@@ -49,15 +49,6 @@ namespace Microsoft.Office.Interop.Word
             bool cancel = false;
             if (DocumentBeforeClose != null)
                 DocumentBeforeClose(doc, ref cancel);
-            return !cancel;
-        }
-
-        internal bool RaiseBeforeSave(Document doc)
-        {
-            bool saveAsUI = false;
-            bool cancel = false;
-            if (DocumentBeforeSave != null)
-                DocumentBeforeSave(doc, ref saveAsUI, ref cancel);
             return !cancel;
         }
     }

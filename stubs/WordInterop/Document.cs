@@ -1,10 +1,10 @@
 // Stand-in for Microsoft.Office.Interop.Word.Document (Word automation): an open document with its variables and protection.
-using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word
 {
     /// <summary>
-    /// The document's text is not edited here, so saving leaves its file as it is and marks the document saved.
+    /// An opened file: its variables, protection and closing are kept here; its text is not, so it cannot be saved.
     /// </summary>
     public class Document
     {
@@ -22,7 +22,7 @@ namespace Microsoft.Office.Interop.Word
             ProtectionType = WdProtectionType.wdNoProtection;
         }
 
-        /// <summary>The path of the file, or null for a new document not saved yet.</summary>
+        /// <summary>The path of the opened file.</summary>
         public string FullName { get; private set; }
         public bool ReadOnly { get; private set; }
         public bool Saved { get; set; }
@@ -40,12 +40,10 @@ namespace Microsoft.Office.Interop.Word
             ProtectionType = Type;
         }
 
+        /// <summary>Saving writes the document's file, which needs Word itself: it refuses, as Application.Run does.</summary>
         public void Save()
         {
-            if (ReadOnly)
-                throw new IOException("Dokument '" + FullName + "' je otevřen jen pro čtení.");
-            if (application.RaiseBeforeSave(this))
-                Saved = true;
+            throw new COMException("Dokument '" + FullName + "' nelze uložit: Word zde není k dispozici.", unchecked((int)0x80020009));
         }
 
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)

@@ -2,6 +2,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word
 {
@@ -16,15 +17,10 @@ namespace Microsoft.Office.Interop.Word
         }
 
 
-        /// <summary>A new document based on the template file (a blank one when Template is missing).</summary>
+        /// <summary>A new document from a template needs Word itself: it refuses, as Application.Run does.</summary>
         public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
         {
-            string template = Template as string;
-            if (template != null && !File.Exists(template))
-                throw new FileNotFoundException("Šablonu dokumentu nelze nalézt.", template);
-            Document doc = new Document(application, null, false);
-            items.Add(doc);
-            return doc;
+            throw new COMException("Dokument ze šablony '" + Template + "' nelze vytvořit: Word zde není k dispozici.", unchecked((int)0x80020009));
         }
 
         /// <summary>Opens the file itself; ReadOnly true opens it read-only.</summary>
