@@ -9,7 +9,8 @@ namespace CYVETO.Tests.Start
 {
     /// <summary>
     /// Start programu jako z README (Program.Main): prihlasovaci dialog, spatne heslo programove hlaseni,
-    /// spravne heslo otevre hlavni okno s menu, "Otevrit agendu" nabidne agendy, dvojklik na "Formular EDS"
+    /// spravne heslo se zastupovanim (zastupce zastupuje novak, db/32_prihlaseni.sql) otevre hlavni okno s menu
+    /// a zastupovanym ve stavovem radku, "Otevrit agendu" nabidne agendy, dvojklik na "Formular EDS"
     /// ji otevre v hlavnim okne a Soubor > Konec program ukonci (Program.Main se vrati, zadne okno nezustane,
     /// finalizery nespusti kod oken). Dialogy obsluhuje casovac ve smycce zprav programu.
     /// </summary>
@@ -23,6 +24,8 @@ namespace CYVETO.Tests.Start
         private bool otevreno;
         private bool otevreniSkoncilo;
         private Form hlavniOkno;
+        private Form zastupOkno;
+        private string stavovyRadek;
 
         private static object pole(object o, string nazev)
         {
@@ -53,7 +56,8 @@ namespace CYVETO.Tests.Start
             Form login = okna.FirstOrDefault(f => vsechny(f).OfType<CYVETO.Rights.frmLogin>().Any());
             Control dialog = login == null ? null : vsechny(login).OfType<CYVETO.Rights.frmLogin>().First();
             Form hlavni = okna.FirstOrDefault(f => f is CYVETO.Client.MainMdiContainer);
-            foreach (Form f in okna.Where(f => f != login && f != hlavni && f.Modal))
+            Form zastup = okna.FirstOrDefault(f => vsechny(f).OfType<CYVETO.Rights.frmZastup>().Any());
+            foreach (Form f in okna.Where(f => f != login && f != hlavni && f != zastup && f.Modal))
             {
                 if (krok >= 3 && f.Text == "Seznam agend")
                 {
@@ -82,8 +86,8 @@ namespace CYVETO.Tests.Start
             }
             if (login != null && (krok == 0 || krok == 2))
             {
-                ((Control)pole(dialog, "txtLogin")).Text = "admin";
-                ((Control)pole(dialog, "txtHeslo")).Text = krok == 0 ? "spatne" : "admin";
+                ((Control)pole(dialog, "txtLogin")).Text = krok == 0 ? "admin" : "zastupce";
+                ((Control)pole(dialog, "txtHeslo")).Text = krok == 0 ? "spatne" : "zastupce";
                 Button ok = (Button)pole(dialog, "btnOK");
                 krok++;
                 login.BeginInvoke((Action)(() => ok.PerformClick()));
@@ -91,8 +95,18 @@ namespace CYVETO.Tests.Start
             }
             if (login != null && krok == 1 && hlaseni.Any(h => h.Contains("Přihlášení nebylo")))
                 krok = 2;
-            if (hlavni != null && login == null && krok == 3)
+            if (zastup != null && zastupOkno == null)
             {
+                // zastupovani: "Prihlasit jako vybrany uzivatel" novak, OK
+                CYVETO.Rights.frmZastup volba = vsechny(zastup).OfType<CYVETO.Rights.frmZastup>().First();
+                ((CYVETO.WinControls.CiselnikyVyber.CiselnikRZZastupVyber)pole(volba, "ciselnikZastup")).grid.SelectRows("login", "novak");
+                zastupOkno = zastup;
+                zastup.BeginInvoke((Action)(() => volba.btnOK.PerformClick()));
+                return;
+            }
+            if (hlavni != null && login == null && zastup == null && krok == 3 && ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text != "")
+            {
+                stavovyRadek = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
                 MenuStrip ms = vsechny(hlavni).OfType<MenuStrip>().First();
                 menu.AddRange(ms.Items.Cast<ToolStripItem>().Select(i => i.Text.Replace("&", "")));
                 ToolStripMenuItem otevrit = (ToolStripMenuItem)pole(hlavni, "mnuOtevritAgendu");
@@ -136,6 +150,8 @@ namespace CYVETO.Tests.Start
             Assert.Equal(new[] { "Soubor", "Vzhled agendy", "Okno", "Nápověda" }, menu.Where(m => m != "").Take(4).ToArray());
             Assert.Contains("EDS", agendy);
             Assert.True(otevreno, "agenda Formular EDS se neotevrela");
+            Assert.Equal("Zastupovaný uživatel: novak (Jan Novák)", stavovyRadek);
+            Assert.True(zastupOkno.IsDisposed, "okno dialogu Zastupovani nebylo uvolneno");
             Assert.True(tiky <= 400 && hlavniOkno.IsDisposed, "program se po Soubor > Konec neukoncil; hlaseni: " + string.Join(" | ", hlaseni));
             Assert.False(zbyloOkno, "po Konec zustalo okno: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
         }
