@@ -20,7 +20,8 @@ namespace CYVETO
     /// <summary>
     /// Start klienta: pripravi aplikaci, pri splash screenu nacte konfiguraci a spusti hlavni okno,
     /// ktere pri nacteni prihlasi uzivatele. Argument sluzbaEDS misto toho hostuje webovou sluzbu
-    /// formulare EDS (FormularEDSSMVS), argument wpf spusti rozhrani WPF (hlavni ramec MainFrame).
+    /// formulare EDS (FormularEDSSMVS), argument wpf spusti rozhrani WPF (hlavni ramec MainFrame), argument formular
+    /// spusti formularovou aplikaci EDS pro zadatele (formular EDS nad souborem projektu .EDS, bez databaze).
     /// </summary>
     static class Program
     {
@@ -40,6 +41,8 @@ namespace CYVETO
             try
             {
                 CYVETOAplication.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDS;
+                if (args.Length > 0 && string.Compare(args[0], "formular", true) == 0)
+                    nastavFormular();
                 StartUpUtils.InitApplication(args);
                 StartUpUtils.InitApplicationPriSplashSc();
                 Application.Run(new MainMdiContainerIsprofin());
@@ -52,6 +55,17 @@ namespace CYVETO
             {
                 // aplikace se ukoncuje, uzivatel uz byl informovan
             }
+        }
+
+        /// <summary>
+        /// Formularova aplikace EDS pro zadatele: bez databaze (prihlaseni bez dialogu, ciselniky ze souboru .EDS),
+        /// data formulare sdili aplikace (caMain.DataFormu).
+        /// </summary>
+        internal static void nastavFormular()
+        {
+            CYVETOAplication.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDSForm;
+            AvTrace.SetBezimBezDatabaze(true);
+            caMain.DataFormu = new cDataFormu();
         }
 
         /// <summary>

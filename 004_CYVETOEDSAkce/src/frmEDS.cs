@@ -113,6 +113,7 @@ namespace CYVETO.EDS.Akce
             {
                 case CYVETOAplication.ApplicationIdentifierEnum.EDS:
                 case CYVETOAplication.ApplicationIdentifierEnum.EDSTest:
+                case CYVETOAplication.ApplicationIdentifierEnum.EDSForm:
                     pictureBox1.Image = (Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\EDS_lista.jpg");
                     break;
                 case CYVETOAplication.ApplicationIdentifierEnum.SMVS:
@@ -1370,6 +1371,7 @@ namespace CYVETO.EDS.Akce
                             {
                                 case CYVETOAplication.ApplicationIdentifierEnum.EDS:
                                 case CYVETOAplication.ApplicationIdentifierEnum.EDSTest:
+                                case CYVETOAplication.ApplicationIdentifierEnum.EDSForm:
                                     AvMessageBox.Show("Je potřeba otevřít soubor obsahující data dotačního titulu nebo dotace.");
                                     break;
                                 case CYVETOAplication.ApplicationIdentifierEnum.SMVS:

@@ -168,7 +168,8 @@ namespace CYVETO.EDS.Base
                 ofd.RestoreDirectory = true;
                 ofd.CheckFileExists = true;
                 if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS)
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
                 {
                     ofd.Title = "Výběr souboru EDS";
                     ofd.DefaultExt = ".EDS";
@@ -204,7 +205,8 @@ namespace CYVETO.EDS.Base
             {
                 SaveFileDialog sfd = new SaveFileDialog();
                 if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS
-                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS)
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
                 {
                     sfd.Title = "Uložení projektu EDS";
                     sfd.Filter = "Projekty EDS (*.EDS)|*.EDS";
@@ -224,11 +226,12 @@ namespace CYVETO.EDS.Base
                 else
                 {
                     soubor = sfd.FileName;
-                    // Adds the extension when the user typed none. Only FormularEDS gets ".EDS";
-                    // every other application, EDS included, gets ".SMVS".
+                    // Adds the extension when the user typed none: ".EDS" for the EDS form applications,
+                    // ".SMVS" otherwise.
                     if (Path.GetExtension(soubor) == null || Path.GetExtension(soubor).Length == 0)
                     {
-                        if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS)
+                        if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS
+                            || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
                             soubor = soubor + ".EDS";
                         else
                             soubor = soubor + ".SMVS";
@@ -312,7 +315,8 @@ namespace CYVETO.EDS.Base
             string verze = string.Empty;
 
             if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-                 || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS)
+                 || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
             {
                 jmenoEDS = "EDS";
             }
@@ -805,7 +809,8 @@ namespace CYVETO.EDS.Base
             dsTMP.Tables.Add(options.VratDT());
 
             if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-                     || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS)
+                     || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
                 dsTMP.ExtendedProperties.Add(KlicovaSlovaEDS.projektEDS.ToString(), "E");
             else
                 dsTMP.ExtendedProperties.Add(KlicovaSlovaEDS.projektEDS.ToString(), "S");
@@ -1090,7 +1095,8 @@ namespace CYVETO.EDS.Base
                 ofd.RestoreDirectory = true;
                 ofd.CheckFileExists = true;
                 if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier == Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EDS
-                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS)
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.FormularEDS
+                    || CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
                 {
                     ofd.Title = "Výběr souboru čerpání EDS";
                     ofd.DefaultExt = ".EDS";

@@ -23,6 +23,9 @@ namespace CYVETO.CYVETOFramework
         /// </summary>
         public static string SeznamAgend(string applicationIdentifier, DBGuid sessionId, CYVETOAplication.CYVETOTypRozhrani rozhrani)
         {
+            // bez databaze (formularova aplikace) je seznam agend aplikace v souboru Agendy.<aplikace>.xml vedle programu
+            if (CYVETO.Sys.AvTrace.BezimBezDatabaze)
+                return System.IO.File.ReadAllText(System.IO.Path.Combine(Enviroment.GetAppPath(), "Agendy." + applicationIdentifier + ".xml"));
             CYVETODataCommunication.CYVETODataProviderParameters parms = new CYVETODataCommunication.CYVETODataProviderParameters();
             parms["applicationIdentifier"] = applicationIdentifier;
             parms["rozhrani"] = (int)rozhrani;

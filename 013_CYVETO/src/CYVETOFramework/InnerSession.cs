@@ -197,6 +197,9 @@ namespace CYVETO.CYVETOFramework
             if (!dbServerName.IsNull && !dbName.IsNull)
                 ServerSession.PridejSession(id, dbServerName.ToString(), dbName.ToString());
 
+            // bez databaze (formularova aplikace) nema relace udaje na serveru
+            if (CYVETO.Sys.AvTrace.BezimBezDatabaze)
+                return;
             DataRow row = nactiUdaje();
 
             if (onZastupInfoNeed != null && (novaRelace || zmenaPrav))
@@ -257,6 +260,11 @@ namespace CYVETO.CYVETOFramework
         {
             if (id.IsNull)
                 throw new Exception("Uživatel není přihlášen.");
+            if (CYVETO.Sys.AvTrace.BezimBezDatabaze)
+            {
+                rights = SessionRights.Nacti(id);
+                return;
+            }
             GenerateCacheClientOnly(zastup, cUzivatel_id_zastupovany, cFunkcniMisto_id_zastupovane, trusted, CUzivatel_id.ToString(), id);
             nactiUdaje();
             rights = SessionRights.Nacti(id);

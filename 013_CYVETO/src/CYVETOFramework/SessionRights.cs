@@ -32,15 +32,21 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Nacte prava relace z cache prav.
+        /// Nacte prava relace z cache prav. Bez databaze (formularova aplikace) neni uzivatel ani cache prav:
+        /// plati vse, co program nabizi.
         /// </summary>
         public static SessionRights Nacti(DBGuid sessionId)
         {
-            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(RightsCacheObjectName, sessionId);
             SessionRights rights = new SessionRights();
+            rights.loaded = true;
+            if (CYVETO.Sys.AvTrace.BezimBezDatabaze)
+            {
+                rights.NastavPravo(VsechnaPrava, Spusteni);
+                return rights;
+            }
+            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(RightsCacheObjectName, sessionId);
             foreach (DataRow row in dt.Rows)
                 rights.NastavPravo(row["pravo"].ToString(), Convert.ToInt32(row["pristup"]));
-            rights.loaded = true;
             return rights;
         }
 

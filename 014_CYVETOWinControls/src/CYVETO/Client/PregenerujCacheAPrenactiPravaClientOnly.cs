@@ -44,6 +44,9 @@ namespace CYVETO.Client
 
         public void HledejVNovychUpozorneni()
         {
+            // bez databaze (formularova aplikace) nejsou upozorneni
+            if (Enviroment.BezimBezDatabaze)
+                return;
             try
             {
                 DataTable dt = CYVETODataCommunication.GetDataTableFromDataStoreVS2010(NovaUpozorneniObjectName, Session.Current.ID);
