@@ -17,9 +17,6 @@ namespace CYVETO.EDS.Base
 
     public override DataTable LoadTable()
     {
-      // Before a project file (.EDS) is opened the form has no code lists; the list stays empty.
-      if (caMain.DataFormu.DsCiselniky == null)
-        return new DataTable(sqlObjectName);
       return caMain.DataFormu.VratTabulkuCiselniku(sqlObjectName);
     }
 

@@ -927,13 +927,14 @@ namespace CYVETO.WinControls.Custom
         public bool DoplnovatHodnotuProPovinnePriJednomZaznamu { get; set; } = true;
 
         /// <summary>
-        /// U povinneho ciselniku bez vybraneho klice, ktery po filtru nabizi jediny radek, vybere tento radek.
+        /// U povinneho ciselniku bez vybraneho klice, ktery po filtru nabizi jediny radek, vybere tento radek
+        /// (z nactenych radku: data nenacita, formular bez databaze je ma az z otevreneho souboru).
         /// </summary>
         public void DoplnHodnotuProPovinnePriJednomZaznamu()
         {
-            if (!Povinne || !DoplnovatHodnotuProPovinnePriJednomZaznamu || key != null || keyField == null)
+            if (!Povinne || !DoplnovatHodnotuProPovinnePriJednomZaznamu || key != null || keyField == null || !Loaded)
                 return;
-            DataView data = DataProCiselnik;
+            DataView data = currentDataView;
             if (data != null && data.Count == 1)
                 Key = Convert.ToString(data[0][keyField]);
         }
