@@ -22,8 +22,10 @@ insert into isp_eKodyUzemi (kodUzemi, nazev) values
     ('CZ010', 'Hlavní město Praha'),
     ('CZ064', 'Jihomoravský kraj');
 
--- právní formy (CiselnikKodyPravniFormaWPF a CiselnikKodyPravniForma: _eKodyPravniFormaDD); popis je název formy
-create view _eKodyPravniFormaDD as select id, kodPravniForma, nazev as popis from isp_eKodyPravniForma;
-insert into isp_eKodyPravniForma (kodPravniForma, nazev) values
-    ('112', 'Společnost s ručením omezeným'),
-    ('801', 'Obec');
+-- právní formy (CiselnikKodyPravniFormaWPF a CiselnikKodyPravniForma: _eKodyPravniFormaDD); popis je název formy,
+-- seskupeni '1' má forma územního samosprávného celku (UcastnikPanel: IsPravniForma_usc)
+alter table isp_eKodyPravniForma add column seskupeni varchar(1) not null default '0';
+create view _eKodyPravniFormaDD as select id, kodPravniForma, nazev as popis, seskupeni from isp_eKodyPravniForma;
+insert into isp_eKodyPravniForma (kodPravniForma, nazev, seskupeni) values
+    ('112', 'Společnost s ručením omezeným', '0'),
+    ('801', 'Obec', '1');

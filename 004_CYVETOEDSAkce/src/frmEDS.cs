@@ -1291,8 +1291,9 @@ namespace CYVETO.EDS.Akce
         private void frmEDS_Enter(object sender, EventArgs e)
         {
             // během Otevřít/Nový se soubor už otevírá (Mono hlásí vstup do formuláře, když se po otevření
-            // souboru povolí záložky)
-            if (!otvitaniSouboruPovoleno)
+            // souboru povolí záložky); formulář otevírá soubor při vstupu jen dokud žádný otevřený nemá (vstup
+            // z bočních tlačítek by jinak soubor otevíral znovu a úpravy zahodil), další soubor otevře Otevřít/Nový
+            if (!otvitaniSouboruPovoleno && !(CYVETOAplication.Instance.BezimJakoFormular() && objDataZalozek.DataFormu.DsProjektu != null))
                 OtevriSoubor();
         }
 
