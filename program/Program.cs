@@ -65,6 +65,8 @@ namespace CYVETO
         {
             CYVETOAplication.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDSForm;
             AvTrace.SetBezimBezDatabaze(true);
+            // rok formulare do otevreni souboru (soubor ho nastavi na svuj)
+            caMain.Rok = DateTime.Now.Year;
             caMain.DataFormu = new cDataFormu();
         }
 

@@ -382,7 +382,8 @@ namespace CYVETO.EDS.Akce
         private void nastavDleKapitoly()
         {
             bool zvolena = !String.IsNullOrEmpty(cisKapitola.Key);
-            if (zvolena && ObjDataZalozek != null)
+            // formulář bez databáze má rok ze souboru projektu
+            if (zvolena && ObjDataZalozek != null && !CYVETO.Prizpusobeni.CYVETOAplication.Instance.BezimJakoFormular())
             {
                 ObjDataZalozek.DataFormu.KapitolaRok = caMain.KapitolaRok((DBGuid)cisKapitola.Key);
                 if (txtRok.Text.Length == 0)

@@ -884,7 +884,7 @@ namespace CYVETO.EDS.Base
                             break;
                     }
                 }
-                else
+                else if (!AvTrace.BezimBezDatabaze) // formulář bez databáze má výchozí hodnoty ze souboru (šablony)
                     tmp.DataVychozi();
                 if (KamUkladamData == KamSDatyEnum.Soubor)
                     tmp.NastavPropertyDleSouboru(vratTabulku(tmp.SQLObjectName, DsProjektu));

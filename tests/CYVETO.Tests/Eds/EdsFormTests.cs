@@ -202,56 +202,48 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
-        public void SouborEDS_ProjektSeUloziDoSouboruAOtevreSeZNejSeStejnymiHodnotami()
+        public void Formular_SablonaTituluSeOtevre_UlozenyProjektSeOtevreZeSouboruSeStejnymiHodnotami()
         {
             // soubor nese data v ceskem formatu (datum expirace dd.MM.yyyy), jako na pocitacich uzivatelu
             System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("cs-CZ");
+            string soubor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Projekt_" + Guid.NewGuid().ToString("N") + ".EDS");
+            // jako start "mono CYVETO.exe formular": bez databaze, prihlaseni bez dialogu, formular ze seznamu agend aplikace
+            CYVETO.Program.nastavFormular();
             try
             {
-                ulozASouborOtevri();
+                CYVETO.Rights.cLoginTools.Login(false);
+                frmEDS form = (frmEDS)CYVETO.Client.Agendy.SpustAgendu(AvSeznamDefinovanychAgend.VratDefiniciAgendy("EDS_FORMULAR"), null).Seznam;
+                cDataFormu data = caMain.DataFormu;
+                data.SouborPracovni = System.IO.Path.Combine(CYVETO.Sys.SharedFramework.GetAppPath(), "Sablony", "312010.DotacniTitul.EDS");
+                Assert.Empty(Hlaseni.Zachyt(() => zavolej(form, "OnEnter", EventArgs.Empty)));
+                cProjekt projekt = data.Nacti<cProjekt>();
+                Assert.Equal(Titul312010, projekt.EKodyFunkceStatu_id_1u.ToString());
+                projekt.Nazev = "Projekt ze sablony";
+                DataTable parametry = data.VratTabulku("_eParametr").Copy();
+                parametry.Rows.Add(radek(parametry, "ID", Guid.NewGuid(), "poradoveCislo", 1, "parametr", "Plocha", "hodnota", 1200m));
+                parametry.Rows.Add(radek(parametry, "ID", Guid.NewGuid(), "poradoveCislo", 2, "parametr", "Kapacita", "hodnota", 80m));
+                data.Soubor2Argument = soubor;
+                data.UlozData(projekt, data.Nacti<cProjektUcastnik>(), null, null, 2025, 2025, 2025, 2025, null, parametry, null, null, null);
+
+                // znovu spustena aplikace otevre ulozeny soubor
+                caMain.DataFormu = new cDataFormu();
+                caMain.DataFormu.SouborPracovni = soubor;
+                bool otevreno = false;
+                List<string> texty = Hlaseni.Zachyt(() => otevreno = caMain.DataFormu.OtevriSouborProjektu());
+                Assert.True(otevreno, string.Join(" | ", texty));
+                Assert.Equal("Projekt ze sablony", caMain.DataFormu.Nacti<cProjekt>().Nazev.ToString());
+                Assert.Equal(new[] { "Kapacita", "Plocha" }, caMain.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"].ToString()).OrderBy(x => x).ToArray());
             }
             finally
             {
+                CYVETO.Sys.AvTrace.SetBezimBezDatabaze(false);
+                CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EDS;
+                CYVETO.Client.Agendy.ClearSeznamAgend();
+                CYVETO.Client.Agendy.ClearSpusteneAgendy();
                 System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+                System.IO.File.Delete(soubor);
             }
-        }
-
-        private static void ulozASouborOtevri()
-        {
-            frmEDS form = otevri();
-            string id = ulozNovyProjekt(form, "Projekt do souboru");
-            cDataFormu data = ((cSynchroDataFormu)pole(form, "objDataZalozek")).DataFormu;
-            data.eProjektID = id;
-            cProjekt projekt = data.Nacti<cProjekt>();
-            data.eProjektUcastnikID = projekt.EProjektUcastnik_id_noFK;
-            cProjektUcastnik ucastnik = data.Nacti<cProjektUcastnik>();
-            DataTable parametry = data.VratTabulku("_eParametr").Copy();
-            DataTable poznamky = data.VratTabulku("_ePoznamka").Copy();
-            string soubor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Projekt_" + Guid.NewGuid().ToString("N") + ".EDS");
-            // soubor projektu (XML): ciselniky souboru a data projektu z databaze
-            data.DsCiselniky = new DataSet("Ciselniky");
-            DataTable cinnosti = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyCinnostDD", Session.Current.ID, null).Copy();
-            cinnosti.TableName = "_eKodyCinnost";
-            data.DsCiselniky.Tables.Add(cinnosti);
-            data.NaplnitDSProjektu(projekt, ucastnik, new DataTable(), new DataTable(), 2025, 2025, 2025, 2025,
-                data.VratTabulku("_eHarmonogramGrid").Copy(), parametry, data.VratTabulku("_eCil").Copy(), data.VratTabulku("_eIndikator").Copy(),
-                poznamky, KlicovaSlovaEDS.ProjektExport);
-            data.KamUkladamData = KamSDatyEnum.XML;
-            data.Soubor2Argument = soubor;
-            data.UlozitDataDoSouboru();
-
-            cDataFormu otevreny = new cDataFormu();
-            otevreny.SouborPracovni = soubor;
-            otevreny.KamUkladamData = KamSDatyEnum.XML;
-            bool otevreno = false;
-            List<string> texty = Hlaseni.Zachyt(() => otevreno = otevreny.OtevriSouborProjektu());
-            Assert.True(otevreno, string.Join(" | ", texty));
-
-            Assert.Equal("Projekt do souboru", otevreny.Nacti<cProjekt>().Nazev.ToString());
-            Assert.Equal("Ministerstvo financi", otevreny.Nacti<cProjektUcastnik>().ObchodniJmeno.ToString());
-            Assert.Equal(new[] { "Kapacita", "Plocha" }, otevreny.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"].ToString()).OrderBy(x => x).ToArray());
-            System.IO.File.Delete(soubor);
         }
 
         [Fact]

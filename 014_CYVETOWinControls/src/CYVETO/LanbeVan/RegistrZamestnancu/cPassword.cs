@@ -54,6 +54,9 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
         /// </summary>
         public static bool CanPasswordChange(string login, DBGuid sessionId)
         {
+            // bez databaze (formularova aplikace) neni uzivatel ani heslo
+            if (Enviroment.BezimBezDatabaze)
+                return false;
             DataTable parametr = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cParametry", sessionId,
                 parms: new CYVETODataCommunication.CYVETODataProviderParameters("klic", ParametrPovolitZmenuHesla));
             if (parametr.Rows.Count == 0 || parametr.Rows[0]["hodnota"].ToString() != "1")
