@@ -121,7 +121,8 @@ namespace CYVETO.EDS.Base
         /// </summary>
         public void UpdatePrenosLocks()
         {
-            if (Session.Current.ID != (string)null && (DBBool)(timerTransporter == null || !timerTransporter.Enabled))
+            // bez databáze (formulářová aplikace) nejsou převody ani jejich zámky
+            if (Session.Current.ID != (string)null && (DBBool)(timerTransporter == null || !timerTransporter.Enabled) && !AvTrace.BezimBezDatabaze)
             {
                 SemaforResult result = cPrevodBaseSingl_Proxy.ZjistiZamek(0);
 
