@@ -113,6 +113,7 @@ namespace CYVETO.EDS.Akce
             {
                 case CYVETOAplication.ApplicationIdentifierEnum.EDS:
                 case CYVETOAplication.ApplicationIdentifierEnum.EDSTest:
+                case CYVETOAplication.ApplicationIdentifierEnum.EDSForm:
                     pictureBox1.Image = (Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\EDS_lista.jpg");
                     break;
                 case CYVETOAplication.ApplicationIdentifierEnum.SMVS:
@@ -1290,8 +1291,9 @@ namespace CYVETO.EDS.Akce
         private void frmEDS_Enter(object sender, EventArgs e)
         {
             // během Otevřít/Nový se soubor už otevírá (Mono hlásí vstup do formuláře, když se po otevření
-            // souboru povolí záložky)
-            if (!otvitaniSouboruPovoleno)
+            // souboru povolí záložky); formulář otevírá soubor při vstupu jen dokud žádný otevřený nemá (vstup
+            // z bočních tlačítek by jinak soubor otevíral znovu a úpravy zahodil), další soubor otevře Otevřít/Nový
+            if (!otvitaniSouboruPovoleno && !(CYVETOAplication.Instance.BezimJakoFormular() && objDataZalozek.DataFormu.DsProjektu != null))
                 OtevriSoubor();
         }
 
@@ -1370,6 +1372,7 @@ namespace CYVETO.EDS.Akce
                             {
                                 case CYVETOAplication.ApplicationIdentifierEnum.EDS:
                                 case CYVETOAplication.ApplicationIdentifierEnum.EDSTest:
+                                case CYVETOAplication.ApplicationIdentifierEnum.EDSForm:
                                     AvMessageBox.Show("Je potřeba otevřít soubor obsahující data dotačního titulu nebo dotace.");
                                     break;
                                 case CYVETOAplication.ApplicationIdentifierEnum.SMVS:
