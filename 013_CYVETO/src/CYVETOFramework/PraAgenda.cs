@@ -403,6 +403,13 @@ namespace CYVETO.CYVETOFramework
         public virtual void ZavolejAfterLoadEvent()
         {
             this.AgendaJeHotovaSestavena = true;
+            // seznam WinForms hlasi zmenu radku az po nacteni sveho nastaveni (LockChanges) a detail synchronizuje az po prvni synchronizaci
+            CYVETO.WinControls.Agendy.AvSeznamSCudly seznam = this.Seznam as CYVETO.WinControls.Agendy.AvSeznamSCudly;
+            if (seznam != null)
+            {
+                seznam.ReadOptionFromXML();
+                seznam.FirstSynchronize();
+            }
             if (this.AfterLoadEvent != null)
                 this.AfterLoadEvent(this, EventArgs.Empty);
         }

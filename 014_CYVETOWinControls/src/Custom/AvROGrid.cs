@@ -50,7 +50,7 @@ namespace CYVETO.WinControls.Custom
         private CYVETO.WinControls.Basic.AvStatusBar StatusBar1;
         private System.Windows.Forms.StatusBarPanel PozicePocet;
         private System.Windows.Forms.StatusBarPanel SqlCriteria;
-        private System.Windows.Threading.DispatcherTimer timerProVyvolaniRowChange;
+        private System.Windows.Forms.Timer timerProVyvolaniRowChange;
         private bool eventHandled = false;
 
         /// <summary>
@@ -135,8 +135,9 @@ namespace CYVETO.WinControls.Custom
                 // The timer runs for the whole life of the control and only counts down when a
                 // request is pending. StopniTimerOdeberEvent stops it and unhooks the handler so
                 // the dispatcher no longer holds this control.
-                timerProVyvolaniRowChange = new DispatcherTimer();
-                timerProVyvolaniRowChange.Interval = new TimeSpan(0, 0, 0, 0, 100);
+                // casovac WinForms: DispatcherTimer pod smyckou WinForms (Mono) netika
+                timerProVyvolaniRowChange = new System.Windows.Forms.Timer();
+                timerProVyvolaniRowChange.Interval = 100;
                 timerProVyvolaniRowChange.Tick += new EventHandler(vyridPozadavekNaRowChange);
                 timerProVyvolaniRowChange.Start();
 
@@ -1336,7 +1337,7 @@ namespace CYVETO.WinControls.Custom
                 lastUID = UID;
                 lastDataRow = dr;
                 // Arms a countdown instead of raising RowChange at once: the 100 ms
-                // DispatcherTimer decrements sasaJede each tick and fires RowChange when it
+                // timer decrements sasaJede each tick and fires RowChange when it
                 // reaches 0, so the event comes about 500 ms after the last focus change. Rapid
                 // focus moves keep resetting it to 5, so only the final row is reported.
                 sasaJede = 5;
