@@ -214,5 +214,27 @@ namespace CYVETO.Tests.Moduly
             Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Zápatí dopisu");
             Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["popis"].ToString() == "Poznámka k projektu");
         }
+
+        [Fact]
+        public void VolitelneTexty_OznacenyRadekJeAktualnimRadkemProOpravitASmazat()
+        {
+            PraAgenda agenda = spust("SPOLECNE_VOLITELNE_TEXTY");
+            AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.Seznam;
+            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
+            okno.Controls.Add(seznam);
+            okno.Show();
+            try
+            {
+                // radek oznaceny v seznamu (klik): Opravit a Smazat ctou jeho id z CurrentDataRow
+                int i = 0;
+                for (seznam.CurrentRowNumber = i; seznam.CurrentDataRow["popis"].ToString() != "Zápatí dopisu"; seznam.CurrentRowNumber = ++i) { }
+                Assert.Equal("Zápatí dopisu", seznam.CurrentDataRow["popis"]);
+                Assert.Equal(i, seznam.CurrentRowNumber);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
     }
 }

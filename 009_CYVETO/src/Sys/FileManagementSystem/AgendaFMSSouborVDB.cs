@@ -23,7 +23,7 @@ namespace CYVETO.Sys.FileManagementSystem
   {
     /// <summary>
     /// The business record the attachments belong to; it is set by OknoPridatPrilohu and
-    /// OtevriPodagendu, and menuNahled_OnItemClick reads it without a null check.
+    /// OtevriPodagendu.
     /// </summary>
     SmallBaseObject gm = null;
     /// <summary>
@@ -65,7 +65,39 @@ namespace CYVETO.Sys.FileManagementSystem
 
     }
 
-    public SmallBaseObject BaseObjekt { get { return gm; } set { gm = value; } }
+    /// <summary>
+    /// Zaznam, ke kteremu prilohy patri; agenda otevrena ze seznamu agend zadny nema: pak je to zaznam
+    /// vybraneho radku (cObjectID, vazbaNaObjekt), jako u dvojkliku.
+    /// </summary>
+    public SmallBaseObject BaseObjekt
+    {
+      get
+      {
+        if (gm == null && GridProZobrazeniDat != null && ((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow != null)
+        {
+          System.Data.DataRow dr = ((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow;
+          return new ZaznamRadku(dr["vazbaNaObjekt"].ToString(), dr["cObjectID"].ToString());
+        }
+        return gm;
+      }
+      set { gm = value; }
+    }
+
+    /// <summary>
+    /// Zaznam objektu vazbaNaObjekt s danym id (jen jmeno SQL objektu a id, ktere priloha potrebuje).
+    /// </summary>
+    class ZaznamRadku : SmallBaseObject
+    {
+      readonly string sqlObjectName;
+
+      public ZaznamRadku(string vazbaNaObjekt, string id) : base(Session.Current.ID)
+      {
+        sqlObjectName = vazbaNaObjekt;
+        ID = id;
+      }
+
+      public override string SQLObjectName { get { return sqlObjectName; } }
+    }
 
     /// <summary>
     /// Kliknutí na položku v menu s prohlédnutím přílohy.
@@ -74,8 +106,7 @@ namespace CYVETO.Sys.FileManagementSystem
     {
       if (((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow != null)
       {
-        // Unlike double click, this passes BaseObjekt.SQLObjectName, so BaseObjekt must be set
-        // before the preview is used from the menu.
+        // BaseObjekt is the record of the chosen row when the agenda was opened from the agenda list.
         CYVETO.Sys.FileManagementSystem.CYVETOFileManagementSystem.ShowPreview(((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow["id"].ToString(), BaseObjekt.SQLObjectName);
       }
     }

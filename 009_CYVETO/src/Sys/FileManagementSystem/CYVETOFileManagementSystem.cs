@@ -45,7 +45,7 @@ namespace CYVETO.Sys.FileManagementSystem
         }
 
         /// <summary>
-        /// Zapise prilohu id do docasne slozky a otevre ji programem prirazenym k jeji pripone.
+        /// Zapise prilohu id do docasne slozky a otevre ji programem prirazenym k jeji pripone (pod Mono pres xdg-open).
         /// vazbaNaObjekt je objekt (SQLObjectName), ke kteremu priloha patri.
         /// </summary>
         public static void ShowPreview(string id, string vazbaNaObjekt)
@@ -55,7 +55,11 @@ namespace CYVETO.Sys.FileManagementSystem
             Directory.CreateDirectory(slozka);
             string cesta = Path.Combine(slozka, soubor.NazevSouboru.ToString());
             File.WriteAllBytes(cesta, soubor.Data ?? new byte[0]);
-            Process.Start(cesta);
+            // pod Mono (Unix) Process.Start(soubor) soubor spousti jako program (Access denied): otevre ho xdg-open
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + cesta + "\"");
+            else
+                Process.Start(cesta);
         }
 
         /// <summary>
