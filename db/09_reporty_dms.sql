@@ -100,6 +100,9 @@ create table DMSDocumentInDB (
 
 -- modul parametrů ELO a pošty (ELOUrl: bez adresy serveru ELO se dokumenty ukládají do SQL)
 insert into cModul (kodModulu, popis) values ('EL', 'Elektronické dokumenty (DMS)');
+-- WPF_PDFPreview: převod do PDF, podpis a razítko přes náhled WPF (true) nebo převodem PDFConvertNG (false); EloUtils ho čte jako bool
+insert into cParametry (cModul_id, klic, hodnota, popis)
+    select id, 'WPF_PDFPreview', 'false', 'Převod, podpis a razítko dokumentu přes náhled PDF (WPF)' from cModul where kodModulu = 'EL';
 
 -- datové zdroje sestav; interniNazev je SQL objekt (pohled) s daty zdroje, diagramData/procData návrh z editoru
 create table cRDDatovyZdroj (

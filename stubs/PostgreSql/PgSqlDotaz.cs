@@ -200,14 +200,16 @@ namespace CYVETO.StandIn.PostgreSql
                     return text;
 
                 case "insert":
-                    List<string> klice = parametry.Keys.Where(k => sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant()) && (k.ToLowerInvariant() != "id" || id != null)).ToList();
+                    // parametr bez hodnoty se nezapisuje: sloupec dostane svou vychozi hodnotu (cas vlozeni ...), jinak NULL
+                    List<string> klice = parametry.Keys.Where(k => sl.Contains(k.ToLowerInvariant()) && !vynechat.Contains(k.ToLowerInvariant()) && (k.ToLowerInvariant() != "id" || id != null)
+                        && (VytvorParametr(k, parametry[k]).Value != DBNull.Value || (ss != null && ss.InsertValuesSQL != null && ss.InsertValuesSQL.ContainsKey(k)))).ToList();
                     List<string> hodnoty = klice.Select(k => (ss != null && ss.InsertValuesSQL != null && ss.InsertValuesSQL.ContainsKey(k)) ? TSqlNaPgSql.Preved(ss.InsertValuesSQL[k]) : "@" + k).ToList();
                     if (historie && !klice.Any(k => k.ToLowerInvariant() == "login") && sl.Contains("login") && najdiKlic(parametry, "idUzivatel") != null)
                     {
                         klice.Add("login");
                         hodnoty.Add("(select u.login from dbo.cUzivatel u where u.id = @" + najdiKlic(parametry, "idUzivatel") + ")");
                     }
-                    text = "insert into dbo." + tabulka + " (" + string.Join(", ", klice.Select(k => "\"" + k.ToLowerInvariant() + "\"")) + ") values (" + string.Join(", ", hodnoty) + ")";
+                    text = "insert into dbo." + tabulka + (klice.Count == 0 ? " default values" : " (" + string.Join(", ", klice.Select(k => "\"" + k.ToLowerInvariant() + "\"")) + ") values (" + string.Join(", ", hodnoty) + ")");
                     return vracetData ? text + " returning *" : text;
 
                 case "update":

@@ -46,8 +46,9 @@ namespace CYVETO.DMS {
                         agendaElo.agendaPrimaryRecord = edfp.primaryRecord;
                         CYVETO.WinControls.Agendy.DataProSeznam dataProSeznam = ((CYVETO.WinControls.Interfaces.ISeznamProMenu)seznam).ObjektProLoad as CYVETO.WinControls.Agendy.DataProSeznam;
                         // The grid is re-keyed to the new primary record only for the
-                        // cDokumentDMS_Grid view. Other lists are just requeried.
-                        if (dataProSeznam != null && dataProSeznam.SQLObjectName.Equals("cDokumentDMS_Grid")) dataProSeznam.ID = ((SmallBaseObject)edfp.primaryRecord).ID;
+                        // cDokumentDMS_Grid view of a record (with an ID). Other lists, and the agenda of all
+                        // documents opened from the agenda list (no ID), are just requeried.
+                        if (dataProSeznam != null && dataProSeznam.SQLObjectName.Equals("cDokumentDMS_Grid") && dataProSeznam.ID != null) dataProSeznam.ID = ((SmallBaseObject)edfp.primaryRecord).ID;
                     }
                     ((IDataGridProAgendu)seznam).Requery();
                     // Also refreshes the record's row in the parent agenda list, when the record
