@@ -23,6 +23,9 @@ namespace CYVETO.WinControls.Report
         public frmRDVyberSestavu()
         {
             InitializeComponent();
+            // OK zavre okno az po ulozeni (btnOK_Click nastavi DialogResult jako frmChangePassword): pod Mono
+            // zavre modalni okno uz DialogResult tlacitka, pred jeho Click, a zamitnuty nazev by okno neudrzel
+            btnOK.DialogResult = DialogResult.None;
         }
 
         /// <summary>
@@ -112,6 +115,7 @@ namespace CYVETO.WinControls.Report
                 sestava.IdParent = IdParent;
                 sestava.CRDReportDefinition_id = Typ == cRDSestavySeznam.TypSestava ? cisDefinice.Key : null;
                 CRDSestavySeznam_id = sestava.ClientSave();
+                this.Thisform.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
