@@ -109,6 +109,33 @@ namespace CYVETO.Tests.Moduly
         }
 
         /// <summary>
+        /// Hlavni dokument pridany v agende vsech dokumentu (se seznamu agend) s prevodem do PDF: prevod cte parametr
+        /// WPF_PDFPreview (bez PDF enginu jen hlaseni prevodu), dokument dostane cas vlozeni a strom i Obnovit ukazou dal vsechny dokumenty.
+        /// </summary>
+        [Fact]
+        public void AgendaDokumentu_HlavniDokumentSCasemAStromUkazeDalVsechny()
+        {
+            PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(OfferedAgendasTests.definice("DMS_DOKUMENTY"), null);
+            AvTreeViewSCudly strom = (AvTreeViewSCudly)agenda.Seznam;
+            string soubor = Path.Combine(Path.GetTempPath(), "oznameni-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(soubor, "Oznámení");
+            string nazev = "Oznámení " + Guid.NewGuid().ToString("N");
+
+            ((MenuDokumentyElo)agenda.AvMenu).OnSelect("PRIDEJ_DISK");
+            frmDokumentyEloFile pridani = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<frmDokumentyEloFile>()).Single();
+            pridani.Controls.Find("txtPrimaryDocName", true)[0].Text = nazev;
+            pridani.Controls.Find("txtSoubor", true)[0].Text = soubor;
+            pridani.UlozitOriginalniSoubor = false;
+            Assert.Equal(new[] { "Převod dokumentu do PDF zde není k dispozici (chybí PDF engine)." }, Hlaseni.Zachyt(() => pridani.ItemUloz_Click(null, null)));
+
+            DataRow radek = strom.TreeView.GetDataTable().Rows.Cast<DataRow>().Single(r => r["jmeno"].ToString() == nazev);
+            Assert.NotEqual(DBNull.Value, radek["cas"]);
+            ((MenuDokumentyElo)agenda.AvMenu).OnSelect("REFRESH");
+            Assert.Contains(strom.TreeView.GetDataTable().Rows.Cast<DataRow>(), r => r["jmeno"].ToString() == "Žádost o dotaci");
+            Assert.Contains(strom.TreeView.GetDataTable().Rows.Cast<DataRow>(), r => r["jmeno"].ToString() == nazev);
+        }
+
+        /// <summary>
         /// S parametrem ELOUrl (slozka archivu ELO na tomto stroji) jde hlavni dokument pridany agendou do archivu ELO
         /// a odtud se i nacte.
         /// </summary>

@@ -186,6 +186,94 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void SouboryVDatabazi_ZeSeznamuAgendPridaSouborKZaznamuOznacenehoRadku()
+        {
+            PraAgenda agenda = spust("SYS_FMS_SOUBORY");
+            AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.Seznam;
+            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
+            okno.Controls.Add(seznam);
+            okno.Show();
+            try
+            {
+                int i = 0;
+                for (seznam.CurrentRowNumber = i; seznam.CurrentDataRow["nazevSouboru"].ToString() != "rozpocet.csv"; seznam.CurrentRowNumber = ++i) { }
+                // Nahled a Pridat (frmFMSSouborVDB.ulozObjekt: SaveNewFile(BaseObjekt, ...)) pracuji se zaznamem BaseObjekt
+                SmallBaseObject zaznam = ((CYVETO.Sys.FileManagementSystem.AgendaFMSSouborVDB)agenda).BaseObjekt;
+                Assert.Equal("_eProjekt", zaznam.SQLObjectName);
+                string cesta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "doplnek" + Guid.NewGuid().ToString("N") + ".txt");
+                System.IO.File.WriteAllText(cesta, "doplnek rozpoctu");
+                string id = ((SmallBaseObject)CYVETO.Sys.FileManagementSystem.CYVETOFileManagementSystem.SaveNewFile(zaznam,
+                    CYVETO.Sys.FileManagementSystem.OneFile.ParseFile(cesta, null, null))).ID;
+                System.IO.File.Delete(cesta);
+
+                DataRow novy = CYVETODataCommunication.GetDataTableFromDataStore("cFMSSouborVDBAgenda", Session.Current.ID, "HL.id = '" + id + "'", null).Rows[0];
+                Assert.Equal("8d3f2e5a-0000-4000-8000-000000000002", novy["cObjectID"].ToString());
+                Assert.Equal("_eProjekt", novy["vazbaNaObjekt"]);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void KatalogSestav_SeskupeniBezNazvuOdmitneOknoZustaneOtevrenePakUlozi()
+        {
+            definice("SESTAVY_KATALOG");
+            CYVETO.WinControls.Report.frmRDVyberSestavu dialog = new CYVETO.WinControls.Report.frmRDVyberSestavu();
+            dialog.Typ = CYVETO.CYVETOFramework.RDReports.cRDSestavySeznam.TypSeskupeni;
+            dialog.CSestavySeznam_id = "5e57a0c0-0000-4000-8000-000000000004";
+            dialog.IdParent = "5e57a0c0-0000-4000-8000-0000000000a1";
+            dialog.NactiSestavu();
+            string nazev = "Skupina " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            System.Collections.Generic.List<string> hlaseni = new System.Collections.Generic.List<string>();
+            bool otevrenoPoOdmitnuti = false;
+            int krok = 0;
+            System.Windows.Forms.DialogResult vysledek;
+            using (System.Windows.Forms.Timer hlaseniCasovac = new System.Windows.Forms.Timer())
+            using (System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer())
+            {
+                // hlaseni programu (message box nad dialogem): zapsat a zavrit
+                hlaseniCasovac.Interval = 200;
+                hlaseniCasovac.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible && f.Modal && f != dialog.Thisform).ToArray())
+                    {
+                        hlaseni.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f));
+                        f.Close();
+                    }
+                };
+                hlaseniCasovac.Start();
+                // OK s prazdnym nazvem, pak s nazvem
+                casovac.Interval = 300;
+                casovac.Tick += delegate
+                {
+                    if (krok == 0 && dialog.Thisform != null && dialog.Thisform.Visible)
+                    {
+                        krok = 1;
+                        dialog.btnOK.PerformClick();
+                    }
+                    else if (krok == 1)
+                    {
+                        // dalsi tik smycky zprav: dialog je dal otevreny
+                        krok = 2;
+                        otevrenoPoOdmitnuti = dialog.Thisform.Visible;
+                        dialog.TxtNazev.Text = nazev;
+                        dialog.btnOK.PerformClick();
+                    }
+                };
+                casovac.Start();
+                vysledek = dialog.ShowAsDialog();
+            }
+
+            Assert.Equal(new[] { "Zadejte název." }, hlaseni);
+            Assert.True(otevrenoPoOdmitnuti);
+            Assert.Equal(System.Windows.Forms.DialogResult.OK, vysledek);
+            DataTable ulozene = CYVETODataCommunication.GetDataTableFromDataStore("cRDSestavySeznam", Session.Current.ID, "HL.id = '" + dialog.CRDSestavySeznam_id + "'", null);
+            Assert.Equal(nazev, ulozene.Rows[0]["nazev"]);
+        }
+
+        [Fact]
         public void ProjektyPvs_SeznamUkazeRozpoctovouSkladbu()
         {
             PraAgenda agenda = spust("EDS_PROJEKTY_PVS");
