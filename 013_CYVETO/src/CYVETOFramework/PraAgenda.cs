@@ -403,9 +403,10 @@ namespace CYVETO.CYVETOFramework
         public virtual void ZavolejAfterLoadEvent()
         {
             this.AgendaJeHotovaSestavena = true;
-            // seznam WinForms hlasi zmenu radku az po nacteni sveho nastaveni (LockChanges) a detail synchronizuje az po prvni synchronizaci
+            // seznam WinForms hlasi zmenu radku az po nacteni sveho nastaveni (LockChanges) a detail synchronizuje az po prvni synchronizaci;
+            // AgendaGridBase cte nastaveni sveho seznamu sama (InitGridProZobrazeniDat) a jeji detail je WPF
             CYVETO.WinControls.Agendy.AvSeznamSCudly seznam = this.Seznam as CYVETO.WinControls.Agendy.AvSeznamSCudly;
-            if (seznam != null)
+            if (seznam != null && !(this is AgendaGridBase))
             {
                 seznam.ReadOptionFromXML();
                 seznam.FirstSynchronize();
