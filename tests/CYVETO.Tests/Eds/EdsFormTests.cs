@@ -216,7 +216,7 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
-        public void Ucastnik_ZapsanyKodPravniFormyObce_VybereUzemniSamospravnyCelek()
+        public void Ucastnik_ZapsanyKodPravniFormyObceAStatu_VybereUzemniSamospravnyCelekAStat()
         {
             frmEDS form = otevri();
             ((TabControl)pole(form, "avTab")).SelectTab("tabUcastnik");
@@ -226,6 +226,11 @@ namespace CYVETO.Tests.Eds
 
             Assert.Equal("Obec", forma.DisplayDetail);
             Assert.True(((cSynchroDataFormu)pole(form, "objDataZalozek")).IsPravniForma_usc);
+
+            // stat ucastnika: kod a nazev z cStat (kodStatu, stat)
+            CYVETO.WinControls.Custom.AvCiselnik stat = (CYVETO.WinControls.Custom.AvCiselnik)prvek(pole(form, "ucastnikPanel1"), "cisStat");
+            stat.Display = "CZ";
+            Assert.Equal("Česká republika", stat.DisplayDetail);
         }
 
         [Fact]
