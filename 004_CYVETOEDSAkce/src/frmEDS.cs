@@ -1631,7 +1631,7 @@ namespace CYVETO.EDS.Akce
                 // target so both copies match. The finally block restores the original target even
                 // if the central save fails.
                 KamSDatyEnum kamPredtim = objDataZalozek.DataFormu.KamUkladamData;
-                objDataZalozek.DataFormu.KamUkladamData = KamSDatyEnum.Webservice;
+                objDataZalozek.DataFormu.KamUkladamData = KamSDatyEnum.CentralniDatabaze;
                 // The central database receives every tab, not only edited ones.
                 foreach (var panel in _panely)
                 {

@@ -10,6 +10,7 @@ namespace CYVETO.EDS.Base
         // v agende, tj. databaze (i po otevreni souboru, ktery se do ni importuje)
         XML = Soubor,
         Prochazim = Databaze,
-        CentralniDatabaze = 5,
+        // odeslani do centralni databaze (Odeslat MF) jde pres webovou sluzbu
+        CentralniDatabaze = Webservice,
     }
 }
