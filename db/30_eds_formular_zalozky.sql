@@ -60,3 +60,13 @@ create view cOrganizaceToPrint as select S.id, S.cislo, S.nazev as uplnyNazevUtv
 create or replace view _eProjekt as
     select P.*, coalesce(P.cisloEDS, P.id::text) as unqCisloEDS, null::int as hashIISSP, md5(P::text) as hashbyteCol
     from isp_eProjekt P;
+
+-- řádky záložek projektu patří projektu: jeho tvrdé smazání (cProjekt.ServerHardDelete, i před novým uložením
+-- v cProjektSingle.UlozDataZWebu) je smaže s ním, roky bilance s bilancí
+alter table isp_eHarmonogram add foreign key (eProjekt_id) references isp_eProjekt (id) on delete cascade;
+alter table isp_eCil add foreign key (eProjekt_id) references isp_eProjekt (id) on delete cascade;
+alter table isp_eIndikator add foreign key (eProjekt_id) references isp_eProjekt (id) on delete cascade;
+alter table isp_eParametr add foreign key (eProjekt_id) references isp_eProjekt (id) on delete cascade;
+alter table isp_ePoznamka add foreign key (eProjekt_id) references isp_eProjekt (id) on delete cascade;
+alter table isp_eBilance add foreign key (eProjekt_id) references isp_eProjekt (id) on delete cascade;
+alter table isp_eBilanceRoky add foreign key (eBilance_id) references isp_eBilance (id) on delete cascade;

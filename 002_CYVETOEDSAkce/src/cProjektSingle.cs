@@ -137,10 +137,21 @@ namespace CYVETO.EDS.Akce
                 
                 
                 cProjekt stareProjekt = new cProjekt(projekt.SessionId);
-                stareProjekt.ServerHardDelete(projekt.ID);
+                // smazání starého projektu a uložení nového v jedné transakci: nepovedené uložení projekt nesmaže
+                stareProjekt.BeginTransaction();
+                try
+                {
+                    stareProjekt.ServerHardDelete(projekt.ID);
 
-                ret.Hlaska = UlozData(SessionId, eProjekt_ID, projekt, ucastnik, investTable, neinvestTable, ai_minRokI, ai_maxRokI, ai_minRokN, ai_maxRokN,
-                    harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable,false,true);
+                    ret.Hlaska = UlozData(SessionId, eProjekt_ID, projekt, ucastnik, investTable, neinvestTable, ai_minRokI, ai_maxRokI, ai_minRokN, ai_maxRokN,
+                        harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable,false,true);
+                    stareProjekt.CommitTransaction();
+                }
+                catch
+                {
+                    stareProjekt.RollbackTransaction();
+                    throw;
+                }
 
                 // Načti nově vytvořený projekt z databáze
                 projekt.ServerLoad(ret.Hlaska);

@@ -89,7 +89,9 @@ namespace CYVETO.CYVETOFramework
                 item.IDObjektu = this.ID;
                 item.PoradoveCisloZmeny = poradoveCislo;
             }
-            this.UpravHistoryPredSave(ref historie);
+            // nezměněný řádek nemá co upravit (cProjekt.UpravHistoryPredSave čte první položku)
+            if (historie.Items.Count > 0)
+                this.UpravHistoryPredSave(ref historie);
             this.pripravenaHistorie = historie;
         }
 
