@@ -274,6 +274,12 @@ namespace CYVETO.StandIn.PostgreSql
             {
                 text += " and " + alias + "id = @" + id;
             }
+            else if (hodnota(parametry, "id") == "")
+            {
+                // zadané prázdné id (např. dosud neuložený projekt v cProjektSingle.DejStav) nenajde žádný řádek
+                // jako id = '' v SQL Serveru; bez parametru id podmínka na id není
+                text += " and false";
+            }
             foreach (var polozka in parametry)
             {
                 string klic = polozka.Key.ToLowerInvariant();

@@ -624,8 +624,9 @@ namespace CYVETO.EDS.Base
                 }
                 else
                 {
-                    result = "Projekt je ve stavu " + result + " a už není možné jeho uložení na web.";
                     projektSchovanyZWebu = projekt;
+                    // odmítnutí není ID projektu, které volající (frmEDS.saveForm) čeká: uživatel dostane hlášku programu
+                    throw new OnlyMessageBoxException("Projekt je ve stavu " + result + " a už není možné jeho uložení na web.");
                 }
             }
             catch (NeprihlasenoException) { throw; }
