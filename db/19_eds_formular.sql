@@ -142,7 +142,8 @@ insert into isp_eKodyHarmonogram (kodRadku, popisRadku, opakovatelny, systemovy)
     ('2', 'Realizace projektu', false, false),
     ('3', 'Vyhodnocení projektu', false, false);
 
--- harmonogram projektu (cHarmonogram: _eHarmonogram; záložka Harmonogram: _eHarmonogramGrid s údaji řádku harmonogramu)
+-- harmonogram projektu (cHarmonogram: _eHarmonogram; záložka Harmonogram: _eHarmonogramGrid s údaji řádku harmonogramu;
+-- editKod_ra 'N' u systémového řádku, jehož kód a termíny grid nedovolí měnit)
 create table isp_eHarmonogram (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
@@ -151,7 +152,9 @@ create table isp_eHarmonogram (
 );
 create view _eHarmonogram as select * from isp_eHarmonogram;
 create view _eHarmonogramGrid as
-    select H.*, K.kodRadku, K.popisRadku, K.systemovy from isp_eHarmonogram H left join isp_eKodyHarmonogram K on K.id = H.eKodyHarmonogram_id;
+    select H.*, K.kodRadku, K.popisRadku, K.systemovy,
+        case when K.systemovy then 'N' else 'A' end as editKod_ra
+    from isp_eHarmonogram H left join isp_eKodyHarmonogram K on K.id = H.eKodyHarmonogram_id;
 
 -- cíle (záměr) projektu (cCil: _eCil; sloupce podle cCil)
 create table isp_eCil (

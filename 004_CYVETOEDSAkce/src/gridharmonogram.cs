@@ -308,6 +308,8 @@ namespace CYVETO.EDS.Akce
 					DataView OvereniDuplicityRadku = new DataView(this.GetDataTable());
 					OvereniDuplicityRadku.Sort = "eKodyHarmonogram_id";
 					vybranyRadek = OvereniDuplicityRadku.FindRows(e.Value);
+					// měněný řádek už nese nový kód v tabulce: počítají se jen ostatní řádky
+					vybranyRadek = Array.FindAll(vybranyRadek, r => r.Row != e.RowInTable);
 
 					if (vybranyRadek.Length > 0 && !opakovatelneID)
 					{

@@ -15,5 +15,16 @@ namespace CYVETO.WinControls.Custom
             get { return readOnlyColumn; }
             set { readOnlyColumn = value; }
         }
+
+        /// <summary>
+        /// Prazdny text bunky je prazdna hodnota zdroje dat (DataSourceNullValue), jako v .NET; Mono ho prevadi
+        /// prevodnikem typu sloupce (datum 01.01.0001, u Guid chyba).
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            if (formattedValue is string && ((string)formattedValue).Trim().Length == 0 && cellStyle != null)
+                return cellStyle.DataSourceNullValue;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
     }
 }
