@@ -181,7 +181,9 @@ namespace CYVETO.EDS.Akce
             if (String.IsNullOrEmpty(projekt.ID))
                 projekt.ID = Guid.NewGuid().ToString();
 
-            projekt.CisloEDS = txtIdentCisloEds.Text;
+            // bez zadané číselné části je text jen kapitola a úroveň (9 znaků): projekt číslo EDS nemá, jako při odeslání
+            // na web (cDataFormu.supNaWeb)
+            projekt.CisloEDS = txtIdentCisloEds.Text.Length < 10 ? (string)null : txtIdentCisloEds.Text;
             projekt.StrukturalniFond = txtIdentCisloSf.Text;
             projekt.EKodyKapitola_id = cisKapitola.Key;
             projekt.CStredisko_id = cisCiselnikStredisek.Key;
@@ -203,6 +205,7 @@ namespace CYVETO.EDS.Akce
             projekt.Individualni = rbtDotaceIndividualni.Checked ? "A" : "N";
             projekt.DeMinimis = chbMinimis.Checked ? "A" : "N";
             projekt.DispBilance = rbtZobrazeniVMilionech.Checked ? "M" : "K";
+            nastavRokyFinancovani();
             projekt.Zacatek = txtPrvniRokFinancovani.Text;
             projekt.Konec = txtPoslednirokFinancovani.Text;
             projekt.VychoziRokIndikatoru = txtVychoziRokIndikatoru.Text;
@@ -253,7 +256,7 @@ namespace CYVETO.EDS.Akce
                 projekt.StrukturalniFond = (string)null;
                 projekt.CisloZadosti = (string)null;
             }
-            txtIdentCisloEds.Text = "";
+            txtIdentCisloEds.VynulujCislo();
             txtIdentCisloSf.Text = "";
             txtCisloZadosti.Text = "";
             NastavZmeneno(true);
@@ -372,6 +375,7 @@ namespace CYVETO.EDS.Akce
             nastavKurz();
             nastavStrediskoPrevodu();
             nastavDleKapitoly();
+            nastavRokyFinancovani();
         }
 
         /// <summary>
@@ -389,6 +393,52 @@ namespace CYVETO.EDS.Akce
                     txtRok.Text = ObjDataZalozek.DataFormu.KapitolaRok.ToString();
             }
             NastavEnabled(zvolena, cisCiselnikStredisek, cisUrovenVydaje);
+            nastavPredponuCislaEDS();
+        }
+
+        /// <summary>
+        /// Číslo EDS začíná kódem zvolené kapitoly a úrovně výdaje (dokud nejsou zvoleny, maskou KKK a TTTTTT).
+        /// </summary>
+        private void nastavPredponuCislaEDS()
+        {
+            txtIdentCisloEds.Kapitola = String.IsNullOrEmpty(cisKapitola.Key) ? "KKK" : cisKapitola.Display;
+            txtIdentCisloEds.FunkceStatu = String.IsNullOrEmpty(cisUrovenVydaje.Key) ? "TTTTTT" : cisUrovenVydaje.Display;
+        }
+
+        /// <summary>
+        /// První a poslední rok financování: první a poslední rok s částkou ve změněné investiční a neinvestiční
+        /// bilanci formuláře; bez nich zůstávají uložené roky a projekt bez let (nový má výchozí 5000 a 0) má rok projektu.
+        /// </summary>
+        private void nastavRokyFinancovani()
+        {
+            int prvni = int.MaxValue, posledni = int.MinValue, rok;
+            if (ObjDataZalozek != null && ObjDataZalozek.bilance.InvestPanel != null && ObjDataZalozek.bilance.NeinvestPanel != null)
+            {
+                foreach (GridBilancePanel panel in new GridBilancePanel[] { ObjDataZalozek.bilance.InvestPanel, ObjDataZalozek.bilance.NeinvestPanel })
+                {
+                    DataTable dt = panel.VratBusiness<DataTable>();
+                    if (dt == null)
+                        continue;
+                    foreach (DataRow radek in dt.Rows)
+                        foreach (DataColumn sloupec in dt.Columns)
+                            if (radek.RowState != DataRowState.Deleted && !true.Equals(radek["deleteRow"]) && sloupec.ColumnName.StartsWith("R")
+                                && int.TryParse(sloupec.ColumnName.Substring(1), out rok) && radek[sloupec] != DBNull.Value && Convert.ToDecimal(radek[sloupec]) != 0m)
+                            {
+                                prvni = Math.Min(prvni, rok);
+                                posledni = Math.Max(posledni, rok);
+                            }
+                }
+            }
+            if (prvni <= posledni)
+            {
+                txtPrvniRokFinancovani.Text = prvni.ToString();
+                txtPoslednirokFinancovani.Text = posledni.ToString();
+            }
+            else if (!(int.TryParse(txtPrvniRokFinancovani.Text, out prvni) && int.TryParse(txtPoslednirokFinancovani.Text, out posledni) && prvni <= posledni))
+            {
+                txtPrvniRokFinancovani.Text = txtRok.Text;
+                txtPoslednirokFinancovani.Text = txtRok.Text;
+            }
         }
 
         /// <summary>
@@ -520,6 +570,7 @@ namespace CYVETO.EDS.Akce
         {
             if (nereagovatNaUdalosti)
                 return;
+            nastavPredponuCislaEDS();
             cisDotacniTitul.Key = dotacniTitulUrovne(newKey);
             txtDotacniTitul.Text = (cisDotacniTitul.Display + " " + cisDotacniTitul.DisplayDetail).Trim();
             if (ObjDataZalozek != null)
