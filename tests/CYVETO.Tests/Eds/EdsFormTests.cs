@@ -301,6 +301,89 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Identifikace_CisloEDSZKapitolyAUrovne_BezZadanehoCislaZadne()
+        {
+            frmEDS form = otevri();
+            zavolej(form, "nactiZalozku", "tabIdentifikace");
+            ProjektPanel panel = (ProjektPanel)pole(form, "projektPanel1");
+            ((CYVETO.WinControls.Custom.AvCiselnik)prvek(panel, "cisKapitola")).Key = Kapitola312;
+            ((CYVETO.WinControls.Custom.AvCiselnik)prvek(panel, "cisUrovenVydaje")).Key = Uroven312012;
+            panel.NastavZmeneno(true);
+
+            Assert.Equal("312312012", prvek(panel, "txtIdentCisloEds").Text);
+            Assert.True(panel.VratBusiness<cProjekt>().CisloEDS.IsNull);
+            prvek(panel, "txtIdentCisloEds").Text = "3123120120007";
+            Assert.Equal("3123120120007", panel.VratBusiness<cProjekt>().CisloEDS.ToString());
+        }
+
+        [Fact]
+        public void Identifikace_RokyFinancovaniNovehoProjektu_RokProjektu()
+        {
+            frmEDS form = otevri();
+            zavolej(form, "nactiZalozku", "tabIdentifikace");
+            ProjektPanel panel = (ProjektPanel)pole(form, "projektPanel1");
+            panel.NastavZmeneno(true);
+
+            cProjekt projekt = panel.VratBusiness<cProjekt>();
+
+            // novy projekt ma vychozi roky 5000 a 0 (zadne roky financovani): formular da rok projektu
+            Assert.Equal(projekt.Rok.ToString(), projekt.Zacatek.ToString());
+            Assert.Equal(projekt.Rok.ToString(), projekt.Konec.ToString());
+        }
+
+        [Fact]
+        public void Harmonogram_Pridat_NovyRadekUpravitelny_SystemovyRadekNe()
+        {
+            frmEDS form = otevri();
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            DBGuid relace = Session.Current.ID;
+            Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "rok", 2025);
+            Guid systemovy = EdsDb.Vloz(relace, "isp_eKodyHarmonogram", "kodRadku", "S" + Guid.NewGuid().ToString("N").Substring(0, 5), "systemovy", true);
+            EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", systemovy, "poradoveCislo", 1);
+            data.eProjektID = projekt.ToString();
+            GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
+
+            List<string> texty = Hlaseni.Zachyt(() =>
+            {
+                zavolej(form, "nactiZalozku", "tabHarmonogram");
+                grid.PridatRadek();
+            });
+
+            Assert.Empty(texty);
+
+            DataTable dt = grid.GetDataTable();
+            Assert.Equal(new[] { "N", "A" }, dt.Rows.Cast<DataRow>().Select(r => r["editKod_ra"].ToString()).ToArray());
+        }
+
+        [Fact]
+        public void Indikatory_PrazdneDatumCilove_ZustanePrazdne()
+        {
+            frmEDS form = otevri();
+            Form okno = new Form();
+            okno.Size = new Size(1200, 900);
+            form.Dock = DockStyle.Fill;
+            okno.Controls.Add(form);
+            okno.Show();
+            zavolej(form, "nactiZalozku", "tabIndikatory");
+            GridIndikator grid = (GridIndikator)pole(pole(form, "indikatorPanel1"), "gridIndikator1");
+            grid.PridatRadek();
+            DataGridView dgv = grid.GridView;
+
+            Hlaseni.Zachyt(() =>
+            {
+                dgv.CurrentCell = dgv.Rows[0].Cells["datumCile"];
+                dgv.BeginEdit(true);
+                dgv.EditingControl.Text = "1";
+                dgv.EditingControl.Text = "";
+                dgv.EndEdit();
+            });
+            DataRow radek = grid.GetDataTable().Rows[0];
+            okno.Close();
+
+            Assert.Equal(DBNull.Value, radek["datumCile"]);
+        }
+
+        [Fact]
         public void Vytisknout_NaplniSestavuZeVsechZalozekBezChyby()
         {
             frmEDS form = otevri();

@@ -89,6 +89,79 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(0, CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", relace, projekt.ID).Rows.Count);
         }
 
+        /// <summary>
+        /// Projekt kapitoly 312 s poznamkou (radek tabulky poznamek formulare), jak ho posle Odeslat MF.
+        /// </summary>
+        private static DataTable poznamky(Guid idPoznamky)
+        {
+            DataTable dt = new CYVETO.EDS.Base.cDataFormu().VratTabulku("_ePoznamka").Clone();
+            dt.Columns.Add("deleteRow", typeof(bool));
+            DataRow r = dt.NewRow();
+            r["ID"] = idPoznamky;
+            r["poradoveCislo"] = 1;
+            r["poznamka"] = "Poznamka spravce kapitoly";
+            r["deleteRow"] = false;
+            dt.Rows.Add(r);
+            return dt;
+        }
+
+        private static cProjektUcastnik ucastnik(DBGuid relace, Guid id)
+        {
+            cProjektUcastnik u = new cProjektUcastnik(relace);
+            u.ID = id.ToString();
+            u.ObchodniJmeno = "Mesto Test";
+            return u;
+        }
+
+        private static cProjekt projekt312(DBGuid relace, string id)
+        {
+            cProjekt projekt = new cProjekt(relace);
+            projekt.ID = id;
+            projekt.EKodyKapitola_id = new Guid("7c2e1d4f-0000-4000-8000-000000000201");
+            projekt.Rok = 2025;
+            projekt.CStredisko_id = new Guid("5b3c2d7e-0000-4000-8000-000000000101");
+            projekt.Nazev = "Odeslany projekt";
+            return projekt;
+        }
+
+        private static int pocetPoznamek(DBGuid relace, string id)
+        {
+            return CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_ePoznamka", relace, null, "eProjekt_id = '" + id + "'", null).Rows.Count;
+        }
+
+        [Fact]
+        public void UlozenyProjektSPoznamkou_ZnovuUlozenSeSvymiRadky()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            string id = Guid.NewGuid().ToString();
+            Guid u = Guid.NewGuid();
+            Guid poznamka = Guid.NewGuid();
+            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, projekt312(relace, id), ucastnik(relace, u), null, null, 0, 0, 0, 0, null, null, null, null, poznamky(poznamka));
+
+            NH_Projekt vysledek = cProjektSingle_Proxy.UlozDataZWebu(relace, id, projekt312(relace, id), ucastnik(relace, u), null, null, 0, 0, 0, 0, null, null, null, null, poznamky(poznamka));
+
+            Assert.Equal(id, vysledek.Hlaska);
+            Assert.Equal(1, pocetPoznamek(relace, id));
+        }
+
+        [Fact]
+        public void NepovedeneUlozeni_ProjektZustane()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            string id = Guid.NewGuid().ToString();
+            Guid u = Guid.NewGuid();
+            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, projekt312(relace, id), ucastnik(relace, u), null, null, 0, 0, 0, 0, null, null, null, null, poznamky(Guid.NewGuid()));
+            // cislo EDS, ktere uz ma jiny projekt (db/04): ulozeni po smazani stareho projektu selze
+            cProjekt odeslany = projekt312(relace, id);
+            odeslany.CisloEDS = "312D00000000101";
+
+            Exception chyba = Assert.ThrowsAny<Exception>(() => cProjektSingle_Proxy.UlozDataZWebu(relace, id, odeslany, ucastnik(relace, u), null, null, 0, 0, 0, 0, null, null, null, null, poznamky(Guid.NewGuid())));
+
+            Assert.Equal("Zadáváte Identifikační číslo, které již v DB existuje.", chyba.Message);
+            Assert.Single(CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", relace, id).Rows);
+            Assert.Equal(1, pocetPoznamek(relace, id));
+        }
+
         [Fact]
         public void KapitolaBezStrediska_Odmitne()
         {

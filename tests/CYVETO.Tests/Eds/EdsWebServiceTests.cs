@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Akce;
 using CYVETO.EDS.Base;
 using CYVETO.EDS.Base.EDSWebForm;
@@ -60,6 +61,48 @@ namespace CYVETO.Tests.Eds
 
             // XML zpravy nese konec radku \r jako \n
             Assert.Equal("Projekt je ve stavu:\n\nE1 Investiční záměr.", stav);
+        }
+
+        [Fact]
+        public void EDSDejStav_PrazdneId_ProjektNeniUlozen()
+        {
+            EdsDb.Prihlas();
+            // dosud neulozeny projekt formulare: supNaWeb ho posle (stav prazdny), Zjistit stav hlasi, ze neni ulozen
+            Assert.Null(zavolej(k => k.EDSDejStav("", false)));
+            Assert.Equal("Projekt není v centrální databázi uložen", zavolej(k => k.EDSDejStav("", true)));
+        }
+
+        [Fact]
+        public void OdeslatMF_ProjektVeStavuE1_HlaseniProgramu()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Session.Current.NastavSiNoveSessionID(relace, "EdsWebServiceTests", null);
+            Guid id = EdsDb.Vloz(relace, "_eProjekt", "eKodyTypuProjektu_id", typE1, "rok", 2025);
+            cDataFormu data = new cDataFormu();
+            data.KamUkladamData = KamSDatyEnum.CentralniDatabaze;
+            data.eProjektID = id.ToString();
+            cProjekt projekt = new cProjekt(relace);
+            projekt.ID = id.ToString();
+
+            // formular vola sluzbu na adrese z client.config programu
+            string config = System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), CYVETO.Sys.AvTrace.FileNameClientConfigApplicationIdentifier);
+            string puvodni = System.IO.File.ReadAllText(config);
+            OnlyMessageBoxException chyba;
+            try
+            {
+                chyba = zavolej(k =>
+                {
+                    System.IO.File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(puvodni,
+                        "webServiceAddress=\"[^\"]*\"", "webServiceAddress=\"" + k.Endpoint.Address.Uri + "\""));
+                    return Assert.Throws<OnlyMessageBoxException>(() => data.UlozData(projekt, null, null, null, 0, 0, 0, 0, null, null, null, null, null));
+                });
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(config, puvodni);
+            }
+
+            Assert.Equal("Projekt je ve stavu E1 a už není možné jeho uložení na web.", chyba.Message);
         }
 
         [Fact]
