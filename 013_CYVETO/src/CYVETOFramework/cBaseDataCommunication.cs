@@ -96,7 +96,8 @@ namespace CYVETO.CYVETOFramework
 
         public static DataSet SpustSQLProceduru(string id, string procedura, DBGuid sessionId)
         {
-            return SpustSQLProceduru(id, procedura, sessionId, null, null);
+            // vyber zaznamu podle id: bez id (dosud neulozeny objekt, DBGuid bez hodnoty) zadny zaznam, ne cela tabulka
+            return SpustSQLProceduru(id ?? string.Empty, procedura, sessionId, null, null);
         }
 
         /// <summary>

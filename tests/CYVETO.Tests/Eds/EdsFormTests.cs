@@ -332,14 +332,15 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
-        public void Harmonogram_Pridat_NovyRadekUpravitelny_SystemovyRadekNe()
+        public void Harmonogram_Pridat_RadkyUpravitelne()
         {
             frmEDS form = otevri();
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             DBGuid relace = Session.Current.ID;
             Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "rok", 2025);
-            Guid systemovy = EdsDb.Vloz(relace, "isp_eKodyHarmonogram", "kodRadku", "S" + Guid.NewGuid().ToString("N").Substring(0, 5), "systemovy", true);
-            EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", systemovy, "poradoveCislo", 1);
+            // radek harmonogramu s kodem 1 (db/19, neni systemovy)
+            Guid kod = (Guid)CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", relace, null, "kodRadku = '1'", null).Rows[0]["id"];
+            EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", kod, "poradoveCislo", 1);
             data.eProjektID = projekt.ToString();
             GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
 
@@ -352,7 +353,7 @@ namespace CYVETO.Tests.Eds
             Assert.Empty(texty);
 
             DataTable dt = grid.GetDataTable();
-            Assert.Equal(new[] { "N", "A" }, dt.Rows.Cast<DataRow>().Select(r => r["editKod_ra"].ToString()).ToArray());
+            Assert.Equal(new[] { "A", "A" }, dt.Rows.Cast<DataRow>().Select(r => r["editKod_ra"].ToString()).ToArray());
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace CYVETO.Tests.Eds
         {
             EdsDb.Prihlas();
             // dosud neulozeny projekt formulare: supNaWeb ho posle (stav prazdny), Zjistit stav hlasi, ze neni ulozen
-            Assert.Null(zavolej(k => k.EDSDejStav("", false)));
+            Assert.Null(zavolej(k => k.EDSDejStav(new DBGuid().ToString(), false)));
             Assert.Equal("Projekt není v centrální databázi uložen", zavolej(k => k.EDSDejStav("", true)));
         }
 
