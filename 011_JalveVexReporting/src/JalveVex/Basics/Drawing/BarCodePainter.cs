@@ -153,7 +153,20 @@ namespace JalveVex.Basics.Drawing
         {
             int s = 0;
             for (int i = 0; i < digits.Length; i++) s += (digits[digits.Length - 1 - i] - '0') * (i % 2 == 0 ? 3 : 1);
-            return (char)('0' + (10 - s % 10) % 10);
+            return CheckDigit(s);
+        }
+
+        // The digit that brings a weighted sum to a multiple of ten.
+        private static char CheckDigit(int sum)
+        {
+            return (char)('0' + (10 - sum % 10) % 10);
+        }
+
+        // A check character closes the encoded text; the label shows it with ShowCheckDigit.
+        private void AppendCheck(ref string text, ref string label, char check)
+        {
+            text += check;
+            if (showCheckDigit) label += check;
         }
 
         private static void Add(List<float> bars, string widths)
@@ -179,12 +192,7 @@ namespace JalveVex.Basics.Drawing
                 if (i < 0 || c == '*') return null;
                 sum += i;
             }
-            if (checkSumm)
-            {
-                char check = C39Chars[sum % 43];
-                text += check;
-                if (showCheckDigit) label += check;
-            }
+            if (checkSumm) AppendCheck(ref text, ref label, C39Chars[sum % 43]);
             return Discrete(C39, C39Chars, "*" + text + "*");
         }
 
@@ -289,12 +297,7 @@ namespace JalveVex.Basics.Drawing
         {
             string text = code;
             if (!Digits(text)) return null;
-            if (checkSumm)
-            {
-                char check = Mod10(text);
-                text += check;
-                if (showCheckDigit) label += check;
-            }
+            if (checkSumm) AppendCheck(ref text, ref label, Mod10(text));
             float w = barRatio;
             List<float> bars = new List<float>();
             if (codeType == BarCodeType.Code_2_5_interleaved)
@@ -375,9 +378,7 @@ namespace JalveVex.Basics.Drawing
                     int d = (text[text.Length - 1 - i] - '0') * (i % 2 == 0 ? 2 : 1);
                     s += d / 10 + d % 10;
                 }
-                char check = (char)('0' + (10 - s % 10) % 10);
-                text += check;
-                if (showCheckDigit) label += check;
+                AppendCheck(ref text, ref label, CheckDigit(s));
             }
             List<float> bars = new List<float>(new float[] { barRatio, 1 });
             foreach (char c in text)
@@ -400,9 +401,7 @@ namespace JalveVex.Basics.Drawing
             if (!Digits(text) || (text.Length != 5 && text.Length != 9 && text.Length != 11)) return null;
             int s = 0;
             foreach (char c in text) s += c - '0';
-            char check = (char)('0' + (10 - s % 10) % 10);
-            text += check;
-            if (showCheckDigit) label += check;
+            AppendCheck(ref text, ref label, CheckDigit(s));
             List<float> bars = new List<float>(new float[] { 1, 1 });
             foreach (char c in text)
                 foreach (int k in new int[] { 3, 2, 1, 0, 4 })
