@@ -46,7 +46,6 @@ namespace Example
             tb.Name = name;
             tb.Location = new Vector(x, 0);
             tb.Size = new Vector(width, 80);
-            // Top left: Mono's libgdiplus draws no text for other alignments in document units.
             tb.TextAlign = ContentAlignment.TopLeft;
             tb.Margins = new Margins(10, 0, 10, 0);
             tb.Text = text;

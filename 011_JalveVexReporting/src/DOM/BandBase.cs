@@ -35,7 +35,7 @@ namespace JalveVex.Reporting.DOM
 				g.FillRectangle(new SolidBrush(GetSectionCaptionColor()),  0,  -captionHeight, Size.X, captionHeight);
                 Pen p = new Pen(Color.Gray, 4.16666650772095f);
 				g.DrawRectangle(p, 0, -captionHeight, Size.X, captionHeight);
-				g.DrawString(GetSectionCaption(), new Font("Arial", 8), Brushes.Black,  0.4f,-44.98f);
+				TextPainter.DrawString(g, GetSectionCaption(), new Font("Arial", 8), Brushes.Black, new PointF(0.4f,-44.98f));
 			}
             g.DrawRectangle(new Pen(Color.Gray,4.16666650772095f), 0, 0, (float)Size.X, (float)Size.Y);
 			base.OnPaint( args );

@@ -76,7 +76,7 @@ namespace JalveVex.Reporting.DOM
 			g.DrawRectangle(p, -captionWidth, 0, captionWidth, Size.Y);
 			StringFormat format = new StringFormat();
 			format.FormatFlags |= StringFormatFlags.DirectionVertical;
-			g.DrawString(GetSectionCaption(), new Font("Arial", 7), Brushes.Black, -34.98f, 0, format);
+			TextPainter.DrawString(g, GetSectionCaption(), new Font("Arial", 7), Brushes.Black, new RectangleF(-captionWidth, 0, captionWidth, Size.Y), format);
 			//Border
 			g.DrawRectangle(p, 0, 0, Size.X, Size.Y);
 			base.OnPaint(args);

@@ -376,10 +376,10 @@ namespace JalveVex.Reporting.DOM
 			if (JalveVex.Reporting.Register.Version==ProductVersion.Trial)
 			{
 				Graphics g=args.Graphics;
-				g.DrawString("Report Sharp-Shooter - Unregistered", 
+				TextPainter.DrawString(g, "Report Sharp-Shooter - Unregistered", 
 						new Font("Arial", 12),
 						Brushes.Red,
-						100, 100);
+						new PointF(100, 100));
 			}
 		}
 

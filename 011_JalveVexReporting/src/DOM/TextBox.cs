@@ -226,7 +226,7 @@ namespace JalveVex.Reporting.DOM
 			else if(TextFormat!=null)
 				text = TextFormat.FormatValue(this.Value);
 
-			g.DrawString (text,Font,brush,rect,format);
+			TextPainter.DrawString (g,text,Font,brush,rect,format);
 			// The brush is created per paint and disposed here.
 			brush.Dispose();
 			if(Angle != 0) 

@@ -90,22 +90,8 @@ namespace JalveVex.Basics.Drawing
                 int col = (int)labelPosition % 3;
                 sf.Alignment = col == 0 ? StringAlignment.Near : col == 1 ? StringAlignment.Center : StringAlignment.Far;
                 RectangleF tr = new RectangleF(r.X, top ? r.Y : r.Bottom - textHeight, r.Width, textHeight);
-                // Mono's DrawString places text by pixels but clips it by the rectangle in the page
-                // unit, so in GraphicsUnit.Document it draws nothing. The label is drawn in pixels
-                // into a bitmap of the rectangle's size on the device, which is then drawn there.
-                float[] m = g.Transform.Elements;
-                float k = g.DpiY / 300f * (float)Math.Sqrt(m[0] * m[0] + m[1] * m[1]);
-                using (Bitmap lb = new Bitmap(Math.Max(1, (int)Math.Ceiling(tr.Width * k)), Math.Max(1, (int)Math.Ceiling(tr.Height * k))))
-                {
-                    using (Graphics lg = Graphics.FromImage(lb))
-                    using (Font lf = new Font(font.FontFamily, font.SizeInPoints / 72f * 300f * k, font.Style, GraphicsUnit.Pixel))
-                    using (Brush tb = new SolidBrush(textColor))
-                    {
-                        lg.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                        lg.DrawString(label, lf, tb, new RectangleF(0, 0, lb.Width, lb.Height), sf);
-                    }
-                    g.DrawImage(lb, tr);
-                }
+                using (Brush tb = new SolidBrush(textColor))
+                    TextPainter.DrawString(g, label, font, tb, tr, sf);
             }
             g.EndContainer(gc);
         }
