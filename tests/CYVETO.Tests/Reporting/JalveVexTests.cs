@@ -465,11 +465,13 @@ namespace CYVETO.Tests.Reporting
                 List<int> runs = new List<int>();
                 using (Bitmap bmp = new Bitmap(file))
                 {
-                    // A row a little below the top of the bars (the notice lies lower down).
+                    // A row a little above the bottom of the bars (the notice lies over their top).
                     int row = 0;
                     while (bmp.GetPixel(0, row).R >= 100)
                         row++;
-                    row += 5;
+                    while (bmp.GetPixel(0, row).R < 100)
+                        row++;
+                    row -= 5;
                     // Widths of the bars and spaces from the first bar on.
                     bool dark = false;
                     for (int x = 0; x < bmp.Width; x++)
@@ -500,6 +502,67 @@ namespace CYVETO.Tests.Reporting
                 Assert.Equal("100001001", e.Substring(10, 9));
                 Assert.Equal("011000100", e.Substring(20, 9));
                 Assert.Equal("010010100", e.Substring(40, 9));
+            }
+
+            // The columns of the box's pixels that hold ink, and the rows of the first and last ink.
+            private static bool[] Ink(Bitmap bmp, Rectangle box, out int top, out int bottom)
+            {
+                bool[] columns = new bool[box.Width];
+                top = int.MaxValue;
+                bottom = -1;
+                for (int x = 0; x < box.Width; x++)
+                    for (int y = 0; y < box.Height; y++)
+                    {
+                        Color c = bmp.GetPixel(box.X + x, box.Y + y);
+                        if (c.A > 128 && c.R < 128 && c.G < 128 && c.B < 128)
+                        {
+                            columns[x] = true;
+                            top = Math.Min(top, y);
+                            bottom = Math.Max(bottom, y);
+                        }
+                    }
+                return columns;
+            }
+
+            [Fact]
+            public void Bmp_CentredTextBoxShowsItsText()
+            {
+                TextBox text = Cell("text", 300, "Žluťoučký kůň", null);
+                text.TextAlign = ContentAlignment.MiddleCenter;
+                text.Font = new Font("Arial", 14);
+                // Below the unregistered notice.
+                text.Location = new Vector(300, 200);
+                text.Size = new Vector(1500, 200);
+                Document result = RenderHeader(text);
+                string dir = NewFolder();
+                new BitmapExportFilter().Export(result, Path.Combine(dir, "r.bmp"));
+                Vector at = result.Pages[0].Controls[0].Location;
+                Rectangle box = new Rectangle((int)Math.Ceiling(at.X * 0.32f), (int)Math.Ceiling(at.Y * 0.32f), 480, 64);
+                int top, bottom, refTop, refBottom;
+                bool[] seen;
+                using (Bitmap bmp = new Bitmap(Path.Combine(dir, "r_1.bmp")))
+                    seen = Ink(bmp, box, out top, out bottom);
+                Directory.Delete(dir, true);
+                // The same text drawn in pixels, centred in a box of the same size.
+                bool[] expected;
+                using (Bitmap bmp = new Bitmap(box.Width, box.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    using (Font f = new Font("Arial", 14 * 96f / 72f, GraphicsUnit.Pixel))
+                        g.DrawString(text.Text, f, Brushes.Black, new RectangleF(0, 0, box.Width, box.Height), new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
+                    expected = Ink(bmp, new Rectangle(Point.Empty, box.Size), out refTop, out refBottom);
+                }
+                int ink = 0, differ = 0;
+                for (int x = 0; x < box.Width; x++)
+                {
+                    if (expected[x]) ink++;
+                    if (seen[x] != expected[x]) differ++;
+                }
+                Assert.True(ink > 50);
+                Assert.True(differ < ink / 20, differ + " of " + ink + " columns differ");
+                // The whole height of the text (the háček of Ž to the tail of ý) lies in the box.
+                Assert.InRange(bottom - top, refBottom - refTop - 1, refBottom - refTop + 1);
+                Assert.True(top > 0 && bottom < box.Height - 1);
             }
 
             [Fact]
