@@ -114,6 +114,9 @@ create table cRSPKodyUcel (
 );
 create view _eRSPKodyUcelDD as
     select U.*, K.kod_ka as kodKapitola, K.popis as popisKapitola from cRSPKodyUcel U left join isp_eKodyKa K on K.id = U.eKodyKapitola_id;
+insert into cRSPKodyUcel (kod, nazev, popis, eKodyKapitola_id) values
+    ('01', 'Investiční převod', 'Investiční převod prostředků', '7c2e1d4f-0000-4000-8000-000000000201'),
+    ('02', 'Neinvestiční převod', 'Neinvestiční převod prostředků', '7c2e1d4f-0000-4000-8000-000000000201');
 
 -- měny formuláře (CiselnikMena: cCiselnikMena); popis je název měny
 create view cCiselnikMena as select M.*, M.nazev as popis from cMena M;
