@@ -664,6 +664,20 @@ namespace CYVETO.WinControls.Custom
             base.OnCellLeave(e);
         }
 
+        /// <summary>
+        /// Otevreny editor jde pri posunu mrizky se svou bunkou; bunka posunuta mimo mrizku svou editaci zapise.
+        /// </summary>
+        protected override void OnScroll(ScrollEventArgs e) {
+            base.OnScroll(e);
+            if (IsCurrentCellInEditMode && EditingControl != null) {
+                Rectangle bunka = GetCellDisplayRectangle(CurrentCell.ColumnIndex, CurrentCell.RowIndex, false);
+                if (bunka.Width == 0)
+                    EndEdit();
+                else
+                    CurrentCell.PositionEditingControl(true, true, bunka, Bounds, CurrentCell.InheritedStyle, false, false, false, false);
+            }
+        }
+
         public string GetRowFilterForColumn(string DataPropertyName) {
             if (p_RowFilters != null && p_RowFilters.ContainsKey(DataPropertyName))
                 return p_RowFilters[DataPropertyName];
@@ -1230,6 +1244,9 @@ namespace CYVETO.WinControls.Custom
                     }
                 }
             }
+            // editor bunky otevreny pri pridavani sloupcu (v prvni bunce, pozdeji skryteho sloupce id) nezustane po skoncene editaci vykresleny
+            if (EditingControl != null && !IsCurrentCellInEditMode)
+                EditingControl.Visible = false;
         }
 
         /// <summary>
