@@ -242,6 +242,7 @@ namespace CYVETO.Tests.Eds
             string soubor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Projekt_" + Guid.NewGuid().ToString("N") + ".EDS");
             // jako start "mono CYVETO.exe formular": bez databaze, prihlaseni bez dialogu, formular ze seznamu agend aplikace
             CYVETO.Program.nastavFormular();
+            DataTable statZDatabaze = null;
             try
             {
                 CYVETO.Rights.cLoginTools.Login(false);
@@ -249,6 +250,16 @@ namespace CYVETO.Tests.Eds
                 cDataFormu data = caMain.DataFormu;
                 data.SouborPracovni = System.IO.Path.Combine(CYVETO.Sys.SharedFramework.GetAppPath(), "Sablony", "312010.DotacniTitul.EDS");
                 Assert.Empty(Hlaseni.Zachyt(() => zavolej(form, "OnEnter", EventArgs.Empty)));
+                // stat projektu i ucastnika zapsany kodem se najde v ciselniku sablony (ne v tabulce, kterou si ciselnik drzi z databaze)
+                foreach (string panel in new[] { "projektPanel1", "ucastnikPanel1" })
+                {
+                    CYVETO.WinControls.Custom.AvCiselnik stat = (CYVETO.WinControls.Custom.AvCiselnik)prvek(pole(form, panel), "cisStat");
+                    if (statZDatabaze == null)
+                        statZDatabaze = stat.DataProCiselnik.Table;
+                    stat.RefreshDataSet();
+                    stat.Display = "CZ";
+                    Assert.Equal("Česká republika", stat.DisplayDetail);
+                }
                 cProjekt projekt = data.Nacti<cProjekt>();
                 Assert.Equal(Titul312010, projekt.EKodyFunkceStatu_id_1u.ToString());
                 projekt.Nazev = "Projekt ze sablony";
@@ -270,6 +281,8 @@ namespace CYVETO.Tests.Eds
             finally
             {
                 CYVETO.Sys.AvTrace.SetBezimBezDatabaze(false);
+                if (statZDatabaze != null)
+                    new CYVETO.EDS.Ciselniky.CiselnikStat().SetCacheNew(statZDatabaze);
                 CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EDS;
                 CYVETO.Client.Agendy.ClearSeznamAgend();
                 CYVETO.Client.Agendy.ClearSpusteneAgendy();
