@@ -51,22 +51,6 @@ namespace DevExpress.XtraGrid
                 base.OnKeyDown(e);
         }
 
-        /// <summary>
-        /// The open cell editor moves with its cell when the grid scrolls; a cell scrolled out of the grid ends its edit.
-        /// </summary>
-        protected override void OnScroll(ScrollEventArgs e)
-        {
-            base.OnScroll(e);
-            if (IsCurrentCellInEditMode && EditingControl != null)
-            {
-                System.Drawing.Rectangle cell = GetCellDisplayRectangle(CurrentCell.ColumnIndex, CurrentCell.RowIndex, false);
-                if (cell.Width == 0)
-                    EndEdit();
-                else
-                    CurrentCell.PositionEditingControl(true, true, cell, Bounds, CurrentCell.InheritedStyle, false, false, false, false);
-            }
-        }
-
         protected override void OnClick(System.EventArgs e)
         {
             base.OnClick(e);
