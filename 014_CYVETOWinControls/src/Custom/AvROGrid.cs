@@ -134,8 +134,8 @@ namespace CYVETO.WinControls.Custom
 
                 // The timer runs for the whole life of the control and only counts down when a
                 // request is pending. StopniTimerOdeberEvent stops it and unhooks the handler so
-                // the dispatcher no longer holds this control.
-                // casovac WinForms: DispatcherTimer pod smyckou WinForms (Mono) netika
+                // the timer no longer holds this control.
+                // casovac WinForms tika ve smycce zprav WinForms, ve ktere seznam bezi
                 timerProVyvolaniRowChange = new System.Windows.Forms.Timer();
                 timerProVyvolaniRowChange.Interval = 100;
                 timerProVyvolaniRowChange.Tick += new EventHandler(vyridPozadavekNaRowChange);

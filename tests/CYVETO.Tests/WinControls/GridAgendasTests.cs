@@ -51,6 +51,27 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void SouboryVDatabazi_OtevrenySeznamMaZvyraznenyRadekAktualni()
+        {
+            // seznam s vyberem vice radku: v okne (jeho mrizka se znovu navaze) je zvyrazneny prvni radek aktualni, Nahled ho najde
+            AgendaGridBase agenda = spust("SYS_FMS_SOUBORY", "CYVETO.Sys.FileManagementSystem.AgendaFMSSouborVDB");
+            AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.GridProZobrazeniDat;
+            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
+            okno.Controls.Add(seznam);
+            okno.Show();
+            try
+            {
+                System.Windows.Forms.StatusBar stav = seznam.AvROGrid1.Controls.OfType<System.Windows.Forms.StatusBar>().Single();
+                Assert.Contains(stav.Panels.Cast<System.Windows.Forms.StatusBarPanel>(), p => p.Text == "1/ " + seznam.GetDataTable().Rows.Count + ", označených 1");
+                Assert.Equal(seznam.GetSelectedRows().Rows[0]["id"], seznam.CurrentDataRow["id"]);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
         public void Ucastnici_UkazouPravniFormuStatAUzemi()
         {
             AgendaGridBase agenda = spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");

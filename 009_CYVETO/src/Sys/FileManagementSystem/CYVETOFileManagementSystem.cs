@@ -55,7 +55,7 @@ namespace CYVETO.Sys.FileManagementSystem
             Directory.CreateDirectory(slozka);
             string cesta = Path.Combine(slozka, soubor.NazevSouboru.ToString());
             File.WriteAllBytes(cesta, soubor.Data ?? new byte[0]);
-            // pod Mono (Unix) Process.Start(soubor) soubor spousti jako program (Access denied): otevre ho xdg-open
+            // na Unixu otevre soubor xdg-open programem prirazenym k jeho typu, jinde Process.Start
             if (Environment.OSVersion.Platform == PlatformID.Unix)
                 Process.Start("xdg-open", "\"" + cesta + "\"");
             else

@@ -34,6 +34,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int lockUpdate;
         private bool building;
         private int lastFocusedRow = GridControl.InvalidRowHandle;
+        private bool focusedRowBeforeSelection;
         private GridColumn lastFocusedColumn;
         private string groupPanelText = "";
         private Form customizationForm;
@@ -551,6 +552,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 int prev = lastFocusedRow;
                 lastFocusedRow = row;
+                // multi-select: the DataGridView (its binding too) moves the current cell before it selects the row;
+                // the row reported while nothing is selected is reported again once it is selected (OnGridSelectionChanged)
+                focusedRowBeforeSelection = optionsSelection.MultiSelect && row >= 0 && g.SelectedRows.Count == 0;
                 if (FocusedRowChanged != null)
                     FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, row));
             }
@@ -608,7 +612,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
-            if (!building && SelectionChanged != null)
+            if (building)
+                return;
+            DataGridView g = Grid;
+            if (focusedRowBeforeSelection && g != null && g.CurrentCell != null && g.CurrentCell.RowIndex == lastFocusedRow && g.Rows[lastFocusedRow].Selected)
+            {
+                focusedRowBeforeSelection = false;
+                if (FocusedRowChanged != null)
+                    FocusedRowChanged(this, new FocusedRowChangedEventArgs(lastFocusedRow, lastFocusedRow));
+            }
+            if (SelectionChanged != null)
                 SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
