@@ -175,8 +175,7 @@ namespace CYVETO.CYVETOFramework
 
             if (noveId.IsNull)
             {
-                if (!id.IsNull)
-                    ServerSession.OdeberSession(id);
+                // databazi relace ServerSession zapomene az po smazani jejich radku (cActiveUsersSingl_Proxy.DeleteUser)
                 id = DBGuid.Null;
                 loginName = DBString.Null;
                 rights = null;

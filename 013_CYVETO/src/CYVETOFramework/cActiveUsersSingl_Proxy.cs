@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -63,11 +64,15 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Vyradi relaci sessionId ze seznamu prihlasenych (relace uz je odhlasena).
+        /// Vyradi relaci sessionId ze seznamu prihlasenych (relace uz je odhlasena): pozadavek bez relace bezi
+        /// v databazi relace, pak ServerSession relaci zapomene.
         /// </summary>
         public static void DeleteUser(DBGuid sessionId)
         {
-            CYVETODataCommunication.ExecuteRequestInDataStore("dsp_" + ActiveUsersObjectName + "_delete", DBGuid.Null, sessionId.ToString(), null, null);
+            CYVETODataProviderRequestParams pozadavek = CYVETODataCommunication.vytvorRequest("dsp_" + ActiveUsersObjectName + "_delete",
+                CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Custom, DBGuid.Null, sessionId.ToString(), null, null);
+            CYVETODataCommunication.proved(sessionId, pozadavek, CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.ExecuteNonQuery);
+            ServerSession.OdeberSession(sessionId);
         }
 
         private static object hodnota(string text)

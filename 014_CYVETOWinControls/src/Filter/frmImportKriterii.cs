@@ -427,6 +427,8 @@ namespace CYVETO.WinControls.Filter
         public frmImportKriterii()
         {
             InitializeComponent();
+            // OK closes the dialog only through btnOK_Click, which sets DialogResult.OK once every ticked row is imported.
+            btnOK.DialogResult = DialogResult.None;
             // Context menu for ticking all rows, ticking the selected rows, or clearing all ticks.
             AvMenuItem[] mpis = new AvMenuItem[3];
             mpis[0] = new AvMenuItem("Označit k importu vše", new EventHandler(oznacitVse));

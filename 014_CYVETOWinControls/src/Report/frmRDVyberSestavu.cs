@@ -23,8 +23,7 @@ namespace CYVETO.WinControls.Report
         public frmRDVyberSestavu()
         {
             InitializeComponent();
-            // OK zavre okno az po ulozeni (btnOK_Click nastavi DialogResult jako frmChangePassword): pod Mono
-            // zavre modalni okno uz DialogResult tlacitka, pred jeho Click, a zamitnuty nazev by okno neudrzel
+            // OK zavre okno az po ulozeni (DialogResult nastavi btnOK_Click), zamitnuty nazev ho necha otevrene
             btnOK.DialogResult = DialogResult.None;
         }
 

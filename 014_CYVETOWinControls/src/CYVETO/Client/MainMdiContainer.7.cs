@@ -87,6 +87,7 @@ namespace CYVETO.Client
                     pnlUzivatel.Text = "Uživatel: Nepřihlášen";
                     pnlVerze.Text = "Verze: " + Application.ProductVersion.ToString();
                     pnlDBInfo.Text = "";
+                    pnlZastup.Text = "";
                     RefreshUcetniObdobiStatusBar();
                     AvDefinicePopiskuKModulumAgendam.OdeberVsechnyPopisky();
                     AvStyle.GradientBaseColor = AvStyle.GradientDefaultColor;

@@ -173,11 +173,15 @@ namespace CYVETO.Rights
         }
 
         /// <summary>
-        /// Smaze relaci id (odhlaseni); relace uz je odhlasena, proto bez transakce relace.
+        /// Smaze relaci id (odhlaseni); relace uz je odhlasena, proto bez transakce relace. Pozadavek bez relace
+        /// bezi v databazi relace id (ServerSession ji zna do cActiveUsersSingl_Proxy.DeleteUser).
         /// </summary>
         public override void ClientDelete(string id)
         {
-            ServerDelete(id);
+            CYVETODataProviderRequestParams pozadavek = CYVETODataCommunication.vytvorRequest(SQLObjectName,
+                CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Delete, DBGuid.Null, id, null, new CYVETODataCommunication.CYVETODataProviderParameters { ObjektProSQL = this });
+            pozadavek.ClassName = GetType().FullName;
+            CYVETODataCommunication.proved(new Guid(id), pozadavek, CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.ExecuteNonQuery);
         }
 
         protected override void FillPropertiesFromDataRowAfterLoadMDA(DataRow dr)

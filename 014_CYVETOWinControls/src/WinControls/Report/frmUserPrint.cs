@@ -35,6 +35,8 @@ namespace WinControls.Report
             : base(agenda)
         {
             InitializeComponent();
+            // OK zavre okno az po ulozeni (btnOK_Click), zamitnuta sestava ho necha otevrene
+            btnOK.DialogResult = DialogResult.None;
         }
 
         /// <summary>
@@ -115,6 +117,7 @@ namespace WinControls.Report
                 parms["userDefined"] = true;
                 CYVETODataCommunication.ExecuteRequestInDataStore("dsp_" + SqlObjectName + (novy ? "_insert" : "_update"),
                     Session.Current.ID, id, null, parms);
+                this.Thisform.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {

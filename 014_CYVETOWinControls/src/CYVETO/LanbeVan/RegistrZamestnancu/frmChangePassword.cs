@@ -65,6 +65,8 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 			txtPuvodni.Password = "";
 			txtHeslo.Password = "";
 			txtHeslo1.Password = "";
+			// OK closes the dialog only through btnOK_Click, which sets DialogResult.OK after the save; a refusal keeps it open.
+			btnOK.DialogResult = DialogResult.None;
 
 		}
 		#endregion
