@@ -173,8 +173,23 @@ namespace CYVETO.Rights
         }
 
         /// <summary>
-        /// Smaze relaci id (odhlaseni); relace uz je odhlasena, proto bez transakce relace. Pozadavek bez relace
-        /// bezi v databazi relace id (ServerSession ji zna do cActiveUsersSingl_Proxy.DeleteUser).
+        /// Nacte relaci id. Pri odhlaseni je relace uz odhlasena: pozadavek bez relace bezi v databazi relace id
+        /// (ServerSession ji zna do cActiveUsersSingl_Proxy.DeleteUser).
+        /// </summary>
+        public override void ServerLoad(string id)
+        {
+            CYVETODataProviderReturnValue vysledek = CYVETODataCommunication.proved(new Guid(id), CYVETODataCommunication.vytvorRequest(SQLObjectName,
+                CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Select, DBGuid.Null, id, null, null), CYVETODataProviderRequestParams.CYVETODataProviderRequestActionEnum.GetData);
+            ID = id;
+            if (vysledek != null && vysledek.ResultDataset != null && vysledek.ResultDataset.Tables.Count > 0 && vysledek.ResultDataset.Tables[0].Rows.Count > 0)
+            {
+                FillPropertiesFromDataRowAfterLoadMDA(vysledek.ResultDataset.Tables[0].Rows[0]);
+                JeToNovyObjekt = false;
+            }
+        }
+
+        /// <summary>
+        /// Smaze relaci id (odhlaseni); relace uz je odhlasena, proto bez transakce relace, v databazi relace id.
         /// </summary>
         public override void ClientDelete(string id)
         {

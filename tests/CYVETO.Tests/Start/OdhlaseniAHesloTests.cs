@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.LanbeVan.RegistrZamestnancu;
+using CYVETO.Rights;
+using CYVETO.WinControls.Basic;
+using CYVETO.StandIn.PostgreSql;
+using Npgsql;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace CYVETO.Tests.Start
+{
+    /// <summary>
+    /// Soubor > Zmenit heslo (frmChangePassword), Soubor > Odhlasit (stavovy radek hlavniho okna) a odhlaseni
+    /// z databaze zvolene pri prihlaseni (cLoginTools.Logout) proti databazi z db/start.sh. Dialogy obsluhuje
+    /// casovac ve smycce zprav.
+    /// </summary>
+    public class OdhlaseniAHesloTests
+    {
+        private static object pole(object o, string nazev)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return f.GetValue(o);
+            }
+            return null;
+        }
+
+        private static IEnumerable<Control> vsechny(Control c)
+        {
+            foreach (Control d in c.Controls)
+            {
+                yield return d;
+                foreach (Control e in vsechny(d))
+                    yield return e;
+            }
+        }
+
+        /// <summary>Hlaseni programu (message box pod Mono): zapise jeho text a odpovi Yes, jinak ho zavre.</summary>
+        private static bool obsluzHlaseni(List<string> hlaseni)
+        {
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Visible && o.Modal && pole(o, "msgbox_text") != null);
+            if (f == null)
+                return false;
+            hlaseni.Add((string)pole(f, "msgbox_text"));
+            Button ano = vsechny(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+            if (ano != null)
+                f.BeginInvoke((Action)(() => ano.PerformClick()));
+            else
+                f.Close();
+            return true;
+        }
+
+        [Fact]
+        public void ZmenaHesla_KratkeHesloOdmitneDialogZustaneOtevrenyPakHesloZmeni()
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OdhlaseniAHesloTests", null);
+            List<string> hlaseni = new List<string>();
+            bool otevrenoPoOdmitnuti = false;
+            int krok = 0;
+            // jako MainMdiContainer.mnuZmenaHesla_Click; nove heslo je stejne jako puvodni, databaze zustane
+            frmChangePassword dialog = new frmChangePassword();
+            dialog.NactiPassword(Session.Current.CUzivatel_id.ToString());
+            DialogResult vysledek;
+            using (Timer casovac = new Timer())
+            {
+                casovac.Interval = 200;
+                casovac.Tick += (s, e) =>
+                {
+                    if (obsluzHlaseni(hlaseni) || dialog.Thisform == null || !dialog.Thisform.Visible || krok > 1 || krok > hlaseni.Count)
+                        return;
+                    // krok 0: puvodni heslo kratke; krok 1 (po hlaseni, dialog stale otevreny): spravne puvodni heslo
+                    otevrenoPoOdmitnuti = krok == 1;
+                    ((AvPasswordBox)pole(dialog, "txtPuvodni")).Password = krok == 0 ? "adm" : "admin";
+                    ((AvPasswordBox)pole(dialog, "txtHeslo")).Password = "admin";
+                    ((AvPasswordBox)pole(dialog, "txtHeslo1")).Password = "admin";
+                    krok++;
+                    Button ok = (Button)pole(dialog, "btnOK");
+                    dialog.Thisform.BeginInvoke((Action)(() => ok.PerformClick()));
+                };
+                casovac.Start();
+                vysledek = dialog.ShowAsDialog();
+            }
+            dialog.Thisform.Dispose();
+
+            Assert.Equal(new[] { "Položky musejí mít vyplněné alespoň 4 znaky.", "Opravdu si přejete heslo změnit?" }, hlaseni);
+            Assert.True(otevrenoPoOdmitnuti, "dialog se po odmitnuti zavrel");
+            Assert.Equal(DialogResult.OK, vysledek);
+        }
+
+        [Fact]
+        public void Odhlaseni_SmazeRelaciVDatabaziKamSePrihlasila()
+        {
+            // relace v databazi CYVETO; pro neprihlasene je nastavena databaze, ktera neni
+            CYVETODataProviderConnectionParams db = TestDatabase.Pripojeni();
+            db.UseForNonLoggedUsers = false;
+            CYVETODataProviderConnectionParams neprihlaseni = TestDatabase.Pripojeni();
+            neprihlaseni.Alias = "NEPRIHLASENI";
+            neprihlaseni.DBName = "cyveto_neni";
+            ServerSession.Pripojeni.Clear();
+            ServerSession.Pripojeni.Add(db);
+            ServerSession.Pripojeni.Add(neprihlaseni);
+            try
+            {
+                frmLogin.Login(Session.Current, new cLogin(), false, false, false, false, null, null, "admin", "admin",
+                    db.DBName, db.Alias, db.DBServerName, null, null, null, false);
+                Guid relace = Session.Current.ID.ToGuid();
+                // jako cLoginTools.Login po prihlaseni
+                cActiveUsersSingl_Proxy.NewUser(relace.ToString(), "admin", null, null, null, null, null, null, null, null);
+
+                cLoginTools.Logout();
+
+                Assert.True(Session.Current.ID.IsNull);
+                Assert.Equal(0L, pocet("select count(*) from dbo.cLogin where id = @id", relace) + pocet("select count(*) from dbo.cActiveUsers where id = @id", relace));
+            }
+            finally
+            {
+                ServerSession.Pripojeni.Clear();
+                ServerSession.Pripojeni.Add(TestDatabase.Pripojeni());
+            }
+        }
+
+        private static long pocet(string dotaz, Guid id)
+        {
+            using (NpgsqlConnection spojeni = new NpgsqlConnection(new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null).GetConnectionString()))
+            {
+                spojeni.Open();
+                using (NpgsqlCommand cmd = new NpgsqlCommand(dotaz, spojeni))
+                {
+                    cmd.Parameters.AddWithValue("id", id);
+                    return (long)cmd.ExecuteScalar();
+                }
+            }
+        }
+    }
+}
