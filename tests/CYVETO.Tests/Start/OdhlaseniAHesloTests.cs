@@ -127,6 +127,75 @@ namespace CYVETO.Tests.Start
             }
         }
 
+        [Fact]
+        public void Odhlasit_StavovyRadekNejmenujeNikoho()
+        {
+            // Program.Main: prihlaseni zastupce za novak, Soubor > Odhlasit, pak Soubor > Konec
+            TestDatabase.ZapisNastaveni();
+            List<string> hlaseni = new List<string>();
+            string predOdhlasenim = null, poOdhlaseni = null;
+            int krok = 0, tiky = 0;
+            Timer casovac = new Timer();
+            casovac.Interval = 250;
+            casovac.Tick += (s, e) =>
+            {
+                Form[] okna = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+                Form hlavni = okna.FirstOrDefault(f => f is CYVETO.Client.MainMdiContainer);
+                frmLogin login = okna.SelectMany(f => vsechny(f).OfType<frmLogin>()).FirstOrDefault();
+                frmZastup zastup = okna.SelectMany(f => vsechny(f).OfType<frmZastup>()).FirstOrDefault();
+                Form seznamAgend = okna.FirstOrDefault(f => f.Modal && f.Text == "Seznam agend");
+                if (++tiky > 400)
+                    Application.Exit();
+                else if (obsluzHlaseni(hlaseni))
+                    return;
+                else if (seznamAgend != null)
+                    seznamAgend.Close();
+                else if (login != null && krok == 0)
+                {
+                    krok = 1;
+                    ((Control)pole(login, "txtLogin")).Text = "zastupce";
+                    ((Control)pole(login, "txtHeslo")).Text = "zastupce";
+                    Button ok = (Button)pole(login, "btnOK");
+                    login.BeginInvoke((Action)(() => ok.PerformClick()));
+                }
+                else if (zastup != null && krok == 1)
+                {
+                    krok = 2;
+                    ((CYVETO.WinControls.CiselnikyVyber.CiselnikRZZastupVyber)pole(zastup, "ciselnikZastup")).grid.SelectRows("login", "novak");
+                    zastup.BeginInvoke((Action)(() => zastup.btnOK.PerformClick()));
+                }
+                else if (hlavni != null && krok == 2 && login == null && zastup == null && ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text != ""
+                    && ((ToolStripMenuItem)pole(hlavni, "mnuLogout")).Enabled)
+                {
+                    krok = 3;
+                    predOdhlasenim = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
+                    ToolStripMenuItem odhlasit = (ToolStripMenuItem)pole(hlavni, "mnuLogout");
+                    hlavni.BeginInvoke((Action)(() => odhlasit.PerformClick()));
+                }
+                else if (hlavni != null && krok == 3 && ((StatusBarPanel)pole(hlavni, "pnlUzivatel")).Text == "Uživatel: Nepřihlášen")
+                {
+                    krok = 4;
+                    poOdhlaseni = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
+                    ToolStripMenuItem konec = (ToolStripMenuItem)pole(hlavni, "mnuKonec");
+                    hlavni.BeginInvoke((Action)(() => konec.PerformClick()));
+                }
+            };
+            casovac.Start();
+            try
+            {
+                Type.GetType("CYVETO.Program, CYVETO").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
+            }
+            finally
+            {
+                casovac.Stop();
+                casovac.Dispose();
+            }
+
+            Assert.True(krok == 4, "krok " + krok + "; hlaseni: " + string.Join(" | ", hlaseni));
+            Assert.Equal("Zastupovaný uživatel: novak (Jan Novák)", predOdhlasenim);
+            Assert.Equal("", poOdhlaseni);
+        }
+
         private static long pocet(string dotaz, Guid id)
         {
             using (NpgsqlConnection spojeni = new NpgsqlConnection(new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null).GetConnectionString()))
