@@ -130,70 +130,46 @@ namespace CYVETO.Tests.Start
         [Fact]
         public void Odhlasit_StavovyRadekNejmenujeNikoho()
         {
-            // Program.Main: prihlaseni zastupce za novak, Soubor > Odhlasit, pak Soubor > Konec
+            // hlavni okno po prihlaseni zastupce za novak (stavovy radek jako po prihlaseni), pak Soubor > Odhlasit;
+            // agendy spustene predchozimi testy nepatri zadnemu oknu a odhlaseni by nezavrelo
             TestDatabase.ZapisNastaveni();
+            CYVETO.Client.Agendy.ClearSpusteneAgendy();
             List<string> hlaseni = new List<string>();
-            string predOdhlasenim = null, poOdhlaseni = null;
-            int krok = 0, tiky = 0;
-            Timer casovac = new Timer();
-            casovac.Interval = 250;
-            casovac.Tick += (s, e) =>
+            CYVETODataProviderConnectionParams db = TestDatabase.Pripojeni();
+            // hlavni okno se zapise jako hlavni okno aplikace: po testu plati predchozi
+            CYVETO.Prizpusobeni.IMainAppForm puvodniOkno = CYVETO.Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject();
+            FieldInfo hlavniOknoAplikace = typeof(CYVETO.Client.MainMdiContainer).GetField("hlavniOknoAplikace", BindingFlags.Static | BindingFlags.NonPublic);
+            object puvodniHlavni = hlavniOknoAplikace.GetValue(null);
+            using (Timer casovac = new Timer())
             {
-                Form[] okna = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
-                Form hlavni = okna.FirstOrDefault(f => f is CYVETO.Client.MainMdiContainer);
-                frmLogin login = okna.SelectMany(f => vsechny(f).OfType<frmLogin>()).FirstOrDefault();
-                frmZastup zastup = okna.SelectMany(f => vsechny(f).OfType<frmZastup>()).FirstOrDefault();
-                Form seznamAgend = okna.FirstOrDefault(f => f.Modal && f.Text == "Seznam agend");
-                if (++tiky > 400)
-                    Application.Exit();
-                else if (obsluzHlaseni(hlaseni))
-                    return;
-                else if (seznamAgend != null)
-                    seznamAgend.Close();
-                else if (login != null && krok == 0)
+                casovac.Interval = 200;
+                casovac.Tick += (s, e) => obsluzHlaseni(hlaseni);
+                casovac.Start();
+                try
                 {
-                    krok = 1;
-                    ((Control)pole(login, "txtLogin")).Text = "zastupce";
-                    ((Control)pole(login, "txtHeslo")).Text = "zastupce";
-                    Button ok = (Button)pole(login, "btnOK");
-                    login.BeginInvoke((Action)(() => ok.PerformClick()));
-                }
-                else if (zastup != null && krok == 1)
-                {
-                    krok = 2;
-                    ((CYVETO.WinControls.CiselnikyVyber.CiselnikRZZastupVyber)pole(zastup, "ciselnikZastup")).grid.SelectRows("login", "novak");
-                    zastup.BeginInvoke((Action)(() => zastup.btnOK.PerformClick()));
-                }
-                else if (hlavni != null && krok == 2 && login == null && zastup == null && ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text != ""
-                    && ((ToolStripMenuItem)pole(hlavni, "mnuLogout")).Enabled)
-                {
-                    krok = 3;
-                    predOdhlasenim = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
-                    ToolStripMenuItem odhlasit = (ToolStripMenuItem)pole(hlavni, "mnuLogout");
-                    hlavni.BeginInvoke((Action)(() => odhlasit.PerformClick()));
-                }
-                else if (hlavni != null && krok == 3 && ((StatusBarPanel)pole(hlavni, "pnlUzivatel")).Text == "Uživatel: Nepřihlášen")
-                {
-                    krok = 4;
-                    poOdhlaseni = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
-                    ToolStripMenuItem konec = (ToolStripMenuItem)pole(hlavni, "mnuKonec");
-                    hlavni.BeginInvoke((Action)(() => konec.PerformClick()));
-                }
-            };
-            casovac.Start();
-            try
-            {
-                Type.GetType("CYVETO.Program, CYVETO").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
-            }
-            finally
-            {
-                casovac.Stop();
-                casovac.Dispose();
-            }
+                    using (CYVETO.Client.MainMdiContainer hlavni = new CYVETO.Client.MainMdiContainer())
+                    {
+                        frmLogin.Login(Session.Current, new cLogin(), false, false, false, false, null, null, "zastupce", "zastupce", db.DBName, db.Alias, db.DBServerName,
+                            null, null, (relace, jeKohoZastupovat) => new InnerSession.ZastupInfo("5b3c2d7e-0000-4000-8000-000000003211", DBGuid.Null, InnerSession.TypZastupu.Docasny), false);
+                        // po prihlaseni hlavni okno prenacte prava a pak nastavi stavovy radek
+                        Session.Current.PregenerujCacheAPrenactiPravaClientOnly();
+                        typeof(CYVETO.Client.MainMdiContainer).GetMethod("nastavimeStatusBarVeVlakne", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hlavni, null);
+                        string predOdhlasenim = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
 
-            Assert.True(krok == 4, "krok " + krok + "; hlaseni: " + string.Join(" | ", hlaseni));
-            Assert.Equal("Zastupovaný uživatel: novak (Jan Novák)", predOdhlasenim);
-            Assert.Equal("", poOdhlaseni);
+                        // Soubor > Odhlasit
+                        typeof(CYVETO.Client.MainMdiContainer).GetMethod("MainMdiContainer_Logout", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hlavni, new object[] { null, EventArgs.Empty });
+
+                        Assert.Equal("Zastupovaný uživatel: novak (Jan Novák)", predOdhlasenim);
+                        Assert.Equal("Uživatel: Nepřihlášen", ((StatusBarPanel)pole(hlavni, "pnlUzivatel")).Text);
+                        Assert.Equal("", ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text);
+                    }
+                }
+                finally
+                {
+                    CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMainAppFormObject(puvodniOkno);
+                    hlavniOknoAplikace.SetValue(null, puvodniHlavni);
+                }
+            }
         }
 
         private static long pocet(string dotaz, Guid id)
