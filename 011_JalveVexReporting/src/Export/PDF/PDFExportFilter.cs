@@ -197,7 +197,7 @@ namespace JalveVex.Reporting.Export.PDF
                 pdf.SetClip(new RectangleF(r.X, pageHeight - r.Bottom, r.Width, r.Height));
                 foreach (string line in lines)
                 {
-                    float w = g.MeasureString(line, font, PointF.Empty, StringFormat.GenericTypographic).Width;
+                    float w = TextPainter.MeasureWidth(g, line, font, StringFormat.GenericTypographic);
                     float x = area.X;
                     if (a == ContentAlignment.TopCenter || a == ContentAlignment.MiddleCenter || a == ContentAlignment.BottomCenter)
                         x += (area.Width - w) / 2;
@@ -229,7 +229,7 @@ namespace JalveVex.Reporting.Export.PDF
                     foreach (string word in para.Split(' '))
                     {
                         string candidate = line == string.Empty ? word : line + " " + word;
-                        if (line != string.Empty && g.MeasureString(candidate, font, PointF.Empty, StringFormat.GenericTypographic).Width > width)
+                        if (line != string.Empty && TextPainter.MeasureWidth(g, candidate, font, StringFormat.GenericTypographic) > width)
                         {
                             lines.Add(line);
                             line = word;

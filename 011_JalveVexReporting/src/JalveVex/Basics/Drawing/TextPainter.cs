@@ -69,12 +69,18 @@ namespace JalveVex.Basics.Drawing
         // drawn from a point is not clipped, and a descender may reach below the line.
         public static void DrawString(Graphics g, string text, Font font, Brush brush, PointF point)
         {
-            float k = Scale(g), w;
+            float w = MeasureWidth(g, text, font, StringFormat.GenericDefault);
+            DrawString(g, text, font, brush, new RectangleF(point.X, point.Y, w, 2 * font.GetHeight(g)), StringFormat.GenericDefault);
+        }
+
+        // The width of one line of text in the units of g, measured in pixels as it is drawn.
+        public static float MeasureWidth(Graphics g, string text, Font font, StringFormat format)
+        {
+            float k = Scale(g);
             using (Bitmap b = new Bitmap(1, 1))
             using (Graphics mg = Graphics.FromImage(b))
             using (Font f = PixelFont(font, k))
-                w = mg.MeasureString(text, f).Width;
-            DrawString(g, text, font, brush, new RectangleF(point.X, point.Y, w / k, 2 * font.GetHeight(g)), StringFormat.GenericDefault);
+                return mg.MeasureString(text, f, PointF.Empty, format).Width / k;
         }
     }
 }
