@@ -4,6 +4,7 @@ namespace CYVETO.Tests.Reporting
     using System.Collections.Generic;
     using System.Data;
     using System.Drawing;
+    using System.Globalization;
     using System.IO;
     using System.Text;
     using System.Text.RegularExpressions;
@@ -449,6 +450,31 @@ namespace CYVETO.Tests.Reporting
                 Assert.Contains(" 156 /sacute /tcaron ", pdf);
                 Assert.Contains(" 232 /ccaron ", pdf);
                 Assert.Contains(" 248 /rcaron /uring ", pdf);
+            }
+
+            [Fact]
+            public void Pdf_RightAlignedAndCentredTextLiesInItsBox()
+            {
+                TextBox right = Cell("right", 0, "10.25", null);
+                right.TextAlign = ContentAlignment.TopRight;
+                TextBox centred = Cell("centred", 500, "60.75", null);
+                centred.TextAlign = ContentAlignment.MiddleCenter;
+                Document result = RenderHeader(right, centred);
+                string file = Path.Combine(NewFolder(), "r.pdf");
+                new PDFExportFilter().Export(result, file);
+                string content = ContentStreams(Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(file)))[0];
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                // A box's clip (x y w h re W n), then its text object with the line's start (x y Td), in points.
+                Func<string, float[]> placed = text =>
+                {
+                    Match m = Regex.Match(content, @"([\d.]+) [\d.]+ ([\d.]+) [\d.]+ re W n\nBT\n(?:[^\n]* (?:g|rg|Tf)\n)*([\d.]+) [\d.]+ Td\n" + Regex.Escape("(" + text + ") Tj"));
+                    Assert.True(m.Success, text);
+                    return new[] { float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture) };
+                };
+                // Four digits and a point are 2.502 em wide in Helvetica, 30 pt at the box's 12 pt.
+                float[] r = placed("10.25"), c = placed("60.75");
+                Assert.InRange(r[2] + 12 * 2.502f, r[0] + r[1] - 1.5f, r[0] + r[1] + 0.5f);
+                Assert.InRange(c[2] + 6 * 2.502f, c[0] + c[1] / 2 - 1, c[0] + c[1] / 2 + 1);
             }
 
             [Fact]
