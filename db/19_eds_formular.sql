@@ -144,12 +144,13 @@ insert into isp_eKodyHarmonogram (kodRadku, popisRadku, opakovatelny, systemovy)
 
 -- harmonogram projektu (cHarmonogram: _eHarmonogram; záložka Harmonogram: _eHarmonogramGrid s údaji řádku harmonogramu;
 -- editKod_ra 'N' u systémového řádku, jehož kód a termíny grid nedovolí měnit);
--- EKodyHarmonogram_id v tvaru, podle kterého cHarmonogram.UpravHistoryPredSave převádí id v historii na kód
+-- EKodyHarmonogram_id v tvaru, podle kterého cHarmonogram.UpravHistoryPredSave převádí id v historii na kód; hashbyteCol se
+-- jen čte
 create table isp_eHarmonogram (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
     eProjekt_id uuid, EKodyHarmonogram_id uuid, poradoveCislo int, datumZahajeni timestamp, datumUkonceni timestamp,
-    zavaznostDatumZahajeni varchar, zavaznostDatumUkonceni varchar, poznamka varchar
+    zavaznostDatumZahajeni varchar, zavaznostDatumUkonceni varchar, poznamka varchar, hashbyteCol varchar
 );
 create view _eHarmonogram as select * from isp_eHarmonogram;
 create view _eHarmonogramGrid as
@@ -157,11 +158,11 @@ create view _eHarmonogramGrid as
         case when K.systemovy then 'N' else 'A' end as editKod_ra
     from isp_eHarmonogram H left join isp_eKodyHarmonogram K on K.id = H.eKodyHarmonogram_id;
 
--- cíle (záměr) projektu (cCil: _eCil; sloupce podle cCil)
+-- cíle (záměr) projektu (cCil: _eCil; sloupce podle cCil); hashbyteCol se jen čte
 create table isp_eCil (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
-    eProjekt_id uuid, poradoveCislo int, cil varchar
+    eProjekt_id uuid, poradoveCislo int, cil varchar, hashbyteCol varchar
 );
 create view _eCil as select * from isp_eCil;
 

@@ -1105,6 +1105,13 @@ namespace CYVETO.EDS.Akce
                         objDataZalozek.DataFormu.UlozaKopiruj = false;
                         nactiZalozku("vse");
                     }
+                    // po uložení do databáze ukazuje Harmonogram uložené řádky (i systémové, které přidalo uložení
+                    // nového projektu), další uložení je tak pošle zpět
+                    else if (objDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.Databaze)
+                    {
+                        harmonogramPanel1.ResetNacteno();
+                        harmonogramPanel1.Nacti();
+                    }
                     _zmeneno = false;
                     save = true;
                     objDataZalozek.DataFormu.ImportovanoZeSouboru = false;
@@ -1643,6 +1650,9 @@ namespace CYVETO.EDS.Akce
                 try
                 {
                     SaveForm();
+                    // do databáze programu uložila projekt už služba: panel načte projekt, jak je v ní uložen
+                    if (kamPredtim == KamSDatyEnum.Databaze)
+                        objDataZalozek.DataFormu.KamUkladamData = kamPredtim;
                     projektPanel1.ResetNacteno();
                     projektPanel1.Nacti();
                     objDataZalozek.DataFormu.KamUkladamData = kamPredtim;
