@@ -267,6 +267,9 @@ namespace CYVETO.EDS.Akce
         {
             if (projekt == null)
                 throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("problém s kopírováním projektu");
+            // kopie je nový projekt jako kopie účastníka (UcastnikPanel.zmenitID), údaje jí dá panel z prvků; nemá typ,
+            // se kterým byl původní načten, takže jí uložení dá systémové řádky harmonogramu jejího typu
+            projekt.Reset();
             projekt.ID = EProjekt_id.ToString();
         }
 

@@ -336,6 +336,9 @@ namespace CYVETO.EDS.Akce
 		}
         public override void zmenitID(DBGuid EProjekt_id)
         {
+            // editovaná buňka se uloží do svého řádku dřív, než se řádky změní a systémové odeberou (Mono by hodnotu
+            // editoru zapsalo do buňky, na kterou se po odebrání řádku přesune)
+            this.CurrentCell = null;
             base.zmenitID(EProjekt_id);
         	// After the project id changes, rows marked systemovy are removed from the table.
         	SmazatSystemoveRadky();
