@@ -430,5 +430,131 @@ namespace CYVETO.Tests.Eds
             Assert.Single(data.Tables["MainReportData"].Rows);
             okno.Close();
         }
+
+        /// <summary>
+        /// Vyplni prvky panelu (dvojice nazev prvku, hodnota): ciselniky kodem, ostatni textem, jako uzivatel.
+        /// </summary>
+        private static void vypln(object panel, params string[] hodnoty)
+        {
+            for (int i = 0; i < hodnoty.Length; i += 2)
+            {
+                Control c = prvek(panel, hodnoty[i]);
+                if (c is CYVETO.WinControls.Custom.AvCiselnik)
+                    ((CYVETO.WinControls.Custom.AvCiselnik)c).Display = hodnoty[i + 1];
+                else
+                    c.Text = hodnoty[i + 1];
+            }
+        }
+
+        /// <summary>
+        /// Novy projekt typu E0 vyplneny na zalozkach Identifikace a Ucastnik (povinne polozky).
+        /// </summary>
+        private static void vyplnNovyZamer(frmEDS form, string nazev)
+        {
+            zavolej(form, "nactiZalozku", "vse");
+            vypln(pole(form, "projektPanel1"), "cisKapitola", "312", "cisCiselnikStredisek", "100", "cisUrovenVydaje", "312010",
+                "cisVykonovaStruktura", "V", "cisKodyTypyProjektuVazba", "E0", "cisKodPriority", "1", "txtNazev", nazev,
+                "cisOkres", "CZ010", "ciselnikPsc", "11000", "txtObec", "Praha", "txtCisloPopisne", "15", "txtVypracovano", "01012025");
+            vypln(pole(form, "ucastnikPanel1"), "txtObchodniJmeno", "Ministerstvo financi", "cisPravniForma", "801", "txtIc", "00006947",
+                "txtCisloPopisne", "15", "ciselnikPsc", "11000", "txtObec", "Praha", "cisOkres", "CZ010", "cisStat", "CZ",
+                "txtKontaktniOsoba", "Jan Novak", "txtTelefonKontaktniOsoba", "257041111", "txtEmailKontaktniOsoba", "novak@mfcr.cz",
+                "txtStatutarniZastupce", "Petr Svoboda", "txtFunkceStatutarniZastupce", "reditel",
+                "txtTelefonStatutarniZastupce", "257042222", "txtEmailStatutarniZastupce", "svoboda@mfcr.cz");
+        }
+
+        [Fact]
+        public void OdeslatMF_NeulozenyProjekt_FormularDrziUlozenyProjektAUlozitHoUlozi()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer odeslany");
+            // sluzba FormularEDSSMVS v hostu programu na volnem portu, formular ji vola na adrese z client.config
+            System.Net.Sockets.TcpListener volny = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            volny.Start();
+            string adresa = "http://127.0.0.1:" + ((System.Net.IPEndPoint)volny.LocalEndpoint).Port + "/FormularEDSSMVS/WebEndpoint";
+            volny.Stop();
+            System.ServiceModel.ServiceHost host = CYVETO.Program.VytvorHostSluzbyEDS(adresa);
+            host.Open();
+            string config = System.IO.Path.Combine(Enviroment.GetAppPath(), CYVETO.Sys.AvTrace.FileNameClientConfigApplicationIdentifier);
+            string puvodni = System.IO.File.ReadAllText(config);
+            List<string> texty;
+            try
+            {
+                System.IO.File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(puvodni, "webServiceAddress=\"[^\"]*\"", "webServiceAddress=\"" + adresa + "\""));
+                texty = Hlaseni.Zachyt(() => form.UdalostMenu("GET_EC"));
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(config, puvodni);
+                host.Abort();
+            }
+            Assert.Equal(new[] { "Formulář je správně vyplněn.", "Data uložena v centrální databázi" }, texty.Select(t => t.Trim()));
+
+            prvek(pole(form, "projektPanel1"), "txtNazev").Text = "Zamer odeslany a zmeneny";
+            texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", Session.Current.ID, data.eProjektID.ToString());
+            Assert.Equal("Zamer odeslany a zmeneny", radky.Rows.Cast<DataRow>().Single()["nazev"]);
+        }
+
+        private static string[] harmonogram(GridHarmonogram grid)
+        {
+            return grid.GetDataTable().Rows.Cast<DataRow>().Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray();
+        }
+
+        [Fact]
+        public void Ulozit_NovyZamer_HarmonogramUkazeS1S2_UlozeniSUlozenymiRadkyProjde()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s harmonogramem");
+            HarmonogramPanel panel = (HarmonogramPanel)pole(form, "harmonogramPanel1");
+            GridHarmonogram grid = (GridHarmonogram)pole(panel, "gridHarmonogram1");
+
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, harmonogram(grid));
+
+            // Pridat: radek s kodem 1 (db/19) a terminy, ulozit; pak zmenit termin ulozeneho radku a ulozit znovu
+            grid.PridatRadek();
+            // hodnoty radku jako po vyplneni bunek (editace nove bunky skoncena)
+            grid.EndEdit();
+            DataRow radek = grid.GetDataTable().Rows[2];
+            radek["eKodyHarmonogram_id"] = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", Session.Current.ID, null, null, null)
+                .Rows.Cast<DataRow>().Single(r => r["kodRadku"].ToString() == "1")["id"];
+            radek["datumZahajeni"] = new DateTime(2025, 2, 1);
+            radek["datumUkonceni"] = new DateTime(2025, 6, 30);
+            panel.NastavZmeneno(true);
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            grid.GetDataTable().Rows.Cast<DataRow>().Single(r => r["kodRadku"].ToString() == "1")["datumUkonceni"] = new DateTime(2025, 7, 31);
+            panel.NastavZmeneno(true);
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(new[] { "1 31.07.2025", "S1", "S2" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
+                .Select(r => r["kodRadku"] + (r["kodRadku"].ToString() == "1" ? " " + ((DateTime)r["datumUkonceni"]).ToString("dd.MM.yyyy") : "")).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void Kopirovat_UlozenyZamer_UlozenaKopieMaS1S2SeZavaznosti()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer ke kopii");
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            string puvodni = data.eProjektID.ToString();
+
+            List<string> texty = Hlaseni.Zachyt(() =>
+            {
+                form.UdalostMenu("COPY");
+                form.UdalostMenu("SAVE");
+            });
+
+            Assert.Equal(new[] { "Data projektu byla zkopírována." }, texty);
+            Assert.NotEqual(puvodni, data.eProjektID.ToString());
+            Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, harmonogram((GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1")));
+            Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
+                .Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray());
+        }
     }
 }
