@@ -362,8 +362,10 @@ namespace CYVETO.Tests.Eds
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             DBGuid relace = Session.Current.ID;
             Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "rok", 2025);
-            // radek harmonogramu s kodem 1 (db/19, neni systemovy)
-            Guid kod = (Guid)CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", relace, null, "kodRadku = '1'", null).Rows[0]["id"];
+            // radky harmonogramu: systemovy S1 (db/30) a s kodem 1 (db/19, neni systemovy)
+            Guid kod = (Guid)CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", relace, null, null, null)
+                .Rows.Cast<DataRow>().Single(r => r["kodRadku"].ToString() == "1")["id"];
+            EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", new Guid("7c2e1d4f-0000-4000-8000-000000000701"), "poradoveCislo", 1);
             EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", kod, "poradoveCislo", 1);
             data.eProjektID = projekt.ToString();
             GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
@@ -375,9 +377,10 @@ namespace CYVETO.Tests.Eds
             });
 
             Assert.Empty(texty);
-
-            DataTable dt = grid.GetDataTable();
-            Assert.Equal(new[] { "A", "A" }, dt.Rows.Cast<DataRow>().Select(r => r["editKod_ra"].ToString()).ToArray());
+            // radky gridu: systemovy S1 ma kod a terminy jen ke cteni (N, pravidlo gridu), radek s kodem 1 a pridany radek
+            // jdou menit (A)
+            Assert.Equal(new[] { " A", "1 A", "S1 N" }, grid.GridView.Rows.Cast<DataGridViewRow>()
+                .Select(r => ((DataRowView)r.DataBoundItem)["kodRadku"] + " " + ((DataRowView)r.DataBoundItem)["editKod_ra"]).OrderBy(x => x).ToArray());
         }
 
         [Fact]
