@@ -389,7 +389,7 @@ namespace CYVETO.EDS.Akce
         private void nastavDleKapitoly()
         {
             bool zvolena = !String.IsNullOrEmpty(cisKapitola.Key);
-            // formulář bez databáze má rok ze souboru projektu
+            // formulář (aplikace pro žadatele) má rok ze souboru projektu, rok kapitoly nezjišťuje
             if (zvolena && ObjDataZalozek != null && !CYVETO.Prizpusobeni.CYVETOAplication.Instance.BezimJakoFormular())
             {
                 ObjDataZalozek.DataFormu.KapitolaRok = caMain.KapitolaRok((DBGuid)cisKapitola.Key);
@@ -411,7 +411,8 @@ namespace CYVETO.EDS.Akce
 
         /// <summary>
         /// První a poslední rok financování: první a poslední rok s částkou ve změněné investiční a neinvestiční
-        /// bilanci formuláře; bez nich zůstávají uložené roky a projekt bez let (nový má výchozí 5000 a 0) má rok projektu.
+        /// bilanci formuláře; bez nich zůstávají uložené roky, a nejsou-li to roky s prvním nejvýše posledním, dostanou oba
+        /// rok projektu.
         /// </summary>
         private void nastavRokyFinancovani()
         {
