@@ -1105,12 +1105,15 @@ namespace CYVETO.EDS.Akce
                         objDataZalozek.DataFormu.UlozaKopiruj = false;
                         nactiZalozku("vse");
                     }
-                    // po uložení do databáze drží formulář uložený projekt (i s typem, se kterým byl uložen) a Harmonogram
-                    // jeho uložené řádky (i systémové, které přidalo uložení nového projektu): další uložení je pošle zpět
+                    // po uložení do databáze drží formulář uložený projekt (i s typem, se kterým byl uložen), jeho záměr
+                    // a Harmonogram jeho uložené řádky (i systémové, které přidalo uložení nového projektu): další uložení je
+                    // pošle zpět jako uložené
                     else if (objDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.Databaze)
                     {
                         projektPanel1.ResetNacteno();
                         projektPanel1.Nacti();
+                        zamerPanel1.ResetNacteno();
+                        zamerPanel1.Nacti();
                         harmonogramPanel1.ResetNacteno();
                         harmonogramPanel1.Nacti();
                     }
