@@ -476,7 +476,11 @@ namespace CYVETO.Tests.Eds
             string adresa = "http://127.0.0.1:" + ((System.Net.IPEndPoint)volny.LocalEndpoint).Port + "/FormularEDSSMVS/WebEndpoint";
             volny.Stop();
             System.ServiceModel.ServiceHost host = CYVETO.Program.VytvorHostSluzbyEDS(adresa);
+            // sluzba bezi jako v procesu "sluzbaEDS", ne ve vlakne formulare (host bez jeho synchronizacniho kontextu)
+            System.Threading.SynchronizationContext kontext = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             host.Open();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(kontext);
             string config = System.IO.Path.Combine(Enviroment.GetAppPath(), CYVETO.Sys.AvTrace.FileNameClientConfigApplicationIdentifier);
             string puvodni = System.IO.File.ReadAllText(config);
             List<string> texty;
