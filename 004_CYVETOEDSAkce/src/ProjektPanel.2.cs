@@ -267,6 +267,9 @@ namespace CYVETO.EDS.Akce
         {
             if (projekt == null)
                 throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("problém s kopírováním projektu");
+            // kopie je nový projekt jako kopie účastníka (UcastnikPanel.zmenitID), údaje jí dá panel z prvků; nemá typ,
+            // se kterým byl původní načten, takže jí uložení dá systémové řádky harmonogramu jejího typu
+            projekt.Reset();
             projekt.ID = EProjekt_id.ToString();
         }
 
@@ -386,7 +389,7 @@ namespace CYVETO.EDS.Akce
         private void nastavDleKapitoly()
         {
             bool zvolena = !String.IsNullOrEmpty(cisKapitola.Key);
-            // formulář bez databáze má rok ze souboru projektu
+            // formulář (aplikace pro žadatele) má rok ze souboru projektu, rok kapitoly nezjišťuje
             if (zvolena && ObjDataZalozek != null && !CYVETO.Prizpusobeni.CYVETOAplication.Instance.BezimJakoFormular())
             {
                 ObjDataZalozek.DataFormu.KapitolaRok = caMain.KapitolaRok((DBGuid)cisKapitola.Key);
@@ -408,7 +411,8 @@ namespace CYVETO.EDS.Akce
 
         /// <summary>
         /// První a poslední rok financování: první a poslední rok s částkou ve změněné investiční a neinvestiční
-        /// bilanci formuláře; bez nich zůstávají uložené roky a projekt bez let (nový má výchozí 5000 a 0) má rok projektu.
+        /// bilanci formuláře; bez nich zůstávají uložené roky, a nejsou-li to roky s prvním nejvýše posledním, dostanou oba
+        /// rok projektu.
         /// </summary>
         private void nastavRokyFinancovani()
         {

@@ -1105,6 +1105,18 @@ namespace CYVETO.EDS.Akce
                         objDataZalozek.DataFormu.UlozaKopiruj = false;
                         nactiZalozku("vse");
                     }
+                    // po uložení do databáze drží formulář uložený projekt (i s typem, se kterým byl uložen), jeho záměr
+                    // a Harmonogram jeho uložené řádky (i systémové, které přidalo uložení nového projektu): další uložení je
+                    // pošle zpět jako uložené
+                    else if (objDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.Databaze)
+                    {
+                        projektPanel1.ResetNacteno();
+                        projektPanel1.Nacti();
+                        zamerPanel1.ResetNacteno();
+                        zamerPanel1.Nacti();
+                        harmonogramPanel1.ResetNacteno();
+                        harmonogramPanel1.Nacti();
+                    }
                     _zmeneno = false;
                     save = true;
                     objDataZalozek.DataFormu.ImportovanoZeSouboru = false;
@@ -1643,6 +1655,9 @@ namespace CYVETO.EDS.Akce
                 try
                 {
                     SaveForm();
+                    // do databáze programu uložila projekt už služba: panel načte projekt, jak je v ní uložen
+                    if (kamPredtim == KamSDatyEnum.Databaze)
+                        objDataZalozek.DataFormu.KamUkladamData = kamPredtim;
                     projektPanel1.ResetNacteno();
                     projektPanel1.Nacti();
                     objDataZalozek.DataFormu.KamUkladamData = kamPredtim;

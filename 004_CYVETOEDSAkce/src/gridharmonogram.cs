@@ -78,9 +78,15 @@ namespace CYVETO.EDS.Akce
             this.IdForXML = Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString() + "GridHarmonogram";
 			cHarmonogram HarmonogramBO = new cHarmonogram(CYVETO.CYVETOFramework.Session.Current.ID);
 			createMapping();
+			// při výměně tabulky se needituje: Mono by jinak hodnotu editoru buňky, na které se začalo editovat (kód
+			// řádku), zapsalo do buněk, na které se při výměně sloupců přesouvá (závaznosti)
+			DataGridViewEditMode rezimEditace = this.GridView.EditMode;
+			this.CurrentCell = null;
+			this.GridView.EditMode = DataGridViewEditMode.EditProgrammatically;
 			// The table is taken from the shared form data by the business object's SQL name plus
 			// "Grid", so the grid edits that shared table directly.
 			this.SetDataTable(this.dataFormu.VratTabulku(HarmonogramBO.SQLObjectName + "Grid"));
+			this.GridView.EditMode = rezimEditace;
 			this.ReadOptionFromXML(IdForXML);
 			
 		}
@@ -330,6 +336,9 @@ namespace CYVETO.EDS.Akce
 		}
         public override void zmenitID(DBGuid EProjekt_id)
         {
+            // editovaná buňka se uloží do svého řádku dřív, než se řádky změní a systémové odeberou (Mono by hodnotu
+            // editoru zapsalo do buňky, na kterou se po odebrání řádku přesune)
+            this.CurrentCell = null;
             base.zmenitID(EProjekt_id);
         	// After the project id changes, rows marked systemovy are removed from the table.
         	SmazatSystemoveRadky();

@@ -375,8 +375,10 @@ namespace CYVETO.Tests.Eds
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             DBGuid relace = Session.Current.ID;
             Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "rok", 2025);
-            // radek harmonogramu s kodem 1 (db/19, neni systemovy)
-            Guid kod = (Guid)CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", relace, null, "kodRadku = '1'", null).Rows[0]["id"];
+            // radky harmonogramu: systemovy S1 (db/30) a s kodem 1 (db/19, neni systemovy)
+            Guid kod = (Guid)CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", relace, null, null, null)
+                .Rows.Cast<DataRow>().Single(r => r["kodRadku"].ToString() == "1")["id"];
+            EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", new Guid("7c2e1d4f-0000-4000-8000-000000000701"), "poradoveCislo", 1);
             EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", kod, "poradoveCislo", 1);
             data.eProjektID = projekt.ToString();
             GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
@@ -388,9 +390,10 @@ namespace CYVETO.Tests.Eds
             });
 
             Assert.Empty(texty);
-
-            DataTable dt = grid.GetDataTable();
-            Assert.Equal(new[] { "A", "A" }, dt.Rows.Cast<DataRow>().Select(r => r["editKod_ra"].ToString()).ToArray());
+            // radky gridu: systemovy S1 ma kod a terminy jen ke cteni (N, pravidlo gridu), radek s kodem 1 a pridany radek
+            // jdou menit (A)
+            Assert.Equal(new[] { " A", "1 A", "S1 N" }, grid.GridView.Rows.Cast<DataGridViewRow>()
+                .Select(r => ((DataRowView)r.DataBoundItem)["kodRadku"] + " " + ((DataRowView)r.DataBoundItem)["editKod_ra"]).OrderBy(x => x).ToArray());
         }
 
         [Fact]
@@ -442,6 +445,136 @@ namespace CYVETO.Tests.Eds
                 data.Tables.Cast<DataTable>().Select(t => t.TableName).ToArray());
             Assert.Single(data.Tables["MainReportData"].Rows);
             okno.Close();
+        }
+
+        /// <summary>
+        /// Vyplni prvky panelu (dvojice nazev prvku, hodnota): ciselniky kodem, ostatni textem, jako uzivatel.
+        /// </summary>
+        private static void vypln(object panel, params string[] hodnoty)
+        {
+            for (int i = 0; i < hodnoty.Length; i += 2)
+            {
+                Control c = prvek(panel, hodnoty[i]);
+                if (c is CYVETO.WinControls.Custom.AvCiselnik)
+                    ((CYVETO.WinControls.Custom.AvCiselnik)c).Display = hodnoty[i + 1];
+                else
+                    c.Text = hodnoty[i + 1];
+            }
+        }
+
+        /// <summary>
+        /// Novy projekt typu E0 vyplneny na zalozkach Identifikace a Ucastnik (povinne polozky).
+        /// </summary>
+        private static void vyplnNovyZamer(frmEDS form, string nazev)
+        {
+            zavolej(form, "nactiZalozku", "vse");
+            vypln(pole(form, "projektPanel1"), "cisKapitola", "312", "cisCiselnikStredisek", "100", "cisUrovenVydaje", "312010",
+                "cisVykonovaStruktura", "V", "cisKodyTypyProjektuVazba", "E0", "cisKodPriority", "1", "txtNazev", nazev,
+                "cisOkres", "CZ010", "ciselnikPsc", "11000", "txtObec", "Praha", "txtCisloPopisne", "15", "txtVypracovano", "01012025");
+            vypln(pole(form, "ucastnikPanel1"), "txtObchodniJmeno", "Ministerstvo financi", "cisPravniForma", "801", "txtIc", "00006947",
+                "txtCisloPopisne", "15", "ciselnikPsc", "11000", "txtObec", "Praha", "cisOkres", "CZ010", "cisStat", "CZ",
+                "txtKontaktniOsoba", "Jan Novak", "txtTelefonKontaktniOsoba", "257041111", "txtEmailKontaktniOsoba", "novak@mfcr.cz",
+                "txtStatutarniZastupce", "Petr Svoboda", "txtFunkceStatutarniZastupce", "reditel",
+                "txtTelefonStatutarniZastupce", "257042222", "txtEmailStatutarniZastupce", "svoboda@mfcr.cz");
+        }
+
+        [Fact]
+        public void OdeslatMF_NeulozenyProjekt_FormularDrziUlozenyProjektAUlozitHoUlozi()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer odeslany");
+            // sluzba FormularEDSSMVS v hostu programu na volnem portu, formular ji vola na adrese z client.config
+            System.Net.Sockets.TcpListener volny = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            volny.Start();
+            string adresa = "http://127.0.0.1:" + ((System.Net.IPEndPoint)volny.LocalEndpoint).Port + "/FormularEDSSMVS/WebEndpoint";
+            volny.Stop();
+            System.ServiceModel.ServiceHost host = CYVETO.Program.VytvorHostSluzbyEDS(adresa);
+            // sluzba bezi jako v procesu "sluzbaEDS", ne ve vlakne formulare (host bez jeho synchronizacniho kontextu)
+            System.Threading.SynchronizationContext kontext = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            host.Open();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(kontext);
+            string config = System.IO.Path.Combine(Enviroment.GetAppPath(), CYVETO.Sys.AvTrace.FileNameClientConfigApplicationIdentifier);
+            string puvodni = System.IO.File.ReadAllText(config);
+            List<string> texty;
+            try
+            {
+                System.IO.File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(puvodni, "webServiceAddress=\"[^\"]*\"", "webServiceAddress=\"" + adresa + "\""));
+                texty = Hlaseni.Zachyt(() => form.UdalostMenu("GET_EC"));
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(config, puvodni);
+                host.Abort();
+            }
+            Assert.Equal(new[] { "Formulář je správně vyplněn.", "Data uložena v centrální databázi" }, texty.Select(t => t.Trim()));
+
+            prvek(pole(form, "projektPanel1"), "txtNazev").Text = "Zamer odeslany a zmeneny";
+            texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", Session.Current.ID, data.eProjektID.ToString());
+            Assert.Equal("Zamer odeslany a zmeneny", radky.Rows.Cast<DataRow>().Single()["nazev"]);
+        }
+
+        private static string[] harmonogram(GridHarmonogram grid)
+        {
+            return grid.GetDataTable().Rows.Cast<DataRow>().Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray();
+        }
+
+        [Fact]
+        public void Ulozit_NovyZamer_HarmonogramUkazeS1S2_UlozeniSUlozenymiRadkyProjde()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s harmonogramem");
+            HarmonogramPanel panel = (HarmonogramPanel)pole(form, "harmonogramPanel1");
+            GridHarmonogram grid = (GridHarmonogram)pole(panel, "gridHarmonogram1");
+
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, harmonogram(grid));
+
+            // Pridat: radek s kodem 1 (db/19) a terminy, ulozit; pak zmenit termin ulozeneho radku a ulozit znovu
+            grid.PridatRadek();
+            // hodnoty radku jako po vyplneni bunek (editace nove bunky skoncena)
+            grid.EndEdit();
+            DataRow radek = grid.GetDataTable().Rows[2];
+            radek["eKodyHarmonogram_id"] = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eKodyHarmonogram", Session.Current.ID, null, null, null)
+                .Rows.Cast<DataRow>().Single(r => r["kodRadku"].ToString() == "1")["id"];
+            radek["datumZahajeni"] = new DateTime(2025, 2, 1);
+            radek["datumUkonceni"] = new DateTime(2025, 6, 30);
+            panel.NastavZmeneno(true);
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            grid.GetDataTable().Rows.Cast<DataRow>().Single(r => r["kodRadku"].ToString() == "1")["datumUkonceni"] = new DateTime(2025, 7, 31);
+            panel.NastavZmeneno(true);
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(new[] { "1 31.07.2025", "S1", "S2" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
+                .Select(r => r["kodRadku"] + (r["kodRadku"].ToString() == "1" ? " " + ((DateTime)r["datumUkonceni"]).ToString("dd.MM.yyyy") : "")).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void Kopirovat_UlozenyZamer_UlozenaKopieMaS1S2SeZavaznosti()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer ke kopii");
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            string puvodni = data.eProjektID.ToString();
+
+            List<string> texty = Hlaseni.Zachyt(() =>
+            {
+                form.UdalostMenu("COPY");
+                form.UdalostMenu("SAVE");
+            });
+
+            Assert.Equal(new[] { "Data projektu byla zkopírována." }, texty);
+            Assert.NotEqual(puvodni, data.eProjektID.ToString());
+            Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, harmonogram((GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1")));
+            Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
+                .Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray());
         }
     }
 }
