@@ -23,6 +23,7 @@ namespace CYVETO.Tests.Start
         private int tiky;
         private bool otevreno;
         private bool otevreniSkoncilo;
+        private bool zobrazeno;
         private Form hlavniOkno;
         private Form zastupOkno;
         private string stavovyRadek;
@@ -57,6 +58,12 @@ namespace CYVETO.Tests.Start
             Control dialog = login == null ? null : vsechny(login).OfType<CYVETO.Rights.frmLogin>().First();
             Form hlavni = okna.FirstOrDefault(f => f is CYVETO.Client.MainMdiContainer);
             Form zastup = okna.FirstOrDefault(f => vsechny(f).OfType<CYVETO.Rights.frmZastup>().Any());
+            if (hlavni != null && hlavniOkno == null)
+            {
+                // Shown prijde az po Load hlavniho okna (prihlaseni a seznam agend na jeho konci)
+                hlavniOkno = hlavni;
+                hlavni.Shown += (s, e) => zobrazeno = true;
+            }
             foreach (Form f in okna.Where(f => f != login && f != hlavni && f != zastup && f.Modal))
             {
                 if (krok >= 3 && f.Text == "Seznam agend")
@@ -104,7 +111,8 @@ namespace CYVETO.Tests.Start
                 zastup.BeginInvoke((Action)(() => volba.btnOK.PerformClick()));
                 return;
             }
-            if (hlavni != null && login == null && zastup == null && krok == 3 && ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text != "")
+            if (hlavni != null && login == null && zastup == null && krok == 3 && zobrazeno && agendy.Contains("EDS")
+                && ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text != "")
             {
                 stavovyRadek = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
                 MenuStrip ms = vsechny(hlavni).OfType<MenuStrip>().First();
@@ -121,7 +129,6 @@ namespace CYVETO.Tests.Start
                 krok = 6;
                 otevreno = CYVETO.Client.Agendy.SpusteneAgendy.Cast<object>().Any(a => a is CYVETO.EDS.Akce.AgendaEDS);
                 ToolStripMenuItem konec = (ToolStripMenuItem)pole(hlavni, "mnuKonec");
-                hlavniOkno = hlavni;
                 hlavni.BeginInvoke((Action)(() => konec.PerformClick()));
                 return;
             }
@@ -137,9 +144,16 @@ namespace CYVETO.Tests.Start
             casovac.Interval = 250;
             casovac.Tick += (s, e) => tik();
             casovac.Start();
-            MethodInfo main = Type.GetType("CYVETO.Program, CYVETO").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            main.Invoke(null, new object[] { new string[0] });
-            casovac.Stop();
+            try
+            {
+                MethodInfo main = Type.GetType("CYVETO.Program, CYVETO").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                main.Invoke(null, new object[] { new string[0] });
+            }
+            finally
+            {
+                // casovac by jinak zaviral hlaseni dalsich testu
+                casovac.Stop();
+            }
             bool zbyloOkno = Application.OpenForms.Cast<Form>().Any(f => f.Visible);
             // okna po dialozich nezustavaji na finalizer (pod Mono by kod oken ve finalizeru proces ukoncil)
             GC.Collect();
