@@ -764,6 +764,9 @@ namespace CYVETO.Sys
         /// načte ho a nastaví podle něj trasování a ostatní parametry.
         /// Při chybě použije výchozí nastavení a nakonec vyvolá ZmenaConfigEvent.
         /// </summary>        
+        // Reloads run one at a time: each write raises Changed (often twice) on the watcher's threads,
+        // and every reload clears and sets the shared clientVsServer.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private static void zmenaConfig(object sender, FileSystemEventArgs ea)
         {
             try
