@@ -928,13 +928,13 @@ namespace CYVETO.WinControls.Custom
 
         /// <summary>
         /// U povinneho ciselniku bez vybraneho klice, ktery po filtru nabizi jediny radek, vybere tento radek
-        /// (z nactenych radku: data nenacita, formular bez databaze je ma az z otevreneho souboru).
+        /// (nenactene radky nacte; formular bez databaze nenacita, ma jen radky z otevreneho souboru).
         /// </summary>
         public void DoplnHodnotuProPovinnePriJednomZaznamu()
         {
-            if (!Povinne || !DoplnovatHodnotuProPovinnePriJednomZaznamu || key != null || keyField == null || !Loaded)
+            if (!Povinne || !DoplnovatHodnotuProPovinnePriJednomZaznamu || key != null || keyField == null)
                 return;
-            DataView data = currentDataView;
+            DataView data = Enviroment.BezimBezDatabaze ? currentDataView : DataProCiselnik;
             if (data != null && data.Count == 1)
                 Key = Convert.ToString(data[0][keyField]);
         }
