@@ -96,7 +96,7 @@ namespace CYVETO.CYVETOFramework
 
         public static DataSet SpustSQLProceduru(string id, string procedura, DBGuid sessionId)
         {
-            // vyber zaznamu podle id: bez id (dosud neulozeny objekt, DBGuid bez hodnoty) zadny zaznam, ne cela tabulka
+            // vyber zaznamu podle id; id null (DBGuid bez hodnoty) se vybira jako prazdne id, ktere nenajde zadny zaznam
             return SpustSQLProceduru(id ?? string.Empty, procedura, sessionId, null, null);
         }
 

@@ -17,8 +17,8 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
-        /// Prazdny text bunky je prazdna hodnota zdroje dat (DataSourceNullValue), jako v .NET; Mono ho prevadi
-        /// prevodnikem typu sloupce (datum 01.01.0001, u Guid chyba).
+        /// Prazdny text bunky (i jen z mezer) se ulozi jako prazdna hodnota zdroje dat ze stylu bunky (DataSourceNullValue);
+        /// jiny text prevede zakladni trida.
         /// </summary>
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
         {
