@@ -27,7 +27,7 @@ namespace CYVETO.Tests.Moduly
         {
             Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
             DataTable radek = CYVETODataCommunication.GetDataTableFromDataStore("cAgenda", Session.Current.ID,
-                "HL.kodAgendy = '" + kodAgendy + "'", null);
+                "HL.kodAgendy = @kodAgendy", new CYVETODataCommunication.CYVETODataProviderParameters("kodAgendy", kodAgendy));
             Assert.Equal(1, radek.Rows.Count);
             AvSeznamAgend.Item d = new AvSeznamAgend.Item();
             d.ID = kodAgendy + "_" + Guid.NewGuid().ToString("N");
@@ -206,7 +206,7 @@ namespace CYVETO.Tests.Moduly
                     CYVETO.Sys.FileManagementSystem.OneFile.ParseFile(cesta, null, null))).ID;
                 System.IO.File.Delete(cesta);
 
-                DataRow novy = CYVETODataCommunication.GetDataTableFromDataStore("cFMSSouborVDBAgenda", Session.Current.ID, "HL.id = '" + id + "'", null).Rows[0];
+                DataRow novy = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cFMSSouborVDBAgenda", Session.Current.ID, id).Rows[0];
                 Assert.Equal("8d3f2e5a-0000-4000-8000-000000000002", novy["cObjectID"].ToString());
                 Assert.Equal("_eProjekt", novy["vazbaNaObjekt"]);
             }
@@ -269,7 +269,7 @@ namespace CYVETO.Tests.Moduly
             Assert.Equal(new[] { "Zadejte název." }, hlaseni);
             Assert.True(otevrenoPoOdmitnuti);
             Assert.Equal(System.Windows.Forms.DialogResult.OK, vysledek);
-            DataTable ulozene = CYVETODataCommunication.GetDataTableFromDataStore("cRDSestavySeznam", Session.Current.ID, "HL.id = '" + dialog.CRDSestavySeznam_id + "'", null);
+            DataTable ulozene = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cRDSestavySeznam", Session.Current.ID, dialog.CRDSestavySeznam_id);
             Assert.Equal(nazev, ulozene.Rows[0]["nazev"]);
         }
 
@@ -304,20 +304,32 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
-        public void VolitelneTexty_OznacenyRadekJeAktualnimRadkemProOpravitASmazat()
+        public void VolitelneTexty_OznacenyRadekJeAktualnimRadkemADetailUkazeJehoText()
         {
             PraAgenda agenda = spust("SPOLECNE_VOLITELNE_TEXTY");
             AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.Seznam;
-            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
+            // seznam a pod nim detail, ktery agenda sestavi jako cil synchronizace seznamu
+            System.Windows.Forms.Control detail = agenda.SestavDetail();
+            System.Windows.Forms.Form okno = new System.Windows.Forms.Form { Width = 900, Height = 700 };
+            seznam.Dock = System.Windows.Forms.DockStyle.Top;
+            detail.Dock = System.Windows.Forms.DockStyle.Fill;
+            okno.Controls.Add(detail);
             okno.Controls.Add(seznam);
             okno.Show();
             try
             {
-                // radek oznaceny v seznamu (klik): Opravit a Smazat ctou jeho id z CurrentDataRow
-                int i = 0;
-                for (seznam.CurrentRowNumber = i; seznam.CurrentDataRow["popis"].ToString() != "Zápatí dopisu"; seznam.CurrentRowNumber = ++i) { }
+                // radek oznaceny v seznamu: Opravit a Smazat ctou jeho id z CurrentDataRow, detail ukaze jeho text
+                seznam.SelectRows("popis", "Zápatí dopisu");
+                object formular = prvky(detail).OfType<CYVETO.LanbeVan.GlobalniCiselniky.frmVolitelneTexty>().Single();
+                Func<string, System.Windows.Forms.Control> pole = n => (System.Windows.Forms.Control)formular.GetType()
+                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(formular);
+                System.Windows.Forms.Control popis = pole("txtPopis");
+                for (DateTime konec = DateTime.Now.AddSeconds(10); popis.Text == "" && DateTime.Now < konec; )
+                    System.Windows.Forms.Application.DoEvents();
+
                 Assert.Equal("Zápatí dopisu", seznam.CurrentDataRow["popis"]);
-                Assert.Equal(i, seznam.CurrentRowNumber);
+                Assert.Equal("Zápatí dopisu", popis.Text);
+                Assert.Equal("S pozdravem", pole("txtText").Text);
             }
             finally
             {
