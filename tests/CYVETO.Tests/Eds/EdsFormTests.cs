@@ -269,6 +269,8 @@ namespace CYVETO.Tests.Eds
             }
             finally
             {
+                // rok formulare: dalsi cteni ho zase vezme ze serveru (nastavit jde jen bez databaze)
+                caMain.Rok = 0;
                 CYVETO.Sys.AvTrace.SetBezimBezDatabaze(false);
                 CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EDS;
                 CYVETO.Client.Agendy.ClearSeznamAgend();

@@ -126,7 +126,8 @@ namespace CYVETO.Tests.Eds
 
         private static int pocetPoznamek(DBGuid relace, string id)
         {
-            return CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_ePoznamka", relace, null, "eProjekt_id = '" + id + "'", null).Rows.Count;
+            return CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_ePoznamka", relace, null, "eProjekt_id = @eProjekt_id",
+                new CYVETODataCommunication.CYVETODataProviderParameters("eProjekt_id", id)).Rows.Count;
         }
 
         [Fact]

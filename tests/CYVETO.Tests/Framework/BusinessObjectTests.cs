@@ -16,9 +16,10 @@ namespace CYVETO.Tests.Framework
     [Collection("EdsDb")]
     public class BusinessObjectTests
     {
-        private static DataTable radky(DBGuid relace, string objekt, string where)
+        private static DataTable radky(DBGuid relace, string objekt, string sloupec, object hodnota)
         {
-            return CYVETODataCommunication.GetDataTableFromDataStoreVS2010(objekt, relace, null, where, null);
+            return CYVETODataCommunication.GetDataTableFromDataStoreVS2010(objekt, relace, null, "HL." + sloupec + " = @" + sloupec,
+                new CYVETODataCommunication.CYVETODataProviderParameters(sloupec, hodnota));
         }
 
         private static string uloz(DBGuid relace, cProjekt projekt, cProjektUcastnik ucastnik)
@@ -42,8 +43,8 @@ namespace CYVETO.Tests.Framework
             projekt.Nazev = "Oprava lávky přes Vltavu";
             Assert.Equal(id, uloz(relace, projekt, ucastnik));
 
-            Assert.Equal("Oprava lávky přes Vltavu", radky(relace, "_eProjekt", "HL.id = '" + id + "'").Rows.Cast<DataRow>().Single()["nazev"]);
-            DataRow[] historie = radky(relace, "_eProjektHistorie", "HL.idObjektu = '" + id + "'").Rows.Cast<DataRow>().ToArray();
+            Assert.Equal("Oprava lávky přes Vltavu", radky(relace, "_eProjekt", "id", id).Rows.Cast<DataRow>().Single()["nazev"]);
+            DataRow[] historie = radky(relace, "_eProjektHistorie", "idObjektu", id).Rows.Cast<DataRow>().ToArray();
             Assert.Equal(1, historie.Single(r => (string)r["property"] == "Nový záznam")["poradoveCisloZmeny"]);
             DataRow zmena = historie.Single(r => (string)r["property"] == "nazev");
             Assert.Equal("Oprava lávky", zmena["staraHodnota"]);
@@ -59,7 +60,7 @@ namespace CYVETO.Tests.Framework
 
             Assert.Throws<FormatException>(() => cBankaISPROFINSingl_Proxy.PriradBankyKIsprofinu(new[] { banka.ToString(), "neni guid" }, relace));
 
-            Assert.Equal(0, radky(relace, "_bankaISPROFIN", "HL.cBanka_id = '" + banka + "'").Rows.Count);
+            Assert.Equal(0, radky(relace, "_bankaISPROFIN", "cBanka_id", banka.ToString()).Rows.Count);
         }
 
         [Fact]

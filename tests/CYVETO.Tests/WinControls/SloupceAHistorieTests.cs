@@ -72,7 +72,7 @@ namespace CYVETO.Tests.WinControls
         {
             DBGuid relace = EdsDb.Prihlas();
             Func<string, string> forma = kod => CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyPravniForma", relace, null,
-                "HL.kodPravniForma = '" + kod + "'", null).Rows[0]["id"].ToString();
+                "HL.kodPravniForma = @kodPravniForma", new CYVETODataCommunication.CYVETODataProviderParameters("kodPravniForma", kod)).Rows[0]["id"].ToString();
             Guid akce = EdsDb.Vloz(relace, "_eProjekt", "nazev", "Oprava mostu", "rok", 2025, "eKodyKapitola_id", new Guid("7c2e1d4f-0000-4000-8000-000000000201"));
             Guid id = EdsDb.Vloz(relace, "_eProjektUcastnik", "obchodniJmeno", "Město Písek", "eProjekt_id", akce, "EKodyPravniForma_ID", forma("112"));
             cProjekt p = new cProjekt(relace);
@@ -83,8 +83,8 @@ namespace CYVETO.Tests.WinControls
 
             cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, null, null, 0, 0, 0, 0, null, null, null, null, null);
 
-            DataRow zmena = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjektHistorie", relace, null,
-                "HL.idObjektu = '" + akce + "' and HL.property = 'Účastník - EKodyPravniForma_ID'", null).Rows.Cast<DataRow>().Single();
+            DataRow zmena = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjektHistorie", relace, null, "HL.idObjektu = @idObjektu and HL.property = @property",
+                new CYVETODataCommunication.CYVETODataProviderParameters { { "idObjektu", akce.ToString() }, { "property", "Účastník - EKodyPravniForma_ID" } }).Rows.Cast<DataRow>().Single();
             Assert.Equal("112", zmena["staraHodnota"]);
             Assert.Equal("801", zmena["novaHodnota"]);
         }
