@@ -16,7 +16,7 @@ namespace CYVETO.Tests.WinControls
 {
     /// <summary>
     /// Sloupce seznamu v tvaru, jak je jmenuje jeho zdroj (kritéria Vybrat porovnávají mapu sloupců agendy s načtenou
-    /// tabulkou rozlišujíce velikost písmen); seskupení seznamu přetažením hlavičky na panel; historie změny právní formy
+    /// tabulkou rozlišujíce velikost písmen); uložené seskupení seznamu při otevření agendy; historie změny právní formy
     /// účastníka a časovače sestav.
     /// </summary>
     [Collection("EdsDb")]
@@ -34,36 +34,26 @@ namespace CYVETO.Tests.WinControls
         }
     
         [Fact]
-        public void Projekty_HlavickaPustenaNaPanelSeskupi_MenuPaneluSeskupeniZrusi()
+        public void Projekty_UlozeneSeskupeniSeznamuOtevrenaAgendaUkazeSeskupene()
         {
-            AvSeznamSCudly seznam = (AvSeznamSCudly)GridAgendasTests.spust("EDS_PROJEKTY", "CYVETO.EDS.Akce.AgendaCiselnikProjektu").GridProZobrazeniDat;
-            using (Form okno = new Form { Width = 900, Height = 500 })
+            // seskupení podle kapitoly, jak ho seznam agendy uložil do nastavení uživatele (AvROGrid.SaveOptionToXML)
+            AvSeznamAgend.Item d = CYVETO.Tests.Moduly.OfferedAgendasTests.definice("EDS_PROJEKTY");
+            string klic = "AvSeznamColumnsSettings\\" + d.ID + "\\ColumnsGroupIndex";
+            CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty(klic, "kodKapitola=0");
+            try
             {
-                seznam.Dock = DockStyle.Fill;
-                okno.Controls.Add(seznam);
-                okno.Show();
-                Application.DoEvents();
-                Func<Control, IEnumerable<Control>> vse = null;
-                vse = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(d => vse(d)));
-                CYVETO.WinControls.Basic.AvGrid grid = vse(seznam).OfType<CYVETO.WinControls.Basic.AvGrid>().Single();
-                DataGridView mrizka = grid.Controls.OfType<DataGridView>().Single();
-                Label panel = grid.Controls.OfType<Label>().Single(l => l.Dock == DockStyle.Top);
-                Rectangle hlavicka = mrizka.GetCellDisplayRectangle(mrizka.Columns["kodKapitola"].Index, -1, false);
-                Action<string, Point> mys = (udalost, bod) => typeof(Control).GetMethod(udalost, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(mrizka, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bod.X, bod.Y, 0) });
-
-                mys("OnMouseDown", new Point(hlavicka.X + 5, hlavicka.Y + 5));
-                mys("OnMouseUp", mrizka.PointToClient(panel.PointToScreen(new Point(10, 5))));
-
+                AvSeznamSCudly seznam = (AvSeznamSCudly)((AgendaGridBase)CYVETO.Client.Agendy.SpustAgendu(d, null)).GridProZobrazeniDat;
+                CYVETO.WinControls.Basic.AvGrid grid = seznam.AvROGrid1.Controls.OfType<CYVETO.WinControls.Basic.AvGrid>().Single();
                 DevExpress.XtraGrid.Views.Grid.GridView pohled = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 string[] kapitoly = Enumerable.Range(0, pohled.RowCount).Select(i => pohled.GetDataRow(i)["kodKapitola"].ToString()).ToArray();
-                Assert.Equal("Kapitola", panel.Text);
+
+                Assert.Equal("Kapitola", grid.Controls.OfType<Label>().Single(l => l.Dock == DockStyle.Top).Text);
                 Assert.Equal(kapitoly.OrderBy(k => k, StringComparer.Ordinal), kapitoly);
-                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(panel.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
-                panel.ContextMenuStrip.Items[0].PerformClick();
-                Assert.Empty(pohled.GroupedColumns);
-                okno.Controls.Remove(seznam);
+                Assert.True(kapitoly.Distinct().Count() > 1);
+            }
+            finally
+            {
+                CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty(klic, null);
             }
         }
 
