@@ -36,15 +36,17 @@ namespace CYVETO.Tests
 
         /// <summary>
         /// Writes the program's CYVETODb.config.xml once: each write is read by the settings file watcher,
-        /// and a second write could meet it.
+        /// and a second write could meet it. A file that already names this cluster (db/start.sh writes it) is
+        /// left alone: the program of a test running beside may be reading it, and a write would then fail.
         /// </summary>
         public static void ZapisNastaveni()
         {
             lock (zamek)
             {
-                if (nastaveniZapsano)
+                string soubor = Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml");
+                if (nastaveniZapsano || (File.Exists(soubor) && File.ReadAllText(soubor).Contains("<DBServerName>" + Pripojeni().DBServerName + "</DBServerName>")))
                     return;
-                using (FileStream fs = new FileStream(Path.Combine(SharedFramework.GetAppPath(), "CYVETODb.config.xml"), FileMode.Create, FileAccess.Write))
+                using (FileStream fs = new FileStream(soubor, FileMode.Create, FileAccess.Write))
                 {
                     new XmlSerializer(typeof(List<CYVETODataProviderConnectionParams>)).Serialize(fs, new List<CYVETODataProviderConnectionParams> { Pripojeni() });
                 }

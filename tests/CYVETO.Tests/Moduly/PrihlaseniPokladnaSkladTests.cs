@@ -71,10 +71,13 @@ namespace CYVETO.Tests.Moduly
             casovac.Interval = 200;
             casovac.Tick += (s, e) =>
             {
+                // jen hlaseni (pod Mono okno s polem msgbox_text), ne dialog vyberu skladu, ktery se s jednim skladem zavre sam
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    hlaseni.Add(text == null ? f.Text : (string)text.GetValue(f));
+                    if (text == null)
+                        continue;
+                    hlaseni.Add((string)text.GetValue(f));
                     f.Close();
                 }
             };
