@@ -76,6 +76,21 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void PovinnyCiselnikSJedinymRadkem_FormularPriVyznaceniPovinnychRadekNacteAVybere()
+        {
+            prihlas();
+            // stredisko formulare EDS (ProjektPanel): v databazi je jedine; ciselnik jeste nic nenacetl
+            CYVETO.EDS.Ciselniky.ciselnikStrediskoEDS stredisko = new CYVETO.EDS.Ciselniky.ciselnikStrediskoEDS { Povinne = true };
+            CYVETO.WinControls.Custom.AvFormBasedOnUserControl formular = new CYVETO.WinControls.Custom.AvFormBasedOnUserControl();
+            formular.Controls.Add(stredisko);
+
+            formular.ZvyrazniPovinne(stredisko);
+
+            Assert.Equal("100", stredisko.Display);
+            Assert.Equal("Ústředí", stredisko.DetailText);
+        }
+
+        [Fact]
         public void Aktual_SkryjeOkresSUkoncenouPlatnosti()
         {
             prihlas();
