@@ -280,6 +280,8 @@ namespace CYVETO.Tests.Eds
             }
             finally
             {
+                // rok formulare: dalsi cteni ho zase vezme ze serveru (nastavit jde jen bez databaze)
+                caMain.Rok = 0;
                 CYVETO.Sys.AvTrace.SetBezimBezDatabaze(false);
                 if (statZDatabaze != null)
                     new CYVETO.EDS.Ciselniky.CiselnikStat().SetCacheNew(statZDatabaze);
