@@ -16,7 +16,7 @@ namespace CYVETO.Tests.WinControls
 {
     /// <summary>
     /// Sloupce seznamu v tvaru, jak je jmenuje jeho zdroj (kritéria Vybrat porovnávají mapu sloupců agendy s načtenou
-    /// tabulkou rozlišujíce velikost písmen); uložené seskupení seznamu při otevření agendy; historie změny právní formy
+    /// tabulkou rozlišujíce velikost písmen); seskupení seznamu uložené při zavření agendy; historie změny právní formy
     /// účastníka a časovače sestav.
     /// </summary>
     [Collection("EdsDb")]
@@ -34,16 +34,20 @@ namespace CYVETO.Tests.WinControls
         }
     
         [Fact]
-        public void Projekty_UlozeneSeskupeniSeznamuOtevrenaAgendaUkazeSeskupene()
+        public void Projekty_SeskupeniSeznamuPoZavreniAgendyZnovuOtevrenaAgendaUkazeSeskupene()
         {
-            // seskupení podle kapitoly, jak ho seznam agendy uložil do nastavení uživatele (AvROGrid.SaveOptionToXML)
             AvSeznamAgend.Item d = CYVETO.Tests.Moduly.OfferedAgendasTests.definice("EDS_PROJEKTY");
             string klic = "AvSeznamColumnsSettings\\" + d.ID + "\\ColumnsGroupIndex";
-            CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty(klic, "kodKapitola=0");
+            Func<PraAgenda, CYVETO.WinControls.Basic.AvGrid> mrizka = a =>
+                ((AvSeznamSCudly)((AgendaGridBase)a).GridProZobrazeniDat).AvROGrid1.Controls.OfType<CYVETO.WinControls.Basic.AvGrid>().Single();
             try
             {
-                AvSeznamSCudly seznam = (AvSeznamSCudly)((AgendaGridBase)CYVETO.Client.Agendy.SpustAgendu(d, null)).GridProZobrazeniDat;
-                CYVETO.WinControls.Basic.AvGrid grid = seznam.AvROGrid1.Controls.OfType<CYVETO.WinControls.Basic.AvGrid>().Single();
+                // seskupení podle kapitoly v otevřeném seznamu, agenda se zavře, jak ji zavírá program
+                PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(d, null);
+                ((DevExpress.XtraGrid.Views.Grid.GridView)mrizka(agenda).MainView).Columns["kodKapitola"].GroupIndex = 0;
+                CYVETO.Client.Agendy.ZavriAgendu(agenda, null, false);
+
+                CYVETO.WinControls.Basic.AvGrid grid = mrizka(CYVETO.Client.Agendy.SpustAgendu(d, null));
                 DevExpress.XtraGrid.Views.Grid.GridView pohled = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 string[] kapitoly = Enumerable.Range(0, pohled.RowCount).Select(i => pohled.GetDataRow(i)["kodKapitola"].ToString()).ToArray();
 

@@ -320,6 +320,10 @@ namespace CYVETO.Client
                 return vysledek;
             }
 
+            // seznam agendy ulozi sve nastaveni (sloupce, razeni, seskupeni, filtr), ktere cte pri otevreni
+            IOptionToXML seznam = agenda.Seznam as IOptionToXML;
+            if (seznam != null)
+                seznam.SaveOptionToXML();
             if (formProAgendu != null)
             {
                 formProAgendu.SaveOptionToXML(agenda.ID);
