@@ -1116,6 +1116,12 @@ namespace CYVETO.EDS.Akce
                         zamerPanel1.Nacti();
                         harmonogramPanel1.ResetNacteno();
                         harmonogramPanel1.Nacti();
+                        parametrPavel1.ResetNacteno();
+                        parametrPavel1.Nacti();
+                        indikatorPanel1.ResetNacteno();
+                        indikatorPanel1.Nacti();
+                        poznamkaPanel.ResetNacteno();
+                        poznamkaPanel.Nacti();
                     }
                     _zmeneno = false;
                     save = true;

@@ -556,6 +556,45 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Ulozit_NovyZamerSParametremIndikatoremAPoznamkou_DruheUlozeniUlozeneRadkyZmeni()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s parametrem");
+            EDSFormPanel parametry = (EDSFormPanel)pole(form, "parametrPavel1");
+            EDSFormPanel indikatory = (EDSFormPanel)pole(form, "indikatorPanel1");
+            GridParametr gridParametr = (GridParametr)pole(parametry, "gridParametr1");
+            GridIndikator gridIndikator = (GridIndikator)pole(indikatory, "gridIndikator1");
+            gridParametr.PridatRadek();
+            gridIndikator.PridatRadek();
+            gridParametr.EndEdit();
+            gridIndikator.EndEdit();
+            List<string> texty = new List<string>();
+            // ulozit s hodnotami radku, pak ulozene radky zmenit a ulozit znovu (bunky jako po vyplneni uzivatelem)
+            foreach (string hodnota in new[] { "1200", "1500" })
+            {
+                DataRow parametr = gridParametr.GetDataTable().Rows[0];
+                parametr["parametr"] = "Plocha";
+                parametr["jednotka"] = "m2";
+                parametr["hodnota"] = decimal.Parse(hodnota);
+                DataRow indikator = gridIndikator.GetDataTable().Rows[0];
+                indikator["indikator"] = "Pocet mist";
+                indikator["jednotka"] = "ks";
+                indikator["datumCile"] = new DateTime(2025, 12, 31);
+                indikator["cilovaHodnota"] = decimal.Parse(hodnota);
+                vypln(pole(form, "poznamkaPanel"), "txtPoznamka1", "Poznamka " + hodnota);
+                parametry.NastavZmeneno(true);
+                indikatory.NastavZmeneno(true);
+                texty.AddRange(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            }
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(new[] { "Plocha 1500" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"] + " " + Convert.ToInt32(r["hodnota"])));
+            Assert.Equal(new[] { "Pocet mist 1500" }, data.DataFormu.VratTabulku("_eIndikator").Rows.Cast<DataRow>().Select(r => r["indikator"] + " " + Convert.ToInt32(r["cilovaHodnota"])));
+            Assert.Contains("Poznamka 1500", data.DataFormu.VratTabulku("_ePoznamka").Rows.Cast<DataRow>().Select(r => r["poznamka"].ToString()));
+        }
+
+        [Fact]
         public void Kopirovat_UlozenyZamer_UlozenaKopieMaS1S2SeZavaznosti()
         {
             frmEDS form = otevri();
