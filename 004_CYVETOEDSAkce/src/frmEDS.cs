@@ -1661,9 +1661,13 @@ namespace CYVETO.EDS.Akce
                 try
                 {
                     SaveForm();
-                    // do databáze programu uložila projekt už služba: panel načte projekt, jak je v ní uložen
+                    // do databáze programu uložila projekt už služba: panely načtou projekt a jeho účastníka, jak jsou v ní uloženy
                     if (kamPredtim == KamSDatyEnum.Databaze)
+                    {
                         objDataZalozek.DataFormu.KamUkladamData = kamPredtim;
+                        objDataZalozek.eProjektUcastnikID = objDataZalozek.DataFormu.Nacti<cProjekt>().EProjektUcastnik_id_noFK;
+                        ucastnikPanel1.Nacti(objDataZalozek.eProjektUcastnikID);
+                    }
                     projektPanel1.ResetNacteno();
                     projektPanel1.Nacti();
                     objDataZalozek.DataFormu.KamUkladamData = kamPredtim;

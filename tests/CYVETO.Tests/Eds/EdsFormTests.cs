@@ -510,12 +510,15 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "Formulář je správně vyplněn.", "Data uložena v centrální databázi" }, texty.Select(t => t.Trim()));
 
             prvek(pole(form, "projektPanel1"), "txtNazev").Text = "Zamer odeslany a zmeneny";
+            prvek(pole(form, "ucastnikPanel1"), "txtObchodniJmeno").Text = "Ministerstvo financi CR";
             texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
 
             Assert.Empty(texty);
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", Session.Current.ID, data.eProjektID.ToString());
             Assert.Equal("Zamer odeslany a zmeneny", radky.Rows.Cast<DataRow>().Single()["nazev"]);
+            Assert.Equal("Ministerstvo financi CR", CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eProjektUcastnik", Session.Current.ID, null, null, null)
+                .Rows.Cast<DataRow>().Single(r => r["eProjekt_id"].ToString() == data.eProjektID.ToString())["obchodniJmeno"]);
         }
 
         private static string[] harmonogram(GridHarmonogram grid)
