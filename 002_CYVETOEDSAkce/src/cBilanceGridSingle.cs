@@ -154,6 +154,9 @@ namespace CYVETO.EDS.Akce
 
             createTable();
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) dataDoTabulky();
+            // řádky načtené z databáze jsou uložené: uložení pošle jen ty, které uživatel změní nebo přidá
+            tabulkaProGridInvest.AcceptChanges();
+            tabulkaProGridNeInvest.AcceptChanges();
 
             return new NH_DT_DT_Int_Int_Int_Int
                        {

@@ -1122,6 +1122,8 @@ namespace CYVETO.EDS.Akce
                         indikatorPanel1.Nacti();
                         poznamkaPanel.ResetNacteno();
                         poznamkaPanel.Nacti();
+                        objDataZalozek.ResetNacteno();
+                        objDataZalozek.NactiBilance();
                     }
                     _zmeneno = false;
                     save = true;

@@ -78,15 +78,9 @@ namespace CYVETO.EDS.Akce
             this.IdForXML = Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString() + "GridHarmonogram";
 			cHarmonogram HarmonogramBO = new cHarmonogram(CYVETO.CYVETOFramework.Session.Current.ID);
 			createMapping();
-			// při výměně tabulky se needituje: Mono by jinak hodnotu editoru buňky, na které se začalo editovat (kód
-			// řádku), zapsalo do buněk, na které se při výměně sloupců přesouvá (závaznosti)
-			DataGridViewEditMode rezimEditace = this.GridView.EditMode;
-			this.CurrentCell = null;
-			this.GridView.EditMode = DataGridViewEditMode.EditProgrammatically;
 			// The table is taken from the shared form data by the business object's SQL name plus
 			// "Grid", so the grid edits that shared table directly.
 			this.SetDataTable(this.dataFormu.VratTabulku(HarmonogramBO.SQLObjectName + "Grid"));
-			this.GridView.EditMode = rezimEditace;
 			this.ReadOptionFromXML(IdForXML);
 			
 		}

@@ -55,6 +55,19 @@ namespace CYVETO.EDS.Akce
         }
 
         /// <summary>
+        /// Pri vymene tabulky se needituje: Mono by jinak hodnotu editoru bunky, na ktere se zacalo editovat, zapsalo
+        /// do bunek, na ktere se pri vymene sloupcu presouva.
+        /// </summary>
+        public new void SetDataTable(DataTable tabulka)
+        {
+            DataGridViewEditMode rezimEditace = this.GridView.EditMode;
+            this.CurrentCell = null;
+            this.GridView.EditMode = DataGridViewEditMode.EditProgrammatically;
+            base.SetDataTable(tabulka);
+            this.GridView.EditMode = rezimEditace;
+        }
+
+        /// <summary>
         /// Every row gets a new Guid and the given project ID, so the rows no longer match their
         /// earlier keys.
         /// </summary>

@@ -559,7 +559,7 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
-        public void Ulozit_NovyZamerSParametremIndikatoremAPoznamkou_DruheUlozeniUlozeneRadkyZmeni()
+        public void Ulozit_NovyZamerSRadkyParametruIndikatoruBilanceAPoznamkou_DruheUlozeniUlozeneRadkyZmeni()
         {
             frmEDS form = otevri();
             vyplnNovyZamer(form, "Zamer s parametrem");
@@ -571,6 +571,10 @@ namespace CYVETO.Tests.Eds
             gridIndikator.PridatRadek();
             gridParametr.EndEdit();
             gridIndikator.EndEdit();
+            zavolej(form, "nactiZalozku", "tabNeinvest");
+            GridBilancePanel bilance = (GridBilancePanel)pole(form, "neinvestPanel");
+            GridBilance gridBilance = (GridBilance)pole(bilance, "gridBilance2");
+            gridBilance.PridatRadek();
             List<string> texty = new List<string>();
             // ulozit s hodnotami radku, pak ulozene radky zmenit a ulozit znovu (bunky jako po vyplneni uzivatelem)
             foreach (string hodnota in new[] { "1200", "1500" })
@@ -584,9 +588,15 @@ namespace CYVETO.Tests.Eds
                 indikator["jednotka"] = "ks";
                 indikator["datumCile"] = new DateTime(2025, 12, 31);
                 indikator["cilovaHodnota"] = decimal.Parse(hodnota);
+                DataRow radekBilance = gridBilance.GetDataTable().Rows[0];
+                // kod radku 5000 (db/30), radek bez trideni
+                radekBilance["eKodyRadku_ID"] = new Guid("7c2e1d4f-0000-4000-8000-000000000703");
+                radekBilance["SR"] = "N";
+                radekBilance["nnpv"] = hodnota;
                 vypln(pole(form, "poznamkaPanel"), "txtPoznamka1", "Poznamka " + hodnota);
                 parametry.NastavZmeneno(true);
                 indikatory.NastavZmeneno(true);
+                bilance.NastavZmeneno(true);
                 texty.AddRange(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
             }
 
@@ -595,6 +605,7 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "Plocha 1500" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"] + " " + Convert.ToInt32(r["hodnota"])));
             Assert.Equal(new[] { "Pocet mist 1500" }, data.DataFormu.VratTabulku("_eIndikator").Rows.Cast<DataRow>().Select(r => r["indikator"] + " " + Convert.ToInt32(r["cilovaHodnota"])));
             Assert.Contains("Poznamka 1500", data.DataFormu.VratTabulku("_ePoznamka").Rows.Cast<DataRow>().Select(r => r["poznamka"].ToString()));
+            Assert.Equal(new[] { "1500" }, data.DataFormu.VratTabulkyBilance().RetDataTableN.Rows.Cast<DataRow>().Select(r => r["nnpv"].ToString()));
         }
 
         [Fact]
