@@ -1106,8 +1106,8 @@ namespace CYVETO.EDS.Akce
                         nactiZalozku("vse");
                     }
                     // po uložení do databáze drží formulář uložený projekt (i s typem, se kterým byl uložen), jeho záměr
-                    // a Harmonogram jeho uložené řádky (i systémové, které přidalo uložení nového projektu): další uložení je
-                    // pošle zpět jako uložené
+                    // a záložky s řádky jeho uložené řádky (Harmonogram i systémové, které přidalo uložení nového projektu):
+                    // další uložení je pošle zpět jako uložené
                     else if (objDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.Databaze)
                     {
                         projektPanel1.ResetNacteno();
