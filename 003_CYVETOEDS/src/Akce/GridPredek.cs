@@ -128,6 +128,8 @@ namespace CYVETO.EDS.Akce
         public DataTable VratTabulku()
         {
             this.CurrentRowNumber = this.CurrentRowNumber;
+            // editovany radek se zapise do tabulky (jinak zustane nezmeneny a ulozeni ho vynecha)
+            this.GridView.BindingContext[this.GridView.DataSource, this.GridView.DataMember].EndCurrentEdit();
             pripravTabulkuNaVraceni();
             DataTable dt = this.GetDataTable().Clone();
             if (!dt.Columns.Contains("deleteRow"))

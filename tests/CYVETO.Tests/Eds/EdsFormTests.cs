@@ -576,10 +576,11 @@ namespace CYVETO.Tests.Eds
             GridBilance gridBilance = (GridBilance)pole(bilance, "gridBilance2");
             gridBilance.PridatRadek();
             List<string> texty = new List<string>();
-            // ulozit s hodnotami radku, pak ulozene radky zmenit a ulozit znovu (bunky jako po vyplneni uzivatelem)
+            // ulozit s hodnotami radku, pak ulozene radky zmenit a ulozit znovu
             foreach (string hodnota in new[] { "1200", "1500" })
             {
-                DataRow parametr = gridParametr.GetDataTable().Rows[0];
+                // parametr jako bunky gridu: radek gridu v editaci (zmenu zapise do tabulky az jeji konec)
+                DataRowView parametr = (DataRowView)gridParametr.GridView.Rows[0].DataBoundItem;
                 parametr["parametr"] = "Plocha";
                 parametr["jednotka"] = "m2";
                 parametr["hodnota"] = decimal.Parse(hodnota);
