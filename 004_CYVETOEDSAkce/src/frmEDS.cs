@@ -1106,8 +1106,8 @@ namespace CYVETO.EDS.Akce
                         nactiZalozku("vse");
                     }
                     // po uložení do databáze drží formulář uložený projekt (i s typem, se kterým byl uložen), jeho záměr
-                    // a Harmonogram jeho uložené řádky (i systémové, které přidalo uložení nového projektu): další uložení je
-                    // pošle zpět jako uložené
+                    // a záložky s řádky jeho uložené řádky (Harmonogram i systémové, které přidalo uložení nového projektu):
+                    // další uložení je pošle zpět jako uložené
                     else if (objDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.Databaze)
                     {
                         projektPanel1.ResetNacteno();
@@ -1116,6 +1116,14 @@ namespace CYVETO.EDS.Akce
                         zamerPanel1.Nacti();
                         harmonogramPanel1.ResetNacteno();
                         harmonogramPanel1.Nacti();
+                        parametrPavel1.ResetNacteno();
+                        parametrPavel1.Nacti();
+                        indikatorPanel1.ResetNacteno();
+                        indikatorPanel1.Nacti();
+                        poznamkaPanel.ResetNacteno();
+                        poznamkaPanel.Nacti();
+                        objDataZalozek.ResetNacteno();
+                        objDataZalozek.NactiBilance();
                     }
                     _zmeneno = false;
                     save = true;
@@ -1655,9 +1663,13 @@ namespace CYVETO.EDS.Akce
                 try
                 {
                     SaveForm();
-                    // do databáze programu uložila projekt už služba: panel načte projekt, jak je v ní uložen
+                    // do databáze programu uložila projekt už služba: panely načtou projekt a jeho účastníka, jak jsou v ní uloženy
                     if (kamPredtim == KamSDatyEnum.Databaze)
+                    {
                         objDataZalozek.DataFormu.KamUkladamData = kamPredtim;
+                        objDataZalozek.eProjektUcastnikID = objDataZalozek.DataFormu.Nacti<cProjekt>().EProjektUcastnik_id_noFK;
+                        ucastnikPanel1.Nacti(objDataZalozek.eProjektUcastnikID);
+                    }
                     projektPanel1.ResetNacteno();
                     projektPanel1.Nacti();
                     objDataZalozek.DataFormu.KamUkladamData = kamPredtim;

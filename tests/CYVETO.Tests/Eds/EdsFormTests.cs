@@ -512,12 +512,15 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "Formulář je správně vyplněn.", "Data uložena v centrální databázi" }, texty.Select(t => t.Trim()));
 
             prvek(pole(form, "projektPanel1"), "txtNazev").Text = "Zamer odeslany a zmeneny";
+            prvek(pole(form, "ucastnikPanel1"), "txtObchodniJmeno").Text = "Ministerstvo financi CR";
             texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
 
             Assert.Empty(texty);
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", Session.Current.ID, data.eProjektID.ToString());
             Assert.Equal("Zamer odeslany a zmeneny", radky.Rows.Cast<DataRow>().Single()["nazev"]);
+            Assert.Equal("Ministerstvo financi CR", CYVETODataCommunication.GetDataTableFromDataStoreVS2010("isp_eProjektUcastnik", Session.Current.ID, null, null, null)
+                .Rows.Cast<DataRow>().Single(r => r["eProjekt_id"].ToString() == data.eProjektID.ToString())["obchodniJmeno"]);
         }
 
         private static string[] harmonogram(GridHarmonogram grid)
@@ -555,6 +558,57 @@ namespace CYVETO.Tests.Eds
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             Assert.Equal(new[] { "1 31.07.2025", "S1", "S2" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
                 .Select(r => r["kodRadku"] + (r["kodRadku"].ToString() == "1" ? " " + ((DateTime)r["datumUkonceni"]).ToString("dd.MM.yyyy") : "")).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void Ulozit_NovyZamerSRadkyParametruIndikatoruBilanceAPoznamkou_DruheUlozeniUlozeneRadkyZmeni()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s parametrem");
+            EDSFormPanel parametry = (EDSFormPanel)pole(form, "parametrPavel1");
+            EDSFormPanel indikatory = (EDSFormPanel)pole(form, "indikatorPanel1");
+            GridParametr gridParametr = (GridParametr)pole(parametry, "gridParametr1");
+            GridIndikator gridIndikator = (GridIndikator)pole(indikatory, "gridIndikator1");
+            gridParametr.PridatRadek();
+            gridIndikator.PridatRadek();
+            gridParametr.EndEdit();
+            gridIndikator.EndEdit();
+            zavolej(form, "nactiZalozku", "tabNeinvest");
+            GridBilancePanel bilance = (GridBilancePanel)pole(form, "neinvestPanel");
+            GridBilance gridBilance = (GridBilance)pole(bilance, "gridBilance2");
+            gridBilance.PridatRadek();
+            List<string> texty = new List<string>();
+            // ulozit s hodnotami radku, pak ulozene radky zmenit a ulozit znovu
+            foreach (string hodnota in new[] { "1200", "1500" })
+            {
+                // parametr jako bunky gridu: radek gridu v editaci (zmenu zapise do tabulky az jeji konec)
+                DataRowView parametr = (DataRowView)gridParametr.GridView.Rows[0].DataBoundItem;
+                parametr["parametr"] = "Plocha";
+                parametr["jednotka"] = "m2";
+                parametr["hodnota"] = decimal.Parse(hodnota);
+                DataRow indikator = gridIndikator.GetDataTable().Rows[0];
+                indikator["indikator"] = "Pocet mist";
+                indikator["jednotka"] = "ks";
+                indikator["datumCile"] = new DateTime(2025, 12, 31);
+                indikator["cilovaHodnota"] = decimal.Parse(hodnota);
+                DataRow radekBilance = gridBilance.GetDataTable().Rows[0];
+                // kod radku 5000 (db/30), radek bez trideni
+                radekBilance["eKodyRadku_ID"] = new Guid("7c2e1d4f-0000-4000-8000-000000000703");
+                radekBilance["SR"] = "N";
+                radekBilance["nnpv"] = hodnota;
+                vypln(pole(form, "poznamkaPanel"), "txtPoznamka1", "Poznamka " + hodnota);
+                parametry.NastavZmeneno(true);
+                indikatory.NastavZmeneno(true);
+                bilance.NastavZmeneno(true);
+                texty.AddRange(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            }
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(new[] { "Plocha 1500" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"] + " " + Convert.ToInt32(r["hodnota"])));
+            Assert.Equal(new[] { "Pocet mist 1500" }, data.DataFormu.VratTabulku("_eIndikator").Rows.Cast<DataRow>().Select(r => r["indikator"] + " " + Convert.ToInt32(r["cilovaHodnota"])));
+            Assert.Contains("Poznamka 1500", data.DataFormu.VratTabulku("_ePoznamka").Rows.Cast<DataRow>().Select(r => r["poznamka"].ToString()));
+            Assert.Equal(new[] { "1500" }, data.DataFormu.VratTabulkyBilance().RetDataTableN.Rows.Cast<DataRow>().Select(r => r["nnpv"].ToString()));
         }
 
         [Fact]
