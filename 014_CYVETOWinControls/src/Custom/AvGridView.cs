@@ -218,7 +218,9 @@ namespace CYVETO.WinControls.Custom
         /// <param name="e"></param>
         void AvGridView_MouseLeave(object sender, EventArgs e)
         {
-            this.EndEdit();
+            // mys nad editorem bunky je stale v gridu (Mono hlasi odchod, kdyz se editor ukaze pod mysi)
+            if (!ClientRectangle.Contains(PointToClient(MousePosition)))
+                this.EndEdit();
         }
 
         /// <summary>
@@ -452,8 +454,9 @@ namespace CYVETO.WinControls.Custom
 
         private void AvGridView_KeyPress(object sender, KeyPressEventArgs e) {
             // Type-ahead is active only after a column has been clicked. The KeyChar value 1
-            // (Ctrl+A) is ignored.
-            if (actualColumnIndexForTypoz != -1 && e.KeyChar != 1) {
+            // (Ctrl+A) is ignored. A key typed while a cell is in edit belongs to its editor
+            // (Mono raises the grid's KeyPress after passing the key to the editor).
+            if (actualColumnIndexForTypoz != -1 && e.KeyChar != 1 && !IsCurrentCellInEditMode) {
                 // When the column has no sort glyph, the first keystroke sorts it descending, so
                 // that matching rows are grouped together.
                 if (Columns[actualColumnIndexForTypoz].HeaderCell.SortGlyphDirection == SortOrder.None) {
