@@ -1,4 +1,10 @@
 using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CYVETO.EDS.Akce;
+using CYVETO.WinControls.Agendy;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sestavy;
 using CYVETO.WinControls.Ciselniky;
@@ -151,6 +157,70 @@ namespace CYVETO.Tests.WinControls
             novy.Delete();
             new CYVETO.EDS.Ciselniky.cKodyStavRozOpatreni(relace).ClientUlozDataZTabulky(t);
             Assert.Equal(0, CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eKodyStavRozOpatreni", relace, id).Rows.Count);
+        }
+    }
+
+    /// <summary>
+    /// Psani do otevrene bunky gridu Indikatory formulare EDS (AvGridView): klavesy jdou gridu jako pod Mono
+    /// (zpravy gridu, ktere je preda editoru), mys stoji nad bunkou, jak ji uzivatel klikl.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class EdsGridPsaniTests
+    {
+        private static void udalost(Control c, string metoda, System.EventArgs e)
+        {
+            typeof(DataGridView).GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        [Fact]
+        public void GridIndikatory_TextNapsanyDoBunky_ZustaneVBunce()
+        {
+            CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EDS;
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "EdsGridPsaniTests", null);
+            AvSeznamAgend.Item d = new AvSeznamAgend.Item { ID = "TEST_EDS_" + System.Guid.NewGuid().ToString("N"), Label = "Formulář EDS", AssemblyName = "CYVETO", ClassName = "CYVETO.EDS.Akce.AgendaEDS", Picture = "" };
+            frmEDS form = (frmEDS)CYVETO.Client.Agendy.SpustAgendu(d, null).Seznam;
+            Form okno = new Form { Size = new Size(1200, 900), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+            form.Dock = DockStyle.Fill;
+            okno.Controls.Add(form);
+            okno.Show();
+            // zalozka Indikatory jako u projektu s kapitolou a titulem
+            typeof(frmEDS).GetMethod("nactiZalozku", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { "tabIndikatory" });
+            GridIndikator grid = vse(form).OfType<GridIndikator>().First();
+            grid.PridatRadek();
+            AvGridView dgv = grid.GridView;
+
+            // klik do bunky Merna jednotka (otevre editor a zapne hledani psanim ve sloupci), mys zustane nad bunkou
+            Rectangle r = dgv.GetCellDisplayRectangle(dgv.Columns["jednotka"].Index, 0, false);
+            Cursor.Position = dgv.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            dgv.CurrentCell = dgv.Rows[0].Cells["jednotka"];
+            udalost(dgv, "OnCellClick", new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, 0));
+            System.Collections.Generic.List<string> texty = Hlaseni.Zachyt(() =>
+            {
+                // Mono preda znak editoru, vyvola KeyPress gridu a editor ukazany pod mysi gridu hlasi MouseLeave
+                foreach (char z in "kusy")
+                {
+                    object[] m = { Message.Create(dgv.Handle, 0x0102, (System.IntPtr)z, (System.IntPtr)1) };
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dgv, m);
+                    udalost(dgv, "OnMouseLeave", System.EventArgs.Empty);
+                }
+                dgv.EndEdit();
+            });
+            string hledani = dgv.Controls.OfType<AvGridViewSearchAssistant>().Single().Text;
+            okno.Close();
+
+            Assert.Empty(texty);
+            Assert.Equal("kusy", grid.GetDataTable().Rows[0]["jednotka"]);
+            Assert.Equal("", hledani); // psani do bunky nehleda v gridu
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> vse(Control rodic)
+        {
+            foreach (Control c in rodic.Controls)
+            {
+                yield return c;
+                foreach (Control d in vse(c))
+                    yield return d;
+            }
         }
     }
 }
