@@ -147,17 +147,18 @@ namespace CYVETO.Tests.Moduly
             Directory.CreateDirectory(archiv);
             string soubor = Path.Combine(archiv, "dopis.txt");
             File.WriteAllText(soubor, "Dopis do archivu");
+            string jmeno = "Dopis " + Path.GetFileName(archiv);
             cParametry.UlozHodnotu("ELOUrl", Session.Current.ID, new Uri(archiv).AbsoluteUri, "EL");
             try
             {
                 ((MenuDokumentyElo)agenda.AvMenu).OnSelect("PRIDEJ_DISK");
                 frmDokumentyEloFile pridani = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<frmDokumentyEloFile>()).Single();
-                pridani.Controls.Find("txtPrimaryDocName", true)[0].Text = "Dopis ELO";
+                pridani.Controls.Find("txtPrimaryDocName", true)[0].Text = jmeno;
                 pridani.Controls.Find("txtSoubor", true)[0].Text = soubor;
                 pridani.UlozitOriginalniSoubor = true;
                 pridani.ItemUloz_Click(null, null);
 
-                DataRow radek = ((AvTreeViewSCudly)agenda.Seznam).TreeView.GetDataTable().Rows.Cast<DataRow>().Single(r => r["jmeno"].ToString() == "Dopis ELO");
+                DataRow radek = ((AvTreeViewSCudly)agenda.Seznam).TreeView.GetDataTable().Rows.Cast<DataRow>().Single(r => r["jmeno"].ToString() == jmeno);
                 Assert.Contains(radek["dmsID"].ToString(), Directory.GetDirectories(archiv).Select(Path.GetFileName));
                 EloDocumentContainer kontejner;
                 EloDocument dokument;
