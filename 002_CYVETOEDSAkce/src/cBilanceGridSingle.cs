@@ -568,9 +568,8 @@ namespace CYVETO.EDS.Akce
                                 else
                                     R2.Castka = Convert.ToDecimal(R1["R" + i.ToString()]);
                                 R2.Rok = i.ToString();
-                                // For a new year record the id is DBNull, so ToString gives an
-                                // empty string.
-                                R2.ID = R1["IDR"+i.ToString()].ToString();    
+                                // A new year record (id DBNull) gets a new id; the save inserts it with it.
+                                R2.ID = R1["IDR"+i.ToString()] == Convert.DBNull ? Guid.NewGuid().ToString() : R1["IDR"+i.ToString()].ToString();    
                                 Hl.AddRok(R2);
                             }
                         }

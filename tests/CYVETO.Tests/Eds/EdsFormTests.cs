@@ -596,6 +596,9 @@ namespace CYVETO.Tests.Eds
                 radekBilance["eKodyRadku_ID"] = new Guid("7c2e1d4f-0000-4000-8000-000000000703");
                 radekBilance["SR"] = "N";
                 radekBilance["nnpv"] = hodnota;
+                // castky ve dvou letech bilance (nove roky radku nemaji id)
+                radekBilance["R" + (gridBilance.MinRok + 1)] = decimal.Parse(hodnota);
+                radekBilance["R" + (gridBilance.MinRok + 2)] = decimal.Parse(hodnota);
                 vypln(pole(form, "poznamkaPanel"), "txtPoznamka1", "Poznamka " + hodnota);
                 parametry.NastavZmeneno(true);
                 indikatory.NastavZmeneno(true);
@@ -608,7 +611,10 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "Plocha 1500" }, data.DataFormu.VratTabulku("_eParametr").Rows.Cast<DataRow>().Select(r => r["parametr"] + " " + Convert.ToInt32(r["hodnota"])));
             Assert.Equal(new[] { "Pocet mist 1500" }, data.DataFormu.VratTabulku("_eIndikator").Rows.Cast<DataRow>().Select(r => r["indikator"] + " " + Convert.ToInt32(r["cilovaHodnota"])));
             Assert.Contains("Poznamka 1500", data.DataFormu.VratTabulku("_ePoznamka").Rows.Cast<DataRow>().Select(r => r["poznamka"].ToString()));
-            Assert.Equal(new[] { "1500" }, data.DataFormu.VratTabulkyBilance().RetDataTableN.Rows.Cast<DataRow>().Select(r => r["nnpv"].ToString()));
+            Assert.Equal(new[] { "1500 1500 1500" }, data.DataFormu.VratTabulkyBilance().RetDataTableN.Rows.Cast<DataRow>()
+                .Select(r => r["nnpv"] + " " + Convert.ToInt32(r["R" + (gridBilance.MinRok + 1)]) + " " + Convert.ToInt32(r["R" + (gridBilance.MinRok + 2)])));
+            ProjektPanel projekt = (ProjektPanel)pole(form, "projektPanel1");
+            Assert.Equal((gridBilance.MinRok + 1) + "-" + (gridBilance.MinRok + 2), prvek(projekt, "txtPrvniRokFinancovani").Text + "-" + prvek(projekt, "txtPoslednirokFinancovani").Text);
         }
 
         [Fact]
