@@ -22,35 +22,14 @@ namespace CYVETO.Tests.Start
     /// </summary>
     public class OdhlaseniAHesloTests
     {
-        private static object pole(object o, string nazev)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return f.GetValue(o);
-            }
-            return null;
-        }
-
-        private static IEnumerable<Control> vsechny(Control c)
-        {
-            foreach (Control d in c.Controls)
-            {
-                yield return d;
-                foreach (Control e in vsechny(d))
-                    yield return e;
-            }
-        }
-
         /// <summary>Hlaseni programu (message box pod Mono): zapise jeho text a odpovi Yes, jinak ho zavre.</summary>
         private static bool obsluzHlaseni(List<string> hlaseni)
         {
-            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Visible && o.Modal && pole(o, "msgbox_text") != null);
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Visible && o.Modal && StartTests.pole(o, "msgbox_text") != null);
             if (f == null)
                 return false;
-            hlaseni.Add((string)pole(f, "msgbox_text"));
-            Button ano = vsechny(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+            hlaseni.Add((string)StartTests.pole(f, "msgbox_text"));
+            Button ano = StartTests.vsechny(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
             if (ano != null)
                 f.BeginInvoke((Action)(() => ano.PerformClick()));
             else
@@ -78,11 +57,11 @@ namespace CYVETO.Tests.Start
                         return;
                     // krok 0: puvodni heslo kratke; krok 1 (po hlaseni, dialog stale otevreny): spravne puvodni heslo
                     otevrenoPoOdmitnuti = krok == 1;
-                    ((AvPasswordBox)pole(dialog, "txtPuvodni")).Password = krok == 0 ? "adm" : "admin";
-                    ((AvPasswordBox)pole(dialog, "txtHeslo")).Password = "admin";
-                    ((AvPasswordBox)pole(dialog, "txtHeslo1")).Password = "admin";
+                    ((AvPasswordBox)StartTests.pole(dialog, "txtPuvodni")).Password = krok == 0 ? "adm" : "admin";
+                    ((AvPasswordBox)StartTests.pole(dialog, "txtHeslo")).Password = "admin";
+                    ((AvPasswordBox)StartTests.pole(dialog, "txtHeslo1")).Password = "admin";
                     krok++;
-                    Button ok = (Button)pole(dialog, "btnOK");
+                    Button ok = (Button)StartTests.pole(dialog, "btnOK");
                     dialog.Thisform.BeginInvoke((Action)(() => ok.PerformClick()));
                 };
                 casovac.Start();
@@ -154,14 +133,14 @@ namespace CYVETO.Tests.Start
                         // po prihlaseni hlavni okno prenacte prava a pak nastavi stavovy radek
                         Session.Current.PregenerujCacheAPrenactiPravaClientOnly();
                         typeof(CYVETO.Client.MainMdiContainer).GetMethod("nastavimeStatusBarVeVlakne", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hlavni, null);
-                        string predOdhlasenim = ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text;
+                        string predOdhlasenim = ((StatusBarPanel)StartTests.pole(hlavni, "pnlZastup")).Text;
 
                         // Soubor > Odhlasit
                         typeof(CYVETO.Client.MainMdiContainer).GetMethod("MainMdiContainer_Logout", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hlavni, new object[] { null, EventArgs.Empty });
 
                         Assert.Equal("Zastupovaný uživatel: novak (Jan Novák)", predOdhlasenim);
-                        Assert.Equal("Uživatel: Nepřihlášen", ((StatusBarPanel)pole(hlavni, "pnlUzivatel")).Text);
-                        Assert.Equal("", ((StatusBarPanel)pole(hlavni, "pnlZastup")).Text);
+                        Assert.Equal("Uživatel: Nepřihlášen", ((StatusBarPanel)StartTests.pole(hlavni, "pnlUzivatel")).Text);
+                        Assert.Equal("", ((StatusBarPanel)StartTests.pole(hlavni, "pnlZastup")).Text);
                     }
                 }
                 finally

@@ -28,7 +28,7 @@ namespace CYVETO.Tests.Start
         private Form zastupOkno;
         private string stavovyRadek;
 
-        private static object pole(object o, string nazev)
+        internal static object pole(object o, string nazev)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
@@ -39,7 +39,7 @@ namespace CYVETO.Tests.Start
             return null;
         }
 
-        private static IEnumerable<Control> vsechny(Control c)
+        internal static IEnumerable<Control> vsechny(Control c)
         {
             foreach (Control d in c.Controls)
             {
