@@ -507,7 +507,7 @@ namespace CYVETO.StandIn.PostgreSql
 
         public virtual void CYVETODispose()
         {
-            if (!this.transactionInfo.SessionId.IsNull && CYVETODataProviderServerOnlyCache.Instance.ExistsCYVETODataProviderInTransactionInCollection(this.transactionInfo.SessionId, true))
+            if (object.ReferenceEquals(CYVETODataProviderServerOnlyCache.Instance.GetDataProviderInTransaction(this.transactionInfo.SessionId), this))
             {
                 CYVETODataProviderServerOnlyCache.Instance.removeCYVETODataProviderInTransactionFromCollection(this.transactionInfo.SessionId.ToGuid());
             }

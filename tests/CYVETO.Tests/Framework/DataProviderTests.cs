@@ -3,6 +3,7 @@ using System.IO;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.EDS.Akce;
 using Xunit;
 
 namespace CYVETO.Tests.Framework
@@ -99,6 +100,26 @@ namespace CYVETO.Tests.Framework
             first.BeginTransaction(new CYVETODataProviderTranParams());
             Assert.ThrowsAny<Exception>(() => second.BeginTransaction(new CYVETODataProviderTranParams()));
             first.CommitTransaction();
+        }
+    }
+
+    /// <summary>
+    /// The session's transaction on the PostgreSQL stand-in while other requests of the session run.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class SessionTransactionTests
+    {
+        [Fact]
+        public void RequestOfTheSessionEndingOnAnotherThread_KeepsTheOpenTransaction()
+        {
+            DBGuid relace = CYVETO.Tests.Eds.EdsDb.Prihlas();
+            cProjekt projekt = new cProjekt(relace);
+            ISSWDataProvider jinyPozadavek = CYVETODataProviderFactory.GetDataProvider(relace);
+            projekt.BeginTransaction();
+            CYVETODataCommunication.GetDataTableFromDataStore("cUzivatel", relace, (string)null);
+            jinyPozadavek.CYVETODispose();
+            projekt.CommitTransaction();
+            Assert.Null(CYVETODataProviderServerOnlyCache.Instance.GetDataProviderInTransaction(relace));
         }
     }
 
