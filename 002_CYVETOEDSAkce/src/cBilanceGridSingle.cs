@@ -213,6 +213,9 @@ namespace CYVETO.EDS.Akce
 
                 // This returns every year row of this balance row. Years outside min–max would
                 // have no matching R column.
+                // rok bez uloženého řádku má částku 0 (uložení ji čte jako decimal)
+                for (int i = ii_minRok; i < ii_maxRok + 1; i++)
+                    ar["R" + i.ToString()] = 0m;
                 DataRowView[] aRow = dvRoky.FindRows(R1["id"]);
                 foreach (DataRowView r2 in aRow)
                 {

@@ -199,17 +199,21 @@ namespace CYVETO.EDS.Akce
         }
 
         /// <summary>
-        /// Přidá další rok za poslední rok bilance; všechny řádky v něm mají částku 0.
+        /// Ukáže další rok za posledním rokem bilance; rok, který tabulka ještě nemá, do ní přidá s částkou 0
+        /// ve všech řádcích.
         /// </summary>
         public override void PridatRok()
         {
             DataTable dt = this.GetDataTable();
             int rok = maxRok + 1;
-            dt.Columns.Add("IDR" + rok);
-            dt.Columns.Add("R" + rok, typeof(decimal));
-            dt.Columns.Add("lastVersion" + rok, typeof(int));
-            foreach (DataRow dr in dt.Rows)
-                dr["R" + rok] = 0m;
+            if (!dt.Columns.Contains("R" + rok))
+            {
+                dt.Columns.Add("IDR" + rok);
+                dt.Columns.Add("R" + rok, typeof(decimal));
+                dt.Columns.Add("lastVersion" + rok, typeof(int));
+                foreach (DataRow dr in dt.Rows)
+                    dr["R" + rok] = 0m;
+            }
             maxRok = rok;
             zmeneno = true;
             createMapping();

@@ -618,6 +618,22 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Bilance_TabulkaSViceRokyNezUkazuje_PridatRokUkazeDalsiRok()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s dalsim rokem");
+            GridBilancePanel bilance = (GridBilancePanel)pole(form, "neinvestPanel");
+            GridBilance gridBilance = (GridBilance)pole(bilance, "gridBilance2");
+            // jako bilance sablony titulu: prazdna tabulka s roky 2024-2028, ulozeny rozsah jen 2025
+            bilance.ResetNacteno();
+            bilance.Nacti(CYVETO.EDS.Akce.cBilanceGridSingle_Proxy.VytvorPrazdnouTabulku(2025), 2025, 2025);
+            gridBilance.PridatRadek();
+            gridBilance.PridatRok();
+            Assert.Contains("Rok 2026", gridBilance.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+            Assert.Equal(0m, gridBilance.GetDataTable().Rows[0]["R2026"]);
+        }
+
+        [Fact]
         public void Kopirovat_UlozenyZamer_UlozenaKopieMaS1S2SeZavaznosti()
         {
             frmEDS form = otevri();
