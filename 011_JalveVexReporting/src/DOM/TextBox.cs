@@ -159,24 +159,25 @@ namespace JalveVex.Reporting.DOM
 		}
 
 		/// <summary>
-		/// Rotates the canvas about the element's corner and returns the rectangle to lay text
-		/// into. At 90 and 270 width and height swap, so a 200 x 100 box lays text into 100 x 200.
-		/// The translation is chosen from Angle, the rotation from the parameter.
+		/// Rotates the canvas about the rectangle's corner and returns the rectangle to lay text
+		/// into, at 0,0. At 90 and 270 width and height swap, so a 200 x 100 box lays text into
+		/// 100 x 200. The translation is chosen from Angle, the rotation from the parameter.
 		/// </summary>
 		private RectangleF RotateGraphics(float angle, Graphics g, RectangleF r) 
 		{
-			RectangleF result = r;
+			RectangleF result = new RectangleF(0, 0, r.Width, r.Height);
+			g.TranslateTransform(r.Left, r.Top);
 			switch(Angle) 
 			{
 				case 90:
-					result = new RectangleF(r.Left, r.Top, r.Height, r.Width);
+					result = new RectangleF(0, 0, r.Height, r.Width);
 					g.TranslateTransform(r.Width, 0);
 					break;
 				case 180:
 					g.TranslateTransform(r.Width, r.Height);
 					break;
 				case 270:
-					result = new RectangleF(r.Left, r.Top, r.Height, r.Width);
+					result = new RectangleF(0, 0, r.Height, r.Width);
 					g.TranslateTransform(0, r.Height);
 					break;
 			}

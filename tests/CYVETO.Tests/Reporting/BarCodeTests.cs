@@ -121,5 +121,20 @@ namespace CYVETO.Tests.Reporting
             Assert.True(LabelInk(new BarCode { CodeType = BarCodeType.CodeEAN8, Code = "12A4567" }, out bars) > plain * 3);
             Assert.False(bars);
         }
+
+        // A full-length EAN or UPC-A code must carry its right check digit; one digit short gets it.
+        [Theory]
+        [InlineData(BarCodeType.CodeEAN13, "5901234123458", "5901234123457")]
+        [InlineData(BarCodeType.CodeEAN8, "96385075", "96385074")]
+        [InlineData(BarCodeType.CodeUPC_A, "036000291453", "036000291452")]
+        public void Ean_FullLengthCodeNeedsItsRightCheckDigit(BarCodeType type, string wrong, string right)
+        {
+            bool bars;
+            LabelInk(new BarCode { CodeType = type, Code = wrong }, out bars);
+            Assert.False(bars);
+            LabelInk(new BarCode { CodeType = type, Code = right }, out bars);
+            Assert.True(bars);
+            Assert.Equal(Modules(type, right), Modules(type, right.Substring(0, right.Length - 1)));
+        }
     }
 }

@@ -591,6 +591,45 @@ namespace CYVETO.Tests.Reporting
                 Assert.True(top > 0 && bottom < box.Height - 1);
             }
 
+            // A turned box turns its text about the box's centre, whatever its margins: the text
+            // lies off the centre only as far as the unturned text does, turned with it.
+            [Fact]
+            public void Bmp_RotatedTextTurnsAboutTheBoxCentre()
+            {
+                TextBox[] boxes = new TextBox[4];
+                for (int i = 0; i < 4; i++)
+                {
+                    boxes[i] = Cell("r" + i, 100 + i * 580, "HIH", null);
+                    boxes[i].Location = new Vector(100 + i * 580, 200);
+                    boxes[i].Size = new Vector(500, 200);
+                    boxes[i].Margins = new Margins(30, 30, 30, 30);
+                    boxes[i].TextAlign = ContentAlignment.MiddleCenter;
+                    boxes[i].Angle = i * 90;
+                }
+                Document result = RenderHeader(boxes);
+                string dir = NewFolder();
+                new BitmapExportFilter().Export(result, Path.Combine(dir, "r.bmp"));
+                PointF[] off = new PointF[4];
+                using (Bitmap bmp = new Bitmap(Path.Combine(dir, "r_1.bmp")))
+                    foreach (ReportControl c in result.Pages[0].Controls)
+                    {
+                        TextBox t = (TextBox)c;
+                        Rectangle box = Rectangle.Round(new RectangleF(t.Location.X * 0.32f, t.Location.Y * 0.32f, t.Size.X * 0.32f, t.Size.Y * 0.32f));
+                        int top, bottom;
+                        bool[] columns = Ink(bmp, box, out top, out bottom);
+                        Assert.True(bottom >= 0);
+                        off[t.Angle / 90] = new PointF((Array.IndexOf(columns, true) + Array.LastIndexOf(columns, true) + 1 - box.Width) / 2f, (top + bottom + 1 - box.Height) / 2f);
+                    }
+                Directory.Delete(dir, true);
+                // A quarter turn clockwise takes (x, y) to (-y, x).
+                PointF[] turned = { off[0], new PointF(-off[0].Y, off[0].X), new PointF(-off[0].X, -off[0].Y), new PointF(off[0].Y, -off[0].X) };
+                for (int i = 1; i < 4; i++)
+                {
+                    Assert.InRange(off[i].X, turned[i].X - 1.5f, turned[i].X + 1.5f);
+                    Assert.InRange(off[i].Y, turned[i].Y - 1.5f, turned[i].Y + 1.5f);
+                }
+            }
+
             [Fact]
             public void ZipCode_IsPlacedOnTheRenderedPage()
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Text;
 using System.Text;
 
 namespace JalveVex.Basics.Drawing
@@ -451,9 +450,9 @@ namespace JalveVex.Basics.Drawing
         }
 
         // EAN-13 and EAN-8; UPC-A is EAN-13 with a leading 0. The check digit is added when the
-        // code lacks it. Guards and digits alternate bar/space: start guard, the left half (in
-        // EAN-13 in the L and G sets its first digit picks, each digit starting with a space),
-        // middle guard, the right half, end guard.
+        // code lacks it; a full-length code must carry the right one. Guards and digits alternate
+        // bar/space: start guard, the left half (in EAN-13 in the L and G sets its first digit
+        // picks, each digit starting with a space), middle guard, the right half, end guard.
         private List<float> Ean(string text, int length, ref string label)
         {
             if (!Digits(text)) return null;
@@ -463,7 +462,7 @@ namespace JalveVex.Basics.Drawing
                 text += check;
                 label = code + check;
             }
-            if (text.Length != length) return null;
+            if (text.Length != length || text[length - 1] != Mod10(text.Substring(0, length - 1))) return null;
             int first = length == 13 ? 1 : 0, half = length / 2;
             string parity = length == 13 ? EanParity[text[0] - '0'] : "LLLL";
             List<float> bars = new List<float>(new float[] { 1, 1, 1 });
