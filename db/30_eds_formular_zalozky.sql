@@ -40,8 +40,8 @@ insert into isp_eKodyHarmonogramTypProjektu (isp_eKodyTypuProjektu_id, isp_eKody
     ('7c2e1d4f-0000-4000-8000-000000000601', '7c2e1d4f-0000-4000-8000-000000000702', 'Z');
 
 -- kódy řádků bilance (cKodyRadku: _eKodyRadku; sloupce podle cKodyRadku): záložky Investiční a Neinvestiční bilance
--- vybírají kód řádku z CiselnikKodyRadku (_eKodyRadkuCiselnikDD), strom CiselnikKodyRadkuTree (_eKodyRadkuDD) se
--- skládá přes rodiče eKodyRadku_id a text proStrom
+-- vybírají kód řádku z CiselnikKodyRadku (_eKodyRadkuCiselnikDD; investiční kódy začínají 6, neinvestiční 5, jako v
+-- cBilanceGridSingle), strom CiselnikKodyRadkuTree (_eKodyRadkuDD) se skládá přes rodiče eKodyRadku_id a text proStrom
 create table isp_eKodyRadku (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
@@ -55,8 +55,8 @@ create view _eKodyRadkuDD as
         true as vybratelny
     from isp_eKodyRadku R;
 insert into isp_eKodyRadku (id, kodRadku, popis, charakter, sr, typRadku, zobrazovat) values
-    ('7c2e1d4f-0000-4000-8000-000000000701', '1000', 'Stavební část', 'V', 'A', 'I', 'A'),
-    ('7c2e1d4f-0000-4000-8000-000000000702', '2000', 'Technologická část', 'V', 'A', 'I', 'A'),
+    ('7c2e1d4f-0000-4000-8000-000000000701', '6100', 'Stavební část', 'V', 'A', 'I', 'A'),
+    ('7c2e1d4f-0000-4000-8000-000000000702', '6200', 'Technologická část', 'V', 'A', 'I', 'A'),
     ('7c2e1d4f-0000-4000-8000-000000000703', '5000', 'Neinvestiční výdaje', 'V', 'A', 'N', 'A');
 
 -- název organizace do hlavičky sestav (frmReports.setFormulaFields, usrReportRdlc: cOrganizaceToPrint podle id střediska

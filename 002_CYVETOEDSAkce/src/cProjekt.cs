@@ -816,8 +816,8 @@ namespace CYVETO.EDS.Akce
         }
 
         /// <summary>
-        /// Adds system schedule entries only when the project type is set and differs from the type
-        /// remembered at load time, and only for type codes E0 to E3, using action "Z". In every
+        /// Adds system schedule entries only when the project type is set and the project is new or its type
+        /// differs from the type remembered at load time, and only for type codes E0 to E3, using action "Z". In every
         /// other case it returns an empty dictionary, never null.
         /// </summary>
         private Dictionary<cHarmonogram, SmallHistoricItem> vytvorSystemoveHarmonogramy()
@@ -825,8 +825,8 @@ namespace CYVETO.EDS.Akce
             Dictionary<cHarmonogram, SmallHistoricItem> systemoveHarmonogramy = new Dictionary<cHarmonogram, SmallHistoricItem>();
 
             // Example: a project loaded with type X and saved again with type X gets no entries. A
-            // new project gets them on its first save, because the original type is null.
-            if (!this.eKodyTypuProjektu_id.IsNull && this.eKodyTypuProjektu_id != this.eKodyTypProjektu_id_puvodni)
+            // new project gets them on its first save (a copy of a loaded project is new, though it keeps its type).
+            if (!this.eKodyTypuProjektu_id.IsNull && (this.JeToNovyObjekt || this.eKodyTypuProjektu_id != this.eKodyTypProjektu_id_puvodni))
             {
                 cKodyTypuProjektu ktp = new cKodyTypuProjektu(this.SessionId);
                 ktp.ServerLoad(this.EKodyTypuProjektu_id.ToString());

@@ -328,6 +328,8 @@ namespace CYVETO.EDS.Akce
         private void createMapping()
         {
             this.AddMetaDataInfo("eKodyRadku_ID", "Kód řádku", false, typeof(CiselnikKodyRadku), null);
+            // investiční bilance nabízí kódy řádků 6..., neinvestiční 5... (jako cBilanceGridSingle)
+            this.SetRowFilterForColumn("eKodyRadku_ID", isInvest ? "kodRadku like '6%'" : "kodRadku like '5%'");
             this.AddMetaDataInfo("spolufinancovani", "Spolufinancování", false, typeof(DDSpolufinancovaniGrid), 80, 80);
             this.AddMetaDataInfo("zavaznost", "Závaznost", false, typeof(DDZavaznostBilanceGrid), 80, 80);
             this.AddMetaDataInfo("minHodnota", "Min", false, null, 50, 200);

@@ -267,9 +267,10 @@ namespace CYVETO.EDS.Akce
         {
             if (projekt == null)
                 throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("problém s kopírováním projektu");
-            // kopie je nový projekt jako kopie účastníka (UcastnikPanel.zmenitID), údaje jí dá panel z prvků; nemá typ,
-            // se kterým byl původní načten, takže jí uložení dá systémové řádky harmonogramu jejího typu
-            projekt.Reset();
+            // kopie je nový projekt se stavem nového projektu (cProjekt.of_DataVychozi) a s údaji původního: uložení ji
+            // vloží a dá jí systémové řádky harmonogramu jejího typu
+            projekt.JeToNovyObjekt = true;
+            projekt.Stav = "N";
             projekt.ID = EProjekt_id.ToString();
         }
 

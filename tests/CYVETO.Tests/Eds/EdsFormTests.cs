@@ -641,6 +641,11 @@ namespace CYVETO.Tests.Eds
             Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
             cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
             string puvodni = data.eProjektID.ToString();
+            // ulozeny projekt s udaji, ktere panel neukazuje, a se stavem jinym nez novy
+            cProjekt ulozeny = (cProjekt)pole(pole(form, "projektPanel1"), "projekt");
+            ulozeny.Vypracoval = "jnovak";
+            ulozeny.EvidCis = "EV-7";
+            ulozeny.Stav = "R";
 
             List<string> texty = Hlaseni.Zachyt(() =>
             {
@@ -653,6 +658,36 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, harmonogram((GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1")));
             Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
                 .Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray());
+            cProjekt kopie = data.DataFormu.Nacti<cProjekt>();
+            Assert.Equal("jnovak EV-7 N", kopie.Vypracoval + " " + kopie.EvidCis + " " + kopie.Stav);
+        }
+
+        [Fact]
+        public void Bilance_RadekInvesticniBilance_PoUlozeniJeNaSveZalozce_ZmenaSeUlozi()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s investicni bilanci");
+            GridBilancePanel panel = (GridBilancePanel)pole(form, "investPanel");
+            GridBilance invest = (GridBilance)pole(panel, "gridBilance2");
+            GridBilance neinvest = (GridBilance)pole(pole(form, "neinvestPanel"), "gridBilance2");
+            // zalozky nabizeji kody radku sve bilance: investicni 6..., neinvesticni 5...
+            Assert.Equal("6", string.Concat(invest.CiselnikDataView("eKodyRadku_ID", false).Cast<DataRowView>().Select(r => r["kodRadku"].ToString()[0]).Distinct()));
+            Assert.Equal("5", string.Concat(neinvest.CiselnikDataView("eKodyRadku_ID", false).Cast<DataRowView>().Select(r => r["kodRadku"].ToString()[0]).Distinct()));
+            invest.PridatRadek();
+            // hodnoty radku jako po vyplneni bunek (editace nove bunky skoncena)
+            invest.EndEdit();
+            string rok = "R" + invest.AktualniRok;
+            foreach (decimal castka in new[] { 150000m, 160000m })
+            {
+                // kod radku 6100 (db/30); podruhe zmena ulozeneho radku
+                invest.GetDataTable().Rows[0]["eKodyRadku_ID"] = new Guid("7c2e1d4f-0000-4000-8000-000000000701");
+                invest.GetDataTable().Rows[0][rok] = castka;
+                panel.NastavZmeneno(true);
+                Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            }
+
+            Assert.Equal(new[] { "160000" }, invest.GetDataTable().Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[rok]).ToString()));
+            Assert.Empty(neinvest.GetDataTable().Rows);
         }
     }
 }
