@@ -18,7 +18,7 @@ namespace CYVETO.WinControls.Custom
     /// a popisek (DetailField). Radky cte z datoveho zdroje dsp_[SqlObjectName]_select (Init) s podminkou
     /// WHEre a dodatecnymi parametry; vybrany radek je Key (hodnota KeyField).
     /// </summary>
-    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable, ISecurityWinControl
+    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable, ISecurityWinControl, IDataGridViewEditingControl
     {
         public enum MaskTypes
         {
@@ -118,6 +118,7 @@ namespace CYVETO.WinControls.Custom
             txtZaklad.Validating += new CancelEventHandler(txtZaklad_Validating);
             txtZaklad.KeyDown += new KeyEventHandler(txtZaklad_KeyDown);
             txtZaklad.TextChanged += new EventHandler(txtZaklad_TextChanged);
+            txtZaklad.DoubleClick += new EventHandler(txtZaklad_DoubleClick);
             InitializeFromMDA();
             rozmistiPrvky();
         }
@@ -962,6 +963,15 @@ namespace CYVETO.WinControls.Custom
                 AfterTextChanged(this, e);
         }
 
+        /// <summary>
+        /// V bunce mrizky otevre seznam i dvojklik v poli s kodem.
+        /// </summary>
+        private void txtZaklad_DoubleClick(object sender, EventArgs e)
+        {
+            if (EditingControlDataGridView != null)
+                ukazPopup();
+        }
+
         private void txtZaklad_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down))
@@ -1574,6 +1584,80 @@ namespace CYVETO.WinControls.Custom
         /// </summary>
         [Browsable(false)]
         public bool EditingControlValueChanged { get; set; }
+
+        [Browsable(false)]
+        public Cursor EditingPanelCursor
+        {
+            get { return Cursors.Default; }
+        }
+
+        [Browsable(false)]
+        public bool RepositionEditingControlOnValueChange
+        {
+            get { return false; }
+        }
+
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            txtZaklad.Font = dataGridViewCellStyle.Font;
+        }
+
+        /// <summary>
+        /// Sipky vlevo a vpravo posouvaji kurzor v poli s kodem, dokud ma kam; nahoru a dolu patri mrizce.
+        /// </summary>
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            switch (keyData)
+            {
+                case Keys.Left:
+                    return txtZaklad.SelectionStart != 0;
+                case Keys.Right:
+                    return txtZaklad.SelectionStart != txtZaklad.TextLength;
+                case Keys.Up:
+                case Keys.Down:
+                    return false;
+                default:
+                    return !dataGridViewWantsInputKey;
+            }
+        }
+
+        /// <summary>
+        /// Klic vybraneho radku. Kod zapsany v poli vybere radek hned (jeho Validating prijde az po konci editace
+        /// bunky); kod, ktery zadny radek nevybere, dostane bunka tak, jak je zapsany.
+        /// </summary>
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
+        {
+            if (txtZaklad.Text != hodnota(currentDataRow, displayField)
+                && !vyberPodleTextu(txtZaklad.Text) && !(FillText && doplnPodleZacatku(txtZaklad.Text)))
+                return txtZaklad.Text;
+            return Convert.ToString(EditingControlFormattedValue);
+        }
+
+        /// <summary>
+        /// Klavesu, kterou mrizka posle ciselniku v bunce (editace zacata klavesou mimo editaci), dostane pole s kodem:
+        /// F4 otevre seznam, znak se zapise.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (EditingControlDataGridView != null)
+                txtZaklad_KeyDown(txtZaklad, e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (EditingControlDataGridView != null && !char.IsControl(e.KeyChar))
+                txtZaklad.SelectedText = e.KeyChar.ToString();
+        }
+
+        public void PrepareEditingControlForEdit(bool selectAll)
+        {
+            txtZaklad.Focus();
+            if (selectAll)
+                txtZaklad.SelectAll();
+            EditingControlValueChanged = false;
+        }
 
         /// <summary>
         /// Polozka kontextove nabidky, ke ktere ciselnik patri.

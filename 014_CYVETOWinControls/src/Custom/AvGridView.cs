@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
 using CYVETO.Win32API;
 using System.Collections.Generic;
+using System.Linq;
 
 
 namespace CYVETO.WinControls.Custom
@@ -1161,7 +1162,12 @@ namespace CYVETO.WinControls.Custom
             foreach (string columnToDrop in previousColumns) {
                 this.Columns.Remove(columnToDrop);
             }
-            foreach (DataColumn column in ((DataTable)DataSource).Columns) {
+            // sloupce s metadaty v jejich poradi, sloupce bez metadat (skryte) za nimi: Mono radi sloupce se stejnym DisplayIndex
+            // podle poradi v kolekci (skryty sloupec zustane pred sloupci z orderColumnsByMetaData) a sirky skrytych sloupcu
+            // pocita k zobrazenym (DisplayedColumnCount), takze mrizku, jejiz viditelne sloupce se vejdou, posune do strany
+            List<string> poradi = new List<string>(p_DataPropertyColumnName.Keys);
+            foreach (DataColumn column in ((DataTable)DataSource).Columns.Cast<DataColumn>()
+                .OrderBy(c => poradi.Contains(c.ColumnName) ? poradi.IndexOf(c.ColumnName) : poradi.Count)) {
                 string DataPropertyName = column.ColumnName;
                 string FullDataType = ((DataTable)DataSource).Columns[DataPropertyName].DataType.ToString();
                 DataGridViewColumn avColumn = new DataGridViewColumn(

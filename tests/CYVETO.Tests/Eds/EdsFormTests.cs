@@ -561,6 +561,70 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Harmonogram_KodRadkuVBunce_SeznamCiselnikuVybereKod_ZapsanyKodPlati_UlozeniUlozi()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer s kody ze seznamu");
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            HarmonogramPanel panel = (HarmonogramPanel)pole(form, "harmonogramPanel1");
+            GridHarmonogram grid = (GridHarmonogram)pole(panel, "gridHarmonogram1");
+            DataGridView view = grid.GridView;
+            List<object> vytvorene = new List<object>();
+            grid.CiselnikCreated += (s, e) => vytvorene.Add(s);
+
+            // novy radek: bunka Kod radku v editaci je ciselnik kodu harmonogramu, v jeho seznamu se vybere kod 3
+            grid.PridatRadek();
+            view.CurrentCell = view.Rows[2].Cells["eKodyHarmonogram_id"];
+            CYVETO.WinControls.Custom.AvCiselnik ciselnik = Assert.IsType<CYVETO.EDS.Ciselniky.CiselnikKodyHarmonogram>(view.EditingControl);
+            ciselnik.ShowPopup();
+            CYVETO.WinControls.Custom.AvCiselnikPopup seznam = (CYVETO.WinControls.Custom.AvCiselnikPopup)pole(ciselnik, "popup");
+            DataGridView radkySeznamu = (DataGridView)pole(seznam, "grid");
+            seznam.Vyber(radkySeznamu.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["kodRadku"].Value.ToString() == "3").Index);
+            view.EndEdit();
+            Assert.Equal(new object[] { ciselnik }, vytvorene);
+            Assert.Equal("3", view.Rows[2].Cells["eKodyHarmonogram_id"].FormattedValue);
+            Assert.Equal("3", grid.CurrentAvCiselnikDataRow["kodRadku"]);
+
+            // dalsi radek: kod zapsany do pole ciselniku
+            grid.PridatRadek();
+            view.CurrentCell = view.Rows[3].Cells["eKodyHarmonogram_id"];
+            ((CYVETO.WinControls.Custom.AvCiselnik)view.EditingControl).LookupText = "1";
+            view.EndEdit();
+            foreach (DataRow radek in grid.GetDataTable().Rows.Cast<DataRow>().Skip(2))
+            {
+                radek["datumZahajeni"] = new DateTime(2025, 2, 1);
+                radek["datumUkonceni"] = new DateTime(2025, 6, 30);
+            }
+            panel.NastavZmeneno(true);
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("SAVE"));
+
+            Assert.Empty(texty);
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(new[] { "1", "3", "S1", "S2" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
+                .Select(r => r["kodRadku"].ToString()).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void Parametry_TabDoPoslednihoSloupce_MrizkaSViditelnymiSloupciSeNeposune()
+        {
+            frmEDS form = otevri();
+            zavolej(form, "nactiZalozku", "vse");
+            GridParametr grid = (GridParametr)pole(pole(form, "parametrPavel1"), "gridParametr1");
+            grid.PridatRadek();
+            DataGridView view = grid.GridView;
+            // viditelne sloupce se do mrizky vejdou, se skrytymi sloupci (id, eProjekt_id ...) ne
+            view.Dock = DockStyle.None;
+            view.Width = view.RowHeadersWidth + view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) + 10;
+            Rectangle kod = view.GetCellDisplayRectangle(view.Columns["poradoveCislo"].Index, 0, false);
+
+            foreach (string sloupec in new[] { "zavaznost", "minHodnota", "maxHodnota" })
+                view.CurrentCell = view.Rows[0].Cells[sloupec];
+
+            Assert.Equal(0, view.HorizontalScrollingOffset);
+            Assert.Equal(kod, view.GetCellDisplayRectangle(view.Columns["poradoveCislo"].Index, 0, false));
+        }
+
+        [Fact]
         public void Ulozit_NovyZamerSRadkyParametruIndikatoruBilanceAPoznamkou_DruheUlozeniUlozeneRadkyZmeni()
         {
             frmEDS form = otevri();
