@@ -496,8 +496,9 @@ namespace CYVETO.Tests.Eds
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             host.Open();
             System.Threading.SynchronizationContext.SetSynchronizationContext(kontext);
-            string config = System.IO.Path.Combine(Enviroment.GetAppPath(), CYVETO.Sys.AvTrace.FileNameClientConfigApplicationIdentifier);
-            string puvodni = System.IO.File.ReadAllText(config);
+            // adresa v client.config aplikace (client.config.EDS ma u programu prednost): client.config cte hlidac nastaveni (AvTrace)
+            string config = System.IO.Path.Combine(Enviroment.GetAppPath(), "client.config." + CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier);
+            string puvodni = System.IO.File.ReadAllText(System.IO.Path.Combine(Enviroment.GetAppPath(), "client.config"));
             List<string> texty;
             try
             {
@@ -506,7 +507,7 @@ namespace CYVETO.Tests.Eds
             }
             finally
             {
-                System.IO.File.WriteAllText(config, puvodni);
+                System.IO.File.Delete(config);
                 host.Abort();
             }
             Assert.Equal(new[] { "Formulář je správně vyplněn.", "Data uložena v centrální databázi" }, texty.Select(t => t.Trim()));
@@ -628,9 +629,11 @@ namespace CYVETO.Tests.Eds
             bilance.ResetNacteno();
             bilance.Nacti(CYVETO.EDS.Akce.cBilanceGridSingle_Proxy.VytvorPrazdnouTabulku(2025), 2025, 2025);
             gridBilance.PridatRadek();
+            // castka roku, ktery tabulka uz ma (PridatRadek dava 0 vsem rokum): Pridat rok ji ukaze, nenuluje
+            gridBilance.GetDataTable().Rows[0]["R2026"] = 1200m;
             gridBilance.PridatRok();
             Assert.Contains("Rok 2026", gridBilance.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
-            Assert.Equal(0m, gridBilance.GetDataTable().Rows[0]["R2026"]);
+            Assert.Equal(1200m, gridBilance.GetDataTable().Rows[0]["R2026"]);
         }
 
         [Fact]

@@ -84,9 +84,9 @@ namespace CYVETO.Tests.Eds
             cProjekt projekt = new cProjekt(relace);
             projekt.ID = id.ToString();
 
-            // formular vola sluzbu na adrese z client.config programu
-            string config = System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), CYVETO.Sys.AvTrace.FileNameClientConfigApplicationIdentifier);
-            string puvodni = System.IO.File.ReadAllText(config);
+            // formular vola sluzbu na adrese z client.config aplikace (client.config.EDS ma prednost; client.config cte hlidac AvTrace)
+            string config = System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "client.config." + CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier);
+            string puvodni = System.IO.File.ReadAllText(System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "client.config"));
             OnlyMessageBoxException chyba;
             try
             {
@@ -99,7 +99,7 @@ namespace CYVETO.Tests.Eds
             }
             finally
             {
-                System.IO.File.WriteAllText(config, puvodni);
+                System.IO.File.Delete(config);
             }
 
             Assert.Equal("Projekt je ve stavu E1 a už není možné jeho uložení na web.", chyba.Message);

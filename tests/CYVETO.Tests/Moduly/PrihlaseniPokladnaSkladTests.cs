@@ -69,15 +69,20 @@ namespace CYVETO.Tests.Moduly
         {
             Timer casovac = new Timer();
             casovac.Interval = 200;
+            Dictionary<Form, int> dialogy = new Dictionary<Form, int>();
             casovac.Tick += (s, e) =>
             {
-                // jen hlaseni (pod Mono okno s polem msgbox_text), ne dialog vyberu skladu, ktery se s jednim skladem zavre sam
+                // hlaseni (pod Mono okno s polem msgbox_text) hned; jiny dialog (vyber skladu se s jednim skladem zavre sam),
+                // jen kdyz po peti ticich porad ceka na uzivatele: zapise se jeho nadpis, test selze misto cekani
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (text == null)
+                    int tiky;
+                    dialogy.TryGetValue(f, out tiky);
+                    dialogy[f] = ++tiky;
+                    if (text == null && tiky < 5)
                         continue;
-                    hlaseni.Add((string)text.GetValue(f));
+                    hlaseni.Add(text != null ? (string)text.GetValue(f) : f.Text);
                     f.Close();
                 }
             };
@@ -118,6 +123,13 @@ namespace CYVETO.Tests.Moduly
             Assert.StartsWith("Pro pokladnu není založeno pokladní období.", chyba.Message);
             Assert.Null(AktualniPristup.Pokladna);
             Assert.False(AktualniPristup.JePrihlasen());
+            // po odhlaseni smycka zprav nic z prihlaseni k pokladne nevyrizuje (seznam formulare bez uzivatele: 22P02)
+            Session.Current.NastavSiNoveSessionID(DBGuid.Null, "PrihlaseniPokladnaSkladTests", null);
+            Assert.Empty(Hlaseni.Zachyt(() =>
+            {
+                for (DateTime konec = DateTime.Now.AddSeconds(2); DateTime.Now < konec; Thread.Sleep(50))
+                    Application.DoEvents();
+            }));
         }
 
         [Fact]

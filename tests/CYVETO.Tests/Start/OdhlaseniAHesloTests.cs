@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
+using CYVETO.CYVETOFramework.Security;
 using CYVETO.LanbeVan.RegistrZamestnancu;
 using CYVETO.Rights;
 using CYVETO.WinControls.Basic;
@@ -44,9 +45,10 @@ namespace CYVETO.Tests.Start
             List<string> hlaseni = new List<string>();
             bool otevrenoPoOdmitnuti = false;
             int krok = 0;
-            // jako MainMdiContainer.mnuZmenaHesla_Click; nove heslo je stejne jako puvodni, databaze zustane
+            // jako MainMdiContainer.mnuZmenaHesla_Click; nove heslo heslo2, po testu se vrati puvodni
+            string uzivatel = Session.Current.CUzivatel_id.ToString();
             frmChangePassword dialog = new frmChangePassword();
-            dialog.NactiPassword(Session.Current.CUzivatel_id.ToString());
+            dialog.NactiPassword(uzivatel);
             DialogResult vysledek;
             using (Timer casovac = new Timer())
             {
@@ -58,8 +60,8 @@ namespace CYVETO.Tests.Start
                     // krok 0: puvodni heslo kratke; krok 1 (po hlaseni, dialog stale otevreny): spravne puvodni heslo
                     otevrenoPoOdmitnuti = krok == 1;
                     ((AvPasswordBox)StartTests.pole(dialog, "txtPuvodni")).Password = krok == 0 ? "adm" : "admin";
-                    ((AvPasswordBox)StartTests.pole(dialog, "txtHeslo")).Password = "admin";
-                    ((AvPasswordBox)StartTests.pole(dialog, "txtHeslo1")).Password = "admin";
+                    ((AvPasswordBox)StartTests.pole(dialog, "txtHeslo")).Password = "heslo2";
+                    ((AvPasswordBox)StartTests.pole(dialog, "txtHeslo1")).Password = "heslo2";
                     krok++;
                     Button ok = (Button)StartTests.pole(dialog, "btnOK");
                     dialog.Thisform.BeginInvoke((Action)(() => ok.PerformClick()));
@@ -68,10 +70,17 @@ namespace CYVETO.Tests.Start
                 vysledek = dialog.ShowAsDialog();
             }
             dialog.Thisform.Dispose();
+            // ulozene heslo overi program (jako puvodni heslo dialogu); ostatni testy se prihlasuji admin/admin
+            Cipher sifra = new Cipher();
+            bool ulozeno = cOverHesloSingl_Proxy.Zkontroluj(sifra.Encrypt("admin"), sifra.Encrypt(new Password("heslo2").Hash.ToString()), uzivatel, Session.Current.ID);
+            cPassword puvodni = (cPassword)new cPassword(Session.Current.ID).ClientLoad(uzivatel);
+            puvodni.Heslo = sifra.Encrypt(new Password("admin").Hash.ToString());
+            puvodni.ClientSave();
 
             Assert.Equal(new[] { "Položky musejí mít vyplněné alespoň 4 znaky.", "Opravdu si přejete heslo změnit?" }, hlaseni);
             Assert.True(otevrenoPoOdmitnuti, "dialog se po odmitnuti zavrel");
             Assert.Equal(DialogResult.OK, vysledek);
+            Assert.True(ulozeno, "nove heslo se neulozilo");
         }
 
         [Fact]

@@ -41,30 +41,33 @@ namespace CYVETO.LanbeVan.PKPokladna
 			bool ret = Pokladna != null;
 			if (!ret && ZkusHoPrihlasit)
 			{
-				frmPrihlaseniPKPokladna frmPrihlasovani = new frmPrihlaseniPKPokladna();
-				DataTable dt = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.GetDataTable();
-				if (dt.Rows.Count == 1 || frmPrihlasovani.ShowAsDialog() == System.Windows.Forms.DialogResult.OK)
+				// jako AktualniPristup: formulář se po použití uvolní (časovač jeho seznamu)
+				using (frmPrihlaseniPKPokladna frmPrihlasovani = new frmPrihlaseniPKPokladna())
 				{
-					DataRow drRadekVGridu = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentDataRow;
-					if (frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentRowNumber > -1)
+					DataTable dt = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.GetDataTable();
+					if (dt.Rows.Count == 1 || frmPrihlasovani.ShowAsDialog() == System.Windows.Forms.DialogResult.OK)
 					{
-						string pokladnaId = drRadekVGridu["cPKPokladna_id"].ToString();
-						cPKObdobi aktObd = cPKObdobiSingl_Proxy.SoucasneObdobi(CYVETOFramework.Session.Current.ID, pokladnaId);
-						if (aktObd == null) throw new OnlyMessageBoxException("Pro pokladnu není založeno pokladní období. Přihlásit se k ní lze až po založení období.");
+						DataRow drRadekVGridu = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentDataRow;
+						if (frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentRowNumber > -1)
+						{
+							string pokladnaId = drRadekVGridu["cPKPokladna_id"].ToString();
+							cPKObdobi aktObd = cPKObdobiSingl_Proxy.SoucasneObdobi(CYVETOFramework.Session.Current.ID, pokladnaId);
+							if (aktObd == null) throw new OnlyMessageBoxException("Pro pokladnu není založeno pokladní období. Přihlásit se k ní lze až po založení období.");
 
-						cPKPokladna pokladnaLoad = new cPKPokladna(CYVETOFramework.Session.Current.ID);
-						Pokladna = (cPKPokladna)pokladnaLoad.ClientLoad(pokladnaId);
+							cPKPokladna pokladnaLoad = new cPKPokladna(CYVETOFramework.Session.Current.ID);
+							Pokladna = (cPKPokladna)pokladnaLoad.ClientLoad(pokladnaId);
 
-						cPKStavZpracovani stavLoad = new cPKStavZpracovani(CYVETOFramework.Session.Current.ID);
-						StavZpracovani = (cPKStavZpracovani)stavLoad.ClientLoad(drRadekVGridu["cPKStavZpracovani_id"].ToString());
+							cPKStavZpracovani stavLoad = new cPKStavZpracovani(CYVETOFramework.Session.Current.ID);
+							StavZpracovani = (cPKStavZpracovani)stavLoad.ClientLoad(drRadekVGridu["cPKStavZpracovani_id"].ToString());
 
-						Obdobi = aktObd;
-						SeznamIDDruhuDokladu = frmPrihlasovani.SeznamIDDruhuDokladu;
-						cUcetniRok_id = CYVETOFramework.Session.Current.CUcetniRok_id;
+							Obdobi = aktObd;
+							SeznamIDDruhuDokladu = frmPrihlasovani.SeznamIDDruhuDokladu;
+							cUcetniRok_id = CYVETOFramework.Session.Current.CUcetniRok_id;
 
-						ret = true;
+							ret = true;
 
-						ProjedAutomatickeAkce();
+							ProjedAutomatickeAkce();
+						}
 					}
 				}
 			}

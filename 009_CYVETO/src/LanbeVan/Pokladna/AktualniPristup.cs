@@ -49,50 +49,54 @@ namespace CYVETO.LanbeVan.Pokladna
 
             bool ret = Pokladna != null;
 			if(!ret && ZkusHoPrihlasit){
-                frmPrihlaseniKPokladne frmPrihlasovani = new frmPrihlaseniKPokladne();
-                System.Data.DataTable dt = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.GetDataTable();
-                // With exactly one accessible cash desk the dialog is skipped and that row is used
-                // as the current row; otherwise only an OK result continues.
-                if (dt.Rows.Count == 1 || frmPrihlasovani.ShowAsDialog() == DialogResult.OK)
+                // formulář se po použití uvolní: jeho seznam by jinak dál tikal s požadavkem na změnu řádku z prvního
+                // načtení a ten by vyřídila až pozdější smyčka zpráv v relaci, jaká zrovna je (po odhlášení bez uživatele)
+                using (frmPrihlaseniKPokladne frmPrihlasovani = new frmPrihlaseniKPokladne())
                 {
-                    DataRow drRadekVGridu = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentDataRow;
-                    // The short-circuit keeps the row's cash-desk id from being read when no row
-                    // is selected; login also requires an existing period for that cash desk.
-                    if (frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentRowNumber > -1 && cPoObdobiSingl_Proxy.JeZalozenoObdobi(
-						Session.Current.ID, drRadekVGridu["PR$cPokladna_id"].ToString(), true))
-					{
+                    System.Data.DataTable dt = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.GetDataTable();
+                    // With exactly one accessible cash desk the dialog is skipped and that row is used
+                    // as the current row; otherwise only an OK result continues.
+                    if (dt.Rows.Count == 1 || frmPrihlasovani.ShowAsDialog() == DialogResult.OK)
+                    {
+                        DataRow drRadekVGridu = frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentDataRow;
+                        // The short-circuit keeps the row's cash-desk id from being read when no row
+                        // is selected; login also requires an existing period for that cash desk.
+                        if (frmPrihlasovani.GridSeznamPristupu.AvROGrid1.CurrentRowNumber > -1 && cPoObdobiSingl_Proxy.JeZalozenoObdobi(
+							Session.Current.ID, drRadekVGridu["PR$cPokladna_id"].ToString(), true))
+						{
 
-						string pokladnaId = drRadekVGridu["PR$cPokladna_id"].ToString();
-                        string stavId = drRadekVGridu["cStavZpracovani_id"].ToString();
+							string pokladnaId = drRadekVGridu["PR$cPokladna_id"].ToString();
+                            string stavId = drRadekVGridu["cStavZpracovani_id"].ToString();
 
-                        cPokladna pokladnaLoad = new cPokladna(Session.Current.ID);
-                        pokladnaLoad = (cPokladna)pokladnaLoad.ClientLoad(pokladnaId);
-                        // Thrown before Pokladna is assigned, so a cash desk without properties
-                        // for the current accounting year is never logged in.
-                        if (pokladnaLoad.TypPokladny.IsNull) throw new OnlyMessageBoxException("Pokladna nemá pro aktuální účetní rok přiřazené vlastnosti (hlavní/vedlejší...). Vlastnosti doplníte přes opravu pokladny v aktuálním účetním roce.");
-                        // Pokladna, StavZpracovani, Stredisko and Obdobi must all be set before
-                        // ProjedAutomatickeAkce, which reads each of them.
-                        Pokladna = pokladnaLoad;
+                            cPokladna pokladnaLoad = new cPokladna(Session.Current.ID);
+                            pokladnaLoad = (cPokladna)pokladnaLoad.ClientLoad(pokladnaId);
+                            // Thrown before Pokladna is assigned, so a cash desk without properties
+                            // for the current accounting year is never logged in.
+                            if (pokladnaLoad.TypPokladny.IsNull) throw new OnlyMessageBoxException("Pokladna nemá pro aktuální účetní rok přiřazené vlastnosti (hlavní/vedlejší...). Vlastnosti doplníte přes opravu pokladny v aktuálním účetním roce.");
+                            // Pokladna, StavZpracovani, Stredisko and Obdobi must all be set before
+                            // ProjedAutomatickeAkce, which reads each of them.
+                            Pokladna = pokladnaLoad;
 
-						cStavZpracovani stavLoad = new cStavZpracovani(Session.Current.ID);
-                        stavLoad = (cStavZpracovani)stavLoad.ClientLoad(stavId);
-						StavZpracovani = stavLoad;
+							cStavZpracovani stavLoad = new cStavZpracovani(Session.Current.ID);
+                            stavLoad = (cStavZpracovani)stavLoad.ClientLoad(stavId);
+							StavZpracovani = stavLoad;
 
-						CYVETO.LanbeVan.RegistrZamestnancu.cStredisko strediskoLoad = new CYVETO.LanbeVan.RegistrZamestnancu.cStredisko(Session.Current.ID);
-                        strediskoLoad = (CYVETO.LanbeVan.RegistrZamestnancu.cStredisko)strediskoLoad.ClientLoad(Session.Current.CStredisko_id.ToString());						
-						Stredisko = strediskoLoad;
+							CYVETO.LanbeVan.RegistrZamestnancu.cStredisko strediskoLoad = new CYVETO.LanbeVan.RegistrZamestnancu.cStredisko(Session.Current.ID);
+                            strediskoLoad = (CYVETO.LanbeVan.RegistrZamestnancu.cStredisko)strediskoLoad.ClientLoad(Session.Current.CStredisko_id.ToString());						
+							Stredisko = strediskoLoad;
 
-						cPoObdobi aktObd = cPoObdobiSingl_Proxy.SoucasneObdobi(Session.Current.ID, pokladnaId);
-						// A null result leaves the previously stored Obdobi in place.
-						if(aktObd != null) Obdobi = aktObd;
+							cPoObdobi aktObd = cPoObdobiSingl_Proxy.SoucasneObdobi(Session.Current.ID, pokladnaId);
+							// A null result leaves the previously stored Obdobi in place.
+							if(aktObd != null) Obdobi = aktObd;
 
-						SeznamIDDruhuDokladu = frmPrihlasovani.SeznamIDDruhuDokladu;
+							SeznamIDDruhuDokladu = frmPrihlasovani.SeznamIDDruhuDokladu;
 
-						ret = true;
+							ret = true;
 
-						ProjedAutomatickeAkce();
+							ProjedAutomatickeAkce();
+						}
 					}
-				}
+                }
 			}
 
 			return ret;
