@@ -55,7 +55,7 @@ namespace CYVETO.EDS.Akce
         {
             bool bOK = true;
 
-            if (this.cisKodyTypyProjektuVazba.Key != null)
+            if (this.cisKodyTypyProjektuVazba.Key != null && newKey != null)
             {
                 System.Data.DataView dv = this.cisKodyTypyProjektuVazba.DataProCiselnik;
                 // FindRows searches on the sort key, so the view must be sorted by id first. This

@@ -11,8 +11,9 @@ namespace CYVETO.Tests
     {
         /// <summary>
         /// Spusti akci a zavre vsechna hlaseni (message boxy), ktera pri ni program ukaze; vrati jejich texty.
+        /// Dialogu pro vyber souboru (Otevrit) zada soubor, je-li zadan.
         /// </summary>
-        public static List<string> Zachyt(Action akce)
+        public static List<string> Zachyt(Action akce, string soubor = null)
         {
             List<string> texty = new List<string>();
             using (Timer casovac = new Timer())
@@ -22,6 +23,13 @@ namespace CYVETO.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
                     {
+                        ComboBox jmeno = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        if (soubor != null && jmeno != null)
+                        {
+                            jmeno.Text = soubor;
+                            f.BeginInvoke((Action)f.AcceptButton.PerformClick);
+                            continue;
+                        }
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         texty.Add(text != null ? (string)text.GetValue(f) : f.Text);
                         f.Close();

@@ -11,6 +11,7 @@ using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Prizpusobeni;
 using CYVETO.Sys;
 using System.IO.Compression;
+using System.Threading.Tasks;
 
 
 namespace CYVETO.EDS.Base
@@ -601,7 +602,7 @@ namespace CYVETO.EDS.Base
             try
             {
                 IcProjektSingle_WcfClient wcfClientProjektSingle = createWebClient();
-                result = wcfClientProjektSingle.EDSDejStav(eProjektID.ToString(), false);
+                result = Task.Run(() => wcfClientProjektSingle.EDSDejStav(eProjektID.ToString(), false)).GetAwaiter().GetResult();
                 projektSchovanyZWebu = projekt;
                 // The project is sent only when the service knows no status for it, or reports E0.
                 // Any other status blocks the upload, and the status is returned as a message.
@@ -612,8 +613,8 @@ namespace CYVETO.EDS.Base
                     if (!projekt.CisloEDS.IsNull && projekt.CisloEDS.Length < 10)
                         projekt.CisloEDS = (DBString)(string)null;
 
-                    NH_Projekt tmp = wcfClientProjektSingle.EDSUlozDataZWebu(projekt.ProjektEDS.ToString().StartsWith("E"), eProjektID, projekt, ucastnik, investTable, neinvestTable, ai_minRokI,
-                      ai_maxRokI, ai_minRokN, ai_maxRokN, harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable);
+                    NH_Projekt tmp = Task.Run(() => wcfClientProjektSingle.EDSUlozDataZWebu(projekt.ProjektEDS.ToString().StartsWith("E"), eProjektID, projekt, ucastnik, investTable, neinvestTable, ai_minRokI,
+                      ai_maxRokI, ai_minRokN, ai_maxRokN, harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable)).GetAwaiter().GetResult();
 
                     // A service-side error is turned into an exception, so the caller never sees a
                     // half-saved project as a success.
@@ -646,7 +647,7 @@ namespace CYVETO.EDS.Base
             {
                 string result = "";
                 IcProjektSingle_WcfClient wcfClientProjektSingle = createWebClient();
-                result = wcfClientProjektSingle.EDSTestSpojeni();
+                result = Task.Run(() => wcfClientProjektSingle.EDSTestSpojeni()).GetAwaiter().GetResult();
                 return result;
             }
             catch (Exception ex)
@@ -661,13 +662,16 @@ namespace CYVETO.EDS.Base
         {
             string result = "";
             IcProjektSingle_WcfClient wcfClientProjektSingle = createWebClient();
-            result = wcfClientProjektSingle.EDSDejStav(ID, true);
+            result = Task.Run(() => wcfClientProjektSingle.EDSDejStav(ID, true)).GetAwaiter().GetResult();
             return result;
         }
 
         /// <summary>
         /// The configuration is read again on every call, so a change to the service address takes
         /// effect without a restart.
+        /// Klienta volají metody výše přes Task.Run, mimo SynchronizationContext vlákna formuláře: WCF pod Mono
+        /// (HttpWebRequest.MyGetResponseAsync) dokončuje volání v kontextu vlákna, které na odpověď čeká, a volání
+        /// z vlákna formuláře pak vyprší (60 s, „The operation has timed out.“).
         /// </summary>
         private IcProjektSingle_WcfClient createWebClient()
         {

@@ -654,5 +654,32 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "S1 min/max", "S2 min/max" }, data.DataFormu.VratTabulku("_eHarmonogramGrid").Rows.Cast<DataRow>()
                 .Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray());
         }
+
+        [Fact]
+        public void OtevritNovy_SablonaTituluPresUlozenyProjekt_OtevreSeSUdajiSouboru()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer pred sablonou");
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            string sablona = System.IO.Path.Combine(CYVETO.Sys.SharedFramework.GetAppPath(), "Sablony", "312010.DotacniTitul.EDS");
+
+            // soubor EDS ma data v kulture cs-CZ (jako program spusteny s LANG=cs_CZ.UTF-8)
+            System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("cs-CZ");
+            List<string> texty;
+            try
+            {
+                texty = Hlaseni.Zachyt(() => form.UdalostMenu("OPEN"), sablona);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+            }
+
+            Assert.Empty(texty);
+            object panel = pole(form, "projektPanel1");
+            // sablona titulu: kapitola 312, nazev, typ a stredisko prazdne (ne ty ulozeneho projektu)
+            Assert.Equal(new[] { "", "", "", "312" }, new[] { "txtNazev", "cisKodyTypyProjektuVazba", "cisCiselnikStredisek", "cisKapitola" }.Select(p => prvek(panel, p).Text));
+        }
     }
 }
