@@ -756,5 +756,32 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(new[] { "160000" }, invest.GetDataTable().Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[rok]).ToString()));
             Assert.Empty(neinvest.GetDataTable().Rows);
         }
+
+        [Fact]
+        public void OtevritNovy_SablonaTituluPresUlozenyProjekt_OtevreSeSUdajiSouboru()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer pred sablonou");
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            string sablona = System.IO.Path.Combine(CYVETO.Sys.SharedFramework.GetAppPath(), "Sablony", "312010.DotacniTitul.EDS");
+
+            // soubor EDS ma data v kulture cs-CZ (jako program spusteny s LANG=cs_CZ.UTF-8)
+            System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("cs-CZ");
+            List<string> texty;
+            try
+            {
+                texty = Hlaseni.Zachyt(() => form.UdalostMenu("OPEN"), sablona);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+            }
+
+            Assert.Empty(texty);
+            object panel = pole(form, "projektPanel1");
+            // sablona titulu: kapitola 312, nazev, typ a stredisko prazdne (ne ty ulozeneho projektu)
+            Assert.Equal(new[] { "", "", "", "312" }, new[] { "txtNazev", "cisKodyTypyProjektuVazba", "cisCiselnikStredisek", "cisKapitola" }.Select(p => prvek(panel, p).Text));
+        }
     }
 }
