@@ -260,6 +260,8 @@ namespace CYVETO.Tests.Eds
                     stat.Display = "CZ";
                     Assert.Equal("Česká republika", stat.DisplayDetail);
                 }
+                // kody radku bilanci (investicni 6..., neinvesticni 5...) bere formular bez databaze z ciselniku sablony: jako v databazi (db/30)
+                Assert.Equal(new[] { "5000", "6100", "6200" }, data.VratTabulkuCiselniku("_eKodyRadku").Rows.Cast<DataRow>().Select(r => r["kodRadku"].ToString()).OrderBy(x => x).ToArray());
                 cProjekt projekt = data.Nacti<cProjekt>();
                 Assert.Equal(Titul312010, projekt.EKodyFunkceStatu_id_1u.ToString());
                 projekt.Nazev = "Projekt ze sablony";
