@@ -16,6 +16,7 @@ namespace CYVETO.Tests
         public static List<string> Zachyt(Action akce, string soubor = null)
         {
             List<string> texty = new List<string>();
+            int pokusy = 0;
             using (Timer casovac = new Timer())
             {
                 casovac.Interval = 200;
@@ -24,7 +25,8 @@ namespace CYVETO.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
                     {
                         ComboBox jmeno = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                        if (soubor != null && jmeno != null)
+                        // dialog, ktery soubor neprijme (Mono: poskozeny ~/.recently-used), se po 10 pokusech zavre jako hlaseni
+                        if (soubor != null && jmeno != null && ++pokusy <= 10)
                         {
                             jmeno.Text = soubor;
                             f.BeginInvoke((Action)f.AcceptButton.PerformClick);
