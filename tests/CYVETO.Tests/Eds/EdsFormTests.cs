@@ -498,13 +498,11 @@ namespace CYVETO.Tests.Eds
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             host.Open();
             System.Threading.SynchronizationContext.SetSynchronizationContext(kontext);
-            // adresa v client.config aplikace (client.config.EDS ma u programu prednost): client.config cte hlidac nastaveni (AvTrace)
-            string config = System.IO.Path.Combine(Enviroment.GetAppPath(), "client.config." + CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier);
-            string puvodni = System.IO.File.ReadAllText(System.IO.Path.Combine(Enviroment.GetAppPath(), "client.config"));
+            string config = EdsWebServiceTests.ConfigAplikace;
             List<string> texty;
             try
             {
-                System.IO.File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(puvodni, "webServiceAddress=\"[^\"]*\"", "webServiceAddress=\"" + adresa + "\""));
+                EdsWebServiceTests.NastavAdresuSluzby(config, adresa);
                 texty = Hlaseni.Zachyt(() => form.UdalostMenu("GET_EC"));
             }
             finally

@@ -20,6 +20,20 @@ namespace CYVETO.Tests.Eds
     [Collection("EdsDb")]
     public class EdsWebServiceTests
     {
+        /// <summary>client.config aplikace: program ho cte pred client.config (ten cte i hlidac nastaveni AvTrace).</summary>
+        internal static string ConfigAplikace
+        {
+            get { return System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "client.config." + CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier); }
+        }
+
+        /// <summary>Formular bude volat sluzbu na adrese: zapise ji do client.config aplikace (test ho po sobe smaze).</summary>
+        internal static void NastavAdresuSluzby(string config, string adresa)
+        {
+            string puvodni = System.IO.File.ReadAllText(System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "client.config"));
+            System.IO.File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(puvodni,
+                "webServiceAddress=\"[^\"]*\"", "webServiceAddress=\"" + adresa + "\""));
+        }
+
         // typ projektu E1 (db/19_eds_formular.sql)
         private static readonly Guid typE1 = new Guid("7c2e1d4f-0000-4000-8000-000000000602");
 
@@ -84,16 +98,14 @@ namespace CYVETO.Tests.Eds
             cProjekt projekt = new cProjekt(relace);
             projekt.ID = id.ToString();
 
-            // formular vola sluzbu na adrese z client.config aplikace (client.config.EDS ma prednost; client.config cte hlidac AvTrace)
-            string config = System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "client.config." + CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier);
-            string puvodni = System.IO.File.ReadAllText(System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "client.config"));
+            // jmeno souboru pred volanim: sluzba v procesu testu identifikator aplikace meni (cProjektSingle.EDSUlozDataZWebu)
+            string config = ConfigAplikace;
             OnlyMessageBoxException chyba;
             try
             {
                 chyba = zavolej(k =>
                 {
-                    System.IO.File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(puvodni,
-                        "webServiceAddress=\"[^\"]*\"", "webServiceAddress=\"" + k.Endpoint.Address.Uri + "\""));
+                    NastavAdresuSluzby(config, k.Endpoint.Address.Uri.ToString());
                     return Assert.Throws<OnlyMessageBoxException>(() => data.UlozData(projekt, null, null, null, 0, 0, 0, 0, null, null, null, null, null));
                 });
             }
