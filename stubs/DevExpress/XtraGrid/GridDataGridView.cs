@@ -23,6 +23,18 @@ namespace DevExpress.XtraGrid
             BackgroundColor = System.Drawing.SystemColors.Window;
         }
 
+        /// <summary>
+        /// Scrolls back to the first column (OnResize scrolls the columns to the scroll bar's value). Mono's DataGridView
+        /// keeps the index of its first shown column when its columns are cleared; as the first column comes back it binds
+        /// the rows again and may paint at once, from that index past the columns there are, and stays a red cross.
+        /// The view calls this before it clears the columns.
+        /// </summary>
+        internal void PosunNaPrvniSloupec()
+        {
+            HorizontalScrollBar.Value = HorizontalScrollBar.Minimum;
+            OnResize(System.EventArgs.Empty);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             DXMouseEventArgs dx = new DXMouseEventArgs(e);

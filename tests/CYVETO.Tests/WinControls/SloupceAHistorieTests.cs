@@ -16,8 +16,8 @@ namespace CYVETO.Tests.WinControls
 {
     /// <summary>
     /// Sloupce seznamu v tvaru, jak je jmenuje jeho zdroj (kritéria Vybrat porovnávají mapu sloupců agendy s načtenou
-    /// tabulkou rozlišujíce velikost písmen); seskupení seznamu uložené při zavření agendy; historie změny právní formy
-    /// účastníka a časovače sestav.
+    /// tabulkou rozlišujíce velikost písmen); seskupení a pořadí sloupců seznamu uložené při zavření agendy; Základní
+    /// nastavení seznamu; historie změny právní formy účastníka a časovače sestav.
     /// </summary>
     [Collection("EdsDb")]
     public class SloupceAHistorieTests
@@ -58,6 +58,64 @@ namespace CYVETO.Tests.WinControls
             finally
             {
                 CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty(klic, null);
+            }
+        }
+
+        [Fact]
+        public void ZakladniNastaveniSeznamu_UcastniciSeHnedUkazouVeVychozimRozvrzeni()
+        {
+            AvSeznamSCudly seznam = (AvSeznamSCudly)GridAgendasTests.spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik").GridProZobrazeniDat;
+            DevExpress.XtraGrid.GridControl grid = seznam.AvROGrid1.Controls.OfType<CYVETO.WinControls.Basic.AvGrid>().Single();
+            DevExpress.XtraGrid.Views.Grid.GridView pohled = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            Form okno = new Form();
+            okno.Controls.Add(seznam);
+            okno.Show();
+            try
+            {
+                pohled.Columns["ulice"].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                pohled.Columns["ulice"].Visible = false;
+                pohled.Columns["obchodniJmeno"].Width = 400;
+
+                // Vzhled agendy > Základní nastavení seznamu, Ano (MainMdiContainer.mnuSnulovatNastaveniGridu_Click)
+                seznam.SmazNastaveniZXml();
+
+                // mrizku, ktera se nevykreslila, Mono skryje a misto ni ukaze cerveny kriz
+                Assert.True(grid.Controls.OfType<DataGridView>().Single().Visible);
+                Assert.True(pohled.Columns["ulice"].Visible);
+                Assert.NotEqual(400, pohled.Columns["obchodniJmeno"].Width);
+                Assert.Equal(seznam.GetDataTable().Rows.Cast<DataRow>(), Enumerable.Range(0, pohled.RowCount).Select(pohled.GetDataRow));
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void Ucastnici_SloupecPretazenyNaJinyZustanePoZnovuOtevreniAgendyNaMiste()
+        {
+            AvSeznamAgend.Item d = CYVETO.Tests.Moduly.OfferedAgendasTests.definice("EDS_UCASTNICI");
+            Func<PraAgenda, DataGridView> mrizka = a => ((AvSeznamSCudly)((AgendaGridBase)a).GridProZobrazeniDat).AvROGrid1.Controls
+                .OfType<CYVETO.WinControls.Basic.AvGrid>().Single().Controls.OfType<DataGridView>().Single();
+            try
+            {
+                PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(d, null);
+                DataGridView g = mrizka(agenda);
+                // hlavička Ulice stisknutá a puštěná nad hlavičkou Právní forma, jak myš hlásí Mono
+                foreach (string[] krok in new[] { new[] { "OnMouseDown", "ulice" }, new[] { "OnMouseClick", "kodPravniForma" }, new[] { "OnMouseUp", "kodPravniForma" } })
+                {
+                    Rectangle r = g.GetColumnDisplayRectangle(g.Columns[krok[1]].Index, false);
+                    typeof(DataGridView).GetMethod(krok[0], BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
+                        .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, g.ColumnHeadersHeight / 2, 0) });
+                }
+                CYVETO.Client.Agendy.ZavriAgendu(agenda, null, false);
+
+                Assert.Equal(new[] { "ulice", "kodPravniForma" }, mrizka(CYVETO.Client.Agendy.SpustAgendu(d, null)).Columns.Cast<DataGridViewColumn>()
+                    .OrderBy(c => c.DisplayIndex).Take(2).Select(c => c.Name));
+            }
+            finally
+            {
+                CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SmazKonkrNastavUzivatele("AvSeznamColumnsSettings\\" + d.ID, Session.Current.CUzivatel_id);
             }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), summaries and styles onto the GridControl's DataGridView.
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), column order (a header dropped on another), summaries and styles onto the GridControl's DataGridView.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -238,6 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
                 UpdateColumnTypes();
+                ApplySort();
             }
             finally
             {
@@ -270,6 +271,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 GridColumn focusedColumn = FocusedColumn;
                 int focusedRow = FocusedRowHandle;
+                GridControl.Mrizka.PosunNaPrvniSloupec();
                 g.Columns.Clear();
                 List<GridColumn> visible = columns.Cast<GridColumn>().Where(c => c.Visible)
                     .OrderBy(c => c.Fixed == FixedStyle.Left ? 0 : (c.Fixed == FixedStyle.None ? 1 : 2)).ThenBy(c => c.VisibleIndex).ToList();
@@ -742,6 +744,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                     ShowColumnMenu(c, Grid.PointToClient(Cursor.Position));
                 return;
             }
+            if (e.Button == MouseButtons.Left && draggedColumn != null && draggedColumn != c)
+            {
+                // a header pressed on another column and let go here moves that column to this place
+                if ((draggedColumn.Options & ColumnOptions.CanMoved) != 0)
+                    draggedColumn.VisibleIndex = c.VisibleIndex;
+                return;
+            }
             if (e.Button != MouseButtons.Left || !optionsCustomization.AllowSort || (c.Options & ColumnOptions.CanSorted) == 0)
                 return;
             ColumnSortOrder order = c.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
@@ -837,7 +846,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>
-        /// A column header pressed and let go over the group panel groups the rows by that column (after those already grouped).
+        /// A column header pressed and let go over the group panel groups the rows by that column (after those already grouped);
+        /// let go over another header, it moves the column there (OnColumnHeaderMouseClick).
         /// </summary>
         private void OnGridMouseDown(object sender, MouseEventArgs e)
         {
