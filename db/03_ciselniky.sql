@@ -8,9 +8,9 @@ create table cStat (
 );
 insert into cStat (id, kod, nazev) values
     ('7c2e1d4f-0000-4000-8000-000000000001', 'CZ', 'Česká republika'),
-    (default, 'SK', 'Slovenská republika'),
-    (default, 'DE', 'Německo'),
-    (default, 'AT', 'Rakousko');
+    ('7c2e1d4f-0000-4000-8000-000000000002', 'SK', 'Slovenská republika'),
+    ('7c2e1d4f-0000-4000-8000-000000000003', 'DE', 'Německo'),
+    ('7c2e1d4f-0000-4000-8000-000000000004', 'AT', 'Rakousko');
 
 create table cMena (
     id uuid primary key default gen_random_uuid(),
@@ -19,8 +19,8 @@ create table cMena (
 );
 insert into cMena (id, kod, nazev) values
     ('7c2e1d4f-0000-4000-8000-000000000101', 'CZK', 'Česká koruna'),
-    (default, 'EUR', 'Euro'),
-    (default, 'USD', 'Americký dolar');
+    ('7c2e1d4f-0000-4000-8000-000000000102', 'EUR', 'Euro'),
+    ('7c2e1d4f-0000-4000-8000-000000000103', 'USD', 'Americký dolar');
 
 -- rozpočtové kapitoly (cKodKa: _KodyKa, CiselnikKodyKa: _eKodyKaDD)
 create table isp_eKodyKa (
@@ -47,9 +47,9 @@ create table isp_eKodyCinnost (
     platnostOd timestamp, platnostDo timestamp
 );
 create view _eKodyCinnost as select * from isp_eKodyCinnost;
-insert into isp_eKodyCinnost (kod, charakter, popis, urovenHierarchie) values
-    ('V', 'I', 'Výstavba', 4),
-    ('O', 'I', 'Obnova', 4);
+insert into isp_eKodyCinnost (id, kod, charakter, popis, urovenHierarchie) values
+    ('7c2e1d4f-0000-4000-8000-000000000801', 'V', 'I', 'Výstavba', 4),
+    ('7c2e1d4f-0000-4000-8000-000000000802', 'O', 'I', 'Obnova', 4);
 
 -- adresy (cAdresa: _eAdresa)
 create table isp_eAdresa (

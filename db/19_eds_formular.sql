@@ -54,10 +54,10 @@ create table isp_eKodyPrioritaProjektu (
     kodPrioritaProjektu varchar, popis varchar, platnostOd timestamp, platnostDo timestamp
 );
 create view _eKodyPrioritaProjektuDD as select * from isp_eKodyPrioritaProjektu;
-insert into isp_eKodyPrioritaProjektu (kodPrioritaProjektu, popis) values
-    ('1', 'Nejvyšší priorita'),
-    ('2', 'Střední priorita'),
-    ('3', 'Nízká priorita');
+insert into isp_eKodyPrioritaProjektu (id, kodPrioritaProjektu, popis) values
+    ('7c2e1d4f-0000-4000-8000-000000000901', '1', 'Nejvyšší priorita'),
+    ('7c2e1d4f-0000-4000-8000-000000000902', '2', 'Střední priorita'),
+    ('7c2e1d4f-0000-4000-8000-000000000903', '3', 'Nízká priorita');
 
 -- SKP (CiselnikKoduKSD: _eKodySkpDD; sloupce podle cKodySKP); strom: rodič eKodySKP_id, text proStrom
 create table isp_eKodySKP (
@@ -114,9 +114,9 @@ create table cRSPKodyUcel (
 );
 create view _eRSPKodyUcelDD as
     select U.*, K.kod_ka as kodKapitola, K.popis as popisKapitola from cRSPKodyUcel U left join isp_eKodyKa K on K.id = U.eKodyKapitola_id;
-insert into cRSPKodyUcel (kod, nazev, popis, eKodyKapitola_id) values
-    ('01', 'Investiční převod', 'Investiční převod prostředků', '7c2e1d4f-0000-4000-8000-000000000201'),
-    ('02', 'Neinvestiční převod', 'Neinvestiční převod prostředků', '7c2e1d4f-0000-4000-8000-000000000201');
+insert into cRSPKodyUcel (id, kod, nazev, popis, eKodyKapitola_id) values
+    ('7c2e1d4f-0000-4000-8000-000000001201', '01', 'Investiční převod', 'Investiční převod prostředků', '7c2e1d4f-0000-4000-8000-000000000201'),
+    ('7c2e1d4f-0000-4000-8000-000000001202', '02', 'Neinvestiční převod', 'Neinvestiční převod prostředků', '7c2e1d4f-0000-4000-8000-000000000201');
 
 -- měny formuláře (CiselnikMena: cCiselnikMena); popis je název měny
 create view cCiselnikMena as select M.*, M.nazev as popis from cMena M;
@@ -132,7 +132,8 @@ insert into cRSPKodyZaznamovaJednotka (id, kod, nazev, popis) values
 -- střediska (ciselnikStrediskoEDS: cStrediskoCiselnikEDS)
 create view cStrediskoCiselnikEDS as select * from cStredisko;
 
--- řádky harmonogramu (CiselnikKodyHarmonogram: _eKodyHarmonogramDD; sloupce podle cKodyHarmonogram)
+-- řádky harmonogramu (CiselnikKodyHarmonogram: _eKodyHarmonogramDD; sloupce podle cKodyHarmonogram); id pevná jako v šabloně titulu
+-- (program/Sablony), z níž formulář posílá id řádku, stejně jako u ostatních číselníků šablony
 create table isp_eKodyHarmonogram (
     id uuid primary key default gen_random_uuid(),
     lastVersion int,
@@ -140,10 +141,10 @@ create table isp_eKodyHarmonogram (
     eKodyOrgZarazeni_id uuid, platnostOd timestamp, platnostDo timestamp
 );
 create view _eKodyHarmonogramDD as select * from isp_eKodyHarmonogram;
-insert into isp_eKodyHarmonogram (kodRadku, popisRadku, opakovatelny, systemovy) values
-    ('1', 'Příprava projektu', false, false),
-    ('2', 'Realizace projektu', false, false),
-    ('3', 'Vyhodnocení projektu', false, false);
+insert into isp_eKodyHarmonogram (id, kodRadku, popisRadku, opakovatelny, systemovy) values
+    ('7c2e1d4f-0000-4000-8000-000000000711', '1', 'Příprava projektu', false, false),
+    ('7c2e1d4f-0000-4000-8000-000000000712', '2', 'Realizace projektu', false, false),
+    ('7c2e1d4f-0000-4000-8000-000000000713', '3', 'Vyhodnocení projektu', false, false);
 
 -- harmonogram projektu (cHarmonogram: _eHarmonogram; záložka Harmonogram: _eHarmonogramGrid s údaji řádku harmonogramu;
 -- editKod_ra 'N' u systémového řádku, jehož kód a termíny grid nedovolí měnit);

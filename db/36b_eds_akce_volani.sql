@@ -59,7 +59,8 @@ create table if not exists cRSPKodyZdroj (
     id uuid primary key default gen_random_uuid(),
     kod varchar, nazev varchar, platnostOd timestamp, platnostDo timestamp
 );
-insert into cRSPKodyZdroj (kod, nazev) values ('1100000', 'Státní rozpočet'), ('5100000', 'Vlastní zdroje');
+insert into cRSPKodyZdroj (id, kod, nazev) values
+    ('7c2e1d4f-0000-4000-8000-000000001301', '1100000', 'Státní rozpočet'), ('7c2e1d4f-0000-4000-8000-000000001302', '5100000', 'Vlastní zdroje');
 
 create table if not exists isp_eKodyUcelovyZnak (
     id uuid primary key default gen_random_uuid(),

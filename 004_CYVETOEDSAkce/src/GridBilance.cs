@@ -334,6 +334,8 @@ namespace CYVETO.EDS.Akce
             this.AddMetaDataInfo("zavaznost", "Závaznost", false, typeof(DDZavaznostBilanceGrid), 80, 80);
             this.AddMetaDataInfo("minHodnota", "Min", false, null, 50, 200);
             this.AddMetaDataInfo("maxHodnota", "Max", false, null, 50, 200);
+            // Celkem znovu až za roky: rok, který ještě nemá sloupec (Přidat rok), dostane jeho místo, ne místo za ním
+            GridView.HideAndPeek("cel");
             for (int rok = minRok; rok <= maxRok; rok++)
             {
                 if (rok == aktualniRok)

@@ -282,6 +282,10 @@ namespace CYVETO.WinControls.Custom
                 // This must be set before DataSource, because the grid decides on column creation
                 // when the data source changes.
                 this.vnitrniGrid.CreateColumnsOnDataSourceChanged = CreateColumns;
+                // tataz tabulka znovu (GridBilance.PridatRok ji prida sloupec roku): prirazeni tehoz objektu DataSourceChanged
+                // nevyvola a mrizka sloupce nepostavi; prazdna kopie tabulky mezi tim ji k tomu prinuti
+                if (this.vnitrniGrid.DataSource == source)
+                    this.vnitrniGrid.DataSource = source.Clone();
                 this.vnitrniGrid.DataSource = source;
             }
             catch (Exception exc)

@@ -42,7 +42,8 @@ namespace CYVETO.WinControls.Custom
         object IAvGridViewColumnCondition.IHodnotaProAvGridView2 { get { return Hodnota2; } }
 
         /// <summary>
-        /// Podminka ve tvaru, ktery vyhodnocuje AvGridView (anglicka i ceska jmena); SameAsString je shoda s textem.
+        /// Podminka ve tvaru, ktery vyhodnocuje AvGridView (anglicka i ceska jmena); SameAsString: sloupec je editovatelny
+        /// jen pri shode s textem, jinak jen pro cteni.
         /// </summary>
         public AvGridViewColumnCondition AbstractColumnCondition
         {
@@ -51,9 +52,9 @@ namespace CYVETO.WinControls.Custom
                 switch (Podminka)
                 {
                     case ColumnsConditionsEnum.AEqualsB:
-                    case ColumnsConditionsEnum.SameAsString:
                     case ColumnsConditionsEnum.rovna:
                         return AvGridViewColumnCondition.EQUAL_TO;
+                    case ColumnsConditionsEnum.SameAsString:
                     case ColumnsConditionsEnum.NotNEquale:
                     case ColumnsConditionsEnum.Not:
                     case ColumnsConditionsEnum.neni:

@@ -180,7 +180,7 @@ namespace CYVETO.Tests.Eds
             return data.DataFormu.UlozData(projekt, ucastnik, null, null, 2025, 2025, 2025, 2025, null, parametry, null, null, poznamky);
         }
 
-        private static DataRow radek(DataTable dt, params object[] hodnoty)
+        internal static DataRow radek(DataTable dt, params object[] hodnoty)
         {
             DataRow r = dt.NewRow();
             for (int i = 0; i < hodnoty.Length; i += 2)
@@ -626,6 +626,25 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Parametry_ZavaznostInterval_MinAMaxLzeZadat()
+        {
+            frmEDS form = otevri();
+            zavolej(form, "nactiZalozku", "vse");
+            GridParametr grid = (GridParametr)pole(pole(form, "parametrPavel1"), "gridParametr1");
+            grid.PridatRadek();
+            DataGridViewRow radek = grid.GridView.Rows[0];
+            List<string> stavy = new List<string>();
+            // zavaznost vybrana v bunce: Min a Max jen pro interval ("int"), jinak jen pro cteni
+            foreach (string zavaznost in new[] { "int", "max" })
+            {
+                radek.Cells["zavaznost"].Value = zavaznost;
+                stavy.Add(zavaznost + " " + radek.Cells["minHodnota"].ReadOnly + " " + radek.Cells["maxHodnota"].ReadOnly);
+            }
+
+            Assert.Equal(new[] { "int False False", "max True True" }, stavy);
+        }
+
+        [Fact]
         public void Ulozit_NovyZamerSRadkyParametruIndikatoruBilanceAPoznamkou_DruheUlozeniUlozeneRadkyZmeni()
         {
             frmEDS form = otevri();
@@ -698,6 +717,11 @@ namespace CYVETO.Tests.Eds
             gridBilance.PridatRok();
             Assert.Contains("Rok 2026", gridBilance.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
             Assert.Equal(1200m, gridBilance.GetDataTable().Rows[0]["R2026"]);
+            // rok, ktery tabulka nema (2029): Pridat rok ho do ni prida a ukaze pred Celkem
+            while (gridBilance.MaxRok < 2029)
+                gridBilance.PridatRok();
+            string[] sloupce = gridBilance.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
+            Assert.Equal(new[] { "Rok 2029", "Celkem" }, sloupce.Skip(sloupce.Length - 2));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -140,6 +141,39 @@ namespace CYVETO.Tests.Eds
             Assert.Equal(projekt.ID, vysledek.Hlaska);
             DataTable radky = CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eProjekt", relace, projekt.ID);
             Assert.Equal("Oprava střechy", radky.Rows[0]["nazev"]);
+        }
+
+        [Fact]
+        public void EDSUlozDataZWebu_HarmonogramSKodySablony_UlozeneRadkyMajiKody()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            // sablona titulu, jak ji cte formular: jeji ciselniky maji id databaze (db/), odeslany projekt na ne odkazuje
+            DataSet[] sablona = cFileDataEDS.NacistDDS(System.IO.Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetAppPath(), "Sablony", "312010.DotacniTitul.EDS"), 2);
+            foreach (string[] ciselnik in new[] { new[] { "_eKodyHarmonogram", "_eKodyHarmonogram" }, new[] { "_eKodyCinnost", "_eKodyCinnost" },
+                new[] { "_eKodyPrioritaProjektu", "_eKodyPrioritaProjektuDD" }, new[] { "_eKodyUzemi", "_eKodyUzemi" }, new[] { "_eKodyPravniForma", "_eKodyPravniFormaDD" },
+                new[] { "cStat", "cStat" }, new[] { "cCiselnikMena", "cCiselnikMena" }, new[] { "cRSPKodyUcel", "cRSPKodyUcel" }, new[] { "cRSPKodyZdroj", "cRSPKodyZdroj" } })
+                Assert.Empty(sablona[0].Tables[ciselnik[0]].Rows.Cast<DataRow>().Select(r => r["id"].ToString())
+                    .Except(CYVETODataCommunication.GetDataTableFromDataStoreVS2010(ciselnik[1], relace).Rows.Cast<DataRow>().Select(r => r["id"].ToString())));
+            Guid kapitola = Guid.NewGuid();
+            EdsDb.Vloz(relace, "_eKodyKapitolaRok", "rok", 2025, "eKodyKapitola_id", kapitola);
+            cProjekt projekt = new cProjekt(relace);
+            projekt.ID = Guid.NewGuid().ToString();
+            projekt.EKodyKapitola_id = kapitola;
+            projekt.CStredisko_id = new Guid("5b3c2d7e-0000-4000-8000-000000000101");
+            projekt.Rok = 2025;
+            projekt.Nazev = "Projekt s harmonogramem";
+            // radky harmonogramu s kody 1, 2, 3 z ciselniku sablony (jako vybrane v bunce nebo zapsane)
+            DataTable harmonogram = sablona[1].Tables["_eHarmonogramGrid"].Clone();
+            harmonogram.Columns.Add("deleteRow", typeof(bool)).DefaultValue = false;
+            foreach (DataRow kod in sablona[0].Tables["_eKodyHarmonogram"].Select("kodRadku in ('1', '2', '3')"))
+                harmonogram.Rows.Add(EdsFormTests.radek(harmonogram, "id", Guid.NewGuid(), "eKodyHarmonogram_id", kod["id"], "poradoveCislo", harmonogram.Rows.Count + 1,
+                    "datumZahajeni", new DateTime(2025, 3, 1), "datumUkonceni", new DateTime(2025, 6, 30)));
+
+            NH_Projekt vysledek = zavolej(k => k.EDSUlozDataZWebu(true, DBGuid.Null, projekt, new cProjektUcastnik(relace), null, null, 0, 0, 0, 0, harmonogram, null, null, null, null));
+
+            Assert.Null(vysledek.Chyba);
+            Assert.Equal(new[] { "1", "2", "3" }, CYVETODataCommunication.GetDataTableFromDataStoreVS2010("_eHarmonogramGrid", relace, null, "eProjekt_id = '" + projekt.ID + "'")
+                .Rows.Cast<DataRow>().Select(r => r["kodRadku"].ToString()).Where(k => !k.StartsWith("S")).OrderBy(k => k).ToArray());
         }
 
         [Fact]
