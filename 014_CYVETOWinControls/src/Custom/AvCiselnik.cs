@@ -848,6 +848,10 @@ namespace CYVETO.WinControls.Custom
         {
             if (nastavujiText || txtZaklad.Text == hodnota(currentDataRow, displayField))
                 return;
+            // ciselnik bunky mrizky, jejiz editace skoncila (bunku uz needituje), nic nekontroluje ani neotevira
+            if (EditingControlDataGridView != null
+                && (EditingControlDataGridView.EditingControl != this || !EditingControlDataGridView.IsCurrentCellInEditMode))
+                return;
             string text = txtZaklad.Text;
             if (UseMaskBox && !string.IsNullOrEmpty(Blank))
                 text = text.Replace(Blank, "").Trim();

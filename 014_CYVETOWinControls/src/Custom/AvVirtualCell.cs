@@ -48,7 +48,7 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
-        /// Vybrany radek ciselniku: jeho klic jde do bunky (i kdyz editace mezitim skoncila), radek do CurrentAvCiselnikDataRow.
+        /// Vybrany radek ciselniku: jeho klic jde do bunky, radek do CurrentAvCiselnikDataRow.
         /// </summary>
         private static void ciselnik_AfterKeyChangeEvent(object sender, string newKey)
         {
@@ -57,6 +57,17 @@ namespace CYVETO.WinControls.Custom
             grid.CurrentAvCiselnikDataRow = ciselnik.CurrentDataRow;
             DataGridViewCell bunka = grid.CurrentCell;
             bunka.Value = bunka.ParseFormattedValue(Convert.ToString(newKey), bunka.InheritedStyle, null, null);
+        }
+
+        /// <summary>
+        /// Konec editace bunky zavre seznam jejiho ciselniku (nezustane otevreny bez bunky).
+        /// </summary>
+        public override void DetachEditingControl()
+        {
+            AvCiselnik ciselnik = DataGridView.EditingControl as AvCiselnik;
+            if (ciselnik != null)
+                ciselnik.ClosePopupForm();
+            base.DetachEditingControl();
         }
 
         public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)

@@ -606,6 +606,58 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Harmonogram_SeznamKoduBunky_KonecEditaceHoZavre()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer se seznamem kodu");
+            GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
+            DataGridView view = grid.GridView;
+            grid.PridatRadek();
+            view.CurrentCell = view.Rows[view.Rows.Count - 1].Cells["eKodyHarmonogram_id"];
+            CYVETO.WinControls.Custom.AvCiselnik ciselnik = (CYVETO.WinControls.Custom.AvCiselnik)view.EditingControl;
+            // kod, ktery neexistuje: seznam se otevre (kontrola programu)
+            ciselnik.LookupText = "X9";
+            ciselnik.ShowPopup();
+            Form seznam = (Form)pole(ciselnik, "popup");
+
+            // Esc: editace bunky skonci bez zapisu
+            view.CancelEdit();
+
+            Assert.True(seznam.IsDisposed);
+        }
+
+        [Fact]
+        public void Bilance_SpolufinancovaniAZavaznostVBunce_SeznamPolozekVybere_ZapsanyKodPlati_UlozeniUlozi()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer se zavaznosti bilance");
+            GridBilancePanel panel = (GridBilancePanel)pole(form, "investPanel");
+            GridBilance grid = (GridBilance)pole(panel, "gridBilance2");
+            DataGridView view = grid.GridView;
+            grid.PridatRadek();
+            // Spolufinancovani: v editaci je bunkou ddBox typu sloupce, v jeho seznamu se vybere polozka
+            view.CurrentCell = view.Rows[0].Cells["spolufinancovani"];
+            ComboBox seznam = Assert.IsType<CYVETO.EDS.Base.DDDW.DDSpolufinancovaniGrid>(view.EditingControl).Controls.OfType<ComboBox>().Single();
+            seznam.SelectedItem = seznam.Items.Cast<CYVETO.WinControls.Custom.DropDownSeznam.DDItem>().Single(i => i.Kod == "UZ");
+            // Zavaznost: kod zapsany do pole
+            view.CurrentCell = view.Rows[0].Cells["zavaznost"];
+            view.EditingControl.Controls.OfType<ComboBox>().Single().Text = "int";
+            view.EndEdit();
+            Assert.Equal("Výdaj uznatelný EU Interval", view.Rows[0].Cells["spolufinancovani"].FormattedValue + " " + view.Rows[0].Cells["zavaznost"].FormattedValue);
+
+            // kod radku 6100 (db/30), interval s mezemi
+            DataRow radek = grid.GetDataTable().Rows[0];
+            radek["eKodyRadku_ID"] = new Guid("7c2e1d4f-0000-4000-8000-000000000701");
+            radek["minHodnota"] = 100m;
+            radek["maxHodnota"] = 2000m;
+            panel.NastavZmeneno(true);
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            Assert.Equal(new[] { "UZ int" }, data.DataFormu.VratTabulkyBilance().RetDataTableI.Rows.Cast<DataRow>()
+                .Select(r => r["spolufinancovani"] + " " + r["zavaznost"]));
+        }
+
+        [Fact]
         public void Parametry_TabDoPoslednihoSloupce_MrizkaSViditelnymiSloupciSeNeposune()
         {
             frmEDS form = otevri();
