@@ -10,6 +10,9 @@ create domain dbo.datetime as timestamp;
 -- spojování řetězců operátorem +
 create operator dbo.+ (leftarg = text, rightarg = text, function = textcat);
 
+-- data v textu podmínek jako na českém SQL Serveru (dateformat dmy): filtr sestavy píše 'dd.MM.yyyy HH:mm:ss'
+do $$ begin execute format('alter database %I set datestyle = %L', current_database(), 'ISO, DMY'); end $$;
+
 -- bit sloupce jsou boolean; T-SQL je porovnává s 1/0 (HL.aktivni = 1)
 update pg_cast set castcontext = 'i' where castsource = 'integer'::regtype and casttarget = 'boolean'::regtype;
 

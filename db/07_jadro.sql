@@ -37,6 +37,11 @@ create table cTemp (
 );
 create index ix_cTemp_SessionID on cTemp (SessionID);
 
+-- text proti uuid jako na SQL Serveru (text se převede na uniqueidentifier): podmínka výběru uloženého v cTemp
+-- (ObecnyMultiselectWhereTempTabulka) porovnává cast(sloupec as varchar(256)) in (select IDselected ...)
+create function dbo.text_rovno_uuid(t text, u uuid) returns boolean language sql immutable as $$ select t::uuid = u $$;
+create operator dbo.= (leftarg = text, rightarg = uuid, function = dbo.text_rovno_uuid);
+
 -- smazání všech hodnot relace (cTempTabulka.ServerDelete)
 create function dsp_cTempSession_delete(sessionid uuid) returns void language sql as $$
     delete from cTemp t where t.SessionID = dsp_cTempSession_delete.sessionid;

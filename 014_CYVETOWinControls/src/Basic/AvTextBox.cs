@@ -12,7 +12,7 @@ namespace CYVETO.WinControls.Basic
     /// <summary>
     /// TextBox aplikace: povinnost vyplneni, prava k polozce, zvyrazneni, operatory pro filtry a nahodne vyplneni pro automat.
     /// </summary>
-    public class AvTextBox : TextBox, IUID, ICheckable, IAvControl, IAutofillControl, ISecurityWinControl, IDeveloperToolTip
+    public class AvTextBox : TextBox, IUID, ICheckable, IAvControl, IAutofillControl, ISecurityWinControl, IDeveloperToolTip, CYVETO.CYVETOFramework.Interfaces.ISourceProFiltry
     {
         public static string ErrorMessageProNevyplnenyGlobal = "Některé povinné položky nejsou vyplněny.";
         public static string ErrorMessageToolTipProNevyplneneControlkyGlobal = "Špatně či neúplně vyplněno.";

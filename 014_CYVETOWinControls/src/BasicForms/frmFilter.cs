@@ -344,6 +344,7 @@ namespace CYVETO.WinControls.BasicForms
                                         topPosition = ctrl.Bottom + 5;
                                         ctrl = this.obalGroupBoxem(ctrl, soupDef.UzivatelskeJmeno);
                                         tableGroupBoxedControls.Add(Guid.NewGuid(), ctrl);
+                                        leftStart = ctrl.Right;
                                     }
                                     else
                                     {

@@ -28,6 +28,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         protected AvCiselnik txtDo;
         private AvLabel lblOdDo;
         private string sqlColumnMapping;
+        private readonly bool povolenOd;
 
         public event EventHandler AfterValueChange;
 
@@ -35,6 +36,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             this.txtOd = ciselnikOd;
             this.txtDo = ciselnikDo;
+            this.povolenOd = ciselnikOd.Enabled;
             this.cmdWhereOperators = new cmdWhereOperators();
             this.lblOdDo = new AvLabel();
             this.SuspendLayout();
@@ -214,7 +216,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
             string oper = VratVybranyOperator();
             bool between = oper == "between";
             bool bezHodnoty = oper == "is null" || oper == "is not null";
-            txtOd.Enabled = !bezHodnoty;
+            txtOd.Enabled = povolenOd && !bezHodnoty;
             lblOdDo.Visible = between;
             txtDo.Visible = between;
             if (bezHodnoty)

@@ -304,7 +304,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         ///     Vrátí MS SQL WHERE klausuli.
         /// </summary>
         /// <param name="cesky">
-        ///     Zda se maj otázníky (nemají se použít AddParams) nebo přímo čeština (použít ne AddParams) - nyní nemá účinek.
+        ///     Zda se maj otázníky (nemají se použít AddParams) nebo přímo čeština (použít ne AddParams) - u češtiny je částka v kultuře klienta, jinak s desetinnou tečkou.
         /// </param>
         /// <returns>
         ///     MS SQL WHERE klausule
@@ -330,8 +330,8 @@ namespace CYVETO.WinControls.CiselnikyWhere
 					case "between":
 						// A range becomes two inclusive comparisons joined by AND. This is the
 						// same shape that RozeberVyraz recognises when it reads a condition back.
-						wh += " >= '"+ this.txtOd.Hodnota.ToString() + "'";
-						wh += " AND "+ this.UID + " <= '"+ this.txtDo.Hodnota.ToString() +"'";
+						wh += " >= '"+ hodnotaDoPodminky(this.txtOd, cesky) + "'";
+						wh += " AND "+ this.UID + " <= '"+ hodnotaDoPodminky(this.txtDo, cesky) +"'";
 						break;
 					case "is null":
 						wh = wh + " " + op;
@@ -348,7 +348,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 						break;
 					default:
 						wh = wh + " " + op + " '";
-						wh = wh + this.txtOd.Hodnota.ToString() + "'";
+						wh = wh + hodnotaDoPodminky(this.txtOd, cesky) + "'";
 						break;
 				}
             }
@@ -363,6 +363,14 @@ namespace CYVETO.WinControls.CiselnikyWhere
             return wh;
         }
 
+
+        /// <summary>
+        /// Castka do podminky: SQL cte cislo s desetinnou teckou (1200.00), cesky popis ji ukazuje v kulture klienta.
+        /// </summary>
+        private static string hodnotaDoPodminky(CYVETO.WinControls.Basic.AvTextBoxMoney txt, bool cesky)
+        {
+            return cesky ? txt.Hodnota.ToString() : txt.Hodnota.ToDecimal().ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
 
 		/// <summary>
 		/// Clean up any resources being used.

@@ -18,7 +18,7 @@ namespace CYVETO.WinControls.Custom
     /// a popisek (DetailField). Radky cte z datoveho zdroje dsp_[SqlObjectName]_select (Init) s podminkou
     /// WHEre a dodatecnymi parametry; vybrany radek je Key (hodnota KeyField).
     /// </summary>
-    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable, ISecurityWinControl, IDataGridViewEditingControl
+    public class AvCiselnik : AvUserControl, AvICiselnik, CYVETO.Sys.XamlPrizpusobeni.ICiselnik, ICheckable, ISecurityWinControl, IDataGridViewEditingControl, CYVETO.CYVETOFramework.Interfaces.ISourceProFiltry
     {
         public enum MaskTypes
         {

@@ -65,12 +65,14 @@ namespace CYVETO.Tests.Moduly
             }
         }
 
-        [Fact]
-        public void KatalogSestav_SestavaSParametremUkazeNahledDatZadaneObce()
+        /// <summary>
+        /// Katalog sestav s oknem sestav pod stromem, jak je hlavni okno sestavi: vybere sestavu nazev ve skupine skupina
+        /// a okno sestav preda akci.
+        /// </summary>
+        private static void sestava(string skupina, string nazev, Action<CYVETO.WinControls.Report.frmReports> akce)
         {
             PraAgenda agenda = spust("SESTAVY_KATALOG");
             AvTreeViewSCudly strom = (AvTreeViewSCudly)agenda.Seznam;
-            // detail agendy (okno sestav) vedle stromu, jak je hlavni okno sestavi
             CYVETO.WinControls.Report.frmReports sestava = (CYVETO.WinControls.Report.frmReports)agenda.SestavDetail();
             System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
             okno.Size = new System.Drawing.Size(900, 700);
@@ -83,26 +85,130 @@ namespace CYVETO.Tests.Moduly
             okno.Show();
             try
             {
-                strom.TreeView.SelectedNode = strom.TreeView.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Účastníci projektů");
+                strom.TreeView.SelectedNode = strom.TreeView.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == skupina)
+                    .Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == nazev);
                 System.Windows.Forms.Application.DoEvents();
-
-                // filtr sestavy ma jeji parametr Obec; zada se obec a prepne na nahled
-                CYVETO.WinControls.CiselnikyWhere.TextBoxWhere obec = prvky((System.Windows.Forms.Control)sestava.frmFilter)
-                    .OfType<CYVETO.WinControls.CiselnikyWhere.TextBoxWhere>().Single();
-                Assert.Equal("obec", obec.UID);
-                obec.NastavHodnoty("Brno", null);
-                sestava.avReportTab.SelectedTab = sestava.tabReport;
-                System.Windows.Forms.Application.DoEvents();
-
-                CYVETO.WinControls.Report.frmReportPreviewRdlc nahled = Assert.IsType<CYVETO.WinControls.Report.frmReportPreviewRdlc>(sestava.FrmReportPreviewWindow);
-                Assert.Contains(nahled, sestava.tabReport.Controls.Cast<System.Windows.Forms.Control>());
-                DataTable data = nahled.DataSource.Tables[0];
-                Assert.Equal("Brno", Assert.Single(data.Rows.Cast<DataRow>())["obec"]);
+                akce(sestava);
             }
             finally
             {
                 okno.Close();
             }
+        }
+
+        /// <summary>Data, ktera sestava ukaze po prepnuti na zalozku Nahled.</summary>
+        private static DataTable nahled(CYVETO.WinControls.Report.frmReports sestava)
+        {
+            sestava.avReportTab.SelectedTab = sestava.tabReport;
+            System.Windows.Forms.Application.DoEvents();
+            CYVETO.WinControls.Report.frmReportPreviewRdlc nahled = Assert.IsType<CYVETO.WinControls.Report.frmReportPreviewRdlc>(sestava.FrmReportPreviewWindow);
+            Assert.Contains(nahled, sestava.tabReport.Controls.Cast<System.Windows.Forms.Control>());
+            return nahled.DataSource.Tables[0];
+        }
+
+        private static string[] doklady(DataTable data)
+        {
+            return data.Rows.Cast<DataRow>().Select(r => r["cisloDokladu"].ToString()).OrderBy(c => c).ToArray();
+        }
+
+        /// <summary>Akce v ceske kulture klienta (castky a data ve filtru).</summary>
+        private static void cesky(Action akce)
+        {
+            System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("cs-CZ");
+            try
+            {
+                akce();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+            }
+        }
+
+        [Fact]
+        public void KatalogSestav_SestavaSParametremUkazeNahledDatZadaneObce()
+        {
+            sestava("Sestavy EDS", "Účastníci projektů", s =>
+            {
+                // filtr sestavy ma jeji parametr Obec; zada se obec a prepne na nahled
+                CYVETO.WinControls.CiselnikyWhere.TextBoxWhere obec = prvky((System.Windows.Forms.Control)s.frmFilter)
+                    .OfType<CYVETO.WinControls.CiselnikyWhere.TextBoxWhere>().Single();
+                Assert.Equal("obec", obec.UID);
+                obec.NastavHodnoty("Brno", null);
+                Assert.Equal("Brno", Assert.Single(nahled(s).Rows.Cast<DataRow>())["obec"]);
+            });
+        }
+
+        [Fact]
+        public void KatalogSestav_PolozkyCiselnikuSeUkazouVeVyberovychKriteriich()
+        {
+            System.Collections.Generic.List<string> hlaseni = Hlaseni.Zachyt(() => sestava("Sestavy modulů", "Účetní zápisy", s =>
+            {
+                System.Windows.Forms.Control filtr = (System.Windows.Forms.Control)s.frmFilter;
+                Assert.Equal("cTypUcDokladu_id", prvky(filtr).OfType<CYVETO.WinControls.CiselnikyWhere.ObecnyCiselnikWhere>().Single().UID);
+                Assert.Equal("cUcet_id", prvky(filtr).OfType<CYVETO.WinControls.CiselnikyWhere.ObecnyMultiselectWhereTempTabulka>().Single().UID);
+            }));
+            Assert.Empty(hlaseni);
+        }
+
+        [Fact]
+        public void KatalogSestav_VybranePokladnyZDocasneTabulkyDajiJenSvojeDoklady()
+        {
+            System.Collections.Generic.List<string> hlaseni = Hlaseni.Zachyt(() => sestava("Sestavy modulů", "Doklady vybraných pokladen", s =>
+            {
+                // vyber vice pokladen je v dbo.cTemp (uuid), podminka porovnava id pokladny jako text
+                CYVETO.WinControls.Custom.AvROGrid pokladny = prvky((System.Windows.Forms.Control)s.frmFilter)
+                    .OfType<CYVETO.WinControls.CiselnikyWhere.ObecnyMultiselectWhereTempTabulka>().SelectMany(prvky).OfType<CYVETO.WinControls.Custom.AvROGrid>().Single();
+                pokladny.SelectRows(new[] { pokladny.SelectRows("P$kodPokladny", "P01"), pokladny.SelectRows("P$kodPokladny", "P03") });
+                Assert.Equal(new[] { "PPD001", "PPD301", "VPD001", "VPD301" }, doklady(nahled(s)));
+            }));
+            Assert.Empty(hlaseni);
+        }
+
+        [Fact]
+        public void KatalogSestav_PokladniDokladyPrihlasiVybranouPokladnuAUkazouJejiDoklady()
+        {
+            System.Collections.Generic.List<string> hlaseni = new System.Collections.Generic.List<string>();
+            using (PrihlaseniPokladnaSkladTests.vyberPokladnu("P03", hlaseni))
+                sestava("Sestavy modulů", "Pokladní doklady", s =>
+                {
+                    // prihlasena pokladna (ciselnik "od", posledni z dvojice od-do) je povinna polozka, kterou nelze prepsat;
+                    // Nahled se k ni prihlasi
+                    CYVETO.WinControls.Ciselniky.CiselnikPokladnaPrihlaseny pokladna = prvky((System.Windows.Forms.Control)s.frmFilter)
+                        .OfType<CYVETO.WinControls.Ciselniky.CiselnikPokladnaPrihlaseny>().Last();
+                    Assert.False(pokladna.Enabled);
+                    Assert.Equal(new[] { "PPD301", "VPD301" }, doklady(nahled(s)));
+                });
+            Assert.Empty(hlaseni);
+            Assert.Equal("P03", CYVETO.LanbeVan.Pokladna.AktualniPristup.Pokladna.KodPokladny.ToString());
+        }
+
+        [Fact]
+        public void KatalogSestav_CastkaDaDokladySTouCastkou()
+        {
+            System.Collections.Generic.List<string> hlaseni = new System.Collections.Generic.List<string>();
+            using (PrihlaseniPokladnaSkladTests.vyberPokladnu("P01", hlaseni))
+                cesky(() => sestava("Sestavy modulů", "Pokladní doklady", s =>
+                {
+                    prvky((System.Windows.Forms.Control)s.frmFilter).OfType<CYVETO.WinControls.CiselnikyWhere.TextBoxDecimalWhere>().Single().NastavHodnoty("1200", null);
+                    Assert.Equal(new[] { "VPD001" }, doklady(nahled(s)));
+                }));
+            Assert.Empty(hlaseni);
+        }
+
+        [Fact]
+        public void KatalogSestav_DatumDaDokladyTohoDne()
+        {
+            System.Collections.Generic.List<string> hlaseni = new System.Collections.Generic.List<string>();
+            using (PrihlaseniPokladnaSkladTests.vyberPokladnu("P03", hlaseni))
+                cesky(() => sestava("Sestavy modulů", "Pokladní doklady", s =>
+                {
+                    // filtr pise datum jako dd.MM.yyyy, SQL Server ho cte podle ceskeho dateformat dmy
+                    prvky((System.Windows.Forms.Control)s.frmFilter).OfType<CYVETO.WinControls.CiselnikyWhere.TextBoxDatumWhere>().Single().NastavHodnoty("02032026", null);
+                    Assert.Equal(new[] { "PPD301" }, doklady(nahled(s)));
+                }));
+            Assert.Empty(hlaseni);
         }
 
         [Fact]

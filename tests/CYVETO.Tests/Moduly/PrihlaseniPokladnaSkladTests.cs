@@ -24,7 +24,7 @@ namespace CYVETO.Tests.Moduly
 {
     /// <summary>
     /// Prihlaseni k pokladne (AktualniPristup.JePrihlasen) a k ucetnimu skladu (Prihlaseni_UsSklad.Prihlasit)
-    /// nad radky z db/35: admin ma jednu pokladnu s obdobim a jeden sklad, uzivatel pokladni pokladnu bez obdobi.
+    /// nad radky z db/35 a db/53: admin ma dve pokladny s obdobim (vybere v dialogu) a jeden sklad, uzivatel pokladni pokladnu bez obdobi.
     /// Hlaseni programu (message box) zavre casovac ve smycce zprav a zapise jejich text.
     /// </summary>
     public class PrihlaseniPokladnaSkladTests
@@ -90,6 +90,41 @@ namespace CYVETO.Tests.Moduly
             return casovac;
         }
 
+        /// <summary>
+        /// Casovac, ktery v dialogu prihlaseni k pokladne (admin ma P01 a P03) vybere pokladnu kod a potvrdi ji OK;
+        /// jina hlaseni zavre a zapise do hlaseni. Prihlaseni se pripojuje k odhlaseni hlavniho okna.
+        /// </summary>
+        internal static Timer vyberPokladnu(string kod, List<string> hlaseni)
+        {
+            if (CYVETOAplication.Instance.GetMainAppFormObject() == null)
+                CYVETOAplication.Instance.SetMainAppFormObject(new HlavniOkno());
+            Timer casovac = new Timer();
+            casovac.Interval = 200;
+            int tiky = 0;
+            casovac.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                {
+                    frmPrihlaseniKPokladne dialog = f.Controls.OfType<frmPrihlaseniKPokladne>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        // druhy dokladu vybraneho radku nacte seznam se zpozdenou zmenou radku (i prvniho po zobrazeni)
+                        DataRow radek = dialog.GridSeznamPristupu.AvROGrid1.CurrentDataRow;
+                        if (radek == null || radek["kodPokladny"].ToString() != kod)
+                            dialog.GridSeznamPristupu.AvROGrid1.SelectRows("kodPokladny", kod);
+                        else if (dialog.SeznamIDDruhuDokladu != null || ++tiky > 25)
+                            dialog.btnOK.PerformClick();
+                        continue;
+                    }
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    hlaseni.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    f.Close();
+                }
+            };
+            casovac.Start();
+            return casovac;
+        }
+
         private static void sql(string prikaz)
         {
             using (NpgsqlConnection spojeni = new NpgsqlConnection(new PgSqlDataProvider(TestDatabase.Pripojeni(), DBGuid.Null).GetConnectionString()))
@@ -101,10 +136,12 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
-        public void Pokladna_JedinaSObdobim_Prihlasi()
+        public void Pokladna_VybranaSObdobim_Prihlasi()
         {
             prihlas("admin");
-            Assert.True(AktualniPristup.JePrihlasen(true));
+            using (Timer casovac = vyberPokladnu("P01", hlaseni))
+                Assert.True(AktualniPristup.JePrihlasen(true));
+            Assert.Empty(hlaseni);
             Assert.Equal("P01", AktualniPristup.Pokladna.KodPokladny.ToString());
             Assert.Equal(1, AktualniPristup.StavZpracovani.Stav.ToInt32());
             Assert.Equal(DateTime.Today.ToString("yyMM"), AktualniPristup.Obdobi.Obdobi.ToString());
@@ -165,7 +202,7 @@ namespace CYVETO.Tests.Moduly
             Assert.Equal("PK01", PKAktualniPristup.Pokladna.KodPokladny.ToString());
             Assert.Equal(DateTime.Today.ToString("yyMM"), PKAktualniPristup.Obdobi.Obdobi.ToString());
             Assert.Single(PKAktualniPristup.SeznamIDDruhuDokladu);
-            Assert.Equal("Předpokládaný zůstatek: " + 0m.ToString("N2"), PKAktualniPristup.InfoTextDoGridu[0]);
+            Assert.Equal("Předpokládaný zůstatek: " + 500m.ToString("N2"), PKAktualniPristup.InfoTextDoGridu[0]);
         }
 
         [Fact]

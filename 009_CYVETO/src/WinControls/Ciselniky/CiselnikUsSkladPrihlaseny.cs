@@ -32,13 +32,15 @@ namespace CYVETO.WinControls.Ciselniky
 		}
 
         /// <summary>
-        /// No login is attempted here. The key follows Prihlaseni_UsSklad.ID_Skladu and becomes
-        /// null when that is null.
+        /// When asked to and no store is logged in, logs in through Prihlaseni_UsSklad. The key follows
+        /// Prihlaseni_UsSklad.ID_Skladu and becomes null when that is null.
         /// </summary>
         protected override void nastavSiPrihlSklad(bool prihlasit)
         {
             if (VeFiltruJsemOd)
             {
+                if (prihlasit && Prihlaseni_UsSklad.ID_Skladu == null)
+                    Prihlaseni_UsSklad.Prihlasit(false, null);
                 if (Prihlaseni_UsSklad.ID_Skladu == null)
                     Key = null;
                 else
