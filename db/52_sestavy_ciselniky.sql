@@ -12,22 +12,18 @@ alter table cVsSklad add column platnostOd timestamp, add column platnostDo time
 update cVsSklad set platnostOd = '2020-01-01';
 create view cVsSkladAgenda as select * from cVsSklad;
 
--- útvary organizační struktury (objekt cUtvar): nadřízený útvar cUtvar_id, středisko útvaru; zaměstnanec patří do útvaru
+-- útvary organizační struktury (objekt cUtvar); zaměstnanec patří do útvaru
 create table cUtvar (
     id uuid primary key default gen_random_uuid(),
     cOrganizacniStruktura_id uuid references cOrganizacniStruktura(id),
-    cUtvar_id uuid references cUtvar(id),
-    cStredisko_id uuid references cStredisko(id),
     kodUtvaru varchar(20) not null,
     nazevUtvaru varchar(200)
 );
 alter table cZamestnanec add column cUtvar_id uuid references cUtvar(id);
 
--- číselník útvarů (CiselnikUtvar: kodUtvaru, uplnyNazevUtvaru = názvy nadřízeného a útvaru, CiselnikUtvarDoSestav:
--- nazevUtvaru); parametr cOrganizacniStruktura_id (struktura přihlášeného uživatele) filtruje rovností
-create view cRZUtvarCiselnik as
-    select u.*, coalesce(n.nazevUtvaru || ' - ', '') || u.nazevUtvaru as uplnyNazevUtvaru
-    from cUtvar u left join cUtvar n on n.id = u.cUtvar_id;
+-- číselník útvarů (CiselnikUtvar: kodUtvaru, uplnyNazevUtvaru; CiselnikUtvarDoSestav: nazevUtvaru); parametr
+-- cOrganizacniStruktura_id (struktura přihlášeného uživatele) filtruje rovností
+create view cRZUtvarCiselnik as select u.*, u.nazevUtvaru as uplnyNazevUtvaru from cUtvar u;
 
 -- zaměstnanci s útvarem (CiselnikZamestnanec: osobniCislo, jmeno, prijmeni, kodUtvaru, nazevUtvaru, celePrijmeni;
 -- CiselnikZamestnanecDoSestav: ukonceniPPV)
@@ -81,11 +77,11 @@ update cFaPrijatyDoklad set cisloFaDodavatele = 'D-' || right(cislo, 3);
 create view cSeznamExtFaktur as
     select f.id, f.cislo, f.cisloFaDodavatele, f.datumVystaveni as datumPrijeti from cFaPrijatyDoklad f;
 
-insert into cUtvar (id, cOrganizacniStruktura_id, cUtvar_id, cStredisko_id, kodUtvaru, nazevUtvaru) values
-    ('5b3c2d7e-0000-4000-8000-000000005201', '5b3c2d7e-0000-4000-8000-000000000201', null, '5b3c2d7e-0000-4000-8000-000000000101', '100', 'Ústředí'),
-    ('5b3c2d7e-0000-4000-8000-000000005202', '5b3c2d7e-0000-4000-8000-000000000201', '5b3c2d7e-0000-4000-8000-000000005201', null, '110', 'Odbor ekonomický');
-update cZamestnanec set cUtvar_id = case when osobniCislo = '3201' then '5b3c2d7e-0000-4000-8000-000000005202'::uuid
-    else '5b3c2d7e-0000-4000-8000-000000005201'::uuid end;
+insert into cUtvar (id, cOrganizacniStruktura_id, kodUtvaru, nazevUtvaru) values
+    ('5b3c2d7e-0000-4000-8000-000000005201', '5b3c2d7e-0000-4000-8000-000000000201', '100', 'Ústředí'),
+    ('5b3c2d7e-0000-4000-8000-000000005202', '5b3c2d7e-0000-4000-8000-000000000201', '110', 'Odbor ekonomický');
+update cZamestnanec set cUtvar_id = '5b3c2d7e-0000-4000-8000-000000005201';
+update cZamestnanec set cUtvar_id = '5b3c2d7e-0000-4000-8000-000000005202' where id = '5b3c2d7e-0000-4000-8000-000000003201';
 insert into cPohyby (id, cisloPohybu, popis, druhCiselniku) values
     ('5b3c2d7e-0000-4000-8000-000000005211', 10, 'Zařazení nákupem', 'Z'),
     ('5b3c2d7e-0000-4000-8000-000000005212', 12, 'Zařazení darem', 'Z'),
