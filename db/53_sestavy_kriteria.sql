@@ -43,9 +43,10 @@ insert into cVsSkladPristup (cUzivatel_id, cVsSklad_id, platnostOd, platnostDo) 
     ('5b3c2d7e-0000-4000-8000-000000003211', '5b3c2d7e-0000-4000-8000-000000003571', '2020-01-01', null),
     ('5b3c2d7e-0000-4000-8000-000000003212', '5b3c2d7e-0000-4000-8000-000000005321', '2020-01-01', null);
 
--- středisko 200 s hmotně odpovědným místem a karty majetku (pohyb, HOM, faktura, pořizovací cena)
-insert into cStredisko (id, cislo, nazev, cOrganizacniStruktura_id) values
-    ('5b3c2d7e-0000-4000-8000-000000005331', '200', 'Pobočka', '5b3c2d7e-0000-4000-8000-000000000201');
+-- zrušené středisko 200 (platnost skončila: číselníky platných středisek, např. formuláře EDS, ho nenabízejí) s hmotně
+-- odpovědným místem a karty majetku (pohyb, HOM, faktura, pořizovací cena)
+insert into cStredisko (id, cislo, nazev, cOrganizacniStruktura_id, platnostOd, platnostDo) values
+    ('5b3c2d7e-0000-4000-8000-000000005331', '200', 'Pobočka', '5b3c2d7e-0000-4000-8000-000000000201', '2020-01-01', '2025-12-31');
 insert into cHOM (id, hom, nazev, cStredisko_id) values
     ('5b3c2d7e-0000-4000-8000-000000005332', 'H03', 'Sklad pobočky', '5b3c2d7e-0000-4000-8000-000000005331');
 create table cKartaMajetku (
