@@ -11,8 +11,8 @@ namespace CYVETO.WinControls.CiselnikyWhere
 {
     /// <summary>
     /// Prvek filtru nad WinForms ciselnikem: operator a dva ciselniky (od, do). Podminka se sklada
-    /// z klicu vybranych polozek (sloupec = UID, nebo SQL sloupec z mapovani filtru), cesky vyraz
-    /// z jejich zobrazovanych hodnot.
+    /// z hodnot vybranych polozek, jake drzi jeji sloupec (sloupec = UID, nebo SQL sloupec z mapovani
+    /// filtru; viz hodnota), cesky vyraz z jejich zobrazovanych hodnot.
     /// </summary>
     public class ObecnyCiselnikWhere : AvUserControl, IWhereAbleControl, ICloneable, IUID
     {
@@ -99,9 +99,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
             {
                 if (string.IsNullOrEmpty(txtDo.Key))
                     return null;
-                return sloupec + " between " + hodnota(txtOd, cesky) + " and " + hodnota(txtDo, cesky);
+                return sloupec + " between " + hodnota(txtOd, cesky, sloupec) + " and " + hodnota(txtDo, cesky, sloupec);
             }
-            return sloupec + " " + oper + " " + hodnota(txtOd, cesky);
+            return sloupec + " " + oper + " " + hodnota(txtOd, cesky, sloupec);
         }
 
         public override string PridejAddParams(ref Hashtable addp, bool cesky)
@@ -138,6 +138,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
             Smaz();
             if (string.IsNullOrEmpty(vyraz))
                 return;
+            bool klic = jeSloupecKlice(vyraz.Substring(0, vyraz.IndexOf(' ')));
             string zbytek = vyraz.Substring(vyraz.IndexOf(' ') + 1);
             string oper;
             if (zbytek.StartsWith("is not null"))
@@ -151,11 +152,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
                 if (oper == "between")
                 {
                     int a = zbytek.IndexOf("' and '");
-                    txtOd.Key = odQuotuj(zbytek.Substring(0, a + 1));
-                    txtDo.Key = odQuotuj(zbytek.Substring(a + 6));
+                    nastavHodnotu(txtOd, odQuotuj(zbytek.Substring(0, a + 1)), klic);
+                    nastavHodnotu(txtDo, odQuotuj(zbytek.Substring(a + 6)), klic);
                 }
                 else
-                    txtOd.Key = odQuotuj(zbytek);
+                    nastavHodnotu(txtOd, odQuotuj(zbytek), klic);
             }
             for (int i = 0; i < cmdWhereOperators.Items.Count; i++)
                 if (cmdWhereOperators.Items[i].ToString().IndexOf("(" + oper + ")") >= 0)
@@ -199,9 +200,29 @@ namespace CYVETO.WinControls.CiselnikyWhere
             return new ObecnyCiselnikWhere(txtOd.GetType(), sqlColumnMapping);
         }
 
-        private static string hodnota(AvCiselnik ciselnik, bool cesky)
+        /// <summary>
+        /// Hodnota do podminky: cesky zobrazeny kod; jinak to, co drzi sloupec podminky: klic (id) vybraneho
+        /// radku u sloupce id / ..._id (polozka sestavy), jinak jeho zobrazeny kod (kodKapitola = '333').
+        /// </summary>
+        private static string hodnota(AvCiselnik ciselnik, bool cesky, string sloupec)
         {
-            return cesky ? ciselnik.Display : "'" + ciselnik.Key.Replace("'", "''") + "'";
+            if (cesky)
+                return ciselnik.Display;
+            return "'" + (jeSloupecKlice(sloupec) ? ciselnik.Key : ciselnik.Display).Replace("'", "''") + "'";
+        }
+
+        private static bool jeSloupecKlice(string sloupec)
+        {
+            string nazev = sloupec.Substring(sloupec.LastIndexOf('.') + 1);
+            return nazev.Equals("id", StringComparison.OrdinalIgnoreCase) || nazev.EndsWith("_id", StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static void nastavHodnotu(AvCiselnik ciselnik, string hodnota, bool klic)
+        {
+            if (klic)
+                ciselnik.Key = hodnota;
+            else
+                ciselnik.Display = hodnota;
         }
 
         private static string odQuotuj(string hodnota)

@@ -19,13 +19,21 @@ namespace CYVETO.WinControls.Filter
     public partial class frmFilterProGrid
     {
         /// <summary>
-        /// Formular filtru s prvky z InitializeComponent (zalozky filtru doplni VylovFilter); Ulozit spusti
-        /// vyber (btnOK_Click).
+        /// Formular filtru s prvky z InitializeComponent (zalozky filtru doplni VylovFilter). OK spusti vyber
+        /// nebo potvrdi filtr (btnOK_Click) na kazde zalozce; Ulozit ulozi kriterium (cmdAddSimple_Click),
+        /// Ulozit a pridat ho ulozi a spusti (cmdAddOK_Click), Vychozi nastaveni vrati zjednodusenou zalozku
+        /// (cmdShowDefault_Click). Ulozit a Ulozit a pridat skryva refreshBtnUloz a sestavVyraz tam, kde
+        /// ukladat nelze (zalozka kriterii, filtr necteny ze serveru).
         /// </summary>
         public frmFilterProGrid()
         {
             InitializeComponent();
-            btnUloz.ItemUloz.Click += new EventHandler(btnOK_Click);
+            btnUloz.ItemOK.Visible = true;
+            btnUloz.DefaultMenuItem = btnUloz.ItemOK;
+            btnUloz.ItemOK.Click += new EventHandler(btnOK_Click);
+            btnUloz.ItemUloz.Click += new EventHandler(cmdAddSimple_Click);
+            btnUloz.ItemUlozAPridej.Click += new EventHandler(cmdAddOK_Click);
+            btnUloz.ItemVychoziNastaveni.Click += new EventHandler(cmdShowDefault_Click);
         }
 
         #region Prvky formulare (vytvari InitializeComponent a sestaveni zalozek)

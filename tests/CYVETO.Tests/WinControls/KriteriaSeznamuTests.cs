@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CYVETO.CYVETOFramework;
+using CYVETO.Tests.Start;
+using CYVETO.WinControls.Agendy;
+using CYVETO.WinControls.Basic;
+using CYVETO.WinControls.Filter;
+using CYVETO.WinControls.Interfaces;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace CYVETO.Tests.WinControls
+{
+    /// <summary>
+    /// Dialog kriterii seznamu, jak ho otevre Vybrat a Filtr seznamove agendy: Ulozit a pridat ulozi pojmenovana kriteria
+    /// (znovu otevreny dialog je nabidne a OK je spusti), OK potvrdi filtr zalozky, kriterium z ciselniku porovna kod.
+    /// </summary>
+    [Collection("EdsDb")]
+    public class KriteriaSeznamuTests
+    {
+        /// <summary>
+        /// Spusti akci; na otevrenem dialogu kriterii jednou provede krok mimo casovac (hlaseni, ktera krok ukaze, obslouzi
+        /// dalsi tiky; dialog, ktery pak zustane otevreny, zavre), dotaz programu potvrdi OK, jine hlaseni zavre.
+        /// </summary>
+        private static void vDialogu(Action akce, Action<frmFilterProGrid> krok)
+        {
+            int poKroku = 0;
+            using (Timer casovac = new Timer())
+            {
+                casovac.Interval = 200;
+                casovac.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                    {
+                        frmFilterProGrid filtr = f.Controls.Find("frmFilterProGrid", true).OfType<frmFilterProGrid>().FirstOrDefault();
+                        if (f is AvMessageBoxDetail)
+                            f.AcceptButton.PerformClick();
+                        else if (filtr == null)
+                            f.Close();
+                        else if (poKroku++ == 0)
+                            f.BeginInvoke(krok, filtr);
+                        else if (poKroku > 10)
+                            f.Close();
+                    }
+                };
+                casovac.Start();
+                akce();
+            }
+        }
+
+        private static void zadej(frmFilterProGrid filtr, string sloupec, Action<Control> hodnota, string nazev)
+        {
+            hodnota(filtr.Controls.Find("tabFilter", true)[0].Controls.Cast<Control>().SelectMany(z => z.Controls.Cast<Control>())
+                .First(c => c is IWhereAbleControl && ((IWhereAbleControl)c).UID == sloupec));
+            filtr.Controls.Find("txtNazev", true)[0].Text = nazev;
+        }
+
+        private static string[] radky(AvSeznamSCudly seznam, string sloupec)
+        {
+            GridView pohled = (GridView)seznam.AvROGrid1.Controls.OfType<AvGrid>().Single().MainView;
+            return Enumerable.Range(0, pohled.RowCount).Select(i => pohled.GetDataRow(i)[sloupec].ToString()).ToArray();
+        }
+
+        private static void vybrat(AgendaGridBase agenda)
+        {
+            agenda.AvMenu.UIDToItem("REFRESHCRITERIA").ItemClick("REFRESHCRITERIA");
+        }
+
+        [Fact]
+        public void Ucastnici_UlozitAPridatUlozi_ZnovuOtevrenyVyberNabidneKriteriumAVybereBrno()
+        {
+            AgendaGridBase agenda = GridAgendasTests.spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
+            AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.GridProZobrazeniDat;
+            vDialogu(() => vybrat(agenda), f =>
+            {
+                zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = 'Brno'"), "Jen Brno");
+                f.btnUloz.ItemUlozAPridej.PerformClick();
+            });
+            Assert.Equal(new[] { "Brno" }, radky(seznam, "obec"));
+
+            string kriterium = null;
+            vDialogu(() => vybrat(agenda), f =>
+            {
+                kriterium = f.Controls.Find("txtNazev", true)[0].Text;
+                f.btnUloz.PerformClick();
+            });
+            Assert.Equal("Jen Brno", kriterium);
+            Assert.Equal(new[] { "Brno" }, radky(seznam, "obec"));
+        }
+
+        [Fact]
+        public void Ucastnici_FiltrBrnoOkPridaZalozkuSFiltrem()
+        {
+            AgendaGridBase agenda = GridAgendasTests.spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
+            Control zalozky = (Control)StartTests.pole(agenda.GridProZobrazeniDat, "avFilterTabPage1");
+            Form okno = new Form();
+            okno.Controls.Add((Control)agenda.GridProZobrazeniDat);
+            okno.Show();
+            try
+            {
+                // Filtr seznamu, Obec = Brno, nazev Brno, OK
+                vDialogu(() => ((Button)StartTests.pole(zalozky, "btnFilter")).PerformClick(), f =>
+                {
+                    zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = 'Brno'"), "Brno");
+                    f.btnUloz.PerformClick();
+                });
+                AvTabPage filtr = (AvTabPage)zalozky.Controls.OfType<TabControl>().Single().SelectedTab;
+                Assert.Equal("Brno", filtr.Text);
+                Assert.Equal("obec = 'Brno'", filtr.UID);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void Projekty_KapitolaZCiselniku_VyberePodleKoduKapitoly()
+        {
+            AgendaGridBase agenda = GridAgendasTests.spust("EDS_PROJEKTY", "CYVETO.EDS.Akce.AgendaCiselnikProjektu");
+            vDialogu(() => vybrat(agenda), f =>
+            {
+                zadej(f, "kodKapitola", c => ((CYVETO.WinControls.Custom.AvCiselnik)StartTests.pole(c, "txtOd")).Display = "333", "Kapitola 333");
+                f.btnUloz.PerformClick();
+            });
+            string[] kapitoly = radky((AvSeznamSCudly)agenda.GridProZobrazeniDat, "kodKapitola");
+            Assert.NotEmpty(kapitoly);
+            Assert.All(kapitoly, k => Assert.Equal("333", k));
+        }
+    }
+}
