@@ -105,9 +105,14 @@ namespace CYVETO.Tests.WinControls
                     zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = 'Brno'"), "Brno");
                     f.btnUloz.PerformClick();
                 });
-                AvTabPage filtr = (AvTabPage)zalozky.Controls.OfType<TabControl>().Single().SelectedTab;
+                TabControl karty = zalozky.Controls.OfType<TabControl>().Single();
+                AvTabPage filtr = (AvTabPage)karty.SelectedTab;
                 Assert.Equal("Brno", filtr.Text);
                 Assert.Equal("obec = 'Brno'", filtr.UID);
+                AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.GridProZobrazeniDat;
+                Assert.Equal(new[] { "Brno" }, radky(seznam, "obec"));
+                karty.SelectedIndex = 0;
+                Assert.True(radky(seznam, "obec").Length > 1);
             }
             finally
             {

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), column order (a header dropped on another), summaries and styles onto the GridControl's DataGridView.
+﻿// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), column order (a header dropped on another), summaries and styles onto the GridControl's DataGridView.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -796,11 +796,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        // the filter the view itself gave the list: a filter the list got from its owner (AvROGrid.FiltrujSe) stays
+        private string appliedFilter = "";
+
         internal void ApplyFilter()
         {
             IBindingListView blv = List as IBindingListView;
             string filter = RowFilter;
-            if (blv != null && blv.SupportsFiltering && (blv.Filter ?? "") != filter)
+            bool own = filter.Length > 0 || appliedFilter.Length > 0;
+            appliedFilter = filter;
+            if (own && blv != null && blv.SupportsFiltering && (blv.Filter ?? "") != filter)
             {
                 if (filter.Length == 0)
                     blv.RemoveFilter();
