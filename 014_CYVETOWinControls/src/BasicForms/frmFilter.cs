@@ -199,6 +199,8 @@ namespace CYVETO.WinControls.BasicForms
                             Control novyKontrol = (Control)soupDef.VratTriduZDefinice(definice);
                             Control ctrl = null;
                             AvLabel naLabelik = new AvLabel();
+                            // sirka podle textu (jako labelik, podle ktereho se prvky odsadi), jinak popisek prekryva operator prvku
+                            naLabelik.AutoSize = true;
                             naLabelik.Text = soupDef.UzivatelskeJmeno;
                             naLabelik.UID = soupDef.JmenoVDatabazi;
 
