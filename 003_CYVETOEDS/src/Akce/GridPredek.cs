@@ -204,6 +204,9 @@ namespace CYVETO.EDS.Akce
         {
             if (this.SelectedRows.Count > 0)
             {
+                // editace bunky mazaneho radku konci s nim (Mono by jinak jeji editor i se seznamem nechalo nad mrizkou)
+                if (this.GridView.CurrentRow != null && this.GridView.CurrentRow.Selected)
+                    this.GridView.CancelEdit();
                 DataTable dt = this.GetDataTable();
                 int[] indexyRadkovKSmazani = new int[this.SelectedRows.Count];
                 int i = 0;

@@ -627,6 +627,30 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Harmonogram_SmazanyRadekSNeznamymKodemVBunce_EditorSeSeznamemZavre()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer se smazanym radkem");
+            GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
+            DataGridView view = grid.GridView;
+            grid.PridatRadek();
+            int radku = view.Rows.Count;
+            view.CurrentCell = view.Rows[radku - 1].Cells["eKodyHarmonogram_id"];
+            CYVETO.WinControls.Custom.AvCiselnik ciselnik = (CYVETO.WinControls.Custom.AvCiselnik)view.EditingControl;
+            ciselnik.LookupText = "X9";
+            ciselnik.ShowPopup();
+            Form seznam = (Form)pole(ciselnik, "popup");
+
+            // Smazat, Ano (GridHarmonogram.SmazatRadek): kod X9 nejde do bunky zapsat, editace ale s radkem konci
+            zavolej(grid, "smazatRadek");
+            grid.CurrentRowNumber = 0;
+
+            Assert.Equal(radku - 1, view.Rows.Count);
+            Assert.False(view.IsCurrentCellInEditMode);
+            Assert.True(seznam.IsDisposed);
+        }
+
+        [Fact]
         public void Bilance_SpolufinancovaniAZavaznostVBunce_SeznamPolozekVybere_ZapsanyKodPlati_UlozeniUlozi()
         {
             frmEDS form = otevri();
