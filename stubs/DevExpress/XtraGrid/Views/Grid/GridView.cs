@@ -1,4 +1,4 @@
-﻿// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), column order (a header dropped on another), summaries and styles onto the GridControl's DataGridView.
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms): maps its columns, focused row, selection, sorting, grouping (a header dropped on the group panel), column order (a header dropped on another), summaries and styles onto the GridControl's DataGridView.
 using System;
 using System.Collections;
 using System.Collections.Generic;
