@@ -605,23 +605,32 @@ namespace CYVETO.Tests.Eds
                 .Select(r => r["kodRadku"].ToString()).OrderBy(x => x).ToArray());
         }
 
-        [Fact]
-        public void Harmonogram_SeznamKoduBunky_KonecEditaceHoZavre()
+        /// <summary>
+        /// Harmonogram noveho zameru, Pridat: v bunce kodu noveho radku kod, ktery neexistuje, a otevreny seznam
+        /// ciselniku (kontrola programu); vrati seznam.
+        /// </summary>
+        private static Form harmonogramSeznamNeznamehoKodu(string zamer, out GridHarmonogram grid)
         {
             frmEDS form = otevri();
-            vyplnNovyZamer(form, "Zamer se seznamem kodu");
-            GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
+            vyplnNovyZamer(form, zamer);
+            grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
             DataGridView view = grid.GridView;
             grid.PridatRadek();
             view.CurrentCell = view.Rows[view.Rows.Count - 1].Cells["eKodyHarmonogram_id"];
             CYVETO.WinControls.Custom.AvCiselnik ciselnik = (CYVETO.WinControls.Custom.AvCiselnik)view.EditingControl;
-            // kod, ktery neexistuje: seznam se otevre (kontrola programu)
             ciselnik.LookupText = "X9";
             ciselnik.ShowPopup();
-            Form seznam = (Form)pole(ciselnik, "popup");
+            return (Form)pole(ciselnik, "popup");
+        }
+
+        [Fact]
+        public void Harmonogram_SeznamKoduBunky_KonecEditaceHoZavre()
+        {
+            GridHarmonogram grid;
+            Form seznam = harmonogramSeznamNeznamehoKodu("Zamer se seznamem kodu", out grid);
 
             // Esc: editace bunky skonci bez zapisu
-            view.CancelEdit();
+            grid.GridView.CancelEdit();
 
             Assert.True(seznam.IsDisposed);
         }
@@ -629,17 +638,10 @@ namespace CYVETO.Tests.Eds
         [Fact]
         public void Harmonogram_SmazanyRadekSNeznamymKodemVBunce_EditorSeSeznamemZavre()
         {
-            frmEDS form = otevri();
-            vyplnNovyZamer(form, "Zamer se smazanym radkem");
-            GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
+            GridHarmonogram grid;
+            Form seznam = harmonogramSeznamNeznamehoKodu("Zamer se smazanym radkem", out grid);
             DataGridView view = grid.GridView;
-            grid.PridatRadek();
             int radku = view.Rows.Count;
-            view.CurrentCell = view.Rows[radku - 1].Cells["eKodyHarmonogram_id"];
-            CYVETO.WinControls.Custom.AvCiselnik ciselnik = (CYVETO.WinControls.Custom.AvCiselnik)view.EditingControl;
-            ciselnik.LookupText = "X9";
-            ciselnik.ShowPopup();
-            Form seznam = (Form)pole(ciselnik, "popup");
 
             // Smazat, Ano (GridHarmonogram.SmazatRadek): kod X9 nejde do bunky zapsat, editace ale s radkem konci
             zavolej(grid, "smazatRadek");
