@@ -40,6 +40,20 @@ namespace DevExpress.XtraGrid
             DXMouseEventArgs dx = new DXMouseEventArgs(e);
             if (owner.MainView != null)
                 owner.MainView.RaiseMouseDown(dx);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (!dx.Handled && MultiSelect && e.Button == MouseButtons.Left && (ModifierKeys & Keys.Control) != 0 && hit.Type == DataGridViewHitTestType.Cell)
+            {
+                // Ctrl+click adds the row to the chosen ones or takes it out, the others stay chosen; Mono moves the bound
+                // current row first, which clears the selection and chooses that row, and then takes the row out again
+                DataGridViewRow[] chosen = new DataGridViewRow[SelectedRows.Count];
+                SelectedRows.CopyTo(chosen, 0);
+                bool wasChosen = Rows[hit.RowIndex].Selected;
+                base.OnMouseDown(e);
+                foreach (DataGridViewRow r in chosen)
+                    r.Selected = true;
+                Rows[hit.RowIndex].Selected = !wasChosen;
+                return;
+            }
             if (!dx.Handled)
                 base.OnMouseDown(e);
         }

@@ -167,6 +167,43 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void KatalogSestav_PokladnyVybraneCtrlKlikemDajiJenSvojeDoklady()
+        {
+            System.Collections.Generic.List<string> hlaseni = Hlaseni.Zachyt(() => sestava("Sestavy modulů", "Doklady vybraných pokladen", s =>
+            {
+                // klik na P01, Ctrl+klik na P03, Ctrl+klik na P02 ji prida a dalsi Ctrl+klik ji zase ubere
+                System.Windows.Forms.DataGridView pokladny = prvky((System.Windows.Forms.Control)s.frmFilter)
+                    .OfType<CYVETO.WinControls.CiselnikyWhere.ObecnyMultiselectWhereTempTabulka>().SelectMany(prvky).OfType<System.Windows.Forms.DataGridView>().Single();
+                foreach (string kod in new[] { "P01", "+P03", "+P02", "+P02" })
+                    klik(pokladny, kod.TrimStart('+'), kod[0] == '+');
+                Assert.Equal(new[] { "PPD001", "PPD301", "VPD001", "VPD301" }, doklady(nahled(s)));
+            }));
+            Assert.Empty(hlaseni);
+        }
+
+        /// <summary>Klik mysi na radek pokladny kod, s Ctrl ve stavu klavesnice, jak ho Mono vede pod X11.</summary>
+        private static void klik(System.Windows.Forms.DataGridView g, string kod, bool ctrl)
+        {
+            System.Windows.Forms.DataGridViewRow radek = g.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(r => r.Cells["P$kodPokladny"].Value.ToString() == kod);
+            System.Drawing.Rectangle b = g.GetCellDisplayRectangle(g.Columns["P$kodPokladny"].Index, radek.Index, false);
+            System.Windows.Forms.MouseEventArgs e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, b.X + b.Width / 2, b.Y + b.Height / 2, 0);
+            byte[] klavesy = (byte[])typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.X11Keyboard").GetField("key_state_table", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null));
+            byte vkControl = klavesy[0x11];
+            klavesy[0x11] = ctrl ? (byte)(vkControl | 0x80) : vkControl;
+            try
+            {
+                foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(System.Windows.Forms.DataGridView).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(System.Windows.Forms.MouseEventArgs) }, null)
+                        .Invoke(g, new object[] { e });
+            }
+            finally
+            {
+                klavesy[0x11] = vkControl;
+            }
+        }
+
+        [Fact]
         public void KatalogSestav_PokladniDokladyPrihlasiVybranouPokladnuAUkazouJejiDoklady()
         {
             System.Collections.Generic.List<string> hlaseni = new System.Collections.Generic.List<string>();
