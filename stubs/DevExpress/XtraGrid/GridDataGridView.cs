@@ -74,5 +74,21 @@ namespace DevExpress.XtraGrid
             base.OnDoubleClick(e);
             owner.RaiseDoubleClickFromGrid(e);
         }
+
+        /// <summary>
+        /// WM_CONTEXTMENU goes on to the grid control, whose ContextMenu shows only where the view has no menu of its own:
+        /// a right-click on a column header opens the view's column menu alone (GridView.OnColumnHeaderMouseClick).
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            Views.Grid.GridView view = owner.MainView as Views.Grid.GridView;
+            if (m.Msg == 0x7B && view != null && view.OptionsMenu.EnableColumnMenu)
+            {
+                System.Drawing.Point p = PointToClient(MousePosition);
+                if (HitTest(p.X, p.Y).Type == DataGridViewHitTestType.ColumnHeader)
+                    return;
+            }
+            base.WndProc(ref m);
+        }
     }
 }
