@@ -121,6 +121,43 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void Ucastnici_SmazatFiltrZobrazeneZalozkyPredDalsi_UkazeRadkyVybraneZalozky()
+        {
+            AgendaGridBase agenda = GridAgendasTests.spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
+            Control zalozky = (Control)StartTests.pole(agenda.GridProZobrazeniDat, "avFilterTabPage1");
+            Form okno = new Form();
+            okno.Controls.Add((Control)agenda.GridProZobrazeniDat);
+            okno.Show();
+            try
+            {
+                // Vychozi | Brno | Praha, zobrazena Brno, Filtr > Smazat filtr > Brno
+                foreach (string obec in new[] { "Brno", "Praha 1" })
+                    vDialogu(() => ((Button)StartTests.pole(zalozky, "btnFilter")).PerformClick(), f =>
+                    {
+                        zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = '" + obec + "'"), obec.Split(' ')[0]);
+                        f.btnUloz.PerformClick();
+                    });
+                TabControl karty = zalozky.Controls.OfType<TabControl>().Single();
+                karty.SelectedIndex = 1;
+                AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.GridProZobrazeniDat;
+                Assert.Equal(new[] { "Brno" }, radky(seznam, "obec"));
+                AvMenuItem smazat = new AvMenuItem("Brno", null);
+                smazat.UID = "sma;Brno";
+                zalozky.GetType().GetMethod("obsluhaProFilterMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(zalozky, new object[] { smazat, EventArgs.Empty });
+                // Jako ve Windows Forms: zbyde Vychozi | Praha, vybrana Vychozi se vsemi radky
+                Assert.Equal(new[] { "Praha" }, karty.TabPages.Cast<TabPage>().Skip(1).Select(z => z.Text));
+                Assert.Equal(0, karty.SelectedIndex);
+                Assert.Contains("Praha 1", radky(seznam, "obec"));
+                Assert.Contains("Brno", radky(seznam, "obec"));
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
         public void Projekty_KapitolaZCiselniku_VyberePodleKoduKapitoly()
         {
             AgendaGridBase agenda = GridAgendasTests.spust("EDS_PROJEKTY", "CYVETO.EDS.Akce.AgendaCiselnikProjektu");
