@@ -72,6 +72,20 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void SouboryVDatabazi_DvojklikNaRadekSpustiNahled()
+        {
+            // dvojklik na radek seznamu spusti polozku Nahled (ItemForDoubleClick); jeji akce misto nahledu (xdg-open) zapise, ze bezela
+            AgendaGridBase agenda = spust("SYS_FMS_SOUBORY", "CYVETO.Sys.FileManagementSystem.AgendaFMSSouborVDB");
+            string spustena = null;
+            ((CYVETO.XAMLControls.Agendy.AvItem)agenda.AvMenu.UIDToItem("menuNahled")).ExternalMethodInsteadOfActionEvent = (s, e) => spustena = ((AvSeznamMenu.Item)s).ID;
+            System.Windows.Forms.DataGridView g = ((AvSeznamSCudly)agenda.GridProZobrazeniDat).AvROGrid1.Controls.OfType<CYVETO.WinControls.Basic.AvGrid>().Single()
+                .Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+            typeof(System.Windows.Forms.Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(g, new object[] { EventArgs.Empty });
+            Assert.Equal("menuNahled", spustena);
+        }
+
+        [Fact]
         public void Ucastnici_UkazouPravniFormuStatAUzemi()
         {
             AgendaGridBase agenda = spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
