@@ -142,8 +142,8 @@ namespace CYVETO.CYVETOFramework
             this.gridProZobrazeniDat.ReadOptionFromXML(this.IDForUserSettings);
             this.AvMenu = GetMenu();
             pridejPolozkuWF4(this.AvMenu);
-            // dvojklik na radek seznamu spusti polozku menu s priznakem ItemForDoubleClick, jinak Opravit (EDIT), je-li v menu
-            this.gridProZobrazeniDat.ItemForDoubleClick = Array.Find(this.AvMenu.Items, i => i is CYVETO.XAMLControls.Agendy.AvItem && ((CYVETO.XAMLControls.Agendy.AvItem)i).ItemForDoubleClick) ?? this.AvMenu.UIDToItem("EDIT", false);
+            // dvojklik na radek seznamu spusti polozku menu s priznakem ItemForDoubleClick
+            this.gridProZobrazeniDat.ItemForDoubleClick = Array.Find(this.AvMenu.Items, i => i is CYVETO.XAMLControls.Agendy.AvItem && ((CYVETO.XAMLControls.Agendy.AvItem)i).ItemForDoubleClick);
             this.gridProZobrazeniDat.SynchronizeEvent += Synchronize;
         }
 
