@@ -1,6 +1,6 @@
 -- Stand-in for SQL Server over PostgreSQL: data sources of the lookups that only report criteria reach (014/009
 -- CiselnikPKPokladna, CiselnikVsSklad, CiselnikUtvar, CiselnikPohybyMajetku, CiselnikTypuDokladu, CiselnikUcetAnal,
--- CiselnikHOM, CiselnikFakturyKeKartamEM, 010 CiselnikZamestnanec and their Prihlaseny/Multi/DoSestav forms), over the
+-- CiselnikHOM, CiselnikFakturyKeKartamEM, CiselnikUzivatel, 010 CiselnikZamestnanec and their Prihlaseny/Multi/DoSestav forms), over the
 -- seeded cash desks, stores, cost centres, employees and invoices.
 set search_path = dbo, public;
 
@@ -101,3 +101,9 @@ insert into cUcet (id, cisloUctu, nazevUctu, cStredisko_id, saldokontni) values
 insert into cHOM (id, hom, nazev, cStredisko_id) values
     ('5b3c2d7e-0000-4000-8000-000000005241', 'H01', 'Kancelář ústředí', '5b3c2d7e-0000-4000-8000-000000000101'),
     ('5b3c2d7e-0000-4000-8000-000000005242', 'H02', 'Serverovna', '5b3c2d7e-0000-4000-8000-000000000101');
+
+-- uživatelé (CiselnikUzivatel: login, osobniCislo, prijmeni, jmeno, celeJmeno; přihlášení k účetnímu skladu ukazuje
+-- přihlášeného uživatele)
+create view cCiselnikUzivatel as
+    select u.id, u.login, u.osobniCislo, z.jmeno, z.prijmeni, z.jmeno || ' ' || z.prijmeni as celeJmeno
+    from cUzivatel u left join cZamestnanec z on z.id = u.cZamestnanec_id;

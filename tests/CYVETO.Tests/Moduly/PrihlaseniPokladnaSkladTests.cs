@@ -232,6 +232,29 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void Sklad_DialogVyberuSkladu_UkazePrihlasenehoUzivatele()
+        {
+            // dialog, ktery se ukaze pri vice skladech: uzivatel z ciselniku cCiselnikUzivatel
+            prihlas("admin");
+            Timer casovac = zaviracHlaseni();
+            try
+            {
+                using (frmPrihlaseniKUsSkladu dialog = new frmPrihlaseniKUsSkladu())
+                {
+                    CYVETO.WinControls.Ciselniky.CiselnikUzivatel uzivatel = (CYVETO.WinControls.Ciselniky.CiselnikUzivatel)typeof(frmPrihlaseniKUsSkladu)
+                        .GetField("ciselnikUzivatel1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    Assert.Equal("admin", uzivatel.Display);
+                    Assert.Equal("Správce Systému", uzivatel.DisplayDetail);
+                }
+            }
+            finally
+            {
+                casovac.Stop();
+            }
+            Assert.Empty(hlaseni);
+        }
+
+        [Fact]
         public void VystrojniSklad_SPristupem_Prihlasi()
         {
             prihlas("admin");
