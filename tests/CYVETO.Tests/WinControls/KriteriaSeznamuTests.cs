@@ -89,8 +89,10 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal(new[] { "Brno" }, radky(seznam, "obec"));
         }
 
-        [Fact]
-        public void Ucastnici_FiltrBrnoOkPridaZalozkuSFiltrem()
+        /// <summary>
+        /// Ucastnici zobrazeni v okne; telo dostane agendu a listu Filtr zalozek seznamu.
+        /// </summary>
+        private static void ucastniciSeZalozkami(Action<AgendaGridBase, Control> telo)
         {
             AgendaGridBase agenda = GridAgendasTests.spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
             Control zalozky = (Control)StartTests.pole(agenda.GridProZobrazeniDat, "avFilterTabPage1");
@@ -99,12 +101,32 @@ namespace CYVETO.Tests.WinControls
             okno.Show();
             try
             {
-                // Filtr seznamu, Obec = Brno, nazev Brno, OK
-                vDialogu(() => ((Button)StartTests.pole(zalozky, "btnFilter")).PerformClick(), f =>
-                {
-                    zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = 'Brno'"), "Brno");
-                    f.btnUloz.PerformClick();
-                });
+                telo(agenda, zalozky);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        /// <summary>
+        /// Filtr seznamu, Obec = obec, nazev zalozky, OK.
+        /// </summary>
+        private static void pridejFiltr(Control zalozky, string obec, string nazev)
+        {
+            vDialogu(() => ((Button)StartTests.pole(zalozky, "btnFilter")).PerformClick(), f =>
+            {
+                zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = '" + obec + "'"), nazev);
+                f.btnUloz.PerformClick();
+            });
+        }
+
+        [Fact]
+        public void Ucastnici_FiltrBrnoOkPridaZalozkuSFiltrem()
+        {
+            ucastniciSeZalozkami((agenda, zalozky) =>
+            {
+                pridejFiltr(zalozky, "Brno", "Brno");
                 TabControl karty = zalozky.Controls.OfType<TabControl>().Single();
                 AvTabPage filtr = (AvTabPage)karty.SelectedTab;
                 Assert.Equal("Brno", filtr.Text);
@@ -113,30 +135,17 @@ namespace CYVETO.Tests.WinControls
                 Assert.Equal(new[] { "Brno" }, radky(seznam, "obec"));
                 karty.SelectedIndex = 0;
                 Assert.True(radky(seznam, "obec").Length > 1);
-            }
-            finally
-            {
-                okno.Close();
-            }
+            });
         }
 
         [Fact]
         public void Ucastnici_SmazatFiltrZobrazeneZalozkyPredDalsi_UkazeRadkyVybraneZalozky()
         {
-            AgendaGridBase agenda = GridAgendasTests.spust("EDS_UCASTNICI", "CYVETO.EDS.Akce.AgendaUcastnik");
-            Control zalozky = (Control)StartTests.pole(agenda.GridProZobrazeniDat, "avFilterTabPage1");
-            Form okno = new Form();
-            okno.Controls.Add((Control)agenda.GridProZobrazeniDat);
-            okno.Show();
-            try
+            ucastniciSeZalozkami((agenda, zalozky) =>
             {
                 // Vychozi | Brno | Praha, zobrazena Brno, Filtr > Smazat filtr > Brno
-                foreach (string obec in new[] { "Brno", "Praha 1" })
-                    vDialogu(() => ((Button)StartTests.pole(zalozky, "btnFilter")).PerformClick(), f =>
-                    {
-                        zadej(f, "obec", c => ((IWhereAbleControl)c).RozeberVyraz("obec = '" + obec + "'"), obec.Split(' ')[0]);
-                        f.btnUloz.PerformClick();
-                    });
+                pridejFiltr(zalozky, "Brno", "Brno");
+                pridejFiltr(zalozky, "Praha 1", "Praha");
                 TabControl karty = zalozky.Controls.OfType<TabControl>().Single();
                 karty.SelectedIndex = 1;
                 AvSeznamSCudly seznam = (AvSeznamSCudly)agenda.GridProZobrazeniDat;
@@ -150,11 +159,7 @@ namespace CYVETO.Tests.WinControls
                 Assert.Equal(0, karty.SelectedIndex);
                 Assert.Contains("Praha 1", radky(seznam, "obec"));
                 Assert.Contains("Brno", radky(seznam, "obec"));
-            }
-            finally
-            {
-                okno.Close();
-            }
+            });
         }
 
         [Fact]
