@@ -548,6 +548,7 @@ namespace CYVETO.EDS.Ciselniky
 			// The year is read as text and converted to DBInt.
 			rok = (CYVETO.CYVETOFramework.DBInt)ds.Tables[0].Rows[0]["rok"].ToString();
 			eKodyDruhoveTrideni_id = (CYVETO.CYVETOFramework.DBGuid)ds.Tables[0].Rows[0]["eKodyDruhoveTrideni_id"].ToString();
+			eKodySystemovyRok_id = (CYVETO.CYVETOFramework.DBGuid)ds.Tables[0].Rows[0]["eKodySystemovyRok_id"].ToString();
 			platnostOd = (CYVETO.CYVETOFramework.DBDateTime)ds.Tables[0].Rows[0]["platnostOd"].ToString();
 			platnostDo = (CYVETO.CYVETOFramework.DBDateTime)ds.Tables[0].Rows[0]["platnostDo"].ToString();
 		}
@@ -558,8 +559,8 @@ namespace CYVETO.EDS.Ciselniky
             BeginTransaction();
             try
             {
-                // eKodySystemovyRok_id is neither loaded nor saved by this class, so its value
-                // does not reach the table here.
+                // eKodySystemovyRok_id is loaded and saved together with the other columns, so
+                // its value reaches the table here.
                 System.Data.DataSet ds = FillEmpty();
                 System.Data.DataRow r = ds.Tables[0].Rows[0];
                 r["kodPolozky"] = kodPolozky.Value;
@@ -567,6 +568,7 @@ namespace CYVETO.EDS.Ciselniky
                 r["uroven"] = uroven.Value;
                 r["rok"] = rok.Value;
                 r["eKodyDruhoveTrideni_id"] = eKodyDruhoveTrideni_id.Value;
+                r["eKodySystemovyRok_id"] = eKodySystemovyRok_id.Value;
                 r["platnostOd"] = platnostOd.Value;
                 r["platnostDo"] = platnostDo.Value;
                 SaveDataSet(ds);
