@@ -56,8 +56,10 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static void PropsatDoKodyKapitolaRok(string kapitola_id, DBGuid sId)
         {
-            var filtr = string.Format(" HL.eKodyKapitola_id = '{0}' ", (kapitola_id ?? string.Empty).Replace("'", "''"));
-            if (CYVETODataCommunication.GetResultRowCountFromDataStore("_eKodyKapitolaRok", sId, filtr) == 0)
+            var filtr = string.Format(" HL.eKodyKapitola_id = '{0}' AND HL.Rok = @rok ", (kapitola_id ?? string.Empty).Replace("'", "''"));
+            var pars = new CYVETODataProviderParameters();
+            pars.Add("rok", Enviroment.ServerInfo.Now.Year);
+            if (CYVETODataCommunication.GetResultRowCountFromDataStore("_eKodyKapitolaRok", sId, filtr, pars) == 0)
             {
                 cKodyKapitolaRok kk = new cKodyKapitolaRok(sId);
                 // The year comes from the server clock, not from the client. New rows default to
