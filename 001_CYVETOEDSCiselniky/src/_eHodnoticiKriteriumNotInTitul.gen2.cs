@@ -238,9 +238,9 @@ _eHodnoticiKriteriumNotInTitulP2O
 			// Only criteria whose validity window covers the current date pass (fnc_ValidPlatnost
 			// must return 'P'), and an id is dropped when an open row (platnostDo is null) already
 			// links it to the function/status passed as @id. Quotes are doubled because the text
-			// is embedded in a quoted SQL literal. The bare column names here are not prefixed
-			// with HL or KHK.
-			return "dbo.fnc_ValidPlatnost(platnostOd, platnostDo, getdate()) = ''P'' and id not in (select eKodyHodnoticiKriterium_id from dbo.isp_eHodnoticiKriteriumTitul where eKodyFunkceStatu_id = @id and platnostDo is null)";
+			// is embedded in a quoted SQL literal. Apart from the criterion id (KHK.id), the bare
+			// column names here are not prefixed with HL or KHK.
+			return "dbo.fnc_ValidPlatnost(platnostOd, platnostDo, getdate()) = ''P'' and KHK.id not in (select eKodyHodnoticiKriterium_id from dbo.isp_eHodnoticiKriteriumTitul where eKodyFunkceStatu_id = @id and platnostDo is null)";
 		}
 		
 			[MDASQLSelectColumnMapping("HL.id")]
