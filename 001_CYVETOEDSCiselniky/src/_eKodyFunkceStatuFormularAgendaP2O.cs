@@ -136,7 +136,7 @@ namespace CYVETO.EDS.Ciselniky
             var ssdpParams = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value));
             string sWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref ssdpParams, aInfoAboutMDASQLMappings, false);
 
-            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr( "_eKodyFunkceStatuFormularAgenda", sId, sWhere, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)) );
+            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr( "_eKodyFunkceStatuFormularAgenda", sId, sWhere, ssdpParams );
         }
 
         /// <summary>
