@@ -367,10 +367,9 @@ namespace CYVETO.EDS.Ciselniky {
 
             public override string GetComposedWhere()  {
                 String whereTotal = null;
-                // The plain id filter is used only when Id is set and IDInKodyFunkceStatu is null.
-                // Because the constructor sets IDInKodyFunkceStatu to true, a default instance
-                // never takes this branch, so the caller must clear that flag to filter by Id.
-                if (!Id.IsNull && IDInKodyFunkceStatu.IsNull) {
+                // The plain id filter is used when Id is set and either IDInKodyFunkceStatu is null
+                // or no state function id is given, so a default instance with an Id filters by it.
+                if (!Id.IsNull && (IDInKodyFunkceStatu.IsNull || IDInKodyFunkceStatu_id.IsNull)) {
                     whereTotal = addWhereParamToWhere(whereTotal, id_expression, "@id", "'" + Id + "'");
                 }
                 else {
@@ -380,8 +379,8 @@ namespace CYVETO.EDS.Ciselniky {
                     if (!IDInKodyFunkceStatu_id.IsNull) whereTotal = addWhereParamToWhere(whereTotal, IDInKodyFunkceStatu == false ? iDInKodyFunkceStatu_id_expression_G2GNotIn : iDInKodyFunkceStatu_id_expression, "@iDInKodyFunkceStatu_id", "'" + IDInKodyFunkceStatu_id + "'");
                 }              
                         
-                // Returns null when neither branch adds a condition. Examples are an Id with the
-                // flag left set, or no state function id.
+                // Returns null when neither branch adds a condition. An example is no Id and no
+                // state function id.
                 return whereTotal;                
             }
         }
