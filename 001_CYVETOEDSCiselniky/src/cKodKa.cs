@@ -77,7 +77,7 @@ namespace CYVETO.EDS.Ciselniky
 
         /// <summary>
         /// Deletes the record locally and then propagates the deletion under the same transaction.
-        /// The cache version is not bumped on this path.
+        /// The cache version is bumped after the commit.
         /// </summary>
         public override void ServerHardDelete(string guid)
         {
@@ -90,6 +90,7 @@ namespace CYVETO.EDS.Ciselniky
                 EDSCiselnikyUtils.PropsatDoDalsichEDSDb(guid, this.SQLObjectName, this.SessionId);
 
                 CommitTransaction();
+                CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyKa");
             }
             catch
             {
