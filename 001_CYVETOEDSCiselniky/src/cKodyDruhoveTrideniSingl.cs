@@ -152,6 +152,14 @@ namespace CYVETO.EDS.Ciselniky
         private void ProjdiKodyDruhoveTrideni(DBGuid sId, string ideckoNadrizeneho, bool zmenaKod, bool zmenaPlatnosti, string kod, DBDateTime platnostOd, DBDateTime platnostDo, string where, ref ArrayList list)
         {
             DataTable dt = cBaseDataCommunication.VratTabulkuZSQL("_eKodyDruhoveTrideni", sId, string.Format("{0} and eKodyDruhoveTrideni_id = '{1}' ", where, ideckoNadrizeneho == null ? null : ideckoNadrizeneho.Replace("'", "''")));
+            // The parent is not saved yet, so the stored record still holds its previous code.
+            int delkaPuvodnihoKodu = kod.Length;
+            if (zmenaKod && dt.Rows.Count > 0)
+            {
+                cKodyDruhoveTrideni nadrizeny = new cKodyDruhoveTrideni(sId);
+                nadrizeny.ServerLoad(ideckoNadrizeneho);
+                delkaPuvodnihoKodu = nadrizeny.KodPolozky.ToString().Length;
+            }
             foreach (DataRow row in dt.Rows)
             {
                 cKodyDruhoveTrideni kodDruhoveTrideni = new cKodyDruhoveTrideni(sId);
@@ -162,7 +170,7 @@ namespace CYVETO.EDS.Ciselniky
                     kodDruhoveTrideni.PlatnostDo = platnostDo;
                 }
                 if (zmenaKod)
-                    kodDruhoveTrideni.KodPolozky = kod + kodDruhoveTrideni.KodPolozky.ToString().Remove(0, kod.Length);
+                    kodDruhoveTrideni.KodPolozky = kod + kodDruhoveTrideni.KodPolozky.ToString().Remove(0, delkaPuvodnihoKodu);
                 list.Add(kodDruhoveTrideni);
                 // The same where clause is passed down, so deeper levels are filtered with the
                 // parent's date bounds.
