@@ -188,7 +188,7 @@ namespace CYVETO.EDS.Akce
 
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parametersProvider, mapping, false);
 			return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_ePrilohaAgenda", sId, where,
-				CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
+				parametersProvider);
         }
 
 
