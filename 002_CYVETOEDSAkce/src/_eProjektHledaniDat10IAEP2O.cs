@@ -132,7 +132,7 @@ namespace CYVETO.EDS.Akce
       var providerParameters = CYVETO.CYVETOFramework.CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value));
       var wherePart = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref providerParameters, mapping, false);
 
-      return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektHledaniDat10IAE", sId, wherePart, CYVETO.CYVETOFramework.CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
+      return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektHledaniDat10IAE", sId, wherePart, providerParameters);
     }
 
     public static bool ExistsRecords(DBGuid sId,
