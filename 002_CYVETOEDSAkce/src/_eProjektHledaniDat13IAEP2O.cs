@@ -135,8 +135,7 @@ namespace CYVETO.EDS.Akce
             // The store name repeats ProcedureName and must stay equal to it, or counts and lists
             // query different sources.
             return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektHledaniDat13IAE", sId,
-                    where, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(
-                        parameters?.ToDictionary(k => k.Key.ToString(), v => v.Value)));
+                    where, prms);
         }
 
 
