@@ -216,7 +216,7 @@ namespace CYVETO.EDS.Akce
             CYVETODataCommunication.CYVETODataProviderParameters sqlParams = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value));
             string where = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref sqlParams, propertyMapping);
 
-            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikAgenda", sId, where, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
+            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikAgenda", sId, where, sqlParams);
         }
         /// <summary>
         /// <para className="CYVETO.CYVETOFramework.P2OClassGenerator.P2OClassGenerator" />
