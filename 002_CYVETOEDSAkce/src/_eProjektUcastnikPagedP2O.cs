@@ -99,10 +99,9 @@ namespace CYVETO.EDS.Akce
             var cyvetoPars = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value));
             string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoPars, mapping, false);
 
-            // The count is run with a parameter set rebuilt from the original dictionary, not the
-            // cyvetoPars returned by GetSQLWhere above, so parameters produced while translating
-            // the expression are not passed to this call.
-            var result = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikPaged", sId, sqlWhere, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
+            // The count is run with the cyvetoPars returned by GetSQLWhere above, so parameters
+            // produced while translating the expression are passed to this call.
+            var result = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikPaged", sId, sqlWhere, cyvetoPars);
 
             return result;
         }
