@@ -557,7 +557,7 @@ namespace CYVETO.EDS.Akce
 					{ "RSPKU",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = true, TableName = "cRSPKodyUcel", Alias = "RSPKU", Conditions = "RDB.cRSPKodyUcel_id = RSPKU.id" } },
 					{ "KUZ",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = true, TableName = "isp_eKodyUcelovyZnak", Alias = "KUZ", Conditions = "RDB.eKodyUcelovyZnak_id = KUZ.id" } },
 					{ "P",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = false, TableName = "isp_eProjekt", Alias = "P", Conditions = "HL.eProjekt_id = P.id" } },
-					{ "KFMS",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = false, TableName = "isp_eKodyFinancniMistoStredisko", Alias = "KFMS", Conditions = "priloha.cStredisko_id = KFMS.cStredisko_id" } },
+					{ "KFMS",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = false, TableName = "isp_eKodyFinancniMistoStredisko", Alias = "KFMS", Conditions = "HL.cStredisko_id = KFMS.cStredisko_id" } },
 					{ "KFM",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = false, TableName = "cRSPKodyFinancniMisto", Alias = "KFM", Conditions = "KFMS.cRSPKodyFinancniMisto_id = KFM.id" } },
 					{ "KC",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = false, TableName = "isp_eKodyCinnost", Alias = "KC", Conditions = "P.eKodyCinnost_id = KC.id" } },
 					{ "KU",  new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = false, TableName = "isp_eKodyUzemi", Alias = "KU", Conditions = "P.eKodyUzemi_id = KU.id" } },
