@@ -366,7 +366,7 @@ namespace CYVETO.EDS.Akce
           // passes if the same project has a later unapproved document (higher poradi, no
           // datumSchvaleni). KTP comes from a left join; when it is missing, NULL != 'A' is not
           // true in SQL, so only the EXISTS part decides.
-          return "(KTP.statniRozpocet != ''A'' or EXISTS(select * from isp_eRidiciDokumentace as RD inner join isp_eKodyTypuProjektu as KT on (RD.eKodyTypuProjektu_id = KT.id) where RD.eProjekt_id = HL.eProjekt_id and RD.poradi > HL.poradi and RD.datumSchvaleni is null and (KT.kodTypProjektu != ''EA8'' or KT.kodTypProjektu != ''EP8'')))";
+          return "(KTP.statniRozpocet != ''A'' or EXISTS(select * from isp_eRidiciDokumentace as RD inner join isp_eKodyTypuProjektu as KT on (RD.eKodyTypuProjektu_id = KT.id) where RD.eProjekt_id = HL.eProjekt_id and RD.poradi > HL.poradi and RD.datumSchvaleni is null and (KT.kodTypProjektu != ''EA8'' and KT.kodTypProjektu != ''EP8'')))";
 
 
         }
