@@ -102,9 +102,9 @@ namespace CYVETO.EDS.Akce
       
       castka=(DBDecimal)0;
       schvaleny=(DBDecimal)0;
-      // This goes through the Skutecnost property, so unlike the other lines it is subject to the
-      // write-right check and can throw without that right.
-      Skutecnost=(DBDecimal)0;
+      // Like the other lines, this writes the field directly, so it is not subject to the
+      // write-right check.
+      skutecnost=(DBDecimal)0;
       dokumentace=(DBDecimal)0;
       upraveny=(DBDecimal)0;
       rezerva1=(DBDecimal)0;
