@@ -51,9 +51,9 @@ namespace CYVETO.EDS.Akce
                     // otherwise a new-record entry could no longer be recognised and would not
                     // carry the goal text as its new value.
                     if (sozh.Property.StartsWith("Nový záznam")) sozh.NovaHodnota = this.Cil;
-                    // All entries get the same label, so the column name is lost; only the old and
-                    // new values distinguish which goal field changed.
-                    sozh.Property = "Cíl - ";
+                    // Each label is prefixed so the project's change log shows which goal field
+                    // changed.
+                    sozh.Property = "Cíl - " + sozh.Property;
                 }
             }
 
