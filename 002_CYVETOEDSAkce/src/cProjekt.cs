@@ -157,9 +157,9 @@ namespace CYVETO.EDS.Akce
 		{
 			if (!ERozpoctoveOpatreni_id.IsNull)
 			{
-				// The new-lock value is tested against null rather than through IsNull, so a
-				// DBGuid holding a null value takes the else branch.
-				if (eRozpoctoveOpatreni_id_noveUzamceni == null)
+				// The new-lock value is tested both against null and through IsNull, so a
+				// DBGuid holding a null value also clears the lock.
+				if (eRozpoctoveOpatreni_id_noveUzamceni == null || eRozpoctoveOpatreni_id_noveUzamceni.IsNull)
 				{
 					ERozpoctoveOpatreni_id = null;
 					CUzivatel_id_zamkl = null;
