@@ -389,6 +389,14 @@ namespace CYVETO.EDS.Akce
 						cBl.ServerLoad(_bilanceRoky["id"].ToString());
 						cBl.Dokumentace = 0;
 						_list_cBilanceRoky.Add(cBl);
+						cBilance bilN2 = _list_cBilance.Find(b => string.Compare(b.ID, cBl.EBilance_id.ToString(), true) == 0);
+						if (bilN2 == null)
+						{
+							bilN2 = new cBilance(_cRidiciDokumentace.SessionId);
+							bilN2.ServerLoad(cBl.EBilance_id.ToString());
+							_list_cBilance.Add(bilN2);
+						}
+						bilN2.AddRok(cBl);
 					}
 				}
 			}
@@ -550,10 +558,15 @@ namespace CYVETO.EDS.Akce
 							{
 								zavaznost = dic_zavaznostBilance[tmpId];
 								puvodniZavaznost = _bilance["zavaznost"].ToString();
+								decimal puvodniMin = 0;
+								decimal puvodniMax = 0;
+								decimal.TryParse(_bilance["minHodnota"].ToString(), out puvodniMin);
+								decimal.TryParse(_bilance["maxHodnota"].ToString(), out puvodniMax);
 
 								if (zavaznost != puvodniZavaznost
 									|| (zavaznost == "int"
-										&& (dic_minBilance[tmpId] != dic_maxBilance[tmpId])))
+										&& (dic_minBilance[tmpId] != puvodniMin
+											|| dic_maxBilance[tmpId] != puvodniMax)))
 								{
 									cBilance bil = new cBilance(_cRidiciDokumentace.SessionId);
 									bil.ServerLoad(tmpId);
