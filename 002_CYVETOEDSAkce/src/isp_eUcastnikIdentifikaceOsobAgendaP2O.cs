@@ -99,7 +99,7 @@ namespace CYVETO.EDS.Akce{
         var mapping = GetMDASQLSelectColumnMapping(typeof(isp_eUcastnikIdentifikaceOsobAgendaP2O));
         var dict4Where = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters != null ? parameters.ToDictionary(k => k.Key.ToString(), v => v.Value) : null);
         var _where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref dict4Where, mapping);
-        return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("isp_eUcastnikIdentifikaceOsobAgenda", sId, _where, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters != null ? parameters.ToDictionary(k => k.Key.ToString(), v => v.Value) : null));
+        return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("isp_eUcastnikIdentifikaceOsobAgenda", sId, _where, dict4Where);
     }
     /// <summary>
     /// True when the count for the expression and parameters is at least one. This runs a count
