@@ -219,6 +219,8 @@ namespace CYVETO.EDS.Akce
                     }
                 }
 
+                Array.Sort(indexyRadkovKSmazani);
+                Array.Reverse(indexyRadkovKSmazani);
                 foreach (int item in indexyRadkovKSmazani)
                 {
                     DataGridViewRow gCur = this.Rows[item];
