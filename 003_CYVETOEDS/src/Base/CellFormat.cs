@@ -136,7 +136,7 @@ namespace CYVETO.EDS.Base
 				return("");
 			}
 			Type t=o.GetType();
-			switch(dataType.ToString()) {
+			switch((dataType ?? t).ToString()) {
 				//
 				//decimal ma zakazane nulove hodnoty
 				//
