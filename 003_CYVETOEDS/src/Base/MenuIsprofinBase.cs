@@ -58,6 +58,7 @@ namespace CYVETO.EDS.Base
             {
                 ISeznamSCudlySeVsemaVlastnostma sez = (ISeznamSCudlySeVsemaVlastnostma)this.Agenda.Seznam;
                 firstSynchroDone = true;
+                naposledniStavDataRowNull = true;
                 foreach (CYVETOFramework.AvSeznamMenu.Item mi in this.Items)
                 {
                     sez.SetEnableOnMenuItem(mi.ID, false);
