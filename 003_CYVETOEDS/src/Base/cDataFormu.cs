@@ -347,7 +347,7 @@ namespace CYVETO.EDS.Base
 
                     if (!ds[1].ExtendedProperties.ContainsKey(KlicovaSlovaEDS.projektEDS.ToString()) ||
                           (ds[1].ExtendedProperties.ContainsKey(KlicovaSlovaEDS.projektEDS.ToString()) &&
-                          String.Compare(ds[1].ExtendedProperties[KlicovaSlovaEDS.projektEDS.ToString()].ToString(), CYVETOAplication.Instance.ApplicationIdentifier.ToString().Substring(0, 1)) == 0))
+                          String.Compare(ds[1].ExtendedProperties[KlicovaSlovaEDS.projektEDS.ToString()].ToString(), jmenoEDS.Substring(0, 1)) == 0))
                     {
                         if (!ds[1].ExtendedProperties.ContainsKey(KlicovaSlovaEDS.Obsah.ToString()))
                         {
