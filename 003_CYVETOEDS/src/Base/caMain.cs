@@ -53,8 +53,8 @@ namespace CYVETO.EDS.Base
         {
             get
             {
-                // Loaded once per process and cached as text. ZmenaDB does not clear it, so it
-                // keeps the first value.
+                // Loaded on first use and cached as text. ZmenaDB clears it, so it loads again
+                // for the new database.
                 if (String.IsNullOrEmpty(defaultMena_ID))
                     defaultMena_ID = cIsprofinMain_Proxy.vratDefaultMena((DBGuid)Session.Current.ID.ToGuid()).ToString();
 
@@ -195,10 +195,12 @@ namespace CYVETO.EDS.Base
 
         public static void ZmenaDB()
         {
-            // Switching databases clears the cached years so they load again; the currency and
-            // country caches are not cleared.
+            // Switching databases clears the cached years, currency and country so they load
+            // again.
             rok = 0;
             rokLimitky = 0;
+            defaultMena_ID = null;
+            defaultStat_ID = null;
 
             cIsprofinMain.ZmenaDB();
         }
