@@ -81,7 +81,7 @@ namespace CYVETO.EDS.Base
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			this.Init(ProcedureName, DataSetNames, GridNames, GroupingEnabled, UID_fieldName, addParamsName);
+			this.Init(ProcedureName, DataSetNames, GridNames, GroupingEnabled, UID_fieldName, addParamsName, guidForXML ?? ProcedureName);
 		}
 
 		protected void Init(string ProcedureName, string[] DataSetNames, string[] GridNames, bool GroupingEnabled, string UID_fieldName, string addParamsName)
