@@ -197,7 +197,8 @@ namespace CYVETO.EDS.Base
         private void frmIsprofinBaseUP_ClosingForm(object sender, System.ComponentModel.CancelEventArgs e)
         {
             closingForm(sender, e);
-            objectProForm = null;
+            if (!e.Cancel)
+                objectProForm = null;
         }
 
         protected virtual void closingForm(object sender, System.ComponentModel.CancelEventArgs e)
