@@ -140,7 +140,7 @@ namespace CYVETO.EDS.Akce
                     {"ulice", "Ulice"},
                     {"cisloEvidencni", "Číslo evidenční"},
                     {"cisloPopisne", "Č.p."},
-                    {"cisloOrientacni", "Č.e."},
+                    {"cisloOrientacni", "Č.o."},
                     {"psc", "PSČ"},
                     {"obec", "Obec"},
                     {"dorucovaciPosta", "Doručovací pošta"},
