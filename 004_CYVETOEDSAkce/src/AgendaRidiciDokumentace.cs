@@ -255,10 +255,9 @@ namespace CYVETO.EDS.Akce
                     // Delete needs both an unapproved document and a state that permits deletion.
                     SetEnableOnMenuItem(CYVETOMenu.ItemDelete, vybranProjektBezSchvaleni && moznoSmazat);
 
-                    // Ex-post is enabled on the same list as ex-ante (list A); list P is filled in
-                    // GetMenu but never read in this class.
+                    // Ex-ante is enabled on list A and ex-post on list P, both filled in GetMenu.
                     SetEnableOnMenuItem(itemRD_EX_ANTE, _list_dotaceA.Contains(_eKodyTypuProjektu_id_projekt));
-                    SetEnableOnMenuItem(itemRD_EX_POST, _list_dotaceA.Contains(_eKodyTypuProjektu_id_projekt));
+                    SetEnableOnMenuItem(itemRD_EX_POST, _list_dotaceP.Contains(_eKodyTypuProjektu_id_projekt));
 
                     // A reservation request is offered only for integrated documents in state N.
                     SetEnableOnMenuItem(menuItemPozadavekNaRezervaci, integraceEkis && dr["stavRidiciDokumentace"].ToString() == "N");
@@ -485,8 +484,8 @@ namespace CYVETO.EDS.Akce
                     idObjektu = this.gridProZobrazeniDat.CurrentDataRow["eProjekt_id"].ToString();
                 }
 
-                // Approval is allowed only when a type link exists from the project type to the
-                // document type.
+                // Approval is allowed when a type link exists from the project type to the
+                // document type, or when both types are the same.
                 if (moznoVyplnitDatumSchvaleni(this.gridProZobrazeniDat.CurrentDataRow["eProjekt_id"].ToString(),
                     this.gridProZobrazeniDat.CurrentDataRow["eKodyTypuProjektu_id"].ToString()))
                 {
@@ -553,9 +552,8 @@ namespace CYVETO.EDS.Akce
                 vyhodnoceniRD = true;
             }
 
-            // This compares a project id with a type id, so it is true only when the two strings
-            // happen to be equal.
-            if (_eProjekt_id == _kodyTypuProjektu_id_RD) vyhodnoceniRD = true;
+            // A document of the project's own type may also be approved.
+            if (VratEKodyTypuProjektu_id(_eProjekt_id) == _kodyTypuProjektu_id_RD) vyhodnoceniRD = true;
 
             return vyhodnoceniRD;
         }
