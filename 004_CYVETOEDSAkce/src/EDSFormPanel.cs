@@ -338,6 +338,8 @@ namespace CYVETO.EDS.Akce
         {
             // The search is recursive (searchAllChildren is true), so the named control may sit
             // inside any nested container of this panel. The name match is case-insensitive.
+            if (string.IsNullOrEmpty(controlId))
+                return null;
             Control[] ctls = Controls.Find(controlId, true);
 
             if (ctls.Length > 0)
