@@ -240,8 +240,8 @@ namespace CYVETO.EDS.Akce
             BusObject.FormaDotace = (CYVETO.CYVETOFramework.DBString)this.txtFormaDotace.Kod;
             BusObject.Linie = (CYVETO.CYVETOFramework.DBString)this.txtLinie.SSWMDAHodnota;
             BusObject.CisloPopisne = (CYVETO.CYVETOFramework.DBString)this.txtCisloPopisne.Text;
-            // This value does not last. The transfer chapter control is read later and writes to
-            // the same field.
+            // This value does not last while the transfer chapter control is visible. That control
+            // is read later and writes to the same field.
             BusObject.EKodyKapitola_id = (CYVETO.CYVETOFramework.DBGuid)this.txtEKodyKapitola_id.Key;
             BusObject.CisloEvidencni = (CYVETO.CYVETOFramework.DBString)this.txtCisloEvidencni.Text;
             BusObject.CisloOrientacni = (CYVETO.CYVETOFramework.DBString)this.txtCisloOrientacni.Text;
@@ -250,8 +250,8 @@ namespace CYVETO.EDS.Akce
             BusObject.Ulice = (CYVETO.CYVETOFramework.DBString)this.txtUlice.Text;
             BusObject.CilovyRokIndikatoru = this.txtCilovyRokIndikatoru.Hodnota;
             BusObject.CRSPKodyZaznamovaJednotka_id = (CYVETO.CYVETOFramework.DBGuid)this.txtCRSPKodyZaznamovaJednotka_id.Key;
-            // This value does not last either. The transfer cost-centre control is read later and
-            // writes to the same field.
+            // This value does not last either while the transfer cost-centre control is visible.
+            // That control is read later and writes to the same field.
             BusObject.CStredisko_id = (CYVETO.CYVETOFramework.DBGuid)this.txtCStredisko_id.Key;
             BusObject.EKodyUzemi_id = (CYVETO.CYVETOFramework.DBGuid)this.txtEKodyUzemi_id.Key;
             BusObject.EKodyPrioritaProjektu_id = (CYVETO.CYVETOFramework.DBGuid)this.txtEKodyPrioritaProjektu_id.Key;
@@ -271,16 +271,18 @@ namespace CYVETO.EDS.Akce
             BusObject.DatumZapisu = this.txtDatumZapisu.Datum;
             BusObject.Vypracoval = (CYVETO.CYVETOFramework.DBString)this.txtVypracoval.Text;
             BusObject.Individualni = (CYVETO.CYVETOFramework.DBString)this.txtIndividualni.SSWMDAHodnota;
-            // Because this comes after the main chapter control, its key is what the record keeps.
-            // That holds even when the control is hidden, as it is for STC, AGRO and FRR.
-            BusObject.EKodyKapitola_id = (CYVETO.CYVETOFramework.DBGuid)this.txtEKodyKapitola_id_transfer.Key;
+            // Because this comes after the main chapter control, its key is what the record keeps
+            // while the control is visible; for STC, AGRO and FRR it is hidden and skipped.
+            if (this.txtEKodyKapitola_id_transfer.Visible)
+                BusObject.EKodyKapitola_id = (CYVETO.CYVETOFramework.DBGuid)this.txtEKodyKapitola_id_transfer.Key;
             BusObject.DeMinimis = (CYVETO.CYVETOFramework.DBString)this.txtDeMinimis.SSWMDAHodnota;
             BusObject.CMena_id = (CYVETO.CYVETOFramework.DBGuid)this.txtCMena_id.Key;
             BusObject.CisloZadosti = (CYVETO.CYVETOFramework.DBString)this.txtCisloZadosti.Text;
             BusObject.KurzPrijeti = this.txtKurzPrijeti.Hodnota;
             // Because this comes after the main cost-centre control, its key is what the record
-            // keeps for CStredisko_id.
-            BusObject.CStredisko_id = (CYVETO.CYVETOFramework.DBGuid)this.txtCStredisko_id_transfer.Key;
+            // keeps for CStredisko_id while the control is visible.
+            if (this.txtCStredisko_id_transfer.Visible)
+                BusObject.CStredisko_id = (CYVETO.CYVETOFramework.DBGuid)this.txtCStredisko_id_transfer.Key;
             BusObject.CisloEDS = (CYVETO.CYVETOFramework.DBString)this.txtCisloEDS.Text;
             BusObject.StrukturalniFond = (CYVETO.CYVETOFramework.DBString)this.txtStrukturalniFond.Text;
             BusObject.Nazev = (CYVETO.CYVETOFramework.DBString)this.txtNazev.Text;
