@@ -245,7 +245,7 @@ namespace CYVETO.EDS.Akce {
         /// <param name="kod">Kod polozky v DR pro ziskani dat</param>
         private void ukazDatumInfo(XAMLControls.Basic.CYVETOTextBox txt, string kod) {
             DateTime date = DateTime.MinValue;
-            if (DateTime.TryParse(Convert.ToString(dr.Field<DateTime>(kod)), out date)) {
+            if (DateTime.TryParse(Convert.ToString(dr.Field<DateTime?>(kod)), out date)) {
                 System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("cs-CZ", true);
                 txt.Text = date.ToString(ci.DateTimeFormat.ShortDatePattern);
             }
