@@ -159,7 +159,7 @@ namespace CYVETO.EDS.Akce
                 {
                     // Otherwise rows are renumbered in table order. Every row past the third gets
                     // deleteRow set so it can be removed on save.
-                    for (int i = 0; i < pocetRowVNF; i++)
+                    for (int i = 0; i <= pocetRowVNF; i++)
                     {
                         tabulkaProGrid.Rows[i]["poradoveCislo"] = i + 1;
                         tabulkaProGrid.Rows[i]["deleteRow"] = (i < 3) ? false : true;
