@@ -190,12 +190,12 @@ namespace CYVETO.EDS.Akce
 
             cisKapitola.Key = ucastnik.EKodyKapitola_id.ToString();
             NastavOnChangeUdalosti(this);
-            // The flag is cleared before the two rule methods run so that nastavPovinostICaRC sees
-            // a normal state; it still runs after all fields are filled, so required flags reflect
-            // the loaded record, not intermediate values.
-            nereagovatNaUdalosti = false;
+            // The flag stays set while the two rule methods run so that nastavPovinostICaRC keeps
+            // the loaded identity numbers; it runs after all fields are filled, so required flags
+            // reflect the loaded record, not intermediate values.
             nastavPovinostCisloPopisne();
             nastavPovinostICaRC();
+            nereagovatNaUdalosti = false;
 
 		}
 
@@ -743,9 +743,10 @@ namespace CYVETO.EDS.Akce
                 {
                     txtObchodniJmeno.Text = dr["ObchodniJmeno"].ToString();
                     cisPravniForma.Key = dr["EKodyPravniForma_ID"].ToString();
-                    // Only legal forms 332 and 325 are kept from the copied applicant; any other
-                    // is cleared, matching the filter Init applies in one application variant.
-                    if (!cisPravniForma.Display.Equals("332") && !cisPravniForma.Display.Equals("325"))
+                    // In the application variant that Init filters, only legal forms 332 and 325
+                    // are kept from the copied applicant; any other is cleared, matching that filter.
+                    if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSAvU
+                        && !cisPravniForma.Display.Equals("332") && !cisPravniForma.Display.Equals("325"))
                     {
                         cisPravniForma.Key = null;
                     }
@@ -787,6 +788,7 @@ namespace CYVETO.EDS.Akce
                         txtEmailStatutarniZastupce.Text = dr["StatutarEmail"].ToString();
                     }
                     cisKapitola.Key = dr["eKodyKapitola_id"].ToString();
+                    nastavPovinostICaRC();
                 }
                 finally
                 {
