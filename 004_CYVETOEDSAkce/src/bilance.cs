@@ -276,7 +276,7 @@ namespace CYVETO.EDS.Akce
                 {
                     if (dt.Columns.Contains("R" + i.ToString()) == false)
                     {
-                        dt.Columns.Add("R" + i.ToString());
+                        dt.Columns.Add("R" + i.ToString(), Type.GetType("System.Decimal"));
                     }
                 }
             }
