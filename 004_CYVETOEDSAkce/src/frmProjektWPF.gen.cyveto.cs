@@ -67,6 +67,9 @@ namespace CYVETO.EDS.Akce {
         private void tabControlProjektu_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             // SelectionChanged is a routed event and can also bubble up from lists inside the
             // tabs, so this may run without the tab changing.
+            if (e.OriginalSource != tabControlProjektu) {
+                return;
+            }
             var x = tabControlProjektu.SelectedIndex;
             if (x == 1 || x == 2) {
                 // Both panels reload together whenever either of their tabs is chosen, so they
