@@ -112,10 +112,18 @@ namespace CYVETO.EDS.Akce
         protected override bool ulozObjektARefreshGridVTryCatch(DataDoFormuPoAkciEnum poAkci)
         {
             bool bRet = true;
-            busObj.DatumSchvaleni = this.txtDateSchvaleniMF.Text;
-            busObj.ClientSave();
+            try
+            {
+                busObj.DatumSchvaleni = this.txtDateSchvaleniMF.Text;
+                busObj.ClientSave();
 
-            ((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.RefreshRow(((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.CurrentDataRow["id"].ToString(), false);
+                ((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.RefreshRow(((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.CurrentDataRow["id"].ToString(), false);
+            }
+            catch (Exception ex)
+            {
+                CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
+                bRet = false;
+            }
 
             return bRet;
         }
