@@ -94,6 +94,7 @@ namespace CYVETO.EDS.Akce
             txtCisloEvidencni.CYVETOTextChanged+=txtCisloEvidencni_CYVETOTextChanged;
             txtCisloPopisne.CYVETOTextChanged+=txtCisloPopisne_CYVETOTextChanged;
             txtEKodyUzemi_id.CYVETOTextChanged+=txtKodLAU2_CYVETOTextChanged;
+            txtCStat_id.AfterTextChanged+=txtKodStatu_CYVETOTextChanged;
             this.txtNazevObce.CYVETOTextChanged+=nazevObceAPosta_CYVETOTextChanged;
             this.txtDorucovaciPosta.CYVETOTextChanged+=nazevObceAPosta_CYVETOTextChanged;
             // Role, person type, and house or registration number changes each recalculate
@@ -355,7 +356,7 @@ namespace CYVETO.EDS.Akce
         {
             this.nastavPovinostPolozek();
         }
-        protected void txtKodStatu_CYVETOTextChanged(object sender, CYVETO.CYVETOFramework.CYVETOTextChangedEventArgs e)
+        protected void txtKodStatu_CYVETOTextChanged(object sender, EventArgs e)
         {
             this.nastavPovinostPolozek();
         }
