@@ -71,7 +71,10 @@ namespace DevExpress.Utils {
 				ViewStyle style;
 				foreach(DictionaryEntry styleEntry in styles) {
 					style = this[styleEntry.Key.ToString()];
-					if(style == null) style = CreateStyle(styleEntry.Key.ToString(), "");
+					if(style == null) {
+						style = CreateStyle(styleEntry.Key.ToString(), "");
+						Add(styleEntry.Key.ToString(), style);
+					}
 					style.BeginUpdate();
 					try {
 						style.Assign(styleEntry.Value as ViewStyle);
