@@ -648,9 +648,9 @@ namespace CYVETO.XAMLControls.Agendy
                     }
                 }
             }
-            // Throws if MenuAgendy is null, for example after SaveOptionToXML(string) has cleared
-            // it.
-            bool obsahujeButtonBarButton = this.MenuAgendy.Items.Any(c => c.ObsahujeItemLocation(CYVETOFramework.AvSeznamMenu.Item.ItemLocation.buttonBar));
+            // If MenuAgendy is null, for example after SaveOptionToXML(string) has cleared it,
+            // the buttons still on screen are searched directly.
+            bool obsahujeButtonBarButton = this.MenuAgendy == null || this.MenuAgendy.Items.Any(c => c.ObsahujeItemLocation(CYVETOFramework.AvSeznamMenu.Item.ItemLocation.buttonBar));
             if (obsahujeButtonBarButton)
             {
                 CYVETO.XAMLControls.Basic.CYVETOButton button = this.panelButtonBar.Children.OfType<CYVETO.XAMLControls.Basic.CYVETOButton>().FirstOrDefault(c => c.UID == UID);
@@ -771,12 +771,12 @@ namespace CYVETO.XAMLControls.Agendy
                 SetDetailPosition(lastDetailPosition);
 
                 string ABG = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\AvButtonGroup1Width", "0");
-                // A failed parse leaves 0 here; the width is applied only when buttons already
-                // exist, and nastavViditelnostButtonBaru raises anything under 80 to 80 on the
-                // next rebuild.
+                // A failed parse leaves 0 here; the width, at least 80, is applied only when buttons
+                // already exist, and nastavViditelnostButtonBaru raises anything under 80 to 80 on
+                // the next rebuild.
                 Double.TryParse(ABG, out nastaveniButtonGroudWidth);
                 if (panelButtonBar.Children.Count > 0)
-                    grid.ColumnDefinitions[2].Width = new GridLength(nastaveniButtonGroudWidth, GridUnitType.Pixel);
+                    grid.ColumnDefinitions[2].Width = new GridLength(nastaveniButtonGroudWidth < 80 ? 80 : nastaveniButtonGroudWidth, GridUnitType.Pixel);
 
                 this.UpdateLayout();
             }
