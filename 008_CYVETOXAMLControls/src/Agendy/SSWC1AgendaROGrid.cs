@@ -340,7 +340,7 @@ namespace CYVETO.XAMLControls.Agendy
             // stop the base settings save, which has already finished.
             try
             {
-                List<CYVETOWhereableItem.NH_VratPodminkyFiltru> a_listZalozek = null;
+                List<CYVETOWhereableItem.NH_VratPodminkyFiltru> a_listZalozek = new List<CYVETOWhereableItem.NH_VratPodminkyFiltru>();
 
                 foreach (CYVETOTabPage tabPage in tabTabControlFiltry.Items)
                     if (tabPage is SSWC1AgendaROGrid.CYVETOGridFilterTabPage)
