@@ -1022,10 +1022,11 @@ namespace CYVETO.XAMLControls.Agendy
                         filtry.Add(((CYVETOGridFilterTabPage)tp).VyberovePodminky);
                     }
                 
-                // When no filter tabs exist, nothing is saved. Previously stored filters under
-                // this key are not overwritten with an empty list.
-                if (filtry != null)
-                    CYVETOFilterPanel.UlozGridFiltryDoParametru(_guidForXML, filtry);
+                // When no filter tabs exist, an empty list is saved. Previously stored filters
+                // under this key are overwritten with it.
+                if (filtry == null)
+                    filtry = new List<CYVETOWhereableItem.NH_VratPodminkyFiltru>();
+                CYVETOFilterPanel.UlozGridFiltryDoParametru(_guidForXML, filtry);
             }
             catch (Exception ex)
             {
