@@ -364,10 +364,9 @@ namespace CYVETO.XAMLControls.Agendy
                         list.Add(((CYVETOGridFilterTabPage)item).VyberovePodminky);
                     }
                 }
-                // With no filter tabs the list stays null and nothing is written, so previously
-                // stored filters for this uid are not overwritten with an empty list.
-                if (list != null)
-                    CYVETOFilterPanel.UlozGridFiltryDoParametru(_guidForXML, list);
+                // With no filter tabs an empty list is written, so previously stored filters
+                // for this uid are cleared.
+                CYVETOFilterPanel.UlozGridFiltryDoParametru(_guidForXML, list ?? new List<NH_VratPodminkyFiltru>());
             }
             catch (Exception ex)
             {
