@@ -60,12 +60,15 @@ namespace CYVETO.XAMLControls.Agendy
         #region Filtrace agend
 
         /// <summary>
-        /// Text typed anywhere on the screen goes to the filter. Backspace arrives as "\b" and
-        /// removes the last character, which does nothing on an empty filter. Input longer than one
-        /// character is ignored.
+        /// Text typed anywhere else on the screen goes to the filter; in the filter box itself the
+        /// box takes it. Backspace arrives as "\b" and removes the last character, which does
+        /// nothing on an empty filter. Input longer than one character is ignored.
         /// </summary>
         void SeznamDefinovanychAgend_PreviewTextInput( object sender, TextCompositionEventArgs e )
         {
+            if ( txtFiltr.IsKeyboardFocusWithin )
+                return;
+
             if ( e.Text.Length == 1 && e.Text != "\b" )
                 txtFiltr.Text += e.Text;
 
