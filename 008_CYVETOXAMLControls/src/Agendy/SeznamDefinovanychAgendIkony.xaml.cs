@@ -176,7 +176,7 @@ namespace CYVETO.XAMLControls.Agendy
         protected override void OtevritAgendu()
         {
             SaveOptionToXML();
-            TempUtils.ZapojAgenduDoFormu(panelModulu.SelectedAgenda.Guid);
+            TempUtils.ZapojAgenduDoFormu(panelAgend.SelectedAgenda.Guid);
             CloseForm();
         }
 
