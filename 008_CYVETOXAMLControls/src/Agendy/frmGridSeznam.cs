@@ -300,6 +300,7 @@ namespace CYVETO.XAMLControls.Agendy {
                     grid.InvisibleColumns = invisibleColumns;
 
                 panna = false;
+                SetColumnNumericFormat();
             }
         }
 
