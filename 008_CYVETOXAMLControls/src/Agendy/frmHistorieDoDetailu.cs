@@ -70,7 +70,7 @@ namespace CYVETO.XAMLControls.Agendy {
             get { return this.sqlObjectName; }
             set {
                 // A running data source is renamed and reassigned so the next load uses the new
-                // object; before the grid exists only the field changes and prestavba picks up
+                // object; before the grid exists only the fields change and prestavba picks up
                 // sProcedureName instead.
                 if (this.sqlObjectName != value) {
                     if (seznam != null) {
@@ -80,6 +80,7 @@ namespace CYVETO.XAMLControls.Agendy {
                     }
                 }
                 this.sqlObjectName = value;
+                this.sProcedureName = value;
             }
         }
 
