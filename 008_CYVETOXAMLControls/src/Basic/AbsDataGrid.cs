@@ -231,10 +231,9 @@ namespace CYVETO.XAMLControls.Basic
         private void AbsDataGrid_LoadingRow(object sender, DataGridRowEventArgs e)
         {
             obarviRadek(e.Row);
-            // Headers are created lazily as the visual tree builds, so the walk repeats on each
-            // row load. Each pass adds the SizeChanged handler again, so headers already found get
-            // it more than once.
-            setColumnHeadersSizeChangedEventHandlers(this);
+            // Headers are created lazily as the visual tree builds, so the handlers are hooked on
+            // the first row load after the columns are rebuilt.
+            nastavUdalostiZmenSirekSloupcu();
         }
         
 
@@ -905,6 +904,7 @@ namespace CYVETO.XAMLControls.Basic
                 if (child is DataGridColumnHeader)
                 {
                     DataGridColumnHeader header = (DataGridColumnHeader)child;
+                    header.SizeChanged -= new SizeChangedEventHandler(header_SizeChanged);
                     header.SizeChanged += new SizeChangedEventHandler(header_SizeChanged);
                 }
                 setColumnHeadersSizeChangedEventHandlers(child);
@@ -1143,8 +1143,8 @@ namespace CYVETO.XAMLControls.Basic
                             DataGridBoundColumn dgc = vytvorSloupecPodleZdroje(ColumnMappingDataSetNames[i], ColumnMappingPublicNames[i], cf);
                             if (invisibleColumns != null && invisibleColumns.Contains(ColumnMappingDataSetNames[i]))
                             {
-                                // A DisplayIndex of -1 is how an invisible column is marked here.
-                                dgc.DisplayIndex = -1;
+                                // An invisible column is kept in the grid but collapsed.
+                                dgc.Visibility = System.Windows.Visibility.Collapsed;
                             }
                             this.Columns.Add(dgc);
                         }
@@ -1301,6 +1301,7 @@ namespace CYVETO.XAMLControls.Basic
             if (veVlakne && !vzdyBezVlakna)
             {
                 System.Threading.Tasks.Task taskA = new System.Threading.Tasks.Task(refreshDataset);
+                taskA.ContinueWith(t => this.Dispatcher.Invoke(new Action(() => CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(t.Exception.GetBaseException()))), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
                 taskA.Start();
             }
             else
@@ -1327,7 +1328,7 @@ namespace CYVETO.XAMLControls.Basic
             }));
             probihaNacitaniDat = true;
             if (ProbihaNacitaniDatEvent != null) ProbihaNacitaniDatEvent(GuidForXML, true, null);
-            if (AfterProbihaNacitaniDatEvent != null) AfterProbihaNacitaniDatEvent(GuidForXML, true, null);
+            if (AfterProbihaNacitaniDatEvent != null) this.Dispatcher.Invoke(new Action(() => AfterProbihaNacitaniDatEvent(GuidForXML, true, null)));
             try
             {
                 // GetTable runs on the calling thread, which is the background task when loading
@@ -1567,11 +1568,17 @@ namespace CYVETO.XAMLControls.Basic
                         this.ParentGrid.UlozNastaveniPredRefresh(true, true);
                         string originalWhere = ObjektProLoad.Where;
                         ObjektProLoad.Where = " 1=2 ";
-                        DataTable dt = this.GetTable();
-                        setDataTable(dt.DefaultView, true);
-                        // The original Where is put back before the real load. If GetTable throws,
-                        // this line is skipped and the empty condition stays on ObjektProLoad.
-                        ObjektProLoad.Where = originalWhere;
+                        try
+                        {
+                            DataTable dt = this.GetTable();
+                            setDataTable(dt.DefaultView, true);
+                        }
+                        finally
+                        {
+                            // The original Where is put back before the real load, also when
+                            // GetTable throws.
+                            ObjektProLoad.Where = originalWhere;
+                        }
                     }
                     if (zobrazitFilterPriPrvnimNacteni)
                     {
@@ -1668,7 +1675,8 @@ namespace CYVETO.XAMLControls.Basic
 
         private void setSortOrder()
         {
-            // Throws when ItemsSource is null. The order is applied once, then cleared.
+            // With no ItemsSource the order stays pending. The order is applied once, then cleared.
+            if (this.ItemsSource == null) return;
             ICollectionView collectionView = CollectionViewSource.GetDefaultView(this.ItemsSource);
             collectionView.SortDescriptions.Clear();
             if (columnSortOrders != null && columnSortOrders.Count > 0)
@@ -1855,26 +1863,31 @@ namespace CYVETO.XAMLControls.Basic
 
         private void AbsDataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
-            if (vyhazovatValueChangedEvent)
+            if (vyhazovatValueChangedEvent && e.EditAction == DataGridEditAction.Commit)
             {
-                // Raised only for grids used as SSWRWGrid after Loaded. First throws if the edited
-                // column has no definition in rwGridColumns.
+                // Raised only for committed edits in grids used as SSWRWGrid after Loaded, once the
+                // value is written back. First throws if the edited column has no definition in
+                // rwGridColumns.
                 DataRowView dataContext = (DataRowView)e.Row.Item;
                 DataRow dataRow = dataContext.Row;
 
                 var columnInFocus = e.Column;
                 string columnName = columnInFocus.GetOriginalColumnName();
-                DataRow dataRowOfCurrentCiselnik = null;
-                var columnDefinition = rwGridColumns.First(d => d.DataPropertyName == columnName);
-                if (columnDefinition.LocalControl != null && columnDefinition.LocalControl is CYVETOCiselnik)
+                FrameworkElement editingElement = e.EditingElement;
+                this.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    CYVETOCiselnik localControl = (CYVETOCiselnik)columnDefinition.LocalControl;
-                    // Setting the lookup control's Key to the cell value lets its current row go
-                    // with the change event.
-                    localControl.Key = dataRow[columnName].ToString();
-                    dataRowOfCurrentCiselnik = localControl.CurrentDataRow;
-                }
-                ParentRWGrid.VyvolejColumnValueChangedEvent(e.EditingElement, new AvCellValueChangedEventArgs2(dataRow, dataRowOfCurrentCiselnik, columnName, dataRow[columnName]));
+                    DataRow dataRowOfCurrentCiselnik = null;
+                    var columnDefinition = rwGridColumns.First(d => d.DataPropertyName == columnName);
+                    if (columnDefinition.LocalControl != null && columnDefinition.LocalControl is CYVETOCiselnik)
+                    {
+                        CYVETOCiselnik localControl = (CYVETOCiselnik)columnDefinition.LocalControl;
+                        // Setting the lookup control's Key to the cell value lets its current row go
+                        // with the change event.
+                        localControl.Key = dataRow[columnName].ToString();
+                        dataRowOfCurrentCiselnik = localControl.CurrentDataRow;
+                    }
+                    ParentRWGrid.VyvolejColumnValueChangedEvent(editingElement, new AvCellValueChangedEventArgs2(dataRow, dataRowOfCurrentCiselnik, columnName, dataRow[columnName]));
+                }));
             }
         }
 
