@@ -1128,9 +1128,14 @@ namespace CYVETO.XAMLControls.Basic
             get { return objektProLoad; }
             set
             {
-                // A new source invalidates the copy used by the filter form. The copy is recreated
-                // on the next zobrazFilter.
+                // A new source invalidates the copy used by the filter form and the form itself.
+                // Both are recreated on the next zobrazFilter.
                 objektProLoad_originalKopieProFilter = null;
+                if (frmFilter != null)
+                {
+                    frmFilter.Dispose();
+                    frmFilter = null;
+                }
                 objektProLoad = value;
             }
 
@@ -1443,7 +1448,7 @@ namespace CYVETO.XAMLControls.Basic
             if (ProbihaNacitaniDatEvent != null)
                 ProbihaNacitaniDatEvent(GuidForXML, true, null);
             if (AfterProbihaNacitaniDatEvent != null)
-                AfterProbihaNacitaniDatEvent(GuidForXML, true, null);
+                Dispatcher.Invoke(new Action(() => AfterProbihaNacitaniDatEvent(GuidForXML, true, null)));
             try
             {
                 // LoadTable runs on the calling thread, which is the background thread when
