@@ -560,7 +560,7 @@ namespace CYVETO.XAMLControls.Basic
 
         public void SmazNastaveniZXml()
         {
-            string s_guid = "AvSeznamColumnsSettings\\" + this.GuidForXML;
+            string s_guid = "AbsDataGridTempSettings\\" + this.GuidForXML;
 
             CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SmazKonkrNastavUzivatele(s_guid, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id);
 
@@ -1240,7 +1240,7 @@ namespace CYVETO.XAMLControls.Basic
 
             // The first argument tells whether the point lies on a row. The column name is the
             // header text, or empty off any column.
-            CYVETOGridHitInfo cyveto = new CYVETOGridHitInfo(hit.Point.Y > -1, hit.Column > -1 ? inGrid.Columns[hit.Column].Header.ToString() : String.Empty);
+            CYVETOGridHitInfo cyveto = new CYVETOGridHitInfo(hit.Row > -1, hit.Column > -1 ? inGrid.Columns[hit.Column].Header.ToString() : String.Empty);
             return cyveto;
         }
 
@@ -2894,9 +2894,15 @@ namespace CYVETO.XAMLControls.Basic
                         // then be built on the UI thread before the real, possibly slow load runs
                         // on a background task. The caller's condition is put back straight after.
                         this.ObjektProLoad.Where = " 1=2 ";
-                        DataTable dt2 = getDataTable();
-                        this.setDataTable(dt2, true);
-                        this.ObjektProLoad.Where = puvodniWhere;
+                        try
+                        {
+                            DataTable dt2 = getDataTable();
+                            this.setDataTable(dt2, true);
+                        }
+                        finally
+                        {
+                            this.ObjektProLoad.Where = puvodniWhere;
+                        }
                     }
 
                     if (zobrazitFilterPriPrvnimNacteni)
