@@ -315,7 +315,11 @@ namespace CYVETO.XAMLControls.Basic
         /// <returns>Párazitující hodnota datového typu</returns>
         protected override object convert(object value)
         {
-            // Throws on null, and on any value whose text is not "True" or "False", e.g. DBNull.
+            // Null and DBNull give an empty cell; any other value whose text is not "True" or "False" throws.
+            if (value == null || value is DBNull)
+            {
+                return String.Empty;
+            }
             return bool.Parse(value.ToString()) ? "Ano" : "Ne";
         }
     }
