@@ -617,7 +617,17 @@ namespace CYVETO.XAMLControls.Basic
             {
                 // The Task runs refreshDataset on a pool thread, so everything in it that touches
                 // the grid has to go through the Dispatcher.
-                System.Threading.Tasks.Task t = new System.Threading.Tasks.Task(refreshDataset);
+                System.Threading.Tasks.Task t = new System.Threading.Tasks.Task(() =>
+                {
+                    try
+                    {
+                        refreshDataset();
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Dispatcher.BeginInvoke((Action)(() => CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex)));
+                    }
+                });
                 t.Start();
             }
             else
@@ -940,7 +950,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             DataTable rows = null;
             if (grid.ItemsSource != null && ((DataTable)grid.ItemsSource).Rows.Count > 0)
-                rows = ((DataRowView)grid.GetRow(0)).DataView.ToTable();
+                rows = grid.GetRow(0) != null ? ((DataRowView)grid.GetRow(0)).DataView.ToTable() : dataView.ToTable();
             return rows;
         }
 
@@ -1510,7 +1520,7 @@ namespace CYVETO.XAMLControls.Basic
             set
             {
                 if (grid.CurrentColumn != null && grid.Columns[value] != null)
-                    grid.CurrentColumn.FieldName = value;
+                    grid.CurrentColumn = grid.Columns[value];
             }
         }
 

@@ -92,6 +92,7 @@ namespace DevExpress.Xpf.Grid
                 GridColumn c;
                 return base.CurrentColumn != null && shown.TryGetValue(base.CurrentColumn, out c) ? c : null;
             }
+            set { base.CurrentColumn = FindDataGridColumn(value); }
         }
 
         public int VisibleRowCount { get { return Items.Count; } }
