@@ -484,7 +484,7 @@ namespace CYVETO.XAMLControls.Basic
             double outDoubleVal;
             foreach (object item in originalValues)
             {
-                if (item != null)
+                if (item != null && !(item is DBNull))
                 {
                     if (double.TryParse(item.ToString(), out outDoubleVal))
                     {
