@@ -244,6 +244,9 @@ namespace CYVETO.XAMLControls.Basic
 
         private void keyUp(object sender, KeyEventArgs e)
         {
+            if (readOnly)
+                return;
+
             if (e.Key == Key.Delete)
             {
                 SetTimePickerNull();
@@ -453,6 +456,9 @@ namespace CYVETO.XAMLControls.Basic
         /// </summary>
         private void incrementDecrementTime(int step)
         {
+            if (readOnly)
+                return;
+
             if (selectedTextBox == null)
             {
                 selectedTextBox = tbHours;
