@@ -417,6 +417,7 @@ namespace CYVETO.XAMLControls.Basic
                             val = CurrentValue;
                             break;
                         default:
+                            val = PreviousValue;
                             ret = false;
                             break;
                     }
