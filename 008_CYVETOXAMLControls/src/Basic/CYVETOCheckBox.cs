@@ -256,11 +256,11 @@ namespace CYVETO.XAMLControls.Basic
 
             set
             {
+                // The handler is added or removed only when the value actually changes, so this
+                // property holds at most one valueChange handler of its own.
+                if (value && !cyvetoHighlightAutomatic) this.CheckedChanged += new EventHandler(valueChange);
+                else if (!value && cyvetoHighlightAutomatic) this.CheckedChanged -= new EventHandler(valueChange);
                 cyvetoHighlightAutomatic = value;
-                // Each assignment of true adds another handler, so setting it to true twice makes
-                // valueChange run twice per change.
-                if (value) this.CheckedChanged += new EventHandler(valueChange);
-                else this.CheckedChanged -= new EventHandler(valueChange);
             }
         }
 
