@@ -134,12 +134,12 @@ namespace CYVETO.XAMLControls.Basic
 			bool o = false;
 			// Only CYVETOComboBoxItem entries are compared. Items before the first match are
 			// deselected, and the loop stops at the first equal Value; Equals is called on the
-			// item, so a null Value throws.
+			// item, so an item with a null Value never matches.
 			foreach (object ob in Items)
 			{
 				if (ob is CYVETOComboBoxItem)
 				{
-					((CYVETOComboBoxItem)ob).IsSelected = ((CYVETOComboBoxItem)ob).Value.Equals(value);
+					((CYVETOComboBoxItem)ob).IsSelected = ((CYVETOComboBoxItem)ob).Value != null && ((CYVETOComboBoxItem)ob).Value.Equals(value);
 					if (((CYVETOComboBoxItem)ob).IsSelected) { o = true; break; }
 				}
 			}
