@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -19,8 +20,19 @@ namespace CYVETO.XAMLControls.Basic
 
         private void CYVETOGridSplitter_MouseEnter(object sender, MouseEventArgs e)
         {
-            // Columns get a left-right cursor. Any other direction gets an up-down cursor.
-            Mouse.OverrideCursor = ResizeDirection == GridResizeDirection.Columns ? Cursors.SizeWE : Cursors.SizeNS;
+            // Columns, including Auto resolved to columns, get a left-right cursor. Rows get an up-down cursor.
+            Mouse.OverrideCursor = ResizesColumns() ? Cursors.SizeWE : Cursors.SizeNS;
+        }
+
+        private bool ResizesColumns()
+        {
+            if (ResizeDirection != GridResizeDirection.Auto)
+                return ResizeDirection == GridResizeDirection.Columns;
+            if (HorizontalAlignment != HorizontalAlignment.Stretch)
+                return true;
+            if (VerticalAlignment != VerticalAlignment.Stretch)
+                return false;
+            return ActualWidth <= ActualHeight;
         }
 
         private void CYVETOGridSplitter_MouseLeave(object sender, MouseEventArgs e)
