@@ -127,6 +127,7 @@ namespace CYVETO.XAMLControls.Basic
                             cyvetoStretch_pridanoDoEventu = true;
                             this.SizeChanged += new SizeChangedEventHandler(self_SizeChanged);
                             this.Initialized += new EventHandler(self_Initialized);
+                            this.LayoutUpdated += new EventHandler(self_Initialized);
                         }
                         resizeIfBigger();
                     }
@@ -137,6 +138,7 @@ namespace CYVETO.XAMLControls.Basic
                             cyvetoStretch_pridanoDoEventu = false;
                             this.SizeChanged -= new SizeChangedEventHandler(self_SizeChanged);
                             this.Initialized -= new EventHandler(self_Initialized);
+                            this.LayoutUpdated -= new EventHandler(self_Initialized);
                         }
                     }
                 }
@@ -182,6 +184,15 @@ namespace CYVETO.XAMLControls.Basic
                 // If neither is known, nothing is changed.
                 double height = Double.IsNaN(ActualHeight) || ActualHeight == 0d ? Height : ActualHeight;
                 double width = Double.IsNaN(ActualWidth) || ActualWidth == 0d ? Width : ActualWidth;
+                if (Stretch == Stretch.None)
+                {
+                    Rect slot = System.Windows.Controls.Primitives.LayoutInformation.GetLayoutSlot(this);
+                    if (slot.Width > 0 && slot.Height > 0)
+                    {
+                        height = Math.Min(height, slot.Height - Margin.Top - Margin.Bottom);
+                        width = Math.Min(width, slot.Width - Margin.Left - Margin.Right);
+                    }
+                }
 
                 if (!Double.IsNaN(height) && height > 0 && !Double.IsNaN(width) && width > 0)
                 {
@@ -290,6 +301,7 @@ namespace CYVETO.XAMLControls.Basic
                 cyvetoStretch_pridanoDoEventu = false;
                 this.SizeChanged -= new SizeChangedEventHandler(self_SizeChanged);
                 this.Initialized -= new EventHandler(self_Initialized);
+                this.LayoutUpdated -= new EventHandler(self_Initialized);
             }
             // Clearing the buffer first removes the Source. Clearing the name afterwards also
             // resets the stored name, so the same name can be loaded again.
