@@ -30,7 +30,7 @@ namespace CYVETO.XAMLControls.Basic
                 // hosts are stacked in the same Grid cell. The TabPage itself is not hosted.
                 if (_ctrl is System.Windows.Forms.TabPage)
                 {
-                    foreach (System.Windows.Forms.Control ctrlForItem in ((System.Windows.Forms.TabPage)_ctrl).Controls)
+                    foreach (System.Windows.Forms.Control ctrlForItem in new System.Collections.ArrayList(((System.Windows.Forms.TabPage)_ctrl).Controls))
                     {
                         AbsWindowsFormsHost host = new AbsWindowsFormsHost();
                         host.Child = ctrlForItem;
