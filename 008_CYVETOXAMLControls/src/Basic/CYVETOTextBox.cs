@@ -569,7 +569,8 @@ namespace CYVETO.XAMLControls.Basic
         {
             // The sort column gets the string form of the property named in the attribute; a null
             // value there throws here.
-            row[this.SortMemberColumnName] = this.sortColumnProperty.GetValue(this, null).ToString();
+            if (!string.IsNullOrEmpty(this.SortMemberColumnName))
+                row[this.SortMemberColumnName] = this.sortColumnProperty.GetValue(this, null).ToString();
         }
 
         /// <summary>
