@@ -292,8 +292,9 @@ namespace CYVETO.XAMLControls.Basic {
             int returnValue = -1;
 
             text = text.Replace(Mask.ZnakProMasku.ToString(), "");
-            // A failed TryParse sets returnValue to 0, so non-numeric text gives 0, not -1.
-            int.TryParse(text, out returnValue);
+            // A failed TryParse sets returnValue to 0, so it is reset to -1.
+            if (!int.TryParse(text, out returnValue))
+                returnValue = -1;
 
             return returnValue;
         }
