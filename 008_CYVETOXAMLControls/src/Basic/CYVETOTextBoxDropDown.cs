@@ -1,6 +1,7 @@
 namespace CYVETO.XAMLControls.Basic
 {
     using System;
+    using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -21,6 +22,7 @@ namespace CYVETO.XAMLControls.Basic
 
         private object _selectedValue = null;
         private popupWindow winPopup = null;
+        private Dictionary<AddButtonParameters, popupWindow> winPopupy = new Dictionary<AddButtonParameters, popupWindow>();
 
         public CYVETOTextBoxDropDown()
         {
@@ -29,17 +31,18 @@ namespace CYVETO.XAMLControls.Basic
         #region CYVETODisposize a pod
 
         /// <summary>
-        /// Unhooks the popup, the text box handlers and all external subscribers before the base
+        /// Unhooks the popups, the text box handlers and all external subscribers before the base
         /// dispose, so the disposed control holds no references.
         /// </summary>
         public override void CYVETODispose()
         {
-            if (winPopup != null)
+            foreach (popupWindow popup in winPopupy.Values)
             {
-                winPopup.Closed -= winPopup_Closed;
-                CYVETO.CYVETOFramework.KontrolaPameti.DisposeNotNull(winPopup);
-                winPopup = null;
+                popup.Closed -= winPopup_Closed;
+                CYVETO.CYVETOFramework.KontrolaPameti.DisposeNotNull(popup);
             }
+            winPopupy.Clear();
+            winPopup = null;
             if (txtZaklad != null)
             {
                 txtZaklad.TextChanged -= txtZaklad_TextChanged;
@@ -166,16 +169,16 @@ namespace CYVETO.XAMLControls.Basic
         protected void SetFilter(string filter="")
         {
             popupFilter = filter;
-            if (winPopup != null)
-                winPopup.SetFilter(filter);
+            foreach (popupWindow popup in winPopupy.Values)
+                popup.SetFilter(filter);
         }
 
         string statusBar;
         public void SetStatusBar(string text)
         {
             statusBar = text;
-            if (winPopup != null)
-                winPopup.SetStatusBar(text);
+            foreach (popupWindow popup in winPopupy.Values)
+                popup.SetStatusBar(text);
         }
 
         internal override CYVETOButton AddButton(AddButtonParameters param)
@@ -190,15 +193,16 @@ namespace CYVETO.XAMLControls.Basic
         {
             if (param.ControlToPopupType != null)
             {
-                // The popup is created lazily on first use and then reused; Init runs on every
-                // open.
-                if (winPopup == null)
+                // Each button's popup is created lazily on its first use and then reused for that
+                // button; Init runs on every open.
+                if (!winPopupy.TryGetValue(param, out winPopup))
                 {
                     this.winPopup = new popupWindow(param, false);
                     this.winPopup.SetFilter(this.popupFilter);
                     winPopup.SetStatusBar(this.statusBar);
                     this.winPopup.Closed += new AddButtonParameters.ButtonClickHandler(winPopup_Closed);
                     this.winPopup.FilterForm = najdiFilterForm(this);
+                    winPopupy.Add(param, winPopup);
                 }
 
                 this.winPopup.Init(this);
