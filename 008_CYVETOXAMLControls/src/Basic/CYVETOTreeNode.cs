@@ -56,8 +56,9 @@ namespace CYVETO.XAMLControls.Basic
         {
             get
             {
-                // A root node has no parent, so ParentNode is null and reading ID through it
-                // fails.
+                // A root node has no parent, so ParentNode is null and no parent ID is returned.
+                if (node.ParentNode == null)
+                    return null;
                 return new CYVETOTreeNodeNew(treeView, node.ParentNode, mainColumn).ID;
             }
         }
@@ -359,15 +360,14 @@ namespace CYVETO.XAMLControls.Basic
         }
 
         /// <summary>
-        /// Counts only the ancestors above the direct parent, so a root child and its parent both
-        /// report 0.
+        /// Counts the ancestor nodes, so a root node reports 0 and its child reports 1.
         /// </summary>
         public int Level
         {
             get
             {
                 CYVETOTreeNode parent = this.Parent as CYVETOTreeNode;
-                int level = 0;
+                int level = parent != null ? 1 : 0;
                 if (parent != null)
                     while (parent.Parent is CYVETOTreeNode)
                     {
@@ -410,7 +410,7 @@ namespace CYVETO.XAMLControls.Basic
         }
 
         /// <summary>
-        /// Skips children that are already expanded, so their own descendants are not visited.
+        /// Expands this node and all of its descendants.
         /// </summary>
         public void CYVETOExpandBranch()
         {
@@ -418,8 +418,7 @@ namespace CYVETO.XAMLControls.Basic
 
             foreach (CYVETOTreeNode each in CYVETONodes)
             {
-                if (!each.IsExpanded)
-                    each.CYVETOExpandBranch();
+                each.CYVETOExpandBranch();
 
             }
         }
