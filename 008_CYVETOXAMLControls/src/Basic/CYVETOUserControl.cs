@@ -494,12 +494,11 @@ namespace CYVETO.XAMLControls.Basic
             get { return _enabled; }
             set
             {
-                // The last line sets IsEnabled to the value itself, after refreshniZobrazeni, so
-                // the final IsEnabled does not depend on Pristup. Only the style set there
-                // remains.
+                // The last line sets IsEnabled again after refreshniZobrazeni, with the same
+                // rule: enabled only when the value is true and Pristup is ZAPSANI.
                 _enabled = value;
                 refreshniZobrazeni();
-                this.IsEnabled = _enabled;
+                this.IsEnabled = _enabled && this.pristup.Equals(Pristupnosti.ZAPSANI);
             }
         }
 
