@@ -358,7 +358,7 @@ namespace CYVETO.XAMLControls.Basic
                     Grid.SetColumn(gridProKontrolky.Children[i], i + 1);
                 }
 
-                gridProKontrolky.Children.Add(control);
+                gridProKontrolky.Children.Insert(index, control);
             }
         }
 
