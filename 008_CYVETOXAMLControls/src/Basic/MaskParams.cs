@@ -78,11 +78,11 @@ namespace CYVETO.XAMLControls.Basic
 
                 // The unmasked text is read before the reset, because setText overwrites the box
                 // with the new blank template.
-                string textBezMasky = mainTextBox.TextBezMasky;
+                string textBezMasky = mainTextBox != null ? mainTextBox.TextBezMasky : null;
 
                 //první se musí resetovat previousText, aby se mohl přepisovat text- do textu se dává právě buněčná
                 //hodnota ze and by textBezMasky, to by nebylo validní, pokud by v resetu nebyl previousText=""
-                mainTextBox.ResetLastText();
+                if (mainTextBox != null) mainTextBox.ResetLastText();
                 setText();
                 // An empty value is not written back, so the fresh blank template stays in the
                 // box.
@@ -225,7 +225,7 @@ namespace CYVETO.XAMLControls.Basic
                         // The whole part allows 0 to n digits, so an empty string or just "-"
                         // still matches; e.g. 15 and 3 give "[0-9]{0,12}" followed by
                         // ",[0-9]{0,3}".
-                        result += "[0-9]{0," + (PocetCiselnychMistCelkem - PocetDesetinnychMist) + "}";
+                        result += "[0-9]{0," + System.Math.Max(0, PocetCiselnychMistCelkem - PocetDesetinnychMist) + "}";
 
                         if (PocetDesetinnychMist > 0) result += "([,][0-9]{0," + PocetDesetinnychMist + "})?";
 
@@ -247,7 +247,7 @@ namespace CYVETO.XAMLControls.Basic
                                     "])[.]([0-9" + ZnakProMasku + "][0-9" + ZnakProMasku + "][0-9" + ZnakProMasku +
                                     "][0-9" + ZnakProMasku + "])";
 
-                        // Date and time joined by a hyphen, matching the "[-]" separator the
+                        // Date and time joined by a hyphen, matching the "-" separator the
                         // DateTime template writes.
                         result += "[-](([01" + ZnakProMasku + "][0-9" + ZnakProMasku +
                                     "])|(2[0-3" + ZnakProMasku + "]))[:]([0-5" + ZnakProMasku + "][0-9" + ZnakProMasku + "])";
@@ -315,7 +315,7 @@ namespace CYVETO.XAMLControls.Basic
                                     ZnakProMasku.ToString() + "." + ZnakProMasku.ToString() + ZnakProMasku.ToString() +
                                     ZnakProMasku.ToString() + ZnakProMasku.ToString();
 
-                        result += "[-]" + ZnakProMasku.ToString() + ZnakProMasku.ToString() + ":" +
+                        result += "-" + ZnakProMasku.ToString() + ZnakProMasku.ToString() + ":" +
                                     ZnakProMasku.ToString() + ZnakProMasku.ToString();
                         break;
                 }
