@@ -164,7 +164,7 @@ namespace CYVETO.XAMLControls.Basic
 
             /// zjistit znak pro desetinný oddělovač
             int indexPoslednihoCislaCalychCisel = mask.IndexOf(this.PocetCelychCisel.ToString()) + this.PocetCelychCisel.ToString().Length;
-            string charDesetinnaMista = mask.Substring(indexPoslednihoCislaCalychCisel, 1);
+            string charDesetinnaMista = indexPoslednihoCislaCalychCisel < mask.Length ? mask.Substring(indexPoslednihoCislaCalychCisel, 1) : "";
 
             mask = mask.ToUpper();
 
@@ -209,7 +209,7 @@ namespace CYVETO.XAMLControls.Basic
 
             if (string.IsNullOrEmpty(result))
             {
-                result = "[" + mask + @"]";
+                result = "[" + mask[0] + @"]{" + length.ToString() + "}";
                 blankMask.Append(mask);
                 isBasicChar = true;
             }
@@ -222,8 +222,8 @@ namespace CYVETO.XAMLControls.Basic
         private string getRegularPart(string reg, int length)
         {
             StringBuilder result = new StringBuilder();
-            // Each position accepts its pattern or the blank character, escaped with a backslash.
-            string currentReg = string.Format(@"({0}|\{1})", reg, znakPrazdnaMaska.ToString());
+            // Each position accepts its pattern or the blank character, escaped for the regex.
+            string currentReg = string.Format(@"({0}|{1})", reg, Regex.Escape(znakPrazdnaMaska.ToString()));
             for (int i = 0; i < length; i++) result.Append(currentReg);
 
             return result.ToString();
@@ -284,11 +284,11 @@ namespace CYVETO.XAMLControls.Basic
         private void parseOddelovacTisicu(string mask)
         {
             // Only the last mask character can be the thousands separator, and only when it is not
-            // a format letter.
+            // a format letter or a digit.
             string onlyOneCharMask = mask[mask.Length - 1].ToString();
 
             /// nemůže být jedním ze znaků masky
-            string regexText = @"[^FfDdLlCcNnKkZzOo]";
+            string regexText = @"[^FfDdLlCcNnKkZzOo\d]";
             Regex regex = new Regex(regexText);
             if (regex.IsMatch(onlyOneCharMask)) this.OddelovacTisicu = onlyOneCharMask;
         }
