@@ -43,9 +43,9 @@ namespace CYVETO.XAMLControls.Basic
 		{
 			// Without this guard, Fill would call DropDownControl.Fill and close the popup,
 			// echoing the value back to the field.
-			if (!bylVolanFill)
+			if (!bylVolanFill && this.MonthCalendar.Calendar.SelectedDate.HasValue)
 			{
-				// SelectedDate is read with .Value, so this assumes a date is selected and that
+				// SelectedDate is read with .Value only when a date is selected; this assumes that
 				// DropDownControl has been set before the user clicks.
 				CYVETO.CYVETOFramework.DBDateTime schovanaProměnná = (CYVETO.CYVETOFramework.DBDateTime)this.MonthCalendar.Calendar.SelectedDate.Value;
 				DropDownControl.Fill(this.MonthCalendar.Calendar.SelectedDate.Value.CYVETOToShortDateString(true), schovanaProměnná, this);
