@@ -244,9 +244,9 @@ public class CYVETOBaseForm : CYVETOUserControl
 		}
 
         /// <summary>
-        /// An error panel builds a new modal window on every call. A new window is built only once
-        /// and reused on later calls, so the stored settings are applied only the first time. After
-        /// that, the properties write straight to the window.
+        /// An error panel builds a new modal window on every call. A new window is built once and
+        /// reused on later calls until it is closed, so the stored settings are applied only when it
+        /// is built. While it exists, the properties write straight to the window.
         /// </summary>
         public virtual void ShowAsForm( CYVETOFramework.PraAgenda agenda = null, bool asDialog=true, UserControl filterForm= null )
         {
@@ -284,6 +284,7 @@ public class CYVETOBaseForm : CYVETOUserControl
                         // The window's Deactivated event is passed on with this control as the
                         // sender.
                         thisForm.Deactivated += new EventHandler( CYVETOBaseForm_Deactivated );
+                        thisForm.Closed += new EventHandler( newWindow_Closed );
                         thisForm.Topmost = topMost;
 
                         pomG = new DockPanel();
@@ -363,7 +364,15 @@ public class CYVETOBaseForm : CYVETOUserControl
         /// </summary>
         void thisForm_Closed( object sender, EventArgs e )
         {
+            ( ( System.Windows.Controls.Panel )( ( System.Windows.Window )sender ).Content ).Children.Clear();
             CYVETOAplication.Instance.GetMainAppFormObject().UpdateStatusBar();
+        }
+
+        private void newWindow_Closed( object sender, EventArgs e )
+        {
+            ( ( System.Windows.Controls.Panel )( ( System.Windows.Window )sender ).Content ).Children.Clear();
+            if ( ReferenceEquals( thisForm, sender ) )
+                thisForm = null;
         }
 
         /// <summary>
