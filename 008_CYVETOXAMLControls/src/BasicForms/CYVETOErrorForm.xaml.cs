@@ -203,13 +203,16 @@ namespace CYVETO.XAMLControls.BasicForms
             if (fi.Exists) fi.Delete();
         }
         private void emailError() {
+            string mailFileName = null;
             try {
                 // The last argument tells the mail client whether the error is an SQL error.
                 MailClient mc = new MailClient(errorInfo.SessionId, errorInfo.LoginName, errorInfo.ErrorType == Sys.Error.ErrorInfoType.SQL);
                
-                // editingFileName is null at this point, so ExceptionFileName builds a new
-                // timestamped name before it is stored here.
+                // Unless a report was saved before, editingFileName is null at this point, so
+                // ExceptionFileName builds a new timestamped name before it is stored here; after
+                // a save it still holds the saved file, which the finally block must not delete.
                 editingFileName = Enviroment.GetAppPath() + "\\" + ExceptionFileName + ".txt";
+                mailFileName = editingFileName;
                 errorInfo.SaveErrorFile("   ", "mail", editingFileName);
                 
                 using (StreamReader sr = new StreamReader(editingFileName)) {
@@ -237,7 +240,7 @@ namespace CYVETO.XAMLControls.BasicForms
             } finally {
                 // The temporary file is removed and the name is reset whether the send succeeded
                 // or failed.
-                File.Delete(editingFileName);
+                if (mailFileName != null) File.Delete(mailFileName);
                 editingFileName = null;
             }
         }
