@@ -480,10 +480,10 @@ namespace CYVETO.XAMLControls.BasicForms
         public void SetOwnEventToBtnSave(ClickSaveFormValuesDelegate getFormValuesDelegate)
         {
             //nastaveni vlastní akce pro formulář při uložení
-            btnUloz.ItemUloz.Click -= null;
+            btnUloz.ItemUloz.Click -= new EventHandler(btnUloz_Click);
             btnUloz.ItemUloz.Click += new EventHandler(getFormValuesDelegate);
 
-            btnUloz.ItemOK.Click -= null;
+            btnUloz.ItemOK.Click -= new EventHandler(btnUloz_Click);
             btnUloz.ItemOK.Click += new EventHandler(getFormValuesDelegate);
         }
 
@@ -495,11 +495,15 @@ namespace CYVETO.XAMLControls.BasicForms
                 if (this.btnUloz.itemUloz != null)
                 {
                     this.btnUloz.ItemUloz.Click -= new EventHandler(getFormValuesDelegate);
+                    this.btnUloz.ItemUloz.Click -= new EventHandler(btnUloz_Click);
+                    this.btnUloz.ItemUloz.Click += new EventHandler(btnUloz_Click);
                 }
 
                 if (this.btnUloz.ItemOK != null)
                 {
                     this.btnUloz.ItemOK.Click -= new EventHandler(getFormValuesDelegate);
+                    this.btnUloz.ItemOK.Click -= new EventHandler(btnUloz_Click);
+                    this.btnUloz.ItemOK.Click += new EventHandler(btnUloz_Click);
                 }
             }
         }
