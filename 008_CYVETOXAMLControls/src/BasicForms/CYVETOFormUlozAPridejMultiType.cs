@@ -85,6 +85,7 @@ namespace CYVETO.XAMLControls.BasicForms
             if(!string.IsNullOrEmpty(uid))
             {
                 var type = agendaTree.GetFormTypeByDataRow(dr, MenuItemType.DetailForm);
+                if (frmCurrent != null && !formCache.Contains(frmCurrent)) txtPlaceholder.Controls.Remove(frmCurrent);
                 frmCurrent = null;
                 foreach (CYVETOBaseEditForm frm in formCache)
                     if (frm.GetType() == type)
@@ -109,6 +110,7 @@ namespace CYVETO.XAMLControls.BasicForms
                 if (RefreshObject is ITreeViewSeVsemaVlastnostma)
                 {
                     var dataRow = (RefreshObject as ISeznamProMenu).CurrentDataRow;
+                    if (frmCurrent != null && !formCache.Contains(frmCurrent)) txtPlaceholder.Controls.Remove(frmCurrent);
                     frmCurrent = createFormFromType(agendaTree.GetFormTypeByDataRow(dataRow, MenuItemType.AddForm));
                     txtPlaceholder.Controls.Add(frmCurrent);
                 }
