@@ -306,6 +306,7 @@ namespace CYVETO.XAMLControls.BasicForms
                     alias = dbAlias;
                 else
                 {
+                    alias = null;
                     dbAlias = "";
                     dbName = "";
                     dbServerName = "";
@@ -538,7 +539,7 @@ namespace CYVETO.XAMLControls.BasicForms
                 #endregion
 
                 CYVETOFramework.Security.Cryptography c = new CYVETOFramework.Security.Cryptography();
-                string xmlSource = System.Text.Encoding.UTF8.GetString(memory.GetBuffer());
+                string xmlSource = System.Text.Encoding.UTF8.GetString(memory.ToArray());
                 string encString = c.EncryptRijndael(xmlSource, "ENCRYPTION_KEY_PLACEHOLDER");
 
                 File.WriteAllText(Path.Combine(dir_name, u_file_prefix + "cacheCrc.mem"), encString);
