@@ -76,9 +76,9 @@ namespace CYVETO.CYVETOFramework
         /// </summary>
         public void RefreshActiveAgenda()
         {
-            // Refresh runs in parallel across the shown sub-modules, so RefreshDataset is called
-            // off the UI thread.
-            this.getActiveAgenda().AsParallel().ForAll(psd => ((CYVETOObecneMenu)psd.Agenda.AvMenu).SeznamProMenu.RefreshDataset());
+            // Refresh runs in turn across the shown sub-modules, so RefreshDataset is called
+            // on the calling thread.
+            this.getActiveAgenda().ForEach(psd => ((CYVETOObecneMenu)psd.Agenda.AvMenu).SeznamProMenu.RefreshDataset());
         }
 
         /// <summary>
