@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -403,7 +404,7 @@ namespace CYVETO.XAMLControls.Custom
                     }
 
                 // Any null parameter value throws above before the identifier is built.
-                identString = sqlObjectName + IDProCache + Where ?? identString ?? "";
+                identString = sqlObjectName + IDProCache + Where + identString;
                 return identString;
             }
         }
@@ -578,11 +579,13 @@ namespace CYVETO.XAMLControls.Custom
                     bool obsazenNaClientovi = false;
                     bool obsazenVCache = false;
                     // With a large list the cache may not hold the searched row. So before going
-                    // to the server, check whether the row for this key is already in the client
-                    // view or in the cached table.
+                    // to the server, check whether the row for this key (keys are Guids, see
+                    // setKey) or display text is already in the client view or in the cached table.
                     if (!string.IsNullOrWhiteSpace(doplnkovyWhere) && !string.IsNullOrEmpty(value) && currentDataView != null)
                     {
-                        var str = string.Format("{0} = '{1}'", this.KeyField, value);
+                        Guid guidHodnoty;
+                        string sloupecHodnoty = Guid.TryParse(value, out guidHodnoty) ? this.KeyField : this.DisplayField;
+                        var str = string.Format("{0} = '{1}'", sloupecHodnoty, value.Replace("'", "''"));
                         obsazenNaClientovi = currentDataView.Table.Select(str).Length > 0;
                         if(!obsazenNaClientovi && dt != null)
                             obsazenVCache = dt.Select(str).Length > 0;
@@ -1227,7 +1230,7 @@ namespace CYVETO.XAMLControls.Custom
                 }
                 else
                 {
-                    rows = currentDataView.Table.Select(string.Format("{0} = '{1}'", displayField, value));
+                    rows = currentDataView.Table.Select(string.Format("{0} = '{1}'", displayField, value.Replace("'", "''")));
                 }
 
                 if (rows != null && rows.Length > 0)
@@ -1262,7 +1265,7 @@ namespace CYVETO.XAMLControls.Custom
                             currentDataRow = dr;
                             if (JsemVeFiltru && currentDataRow != null)
                             {
-                                DataRow[] drValidity = currentDataView.Table.Select(string.Format("{0} = '{1}'", displayField, value));
+                                DataRow[] drValidity = currentDataView.Table.Select(string.Format("{0} = '{1}'", displayField, value.Replace("'", "''")));
                                 if (drValidity != null && drValidity.Length > 0)
                                     setCurrentDataRow(dr);
                             }
@@ -1950,13 +1953,13 @@ namespace CYVETO.XAMLControls.Custom
                         row = "platnost = 'P'";
                     // Server time in the invariant M/d/yyyy form that DataView date literals
                     // (#...#) expect.
-                    string time = Enviroment.ServerInfo.Now.ToString("M/d/yyyy H:mm:ss ");
+                    string time = Enviroment.ServerInfo.Now.ToString("M/d/yyyy H:mm:ss ", CultureInfo.InvariantCulture);
 
                     if (row == "" && currentDataView.Table.Columns.Contains("platnostOd") && currentDataView.Table.Columns.Contains("platnostDo"))
-                        row = "(IsNull(platnostOd, #" + DateTime.MinValue.ToString("M/d/yyyy") + "#) <= #" + time + "#) and (IsNull(platnostDo, #" + DateTime.MaxValue.ToString("M/d/yyyy") + "#) >= #" + time + "#)";
+                        row = "(IsNull(platnostOd, #" + DateTime.MinValue.ToString("M/d/yyyy", CultureInfo.InvariantCulture) + "#) <= #" + time + "#) and (IsNull(platnostDo, #" + DateTime.MaxValue.ToString("M/d/yyyy", CultureInfo.InvariantCulture) + "#) >= #" + time + "#)";
 
                     if (row == "" && currentDataView.Table.Columns.Contains("validFrom") && currentDataView.Table.Columns.Contains("validTo"))
-                        row = "(IsNull(validFrom, #" + DateTime.MinValue.ToString("M/d/yyyy") + "#) <= #" + time + "#) and (IsNull(validTo, #" + DateTime.MaxValue.ToString("M/d/yyyy") + "#) >= #" + time + "#)";
+                        row = "(IsNull(validFrom, #" + DateTime.MinValue.ToString("M/d/yyyy", CultureInfo.InvariantCulture) + "#) <= #" + time + "#) and (IsNull(validTo, #" + DateTime.MaxValue.ToString("M/d/yyyy", CultureInfo.InvariantCulture) + "#) >= #" + time + "#)";
 
                     if (row == "")
                         throw new OnlyMessageBoxException("Procedura číselníku '" + sqlObjectName + "' musí vracet sloupec 'platnost' nebo 'platnostOd' a 'platnostDo'");
@@ -2430,7 +2433,7 @@ namespace CYVETO.XAMLControls.Custom
                 if (!cOrganizacniStruktura_id_filtr.IsNull)
                     filterCelkem += " ) ";
 
-                CurrentDataView.RowFilter = filterCelkem;
+                currentDataView.RowFilter = filterCelkem;
             }
         }
 
