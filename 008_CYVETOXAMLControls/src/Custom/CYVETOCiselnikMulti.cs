@@ -109,14 +109,20 @@ namespace CYVETO.XAMLControls.Custom
         /// <param name="keys">String enumerator with ID's of Multiselect Control.</param>
         public void SetKeys(IEnumerable<string> keys)
         {
-            // keys must have at least as many entries as there are rows, or ElementAt throws. Rows
-            // are only added, never removed. keys is enumerated once per row plus once for Count.
+            // Rows are added or removed to match keys, keeping at least one row; a row without a
+            // key is cleared. keys is enumerated once per row plus once for Count.
             List<ciselnikItem> items = getItems();
-            int difCount = keys.Count() - items.Count;
+            int keyCount = keys.Count();
+            int difCount = keyCount - items.Count;
             int i;
             if (difCount > 0)
             {
                 for (i = 0; i < difCount; i++) addCiselnik();
+                this.refresh();
+            }
+            else if (difCount < 0)
+            {
+                for (i = items.Count - 1; i >= Math.Max(keyCount, 1); i--) removeCiselnik(items[i]);
                 this.refresh();
             }
             items = getItems();
@@ -127,7 +133,7 @@ namespace CYVETO.XAMLControls.Custom
             foreach (var item in items)
             {
                 if (readOnly == true) item.ReadOnly = readOnly;
-                item.GetCiselnik().Key = keys.ElementAt(cnt);
+                item.GetCiselnik().Key = cnt < keyCount ? keys.ElementAt(cnt) : null;
                 cnt++;
             }
         }
@@ -399,9 +405,8 @@ namespace CYVETO.XAMLControls.Custom
         {
             get
             {
-                // Only the first row's key is checked, and Povinne is not consulted. An empty
-                // first row with a filled second row gives false.
-                return string.IsNullOrEmpty(getItems().First().GetCiselnik().Key) ? false : true;
+                // Valid when any row has a key; Povinne is not consulted.
+                return getItems().Any(p => !string.IsNullOrEmpty(p.GetCiselnik().Key));
             }
         }
 
