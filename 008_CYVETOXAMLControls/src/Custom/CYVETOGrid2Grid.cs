@@ -129,7 +129,7 @@ namespace CYVETO.XAMLControls.Custom
         /// </summary>
         /// <param name="leftSeznam">Nazev SQL objektu vlevo</param>
         /// <param name="rightSeznam">Nazev SQL objektu vpravo</param>
-        virtual public void SetSQLObjectNames(DataProSeznam leftSeznam, DataProSeznam rightSeznam) { sezLeft = leftSeznam;sezRight=rightSeznam; SetSQLObjectNames(sezLeft.SQLObjectName, sezRight.SQLObjectName); }
+        virtual public void SetSQLObjectNames(DataProSeznam leftSeznam, DataProSeznam rightSeznam) { sezLeft = leftSeznam;sezRight=rightSeznam; this.leftSQLName = sezLeft.SQLObjectName; this.rightSQLName = sezRight.SQLObjectName; }
         /// <summary>
         /// Both lists are rebuilt with the current session, so any additional parameters set
         /// earlier are lost; set them after this call.
