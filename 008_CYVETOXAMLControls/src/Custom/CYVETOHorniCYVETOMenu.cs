@@ -125,8 +125,8 @@ namespace CYVETO.XAMLControls.Custom
             {
                 _menuID = idPrefix + menu.ID;
                 // Dashes and slashes become underscores, so an agenda ID "A-1/2" gives
-                // "mnuImplementaceAgendy_A_1_2". Only this method does this, so UvolniAgendaMenu,
-                // PrepniNaAgendu and SetEnableOnMenuItem find such an agenda only when its ID has
+                // "mnuImplementaceAgendy_A_1_2". UvolniAgendaMenu and PrepniNaAgendu do the same;
+                // SetEnableOnMenuItem does not, so it finds such an agenda only when its ID has
                 // no dash or slash.
                 _menuID = _menuID.Replace("-", "_").Replace("/", "_");
             }
@@ -218,9 +218,9 @@ namespace CYVETO.XAMLControls.Custom
         /// <param name="_id">id agendy</param>
         public void UvolniAgendaMenu(string _id)
         {
-            // No dash or slash replacement is done here, so the key matches the one from
-            // ZapojAgendaMenu only when the ID has neither.
-            string _menuID = idPrefix + _id;
+            // Dashes and slashes are replaced as in ZapojAgendaMenu, so the key matches the one
+            // stored there.
+            string _menuID = (idPrefix + _id).Replace("-", "_").Replace("/", "_");
 
             // The registration is removed even when no menu item or toolbar is found, so a later
             // ZapojAgendaMenu builds both again.
@@ -245,7 +245,7 @@ namespace CYVETO.XAMLControls.Custom
             string _menuID = "";
             // Menu is set in the constructor, so the key is normally built here; if Menu were
             // null, zapojAgendaMenu would get an empty key and show nothing.
-            if (Menu != null) _menuID = idPrefix + _id;
+            if (Menu != null) _menuID = (idPrefix + _id).Replace("-", "_").Replace("/", "_");
 
             zapojAgendaMenu(_menuID);
         }
