@@ -23,8 +23,8 @@ namespace CYVETO.XAMLControls.Custom
 
         /// <summary>
         /// Returns null when nothing is selected. Otherwise the SQL form builds one string with
-        /// each key prefixed by "|" and tests it with LIKE for each column value. For example, keys
-        /// 12 and 5 give '|12|5'. This is a substring match, so the value 1 also matches.
+        /// each key enclosed by "|" and tests it with LIKE for each column value. For example, keys
+        /// 12 and 5 give '|12|5|'. Only whole keys match, so the value 1 does not match.
         /// </summary>
         public override string VratVyrazWhere(bool cesky)
         {
@@ -45,7 +45,7 @@ namespace CYVETO.XAMLControls.Custom
                 if (cesky)
                     vyraz = slovniVysledek;
                 else
-                    vyraz = " '" + vysledek.ToString().Replace("'", "''") + "' like '%'+cast(" + this.UID + " as varchar(36))+'%'";
+                    vyraz = " '" + vysledek.ToString().Replace("'", "''") + "|' like '%|'+cast(" + this.UID + " as varchar(36))+'|%'";
             }
             return vyraz;
         }
