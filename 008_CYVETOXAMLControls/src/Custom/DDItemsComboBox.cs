@@ -32,7 +32,8 @@ namespace CYVETO.XAMLControls.Custom
                     Items.Add(EmptyValue);
                 }
 
-                // A null value throws here, after the empty entry may already have been added.
+                // A null value adds no items, only the empty entry if it is allowed.
+                if (value != null)
                 foreach (DropDownSeznam.DDItem item in value.Items)
                 {
                     Items.Add(item);
@@ -108,6 +109,7 @@ namespace CYVETO.XAMLControls.Custom
                 // EmptyValue clear the selection.
                 if (!string.IsNullOrEmpty(value) && value != EmptyValue)
                 {
+                    if (DDItems != null)
                     foreach (var item in DDItems.Items)
                     {
                         if (item.Kod == value)
@@ -133,7 +135,9 @@ namespace CYVETO.XAMLControls.Custom
         {
             set
             {
-                ((DropDownSeznam.DDItem)SelectedValue).ZobrazPopis = value;
+                if (DDItems != null)
+                    foreach (var item in DDItems.Items)
+                        item.ZobrazPopis = value;
             }
         }
 
@@ -326,7 +330,11 @@ namespace CYVETO.XAMLControls.Custom
         static void itemsBindingPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
             DDItemsComboBox dd = (DDItemsComboBox)sender;
-            dd.DDItems = (DropDownSeznam)e.NewValue;
+            // The code is taken before Obnovit, whose clearing resets it, and selected again in
+            // the new items, also when it came before the items.
+            string kod = dd.KodBinding;
+            dd.Obnovit((DropDownSeznam)e.NewValue);
+            dd.Kod = kod;
         }
 
         public static DependencyProperty ColumnNameProperty;
