@@ -202,6 +202,8 @@ namespace CYVETO.XAMLControls.Custom
 			GridViewColumn column;
 			FrameworkElementFactory textBlockFE, cbFE;
 
+			___gridView.Columns.Clear();
+
 			foreach (DataColumn _c in source.Columns)
 			{
 				column = new GridViewColumn();
@@ -264,7 +266,7 @@ namespace CYVETO.XAMLControls.Custom
 			get {
 				DataRow _currentDataRow=null;
 				if(this.___ListView.Items.CurrentItem!=null)
-					_currentDataRow = source.Rows[this.___ListView.Items.CurrentPosition];
+					_currentDataRow = ((DataRowView)this.___ListView.Items.CurrentItem).Row;
 				return _currentDataRow;
 			}
 		}
