@@ -267,10 +267,11 @@ namespace CYVETO.XAMLControls.Custom
         {
             bool povolitVybratCiselnik = true;
             // With no allowed-column configured, or the column absent from the table, every row
-            // may be picked. A DBNull value makes Convert.ToBoolean throw.
+            // may be picked. A DBNull value refuses the row, as false does.
             if (!String.IsNullOrEmpty(ciselnikZakladni.ColumnIsSelectedAllowed) &&
                 currentDataRow.Table.Columns.Contains(ciselnikZakladni.ColumnIsSelectedAllowed))
-                povolitVybratCiselnik = Convert.ToBoolean(currentDataRow[ciselnikZakladni.ColumnIsSelectedAllowed]);
+                povolitVybratCiselnik = !currentDataRow.IsNull(ciselnikZakladni.ColumnIsSelectedAllowed) &&
+                    Convert.ToBoolean(currentDataRow[ciselnikZakladni.ColumnIsSelectedAllowed]);
 
             return povolitVybratCiselnik;
         }
