@@ -254,12 +254,21 @@ namespace FenriRex
             if (!string.IsNullOrEmpty(otf.FileName))
             {
                 System.IO.FileStream fs = System.IO.File.OpenRead(otf.FileName);
+                byte[] predchozi = zdroj;
                 zdroj = new byte[fs.Length];
                 // Convert.ToInt32 throws on files of 2 GB or more.
                 fs.Read(zdroj, 0, Convert.ToInt32(fs.Length));
                 fs.Flush();
                 fs.Close();
-                createPictureFromBytes();
+                try
+                {
+                    createPictureFromBytes();
+                }
+                catch (Exception)
+                {
+                    // Not a decodable image: keep the previous bytes and picture.
+                    zdroj = predchozi;
+                }
             }
         }
 
