@@ -24,9 +24,8 @@ namespace FenriRex
 
         protected override void OnPreviewTextInput(TextCompositionEventArgs e)
         {
-            // Convert.ToChar throws unless Text is exactly one character.
-            char _char = Convert.ToChar(e.Text);
-            if (!char.IsNumber(_char))
+            // Every character of the input must be a digit.
+            if (!e.Text.All(c => char.IsNumber(c)))
             {
                 e.Handled = true;
             }
@@ -306,8 +305,8 @@ namespace FenriRex
         {
             // This is the inverse of NactiPoziceRozmery: Okraj is added back, the margins are
             // removed and the axes are swapped again, so the stored order stays top|left.
-            String x = (Pixel2MM(Canvas.GetTop(_BaseReportControl) + Okraj) - (RdlcConstant.ReportLeftMargin * 10)).ToString("F0");
-            String y = (Pixel2MM(Canvas.GetLeft(_BaseReportControl) + Okraj) - (RdlcConstant.ReportTopMargin * 10)).ToString("F0");
+            String x = (Pixel2MM(Canvas.GetTop(_BaseReportControl) + Okraj) - (RdlcConstant.ReportTopMargin * 10)).ToString("F0");
+            String y = (Pixel2MM(Canvas.GetLeft(_BaseReportControl) + Okraj) - (RdlcConstant.ReportLeftMargin * 10)).ToString("F0");
             String ret = x + Pipe + y;
             return ret;
         }
