@@ -477,7 +477,7 @@ namespace CYVETO.XAMLControls.Filtr
                 string odText = VratTextOd(cesky);
                 string vycetText = VratHodnotuVyctu(cesky);
 
-                if (CYVETOWhereOperators.IsOperatorBezHodnoty(op) || !String.IsNullOrEmpty(odText) || !String.IsNullOrEmpty(vycetText))
+                if (CYVETOWhereOperators.IsOperatorBezHodnoty(op) || !String.IsNullOrEmpty(odText) || (op == CYVETOWhereOperators.OperatorsEnum.Vycet && !String.IsNullOrEmpty(vycetText)))
                 {
                     if (!cesky && !String.IsNullOrEmpty(odText))
                         odText = odText.Replace(@"'", @"''");
