@@ -669,8 +669,9 @@ namespace CYVETO.XAMLControls.Filtr
                   result = result + " 1";
                   break;
                 case VyberObdobiEnum.AktualniTyden:
-                  // Only the week numbers are compared, with no year term.
-                  result = "datepart(week, " + sloupec + ") " + operatorText + " datepart(week, getdate())";
+                  // Whole weeks are counted from the current week to the column, with both dates
+                  // shifted so the week boundary follows the server's first day of the week.
+                  result = "datediff(week, dateadd(day, -@@datefirst, getdate()), dateadd(day, -@@datefirst, " + sloupec + ")) " + operatorText + " 0";
                   break;
                 case VyberObdobiEnum.AktualniMesic:
                   switch (operatorEnum)
@@ -684,15 +685,13 @@ namespace CYVETO.XAMLControls.Filtr
                       result = "(year(" + sloupec + ") " + operatorText + " year(getdate()) " + band + "  month(" + sloupec + ") " + operatorText + " month(getdate()))";
                       break;
                     case CYVETOWhereOperators.OperatorsEnum.JeMensi:
-                      // Subtracting day-of-month minus one gives the 1st of the current month,
-                      // keeping the current time of day. For example, on the 15th it is
-                      // dateadd(day, -14, getdate()).
-                      result = sloupec + " < dateadd(day, (day(getdate()) * -1) + 1, getdate())";
+                      // The month-count idiom gives the 1st of the current month at midnight.
+                      result = sloupec + " < dateadd(month, datediff(month, 0, getdate()), 0)";
                       break;
                     case CYVETOWhereOperators.OperatorsEnum.JeVetsi:
-                      // This is the month-count idiom that yields the last day of the current
-                      // month at midnight. Values later than that instant match.
-                      result = sloupec + " > dateadd(month, datediff(month, -1, getdate()), -1)";
+                      // This is the month-count idiom that yields the 1st of the next month at
+                      // midnight. Values at or after that instant match.
+                      result = sloupec + " >= dateadd(month, datediff(month, 0, getdate()) + 1, 0)";
                       break;
                     default:
                       result = "unspecified filter";
