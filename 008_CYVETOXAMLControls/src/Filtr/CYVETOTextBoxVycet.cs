@@ -106,7 +106,10 @@ namespace CYVETO.XAMLControls.Filtr
                         }
                         // This removes the trailing "; ". For example, "k1; k2; " becomes "k1;
                         // k2".
-                        sqlExpression = sqlExpression.Trim().Trim(new char[] { ';' });
+                        if (sqlExpression != null)
+                        {
+                            sqlExpression = sqlExpression.Trim().Trim(new char[] { ';' });
+                        }
                     }
                     else
                     {
@@ -371,8 +374,9 @@ namespace CYVETO.XAMLControls.Filtr
         /// <param name="sourceColumn">název sloupce ve zdrojové tabulce</param>
         private void getDisctinctFromTable(DataView source, DataTable dtForVycetView, string distinctColumn, string sourceColumn)
         {
-            // This overwrites any RowFilter already on the source view, including the code list's
-            // or owner grid's view.
+            // This temporarily replaces any RowFilter already on the source view, including the
+            // code list's or owner grid's view, and restores it afterwards.
+            string originalRowFilter = source.RowFilter;
             source.RowFilter = sourceColumn + " is not null";
             IEnumerable<dc<object>> distinctLoadedDataView = source.Cast<DataRowView>().Select(dRow => new dc<object>(dRow[sourceColumn])).Distinct();
             DataRow drNew;
@@ -386,6 +390,7 @@ namespace CYVETO.XAMLControls.Filtr
                     dtForVycetView.Rows.Add(drNew);
                 }
             }
+            source.RowFilter = originalRowFilter;
         }
         #endregion
 
