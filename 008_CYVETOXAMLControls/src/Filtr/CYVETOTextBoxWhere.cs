@@ -168,13 +168,19 @@ namespace CYVETO.XAMLControls.Filtr
 
 
         /// <summary>
-        /// This override ignores ZakazVycet and the web interface, so Vycet stays available here.
+        /// This override removes Vycet in the web interface and when ZakazVycet is set.
         /// </summary>
         protected override CYVETOWhereOperators.OperatorsEnum vratPovoleneOperatory()
         {
             CYVETOWhereOperators.OperatorsEnum povoleneOperatory = CYVETOWhereOperators.OperatorsEnum.JeVetsi | CYVETOWhereOperators.OperatorsEnum.JeVetsiRovno | CYVETOWhereOperators.OperatorsEnum.JeRuzne
                 | CYVETOWhereOperators.OperatorsEnum.JeRovno | CYVETOWhereOperators.OperatorsEnum.JeMensiRovno | CYVETOWhereOperators.OperatorsEnum.JeMensi
                 | CYVETOWhereOperators.OperatorsEnum.Vycet;
+            if (CYVETOAplication.Instance.CYVETORozhrani == CYVETOAplication.CYVETOTypRozhrani.CYVETOWeb)
+            {
+                povoleneOperatory &= ~CYVETOWhereOperators.OperatorsEnum.Vycet; //nebude fungovat bez dynamickeho sql
+            }
+            if (ZakazVycet)
+                povoleneOperatory &= ~CYVETOWhereOperators.OperatorsEnum.Vycet;
             return povoleneOperatory;
         }
 
