@@ -382,8 +382,13 @@ namespace CYVETO.XAMLControls.Filtr
             //pokud je rozdílný typ vyhledavacího prvku - musem prvek přetvořit
             if (this.whereableControl == null || typeOfControl != this.whereableControl.GetType())
             {
-                // The old control is not removed from the grid or unhooked, so it stays beside the
-                // new one in column 2.
+                // The old control is unhooked and removed from column 2 before the new one is added.
+                if (this.whereableControl != null)
+                {
+                    this.whereableControl.AfterValueChange -= new EventHandler(whereableControl_AfterValueChange);
+                    for (int i = gridZaklad.Children.Count - 1; i >= 0; i--)
+                        if (Grid.GetColumn(gridZaklad.Children[i]) == 2) gridZaklad.Children.RemoveAt(i);
+                }
                 this.whereableControl = null;
                 object control = null;
 
@@ -404,7 +409,7 @@ namespace CYVETO.XAMLControls.Filtr
                     {
                         control = new CYVETO.WinControls.CiselnikyWhere.ObecnyCiselnikWhere(typeOfControl, _sqlColumnMapping);
                     }
-                    if (control == null && typeOfControl.IsSubclassOf(typeof(IWhereAbleControl))) 
+                    if (control == null && typeof(IWhereAbleControl).IsAssignableFrom(typeOfControl)) 
                         control = System.Activator.CreateInstance(typeOfControl);
                     // For types that do not implement IWhereAbleControl, GetIWhereAbleControlType
                     // always returns a type that does, so this branch never leaves control null.
@@ -431,7 +436,7 @@ namespace CYVETO.XAMLControls.Filtr
                     if (control is CYVETOCiselnik)
                     {
                         control = new CYVETOCiselnikWhere();
-                        ((CYVETOCiselnikWhere)control).SestavControl(filterType, (CYVETOUserControl)control);
+                        ((CYVETOCiselnikWhere)control).SestavControl(filterType, (CYVETOUserControl)_objectsForFilterTypeMapping);
                     }
                     if (control is CYVETO.WinControls.Custom.AvCiselnik)
                     {
