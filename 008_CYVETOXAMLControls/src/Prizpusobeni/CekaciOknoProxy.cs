@@ -20,9 +20,11 @@ namespace CYVETO.XAMLControls.Prizpusobeni
         public CYVETOCekaciOkno cekaciOkno;
         private string infoText;
         private bool isHidden = true;
+        private bool closeRequested;
         public void CYVETOShowWindow()
         {
             this.CYVETOIsHidden = false;
+            this.closeRequested = false;
             // The field is passed by ref into the lambda, so the close handler added on the worker
             // thread lands on this instance's field.
             this.thread = new Thread(() => showWindow(ref this.onCloseWindows));
@@ -33,9 +35,11 @@ namespace CYVETO.XAMLControls.Prizpusobeni
         private void showWindow(ref Action onCloseWindows)
         {
             // The static lock makes CYVETOClose wait until the window exists and its close
-            // handler is registered.
+            // handler is registered; if CYVETOClose got there first, no window is shown.
             lock (CekaciOknoProxy.zamek)
             {
+                if (this.closeRequested)
+                    return;
                 this.cekaciOkno = new CYVETOCekaciOkno();
                 onCloseWindows += () => this.cekaciOkno.Dispatcher.BeginInvoke((ThreadStart)(() =>
                 {
@@ -106,6 +110,7 @@ namespace CYVETO.XAMLControls.Prizpusobeni
 
                 lock (CekaciOknoProxy.zamek)
                 {
+                    this.closeRequested = true;
                     this.onCloseWindows();
                 }
             }
