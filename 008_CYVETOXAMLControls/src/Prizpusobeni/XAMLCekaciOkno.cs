@@ -90,17 +90,17 @@ namespace CYVETO.XAMLControls.Prizpusobeni
         /// <param name="zobrazOkno">Jestli mam okno zobrazit</param>
         public string NahodOkno(string text, bool zobrazOkno)
         {
-            // The guid is the handle the caller must pass to ShodOkno; it is returned even when
-            // the text was empty and nothing was stored.
+            // The guid is the handle the caller must pass to ShodOkno; it is stored even when
+            // the text was empty.
             string guid = System.Guid.NewGuid().ToString();
 
             try
             {
-                // An empty or null text is not stored, so ShodOkno with that guid does nothing and
-                // leaves the window as it is.
+                // An empty or null text is stored as an empty entry but does not change the
+                // displayed text.
+                ulozistePopisku.Add(guid, text ?? String.Empty);
                 if (!String.IsNullOrEmpty(text))
                 {
-                    ulozistePopisku.Add(guid, text);
                     cekaciOkno.CYVETOInfoText = text;
                 }
 
@@ -160,8 +160,9 @@ namespace CYVETO.XAMLControls.Prizpusobeni
                     else
                     {
                         // Dictionary order is not guaranteed after removals, so Last is not always
-                        // the most recently added message.
-                        cekaciOkno.CYVETOInfoText = ulozistePopisku.Last().Value;
+                        // the most recently added message. An empty entry leaves the text as it is.
+                        if (!String.IsNullOrEmpty(ulozistePopisku.Last().Value))
+                            cekaciOkno.CYVETOInfoText = ulozistePopisku.Last().Value;
                     }
                 }
 
