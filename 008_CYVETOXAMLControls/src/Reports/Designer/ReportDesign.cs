@@ -144,8 +144,8 @@ namespace CYVETO.XAMLControls.Reports.Designer
                         columnBase.SortOrder = 0;
                 }
                 var columnsWithSortDirection = columns.Where(column => column.SortDirection != SortDirectionEnum.Disabled);
-                // Max throws if no column has a direction.
-                int newSortOrdinal = columnsWithSortDirection.Max(column => column.SortOrder) + 1;
+                // Max defaults to 0 if no column has a direction.
+                int newSortOrdinal = columnsWithSortDirection.Select(column => column.SortOrder).DefaultIfEmpty(0).Max() + 1;
                 sender.SortOrder = newSortOrdinal;
                 // OrderBy is deferred, so it sees the sender's new order and the renumbering keeps
                 // relative order without gaps.
