@@ -28,8 +28,8 @@ namespace CYVETO.XAMLControls.Reports
         double reportBottomMargin;
 
         /// <summary>
-        /// This accumulates across calls on the same instance, because only the grid path adds to
-        /// it. The form path writes whatever value it currently holds.
+        /// Only the grid path resets and sums it on each build. The form path writes whatever
+        /// value it currently holds.
         /// </summary>
         int tableWidth = 0;
         double pageWidth;
@@ -150,6 +150,7 @@ namespace CYVETO.XAMLControls.Reports
 
             if (!_generalReportRdlc.IsTree)
             {
+                tableWidth = 0;
                 // The report width in points is the sum of the widths of the columns actually
                 // printed. Columns used for grouping, columns with ShowInReport off, and columns
                 // hidden by shrinking are left out.
