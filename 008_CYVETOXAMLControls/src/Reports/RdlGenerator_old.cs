@@ -78,6 +78,7 @@ namespace CYVETO.XAMLControls.Reports
 
             // Only columns that are not grouping columns add to the table width. Grouping columns
             // still get a data field in createFields.
+            tableWidth = 0;
             foreach (String propertyName in _generalReportRdlc.ReportColumnDefinition.Keys)
             {
                 if (!_generalReportRdlc.ReportGroupDefinition.ContainsKey(propertyName))
