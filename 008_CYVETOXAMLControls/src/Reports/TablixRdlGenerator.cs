@@ -326,7 +326,7 @@ namespace CYVETO.XAMLControls.Reports
                 if (!_generalReportRdlc.ReportGroupDefinition.ContainsKey(colNameHeader))
                 {
                     row++;
-                    tablixCellName_header = "table_header_" + colNameHeader;
+                    tablixCellName_header = "table_header_" + colNameHeader.Replace("$", "_");
 
                     //value
                     textboxValue = colNameHeader;
@@ -1033,9 +1033,10 @@ namespace CYVETO.XAMLControls.Reports
                         tablixRowTypeList_GroupFooters.Add(tablixRowType_GroupFooterValue);
                         #endregion
 
-                        // Removing this level's padding restores the indent of the next outer
-                        // group before its footer is built.
-                        groupCounter = groupCounter - gDef.GroupHeader.GroupPadding;
+                        // Removing the next outer group's padding restores its indent before its
+                        // footer is built.
+                        if (i > 0)
+                            groupCounter = groupCounter - _generalReportRdlc.ReportGroupDefinition[groupDefArray[i - 1]].GroupHeader.GroupPadding;
 
                     }
 
