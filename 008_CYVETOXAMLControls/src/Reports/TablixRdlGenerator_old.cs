@@ -526,10 +526,10 @@ namespace CYVETO.XAMLControls.Reports
                     // BackgroundColor, and even rows use BackgroundColorAlternate.
                     string backgroundColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).BackgroundColor) + "\", \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).BackgroundColorAlternate) + "\")";
                     // A custom expression replaces the alternating colour. "@Value" is substituted
-                    // with the cell expression after all '=' characters are stripped. For example
-                    // "=Fields!Amount.Value" becomes "Fields!Amount.Value". Stripping every '='
-                    // also removes the "=true" inside the bool IIf.
-                    if (!String.IsNullOrEmpty(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression)) backgroundColor = _generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression.Replace("@Value", value.Replace("=", ""));
+                    // with the cell expression after its leading '=' is stripped. For example
+                    // "=Fields!Amount.Value" becomes "Fields!Amount.Value". The "=true" inside
+                    // the bool IIf is kept.
+                    if (!String.IsNullOrEmpty(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression)) backgroundColor = _generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression.Replace("@Value", value.TrimStart('='));
                     string textColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).TextColor) + "\", \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).TextColorAlternate) + "\")";
 
                     tablixCellList_Detail.Add(createTablixCell(Section.TableDetail,
