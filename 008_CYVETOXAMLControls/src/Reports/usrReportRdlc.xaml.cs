@@ -142,6 +142,7 @@ namespace CYVETO.XAMLControls.Reports
             List<cRDFieldDefinition> _cRDFieldDefinition_List = cRDFieldDefinition.LoadToList(CYVETO.CYVETOFramework.Session.Current.ID.ToString(), string.Format("cRDReportDefinition_id='{0}'", escapedId), null);
 
             clearReportDefinition();
+            applyCustomStyle(_cRDReportDefinition.CRDReportDefinitionStyle_id);
             fillGeneralReportRdlc(_cRDReportDefinition, _cRDColumnDefinition_List, _cRDGroupDefinition_List, _cRDFieldDefinition_List);
             Type = ReportViewerMode.Type.Preview;
             LoadReport();
@@ -150,6 +151,7 @@ namespace CYVETO.XAMLControls.Reports
         public void LoadReport()
         {
             loading = true;
+            firstRender = true;
 
             //Přidat tlačítko crop
             if (GeneralReportRdlc.TypeOfReport.Equals(GeneralReportRdlc.ReportTypeEnum.Table)) toolStrip.Items.Add(btnShrinkToPage);
