@@ -184,21 +184,24 @@ public partial class frmCYVETOOptimalizationLog : IDisposable
           {
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(swimmer); i++)
             {
-              swimmer = VisualTreeHelper.GetChild(swimmer as Visual, i);
-              if (swimmer as ScrollViewer != null)
+              DependencyObject child = VisualTreeHelper.GetChild(swimmer as Visual, i);
+              if (child as ScrollViewer != null)
               {
+                swimmer = child;
                 break;
               }
               else
               {
-                object vv = TreeHelper.FindChildren<ScrollViewer>(swimmer);
+                object vv = TreeHelper.FindChildren<ScrollViewer>(child);
                 if (vv != null && vv is ScrollViewer)
                 {
                   this.docReaderScrollViewer = vv as ScrollViewer;
-                  break;
+                  return this.docReaderScrollViewer;
                 }
               }
             }
+            if (!(swimmer is ScrollViewer))
+              swimmer = VisualTreeHelper.GetChild(swimmer as Visual, 0);
           }
           else
           {
