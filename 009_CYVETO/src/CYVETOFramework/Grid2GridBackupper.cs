@@ -111,9 +111,9 @@ namespace CYVETO.CYVETOFramework
                 currentItem = new Grid2GridData();
                 currentItem.Key = currentKey;
 
-                // The left table is fetched only while univerzalniLevaStrana is null. After that,
-                // every new key reuses it whatever the shared-left flag says.
-                if (univerzalniLevaStrana == null)
+                // The left table is fetched for every new key unless the shared-left flag is on
+                // and univerzalniLevaStrana already holds the shared table.
+                if (univerzalniLevaStrana == null || !levaStranaProVsechnyStejna)
                 {
                     currentItem.LeftGridDataTable = CYVETODataCommunication.GetDataTableFromDataStore(LeftGridObjectName, Session.Current.ID, LeftGridAdditionalParameters);
                     univerzalniLevaStrana = currentItem.LeftGridDataTable;
