@@ -195,7 +195,11 @@ namespace CYVETO.CYVETOFramework.RD
                 var newZdroj = new cRDDatovyZdroj(Session.Current.ID);
                 newZdroj.Name = rDDatovyZdroj.Name;
                 newZdroj.ID = Guid.NewGuid().ToString();
+                bool jeToNovyObjekt = this.focusableRDDataSource.JeToNovyObjekt;
+                bool isBase = this.focusableRDDataSource.IsBase;
                 this.BaseOnRDDataSource(newZdroj, true);
+                this.focusableRDDataSource.JeToNovyObjekt = jeToNovyObjekt;
+                this.focusableRDDataSource.IsBase = isBase;
             }
             // Subscribed after the document is replaced, so the handler is attached to the current
             // document's column collection.
@@ -213,8 +217,7 @@ namespace CYVETO.CYVETOFramework.RD
 
         /// <summary>
         /// Rebuilds the source's column list from the diagram's selected columns. The flag stops
-        /// re-entry, because reading RDDatovyZdroj below calls this method again and the Clear/Add
-        /// calls can raise further change events.
+        /// re-entry, because the Clear/Add calls can raise further change events.
         /// </summary>
         private void updateRDDataSourceColumns()
         {
@@ -240,9 +243,8 @@ namespace CYVETO.CYVETOFramework.RD
                             PropertiesCopier.Copy<IRDDataSourceColumn>(item.RDDataSourceColumn, dsc);
                             if (string.IsNullOrEmpty(item.CRDDatovyZdrojInterniNazev))
                             {
-                                // Reading RDDatovyZdroj here runs validation. That can throw
-                                // OnlyMessageBoxException while the list is only partly rebuilt.
-                                dsc.CRDDatovyZdrojInterniNazev = this.RDDatovyZdroj.Name;
+                                // The edited source's name is read directly, without validation.
+                                dsc.CRDDatovyZdrojInterniNazev = this.focusableRDDataSource.Name;
                             }
                             else
                             {
