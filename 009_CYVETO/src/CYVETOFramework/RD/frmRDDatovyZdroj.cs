@@ -57,8 +57,7 @@ namespace CYVETO.CYVETOFramework.RD
                     cRDDatovyZdroj.IsDeveloper(Session.Current.ID) ?
                         AccessLevelPropertyListBoxAttribute.LevelEnum.Developer : AccessLevelPropertyListBoxAttribute.LevelEnum.User;
                 // dZDiagramEditor is created only here, in the standalone branch; the members that
-                // use it check JsemVDetailu first, except CheckControl and
-                // ulozObjektBezRefreshATryCatch.
+                // use it check JsemVDetailu first, except ulozObjektBezRefreshATryCatch.
                 dZDiagramEditor = editor.EditorObject;
                 txtPlaceholder.Content = editor;
             }
@@ -92,7 +91,7 @@ namespace CYVETO.CYVETOFramework.RD
             bool result = true;
 
             // diagram ani nezmenil jmeno datoveho zdroje
-            if (!dZDiagramEditor.IsNameChanged)
+            if (!JsemVDetailu && !dZDiagramEditor.IsNameChanged)
             {
                 // An unchanged name asks for confirmation; answering No stops the save, and base
                 // checks run only after Yes.
