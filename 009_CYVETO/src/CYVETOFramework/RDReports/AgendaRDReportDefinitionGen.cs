@@ -92,7 +92,7 @@ base.SetSQLColumnMappingGrid("jmeno", "HL.jmeno");
 			base.SetSQLColumnMappingGrid("potlacitDuplicity", "HL.potlacitDuplicity");
 			// Builds the owner's full name; IsNull drops the parts that are null together with
 			// their separators.
-			base.SetSQLColumnMappingGrid("vlastnikSestavy", "IsNull(Z.titulPred + ' ', '') + IsNull(Z.jmeno + ' ', '') + ' ' + IsNull(Z.prijmeni + ' ', '') + IsNull(', ' + Z.titulZa, '')");
+			base.SetSQLColumnMappingGrid("vlastnikSestavy", "IsNull(Z.titulPred + ' ', '') + IsNull(Z.jmeno + ' ', '') + IsNull(Z.prijmeni, '') + IsNull(', ' + Z.titulZa, '')");
             base.SetSQLColumnMappingGrid("popisStyl", "RDRDS.popis");
         }
 
