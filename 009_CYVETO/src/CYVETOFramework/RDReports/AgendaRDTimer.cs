@@ -74,8 +74,7 @@ namespace CYVETO.CYVETOFramework.RDReports
 		protected override void SynchronizeNonCommonItems(string UID, DataRow dr)
 		{
 			// With no current row there is no schedule to start, so the start item is disabled.
-			if (dr == null)
-				SetEnableOnMenuItem(menuItemSpustCasovac, false);
+			SetEnableOnMenuItem(menuItemSpustCasovac, dr != null);
 		}
 
 		protected override void menuItemPridatCustom_OnItemClick(object sender, System.ComponentModel.CancelEventArgs e)
