@@ -164,8 +164,12 @@ namespace CYVETO.CYVETOFramework.RDReports {
             if (typCasovani == cRDTimer.TypCasovaniEnum.OpakovaneSpousteni_Mesice) {
                 BusObject.Mesicne = (DBInt)(customContentControl.Content as IUserControlTimer).GetSelectedDate();
                 // A monthly type means rbMesicne is checked, so the monthly control exists here.
-                // The day in month comes straight from its text box.
-                BusObject.DenVMesici = int.Parse(usrControlTimerMesice.txtDenVMesici.Text);
+                // The day in month comes straight from its text box; a day that is not a whole
+                // number stops the save with the program's message (CheckControl shows it).
+                int denVMesici;
+                if (!int.TryParse(usrControlTimerMesice.txtDenVMesici.Text, out denVMesici))
+                    throw new CYVETOFramework.Exceptions.OnlyMessageBoxException("Den v měsíci musí být celé číslo.");
+                BusObject.DenVMesici = denVMesici;
             }
 
             string aktualniUzivatelId = Session.Current.CUzivatel_id.ToString();
