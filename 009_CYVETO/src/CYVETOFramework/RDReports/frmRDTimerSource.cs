@@ -32,8 +32,8 @@ namespace CYVETO.CYVETOFramework.RDReports
         /// </summary>
         private void cisReportDefinition_AfterKeyChangeEvent(object sender, string newKey)
         {
-            cisDatovyZdroj.Enabled = false;
-            cisDatovyZdroj.Povinne = false;
+            cisDatovyZdroj.Enabled = string.IsNullOrEmpty(newKey);
+            cisDatovyZdroj.Povinne = string.IsNullOrEmpty(newKey);
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace CYVETO.CYVETOFramework.RDReports
         /// </summary>
         private void cisDatovyZdroj_AfterKeyChangeEvent(object sender, string newKey)
         {
-            cisReportDefinition.Enabled = false;
-            cisReportDefinition.Povinne = false;
+            cisReportDefinition.Enabled = string.IsNullOrEmpty(newKey);
+            cisReportDefinition.Povinne = string.IsNullOrEmpty(newKey);
         }
 
         private void itemOK_Click(object sender, EventArgs e)
