@@ -18,6 +18,7 @@ namespace CYVETO.CYVETOFramework.RDReports
         /// </summary>
         public int GetSelectedDate()
         {
+            selectedDate = (cRDTimer.MesiceEnum)0;
             addMonth(chbLeden, cRDTimer.MesiceEnum.Leden);
             addMonth(chbUnor, cRDTimer.MesiceEnum.Unor);
             addMonth(chbBrezen, cRDTimer.MesiceEnum.Brezen);
