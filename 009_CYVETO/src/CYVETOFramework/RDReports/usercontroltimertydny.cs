@@ -17,6 +17,7 @@ namespace CYVETO.CYVETOFramework.RDReports
         /// </summary>
         public int GetSelectedDate()
         {
+            selectedDate = (cRDTimer.DnyEnum)0;
             addDay(chbPondeli, cRDTimer.DnyEnum.Pondeli);
             addDay(chbUtery, cRDTimer.DnyEnum.Utery);
             addDay(chbStreda, cRDTimer.DnyEnum.Streda);
