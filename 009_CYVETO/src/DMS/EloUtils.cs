@@ -270,7 +270,8 @@ namespace CYVETO.DMS {
             DMSUtilsServer.CDocContZEdfp(edfp, out cdoc, out cont);
             string dokumentDMSFileName = null;
             if(DMSUtils.SaveDocumentsToSQLInsteadOfELO(Session.Current.ID)) {
-                DMSDocumentInDB saveDoc = DMSDocumentInDB.GetDMSFilesInfoFromDB((DBGuid)cdoc.ID, Session.Current.ID);
+                DMSDocumentInDB saveDoc;
+                if (!GetDocumentOrShowErrorSQLOnly((DBGuid)cdoc.ID, out saveDoc)) return new PodepsatNeboOrazitkovatDokumentZElaBack();
                 dokumentDMSFileName = saveDoc.FileName;
             } else dokumentDMSFileName = ((EloDocumentContainer)cont).Filename;
 
@@ -305,6 +306,7 @@ namespace CYVETO.DMS {
                     origFile = Path.Combine(Path.Combine(CYVETO.CYVETOFramework.Enviroment.GetTempPath(), "EloTemp"), Guid.NewGuid() + Path.GetExtension(fileName));
                     if (!Directory.Exists(Path.GetDirectoryName(origFile))) Directory.CreateDirectory(Path.GetDirectoryName(origFile));
                     EloDocument.SaveDocFileAsBack orig = SaveEloDocToFile(cdoc, origFile, false, EloDocument.UlozitDokumentEnum.Editovatelny);
+                    if (orig == null) return back;
                     string file = null;
                     // If no editable original was produced, the already signed file is used as the
                     // input.
