@@ -412,7 +412,11 @@ namespace CYVETO.DMS
                         }
                     case "PRIDEJ_PRINTER":
                         {
-                            frm = (frmDokumentyElo)new frmDokumentyEloPrinter(ag.ParamProPridani());
+                            if (CYVETO.CYVETOFramework.Session.Current.Rights.IsAccessExecute(guidProPravo + "_Printer"))
+                            {
+                                frm = (frmDokumentyElo)new frmDokumentyEloPrinter(ag.ParamProPridani());
+                            }
+                            else Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.");
                             break;
                         }
                     case "PRIDEJ_PRILOHU_DISK":
@@ -1074,8 +1078,10 @@ namespace CYVETO.DMS
             }
             else
             {
-                SetEnableOnMenuItem(gid, "PRIDEJ_DISK", true);
-                SetEnableOnMenuItem(gid, "PRIDEJ_SCANNER", true);
+                // With no current row a main document can be added in any agenda that is not
+                // read-only; the printer add needs its right as well.
+                SetEnableOnMenuItem(gid, "PRIDEJ_DISK", !readOnly);
+                SetEnableOnMenuItem(gid, "PRIDEJ_SCANNER", !readOnly);
                 if (ag.IDNadrizenaAgenda != null &&
                     ag.IDNadrizenaAgenda.Equals("SS_PISEMNOSTI_K_VYRIZENI"))
                 {
@@ -1085,7 +1091,7 @@ namespace CYVETO.DMS
                 {
                     SetEnableOnMenuItem(gid, "PRIDEJ_MAIL", false);
                 }
-                SetEnableOnMenuItem(gid, "PRIDEJ_PRINTER", true);
+                SetEnableOnMenuItem(gid, "PRIDEJ_PRINTER", !readOnly && ag.addFromPrinterVisible && addFromPrinterVisible);
 
                 SetEnableOnMenuItem(gid, "PRIDEJ_PRILOHU_DISK", false);
                 SetEnableOnMenuItem(gid, "PRIDEJ_PRILOHU_SCANNER", false);
