@@ -210,9 +210,9 @@ namespace CYVETO.DMS
       bool result = base.CheckControl();
       if (result)
       {
-        // editovatelnejBox is set only in Nacti, so Nacti must run with a row before the form is
-        // validated.
-        if (string.IsNullOrEmpty(editovatelnejBox.Text))
+        // editovatelnejBox is set only in Nacti with a row; without one there is no name to
+        // validate.
+        if (editovatelnejBox != null && string.IsNullOrEmpty(editovatelnejBox.Text))
         {
           CYVETOAplication.MessageBox.Show("Musíte vyplnit název dokumentu!", "Chyba");
           editovatelnejBox.CYVETOFocus();
