@@ -208,6 +208,8 @@ namespace CYVETO.DMS
             {
                 ProcessDokument();
                 itemUlozOrUlozAPridej_Clicked = true;
+                if (ulozeniSelhalo)
+                    return;
 
                 // After a save, the same form is reused for a supplementary document.
                 // StartNewAcquiring must be overridden or it throws.
@@ -234,6 +236,8 @@ namespace CYVETO.DMS
             {
                 ProcessDokument ();
                 itemUlozOrUlozAPridej_Clicked = true;
+                if (ulozeniSelhalo)
+                    return;
 
                 // A hosted form closes its host window. Otherwise the control disposes itself.
                 if (Thisform != null)
@@ -259,6 +263,10 @@ namespace CYVETO.DMS
             // override, nothing is saved.
             if (KontrolovatElektronickyPodpis)
                 kontrolaPodpisu = kontrolaElektronickehoPodpis();
+
+            ulozeniSelhalo = false;
+            if (!kontrolaPodpisu)
+                WinControls.Custom.CekaciOkno.ShodOkno(cursor);
 
             if (kontrolaPodpisu)
             {
@@ -340,6 +348,7 @@ namespace CYVETO.DMS
                     {
 
                     }
+                    ulozeniSelhalo = true;
                     CYVETOFramework.CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
                 }
                 finally
@@ -660,6 +669,7 @@ namespace CYVETO.DMS
         private string puvodniVygenerovaneJmeno = string.Empty;
         private bool kontrolovatJmeno = false;
         private bool itemUlozOrUlozAPridej_Clicked = false;
+        private bool ulozeniSelhalo = false;
         private AgendaDokumentyElo.PoPodepsaniOrazitkovaniZarazeniDoElVypAZacheckinDoElaDelegate poPodepsaniOrazitkovaniZarazeniDoElVypAZacheckinDoEla = null;
         private System.ComponentModel.IContainer components = null;
         private AvTextBox txtProNazev;
