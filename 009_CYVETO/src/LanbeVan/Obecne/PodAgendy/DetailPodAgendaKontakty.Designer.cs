@@ -42,6 +42,8 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy {
 			this.Size = new System.Drawing.Size(497, 234);
 			this.SynchronizeEvent += new CYVETO.WinControls.Interfaces.SynchronizeDelegate(this.detailPodAgendaBankovniUcty_SynchronizeEvent);
 			this.AvTabControl1.ResumeLayout(false);
+			this.AvTabControl1.ResumeLayout(false);
+			this.tabPage1.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
