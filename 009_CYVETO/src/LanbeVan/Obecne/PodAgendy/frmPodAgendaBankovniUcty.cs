@@ -550,7 +550,7 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
             {
                 // A foreign bank with an empty IBAN asks for confirmation. Whitespace alone counts
                 // as empty.
-                if (ciselnikBanka.CurrentDataRow.Field<bool>("zahranicniBanka") && string.IsNullOrWhiteSpace(txtUcetIBAN.Text))
+                if (JeZahranicniBanka(ciselnikBanka.CurrentDataRow) && string.IsNullOrWhiteSpace(txtUcetIBAN.Text))
                 {
                     if (CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Pro zahraniční platby je z důvodů poplatků a rychlosti doporučeno zadat účet IBAN.\nOpravdu si přejete pokračovat v ukládání bez jeho vyplnění??", agenda.NadpisNadAgendou, CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.YesNo, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Question).Equals(CYVETO.Prizpusobeni.CYVETODialogResult.No))
                         return false;
@@ -562,7 +562,7 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
                 // Unlike the check above, this reads CurrentDataRow without a null check, so a
                 // bank must be selected by this point. The IBAN format is checked only for
                 // domestic banks.
-                if (!bool.Parse(((CiselnikBanka)ciselnikBanka).CurrentDataRow["zahranicniBanka"].ToString()))
+                if (!JeZahranicniBanka(((CiselnikBanka)ciselnikBanka).CurrentDataRow))
                 {
                     if (txtUcetIBAN.Text.Length > 0)
                     {
@@ -619,6 +619,12 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
 
         void cisMena_AfterKeyChangeEvent(object sender, string newKey)
         {
+        }
+
+        private static bool JeZahranicniBanka(DataRow row)
+        {
+            string hodnota = row["zahranicniBanka"].ToString();
+            return !string.IsNullOrEmpty(hodnota) && bool.Parse(hodnota);
         }
 
         /// <summary>
