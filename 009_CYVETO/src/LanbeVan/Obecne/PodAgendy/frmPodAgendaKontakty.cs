@@ -306,13 +306,13 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
 
             // m_MainAgenda is set only when the agenda has a NadAgenda, so these refresh steps
             // need a parent agenda.
-            if (m_MainAgenda.Seznam is AvTreeViewSCudly)
+            if (m_MainAgenda != null && m_MainAgenda.Seznam is AvTreeViewSCudly)
             {
                 ObjektProRefresh.RefreshRow(uid, false);
                 ((AvTreeViewSCudly)m_MainAgenda.Seznam).RefreshDataset();
             }
 
-            if (m_MainAgenda.Seznam is ISeznamSCudlySeVsemaVlastnostma)
+            if (m_MainAgenda != null && m_MainAgenda.Seznam is ISeznamSCudlySeVsemaVlastnostma)
             {
                 // Besides the new or edited contact row, the parent list's current row is
                 // refreshed as well.
