@@ -81,14 +81,10 @@ namespace CYVETO.LanbeVan.PKPokladna
 			// automatic closing runs.
 			int hlavniMinStudopisIP = Convert.ToInt32(CYVETOFramework.cParametr.DejHodnotu("OO", "PK", "MaxValueHlavni", CYVETOFramework.Session.Current.ID));
 
-			// Characters at positions 2 and 3 of the period text are read as the month. A text
-			// whose third and fourth characters are "07" gives 7. The text must have at least four
-			// characters and Obdobi must be set, otherwise this throws before the try block.
-			int pokladniPredchoziMesic = Convert.ToInt32(Obdobi.Obdobi.ToString().Substring(2, 2));
-
-			// Month 12 never triggers the automatic closing, even when the cash register has it
-			// enabled.
-			if (Pokladna.AutomatickaUzaverka.ToBoolean() && pokladniPredchoziMesic < 12)
+			// Only a period other than the running one (the whole RRMM text, year included) triggers
+			// the automatic closing, and only when the cash register has it enabled. Obdobi must be
+			// set, otherwise this throws before the try block.
+			if (Pokladna.AutomatickaUzaverka.ToBoolean() && Obdobi.Obdobi.ToString() != DateTime.Now.ToString("yyMM", System.Globalization.CultureInfo.InvariantCulture))
 			{
 				try
 				{
