@@ -141,6 +141,12 @@ namespace CYVETO.LanbeVan.RPRozpocet
                 lblDim6Kod.Text = "XXX";
                 lblDim7Kod.Text = "XXX";
                 lblDim8Kod.Text = "XXX";
+                lblCastkaCerpana.Text = "XXX";
+                lblCastkaRozpocet.Text = "XXX";
+                lblCastkaSchvalena.Text = "XXX";
+                lblCastkaUpravena.Text = "XXX";
+                lblCastkaUvolnena.Text = "XXX";
+                lblCastkaZapojena.Text = "XXX";
             }
             else
             {
