@@ -16,6 +16,7 @@ namespace CYVETO.LanbeVan.RTRozpocet
     private Dictionary<string, cRTDimenze> dimenzeRozpoctu;
     private Dictionary<string, string> posledniNacteneDimenze;
     private Dictionary<string, string> posledniNacteneDimenzeKody;
+    private bool pc0Skryto = false;
 
     public usrRTZobrazeniPravomoc()
     {
@@ -88,8 +89,9 @@ namespace CYVETO.LanbeVan.RTRozpocet
     private void upravPodleDefinice()
     {
       //Ukazuje u stran voln pohledu a opaten
-      if (agendaID != "RT_ZAZNAM" && agendaID != "RT_ROZPOCTOVE_OPATRENI")
+      if (agendaID != "RT_ZAZNAM" && agendaID != "RT_ROZPOCTOVE_OPATRENI" && !pc0Skryto)
       {
+        pc0Skryto = true;
         lblPC0.Visible = false;
         lblPC0Popisek.Visible = false;
         pnlCastky.Height = pnlCastky.Height - lblPC0.Height;
@@ -120,7 +122,8 @@ namespace CYVETO.LanbeVan.RTRozpocet
       
       // All dimension labels are recreated on every display, so any value shown before is
       // discarded.
-      pnlDimenze.Controls.Clear();
+      while (pnlDimenze.Controls.Count > 0)
+        pnlDimenze.Controls[0].Dispose();
 
       int cnt = 0;
       AvLabel lbl;        
@@ -365,6 +368,8 @@ namespace CYVETO.LanbeVan.RTRozpocet
           if (!String.IsNullOrEmpty(val_id))
           {
             posledniNacteneDimenze.Add(_dim.Ciselnik.ToString(), val_id);
+            if (dr.Table.Columns.Contains(String.Format("kod_{0}", _dim.Ciselnik)))
+              posledniNacteneDimenzeKody.Add(_dim.Ciselnik.ToString(), dr[String.Format("kod_{0}", _dim.Ciselnik)].ToString());
           }
         }
       }
