@@ -188,6 +188,15 @@ namespace CYVETO.LanbeVan.RTRozpocet
                 this.lblCisloStrediska.Text = "";
                 this.lblNazevStrediska.Text = "";
                 this.lblCisloPravomoci.Text = "";
+                this.lblCastkaCerpana.Text = "";
+                this.lblCastkaCerpanaPod.Text = "";
+                this.lblCastkaRozpocet.Text = "";
+                this.lblCastkaPredbeznyZustatek.Text = "";
+                this.lblCastkaSchvalena.Text = "";
+                this.lblCastkaUpravena.Text = "";
+                this.lblCastkaUvolnena.Text = "";
+                this.lblCastkaZapojena.Text = "";
+                this.lblCastkaDisponibilni.Text = "";
 
                 foreach (FrameworkElement grdChild in gridDimenze.Children)
                 {
@@ -290,6 +299,9 @@ namespace CYVETO.LanbeVan.RTRozpocet
             {
                 foreach (cRTDimenze item in this.dimenzeRozpoctu.Values)
                 {
+                    string kodColumn = string.Format("kod_{0}", item.Ciselnik);
+                    if (dr.Table.Columns.Contains(kodColumn) && !string.IsNullOrEmpty(dr[kodColumn].ToString()))
+                        this.posledniNacteneDimenzeKody.Add(item.Ciselnik.ToString(), dr[kodColumn].ToString());
                     if (!dr.Table.Columns.Contains(string.Format("hod_id_{0}", item.Ciselnik)))
                         continue;
                     string idDimenze = dr[string.Format("hod_id_{0}", item.Ciselnik)].ToString();
