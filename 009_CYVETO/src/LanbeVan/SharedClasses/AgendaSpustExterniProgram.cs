@@ -44,7 +44,8 @@ namespace CYVETO.LanbeVan.SharedClasses
             try
             {
                 process.Start();
-
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
             }
             catch
             {
