@@ -172,7 +172,7 @@ namespace CYVETO.LanbeVan.SharedClasses
                 columnmapList.Add("schvalovatel");
                 alternativeList.Add("Následující schvalovatel");
                 sqlList.Add("schvalovatel");
-                sqlColumnMapList.Add("case WFK.[schvalovatelKonkretne] is not null then   WFK.[schvalovatelKonkretne] else   WFK.[schvalovatelObecne] end");
+                sqlColumnMapList.Add("case when WFK.[schvalovatelKonkretne] is not null then   WFK.[schvalovatelKonkretne] else   WFK.[schvalovatelObecne] end");
             }
             m_SeznamSCudly.ColumnMapping(columnmapList.ToArray(), alternativeList.ToArray(), sqlList.ToArray());
             m_SeznamSCudly.SetSQLColumnMapping(columnmapList.ToArray(), sqlColumnMapList.ToArray());
