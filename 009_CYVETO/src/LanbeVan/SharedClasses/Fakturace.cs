@@ -325,7 +325,7 @@ namespace CYVETO.LanbeVan.SharedClasses
                         "case IsNull(DPH_Z.[cObject_Name_Zdroj],'')  when 'cFaPrijatyDoklad' then dbo.fnc_cisloFakturyZobraz(DOKL_ZAL_PF.[cislo]) when 'cFaVydanyDoklad' then dbo.fnc_cisloFakturyZobraz(DOKL_ZAL_VF.[cislo]) end",
                         
                         //#Rozdíl fak - zal
-                        "case IsNull(cast(DPH_Z.[cObject_id_Zdroj] as varchar(36)),'')  when '' then 0 else (select IsNull(Sum(IsNull([castkaBezDph],0)),0) from dbo." + typDokladu.ToString() + "  where [id]=DPH_Z.[cObject_id_Zdroj]) - (select IsNull(Sum(IsNull([castkaBezDph],0)),0) from dbo." + typDokladu.ToString() + "Object  where [cObject_id]=DPH_Z.[cObject_id_Zdroj] and ['+@cObject_name+'_id] = DPH_Z.[cObject_id]  ) end ",
+                        "case IsNull(cast(DPH_Z.[cObject_id_Zdroj] as varchar(36)),'')  when '' then 0 else (select IsNull(Sum(IsNull([castkaBezDph],0)),0) from dbo." + typDokladu.ToString() + "  where [id]=DPH_Z.[cObject_id_Zdroj]) - (select IsNull(Sum(IsNull([castkaBezDph],0)),0) from dbo." + typDokladu.ToString() + "Object  where [cObject_id]=DPH_Z.[cObject_id_Zdroj] and [" + typDokladu.ToString() + "_id] = DPH_Z.[cObject_id]  ) end ",
                         "case IsNull(cast(DPH_Z.[cObject_id_Zdroj] as varchar(36)),'')  when '' then 0 else (select IsNull(Sum(IsNull([castkaZaklad],0)),0) from dbo.cFaDPHZdroj  where [cObject_id_Zdroj]=DPH_Z.[cObject_id_Zdroj]) + (select IsNull(Sum(IsNull([castkaBezDph],0)),0) from dbo." + typDokladu.ToString() + "Object  where [cObject_id]=DPH_Z.[cObject_id_Zdroj] and [" + typDokladu.ToString() + "_id] = DPH_Z.[cObject_id]  ) end",
                         "case IsNull(cast(DPH_Z.[cObject_id_Zdroj] as varchar(36)),'')  when '' then 0 else (select IsNull(Sum(IsNull([castkaDPH],0)),0) from dbo.cFaDPHZdroj  where [cObject_id_Zdroj]=DPH_Z.[cObject_id_Zdroj]) + (select IsNull(Sum(IsNull([castkaDPH],0)),0) from dbo." + typDokladu.ToString() + "Object  where [cObject_id]=DPH_Z.[cObject_id_Zdroj] and [" + typDokladu.ToString() + "_id] = DPH_Z.[cObject_id]  ) end"
                 };
@@ -381,8 +381,8 @@ namespace CYVETO.LanbeVan.SharedClasses
                         
                         //#Rozdíl fak - zal
                         "Cast(0 as numeric(15,2))",
-                        "Cast(0 as numeric(15,2)) end",
-                        "Cast(0 as numeric(15,2)) end"
+                        "Cast(0 as numeric(15,2))",
+                        "Cast(0 as numeric(15,2))"
                 };
                 sqlList = new List<string>( sqlNames);
             }                     
