@@ -299,10 +299,10 @@ namespace CYVETO.LanbeVan.SharedClasses {
 						((AvCiselnik)cisAkceISP).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cCiselnikAkceISP", operace.SessionId));
 					}
 				}
-				// This test does not check nacitamRadek, so a row being loaded with a purpose
-				// still takes the subprogramme from that purpose.
-				if(((AvCiselnik)ciselnikProgramISP1).Enabled) {
-					if(programyDleOperace && !nacitamRadek) {
+				// While a stored row is being loaded, the subprogramme default is skipped so it
+				// does not overwrite the saved value.
+				if(((AvCiselnik)ciselnikProgramISP1).Enabled && !nacitamRadek) {
+					if(programyDleOperace) {
 						//vybere se priorita z DD pokud existuje
 						ciselnikProgramISP1.VyberPrioritProgram();
 					} else if (!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
