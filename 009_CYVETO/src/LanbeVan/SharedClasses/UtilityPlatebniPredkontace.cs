@@ -173,6 +173,7 @@ namespace CYVETO.LanbeVan.SharedClasses
                         case "FA_VYDANE_ZALOHY":
                         case "FA_OSTATNI_PRIJMY":
                         case "AC_POHLEDAVKY_ZALOZENI":
+                        case "FA_VYDANE_ZALOHOVE_LISTY":
                             idStavDokladu = ((cFaVydanyDoklad)FaDoklad).CFaVydanyDokladStav_id.ToString();
                             if (CYVETO.CYVETOFramework.ApplicationIdentifiers.IsPeltaVan())
                                 parametry_kontace.Poznamka = ((cFaVydanyDoklad)FaDoklad).Poznamka.ToString();
