@@ -263,6 +263,7 @@ namespace CYVETO.Shared.Ciselniky
             {
                 kurzZaVsechny = Convert.ToDecimal(drKurz["kurz"]);
                 pocetJednotek = Convert.ToInt32(drKurz["mnozstvi"]);
+                kurzZaJednotku = kurzZaVsechny / (decimal)pocetJednotek;
                 // Setting the text raises TextChanged, which fires KurzChanged.
                 cisMenovyKurz.Text = kurzZaVsechny.ToString();
                 vysledek = true;
@@ -354,7 +355,7 @@ namespace CYVETO.Shared.Ciselniky
         /// <param name="datum">datum</param>
         public void NastavTypKurzuDleUzivatelKurzAgenda(DBGuid cUzivatel_id, string kodAgendy, DateTime datum)
         {
-            string where = string.Format("HL.[cUzivatel_id] = '{0}' and UKAS.[kodAgendy] = '{1}' and ISNULL(HL.[platnostOd], 0) <= '{2}' and ISNULL(HL.[platnostDo], ''9999-12-31'') >= '{2}'",
+            string where = string.Format("HL.[cUzivatel_id] = '{0}' and UKAS.[kodAgendy] = '{1}' and ISNULL(HL.[platnostOd], 0) <= '{2}' and ISNULL(HL.[platnostDo], '9999-12-31') >= '{2}'",
                 cUzivatel_id, textDoSql(kodAgendy), datum.ToString("yyyy-MM-dd HH:mm:ss"));
 
             DataTable dt = CYVETODataCommunication.GetDataTableFromDataStore("cUzivatelKurzAgendaAgenda", Session.Current.ID, where, (CYVETODataCommunication.CYVETODataProviderParameters)null);
