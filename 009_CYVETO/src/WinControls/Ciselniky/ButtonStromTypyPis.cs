@@ -78,14 +78,16 @@ namespace CYVETO.WinControls.Ciselniky
         #endregion
 
         private System.Data.DataTable cache = null;
+        private string cacheDruhPis = null;
+        private DataProSeznam cacheSeznam = null;
 
         private void ButtonStromTypyPis_ButtonClick(object sender, EventArgs e)
         {
             // PreClick runs before the parameters are built, so a handler can still change DruhPis
             // or Seznam.
             if (PreClick != null) PreClick(this, new System.EventArgs());
-            // The parameters are set again on every click, but once the cache is filled they are
-            // not used.
+            // The parameters are set again on every click, but they are used only when the cache
+            // is reloaded.
             if (seznam == null) seznam = new DataProSeznam();
             seznam.SQLObjectName = "cTypyPisemnostiBrowse";
             seznam.SessionId = CYVETO.CYVETOFramework.Session.Current.ID;
@@ -93,12 +95,14 @@ namespace CYVETO.WinControls.Ciselniky
             seznam.PridejAdditionalParms("cUzivatel_id", CYVETO.CYVETOFramework.Session.Current.CUzivatel_id.ToString());
 
             frmStromTypyPisemnosti f = new frmStromTypyPisemnosti();
-            // The tree is read from the database only on the first click. After that, the cached
-            // table is shown, so DruhPis changes made later have no effect.
-            if (cache == null)
+            // The tree is read from the database on the first click. After that, the cached
+            // table is shown until DruhPis or Seznam changes.
+            if (cache == null || cacheDruhPis != druhPis || cacheSeznam != seznam)
             {
                 f.NactiStrom(seznam);
                 cache = f.Data;
+                cacheDruhPis = druhPis;
+                cacheSeznam = seznam;
             }
             else
             {
