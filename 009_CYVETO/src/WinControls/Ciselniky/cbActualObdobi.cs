@@ -9,8 +9,8 @@ using CYVETO.CYVETOFramework;
 namespace CYVETO.WinControls.Ciselniky
 {
 	/// <summary>
-	/// Combo box filled from a named data procedure or from a ready table. The value column is set
-	/// from vmamber after each load.
+	/// Combo box filled from a named data procedure or from a ready table. The value and display
+	/// columns are set from vmamber and dmamdber after each load.
 	/// </summary>
 	public class cbActualObdobi : AvComboBox
 	{
@@ -33,6 +33,7 @@ namespace CYVETO.WinControls.Ciselniky
 			// table.
 			DataSource = cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID);
 			ValueMember = vmamber;
+			DisplayMember = dmamdber;
 		}
 
 		/// <summary>
@@ -50,6 +51,7 @@ namespace CYVETO.WinControls.Ciselniky
 			hash.Add("select", select);
 			DataSource = cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID, null, hash);
 			ValueMember = vmamber;
+			DisplayMember = dmamdber;
 		}
 
 		/// <summary>
@@ -69,6 +71,7 @@ namespace CYVETO.WinControls.Ciselniky
 				hash.Add("select", select);
 			DataSource = cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID, where, hash);
 			ValueMember = vmamber;
+			DisplayMember = dmamdber;
 		}
 
 
@@ -84,6 +87,7 @@ namespace CYVETO.WinControls.Ciselniky
 			// Binds the given table as it is. No query runs and the session is not used.
 			DataSource = dataSource;
 			ValueMember = vmamber;
+			DisplayMember = dmamdber;
 		}
 
 
