@@ -152,10 +152,10 @@ namespace CYVETO.WinControls.Custom
                    break;
 
                 case "OPRAV":
-                // Editing needs the cOPParametry_Edit right unless the runtime type is
-                // AgendaParametryOP, which is let through without that right.
+                // Editing needs the cOPParametry_Edit right when the runtime type is
+                // AgendaParametryOP; other agendas are not bound to that right.
                 if (!Session.Current.Rights.IsAccessExecute("cOPParametry_Edit") && 
-                    !base.GetType().ToString().Equals("CYVETO.LanbeVan.ObchodniPripad.AgendaParametryOP"))
+                    base.GetType().ToString().Equals("CYVETO.LanbeVan.ObchodniPripad.AgendaParametryOP"))
                   throw new AccessDeniedException("Přístup k funkci odmítnut.");
                 // parametry modulu se upravuji rucne. 
                 if (Seznam is IDetailForm)
