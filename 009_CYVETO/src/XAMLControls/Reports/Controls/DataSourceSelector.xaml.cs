@@ -41,9 +41,10 @@ namespace CYVETO.XAMLControls.Reports.Controls
             {
                 // The handler is muted while the key is set in code, so the record is not loaded
                 // again and DataSource is not assigned a second time. The finally re-enables it
-                // even if the assignment throws, including when datovyZdroj is null.
+                // even if the assignment throws. A null datovyZdroj leaves the key as it is.
                 afterKeyChangeEventEnabled = false;
-                ciselnikRDDatovyZdroj.Key = datovyZdroj.ID;
+                if (datovyZdroj != null)
+                    ciselnikRDDatovyZdroj.Key = datovyZdroj.ID;
             }
             finally
             {
