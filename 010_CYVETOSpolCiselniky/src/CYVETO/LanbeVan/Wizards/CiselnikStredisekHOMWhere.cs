@@ -233,7 +233,7 @@ namespace CYVETO.LanbeVan.Wizards
 						// With "between", the values 100 and 200 give "uid >= '100' AND uid <=
 						// '200'". The upper bound is added only when the second box has a value.
 						vyraz = vyraz + " >= '" + osetriApostrofy(this.txtOdStredisko.Display.ToString()) + "'";
-						if (this.txtOdStredisko.Display != null && this.txtOdStredisko.Display.Length > 0 && this.txtDoStredisko.Display != null)
+						if (this.txtDoStredisko.Display != null && this.txtDoStredisko.Display.Length > 0)
 							vyraz = vyraz + " AND " + txtOdStredisko.UID + " <= '" + osetriApostrofy(this.txtDoStredisko.Display.ToString()) + "'";
 						break;
 					case "like":
@@ -270,7 +270,7 @@ namespace CYVETO.LanbeVan.Wizards
 				{
 					case "between":
 						vyraz = vyraz + " >= '" + osetriApostrofy(this.txtOdHOM.Display.ToString()) + "'";
-						// Unlike the cost centre row, an empty upper homologation box adds no
+						// As in the cost centre row, an empty upper homologation box adds no
 						// upper bound.
 						if (this.txtDoHOM.Display != null && this.txtDoHOM.Display.Length > 0)
 							vyraz = vyraz + " AND " + txtOdHOM.UID + " <= '" + osetriApostrofy(this.txtDoHOM.Display.ToString()) + "'";
@@ -715,6 +715,8 @@ namespace CYVETO.LanbeVan.Wizards
 		{
 			//stredisko
 			this.cmdWhereOperatorsStredisko.SelectedIndex = 0;
+			this.txtOdStredisko.Display = "";
+			this.txtDoStredisko.Display = "";
 			this.txtOdStredisko.Enabled = true;
 			this.txtDoStredisko.Visible = false;
 			this.lblOdDoStredisko.Visible = false;
