@@ -248,9 +248,10 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
                         foreach (var ouDictiniory in mappingOU)
                         {//na konec iteruji pres celou dictionary a vytvorim z toho textovou podobu vyrazu ve filtru
-                            // Throws if a structure id of a selected row is missing from the
-                            // cache.
-                            string OUName = OrganizacniStrukturaCache[ouDictiniory.Key];
+                            // Shows the raw structure id when it is missing from the cache.
+                            string OUName;
+                            if (!OrganizacniStrukturaCache.TryGetValue(ouDictiniory.Key, out OUName))
+                                OUName = ouDictiniory.Key;
                             // The condition is never false, so every group, the last one included,
                             // ends with ";".
                             newWhere += string.Format(" ({0}; Střediska = {1}){2}", OUName, string.Join(", ", ouDictiniory.Value.ToList()), mappingOU.Count > 0 ? ";" : "");
