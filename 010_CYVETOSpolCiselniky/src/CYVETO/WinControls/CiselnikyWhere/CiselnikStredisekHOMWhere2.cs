@@ -146,7 +146,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         public void RozeberVyraz(string vyraz)
         {
             //v případě, že se vazba netýká zdejších ovládacích prvků
-            if ((vyraz.IndexOf(uid) == -1) && (vyraz.IndexOf("H$hom") == -1))
+            if (((uid == null) || (vyraz.IndexOf(uid) == -1)) && (vyraz.IndexOf("H$hom") == -1))
                 return;
 
             //vytáhne identifikátor ovládacího prvku, kterého se sestava psaná na konkrétním místě týká
