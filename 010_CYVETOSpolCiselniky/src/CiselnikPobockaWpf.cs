@@ -107,6 +107,34 @@ namespace CYVETO.SpolCiselniky
           : base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
 
        {
+            try
+            {
+                KeyField = "id";
+                DisplayField = "kodPobocky";
+                DisplayWidth = 60;
+                DetailField = "nazev";
+
+                IDProCache = "cPobocka";
+
+                Init("cCiselnikPobocka");
+
+                AddPopupColumn("kodPobocky", "Kód", 80);
+                AddPopupColumn("nazev", "Název", 110);
+                AddPopupColumn("ico", "IČ", 100);
+                AddPopupColumn("dic", "DIČ", 100);
+                AddPopupColumn("ucet", "Bank.účet", 100);
+                AddPopupColumn("ucetIBAN", "Bank.účet IBAN", 100);
+                AddPopupColumn("kodbanky", "Kód banky", 80);
+                AddPopupColumn("adresa", "Adresa", 120);
+
+                PopisekVisible = true;
+
+                SqlTablePrefix = "po";
+            }
+            catch (Exception e)
+            {
+                CYVETOAplication.MessageBox.Show("Běhěm inicializace číselníku došlo k chybě: " + e.Message, "Error", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Error);
+            }
 
 
 
@@ -333,7 +361,7 @@ namespace CYVETO.SpolCiselniky
         /// <summary>
         /// Builds the DataView filter from the base filter plus contract, predecessor and successor
         /// conditions. For example, contract X with row A whose successor is B, and an empty base
-        /// filter, gives "cZakazka_id = 'X'  AND  ( id &lt;&gt; 'A'  ) OR  ( id = 'B'  )", followed
+        /// filter, gives "(cZakazka_id = 'X'  AND  ( id &lt;&gt; 'A'  ) OR  ( id = 'B'  ) )", followed
         /// by the nastupce and jednorazovy terms when the picker is outside filter mode.
         /// </summary>
         public override string VratRowFilter()
@@ -415,7 +443,7 @@ namespace CYVETO.SpolCiselniky
 
 
 
-                aktRowFilter += rowFilter;
+                aktRowFilter += "(" + rowFilter;
 
 
 
@@ -491,6 +519,8 @@ namespace CYVETO.SpolCiselniky
                     aktRowFilter += " )";
 
                 }
+
+                aktRowFilter += " )";
 
                 // pridani podmínky kvuli nasupcům - je to jen nastupce ale nebyl nalezen v číselníku, v takovém případě se má ocislni defaultní pobocka - kodCiselniku = 1
 
@@ -658,6 +688,10 @@ namespace CYVETO.SpolCiselniky
                 if (nazevPobockyPrazdny != nazevPobocky)
 
                     drvRow["kodCiselniku"] = 1;
+
+                else
+
+                    drvRow["kodCiselniku"] = 0;
 
                 nazevPobockyPrazdny = drvRow["kodPobocky"].ToString();
 
