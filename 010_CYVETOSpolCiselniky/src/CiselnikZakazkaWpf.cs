@@ -159,12 +159,20 @@ namespace CYVETO.SpolCiselniky
 
             uzSePrenacitam = true;
 
-            // Both the WinForms and the WPF branch pickers are accepted. Only the WPF branch
-            // checks that a row is selected.
+            // Both the WinForms and the WPF branch pickers are accepted. Both branches check
+            // that a row is selected.
             if (zavislak is CiselnikPobocka)
             {
-                pobocka_id = (zavislak as CYVETO.WinControls.Custom.AvCiselnik).Key;
-                predchudci = (zavislak as CYVETO.WinControls.Custom.AvCiselnik).CurrentDataRow["predchudce"].ToString();
+                if ((zavislak as CYVETO.WinControls.Custom.AvCiselnik).CurrentDataRow != null)
+                {
+                    pobocka_id = (zavislak as CYVETO.WinControls.Custom.AvCiselnik).Key;
+                    predchudci = (zavislak as CYVETO.WinControls.Custom.AvCiselnik).CurrentDataRow["predchudce"].ToString();
+                }
+                else
+                {
+                    pobocka_id = null;
+                    predchudci = null;
+                }
             }
 
             // WPF číselník 
@@ -176,6 +184,11 @@ namespace CYVETO.SpolCiselniky
                 {
                     pobocka_id = cPobocka.Key;
                     predchudci = cPobocka.CurrentDataRow["predchudce"].ToString();
+                }
+                else
+                {
+                    pobocka_id = null;
+                    predchudci = null;
                 }
             }
 
