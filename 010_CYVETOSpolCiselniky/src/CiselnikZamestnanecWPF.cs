@@ -210,9 +210,9 @@ namespace CYVETO.SpolCiselniky
         public void JenNeukoncenyPracPomerDnesVcetne()
         {
             JenNeukoncenyPracPomer();
-            // The OR is appended without parentheses, so any condition added later with AND binds
-            // to this date term only.
-            Where += " or ukonceniPPV >= '" + UserFunction.GetDateTimeWhere(Enviroment.ServerInfo.Now.Date) + "'";
+            // The OR is wrapped in parentheses together with the null test, so any condition added
+            // later with AND applies to both terms.
+            Where = "(" + Where + " or ukonceniPPV >= '" + UserFunction.GetDateTimeWhere(Enviroment.ServerInfo.Now.Date) + "')";
         }
 
 
@@ -222,7 +222,7 @@ namespace CYVETO.SpolCiselniky
         public void JenNeukoncenyPracPomerDnes()
         {
             JenNeukoncenyPracPomer();
-            Where += " or ukonceniPPV > '" + UserFunction.GetDateTimeWhere(Enviroment.ServerInfo.Now.Date) + "'";
+            Where = "(" + Where + " or ukonceniPPV > '" + UserFunction.GetDateTimeWhere(Enviroment.ServerInfo.Now.Date) + "')";
         }
 
         /// <summary>
