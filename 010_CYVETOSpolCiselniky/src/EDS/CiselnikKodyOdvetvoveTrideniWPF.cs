@@ -98,7 +98,7 @@ namespace CYVETO.SpolCiselniky.EDS
 
 
         /// <summary>
-        /// Backing value for Rok; it only ever holds 2009 once set.
+        /// Backing value for Rok; it holds the year last set.
         /// </summary>
         private int rok;
 
@@ -106,7 +106,7 @@ namespace CYVETO.SpolCiselniky.EDS
         /// <summary>
         /// Rok
         /// </summary>
-        public int Rok { get { return rok; } set { Where = "rok = 2009"; rok = 2009; } }
+        public int Rok { get { return rok; } set { Where = "rok = " + value; rok = value; } }
 
 
 
