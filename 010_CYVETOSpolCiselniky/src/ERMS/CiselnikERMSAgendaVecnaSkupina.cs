@@ -41,14 +41,14 @@ namespace CYVETO.SpolCiselniky.ERMS
     [DefaultValue(false)]
     public bool FiltrNebratBudouci
     {
-      // Any change clears Key. Switching off does not reapply the filter here.
+      // Any change clears Key. The filter is reapplied when a view exists.
       set
       {
         if (value != nebratBudouci)
         {
           nebratBudouci = value;
           Key = "";
-          if (nebratBudouci && CurrentDataView != null)
+          if (CurrentDataView != null)
             CurrentDataView.RowFilter = VratRowFilter();
         }
       }
