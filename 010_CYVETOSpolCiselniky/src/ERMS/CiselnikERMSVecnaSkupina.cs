@@ -100,7 +100,7 @@ namespace CYVETO.SpolCiselniky.ERMS
                 {
                     this.vynulovat = value;
                     this.Key = "";
-                    if (this.vynulovat && this.CurrentDataView != null) 
+                    if (this.CurrentDataView != null) 
                         this.CurrentDataView.RowFilter = this.VratRowFilter();
                 }
             }
