@@ -7,15 +7,14 @@ namespace CYVETO.SpolCiselniky.FM
     public partial class CiselnikFMSkupina: CiselnikFMSkupinaGen
     {
 		/// <summary>
-		/// Parameter for the next data load. Calling it twice throws, because Hashtable.Add rejects
-		/// a duplicate key.
+		/// Parameter for the next data load. Calling it again replaces the previous value.
 		/// </summary>
 		public void SetCisloSkupiny(int cisloSkupiny)
 		{
 			if (this.AdditionalParms == null)
 				this.AdditionalParms = new Hashtable();
 
-			this.AdditionalParms.Add("cisloSkupiny", cisloSkupiny.ToString());
+			this.AdditionalParms["cisloSkupiny"] = cisloSkupiny.ToString();
 		}
 
 
