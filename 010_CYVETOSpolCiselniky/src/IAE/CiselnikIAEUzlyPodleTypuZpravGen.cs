@@ -23,9 +23,9 @@ namespace CYVETO.SpolCiselniky.IAE
       this.AddPopupColumn("uzelKod", "Kód", 80);
       DetailField = "uzelNazev";
       this.AddPopupColumn("uzelNazev", "Název", 80);
-      // Shares cache id cIAEKodyZpravaUzel with CiselnikIAEKodyZpravaUzelGen, although its Init
-      // source differs.
-      this.IDProCache = "cIAEKodyZpravaUzel";
+      // Uses its own cache id, matching its Init
+      // source.
+      this.IDProCache = "cIAEUzlyPodleTypuZprav";
       this.Init("cIAEUzlyPodleTypuZprav");
 		}
   }
