@@ -77,7 +77,7 @@ namespace CYVETO.SpolCiselniky.RT
     /// <summary>
     /// Inicializace s klíčem na kod
     /// </summary>
-    [MDAName("CYVETOSpolCiselniky:CiselnikRTUzivatelskyDefinovanyKeyFieldKod")]
+    [MDAName("CYVETOSpolCiselniky:CiselnikRTZaznamovaPolozkaKeyFieldKod")]
     public class CiselnikRTZaznamovaPolozkaKeyFieldKod : CiselnikRTZaznamovaPolozka
     {
         /// <summary>
