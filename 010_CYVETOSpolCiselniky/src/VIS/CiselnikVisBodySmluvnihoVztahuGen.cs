@@ -82,12 +82,15 @@ namespace CYVETO.SpolCiselniky.VIS
 			if (AdditionalParms == null)
 				AdditionalParms = new Hashtable();
 
-			// Hashtable.Add throws on a duplicate key, so calling this twice with a non-null id
-			// fails. Null ids are simply skipped.
+			// Each call replaces the previous values; a null id removes its filter.
 			if (!modulId.IsNull)
-				AdditionalParms.Add("cModul_id", modulId.ToGuid());
+				AdditionalParms["cModul_id"] = modulId.ToGuid();
+			else
+				AdditionalParms.Remove("cModul_id");
 			if (!verzeId.IsNull)
-				AdditionalParms.Add("cVerze_id", verzeId.ToGuid());
+				AdditionalParms["cVerze_id"] = verzeId.ToGuid();
+			else
+				AdditionalParms.Remove("cVerze_id");
 		}
 	}
 }
