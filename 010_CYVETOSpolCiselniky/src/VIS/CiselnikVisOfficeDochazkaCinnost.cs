@@ -71,7 +71,7 @@ namespace CYVETO.SpolCiselniky.VIS
 				{
 					rowFilter += " AND ";
 				}
-				this.CurrentDataView.RowFilter = rowFilter + " kod = 'MD' AND kod = 'ZD' ";
+				this.CurrentDataView.RowFilter = rowFilter + " (kod = 'MD' OR kod = 'ZD') ";
 			}
 		}
 	}
