@@ -87,7 +87,7 @@ namespace CYVETO.SpolCiselniky.VS
 		  set
 			{
 				PridejAdditionalParms("jenKladne", value);
-				this.IDProCache = this.sqlObjectName;
+				this.IDProCache = this.sqlObjectName + (cZamestnanec_id != null ? "-cZamestnanec_id-" + cZamestnanec_id : "") + "-jenKladne-" + value;
 				Init(this.sqlObjectName);
 				this.NactiRucneData();
 				Key = null;
