@@ -306,7 +306,7 @@ namespace JalveVex.Reporting.DOM.Design
 				UpdateBandsProperties(ht,node);
 
 			foreach(DataNavigator nav1 in children)
-				ht.Add(nav1.Name,nav1);			
+				ht[nav1.Name]=nav1;			
 
 			ArrayList un=new ArrayList();
 			foreach(TreeNode node1 in node.Nodes)
