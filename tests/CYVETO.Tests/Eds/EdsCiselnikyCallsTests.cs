@@ -387,6 +387,46 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void UlozDruhoveTrideni_ZmenaDelkyKodu_PrepiseKodyPodrizenych()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid trida = EdsDb.Vloz(relace, "_eKodyDruhoveTrideni", "kodPolozky", "6", "nazevPolozky", "Kapitálové výdaje", "uroven", "1");
+            Guid seskupeni = EdsDb.Vloz(relace, "_eKodyDruhoveTrideni", "kodPolozky", "61", "nazevPolozky", "Investiční nákupy", "uroven", "2",
+                "eKodyDruhoveTrideni_id", trida);
+            Guid podseskupeni = EdsDb.Vloz(relace, "_eKodyDruhoveTrideni", "kodPolozky", "611", "nazevPolozky", "Nehmotný majetek", "uroven", "3",
+                "eKodyDruhoveTrideni_id", seskupeni);
+            cKodyDruhoveTrideni d = new cKodyDruhoveTrideni(relace);
+            d.ServerLoad(trida.ToString());
+            DBString puvodniKod = d.KodPolozky;
+            d.KodPolozky = "60";
+
+            cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(d, puvodniKod, d.PlatnostOd, d.PlatnostDo);
+
+            Assert.Equal("601", radky(relace, "_eKodyDruhoveTrideni", "HL.id = '" + seskupeni + "'").Rows[0]["kodPolozky"]);
+            Assert.Equal("6011", radky(relace, "_eKodyDruhoveTrideni", "HL.id = '" + podseskupeni + "'").Rows[0]["kodPolozky"]);
+        }
+
+        [Fact]
+        public void KodyDruhoveTrideni_UlozANacti_ZapiseACteRok()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid rok = EdsDb.Vloz(relace, "_eKodySystemovyRok", "rok", 2003);
+            cKodyDruhoveTrideni novy = new cKodyDruhoveTrideni(relace);
+            novy.KodPolozky = "8";
+            novy.NazevPolozky = "Financování";
+            novy.Uroven = "1";
+            novy.Rok = 2003;
+            novy.EKodySystemovyRok_id = rok;
+
+            novy.ServerSave();
+
+            Assert.Equal(rok.ToString(), radky(relace, "_eKodyDruhoveTrideni", "HL.id = '" + novy.ID + "'").Rows[0]["eKodySystemovyRok_id"].ToString());
+            cKodyDruhoveTrideni nacteny = new cKodyDruhoveTrideni(relace);
+            nacteny.ServerLoad(novy.ID);
+            Assert.Equal(rok.ToString(), nacteny.EKodySystemovyRok_id.ToString());
+        }
+
+        [Fact]
         public void CopyTrideni_ZkopirujeStromDoNovehoRoku_PrazdnyRokOdmitne()
         {
             DBGuid relace = EdsDb.Prihlas();
