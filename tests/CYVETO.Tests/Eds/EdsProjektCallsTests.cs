@@ -248,6 +248,27 @@ namespace CYVETO.Tests.Eds
         }
     
         [Fact]
+        public void OpravDatumSchvaleni_DokumentN2_VynulujeDokumentaciRoku()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid bilance = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "zavaznost", "max");
+            Guid rok = EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance, "rok", 2025, "dokumentace", 150m, "castka", 150m);
+            Guid rdId = EdsDb.Vloz(relace, "_eRidiciDokumentace", "eProjekt_id", akce, "typRD", "N2", "cisloJednaci", "MF-N2/2025", "platnyProVyhodnoceni", false);
+            cRidiciDokumentace rd = new cRidiciDokumentace(relace);
+            rd.ServerLoad(rdId.ToString());
+            rd.DatumSchvaleni = new DateTime(2025, 7, 31);
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+
+            cRidiciDokumentaceSingl_Proxy.OpravDatumSchvaleni(rd, p, false, false, false);
+
+            DataRow radekRoku = radky(relace, "_eBilanceRoky", "HL.id = '" + rok + "'").Rows[0];
+            Assert.Equal(0m, Convert.ToDecimal(radekRoku["dokumentace"]));
+            Assert.Equal(150m, Convert.ToDecimal(radekRoku["castka"]));
+        }
+
+        [Fact]
         public void UlozData_UlozAkciAZapiseZmenuDoHistorie()
         {
             DBGuid relace = EdsDb.Prihlas();
