@@ -94,6 +94,7 @@ namespace CYVETO.EDS.Ciselniky
 				// stays in every database.
 				EDSCiselnikyUtils.PropsatDoDalsichEDSDb(guid, SQLObjectName, SessionId);
 				CommitTransaction();
+				CYVETOFramework.CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyFunkceStatu");
 			}
 			catch
 			{
