@@ -34,13 +34,15 @@ namespace CYVETO.EDS.Ciselniky
         {
             // Hard delete follows the same order as save: local delete, then the same delete in
             // the other EDS databases, then commit. Any exception rolls back both and is rethrown
-            // unchanged. Unlike save, delete does not raise a cache version here.
+            // unchanged. Like save, delete raises both cache versions after the commit.
             this.BeginTransaction();
             try
             {
                 base.ServerHardDelete(guid);
                 EDSCiselnikyUtils.PropsatDoDalsichEDSDb(guid, this.SQLObjectName, this.SessionId);
                 this.CommitTransaction();
+                CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("eKodyCinnostClasik");
+                CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyCinnost");
             }
             catch 
             {    
