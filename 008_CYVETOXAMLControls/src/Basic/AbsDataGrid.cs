@@ -1160,7 +1160,7 @@ namespace CYVETO.XAMLControls.Basic
                             var dgc = vytvorTemplateColumnPodleDefinice(colDef, cf);
                             if (invisibleColumns != null && invisibleColumns.Contains(colDef.DataPropertyName))
                             {
-                                dgc.DisplayIndex = -1;
+                                dgc.Visibility = System.Windows.Visibility.Collapsed;
                             }
                             this.Columns.Add(dgc);
                         }
@@ -1706,6 +1706,11 @@ namespace CYVETO.XAMLControls.Basic
             set
             {
                 objektProLoad_originalKopieProFilter = null;
+                if (frmFilter != null)
+                {
+                    frmFilter.Dispose();
+                    frmFilter = null;
+                }
                 objektProLoad = value;
             }
         }
@@ -1772,7 +1777,8 @@ namespace CYVETO.XAMLControls.Basic
         private bool zobrazFilter()
         {
             // The form is created once and kept between calls (DisposeAfterCloseWindow = false),
-            // so the user's filter settings survive; it is released in Dispose.
+            // so the user's filter settings survive; it is released in Dispose and when
+            // ObjektProLoad is assigned.
             if (frmFilter == null)
             {
                 // The copy of the load object is taken only once, before the first filter is
