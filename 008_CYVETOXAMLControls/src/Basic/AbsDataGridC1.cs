@@ -1177,6 +1177,7 @@ namespace CYVETO.XAMLControls.Basic
                 // A background Task is used only after a requery started in thread mode. The
                 // Dispatcher.Invoke calls in refreshDataset then marshal UI work back.
                 var task = new System.Threading.Tasks.Task(refreshDataset);
+                task.ContinueWith(t => Dispatcher.Invoke(new Action(() => CYVETOErrors.UserErrors(t.Exception.GetBaseException()))), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
                 task.Start();
             }
             else
@@ -1398,13 +1399,20 @@ namespace CYVETO.XAMLControls.Basic
                     {
                         // pred nactenim ve vlakne se nacte prazdna tabulka, aby grid mel sloupce
                         ulozNastaveniPredRefresh();
-                        // The user's Where must be saved before it is overwritten. Otherwise the
-                        // later real load would also return nothing.
+                        // The user's Where must be saved before it is overwritten and is put back
+                        // also when the load throws. Otherwise the later real load would also
+                        // return nothing.
                         string puvodniWhere = ObjektProLoad.Where;
                         ObjektProLoad.Where = " 1=2 ";
-                        DataTable prazdnaTabulka = getDataTable();
-                        setDataTable(prazdnaTabulka, true);
-                        ObjektProLoad.Where = puvodniWhere;
+                        try
+                        {
+                            DataTable prazdnaTabulka = getDataTable();
+                            setDataTable(prazdnaTabulka, true);
+                        }
+                        finally
+                        {
+                            ObjektProLoad.Where = puvodniWhere;
+                        }
                     }
 
                     // When the filter is not required on first load, data loads straight away.
