@@ -1254,8 +1254,14 @@ namespace CYVETO.XAMLControls.Basic
             }
             set
             {
-                // A new load object invalidates the unfiltered copy kept for the filter dialog.
+                // A new load object invalidates the unfiltered copy kept for the filter dialog and
+                // the dialog itself. Both are recreated on the next zobrazFilter.
                 objektProLoad_originalKopieProFilter = null;
+                if (frmVyber != null)
+                {
+                    frmVyber.Dispose();
+                    frmVyber = null;
+                }
                 objektProLoad = value;
             }
         }
@@ -1292,6 +1298,7 @@ namespace CYVETO.XAMLControls.Basic
             if (veVlakne && !vzdyBezVlakna)
             {
                 Task refreshTask = new Task(refreshDataset);
+                refreshTask.ContinueWith(t => this.Dispatcher.Invoke(new Action(() => CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(t.Exception.GetBaseException()))), TaskContinuationOptions.OnlyOnFaulted);
                 refreshTask.Start();
             }
             else
@@ -1681,7 +1688,7 @@ namespace CYVETO.XAMLControls.Basic
 
                 frmVyber = new CYVETOFilterForm();
                 // The form is kept after closing and reused, so the user's conditions persist
-                // between calls. CYVETODispose releases it.
+                // between calls. CYVETODispose and a new ObjektProLoad release it.
                 frmVyber.DisposeAfterCloseWindow = false;
                 frmVyber.Init(CYVETOFilterPanel.FilterTypeEnum.SQL, this.GuidForXML, this.ColumnMappingDataSetNames,
                     this.ColumnMappingPublicNames, this.ColumnMappingTypes,
@@ -2965,15 +2972,20 @@ namespace CYVETO.XAMLControls.Basic
                 }
             ));
 
-            // The loading flag and the start events are raised on the calling thread, which may be
-            // a background thread.
+            // The loading flag and ProbihaNacitaniDatEvent are raised on the calling thread, which
+            // may be a background thread; AfterProbihaNacitaniDatEvent goes to the UI thread.
             this.probihaNacitaniDat = true;
 
             if (this.ProbihaNacitaniDatEvent != null)
                 this.ProbihaNacitaniDatEvent(this.GuidForXML, true, null);
 
             if (this.AfterProbihaNacitaniDatEvent != null)
-                this.AfterProbihaNacitaniDatEvent(this.GuidForXML, true, null);
+                this.Dispatcher.Invoke(new Action(
+                delegate
+                {
+                    this.AfterProbihaNacitaniDatEvent(this.GuidForXML, true, null);
+                }
+                ));
 
             try
             {
@@ -2995,7 +3007,7 @@ namespace CYVETO.XAMLControls.Basic
                 if (this.ProbihaNacitaniDatEvent != null)
                     this.ProbihaNacitaniDatEvent(this.GuidForXML, false, null);
 
-                // The closing AfterProbihaNacitaniDatEvent is marshalled to the UI thread, unlike
+                // The closing AfterProbihaNacitaniDatEvent is marshalled to the UI thread, like
                 // the opening one.
                 if (this.AfterProbihaNacitaniDatEvent != null)
                     this.Dispatcher.Invoke(new Action(
