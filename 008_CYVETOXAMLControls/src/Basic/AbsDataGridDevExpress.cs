@@ -578,14 +578,20 @@ namespace CYVETO.XAMLControls.Basic
                         // Asynchronous loading first runs the query with the condition 1=2. This
                         // returns an empty table that still has all the selected columns, so the
                         // grid can build its columns and appear at once. The real filter is put
-                        // back before the full load starts in the background.
+                        // back before the full load starts in the background, also when this
+                        // load throws.
                         String filtr = ObjektProLoad.Where;
                         ObjektProLoad.Where = " 1=2 ";
 
-                        DataTable data = getDataTable();
-                        setDataTable(data, true);
-
-                        ObjektProLoad.Where = filtr;
+                        try
+                        {
+                            DataTable data = getDataTable();
+                            setDataTable(data, true);
+                        }
+                        finally
+                        {
+                            ObjektProLoad.Where = filtr;
+                        }
                     }
                     // With asynchronous=true, RefreshDataset(false) starts a Task because veVlakne
                     // was just set. With asynchronous=false it always loads on the calling thread.
@@ -643,10 +649,10 @@ namespace CYVETO.XAMLControls.Basic
             if (ProbihaNacitaniDatEvent != null)
                 ProbihaNacitaniDatEvent(GuidForXML, true, null);
 
-            // At the start, AfterProbihaNacitaniDatEvent is raised on the calling thread. At the
-            // end it is marshalled to the UI thread.
+            // AfterProbihaNacitaniDatEvent is marshalled to the UI thread, at the start and at the
+            // end.
             if (AfterProbihaNacitaniDatEvent != null)
-                AfterProbihaNacitaniDatEvent(GuidForXML, true, null);
+                this.Dispatcher.Invoke((Action)(() => AfterProbihaNacitaniDatEvent(GuidForXML, true, null)));
 
             try
             {
