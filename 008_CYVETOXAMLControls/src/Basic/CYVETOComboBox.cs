@@ -257,13 +257,13 @@ namespace CYVETO.XAMLControls.Basic
 			}
 			set
 			{
-				cyvetoHighlightAutomatic = value;
-				// Each true assignment adds the handler again, so setting true twice makes
-				// valueChange run twice per change.
-				if (value)
+				// The handler is added or removed only when the value actually changes, so this
+				// property holds at most one valueChange handler of its own.
+				if (value && !cyvetoHighlightAutomatic)
 					SelectedValueChanged += valueChange;
-				else
+				else if (!value && cyvetoHighlightAutomatic)
 					SelectedValueChanged -= valueChange;
+				cyvetoHighlightAutomatic = value;
 			}
 		}
 		Action<CYVETO.XAMLControls.Interfaces.IHighlightControl>  cyvetoValueForHighlightDelegate;
