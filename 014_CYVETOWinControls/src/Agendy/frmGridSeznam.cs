@@ -220,6 +220,7 @@ namespace CYVETO.WinControls.Agendy
                 }
 
                 panna = false;
+                SetColumnNumericFormat();
             }
         }
         
