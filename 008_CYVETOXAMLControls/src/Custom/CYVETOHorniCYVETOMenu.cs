@@ -125,9 +125,8 @@ namespace CYVETO.XAMLControls.Custom
             {
                 _menuID = idPrefix + menu.ID;
                 // Dashes and slashes become underscores, so an agenda ID "A-1/2" gives
-                // "mnuImplementaceAgendy_A_1_2". UvolniAgendaMenu and PrepniNaAgendu do the same;
-                // SetEnableOnMenuItem does not, so it finds such an agenda only when its ID has
-                // no dash or slash.
+                // "mnuImplementaceAgendy_A_1_2". UvolniAgendaMenu, PrepniNaAgendu and
+                // SetEnableOnMenuItem do the same.
                 _menuID = _menuID.Replace("-", "_").Replace("/", "_");
             }
 
@@ -312,7 +311,7 @@ namespace CYVETO.XAMLControls.Custom
         /// </summary>
         public void SetEnableOnMenuItem(PraAgenda _agenda, AvItem _menItem, bool _enable)
         {
-            string _menuID = idPrefix + _agenda.ID;
+            string _menuID = (idPrefix + _agenda.ID).Replace("-", "_").Replace("/", "_");
 
             if (agendaMenu.ContainsKey(_menuID))
             {
