@@ -738,8 +738,7 @@ namespace CYVETO.WinControls.Basic
         }
 
         /// <summary>
-        /// Expands this node and, recursively, each child that is still collapsed; an already
-        /// expanded child's subtree is skipped.
+        /// Expands this node and, recursively, all of its descendants.
         /// </summary>
         public void CYVETOExpandBranch()
         {
@@ -751,8 +750,7 @@ namespace CYVETO.WinControls.Basic
             foreach (ITreeViewNode node in CYVETONodes)
             {
                 item = (AvTreeNode)node;
-                if (!item.IsExpanded)
-                    item.CYVETOExpandBranch();
+                item.CYVETOExpandBranch();
             }
         }
 
