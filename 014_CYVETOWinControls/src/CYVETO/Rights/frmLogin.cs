@@ -673,7 +673,7 @@ namespace CYVETO.Rights
                 writer.Flush();
 
                 Security.Cryptography crypto = new Security.Cryptography();
-                string DirectResult = System.Text.Encoding.UTF8.GetString(ms.GetBuffer());
+                string DirectResult = System.Text.Encoding.UTF8.GetString(ms.ToArray());
                 string xyz = crypto.EncryptRijndael(DirectResult, "TODO_PREPSAT_DO_SECCORE");
                 File.WriteAllText(System.IO.Path.Combine(path, u_file_prefix + @"cacheCrc.mem"), xyz);
 
