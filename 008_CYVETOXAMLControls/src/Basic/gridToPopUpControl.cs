@@ -351,7 +351,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             foreach (CYVETOTreeNode item in items)
             {
-                if (!(bool)item.NodeDataRow[ciselnikZakladni.ColumnIsSelectedAllowed])
+                if (item.NodeDataRow.IsNull(ciselnikZakladni.ColumnIsSelectedAllowed) || !(bool)item.NodeDataRow[ciselnikZakladni.ColumnIsSelectedAllowed])
                 {
                     item.Visibility = Visibility.Collapsed;
                     break; 
@@ -552,7 +552,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             bool vyber = true;
             if (!string.IsNullOrEmpty(ciselnikZakladni.ColumnIsSelectedAllowed) && ciselnikZakladni.CurrentDataRow.Table.Columns.Contains(ciselnikZakladni.ColumnIsSelectedAllowed))
-                vyber = (bool)ciselnikZakladni.CurrentDataRow[ciselnikZakladni.ColumnIsSelectedAllowed];
+                vyber = !ciselnikZakladni.CurrentDataRow.IsNull(ciselnikZakladni.ColumnIsSelectedAllowed) && (bool)ciselnikZakladni.CurrentDataRow[ciselnikZakladni.ColumnIsSelectedAllowed];
 
             return vyber;
         }
