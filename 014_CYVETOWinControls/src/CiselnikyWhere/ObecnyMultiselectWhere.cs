@@ -778,7 +778,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                 if (cesky)
                     vyraz = vyraz;
                 else
-                    vyraz = " '" + vybraneUIDy.ToString().Replace("'", "''") + "' like '%'+cast(" + this.UID + " as varchar(36))+'%'";
+                    vyraz = " '" + vybraneUIDy.ToString().Replace("'", "''") + "|' like '%|'+cast(" + this.UID + " as varchar(36))+'|%'";
             }
 
             return vyraz;
