@@ -1,6 +1,7 @@
 using System;
 using CYVETO.CYVETOFramework;
 using CYVETO.XAMLControls.Basic;
+using CYVETO.Prizpusobeni;
 
 namespace CYVETO.XAMLControls.Filtr
 {
@@ -31,7 +32,7 @@ namespace CYVETO.XAMLControls.Filtr
         {
             // Obsahuje (like) is left out of the allowed operators because substring matching has
             // no meaning for an integer.
-            return CYVETOWhereOperators.OperatorsEnum.JeRovno
+            CYVETOWhereOperators.OperatorsEnum povoleneOperatory = CYVETOWhereOperators.OperatorsEnum.JeRovno
                 | CYVETOWhereOperators.OperatorsEnum.JeRuzne
                 | CYVETOWhereOperators.OperatorsEnum.JeVetsi
                 | CYVETOWhereOperators.OperatorsEnum.JeMensi
@@ -39,6 +40,13 @@ namespace CYVETO.XAMLControls.Filtr
                 | CYVETOWhereOperators.OperatorsEnum.Vycet
                 | CYVETOWhereOperators.OperatorsEnum.JePrazdny
                 | CYVETOWhereOperators.OperatorsEnum.NeniPrazdny;
+            if (CYVETOAplication.Instance.CYVETORozhrani == CYVETOAplication.CYVETOTypRozhrani.CYVETOWeb)
+            {
+                povoleneOperatory &= ~CYVETOWhereOperators.OperatorsEnum.Vycet; //nebude fungovat bez dynamickeho sql
+            }
+            if (ZakazVycet)
+                povoleneOperatory &= ~CYVETOWhereOperators.OperatorsEnum.Vycet;
+            return povoleneOperatory;
         }
 
         /// <summary>
