@@ -409,8 +409,9 @@ namespace CYVETO.XAMLControls.Reports
                     // takes BackgroundColorAlternate.
                     backgrColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.BackgroundColor) + "\", \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorAlternate) + "\")";
                     // A custom expression replaces the striping. Each @Value in it becomes the
-                    // field reference without '=', for example "Fields!Price.Value".
-                    if (!string.IsNullOrEmpty(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression)) backgrColor = _generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression.Replace("@Value", textboxValue.Replace("=", ""));
+                    // cell expression without its leading '=', for example "Fields!Price.Value";
+                    // the "=true" inside the bool IIf is kept.
+                    if (!string.IsNullOrEmpty(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression)) backgrColor = _generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression.Replace("@Value", textboxValue.TrimStart('='));
                     textColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.TextColor) + "\", \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.TextColorAlternate) + "\")";
 
 
@@ -753,7 +754,7 @@ namespace CYVETO.XAMLControls.Reports
                         tablixCellsType_header = new TablixCellsType();
                         row++;
 
-                        tablixCellName_header = "group_header_" + reportColumn.ColumnName + row;
+                        tablixCellName_header = "group_header_" + reportColumn.ColumnName.Replace("$", "_") + row;
 
                         type = reportColumn.DataType;
 
@@ -880,7 +881,7 @@ namespace CYVETO.XAMLControls.Reports
 
                         #region generate footer for group header + values
 
-                        tablixCellName_fKriteria = "group_footerCaption_" + reportColumn.ColumnName + row;
+                        tablixCellName_fKriteria = "group_footerCaption_" + reportColumn.ColumnName.Replace("$", "_") + row;
                         string textPadding = "".PadLeft(groupCounter, ' ');
                         type = reportColumn.DataType;
                         textAlign = "Left";
@@ -976,7 +977,7 @@ namespace CYVETO.XAMLControls.Reports
                                 // row is not reset between footer rows. The running number keeps
                                 // the cell names unique across all groups.
                                 row++; //continue where I left in first action
-                                tablixCellName_footer = "group_footer_" + reportColumn.ColumnName + row;
+                                tablixCellName_footer = "group_footer_" + reportColumn.ColumnName.Replace("$", "_") + row;
 
                                 //value
                                 textboxValue = "";
@@ -1106,7 +1107,7 @@ namespace CYVETO.XAMLControls.Reports
             }
 
             groupExpressionsType_Group.GroupExpression = new[] { value };
-            groupType.Name = "group_" + groupDefArray[index];
+            groupType.Name = "group_" + groupDefArray[index].Replace("$", "_");
             groupType.Items = new object[] { groupExpressionsType_Group, stringLocIDType };
             groupType.ItemsElementName = new ItemsChoiceType17[] { ItemsChoiceType17.GroupExpressions, ItemsChoiceType17.DocumentMapLabel };
 
