@@ -89,6 +89,50 @@ namespace CYVETO.Tests.Reporting
         }
 
         [Fact]
+        public void Tabulka_DruheVytvoreniTymzGeneratoremMaStejnouSirku()
+        {
+            RdlGenerator g = new RdlGenerator();
+            g.GeneralReportRdlc = sestava();
+            string[] sirky = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                MemoryStream stream = new MemoryStream();
+                g.CreateTemplateReportGrid(stream);
+                stream.Position = 0;
+                sirky[i] = XDocument.Load(stream).Root.Element(Rdl + "Width").Value;
+            }
+
+            Assert.Equal("60pt", sirky[0]);
+            Assert.Equal(sirky[0], sirky[1]);
+        }
+
+        [Fact]
+        public void DveSkupiny_VnitrniOdsazeniVetsiNezVnejsi_PaticeOdsazenyJakoHlavicky()
+        {
+            GeneralReportRdlc r = sestava();
+            r.ReportSource.Tables[0].Columns.Add("druh");
+            r.ReportSource.Tables[0].Rows[0]["druh"] = "X";
+            GeneralReportRdlc.ColumnDefinition c = new GeneralReportRdlc.ColumnDefinition();
+            c.ColumnMapping.Add("druh", "DRUH");
+            c.Width = 30;
+            r.ReportColumnDefinition.Add("druh", c);
+            foreach (string sloupec in new[] { "kod", "druh" })
+            {
+                GeneralReportRdlc.SectionGroupHeader hlavicka = new GeneralReportRdlc.SectionGroupHeader();
+                hlavicka.GroupPadding = sloupec == "kod" ? 1 : 5;
+                r.ReportGroupDefinition.Add(sloupec, new GeneralReportRdlc.GroupDefinition(new GeneralReportRdlc.SectionGroupFooter(),
+                    hlavicka, GeneralReportRdlc.Aggregate.Sum, GeneralReportRdlc.SortDirection.Asc, null, true));
+            }
+
+            XDocument rdl = vytvor(r);
+
+            string[] hodnoty = rdl.Descendants(Rdl + "Value").Select(v => v.Value).ToArray();
+            // hlavicka i paticka vnejsi skupiny bez odsazeni, vnitrni skupiny o 1 mezeru
+            Assert.Equal(2, hodnoty.Count(v => v.StartsWith("=\"\" + IIf(IsNothing(CStr(Fields!kod.Value))")));
+            Assert.Equal(2, hodnoty.Count(v => v.StartsWith("=\" \" + IIf(IsNothing(CStr(Fields!druh.Value))")));
+        }
+
+        [Fact]
         public void StylSestavy_NastaviFormatOddiluPrazdneHodnotyNecha()
         {
             Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "RdlReportTests", null);
