@@ -144,9 +144,9 @@ namespace CYVETO.LanbeVan.Pokladna
             }
 
             //spusteni prenosu na podpokladne na období 01 až 12
-            int mesic = Convert.ToInt32(Obdobi.Obdobi.ToString().Substring(2, 2));
-            // Month 12 is excluded, so the automatic closing runs only for months 1 to 11.
-            if (Pokladna.AutomatickyZauctovat.ToBoolean() && mesic < 12){
+            // Only a period other than the running one (the whole RRMM text, year included)
+            // triggers the automatic closing, so the running period stays open and December closes too.
+            if (Pokladna.AutomatickyZauctovat.ToBoolean() && Obdobi.Obdobi.ToString() != DateTime.Now.ToString("yyMM", System.Globalization.CultureInfo.InvariantCulture)){
                 try
                 {
                     cPokladnaSingl_Proxy.UdelejUzaverku(Pokladna);
