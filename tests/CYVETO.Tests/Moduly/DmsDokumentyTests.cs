@@ -136,6 +136,41 @@ namespace CYVETO.Tests.Moduly
         }
 
         /// <summary>
+        /// Hlavni dokument, jehoz ulozeni databaze odmitne (nazev delsi nez 400 znaku sloupce jmeno): program ukaze chybu
+        /// a okno pridani zustane otevrene s tim, co uzivatel zadal.
+        /// </summary>
+        [Fact]
+        public void AgendaDokumentu_NeuspesneUlozeniNechaOknoOtevrene()
+        {
+            PraAgenda agenda = CYVETO.Client.Agendy.SpustAgendu(OfferedAgendasTests.definice("DMS_DOKUMENTY"), null);
+            string soubor = Path.Combine(Path.GetTempPath(), "zapis-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(soubor, "Zápis z jednání");
+            string nazev = "Zápis " + new string('x', 400);
+
+            ((MenuDokumentyElo)agenda.AvMenu).OnSelect("PRIDEJ_DISK");
+            frmDokumentyEloFile pridani = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<frmDokumentyEloFile>()).Single();
+            CYVETO.Tests.Framework.CoreServicesTests.Odpoved odpoved = new CYVETO.Tests.Framework.CoreServicesTests.Odpoved();
+            CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMessageBoxObject(odpoved);
+            try
+            {
+                pridani.Controls.Find("txtPrimaryDocName", true)[0].Text = nazev;
+                pridani.Controls.Find("txtSoubor", true)[0].Text = soubor;
+                pridani.UlozitOriginalniSoubor = true;
+                Assert.NotEmpty(Hlaseni.Zachyt(() => pridani.ItemUloz_Click(null, null)).Concat(odpoved.Texty));
+
+                Assert.Same(pridani, Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<frmDokumentyEloFile>()).Single());
+                Assert.Equal(nazev, pridani.Controls.Find("txtPrimaryDocName", true)[0].Text);
+                Assert.Equal(soubor, pridani.Controls.Find("txtSoubor", true)[0].Text);
+            }
+            finally
+            {
+                CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMessageBoxObject(null);
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<frmDokumentyEloFile>().Any()).ToArray())
+                    f.Close();
+            }
+        }
+
+        /// <summary>
         /// S parametrem ELOUrl (slozka archivu ELO na tomto stroji) jde hlavni dokument pridany agendou do archivu ELO
         /// a odtud se i nacte.
         /// </summary>
