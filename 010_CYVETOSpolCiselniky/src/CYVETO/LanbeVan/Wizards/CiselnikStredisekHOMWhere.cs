@@ -586,7 +586,7 @@ namespace CYVETO.LanbeVan.Wizards
 		{
 			// Nothing is parsed unless the expression mentions this control's UID or the "H$hom"
 			// column; any other condition is left to other filter controls.
-			if (vyraz.IndexOf(this.uid) == -1 && vyraz.IndexOf("H$hom") == -1 ) return;
+			if ((this.uid == null || vyraz.IndexOf(this.uid) == -1) && vyraz.IndexOf("H$hom") == -1 ) return;
 
 			//pozice prvni mezery
 			int pozice1 = vyraz.IndexOf(" ", 1);
