@@ -53,7 +53,7 @@ namespace CYVETO.SpolCiselniky.ERMS
         }
 
         /// <summary>
-        /// The row filter is reapplied only when this flag is switched on.
+        /// Any change clears Key and reapplies the row filter once data is loaded.
         /// </summary>
         [DefaultValue(false)]
         public bool FiltrVecnaSkupinaSpisu
@@ -64,14 +64,14 @@ namespace CYVETO.SpolCiselniky.ERMS
                 {
                     this.vecnaSkupinaSpisu = value;
                     this.Key = "";
-                    if (this.vecnaSkupinaSpisu && this.CurrentDataView != null) 
+                    if (this.CurrentDataView != null) 
                         this.CurrentDataView.RowFilter = this.VratRowFilter();
                 }
             }
         }
 
         /// <summary>
-        /// The row filter is reapplied only when this flag is switched on.
+        /// Any change clears Key and reapplies the row filter once data is loaded.
         /// </summary>
         [DefaultValue(false)]
         public bool FiltrVecnaSkupinaProNezarazeneDokumenty
@@ -82,7 +82,7 @@ namespace CYVETO.SpolCiselniky.ERMS
                 {
                     this.vecnaSkupinaProNezarazeneDokumenty = value;
                     this.Key = "";
-                    if (this.vecnaSkupinaProNezarazeneDokumenty && this.CurrentDataView != null) 
+                    if (this.CurrentDataView != null) 
                         this.CurrentDataView.RowFilter = this.VratRowFilter();
                 }
             }
