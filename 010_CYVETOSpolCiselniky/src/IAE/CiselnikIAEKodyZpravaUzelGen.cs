@@ -19,8 +19,7 @@ namespace CYVETO.SpolCiselniky.IAE
 
 
         /// <summary>
-        /// The key is id, the display is kodZprava and the detail is nazevZprava. Cache id
-        /// cIAEKodyZpravaUzel is also used by CiselnikIAEUzlyPodleTypuZpravGen.
+        /// The key is id, the display is kodZprava and the detail is nazevZprava.
         /// </summary>
         protected override void InitializeFromMDA()
         {
