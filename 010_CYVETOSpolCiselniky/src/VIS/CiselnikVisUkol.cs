@@ -12,8 +12,8 @@ namespace CYVETO.SpolCiselniky.VIS
    public class CiselnikVisUkol : SpolCiselniky.VIS.CiselnikVisUkolGen
    {
       /// <summary>
-      /// A null id leaves any earlier value for that key in place. This method does not reload the
-      /// data.
+      /// Each call replaces the previous values; a null id removes its filter. This method does not
+      /// reload the data.
       /// </summary>
       public void SetFilterModulAVerze(DBGuid modulId, DBGuid verzeId)
       {
@@ -22,9 +22,13 @@ namespace CYVETO.SpolCiselniky.VIS
 
          if (!modulId.IsNull)
             AdditionalParms["cModul_id"] = modulId.ToGuid();
+         else
+            AdditionalParms.Remove("cModul_id");
 
          if (!verzeId.IsNull)
             AdditionalParms["cVisVerze_id"] = verzeId.ToGuid();
+         else
+            AdditionalParms.Remove("cVisVerze_id");
       }
 
    }
