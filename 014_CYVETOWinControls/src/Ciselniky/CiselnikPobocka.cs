@@ -240,7 +240,7 @@ namespace CYVETO.WinControls.Ciselniky
 					}
 				}
 
-				filter += rowFilter;
+				filter += "(" + rowFilter;
 
 				//synchronní zakázky
 				if (predchudci != null && predchudci != "") 
@@ -276,6 +276,8 @@ namespace CYVETO.WinControls.Ciselniky
 					}
 					filter += " )";
 				}
+
+				filter += " )";
 
 				if (dvNastupci.Count == 0 && (nastupci == null || nastupci == ""))
 					filter = filter + " and " + rowFilter;
@@ -349,6 +351,10 @@ namespace CYVETO.WinControls.Ciselniky
 				if (id_tmp != drv["kodPobocky"].ToString())
 				{
 					drv["kodCiselniku"] = 1; //musí zůstat 1 aby se zobrazila i ve filtru
+				}
+				else
+				{
+					drv["kodCiselniku"] = 0;
 				}
 
 				id_tmp = drv["kodPobocky"].ToString();
