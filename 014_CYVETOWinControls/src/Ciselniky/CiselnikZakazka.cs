@@ -153,10 +153,18 @@ namespace CYVETO.WinControls.Ciselniky
                     uzSePrenacitam = true;
                     if (zavislak is CiselnikPobocka)
                     {
-                        pobocka_id = ((AvCiselnik)zavislak).Key;
-                        // Reads "predchudce" from the branch's current row; it is a
-                        // comma-separated list of predecessor branch ids added to the filter.
-                        predchudci = ((AvCiselnik)zavislak).CurrentDataRow["predchudce"].ToString(); // zakazky pobocky a jejich predchudce
+                        if (((AvCiselnik)zavislak).CurrentDataRow != null)
+                        {
+                            pobocka_id = ((AvCiselnik)zavislak).Key;
+                            // Reads "predchudce" from the branch's current row; it is a
+                            // comma-separated list of predecessor branch ids added to the filter.
+                            predchudci = ((AvCiselnik)zavislak).CurrentDataRow["predchudce"].ToString(); // zakazky pobocky a jejich predchudce
+                        }
+                        else
+                        {
+                            pobocka_id = null;
+                            predchudci = null;
+                        }
 
                     }
                     CurrentDataView.RowFilter = VratRowFilter();
