@@ -22,9 +22,8 @@ namespace CYVETO.SpolCiselniky.EDS
         {
             set
             {
-                // The assigned value is ignored. The filter is always rok = 2009, whatever year is
-                // set.
-                Where = " HL.rok = 2009";
+                // The filter is set to the assigned year.
+                Where = " HL.rok = " + value;
             }
         }
     }
