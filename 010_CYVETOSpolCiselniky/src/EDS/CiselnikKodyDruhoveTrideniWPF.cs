@@ -91,7 +91,7 @@ namespace CYVETO.SpolCiselniky.EDS
             // Only at run time; in the designer no year filter is set.
             if (Sys.SharedFramework.NotDesignMode)
 		    {
-                // Any value assigned sets the same fixed year filter, since the setter ignores it.
+                // The year filter is set to the assigned year.
                 Rok = 2009;
 			}
         }
@@ -101,6 +101,6 @@ namespace CYVETO.SpolCiselniky.EDS
         /// <summary>
         /// Rok
         /// </summary>
-        public int Rok { set { this.Where = " D.rok = 2009"; } }
+        public int Rok { set { this.Where = " D.rok = " + value; } }
     }
 }
