@@ -42,9 +42,9 @@ namespace CYVETO.EDS.Ciselniky
             { 
                 return rok; 
             }
-            // Any assigned value stores 2009 and filters on " rok = 2009". In design mode the
+            // The assigned year is stored and filtered on, e.g. " rok = 2009". In design mode the
             // setter never runs, so the getter returns 0.
-            set { Where = " rok = 2009"; rok=2009; }
+            set { Where = " rok = " + value; rok=value; }
         }
 
         private void InitializeComponent()
