@@ -36,12 +36,11 @@ namespace CYVETO.EDS.Ciselniky
         }
         
        /// <summary>
-       /// Write-only. Every assignment sets Where to " D.rok = 2009"; the assigned value itself is
-       /// not read.
+       /// Write-only. Every assignment sets Where to the assigned year, e.g. " D.rok = 2009".
        /// </summary>
        public int Rok
         {
-            set { this.Where = " D.rok = 2009"; }
+            set { this.Where = " D.rok = " + value; }
         }
 
         private void InitializeComponent()
