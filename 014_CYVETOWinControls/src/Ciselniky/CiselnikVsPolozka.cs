@@ -91,7 +91,7 @@ namespace CYVETO.WinControls.Ciselniky {
 				// Ignored in discount mode.
 				if (!VracetPouzeSlevy) {
 					PridejAdditionalParms("jenKladne", value);
-					IDProCache = sqlObjectName ;
+					IDProCache = sqlObjectName + (cZamestnanec_id != null ? "-cZamestnanec_id-" + cZamestnanec_id : "") + "-jenKladne-" + value;
 					Init(sqlObjectName);
 					if (AutomatickyPrenacitatData) {
 						NactiRucneData();
