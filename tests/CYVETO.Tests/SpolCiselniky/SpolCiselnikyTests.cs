@@ -4,6 +4,8 @@ using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.SpolCiselniky.PK;
 using CYVETO.SpolCiselniky.RZ;
+using CYVETO.SpolCiselniky.RT;
+using CYVETO.CYVETOFramework.Interfaces;
 using Xunit;
 
 namespace CYVETO.Tests.SpolCiselniky
@@ -67,6 +69,21 @@ namespace CYVETO.Tests.SpolCiselniky
 
             w.Smaz();
             Assert.Equal("=", w.VratVybranyOperator());
+        }
+
+        [Fact]
+        public void RTNNVSestavy_ZmenaZadaniBezUvolneniNaroku_ZustanePovolen()
+        {
+            CiselnikRTNNVSestavy c = new CiselnikRTNNVSestavy();
+            VyplneneHodnoty hodnoty = new VyplneneHodnoty();
+            c.ObjektVyplneneHodnoty = hodnoty;
+
+            c.ZpracujZmenuPriZadani();
+            Assert.True(c.Enabled);
+
+            hodnoty.PridejHodnotuFiltru("uvolneniNaroku", "U");
+            c.ZpracujZmenuPriZadani();
+            Assert.False(c.Enabled);
         }
 
         [Fact]
