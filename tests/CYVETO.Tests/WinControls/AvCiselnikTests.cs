@@ -28,6 +28,72 @@ namespace CYVETO.Tests.WinControls
             Assert.False(b.AdditionalParms.ContainsKey("akce_id"));
             Assert.Equal(a.IdentString, b.IdentString);
         }
+
+        [Fact]
+        public void ZakazkaZuziPobocky_JednorazovaSkrytaADuplicitniKodJednou()
+        {
+            DataTable zakazky = new DataTable();
+            zakazky.Columns.Add("id", typeof(string));
+            zakazky.Columns.Add("kodZakazky", typeof(string));
+            zakazky.Columns.Add("cPobocka_id", typeof(string));
+            zakazky.Rows.Add("X", "Z1", "B");
+            DataTable pobocky = new DataTable();
+            pobocky.Columns.Add("id", typeof(string));
+            pobocky.Columns.Add("kodPobocky", typeof(string));
+            pobocky.Columns.Add("cZakazka_id", typeof(string));
+            pobocky.Columns.Add("nastupce", typeof(string));
+            pobocky.Columns.Add("jednorazovy", typeof(string));
+            pobocky.Columns.Add("kodCiselniku", typeof(int));
+            pobocky.Rows.Add("A", "P1", "X", "B", "N", 0);
+            pobocky.Rows.Add("B", "P2", "Y", null, "N", 0);
+            pobocky.Rows.Add("D", "P3", "X", null, "A", 0);
+            pobocky.Rows.Add("E", "P4", "X", null, "N", 1);
+            pobocky.Rows.Add("E2", "P4", "X", null, "N", 1);
+            CiselnikZakazka zakazka = new CiselnikZakazka();
+            CiselnikPobocka pobocka = new CiselnikPobocka();
+            zakazka.LoadSeznam(zakazky);
+            pobocka.LoadSeznam(pobocky);
+            zakazka.CiselnikyKPrenacteni = new CYVETO.WinControls.Interfaces.IZavisleCiselniky[] { pobocka };
+
+            zakazka.Key = "X";
+
+            List<string> kody = new List<string>();
+            foreach (DataRowView r in pobocka.CurrentDataView)
+                kody.Add(r["kodPobocky"].ToString());
+            kody.Sort(StringComparer.Ordinal);
+            // P1 ma nastupce P2, jednorazova P3 se nenabizi a kod P4 je jen jednou.
+            Assert.Equal(new[] { "P2", "P4" }, kody.ToArray());
+        }
+
+        [Fact]
+        public void PobockaVymazana_ZakazkyBezFiltruPobocky_DalsiVyberZnovuZuzi()
+        {
+            DataTable pobocky = new DataTable();
+            pobocky.Columns.Add("id", typeof(string));
+            pobocky.Columns.Add("kodPobocky", typeof(string));
+            pobocky.Columns.Add("predchudce", typeof(string));
+            pobocky.Columns.Add("nastupce", typeof(string));
+            pobocky.Columns.Add("jednorazovy", typeof(string));
+            pobocky.Rows.Add("B", "P2", "", null, "N");
+            DataTable zakazky = new DataTable();
+            zakazky.Columns.Add("id", typeof(string));
+            zakazky.Columns.Add("kodZakazky", typeof(string));
+            zakazky.Columns.Add("cPobocka_id", typeof(string));
+            zakazky.Rows.Add("X", "Z1", "B");
+            zakazky.Rows.Add("Y", "Z2", "C");
+            CiselnikPobocka pobocka = new CiselnikPobocka();
+            CiselnikZakazka zakazka = new CiselnikZakazka();
+            pobocka.LoadSeznam(pobocky);
+            zakazka.LoadSeznam(zakazky);
+            pobocka.CiselnikyKPrenacteni = new CYVETO.WinControls.Interfaces.IZavisleCiselniky[] { zakazka };
+
+            pobocka.Key = "B";
+            Assert.Equal(1, zakazka.CurrentDataView.Count);
+            pobocka.Key = null;
+            Assert.Equal(2, zakazka.CurrentDataView.Count);
+            pobocka.Key = "B";
+            Assert.Equal(1, zakazka.CurrentDataView.Count);
+        }
     }
 
     /// <summary>
