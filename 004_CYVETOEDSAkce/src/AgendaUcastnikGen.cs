@@ -48,7 +48,7 @@ namespace CYVETO.EDS.Akce
                 { "ulice",                 "Ulice"},
                 { "cisloEvidencni",        "Číslo evidenční"},
                 { "cisloPopisne",          "Č.p."},
-                { "cisloOrientacni",       "Č.e."},
+                { "cisloOrientacni",       "Č.o."},
                 { "kodStatuZkraceny",      "Stát"},
                 { "psc",                   "PSČ"},
                 { "obec",                  "Obec"},
