@@ -36,10 +36,18 @@ namespace CYVETO.EDS.Akce
         protected override bool ulozObjektARefreshGridVTryCatch(DataDoFormuPoAkciEnum poAkci)
         {
             bool bRet = true;
-            busObj.CisloMF = this.txtCisloMF.Text;
-            busObj.ClientSave();
+            try
+            {
+                busObj.CisloMF = this.txtCisloMF.Text;
+                busObj.ClientSave();
 
-            ((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.RefreshRow(((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.CurrentDataRow["id"].ToString(), false);
+                ((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.RefreshRow(((AgendaRidiciDokumentace)this.Agenda).GridProZobrazeniDat.CurrentDataRow["id"].ToString(), false);
+            }
+            catch (System.Exception ex)
+            {
+                CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
+                bRet = false;
+            }
 
             return bRet;
         }
