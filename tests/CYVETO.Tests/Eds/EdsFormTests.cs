@@ -234,6 +234,38 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Ucastnik_UlozenyZahranicniUcastnik_NactenyDoFormulare_PodrziDICAZahranicniIC()
+        {
+            frmEDS form = otevri();
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            cProjekt projekt = new cProjekt(Session.Current.ID);
+            projekt.ID = Guid.NewGuid().ToString();
+            projekt.Nazev = "Projekt zahranicniho zadatele";
+            projekt.Rok = "2025";
+            projekt.EKodyKapitola_id = Kapitola312;
+            projekt.EKodyFunkceStatu_id = Uroven312012;
+            projekt.EKodyFunkceStatu_id_1u = Titul312010;
+            // zadatel ze Slovenska (cStat SK, db/03) s DIC a zahranicnim IC
+            cProjektUcastnik ucastnik = new cProjektUcastnik(Session.Current.ID);
+            ucastnik.ObchodniJmeno = "Slovenska firma";
+            ucastnik.CStat_id = "7c2e1d4f-0000-4000-8000-000000000002";
+            ucastnik.DIC = "SK2020123456";
+            ucastnik.ICZahranici = "35763469";
+            data.eProjektID = data.DataFormu.UlozData(projekt, ucastnik, null, null, 2025, 2025, 2025, 2025, null, null, null, null, null);
+            // jako otevreni ulozeneho projektu (frmEDS): ucastnik podle projektu
+            data.eProjektUcastnikID = data.DataFormu.Nacti<cProjekt>().EProjektUcastnik_id_noFK;
+            UcastnikPanel panel = (UcastnikPanel)pole(form, "ucastnikPanel1");
+            panel.ResetNacteno();
+
+            // zalozka Ucastnik (Nacti panelu): stat a udaje ulozeneho ucastnika
+            zavolej(form, "nactiZalozku", "tabUcastnik");
+
+            Assert.Equal("SK", ((CYVETO.WinControls.Custom.AvCiselnik)prvek(panel, "cisStat")).Display);
+            Assert.Equal("SK2020123456", prvek(panel, "txtDic1").Text);
+            Assert.Equal("35763469", prvek(panel, "txtIcZahranici").Text);
+        }
+
+        [Fact]
         public void Formular_SablonaTituluSeOtevre_UlozenyProjektSeOtevreZeSouboruSeStejnymiHodnotami()
         {
             // soubor nese data v ceskem formatu (datum expirace dd.MM.yyyy), jako na pocitacich uzivatelu
