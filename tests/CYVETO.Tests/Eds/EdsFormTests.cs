@@ -433,6 +433,28 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Harmonogram_SmazatDvaVybraneRadky_ZustaneNevybrany()
+        {
+            frmEDS form = otevri();
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            DBGuid relace = Session.Current.ID;
+            Guid projekt = EdsDb.Vloz(relace, "_eProjekt", "rok", 2025);
+            EdsDb.Vloz(relace, "_eHarmonogram", "eProjekt_id", projekt, "eKodyHarmonogram_id", new Guid("7c2e1d4f-0000-4000-8000-000000000701"), "poradoveCislo", 1);
+            data.eProjektID = projekt.ToString();
+            GridHarmonogram grid = (GridHarmonogram)pole(pole(form, "harmonogramPanel1"), "gridHarmonogram1");
+            zavolej(form, "nactiZalozku", "tabHarmonogram");
+            grid.PridatRadek();
+            grid.PridatRadek();
+
+            // radky S1 a dva pridane; vybrane oba pridane (druhy a treti), Smazat
+            foreach (DataGridViewRow r in grid.GridView.Rows)
+                r.Selected = r.Index > 0;
+            zavolej(grid, "smazatRadek");
+
+            Assert.Equal(new[] { "S1" }, grid.GridView.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["kodRadku"].ToString()).ToArray());
+        }
+
+        [Fact]
         public void Indikatory_PrazdneDatumCilove_ZustanePrazdne()
         {
             frmEDS form = otevri();
