@@ -838,13 +838,13 @@ namespace CYVETO.XAMLControls.Basic
 
             set
             {
-                this.cyvetoHighlightAutomatic = value;
-                // Each true assignment subscribes again, so setting true twice calls valueChange
-                // twice per change; false removes one subscription.
-                if (value)
+                // The handler is added or removed only when the value actually changes, so this
+                // property holds at most one valueChange handler of its own.
+                if (value && !this.cyvetoHighlightAutomatic)
                     this.CYVETOTextChanged += new CYVETO.CYVETOFramework.CYVETOTextChangedEventHandler(valueChange);
-                else
+                else if (!value && this.cyvetoHighlightAutomatic)
                     this.CYVETOTextChanged -= new CYVETO.CYVETOFramework.CYVETOTextChangedEventHandler(valueChange);
+                this.cyvetoHighlightAutomatic = value;
             }
         }
 
