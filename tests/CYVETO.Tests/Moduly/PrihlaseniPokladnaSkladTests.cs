@@ -153,6 +153,27 @@ namespace CYVETO.Tests.Moduly
         }
 
         [Fact]
+        public void Pokladna_AutomatickyZauctovatObdobiLonskehoProsince_PrihlaseniHoUzavre()
+        {
+            // P01 s automatickym zauctovanim a otevrenym obdobim lonskeho prosince: prihlaseni ho uzavre a zalozi leden
+            sql("update cPokladna set automatickyZauctovat = true where kodPokladny = 'P01'; update cPoObdobi set obdobi = '"
+                + DateTime.Today.AddYears(-1).ToString("yy") + "12' where id = '5b3c2d7e-0000-4000-8000-000000003541'");
+            try
+            {
+                prihlas("admin");
+                using (Timer casovac = vyberPokladnu("P01", hlaseni))
+                    Assert.True(AktualniPristup.JePrihlasen(true));
+                Assert.Equal(DateTime.Today.ToString("yy") + "01", AktualniPristup.Obdobi.Obdobi.ToString());
+            }
+            finally
+            {
+                sql("delete from cPoObdobi where cPokladna_id = '5b3c2d7e-0000-4000-8000-000000003531' and id <> '5b3c2d7e-0000-4000-8000-000000003541'; "
+                    + "update cPoObdobi set obdobi = to_char(localtimestamp, 'YYMM'), uzavreno = false where id = '5b3c2d7e-0000-4000-8000-000000003541'; "
+                    + "update cPokladna set automatickyZauctovat = false where kodPokladny = 'P01'");
+            }
+        }
+
+        [Fact]
         public void Pokladna_BezObdobi_OdmitneSHlasenim()
         {
             prihlas("pokladni");
