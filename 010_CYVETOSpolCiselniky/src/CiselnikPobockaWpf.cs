@@ -107,38 +107,8 @@ namespace CYVETO.SpolCiselniky
           : base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
 
        {
-            try
-            {
-                KeyField = "id";
-                DisplayField = "kodPobocky";
-                DisplayWidth = 60;
-                DetailField = "nazev";
-
-                IDProCache = "cPobocka";
-
-                Init("cCiselnikPobocka");
-
-                AddPopupColumn("kodPobocky", "Kód", 80);
-                AddPopupColumn("nazev", "Název", 110);
-                AddPopupColumn("ico", "IČ", 100);
-                AddPopupColumn("dic", "DIČ", 100);
-                AddPopupColumn("ucet", "Bank.účet", 100);
-                AddPopupColumn("ucetIBAN", "Bank.účet IBAN", 100);
-                AddPopupColumn("kodbanky", "Kód banky", 80);
-                AddPopupColumn("adresa", "Adresa", 120);
-
-                PopisekVisible = true;
-
-                SqlTablePrefix = "po";
-            }
-            catch (Exception e)
-            {
-                CYVETOAplication.MessageBox.Show("Běhěm inicializace číselníku došlo k chybě: " + e.Message, "Error", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Error);
-            }
-
-
-
-       }
+            nastav();
+        }
 
 
 
@@ -151,6 +121,14 @@ namespace CYVETO.SpolCiselniky
         /// </summary>
 
         public CiselnikPobockaWpf(bool aktual)
+        {
+            nastav();
+        }
+
+        /// <summary>
+        /// Sloupce a zdroj ciselniku, spolecne konstruktorum.
+        /// </summary>
+        private void nastav()
 
         {
 

@@ -23,25 +23,7 @@ namespace CYVETO.SpolCiselniky
         public CiselnikUTUcetWpf(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplnen)
             : base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
         {
-            try
-            {
-                this.KeyField = "id";
-                DisplayField = "cisloUctu";
-                DetailField = "nazevUctu";
-                IDProCache = "cUTUcet";
-
-                Init("cUTCiselnikUcet");
-
-                this.Aktual = true;
-
-                AddPopupColumn("cisloUctu", "Číslo účtu", 120);
-                AddPopupColumn("stredisko", "Středisko", 80);
-                AddPopupColumn("nazevUctu", "Název účtu", 150);
-            }
-            catch (Exception e)
-            {
-                CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Běhěm inicializace číselníku došlo k chybě: " + e.Message, "Error", CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK, CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Error);
-            }
+            nastav(true, "id");
         }
         
         /// <summary>
@@ -56,6 +38,11 @@ namespace CYVETO.SpolCiselniky
         /// before Init so that Init sees it.
         /// </summary>
         public CiselnikUTUcetWpf(bool aktual, string keyFieldColumn)
+        {
+            nastav(aktual, keyFieldColumn);
+        }
+
+        private void nastav(bool aktual, string keyFieldColumn)
         {
             try
             {

@@ -35,35 +35,18 @@ namespace CYVETO.SpolCiselniky
         public CiselnikZakazkaWpf(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplnen)
             : base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
         {
-            try
-            {
-                this.KeyField = "id";
-                this.DisplayField = "kodZakazky";
-                this.DetailField = "popisZakazky";
-                this.IDProCache = "cZakazky";
-
-                AddPopupColumn("kodZakazky", "Kód zakázky", 30);
-                AddPopupColumn("popisZakazky", "Popis zakázky", 180);
-                AddPopupColumn("kodCiselniku", "Filter", 80);
-                AddPopupColumn("kodPartnera", "Kód partnera", 30);
-                AddPopupColumn("kodPobocky", "Kód pobočky", 30);
-                AddPopupColumn("nazev", "Název partnera", 100);
-
-                this.PopisekVisible = true;
-                Init("cCiselnikZakazka");
-
-                this.CYVETOAfterCiselnikNacten += new Action( CiselnikZakazkaWpf_CYVETOAfterCiselnikNacten );
-            }
-            catch (Exception e2)
-            {
-                CYVETOAplication.MessageBox.Show("Běhěm inicializace číselníku došlo k chybě: " + e2.Message,
-                    "Error",
-                    CYVETO.Prizpusobeni.CYVETOMessageBoxButtons.OK,
-                    CYVETO.Prizpusobeni.CYVETOMessageBoxIcon.Error);
-            }
+            nastav();
         }
 
         public CiselnikZakazkaWpf()
+        {
+            nastav();
+        }
+
+        /// <summary>
+        /// Sloupce a zdroj ciselniku, spolecne konstruktorum.
+        /// </summary>
+        private void nastav()
         {
             try
             {
