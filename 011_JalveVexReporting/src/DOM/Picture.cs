@@ -152,7 +152,9 @@ namespace JalveVex.Reporting.DOM
 						break;
 					case PictureSizeMode.Normal:
 						Vector imagePos=GetImagePosition();
-						g.DrawImage(image, (PointF)imagePos);
+						PointF imagePt=(PointF)imagePos;
+						RectangleF contentRect=(RectangleF)r;
+						g.DrawImage(image, contentRect.X+imagePt.X, contentRect.Y+imagePt.Y);
 						break;
 				}
 			}
