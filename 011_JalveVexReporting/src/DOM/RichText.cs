@@ -308,6 +308,7 @@ namespace JalveVex.Reporting.DOM
 				}
 			}
 			while(maxValue-minValue>1);
+			graph.Dispose();
 			return maxValue;
 		}
 		
