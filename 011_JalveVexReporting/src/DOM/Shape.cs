@@ -205,6 +205,8 @@ namespace JalveVex.Reporting.DOM
 			// and resolves through its own style.
 			if(ShouldSerializeFill()) p.Fill = (FillPattern)Fill.Clone();
 			p.Line = Line;
+			p.Shadow = Shadow;
+			if(ShadowFill!=null) p.ShadowFill = (FillPattern)ShadowFill.Clone();
 			// The shape definition is cloned so the production does not share it with the design
 			// element.
 			if(ShapeStyle!=null)
