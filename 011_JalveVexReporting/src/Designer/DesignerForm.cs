@@ -339,7 +339,7 @@ namespace JalveVex.Reporting.Designer
 			// bringToFrontMenuItem
 			// 
 			this.bringToFrontMenuItem.Index = 0;
-			this.bringToFrontMenuItem.Text = "Přenést do pozadí";
+			this.bringToFrontMenuItem.Text = "Přenést do popředí";
 			// 
 			// moveForwardMenuItem
 			// 
@@ -349,7 +349,7 @@ namespace JalveVex.Reporting.Designer
 			// moveBackMenuItem
 			// 
 			this.moveBackMenuItem.Index = 2;
-			this.moveBackMenuItem.Text = "Move Forward";
+			this.moveBackMenuItem.Text = "Move Backward";
 			// 
 			// sendToBackMenuItem
 			// 
