@@ -435,8 +435,8 @@ namespace JalveVex.Reporting.Designer
 				else
 				{
 					// A resize only ever changes Selection.Main, so only its Bounds are recorded.
-					if(resizeRectOld != resizeRect)
-						this.Designer.AddCommand(new CommandModel.ChangePropertyCommand(Selection.Main,"Bounds",resizeRect,resizeRectOld));
+					if(resizeRectOld != Selection.Main.Bounds)
+						this.Designer.AddCommand(new CommandModel.ChangePropertyCommand(Selection.Main,"Bounds",Selection.Main.Bounds,resizeRectOld));
 				}
 				drag = false;
 			}
@@ -573,9 +573,12 @@ namespace JalveVex.Reporting.Designer
 
 		public override void MouseUp(MouseModeArgs e)
 		{
+			bool placed = drag;
 			base.MouseUp(e);
 			// Placement is one-shot: after release the designer returns to Select mode.
 			this.Designer.MouseMode = DesignerMouseMode.Select;
+			if(!placed)
+				return;
 			if(newObject.Size.Width==0 || newObject.Size.Height == 0)		// ochrana
 				newObject.Size = new Vector(2,1).ConvertUnits(Basics.Drawing.Unit.Centimeter,Basics.Drawing.Unit.InternalUnit);
 			if(this.Designer.GridEnabled)
