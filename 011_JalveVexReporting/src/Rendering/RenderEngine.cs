@@ -474,7 +474,7 @@ namespace JalveVex.Reporting.Rendering
 			//
 			// run render process inside new thread
 			//
-			thread = new Thread(new ThreadStart(InternalRenderDocument));
+			thread = new Thread(new ThreadStart(ThreadRenderDocument));
 			// StartRender returns without waiting. The result reaches the site through
 			// DocumentCompleted, called on the render thread.
 			thread.Start();
@@ -629,6 +629,21 @@ namespace JalveVex.Reporting.Rendering
         // tell progress to close
 				site.ProgressEnd();
 				
+			}
+		}
+
+		/// <summary>
+		/// Entry point of the render thread started by StartRender
+		/// </summary>
+		private void ThreadRenderDocument()
+		{
+			try
+			{
+				InternalRenderDocument();
+			}
+			catch (Exception)
+			{
+				// The render ends here; the site has already received DocumentCompleted and ProgressEnd.
 			}
 		}
 
