@@ -2055,10 +2055,10 @@ namespace JalveVex.Reporting.View
                             node.Tag = rc;
                         }
                 rootNode.Expand();
-                // Calls SwitchContentVisible when there are no entries and the width is not 0, or
-                // there are entries and the width is 0.
-                if (rootNode.Nodes.Count == 0 && contentTreeView.Width != 0 ||
-                    rootNode.Nodes.Count != 0 && contentTreeView.Width == 0)
+                // Calls SwitchContentVisible when there are no entries and the width is not 1, or
+                // there are entries and the width is 1.
+                if (rootNode.Nodes.Count == 0 && contentTreeView.Width != 1 ||
+                    rootNode.Nodes.Count != 0 && contentTreeView.Width == 1)
                     SwitchContentVisible();
             }
             contentTreeView.EndUpdate();
