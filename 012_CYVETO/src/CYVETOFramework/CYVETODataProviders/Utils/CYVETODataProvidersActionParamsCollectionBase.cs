@@ -133,15 +133,16 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
                 throw new Exception("oldConfig was not found");
 
             var oldDictionary = dicCYVETODataProviderActionParams;
-            dicCYVETODataProviderActionParams = new Dictionary<string, T>();
+            var newDictionary = new Dictionary<string, T>();
 
             foreach (var key in oldDictionary)
             {
                 if (key.Key == oldConfig.ID)
-                    dicCYVETODataProviderActionParams.Add(newConfig.ID, newConfig);
+                    newDictionary.Add(newConfig.ID, newConfig);
                 else
-                    dicCYVETODataProviderActionParams.Add(key.Key, key.Value);
+                    newDictionary.Add(key.Key, key.Value);
             }
+            dicCYVETODataProviderActionParams = newDictionary;
         }
 
         /// <summary>
@@ -241,7 +242,14 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
 
         private void configFileName_Changed(object sender, FileSystemEventArgs e)
         {
-            LoadFromXml();
+            try
+            {
+                LoadFromXml();
+            }
+            catch (Exception)
+            {
+                // soubor muze byt jeste zapisovan nebo neni platne XML; pak zustava puvodni nastaveni
+            }
         }
 
         public void WriteToXml()
