@@ -236,9 +236,9 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             string ID = zkusNajitParametrID(_reqParams);
             if (!String.IsNullOrEmpty(ID))
             {
-                // Double-checked lookup: the first check avoids the lock, the second stops two
-                // threads adding the same key, which Dictionary.Add would reject.
-                if (!cacheSelect.ContainsKey(ss.SQLObjectName))
+                // The lookup, the add and the read all run under the lock, because Dictionary is
+                // not safe to read while another thread adds to it.
+                lock (cacheSelect)
                 {
                     lock (cacheSelect)
                     {
@@ -265,9 +265,9 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
                             cacheSelect.Add(ss.SQLObjectName, txt);
                         }
                     }
+                    txt = cacheSelect[ss.SQLObjectName];
                 }
 
-                txt = cacheSelect[ss.SQLObjectName];
                 nastavParametrID(_sqlCommand, ID);
             }
 
