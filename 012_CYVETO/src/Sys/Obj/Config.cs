@@ -107,7 +107,7 @@ namespace CYVETO.Sys.Obj
 			if ((data == null) || (data == ""))
                 return "";
 			MemoryStream MemStr = new MemoryStream(); 
-            byte[] dataBytes = asce.GetBytes(data);
+            byte[] dataBytes = Encoding.UTF8.GetBytes(data);
 			TripleDES tDES = new TripleDESCryptoServiceProvider();
 			tDES.KeySize = keySize;
 			CryptoStream crypKey = new CryptoStream(MemStr, tDES.CreateEncryptor(desKey,desIV), CryptoStreamMode.Write);
