@@ -62,6 +62,17 @@ namespace CYVETO.CYVETOFramework
                 if (PerformanceCounterCategory.Exists(PerformanceCounterCategoryName) == false)
                     PerformanceCounterCategory.Create(PerformanceCounterCategoryName, "Čítače CYVETO Aplikačního serveru",
                         PerformanceCounterCategoryType.MultiInstance, counterDatas);
+
+                foreach (CounterCreationData newPerfCounter in counterDatas)
+                {
+                    CounterType counterType = (CounterType)Enum.Parse(typeof(CounterType), newPerfCounter.CounterName);
+                    AvPerformanceCounter avPerformanceCounter = new AvPerformanceCounter(newPerfCounter.CounterName, nazevInstance);
+                    avPerformanceCounter.CounterType = counterType;
+                    avPerformanceCounter.Popis = newPerfCounter.CounterHelp;
+
+                    // Dictionary.Add throws if the same CounterType is registered twice.
+                    s_avPerformanceCounters.Add(counterType, avPerformanceCounter);
+                }
             }
             catch
             {
@@ -74,13 +85,6 @@ namespace CYVETO.CYVETOFramework
             // the name in the system category. NumberOfItems64 matches the long RawValue.
             CounterCreationData newPerfCounter = new CounterCreationData(counterType.ToString(), popis, PerformanceCounterType.NumberOfItems64);
             counterDatas.Add(newPerfCounter);
-            AvPerformanceCounter avPerformanceCounter = new AvPerformanceCounter(newPerfCounter.CounterName, nazevInstance);
-            avPerformanceCounter.CounterType = counterType;
-            avPerformanceCounter.Popis = popis;
-            
-            // Dictionary.Add throws if the same CounterType is registered twice.
-            s_avPerformanceCounters.Add(counterType, avPerformanceCounter);
-            
         }
 
         public static void OdstranKategoriiServerovychCitacu()
