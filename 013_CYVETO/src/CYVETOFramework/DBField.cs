@@ -222,7 +222,7 @@ namespace CYVETO.CYVETOFramework
 		/// <returns></returns>
 		public override string ToString()
 		{
-			return this.Value.ToString();
+			return Convert.ToString(this.Value);
 		}
 
 		#region Exceptions
