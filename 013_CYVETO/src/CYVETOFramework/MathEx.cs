@@ -186,9 +186,9 @@ namespace CYVETO.CYVETOFramework
 				hodnota = hodnota.Remove(0,2);
 				while(hodnota.Length <= position) hodnota = hodnota + "0";
 				decimal pripocteni = 1;
-				// No increment is added when the digit at position and the last digit are both 0,
+				// No increment is added when every digit from position on is 0,
 				// as happens for padding.
-				if ((hodnota.Substring(position,1)=="0") && (hodnota.Substring(hodnota.Length - 1,1)=="0")) pripocteni = 0;
+				if (hodnota.Substring(position).TrimEnd('0').Length == 0) pripocteni = 0;
 				hodnota = hodnota.Substring(0,position);
 				dolni = Convert.ToDecimal(hodnota) + pripocteni;
 				string newhodnota = "";
