@@ -43,13 +43,13 @@ namespace CYVETO.CYVETOFramework
 
            // Every key must be a string, or the cast in foreach throws InvalidCastException. A
            // source value overwrites a dest value with the same key, and that change is made on
-           // dest itself.
+           // the returned copy, not on dest.
            foreach (string key in source.Keys)
            {
-               if (dest.Contains(key))
-                   dest[key] = source[key];
+               if (temp.Contains(key))
+                   temp[key] = source[key];
                else
-                   dest.Add(key, source[key]);
+                   temp.Add(key, source[key]);
            }
 
            return temp;
