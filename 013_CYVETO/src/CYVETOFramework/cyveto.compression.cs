@@ -518,9 +518,8 @@ namespace CYVETO.CYVETOFramework
                         fsNew.Write(buffer, 0, buffer.Length);
                         fsNew.Close();
 
-                        // Stops at end of file, or after part 1001 as a hard limit. Any remaining
-                        // bytes are then lost, yet the original archive is still deleted.
-                        if (fsm.Position == fsm.Length || pocetCastiZip > 1000)
+                        // Stops at end of file, however many parts that takes.
+                        if (fsm.Position == fsm.Length)
                             break;
 
                         pocetCastiZip++;
@@ -581,6 +580,8 @@ namespace CYVETO.CYVETOFramework
                 // archive once before extraction starts.
                 if (destPath == null)
                     destPath = GetExplDirectory(sourceFile);
+                if (destPath.Length == 0)
+                    destPath = ".";
                 // Ensures a trailing backslash so that combined paths and the later Replace of
                 // destPath in row names line up.
                 if (!(destPath.LastIndexOf(@"\") == destPath.Length - 1))
@@ -687,9 +688,15 @@ namespace CYVETO.CYVETOFramework
                     if (!String.IsNullOrEmpty(fileNameTmp) && theEntry.IsFile)
                     {
                         rewriteFile = true;
+                        if (prepsatSoubor == PrepsatSouborEnum.Nikdy && System.IO.File.Exists(fileNameTmpFull))
+                        {
+                            rewriteFile = false;
+                            fileExists = true;
+                        }
                         // ZeptatSeNaKazdy asks for every existing file. ZeptatSeJednou asks only
                         // until the first prompt sets getAsker, and after that overwrites without
-                        // asking. Nikdy and Vzdy never reach the prompt here, so both overwrite.
+                        // asking. Nikdy and Vzdy never reach the prompt here; Nikdy skips existing
+                        // files and Vzdy overwrites them.
                         if ((prepsatSoubor == PrepsatSouborEnum.ZeptatSeNaKazdy) || (!getAsker && prepsatSoubor == PrepsatSouborEnum.ZeptatSeJednou))
                             if (System.IO.File.Exists(fileNameTmpFull))
                             {
@@ -1310,7 +1317,7 @@ namespace CYVETO.CYVETOFramework
                     // EndUpdate is an executable when the flag is set.
                     if (executable)
                     {
-                        zipArchive.SfxPrefix = createSFXPrefix(sfxTitle, useForSFXPropertiesDestPathForUnpack, sfxIcon, defaultDestUnzipFolder, executeAfter, extToAssociateWithExe, startMenuProgramGroup, registryKeys);
+                        zipArchive.SfxPrefix = createSFXPrefix(sfxTitle, useForSFXPropertiesDestPathForUnpack, sfxIcon, defaultDestUnzipFolder, executeAfter, extToAssociateWithExe, StartMenuProgramGroup, registryKeys);
                     }
                 }
                 finally
