@@ -8,9 +8,9 @@ namespace CYVETO.Prizpusobeni
        public static ICDMSFormFile GetCDMSFormFileInstance()
         {
 
-           // Relative path resolves against the current working directory; a missing file throws
+           // Path resolves against the application base directory; a missing file throws
            // FileNotFoundException.
-           Assembly JalriLorAssembly = Assembly.LoadFrom("caDMS.dll");
+           Assembly JalriLorAssembly = Assembly.LoadFrom(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "caDMS.dll"));
            Type CYVETOType = JalriLorAssembly.GetType("CYVETO.LanbeVan.DMS.frmDMSDokumentMetadata");
            // GetType returns null when the type name is absent, making CreateInstance throw; the
            // cast throws InvalidCastException.
