@@ -43,8 +43,7 @@ namespace CYVETO.Sys
 
         public bool CheckValidationResult(ServicePoint srvPoint, X509Certificate certificate, WebRequest request, int certificateProblem)
         {
-            return certificateProblem == 0
-                || (long)unchecked((uint)certificateProblem) == (long)CertificateProblem.CertUNTRUSTEDROOT;
+            return certificateProblem == 0;
         }
 
     }
