@@ -37,12 +37,14 @@ namespace CYVETO.WinControls.Agendy
 
         // konstruktory, ktere akceptujue drive standardni komponenty (IDetailForm)
         public AvDetailTabProAgendu(System.Windows.Controls.Control detailForm)
+            : this()
         {
             inicializuj(detailForm);
         }
 
         // konstruktory, ktere akceptuji obecny frameworkov? interface s p?i?azenou agendou
         public AvDetailTabProAgendu(IUlozAPridejKompatibility detailForm)
+            : this()
         {
             inicializuj(detailForm);
         }
@@ -63,11 +65,11 @@ namespace CYVETO.WinControls.Agendy
         }
 
         /// <summary>
-        /// Chains through this(detailForm), which already calls inicializuj, so inicializuj runs
-        /// twice and the form is attached and SynchronizeEvent subscribed twice.
+        /// Chains through this(), then calls inicializuj once, so the form is attached and
+        /// SynchronizeEvent subscribed once.
         /// </summary>
         public AvDetailTabProAgendu(IUlozAPridejKompatibility detailForm, string historicObject, string historicObjectTable, string idProHistorii)
-            : this(detailForm)
+            : this()
         {
             try
             {
