@@ -173,6 +173,7 @@ namespace CYVETO.WinControls.Agendy
                 SeznamSCudly.ObjektProLoad.PermanentConnection = pc;               
                 SeznamSCudly.ObjektProLoad.Where = w;
                 SeznamSCudly.NahoditWorkingOkno = nw;
+                dt = SeznamSCudly.GetDataTable();
             }
 
             string[,] mapovaniSloupcu = SeznamSCudly.GetColumnMapping();
@@ -394,10 +395,10 @@ namespace CYVETO.WinControls.Agendy
                     if (filtr.VylovFilter(ref definice, NahodilOkno))
                     {
                         string dodatek = "";
-                        // When editing, the first tab with the title is the one being edited, so
-                        // only a second match counts as a clash. Clashing names get " (1)", " (2)"
+                        // When editing, a match is no clash only if it is the tab being edited and
+                        // no other tab has the title. Clashing names get " (1)", " (2)"
                         // and so on until free.
-                        while (najdiTabPage(definice.Nazev + dodatek, (id != null)) != null)
+                        while (najdiTabPage(definice.Nazev + dodatek, false) != null && (najdiTabPage(definice.Nazev + dodatek, false) != tabPage || najdiTabPage(definice.Nazev + dodatek, true) != null))
                         {
                             dodatek = " (" + (++vex) + ")";
                         }
@@ -456,9 +457,9 @@ namespace CYVETO.WinControls.Agendy
         {
             if (pevny)
             {
-                // The check uses the name before the underscore is added, so it looks for a tab
-                // titled without the prefix.
-                if (najdiTabPage(nazev, false) != null)
+                // The check uses the name with the underscore, so it looks for a tab
+                // titled as fixed tabs are stored.
+                if (najdiTabPage("_" + nazev, false) != null)
                     return;
                 nazev = "_" + nazev;
             }
