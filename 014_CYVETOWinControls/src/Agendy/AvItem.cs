@@ -900,9 +900,9 @@ namespace CYVETO.WinControls.Agendy
             if (grid != null)
             {
                 string tableNameProHistorii = grid.ObjektProLoad.SQLObjectName;
-                // The web variant uses Sdc's plain table name even for historic objects, unlike
-                // the Windows history print.
-                if (Sdc != null) tableNameProHistorii = Sdc.SQLObjectName;
+                // The web variant uses the history table name for historic objects, like the
+                // Windows history print.
+                if (Sdc != null) tableNameProHistorii = (Sdc is SmallHistoricObject) ? ((SmallHistoricObject)Sdc).SQLObjectNameForHistory : Sdc.SQLObjectName;
                 if (grid.GetDataTable().Rows.Count > 0)
                 {
                     if (historyObject)
