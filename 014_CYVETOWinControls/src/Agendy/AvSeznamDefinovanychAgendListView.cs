@@ -1359,10 +1359,13 @@ namespace CYVETO.WinControls.Agendy
         {
             get 
             {
-                // myListView holds the last module list created in NactiXML, and the single
-                // visible agenda is read from that list.
-                if(pocetViditelnychAgend == 1) return myListView.OnlyOneItem_2;
-                else return null;
+                // The single visible agenda is read from the first module list that holds an item.
+                if(pocetViditelnychAgend == 1)
+                {
+                    foreach (Control control in panelAgendy.Controls)
+                        if (((AvSeznamAgend)control).GetItemsCount() > 0) return ((AvSeznamAgend)control).OnlyOneItem_2;
+                }
+                return null;
             }
         }
         #endregion
