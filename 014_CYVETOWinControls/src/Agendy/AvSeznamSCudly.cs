@@ -1517,7 +1517,7 @@ namespace CYVETO.WinControls.Agendy
                     {
                         if (!puvPermanentConnProVlakno.IsNull)
                             objektProLoad.PermanentConnection = puvPermanentConnProVlakno.ToBoolean();
-                        nastavProbihaNacitaniDat(false, null);
+                        nastavProbihaNacitaniDatVInvoke(false, null);
                         // InvalidOperationException and aborts are expected during teardown and
                         // are not reported.
                         if (!(ex is System.InvalidOperationException)
@@ -1532,7 +1532,7 @@ namespace CYVETO.WinControls.Agendy
                     // oznamitUkonceniNacitaniDat is cleared here.
                     if (veVlakne && oznamitUkonceniNacitaniDat)
                     {
-                        nastavProbihaNacitaniDat(false, null);
+                        nastavProbihaNacitaniDatVInvoke(false, null);
                         oznamitUkonceniNacitaniDat = false;
                     }
                 }
