@@ -61,12 +61,11 @@ namespace CYVETO.WinControls.Agendy
             : base()
         {
             InitializeComponent();
-            // Reading Handle creates the handle if it does not exist yet, so the HandleCreated
-            // branch is reached only if that creation fails.
+            // Reading Handle creates the handle if it does not exist yet. The HandleCreated
+            // handler covers any later recreation of the handle.
             if (this.Handle != System.IntPtr.Zero)
                 hasHandle = true;
-            else
-                this.HandleCreated += new EventHandler(AvSeznamSCudly_HandleCreated);
+            this.HandleCreated += new EventHandler(AvSeznamSCudly_HandleCreated);
             this.HandleDestroyed += new EventHandler(AvTreeViewSCudly_HandleDestroyed);
         }
 
@@ -481,12 +480,18 @@ namespace CYVETO.WinControls.Agendy
                 string filter = objektProLoad.Where;
                 // Before the background load starts, the list is requeried on the UI thread with a
                 // filter that matches no rows, so the tree is emptied at once. The real filter is
-                // put back before the worker thread reads it. If the synchronous Requery throws,
-                // the filter is not restored.
+                // put back before the worker thread reads it, also when the synchronous Requery
+                // throws.
                 objektProLoad.Where = " 1=2 ";
                 Utils.Utils.AvApplicationDoEvents();
-                Requery();
-                objektProLoad.Where = filter;
+                try
+                {
+                    Requery();
+                }
+                finally
+                {
+                    objektProLoad.Where = filter;
+                }
                 Utils.Utils.AvApplicationDoEvents();
                 threadRequery = new System.Threading.Thread(new System.Threading.ThreadStart(this.nactiTabluVeVlakne));
                 threadRequery.Start();
@@ -558,8 +563,13 @@ namespace CYVETO.WinControls.Agendy
         private void AvSeznamSCudly_HandleCreated(object sender, EventArgs e)
         {
             hasHandle = true;
-            // This posts a refresh that a worker thread finished while the control had no handle.
-            if (zavolejBeginInvoke) this.BeginInvoke(new EventHandler(refreshniVInvoke));
+            // This posts a refresh that a worker thread finished while the control had no handle,
+            // once, so a later recreation of the handle does not post it again.
+            if (zavolejBeginInvoke)
+            {
+                zavolejBeginInvoke = false;
+                this.BeginInvoke(new EventHandler(refreshniVInvoke));
+            }
         }
 
         private void refreshniVInvoke(Object sender, EventArgs e)
@@ -995,14 +1005,18 @@ namespace CYVETO.WinControls.Agendy
                     if (this.ObjektProSynchronizaci != null)
                     {
                         // While detail views synchronize, BLock makes treeView_BeforeSelect cancel
-                        // any change of selection. If Synchronize throws, BLock stays true.
+                        // any change of selection. BLock is cleared even if Synchronize throws.
                         this.BLock = true;
-
-                        actionID = CYVETO.Sys.CYVETOOptimalizationLog.BeginAction(this, "ObjektProSynchronizaci.Synchronize", "ObjektProSynchronizaci.Synchronize", CYVETO.Sys.CYVETOOptimalizationLog.ActionTypeEnum.Synchronize);
-                        this.ObjektProSynchronizaci.Synchronize(UID, dr);
-                        CYVETO.Sys.CYVETOOptimalizationLog.EndAction(actionID, -1, true);
-
-                        this.BLock = false;
+                        try
+                        {
+                            actionID = CYVETO.Sys.CYVETOOptimalizationLog.BeginAction(this, "ObjektProSynchronizaci.Synchronize", "ObjektProSynchronizaci.Synchronize", CYVETO.Sys.CYVETOOptimalizationLog.ActionTypeEnum.Synchronize);
+                            this.ObjektProSynchronizaci.Synchronize(UID, dr);
+                            CYVETO.Sys.CYVETOOptimalizationLog.EndAction(actionID, -1, true);
+                        }
+                        finally
+                        {
+                            this.BLock = false;
+                        }
                     }
 
                     if (this.synchronizeHandler != null)
