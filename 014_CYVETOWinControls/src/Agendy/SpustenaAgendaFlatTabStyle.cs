@@ -44,6 +44,7 @@ namespace CYVETO.WinControls.Agendy
 
 			lblPopisek.Text = agenda.Label;
 			picture = agenda.Picture;
+			RefreshniSiVelikost();
 
 			idNadrizenaAgenda = agenda.IDNadrizenaAgenda;
 		 }
