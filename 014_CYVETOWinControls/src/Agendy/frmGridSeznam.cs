@@ -69,8 +69,8 @@ namespace CYVETO.WinControls.Agendy
 		private bool panna = true;
 
 		/// <summary>
-		/// This overload passes the field seznam, which is still null here, so oPro is used only
-		/// for its procedure name. The cast needs agendaGrid to be a PraAgenda.
+		/// This overload passes oPro as the load object, so its configuration is kept.
+		/// The cast needs agendaGrid to be a PraAgenda.
 		/// </summary>
 		public frmGridSeznam(CYVETO.CYVETOFramework.AgendaGridBase agendaGrid, bool GroupingEnabled, string UID_fieldName, string addParamsName)
 		{
@@ -88,7 +88,7 @@ namespace CYVETO.WinControls.Agendy
 			columnMap.Keys.CopyTo(DataSetNames, 0);
             columnMap.Values.CopyTo(GridNames, 0);
 
-            init(ProcedureName, seznam, DataSetNames, GridNames, GroupingEnabled, UID_fieldName, addParamsName);
+            init(ProcedureName, oPro, DataSetNames, GridNames, GroupingEnabled, UID_fieldName, addParamsName);
 		}
 
         public frmGridSeznam(String ProcedureName, DataProSeznam seznam, Dictionary<String, String> columnMap, bool GroupingEnabled, string UID_fieldName, string addParamsName)
@@ -112,10 +112,10 @@ namespace CYVETO.WinControls.Agendy
 		}
 		
         /// <summary>
-        /// This overload does not call init, so InitializeComponent does not run and no procedure
-        /// name or column map is set.
+        /// This overload builds the form through the agenda grid overload, which calls init.
         /// </summary>
         public frmGridSeznam(PraAgenda agendaGrid, bool GroupingEnabled, string UID_fieldName, string addParamsName)
+            : this((CYVETO.CYVETOFramework.AgendaGridBase)agendaGrid, GroupingEnabled, UID_fieldName, addParamsName)
         {
             this.agendaGrid = agendaGrid;
             this.GroupingEnabled = GroupingEnabled;
