@@ -110,7 +110,7 @@ namespace CYVETO.WinControls.Basic
 			if (timerMin.Interval.TotalSeconds == 60)
 			{
 				timerMin.Interval = new System.TimeSpan (0, 0, 0, (60 - DateTime.Now.Second));
-				// Tells the next tick to restore the 60 s interval; without it the clock would
+				// Tells the next tick to restore the regular interval; without it the clock would
 				// keep ticking at the shortened first interval.
 				nastavPriTicku60000 = true;
 			}
@@ -413,7 +413,7 @@ namespace CYVETO.WinControls.Basic
 			// Set only by Start after the shortened first tick.
 			if (nastavPriTicku60000)
 			{
-				this.timerMin.Interval = new TimeSpan (0, 0, 0, 60);
+				nastavInterval ();
 				nastavPriTicku60000 = false;
 			}
 			this.Refresh ();
