@@ -163,9 +163,9 @@ namespace CYVETO.WinControls.Basic
                 {
                     FileSystemWatcher fsw = new FileSystemWatcher(Enviroment.GetAppPath() + "\\" + Enviroment.AdresarKterySeNemaze, "additional.config");
                     fsw.Changed += new FileSystemEventHandler(zmenaAddConfig);
-                    // Only LastAccess changes are reported, and one save can raise several events,
+                    // Only LastWrite changes are reported, and one save can raise several events,
                     // each reloading all settings.
-                    fsw.NotifyFilter = NotifyFilters.LastAccess;
+                    fsw.NotifyFilter = NotifyFilters.LastWrite;
                     fsw.EnableRaisingEvents = true;
                     // Cleared only on success, so a failure lets a later call try again.
                     AvAdditionalConfig.pannaFSW = false;
@@ -261,6 +261,8 @@ namespace CYVETO.WinControls.Basic
             //Doplň do cilové nody všechny chybějici nody zdrojové nody.
                 foreach (XmlNode n in zdroj.ChildNodes)
                 {
+                    if (n.NodeType != XmlNodeType.Element)
+                        continue;
                     existuje = false;
                     foreach (XmlNode pn in cil.ChildNodes)
                         if (pn.Name == n.Name)
@@ -276,8 +278,8 @@ namespace CYVETO.WinControls.Basic
                         pomocna = xmlDoc.CreateNode(XmlNodeType.Element, n.Name, "");
                         cil.AppendChild(pomocna);
                     }
-                    // Attributes is null for non-element children such as comments or text, and
-                    // that case throws here.
+                    // Non-element children such as comments or text are skipped above, so
+                    // Attributes is set here.
                     foreach (XmlAttribute attr in n.Attributes)
                     {
                         existuje = false;
