@@ -16,9 +16,8 @@ namespace CYVETO.WinControls.Basic
 		public AvLine()
 		{
 			InitializeComponent();
-			// Assigning Size to itself raises no SizeChanged when unchanged, so the height stays
-			// 40 until the size actually changes.
-			this.Size =  this.Size;
+			// Force the initial height to the computed line height.
+			this.Height = hheight;
 		}
 		public bool Av3Defect
 		{
@@ -48,6 +47,7 @@ namespace CYVETO.WinControls.Basic
 					hheight = tloustkaCary +1;
 				else
 					hheight = tloustkaCary;
+				this.Height = hheight;
 			}
 		}
 
