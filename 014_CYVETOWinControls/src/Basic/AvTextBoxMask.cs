@@ -235,7 +235,7 @@ namespace CYVETO.WinControls.Basic
                             char[] txt = base.Text.ToCharArray();
                             for (int i = 0; i < mk.Length; i++)
                                 if (txt.Length>i && ((txt[i] == znakProMasku && (mk[i] == '#' || mk[i] == '$' || mk[i] == '&')) ||
-                                    (!akceptovatVLibZnakuZnakProMasku && mk[i] == '@'))
+                                    (txt[i] == znakProMasku && !akceptovatVLibZnakuZnakProMasku && mk[i] == '@'))
                                     )
                                     ret = false;
                         }
@@ -661,8 +661,8 @@ namespace CYVETO.WinControls.Basic
             get { return oddelovacTisicu; }
             set
             {
-                // Only "-" is kept here, and any other value falls back to a space.
-                if (value != null && value != "" && value != oddelovacDesMist && value=="-")
+                // The decimal separator and "-" are not kept, and fall back to a space.
+                if (value != null && value != "" && value != oddelovacDesMist && value!="-")
                     oddelovacTisicu = value;
                 else
                     oddelovacTisicu = " ";
