@@ -113,7 +113,7 @@ namespace CYVETO.WinControls.Basic
                     if (currentDataView != null && oldrf != null && oldrf != "")
                         currentDataView.RowFilter = oldrf;
 
-                    // initDataView replaces data with a filtered copy, so after this setter data
+                    // initDataView replaces data with a copy of the table, so after this setter data
                     // no longer refers to the assigned table.
                     initDataView();
 
@@ -154,9 +154,9 @@ namespace CYVETO.WinControls.Basic
                 //posledni kopie tabulky s aplikovanym filtrem
                 itemFinder = currentDataView.ToTable();
 
-                // data becomes a filtered copy too, so a hidden-key lookup in Key only searches
-                // rows that were visible when this ran.
-                data = currentDataView.ToTable();
+                // data becomes an unfiltered copy of the table, so a hidden-key lookup in Key also
+                // finds rows outside the current filter.
+                data = currentDataView.Table.Copy();
             }
         }
 
@@ -836,15 +836,16 @@ namespace CYVETO.WinControls.Basic
                         // The prefix is shortened from the end while it is longer than the text in
                         // the box, after re-masking, and its last character differs from the last
                         // shown character.
-                        while (rcislo.Length > rtext.Length && mall != akt && cislo.Length > 0)
+                        while (rcislo.Length > rtext.Length && mall != akt && cislo.Length > 1)
                         {
                             cislo = cislo.Substring(0, cislo.Length - 1);
+                            rcislo = processMask(cislo, false);
                             mall = cislo.Substring(cislo.Length > 0 ? cislo.Length - 1 : 0, 1);
                         }
                         if (cislo.Length < this.Mask.Length)
                         {
-                            // cislo.Length - 1 is only safe here if the loop above left at least
-                            // one character.
+                            // The loop above leaves at least one character, so cislo.Length - 1
+                            // is in range.
                             if (this.Mask.Substring(cislo.Length - 1, 1) == cislo.Substring(cislo.Length - 1, 1))
                             {
                                 cislo = cislo.Remove(cislo.Length - 1);
