@@ -277,7 +277,7 @@ namespace CYVETO.WinControls.Basic
                 // 24 is the grip height; the grip sits in the bottom-right corner, so a mouse Y of
                 // 24 means no change and each pixel beyond grows the form by one.
                 this.Height = this.Height + e.Y - 24;
-                this.Width = this.Width + e.X - 24;
+                this.Width = this.Width + e.X - this.PBRezize.Width;
                 this.Invalidate();
             }
         }
