@@ -204,10 +204,12 @@ namespace CYVETO.WinControls.Basic
 
 							if (drvStará != null && drvStará.Length > 0)
 							{
-								// The added parent is marked as not selectable in the source row,
-								// so the imported copy keeps that flag.
+								tblNew.ImportRow(drvStará[0].Row); // import načteného nového řádku '9526 + '9562
+
+								// The added parent is marked as not selectable in the imported copy,
+								// so the source row keeps its own flag.
 								if (tblNew.Columns[this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed].DataType == typeof(Boolean))
-									drvStará[0].Row[this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed] = false;
+									tblNew.Rows[tblNew.Rows.Count - 1][this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed] = false;
 								else
 								{
 									// The parent row is still imported even when the column is not
@@ -219,7 +221,6 @@ namespace CYVETO.WinControls.Basic
 									}
 								}
 
-								tblNew.ImportRow(drvStará[0].Row); // import načteného nového řádku '9526 + '9562
 								bDalšíPrůchod = true;
 							}
 						}
