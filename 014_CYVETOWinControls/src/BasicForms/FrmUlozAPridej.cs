@@ -324,9 +324,17 @@ namespace CYVETO.WinControls.BasicForms {
         }
 
         public virtual void VyplnVsechnyPolozkyNahodnymiHodnotami() {
-            // This method calls itself with no exit, so calling it recurses until the stack
-            // overflows.
-            VyplnVsechnyPolozkyNahodnymiHodnotami();
+            vyplnVsechnyPolozkyNahodHodn(this);
+        }
+
+        // Fills every autofill control, required or not, as the WPF form does.
+        private void vyplnVsechnyPolozkyNahodHodn(Control ctrl) {
+            if (ctrl is IAutofillControl) {
+                if (!((IAutofillControl)ctrl).NenastavovatNahodnouHodnotu)
+                    ((IAutofillControl)ctrl).NastavSiNahodnouHodnotu();
+            } else
+                foreach (Control c in ctrl.Controls)
+                    vyplnVsechnyPolozkyNahodHodn(c);
         }
 
         #region IfrmUlozAPridej Members
