@@ -119,9 +119,11 @@ namespace CYVETO.WinControls.BasicForms
                 this.RefreshTableSRadky();
             }
 
-            seznamMenu.OnClick += new AvSeznamMenu.ClickDelegate(OnMenuSelect);
+            if (seznamMenu != null)
+                seznamMenu.OnClick += new AvSeznamMenu.ClickDelegate(OnMenuSelect);
             avFramesSeznamDetail1.AddToSeznam((Control)seznamSCudly,getIDProXMLSave());
-            avFramesSeznamDetail1.AddToGridMenu(seznamMenu, getIDProXMLSave());
+            if (seznamMenu != null)
+                avFramesSeznamDetail1.AddToGridMenu(seznamMenu, getIDProXMLSave());
             detailProFRMDoklad = new DetailFrmDoklad();
             detailProFRMDoklad.IsHidden = false;
 
@@ -825,10 +827,11 @@ namespace CYVETO.WinControls.BasicForms
             if (seznamSCudly.CurrentDataRow == null && radkyTable.Rows.Count > 0)
             {
                 seznamSCudly.CurrentRowNumber = 0;
-                UID = seznamSCudly.CurrentDataRow["id"].ToString();
+                if (seznamSCudly.CurrentDataRow.Table.Columns["id"] != null)
+                    UID = seznamSCudly.CurrentDataRow["id"].ToString();
             }
             if (seznamSCudly.CurrentDataRow != null && detailProFRMDoklad != null)
-                if (seznamSCudly.CurrentDataRow["id"] != null)
+                if (seznamSCudly.CurrentDataRow.Table.Columns["id"] != null && seznamSCudly.CurrentDataRow["id"] != null)
                     detailProFRMDoklad.Synchronize(seznamSCudly.CurrentDataRow["id"].ToString(), seznamSCudly.CurrentDataRow);
                 else
                     detailProFRMDoklad.Synchronize("", seznamSCudly.CurrentDataRow);
