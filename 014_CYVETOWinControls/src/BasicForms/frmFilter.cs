@@ -206,6 +206,7 @@ namespace CYVETO.WinControls.BasicForms
 
                             if (soupDef.ClassName == null)
                             {
+                                multiselected = false;
                                 ctrl = new TextBoxWhere();
                                 ((TextBoxWhere)ctrl).NastavPovinne(soupDef.Povinne);
                             }
@@ -598,6 +599,7 @@ namespace CYVETO.WinControls.BasicForms
                 {
                     optimalizujDoViceSloupcu_ProcessControlGroup(tempTable, ctrl);
                     tempTable.Clear();
+                    iCount = 0;
                 }
                 textControlName = cntrl.ToString();
                 tempTable.Add(iCount++, cntrl);
