@@ -191,14 +191,14 @@ namespace CYVETO.Client
 
             StreamWriter sw = null;
             // Tries automat0.txt to automat99.txt and keeps the first file that can be created, so
-            // a log held open by another instance is skipped. If all 100 fail, sw stays null.
+            // a log held open by another instance is skipped. If all 100 fail, the log output is discarded.
             for (int i = 0; i < 100; i++)
             {
                 try
                 {
                     sw = File.CreateText("automat" + i.ToString() + ".txt");
                 }
-                catch { continue; }
+                catch { if (i == 99) sw = StreamWriter.Null; continue; }
                 break;
             } 
 
