@@ -50,11 +50,11 @@ namespace CYVETO.Client
 
 
 			// Pokud se domouvá certifikát serveru, tak padaly Komunikace s Emailem a plánovačem úloh, protože mi nešel ovalidovat certifikát.
-			// Následující dřádek způsobí, že se certifikát přijme vždycky, pokud s ním je volána metoda Equals
+			// Následující řádky přijmou certifikát serveru, jen pokud jeho ověření projde bez chyby
 			System.Net.ServicePointManager.CertificatePolicy = new Sys.CYVETOCertificatePolicy();
 			System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
 			{
-				bool validationResult = true;
+				bool validationResult = sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
 				return validationResult;
 			};
 
