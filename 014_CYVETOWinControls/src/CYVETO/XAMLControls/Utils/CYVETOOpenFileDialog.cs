@@ -30,7 +30,7 @@ namespace CYVETO.XAMLControls.Utils
       // gives "Data (*.xml)|*.xml".
       foreach (string key in FileTypes.Keys)
       {
-        if (!string.IsNullOrEmpty(filter)) filter += " | ";
+        if (!string.IsNullOrEmpty(filter)) filter += "|";
         filter += string.Format("{1} (*.{0})|*.{0}", key, FileTypes[key]);
       }
       // With no FileTypes entries the dialog falls back to a single all-files filter, so Filter is
