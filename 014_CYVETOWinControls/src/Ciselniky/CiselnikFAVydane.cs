@@ -18,7 +18,7 @@ namespace CYVETO.WinControls.Ciselniky
                 this.KeyField = "id";
                 this.DisplayField = "cislo";
                 this.DetailField = "nazevPartnera";
-                IDProCache = "cFaPrijatyDoklad";
+                IDProCache = "cFaVydanyDoklad";
                 AddPopupColumn("cislo", "Číslo faktury", 80);
                 AddPopupColumn("nazevPartnera", "Partner", 100);
                 this.Init("cCiselnikFAVydane");
