@@ -167,7 +167,7 @@ namespace CYVETO.WinControls.Ciselniky
                 if (AdditionalParms["predkontace"] != null)
                     AdditionalParms.Remove("predkontace");
                 
-                if (AdditionalParms["zpusobPlatby"] != null)
+                if (AdditionalParms.Contains("zpusobPlatby"))
                     AdditionalParms.Remove("zpusobPlatby");
 
                 if (AdditionalParms["cMena_id"] != null)
