@@ -14,6 +14,7 @@ namespace CYVETO.WinControls.Ciselniky
 		private System.ComponentModel.Container components = null;
 
     private string cBlokOkruh_id = null;
+    private bool mPouzePodprogramy = false;
 
     public CiselnikProgramISP()
     {
@@ -39,6 +40,7 @@ namespace CYVETO.WinControls.Ciselniky
       IDProCache = "_prgKodyProgramPodprogram";
       Hashtable hParms = new Hashtable();
       hParms.Add("pouzePodprogramy", 1);
+      mPouzePodprogramy = true;
       this.AdditionalParms = hParms;
       Init("_prgKodyProgramPodprogram");
     }
@@ -55,6 +57,7 @@ namespace CYVETO.WinControls.Ciselniky
         if (cBlokOkruh_id != null)
         {
           hParms.Add("cBlokOkruh_id", cBlokOkruh_id);
+          if (mPouzePodprogramy) hParms.Add("pouzePodprogramy", 1);
           this.AdditionalParms = hParms;
         }
         // Bumps the cache version for this list so the reload below skips stale cached rows.
