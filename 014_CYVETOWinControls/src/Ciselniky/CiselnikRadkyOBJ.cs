@@ -109,7 +109,7 @@ namespace CYVETO.WinControls.Ciselniky
             if (akce.Equals("ADD"))
             {
             	if (filter != "") 
-            		filter += " AND predkontace_stav > -1"; 
+            		filter += " AND (predkontace_stav = -1 or (castka<>castkaPredkontace))"; 
             	else 
             		filter += " predkontace_stav = -1 or (castka<>castkaPredkontace)";
             }
