@@ -222,7 +222,7 @@ namespace CYVETO.WinControls.Ciselniky
                 chces = chces.Remove(chces.Length - " and ".Length, " and ".Length);
                 // The current filter is wrapped in parentheses so its own OR terms cannot bind
                 // with the new conditions.
-                CurrentDataView.RowFilter = "(" + CurrentDataView.RowFilter + ") and " + chces;
+                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? chces : "(" + CurrentDataView.RowFilter + ") and " + chces;
             }
         }
 
