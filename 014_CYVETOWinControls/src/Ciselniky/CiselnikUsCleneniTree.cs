@@ -112,9 +112,10 @@ namespace CYVETO.WinControls.Ciselniky
       //pokud jde o polozku, je radkem v ciselniku reprezentovana jeji kopii, kterou najdu podle cUsPolozka_id
       if (this.CurrentDataView != null && cObjectName == "cUsPolozka")
       {
-        // The id is put into the filter text unescaped. dr[0] throws when no copy row exists.
+        // The id is put into the filter text unescaped. Without a copy row the Key stays as it was.
         DataRow[] dr = this.CurrentDataView.Table.Select("cUsPolozka_id='" + cObject_id + "'");
-        this.Key = dr[0]["id"].ToString();
+        if (dr.Length > 0)
+          this.Key = dr[0]["id"].ToString();
       }
       else 
         this.Key = cObject_id;
