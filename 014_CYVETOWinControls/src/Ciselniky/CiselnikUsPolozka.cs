@@ -83,8 +83,7 @@ namespace CYVETO.WinControls.Ciselniky
                 this.DisplayField = "nazevZbozi";
                 this.DetailField = "poznamka";
 
-                // The cache key "cUsPolozka" is also used by CiselnikUsPolozkaTree, so both
-                // lookups share one cache entry.
+                // The cache key "cUsPolozka" matches the data source here.
                 this.IDProCache = "cUsPolozka";
 
                 this.AddPopupColumn("nazevZbozi", "Název zboží", 30);

@@ -25,9 +25,9 @@ namespace CYVETO.WinControls.Ciselniky
         AdditionalParms.Add("tree", false);
         // toto je konfigurace pro AvCiselnik - co je ID atd.
         KeyField = "id";
-        // The cache key is shared with CiselnikUsPolozka although the data source here is
+        // The cache key matches the data source here,
         // cUsPolozkaTree.
-        IDProCache = "cUsPolozka";
+        IDProCache = "cUsPolozkaTree";
         DisplayField = "nazev";
         DetailField = "nazevNadraz";
         this.DisplayWidth = 250;
