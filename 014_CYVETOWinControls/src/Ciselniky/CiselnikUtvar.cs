@@ -41,6 +41,7 @@ namespace CYVETO.WinControls.Ciselniky {
 			if (!CYVETO.CYVETOFramework.Session.Current.ID.IsNull) {
 				if (value == VyberPodleOrgStrukturaStav.JenZUzivatelskiStruktury) {
 					self.SmazAdditionalParms("organizacniStrukturaStav");
+					self.SmazAdditionalParms("join");
 					// Restricts to the signed-in user's organisational structure.
 					self.PridejAdditionalParms("cOrganizacniStruktura_id", CYVETO.CYVETOFramework.Session.Current.COrganizacniStruktura_id.ToString());
 				} else if (value == VyberPodleOrgStrukturaStav.AktualnePlatne) {
@@ -52,6 +53,7 @@ namespace CYVETO.WinControls.Ciselniky {
 				} else if (value == VyberPodleOrgStrukturaStav.Vse) {
 					self.SmazAdditionalParms("organizacniStrukturaStav");
 					self.SmazAdditionalParms("cOrganizacniStruktura_id");
+					self.SmazAdditionalParms("join");
 				} else if (value != 0) {
 					self.PridejAdditionalParms("organizacniStrukturaStav", ((char)value).ToString());
 				} else {
