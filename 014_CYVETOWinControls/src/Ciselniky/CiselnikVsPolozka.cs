@@ -45,7 +45,7 @@ namespace CYVETO.WinControls.Ciselniky {
 						PridejAdditionalParms("cZamestnanec_id", cZamestnanec_id);
 						PridejAdditionalParms("jenKladne", "1");
 						PridejAdditionalParms("vratitDataProCiselnik", "1");
-						IDProCache = "cVsOsobniKontoPohyb";
+						IDProCache = sqlObjectName + "-cZamestnanec_id-" + cZamestnanec_id;
 						Init(sqlObjectName);
 						if (AutomatickyPrenacitatData) {
 							NactiRucneData();
