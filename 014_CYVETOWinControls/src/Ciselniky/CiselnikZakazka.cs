@@ -151,6 +151,8 @@ namespace CYVETO.WinControls.Ciselniky
                 if (CurrentDataView != null)
                 {
                     uzSePrenacitam = true;
+                    try
+                    {
                     if (zavislak is CiselnikPobocka)
                     {
                         if (((AvCiselnik)zavislak).CurrentDataRow != null)
@@ -180,7 +182,11 @@ namespace CYVETO.WinControls.Ciselniky
                     // before OdfiltrujDuplicity marks the first rows once more.
                     NastavKod1();
                     OdfiltrujDuplicity();
-                    uzSePrenacitam = false;
+                    }
+                    finally
+                    {
+                        uzSePrenacitam = false;
+                    }
                 }
             }
         }
