@@ -70,6 +70,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
           for (int i = 0; i < t.Rows.Count; i++)
           {
             strTemp[i] = t.Rows[i]["ID"].ToString();
+            strCisla[i] = t.Rows[i]["hom"].ToString();
           }
         }
       }
