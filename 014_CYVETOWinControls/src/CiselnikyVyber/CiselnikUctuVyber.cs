@@ -411,6 +411,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 						if(avCisloUcetOd.Text.Length>2)
 							avCisloUcetOd.Text=avCisloUcetOd.Text.Insert(3," ");
 						avCisloUcetOd.SelectionStart=avCisloUcetOd.Text.Length;
+						return;
 
 					}
 				}
