@@ -68,6 +68,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 					for (int p = 0; p < dt.Rows.Count; p++) 
 					{
 						IDs[p] = dt.Rows[p]["ID"].ToString();
+						Kody[p] = dt.Rows[p]["kod"].ToString();
 					}
        			}
             }
