@@ -358,7 +358,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 					// the original layout.
 					grid.DockPadding.Top=47;
 					avCisloOd.Top = 10;
-					avCisloOd.Left = 210;
+					avCisloOd.Left = avLabelOd.Left;
 					avTextOd.Top = 10;
 					avTextOd.Left = avTextOd.Left-13;
 				}
@@ -451,6 +451,8 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		{
 				// Looks up a personal number by the surname text. A miss returns null and leaves
 				// the number box unchanged.
+				if(probihaDivocina)
+					return;
 				string tempOC = grid.AvROGrid1.FindRecord("prijmeni","osobniCislo",avTextOd.Text);
 				if(tempOC!=null)
 				{
@@ -483,7 +485,8 @@ namespace CYVETO.WinControls.CiselnikyVyber
 					if(sOd.Length<=sDo.Length && sOd.Length>0)
 					{
 						//Horní hranice je větší než dolní
-						if (Convert.ToInt32(sOd)>Convert.ToInt32(sDo.Substring(0,sOd.Length)))
+						int iOd, iDo;
+						if (int.TryParse(sOd, out iOd) && int.TryParse(sDo.Substring(0,sOd.Length), out iDo) && iOd>iDo)
 						{
 							avCisloOd.Text=sOd.Substring(0,sOd.Length-1);
 							avCisloOd.SelectionStart=avCisloOd.Text.Length;
