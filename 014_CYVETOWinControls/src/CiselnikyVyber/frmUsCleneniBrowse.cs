@@ -57,7 +57,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 					(kind == TreeObjectKind.sklad && (node.ImageIndex == (int)TreeObjectImage.skladPlatny || node.ImageIndex == (int)TreeObjectImage.skladNeplatny))
 					|| (kind == TreeObjectKind.hlavniCleneni && (node.ImageIndex == (int)TreeObjectImage.hlavniCleneniPlatne || node.ImageIndex == (int)TreeObjectImage.hlavniCleneniNeplatne))
 					|| (kind == TreeObjectKind.vlastniCleneni && (node.ImageIndex == (int)TreeObjectImage.vlastniCleneniPlatne || node.ImageIndex == (int)TreeObjectImage.vlastniCleneniNeplatne))
-					|| (kind == TreeObjectKind.vlastniCleneni && node.ImageIndex == (int)TreeObjectImage.karta)
+					|| (kind == TreeObjectKind.karta && node.ImageIndex == (int)TreeObjectImage.karta)
 				)
 			)
 				return true;
@@ -70,9 +70,9 @@ namespace CYVETO.WinControls.CiselnikyVyber
 			string ret = "";
 			if (index > 6)
 				ret = "cUsPolozka";
-			else if (index > 1)
+			else if (index > 1 && index != (int)TreeObjectImage.skladNeplatny)
 				ret = "cUsCleneniSklad";
-			else if (index == 1)
+			else if (index == 1 || index == (int)TreeObjectImage.skladNeplatny)
 				ret = "cUsSklad";
 			return ret;
 		}
