@@ -861,7 +861,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
             string op = this.cmdWhereOperators.VratOperatorZComboBoxu();
             // Hashtable.Add throws on a key that is already there, so any earlier value under this
             // key is removed first.
-            if (addp[this.UID + "_od"] != null) addp.Remove(this.UID + "_od");
+            if (addp.ContainsKey(this.UID + "_od")) addp.Remove(this.UID + "_od");
             // A filter is produced for a chosen code that is neither null nor the shared
             // EmptyValue, for the two null tests even without a code, or for "in" with some text
             // in txtIn.
