@@ -249,7 +249,7 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             AvRadioButton vybrany = VratRadioButton();
             // Any earlier entry is removed first because Hashtable.Add throws on a duplicate key.
             // This also means choosing "any" clears a value left from a previous call.
-            if (addp[UID] != null)
+            if ((UID != null) && (addp[UID] != null))
                 addp.Remove(UID);
             // A parameter is added only when UID is set and a concrete value is chosen.
             if ((UID != null) && (vybrany.UID != bezO_id)) {
