@@ -166,14 +166,18 @@ namespace CYVETO.WinControls.CiselnikyWhere {
                 nazev = UID;
 
                 // The null-test operators take no value. Every other operator appends the quoted
-                // Kod with single quotes doubled. For example, UID "typ", operator "=" and Kod
-                // "O'N" give "typ = 'O''N'".
+                // Kod with single quotes doubled, in parentheses for "in". For example, UID "typ",
+                // operator "=" and Kod "O'N" give "typ = 'O''N'".
                 switch (op) {
                     case "is null":
                         nazev += " " + op;
                         break;
                     case "is not null":
                         nazev += " " + op;
+                        break;
+                    case "in":
+                        nazev += " " + op;
+                        nazev += " ('" + txtOd.Kod.Replace("'", "''") + "')";
                         break;
                     default:
                         nazev += " " + op;
@@ -266,6 +270,8 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             int mezera = vyraz.IndexOf(" ", tecka + 1);
             string op = vyraz.Substring(tecka + 1, mezera - tecka - 1);
             string vl = vyraz.Substring(mezera + 1);
+            if (op == "in" && vl.Length >= 2 && vl.StartsWith("(") && vl.EndsWith(")"))
+                vl = vl.Substring(1, vl.Length - 2);
 
             // All quotes are stripped from the value, so "'11'" becomes Kod "11". For "typ is not
             // null", op becomes "is not null" and Kod is left unchanged.
