@@ -274,9 +274,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
                 for (int i = 0; i < dt.Rows.Count; i++)
                     txtIn.Text += dt.Rows[i]["col"].ToString() + ";";
 
-                // Removes the trailing ";". If the table has no rows the text is empty and this
-                // Substring throws.
-                txtIn.Text = txtIn.Text.Substring(0, txtIn.Text.Length - 1);
+                // Removes the trailing ";". If the table has no rows the text stays empty.
+                if (txtIn.Text.Length > 0)
+                    txtIn.Text = txtIn.Text.Substring(0, txtIn.Text.Length - 1);
             }
 
         }
