@@ -429,7 +429,7 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             // "is null" and "is not null" carry no value; the rest of the text completes the
             // operator name.
             if (jakej != "is") {
-                if (vyraz.IndexOf("AND", 1) >= 0) {
+                if (jakej == ">=" && zeZbylo.IndexOf(" AND ", StringComparison.Ordinal) >= 0) {
                     //between
                     int odKam;
                     int odKam1;
