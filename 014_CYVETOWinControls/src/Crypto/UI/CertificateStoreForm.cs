@@ -128,7 +128,7 @@ namespace CYVETO.WinControls.Crypto.UI
         public bool OnlySHA1
         {
             get { return this.AllowedDigestAlgorithm == SignatureAlgorithmFamily.SHA1; }
-            set { this.AllowedDigestAlgorithm = SignatureAlgorithmFamily.SHA1; }
+            set { this.AllowedDigestAlgorithm = value ? SignatureAlgorithmFamily.SHA1 : SignatureAlgorithmFamily.None; }
         }
 
         private X509Certificate2[] selectedCertificates = null;
@@ -848,16 +848,18 @@ namespace CYVETO.WinControls.Crypto.UI
 				{
 					try 
 					{
-                        pinForm.ShowDialog();
+                        if (pinForm.ShowDialog() != DialogResult.OK)
+                            return;
 						try 
 						{
                             // A PFX/P12 file is opened with the entered password. Any failure is
-                            // rethrown with the original message added.
+                            // shown to the user with the original message added.
                             certifikat = new X509Certificate2(dlg.FileName, pinForm.Password);
 						}
 						catch(Exception exc) 
 						{
-							throw new Exception("Při otevírání certifikátu došlo k chybě :" + exc.Message);
+							System.Windows.Forms.MessageBox.Show("Při otevírání certifikátu došlo k chybě :" + exc.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
 						}
 					}
 					finally 
