@@ -576,7 +576,14 @@ namespace CYVETO.WinControls.Crypto.UI
             this.panel2.PerformLayout();
             this.panel3.ResumeLayout(false);
             this.panel4.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.axAcroPDF1)).EndInit();
+            try
+            {
+                ((System.ComponentModel.ISupportInitialize)(this.axAcroPDF1)).EndInit();
+            }
+            catch (Exception)
+            {
+                // the constructor repeats EndInit and reports the failure to the user
+            }
             this.ResumeLayout(false);
 
         }
