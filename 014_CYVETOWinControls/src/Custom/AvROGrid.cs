@@ -981,9 +981,12 @@ namespace CYVETO.WinControls.Custom
 				int i = 0;
 				foreach(DataRow dr in dra)
 				{
+					if (dr == null)
+						continue;
 					result[i] = dr["id"].ToString();
 					i = i+1;
 				}
+				Array.Resize(ref result, i);
 				return result;
 			}
 		}
@@ -1004,9 +1007,12 @@ namespace CYVETO.WinControls.Custom
 				int i = 0;
 				foreach(DataRow dr in dra)
 				{
+					if (dr == null)
+						continue;
 					result[i] = dr[column].ToString(); 
 					i = i+1;
 				}
+				Array.Resize(ref result, i);
 				return result;
 			}
 		}
@@ -1383,7 +1389,7 @@ namespace CYVETO.WinControls.Custom
         {
             DataRow dr;
             int dd = 0;
-            for (int r = 0; r < this.gridView.RowCount; r++)
+            for (int r = 0; r < this.gridView.DataRowCount; r++)
             {
                 dr = this.gridView.GetDataRow(r);
                 // Prefix match ignoring case: the shorter of the two lengths is compared. An empty
@@ -1404,7 +1410,7 @@ namespace CYVETO.WinControls.Custom
             {
                 //Separational rows will be avoided.
                 int vracenaHodnota, j;
-                for (int i = 0; i < gridView.DataRowCount; i++)
+                for (int i = 0; i < gridView.RowCount; i++)
                 {
                     // Loops over visible indexes and turns each one into a row handle. Group rows
                     // are skipped because they have no DataRow.
@@ -1500,6 +1506,8 @@ namespace CYVETO.WinControls.Custom
 			string ret="";
 			bool locked = LockChanges;
 			LockChanges=true;
+			try
+			{
             this.gridView.ClearSelection();
 			if (sWhereStart.Length == 0)
 			{
@@ -1550,7 +1558,7 @@ namespace CYVETO.WinControls.Custom
                             }
                             else
                             {
-                                if (Convert.ToInt64(dr[sColumn].ToString().Substring(0, sWhereStart.Length)) >= Convert.ToInt64(sWhereStart) && Convert.ToInt64(dr[sColumn].ToString()) <= Convert.ToInt64(sWhereStart + ret) && Convert.ToInt64(dr[sColumn].ToString().Substring(0, sWhereEnd.Length)) <= Convert.ToInt64(sWhereEnd))
+                                if (dr[sColumn].ToString().Length >= sWhereEnd.Length && Convert.ToInt64(dr[sColumn].ToString().Substring(0, sWhereStart.Length)) >= Convert.ToInt64(sWhereStart) && Convert.ToInt64(dr[sColumn].ToString()) <= Convert.ToInt64(sWhereStart + ret) && Convert.ToInt64(dr[sColumn].ToString().Substring(0, sWhereEnd.Length)) <= Convert.ToInt64(sWhereEnd))
                                 {
                                     pocetVybranychRadku++;
                                     this.gridView.SelectRow(iRow);
@@ -1562,7 +1570,7 @@ namespace CYVETO.WinControls.Custom
                             }
                             // If the end prefix is long enough, rows within the start and end
                             // prefixes are also selected. This is in addition to the checks above.
-                            if (sWhereEnd.Length >= iPocatek)
+                            if (sWhereEnd.Length >= iPocatek && dr[sColumn].ToString().Length >= sWhereEnd.Length)
                                 if (Convert.ToInt64(dr[sColumn].ToString().Substring(0, sWhereEnd.Length)) <= Convert.ToInt64(sWhereEnd) && Convert.ToInt64(dr[sColumn].ToString().Substring(0, sWhereStart.Length)) >= Convert.ToInt64(sWhereStart))
                                 {
                                     this.gridView.SelectRow(iRow);
@@ -1575,8 +1583,11 @@ namespace CYVETO.WinControls.Custom
 
             if (odebranZdrojVBeginUpd)
                 oznaceneRadkyProBegUpd = GetSelectedRowsNumbers();
-
+			}
+			finally
+			{
 			LockChanges=locked;
+			}
 
 		}
 
@@ -1914,6 +1925,8 @@ namespace CYVETO.WinControls.Custom
         public void SetDataTable(DataView sourceView, bool createColumns)
         {
             this.grid.BeginUpdate();
+            try
+            {
             CYVETO.Sys.AvTrace.WriteToTrace("Begin SetDataTable", this, vratSessionId());
             // Passing null keeps the previous view. If none was ever set, reading the filter below
             // throws and is only reported.
@@ -2047,11 +2060,15 @@ namespace CYVETO.WinControls.Custom
 
             // Assigning the DataSource can reset the view filter, so the filter read earlier is
             // put back.
-            if (this.sourceView.RowFilter != filtr)
+            if (this.sourceView != null && this.sourceView.RowFilter != filtr)
                 this.sourceView.RowFilter = filtr;
 
             CYVETO.Sys.AvTrace.WriteToTrace("End SetDataTable", this, vratSessionId());
+            }
+            finally
+            {
             grid.EndUpdate();
+            }
         }
 
         private void rozeberBarvicky()
