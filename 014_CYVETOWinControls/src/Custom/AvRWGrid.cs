@@ -917,7 +917,7 @@ namespace CYVETO.WinControls.Custom
             // mapped column exists, because in that case the focus handle does not change but the
             // row under it may.
             if (currentRowNumber == 0 && 
-                    visibleColumnDefinition != null && visibleColumnDefinition.Length / 2 <= gridView.Columns.Count)
+                    visibleColumnDefinition != null && visibleColumnDefinition.GetLength(0) <= gridView.Columns.Count)
                 focuseRowChanged(null, null);
         }
 
@@ -1231,7 +1231,7 @@ namespace CYVETO.WinControls.Custom
                     }
                     else
                     {
-                        if ((Convert.ToInt32(dr[sColumn].ToString().Substring(0, sWhereStart.Length)) >= Convert.ToInt32(sWhereStart) && Convert.ToInt32(dr[sColumn].ToString()) <= Convert.ToInt32(sWhereStart + devitky)) && (Convert.ToInt32(dr[sColumn].ToString().Substring(0, sWhereEnd.Length)) <= Convert.ToInt32(sWhereEnd)))
+                        if (dr[sColumn].ToString().Length >= sWhereEnd.Length && (Convert.ToInt32(dr[sColumn].ToString().Substring(0, sWhereStart.Length)) >= Convert.ToInt32(sWhereStart) && Convert.ToInt32(dr[sColumn].ToString()) <= Convert.ToInt32(sWhereStart + devitky)) && (Convert.ToInt32(dr[sColumn].ToString().Substring(0, sWhereEnd.Length)) <= Convert.ToInt32(sWhereEnd)))
                         {
                             iSelectedRow++;
                             gridView.SelectRow(i);
@@ -1243,7 +1243,7 @@ namespace CYVETO.WinControls.Custom
                     }
                     // When the end value is long enough, a second test selects rows whose leading
                     // digits lie between start and end, in addition to the first test.
-                    if (sWhereEnd.Length < iPocatek) { continue; }
+                    if (sWhereEnd.Length < iPocatek || dr[sColumn].ToString().Length < sWhereEnd.Length) { continue; }
                     if ((Convert.ToInt32(dr[sColumn].ToString().Substring(0, sWhereEnd.Length)) <= Convert.ToInt32(sWhereEnd)) && (Convert.ToInt32(dr[sColumn].ToString().Substring(0, sWhereStart.Length)) >= Convert.ToInt32(sWhereStart)))
                     {
                         gridView.SelectRow(i);
@@ -2085,10 +2085,10 @@ namespace CYVETO.WinControls.Custom
                 if (initDetails)
                 {
                     int i = 0;
-                    // Fills detail values for every row already in the source. The row index here
-                    // is passed on as a view row handle.
+                    // Fills detail values for every row already in the source. Each source row
+                    // is passed on directly as a data row.
                     for (i = 0; i < source.Rows.Count; i++)
-                        InitLookUpDetail(i, columnName, source.Rows[i][columnName]);
+                        InitLookUpDetail(source.Rows[i], columnName, source.Rows[i][columnName]);
                 }
             }
         }
