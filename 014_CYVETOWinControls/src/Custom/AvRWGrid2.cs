@@ -296,8 +296,8 @@ namespace CYVETO.WinControls.Custom
             Refresh();
 
             // AddSumary must run before ReCalculate, because ReCalculate looks up the "TB_" text
-            // boxes that AddSumary creates. Each call to SetDataTable adds another label, text box
-            // and separator for every sum column.
+            // boxes that AddSumary creates. A sum column that already has its text box is not
+            // added again.
             AddSumary();
             ReCalculate();
         }
@@ -751,6 +751,8 @@ namespace CYVETO.WinControls.Custom
 
                 foreach (string s in this.vnitrniGrid.SumColumns.Keys)
                 {
+                    if (toolStrip1.Items.ContainsKey("TB_" + s))
+                        continue;
 
                     // Encoding the sigma to UTF-8 and decoding it again returns the same
                     // one-character string.
@@ -905,11 +907,11 @@ namespace CYVETO.WinControls.Custom
 
         public bool WasChanged()
         {
-            // Only Modified rows count. Added or Deleted rows alone return false. The source must
+            // Modified, Added and Deleted rows all count. The source must
             // not be null.
             for (int i = 0; i < source.Rows.Count; i++)
             {
-                if (source.Rows[i].RowState == DataRowState.Modified)
+                if (source.Rows[i].RowState != DataRowState.Unchanged)
                     return true;
             }
             return false;
