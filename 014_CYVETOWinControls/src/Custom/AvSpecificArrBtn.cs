@@ -156,7 +156,8 @@ namespace CYVETO.WinControls.Custom
                                                 this.itemNactiData,
                                                 this.itemExportDat,
                                                 this.itemZobrazitData,
-                                                this.itemUlozAPridejKopii
+                                                this.itemUlozAPridejKopii,
+                                                this.itemObnovit
                                                };
         }
 
