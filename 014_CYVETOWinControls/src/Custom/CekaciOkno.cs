@@ -202,7 +202,7 @@ namespace CYVETO.WinControls.Custom
 					// clamps 1.05 to 1.0.
 					while (Opacity < bylipozadavekNaMax)
 					{
-						opacity015Refresh();
+						Invoke(new CYVETO.CYVETOFramework.EmptyDelegate(this.opacity015Refresh));
 						System.Threading.Thread.Sleep(50);
 					}
 					Utils.Utils.AvApplicationDoEvents();
@@ -383,9 +383,8 @@ namespace CYVETO.WinControls.Custom
 			catch (Exception ex)
 			{
 				CYVETOErrors.UserErrors(ex);
-				// After a reported error result is still null, so reference types come back as
-				// null.
-				return (T)result;
+				// After a reported error the default of T comes back, null for reference types.
+				return default(T);
 			}
 			finally
 			{
