@@ -15,8 +15,8 @@ namespace DevExpress.XtraGrid.Localization
         }
 
         /// <summary>
-        /// Ids without a case get an empty string, not the base class text, so any grid text not
-        /// listed here comes out empty.
+        /// Ids without a case get the base class text, so any grid text not listed here comes
+        /// from the default localizer.
         /// </summary>
         public override string GetLocalizedString(GridStringId id)
         {
@@ -85,7 +85,7 @@ namespace DevExpress.XtraGrid.Localization
                 case GridStringId.PrintDesignerCardView: return "Report Designer (Card View)";
                 case GridStringId.PrintDesignerBandHeader: return "BandHeader";
                 default:
-                    ret = "";
+                    ret = base.GetLocalizedString(id);
                     return ret;
             }
         }
