@@ -97,7 +97,7 @@ namespace CYVETO.WinControls.Filter
         public string GetAlias()
         {
             string ret = SqlObjectName + "$";
-            foreach (var item in addParams.Keys)
+            foreach (var item in (addParams ?? new Hashtable()).Keys)
             {
                 ret += item.ToString() + "#" + addParams[item].ToString() + "$";
             }
