@@ -38,7 +38,7 @@ namespace CYVETO.WinControls.Filter
                         objektProLoad = (seznamSCudly.ObjektProLoad as DataProSeznam).Clone();
                         //smazeme klicovy parametr naseho seznamu. Dane pole budeme pouyivat pro syntax
                         if (seznamSCudly.HlavickaIdParamertName != null && seznamSCudly.HlavickaIdParamertName.Length > 0)
-                            (seznamSCudly.ObjektProLoad as DataProSeznam).RemoveKeyFromHashTable(seznamSCudly.HlavickaIdParamertName);
+                            (objektProLoad as DataProSeznam).RemoveKeyFromHashTable(seznamSCudly.HlavickaIdParamertName);
 
                         Hashtable ht = objektProLoad.AdditionalParms;
                         //Pokud nebyl nastaven rucne pridame true - vrati nam pouze Syntax - musi se mikne dopsat
