@@ -30,6 +30,16 @@ namespace CYVETO.WinControls.Filter
             this._CCriteria = new CCriteria();
             this._CCriteriaCondition = new CCriteriaCondition();
             this._CMnozina = new CMnozina();
+            this.Tables.AddRange(new DataTable[] {
+                this._CAvSeznamSCudly,
+                this._CColumn,
+                this._CControlType,
+                this._COperator,
+                this._CControlTypeOperator,
+                this._CCriteria,
+                this._CCriteriaCondition,
+                this._CMnozina
+            });
             this.setConstraints();
             this.FillCounters();
         }
@@ -139,7 +149,8 @@ namespace CYVETO.WinControls.Filter
         public static void FillDataTable(DataTable dt)
         {
             
-            dt = CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL(null, dt.TableName, CYVETOFramework.Session.Current.ID, null, null);
+            DataTable loaded = CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL(null, dt.TableName, CYVETOFramework.Session.Current.ID, null, null);
+            dt.Merge(loaded);
         }
 
         #endregion
