@@ -422,7 +422,7 @@ namespace CYVETO.WinControls.Filter
                                 }
                                 else
                                 {
-                                    vyraz = vyraz.Replace(", ", ";").Replace(",", ".").Replace(";", ", ");
+                                    vyraz = vyraz.Substring(0, indexJednak) + vyraz.Substring(indexJednak, indexJednakKonec - indexJednak + 1).Replace(",", ".") + vyraz.Substring(indexJednakKonec + 1);
                                     z = vyraz.Substring(0, indexJednak);
                                     x = vyraz.Substring(indexJednakKonec + 1);
                                     y = vyraz.Substring(indexJednakKonec + 1, 4);
