@@ -42,11 +42,13 @@ namespace CYVETO.WinControls.Filter
                 string nazvy = "";
                 string vyrazy = "";
                 string logicOperators = "";
+                bool prvni = true;
                 foreach (cDefiniceFiltru item in Items)
                 {
-                    // The separator depends only on nazvy, so all three strings stay aligned only
-                    // while the first Nazev is non-empty.
-                    string endSign = nazvy.Length > 0 ? "|" : "";
+                    // The separator precedes every item except the first, so all three strings
+                    // stay aligned.
+                    string endSign = prvni ? "" : "|";
+                    prvni = false;
                     nazvy += endSign + item.Nazev;
                     vyrazy += endSign + item.Vyraz;
                     logicOperators += endSign + item.LogicOperator;
