@@ -86,6 +86,11 @@ namespace CYVETO.WinControls.Filter
                 {
                     if (!Session.IsWebSestavy)
                         labelProPopisekMistoComba.Visible = false;
+                    if (this.Left == -100)
+                    {
+                        this.Left = labelProPopisekMistoComba.Left;
+                        this.TabStop = true;
+                    }
                 }
             }
         }
