@@ -436,15 +436,25 @@ using CYVETO.WinControls.Basic;
                     }
 
                     // Grid column names are mapped back to filter column names, reversing the
-                    // mapping done in rozeberVyraz. It only matches a name followed by a space.
+                    // mapping done in rozeberVyraz. It only matches a whole name preceded by a space
+                    // or '(' and followed by a space.
                     if (definice.FilterColumnNames != null)
                     {
                         if (definice.Vyraz != null && definice.Vyraz.Length > 0)
+                        {
+                            string vyraz = " " + definice.Vyraz + " ";
                             for (int i = 0; i < definice.FilterColumnNames.Length; i++)
                                 if (definice.FilterColumnNames[i] != null)
-                                    definice.Vyraz = definice.Vyraz.Replace(
-                                        definice.ColumnNames[i] + " ",
-                                        definice.FilterColumnNames[i] + " ");
+                                {
+                                    vyraz = vyraz.Replace(
+                                        " " + definice.ColumnNames[i] + " ",
+                                        " " + definice.FilterColumnNames[i] + " ");
+                                    vyraz = vyraz.Replace(
+                                        "(" + definice.ColumnNames[i] + " ",
+                                        "(" + definice.FilterColumnNames[i] + " ");
+                                }
+                            definice.Vyraz = vyraz.Substring(1, vyraz.Length - 2);
+                        }
                     }
                     definice.LogicOperator = getLogicOperator();
                     definice.Nazev = txtNazev.Text.Trim();
