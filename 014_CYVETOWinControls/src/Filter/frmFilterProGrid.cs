@@ -189,9 +189,9 @@ namespace CYVETO.WinControls.Filter
                         {
                             oReturnObjectV = vratObjektHostovanehoWpfCiselniku(((CYVETO.Sys.XamlPrizpusobeni.ICiselnikWrapper)oReturnObjectV).Ciselnik);
                         }
-                        else
+                        else if (!(oReturnObjectV is IWhereAbleControl))
                         {
-                            wac = new CiselnikyWhere.EMSeznamyWhere(dataType);
+                            oReturnObjectV = new CiselnikyWhere.EMSeznamyWhere(dataType);
                         }
 
                         // The returned object is the instance built above. It must implement
