@@ -425,8 +425,8 @@ namespace CYVETO.WinControls.Filter
                     else
                     {
                         // When iCeskAddParam is set and cesky is false, PridejAddParams runs a
-                        // second time with cesky true and its result replaces vyraz, so the
-                        // returned text is the Czech form while addp has been updated twice.
+                        // second time with cesky true on a copy of addp, and its result becomes
+                        // the Czech add-param text while vyraz keeps the condition.
                         if (wact.ModAddParams && addp != null)
                         {// Tato vetev je pro detail filtry - jde o modifikaci vyrazu, ale pridani parametru
                             //bude jen jednou
@@ -434,15 +434,21 @@ namespace CYVETO.WinControls.Filter
                             {
                                 vyraz = ((CiselnikyWhere.ObecnyCiselnikWhere)wact).PridejAddParams(ref addp, cesky, true);
                                 if (!cesky && iCeskAddParam)
-                                    vyraz = ((CiselnikyWhere.ObecnyCiselnikWhere)wact).PridejAddParams(ref addp, true, true);
+                                {
+                                    Hashtable ceskAddp = (Hashtable)addp.Clone();
+                                    tmpAddParamVyraz = ((CiselnikyWhere.ObecnyCiselnikWhere)wact).PridejAddParams(ref ceskAddp, true, true);
+                                }
                             }
                             else
                             {
                                 vyraz = wact.PridejAddParams(ref addp, cesky);
                                 if (!cesky && iCeskAddParam)
-                                    vyraz = wact.PridejAddParams(ref addp, true);
+                                {
+                                    Hashtable ceskAddp = (Hashtable)addp.Clone();
+                                    tmpAddParamVyraz = wact.PridejAddParams(ref ceskAddp, true);
+                                }
                             }
-                            if (iCeskAddParam)
+                            if (iCeskAddParam && cesky)
                                 tmpAddParamVyraz = vyraz;
                         }
                         else
@@ -461,7 +467,8 @@ namespace CYVETO.WinControls.Filter
                             // Expressions are joined with logicOperator only between filled
                             // controls, so empty criteria leave no dangling operator; the result
                             // stays null when nothing is filled.
-                            rcVyraz = rcVyraz == null ? vyraz : rcVyraz + logicOperator + vyraz;
+                            if (!string.IsNullOrEmpty(vyraz))
+                                rcVyraz = rcVyraz == null ? vyraz : rcVyraz + logicOperator + vyraz;
                             if (!string.IsNullOrEmpty(tmpAddParamVyraz))
                                 addParamVyraz = addParamVyraz == null ? tmpAddParamVyraz : addParamVyraz + logicOperator + tmpAddParamVyraz;
                         }
