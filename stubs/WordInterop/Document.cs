@@ -1,8 +1,13 @@
-// Stand-in for Microsoft.Office.Interop.Word.Document (Word automation): an open document with its variables and protection.
+// Stand-in for Microsoft.Office.Interop.Word.Document (Word automation): an open document with its variables and protection, and WdSaveOptions.
 using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word
 {
+    public enum WdSaveOptions
+    {
+        wdDoNotSaveChanges = 0
+    }
+
     /// <summary>
     /// An opened file: its variables, protection and closing are kept here; its text is not, so it cannot be saved.
     /// </summary>

@@ -284,7 +284,10 @@ namespace OfficeUtils
                                 ZavreniDokumentu.Invoke(true, this.cestaKFajlu, puvodniJmenoSouboru, tag);
                                 break;
                             case DialogResult.No:
-                                this.oDocumentWord.Close(ref objMissing, ref objMissing, ref objMissing);
+                                // Closing from here raises DocumentBeforeClose again; unhooked, the No answer stands.
+                                wordApp.DocumentBeforeClose -= new Word.DocumentBeforeCloseEventHandler(wordApp_DocumentBeforeClose);
+                                object doNotSave = Word.WdSaveOptions.wdDoNotSaveChanges;
+                                this.oDocumentWord.Close(ref doNotSave, ref objMissing, ref objMissing);
                                 wordApp.Visible = false;
                                 Application.DoEvents();
                                 wordApp.Quit(ref objMissing, ref objMissing, ref objMissing);
