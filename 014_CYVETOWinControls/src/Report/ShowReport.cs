@@ -1173,7 +1173,7 @@ namespace CYVETO.WinControls.Report
 
                 GenerateReportRdlc(agenda, definiceSestavy, generalReport);
             }
-            else ReportGrid(agenda, definiceSestavy, ds);
+            else ReportGrid(agenda, definiceSestavy, dt);
         }
 
         #endregion
