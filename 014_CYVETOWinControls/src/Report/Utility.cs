@@ -256,9 +256,8 @@ namespace CYVETO.WinControls.Report
                         pocetZprav--;
                         poleMid = poleText[i].Split('~');
                         pocetPol++;
-                        // Each POL line replaces the amount instead of adding to it, so the total
-                        // is the last item's amount in hundredths.
-                        castPol = Decimal.Parse(poleMid[4].ToString()) / (decimal)100;
+                        // Each POL line adds its amount in hundredths to the total.
+                        castPol += Decimal.Parse(poleMid[4].ToString()) / (decimal)100;
                     }
                     if (poleText[i].Substring(0, 3) == "KSO")
                     {
@@ -312,8 +311,8 @@ namespace CYVETO.WinControls.Report
                         else//pokud to neni prvni radek ze skupiny tak se to prida do DataTable
                         {
                             pocetZprav--;
-                            // This row is built but never added to the table, so only the final
-                            // row added after the loop appears in the result.
+                            // The finished group is written as a row; the last group is added
+                            // after the loop.
                             DataRow newrow = ret.NewRow();
                             newrow["nazevDatSouboru"] = soubor;
                             newrow["datum"] = DatumPPvy;
@@ -326,6 +325,7 @@ namespace CYVETO.WinControls.Report
                             else newrow["pocetZprav"] = pocetZprav.ToString().PadLeft(3, '0');
                             newrow["castka"] = castPol;
                             newrow["kopie"] = "";
+                            ret.Rows.Add(newrow);
 
                             poleMid = poleText[i].Split(' ');
                             ucetni = poleMid[2];
@@ -817,9 +817,8 @@ namespace CYVETO.WinControls.Report
                         // point is first changed to a comma.
                         soubr["castka"] = Convert.ToDecimal(poleMid[11]);
                         soubr["splatnost"] = getDate(poleMid[12]);
-                        // The check is on length greater than 7 but index 13 is read; shorter
-                        // lines throw here.
-                        if (poleMid.Length > 7) soubr["vsy"] = poleMid[13];
+                        // The variable symbol at index 13 is read only when the line has it.
+                        if (poleMid.Length > 13) soubr["vsy"] = poleMid[13];
                         dtAccount.Rows.Add(soubr);
                     }
                     if (poleMid[0].ToUpper() == "PRT")
@@ -834,11 +833,11 @@ namespace CYVETO.WinControls.Report
                         soubr["prijemce"] = poleMid[5] + "/" + poleMid[6];
                         soubr["castka"] = Convert.ToDecimal(poleMid[7]);
                         soubr["splatnost"] = getDate(poleMid[9]);
-                        if (poleMid.Length > 7)
+                        if (poleMid.Length > 10)
                         {
                             soubr["vsy"] = poleMid[10];
-                            soubr["ksy"] = poleMid[11];
-                            soubr["ssy"] = poleMid[12];
+                            if (poleMid.Length > 11) soubr["ksy"] = poleMid[11];
+                            if (poleMid.Length > 12) soubr["ssy"] = poleMid[12];
                         }
                         dtAccount.Rows.Add(soubr);
                     }
@@ -854,7 +853,7 @@ namespace CYVETO.WinControls.Report
                         soubr["prijemce"] = poleMid[6];
                         soubr["castka"] = Convert.ToDecimal(poleMid[18].Replace(".", ","));
                         soubr["splatnost"] = getDate(poleMid[21]);
-                        if (poleMid.Length > 21)
+                        if (poleMid.Length > 22)
                         {
                             soubr["vsy"] = poleMid[22];
                         }
@@ -1452,8 +1451,7 @@ namespace CYVETO.WinControls.Report
                     try
                     {
                         i++;
-                        // After 100 failed attempts the stream stays null and the Close in finally
-                        // throws.
+                        // After 100 failed attempts the stream stays null and null is returned.
                         if (i > 100)
                         {
                             break;
@@ -1487,7 +1485,7 @@ namespace CYVETO.WinControls.Report
             }
             finally
             {
-                oFileStream.Close();
+                if (oFileStream != null) oFileStream.Close();
             }
 
             return tmpFileName;
@@ -1526,6 +1524,7 @@ namespace CYVETO.WinControls.Report
                     {
                     }
                 }
+                if (!fileStreamCreated) tmpFileName = null;
             }
             return tmpFileName;
         }
