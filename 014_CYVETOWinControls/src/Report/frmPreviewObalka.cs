@@ -68,6 +68,8 @@ namespace CYVETO.WinControls.Report
             grpKopieOdesilatele.Enabled = grpCisloJednaci.Enabled;
             grpDruhOdeslani2.Enabled    = grpCisloJednaci.Enabled;
             grpKopieCJ2.Enabled         = grpCisloJednaci.Enabled;
+            avGroupBox1.Enabled         = grpCisloJednaci.Enabled;
+            avGroupBox2.Enabled         = grpCisloJednaci.Enabled;
 
             // Even when editing is allowed, the copy groups stay usable only for envelope type
             // "d". The type is compared trimmed and case-insensitively. For any other type both
@@ -112,8 +114,8 @@ namespace CYVETO.WinControls.Report
             this.chkTisknoutCisloJednaci.Checked= (bool)table.Rows[0]["TiskCislo"];
             this.chkTisknoutKopieCJ.Checked     = (bool)table.Rows[0]["TiskKopieCislo"];
             this.chkTisknoutDruh.Checked        = (bool)table.Rows[0]["TiskDruh"];
-            this.chkTisknoutKopieOdesilatele.Checked = (bool)table.Rows[0]["TiskKopieOdes"];
-            this.chckTiskKopPrij.Checked        = (bool)table.Rows[0]["TiskKopiePrijemce"];
+            this.chkTisknoutKopieOdesilatele.Checked = (bool)table.Rows[0]["TiskKopieOdes"] && (grpKopieOdesilatele.Enabled || !grpCisloJednaci.Enabled);
+            this.chckTiskKopPrij.Checked        = (bool)table.Rows[0]["TiskKopiePrijemce"] && (grpKopPrijemce.Enabled || !grpCisloJednaci.Enabled);
             this.chkTisknoutOdesilatele.Checked = (bool)table.Rows[0]["TiskOdesil"];
             this.chkTisknoutPrijemce2.Checked   = (bool)table.Rows[0]["tiskKopiePrijemce2"];
             this.chkTisknoutOdesilatele2.Checked= (bool)table.Rows[0]["tiskKopieOdes2"];
@@ -637,6 +639,10 @@ namespace CYVETO.WinControls.Report
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (oRpt != null)
+                {
+                    oRpt.Dispose();
                 }
             }
             base.Dispose(disposing);
