@@ -369,6 +369,8 @@ namespace CYVETO.WinControls.Report
       // those setupControls makes. Every path out of this method must leave it true again, or the
       // window cannot be closed.
       moznoZavrit = false;
+      try
+      {
       if (ReportObject != null)
       {
         // The file name is the report definition's file name with the format as extension, e.g.
@@ -401,7 +403,11 @@ namespace CYVETO.WinControls.Report
           Utility.DeleteReportFile(ReportFileName);
         }
       }
-      moznoZavrit = true;
+      }
+      finally
+      {
+        moznoZavrit = true;
+      }
       btnDMS.Enabled = true;
     }
 
@@ -861,7 +867,7 @@ namespace CYVETO.WinControls.Report
         // Printing goes through the shell "PrintTo" verb of the program registered for the file
         // type, with the chosen printer name as its argument.
         p.StartInfo.Verb = "PrintTo";
-        p.StartInfo.Arguments = reportPrinter;
+        p.StartInfo.Arguments = "\"" + reportPrinter + "\"";
         p.StartInfo.CreateNoWindow = true;
 
         p.Start();
