@@ -205,8 +205,8 @@ namespace CYVETO.WinControls.Report
         private string[,] DataMapping( DefiniceSestavy definiceSestavy )
         {
             // The strings start as null and += builds "a;b;" from them. The final character is
-            // then cut to drop the trailing separator. An empty collection leaves them null, so
-            // Substring would not be reached only when the collection itself is null.
+            // then cut to drop the trailing separator. An empty collection leaves them null and
+            // yields an empty mapping.
             string sloupecek = null, popis = null;
             // dynamicke sloupecky
             if ( definiceSestavy.SloupeckySestavySortovaci!=null )
@@ -216,6 +216,8 @@ namespace CYVETO.WinControls.Report
                     sloupecek += sloupecekSortovaciObjekt.JmenoVDatabazi + ";";
                     popis += sloupecekSortovaciObjekt.UzivatelskeJmeno + ";";
                 }
+                if ( sloupecek == null )
+                    return new string[ 2, 0 ];
                 sloupecek = sloupecek.Substring( 0,sloupecek.Length-1 );
                 popis = popis.Substring( 0,popis.Length-1 );   
             }
