@@ -271,7 +271,7 @@ namespace CYVETO.WinControls.Utils
     /// </summary>
     public static void ClearAndDisposeControls(Control.ControlCollection controls)
     {
-      foreach (Control control in controls)
+      foreach (Control control in controls.Cast<Control>().ToArray())
         control.Dispose();
 
       controls.Clear();
