@@ -229,6 +229,7 @@ namespace CYVETO.WinControls.Utils
                         // Exception at [1]. Any other shape throws, and the catch below turns it
                         // into a single entry with an empty name.
                         vyjimka = new HromadnaZmenaException(rowError[0].ToString(), (Exception)(rowError[1]), Session.Current.ID);
+                        ec.Add(vyjimka);
                     }
             }
             catch (Exception ex)
@@ -238,7 +239,7 @@ namespace CYVETO.WinControls.Utils
                 vyjimka = new HromadnaZmenaException("", ex, Session.Current.ID);
                 ec.Add(vyjimka);
             }
-            // An empty collection means no failure reached the catch block.
+            // An empty collection means no field was reported invalid and no failure reached the catch block.
             return ec;
         }
                 
