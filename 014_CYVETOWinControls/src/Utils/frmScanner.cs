@@ -180,6 +180,8 @@ namespace CYVETO.WinControls.Utils
                                 Gdip.SaveDIBAs("AAAScann" + i.ToString(),bmpptr,pixptr);
                             else
                                 Gdip.Save(@"C:\Scan\00_" + Guid.NewGuid().ToString() + ".jpg", bmpptr, pixptr);
+                            GlobalUnlock(dibhand);
+                            GlobalFree(dibhand);
                             Thisform.Close();
                         }
                     break;
@@ -213,6 +215,8 @@ namespace CYVETO.WinControls.Utils
 
         [DllImport("kernel32.dll", ExactSpelling=true)]
         internal static extern IntPtr GlobalLock(IntPtr handle);
+        [DllImport("kernel32.dll", ExactSpelling=true)]
+        internal static extern bool GlobalUnlock(IntPtr handle);
         [DllImport("kernel32.dll", ExactSpelling=true)]
         internal static extern IntPtr GlobalFree(IntPtr handle);
         [DllImport("kernel32.dll", CharSet=CharSet.Auto)]
