@@ -1850,7 +1850,7 @@ namespace JalveVex.Reporting.View
             actualSizeAction.Checked = loaded && ViewController.Zoom.Scale == 1 && ViewController.Zoom.Mode == ZoomMode.Scale;
             findAction.Enabled = loaded;
             findNextAction.Enabled = loaded;
-            showContentAction.Checked = loaded && contentTreeView.Width > 0;
+            showContentAction.Checked = loaded && contentTreeView.Width > 1;
             zoomRectAction.Enabled = loaded;
             int i;
             foreach (int scale in standardZooms)
