@@ -344,7 +344,7 @@ namespace JalveVex.Reporting.Designer
 			// moveForwardMenuItem
 			// 
 			this.moveForwardMenuItem.Index = 1;
-			this.moveForwardMenuItem.Text = "Move To Front";
+			this.moveForwardMenuItem.Text = "Move Forward";
 			// 
 			// moveBackMenuItem
 			// 
@@ -354,7 +354,7 @@ namespace JalveVex.Reporting.Designer
 			// sendToBackMenuItem
 			// 
 			this.sendToBackMenuItem.Index = 3;
-			this.sendToBackMenuItem.Text = "MoveBackward";
+			this.sendToBackMenuItem.Text = "Send To Back";
 			// 
 			// insertMenuItem
 			// 
