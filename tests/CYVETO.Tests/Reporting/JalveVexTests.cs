@@ -675,6 +675,24 @@ namespace CYVETO.Tests.Reporting
                 Assert.Equal(result.Pages.Count + 1, html.Split(new[] { "position:relative" }, StringSplitOptions.None).Length);
                 Assert.Matches(new Regex(@">\s*Sum 32400\s*<"), html);
             }
+
+            [Fact]
+            public void Shape_KeepsItsShadowOnTheRenderedPage()
+            {
+                Shape shape = new Shape { Location = new Vector(100, 50), Size = new Vector(600, 200) };
+                shape.InitNew();
+                shape.Shadow = new Shadow { DX = 20, DY = 30 };
+                shape.ShadowFill = new FillPattern(Color.Gray);
+                Document result = RenderHeader(shape);
+                Shape placed = null;
+                foreach (ReportControl c in result.Pages[0].Controls)
+                    if (c is Shape)
+                        placed = (Shape)c;
+                Assert.NotNull(placed);
+                Assert.Equal(20f, placed.Shadow.DX);
+                Assert.Equal(30f, placed.Shadow.DY);
+                Assert.Equal(Color.Gray.ToArgb(), placed.ShadowFill.Color.ToArgb());
+            }
         }
 
         public class Viewing
