@@ -220,5 +220,18 @@ namespace CYVETO.Tests.Framework
             Assert.Equal("hlavni", nazvy["HLAVNI"].DBName);
             Assert.True(nazvy["ANONYM"].UseSettingsForNonLoggedUsers);
         }
+
+        [Fact]
+        public void UpdateConfig_ToAnotherEntrysServerAndDatabase_KeepsTheCollection()
+        {
+            CYVETODataProvidersConnectionParamsCollection kolekce = new CYVETODataProvidersConnectionParamsCollection(Path.Combine(adresar, "CYVETODb.config.xml"));
+            CYVETODataProviderConnectionParams a = pripojeni("A", "srv", "db1");
+            kolekce.Add(a);
+            kolekce.Add(pripojeni("B", "srv", "db2"));
+            kolekce.Add(pripojeni("C", "srv", "db3"));
+            Assert.ThrowsAny<Exception>(() => kolekce.UpdateConfig(pripojeni("A2", "srv", "db3"), a));
+            Assert.Equal(3, kolekce.All.Length);
+            Assert.Equal("A", kolekce.Get("srv", "db1").Alias);
+        }
     }
 }
