@@ -693,6 +693,30 @@ namespace CYVETO.Tests.Reporting
                 Assert.Equal(30f, placed.Shadow.DY);
                 Assert.Equal(Color.Gray.ToArgb(), placed.ShadowFill.Color.ToArgb());
             }
+
+            [Fact]
+            public void Bmp_PictureOfNormalSizeStartsAtItsMargins()
+            {
+                Bitmap image = new Bitmap(50, 50);
+                using (Graphics g = Graphics.FromImage(image))
+                    g.Clear(Color.Red);
+                Picture picture = new Picture { Location = new Vector(300, 200), Size = new Vector(600, 400), Image = image, SizeMode = PictureSizeMode.Normal, ImageAlign = ContentAlignment.TopLeft };
+                picture.Margins = new Margins(100, 0, 150, 0);
+                Document result = RenderHeader(picture);
+                string dir = NewFolder();
+                new BitmapExportFilter().Export(result, Path.Combine(dir, "r.bmp"));
+                Vector at = result.Pages[0].Controls[0].Location;
+                Point first = Point.Empty;
+                using (Bitmap bmp = new Bitmap(Path.Combine(dir, "r_1.bmp")))
+                    for (int y = (int)(at.Y * 0.32f); y < bmp.Height && first.IsEmpty; y++)
+                        for (int x = 0; x < bmp.Width && first.IsEmpty; x++)
+                            if (bmp.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+                                first = new Point(x, y);
+                Directory.Delete(dir, true);
+                // The left margin of 150 and the top margin of 100 are 48 and 32 pixels.
+                Assert.InRange(first.X, (int)(at.X * 0.32f) + 47, (int)(at.X * 0.32f) + 49);
+                Assert.InRange(first.Y, (int)(at.Y * 0.32f) + 31, (int)(at.Y * 0.32f) + 33);
+            }
         }
 
         public class Viewing
