@@ -21,7 +21,7 @@ namespace CYVETO.XAMLControls.Utils {
 			// For example, "xml" with "XML soubory" gives "XML soubory (*.xml)|*.xml".
 			foreach(string key in fileTypes.Keys) {
 				if(!string.IsNullOrEmpty(filter))
-					filter += " | ";
+					filter += "|";
 				filter += string.Format("{1} (*.{0})|*.{0}", key, fileTypes[key]);
 			}
 
