@@ -17,5 +17,11 @@ namespace CYVETO.Tests.Framework
             Assert.Equal("", MathEx.VratVsechnyCislaZeStringu("-"));
             Assert.Equal("12", MathEx.VratVsechnyCislaZeStringu("-1" + sep + "2", true, true));
         }
+
+        [Fact]
+        public void RoundUp_NenulovaCislicePoNuleSeZaokrouhliNahoru()
+        {
+            Assert.Equal(2.31m, MathEx.RoundUp(2.30010m, 2));
+        }
     }
 }
