@@ -116,5 +116,23 @@ namespace CYVETO.Tests.Framework
                 CYVETOAplication.Instance.SetMessageBoxObject(null);
             }
         }
+
+        [Fact]
+        public void ZipDecompress_NikdyNeprepiseExistujiciSoubor()
+        {
+            string adresar = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
+            string zdroj = Path.Combine(adresar, "zdroj");
+            string cil = Path.Combine(adresar, "cil");
+            Directory.CreateDirectory(zdroj);
+            Directory.CreateDirectory(cil);
+            File.WriteAllText(Path.Combine(zdroj, "a.txt"), "novy");
+            File.WriteAllText(Path.Combine(cil, "a.txt"), "puvodni");
+            string archiv = Path.Combine(adresar, "a.zip");
+            Compression.FileCompress(new[] { Path.Combine(zdroj, "a.txt") }, archiv, false, true);
+
+            Compression.ZipDecompress(archiv, cil, false, Compression.PrepsatSouborEnum.Nikdy);
+
+            Assert.Equal("puvodni", File.ReadAllText(Path.Combine(cil, "a.txt")));
+        }
     }
 }
