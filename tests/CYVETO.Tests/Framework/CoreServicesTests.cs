@@ -134,5 +134,12 @@ namespace CYVETO.Tests.Framework
 
             Assert.Equal("puvodni", File.ReadAllText(Path.Combine(cil, "a.txt")));
         }
+
+        [Fact]
+        public void CertificatePolicy_CertifikatSNeduveryhodnymKorenemOdmitne()
+        {
+            int neduveryhodnyKoren = unchecked((int)CYVETOCertificatePolicy.CertificateProblem.CertUNTRUSTEDROOT);
+            Assert.False(new CYVETOCertificatePolicy().CheckValidationResult(null, null, null, neduveryhodnyKoren));
+        }
     }
 }
