@@ -409,6 +409,20 @@ namespace CYVETO.WinControls.Agendy
 
         }
 
+        // Runs nastavProbihaNacitaniDat on the UI thread when called from the worker thread. A
+        // handle destroyed meanwhile makes BeginInvoke throw; the control is then going away.
+        private void nastavProbihaNacitaniDatVInvoke(bool probiha, string text)
+        {
+            try
+            {
+                if (hasHandle && InvokeRequired) this.BeginInvoke(new BoolStringDelegate(nastavProbihaNacitaniDat), probiha, text);
+                else nastavProbihaNacitaniDat(probiha, text);
+            }
+            catch (System.InvalidOperationException)
+            {
+            }
+        }
+
         /// <summary>
         /// pocetHodin counts nested starts. Every start must be paired with a stop, or the cursor
         /// stays in its waiting state.
@@ -536,20 +550,20 @@ namespace CYVETO.WinControls.Agendy
             }
             catch (System.InvalidOperationException)
             {
-                if (guidForThread == guid) nastavProbihaNacitaniDat(false, null);
+                if (guidForThread == guid) nastavProbihaNacitaniDatVInvoke(false, null);
             }
             catch (System.Threading.ThreadAbortException)
             {
                 // The abort is reset so that this thread's catch finishes normally, instead of the
                 // exception being raised again when the catch block ends.
                 Sys.SharedFramework.ResetAbort();
-                if (guidForThread == guid) nastavProbihaNacitaniDat(false, null);
+                if (guidForThread == guid) nastavProbihaNacitaniDatVInvoke(false, null);
             }
             catch (Exception ex)
             {
                 if (guidForThread == guid)
                 {
-                    nastavProbihaNacitaniDat(false, null);
+                    nastavProbihaNacitaniDatVInvoke(false, null);
                     CYVETO.CYVETOFramework.CYVETOErrors.UserErrors(ex);
                 }
             }
