@@ -211,7 +211,7 @@ namespace CYVETO.WinControls.Agendy
 					avTabControl1.Controls.Add(page);
 
 					// myListView is overwritten for every module, so after the loop it refers to
-					// the last created list only; OnlyOneItem relies on that list.
+					// the last created list only.
 					myListView = new AvSeznamAgend();
 					myListView.OnSelect+=new AvSeznamAgend.EventDoubleClick(agenda_OnSelect);
 					myListView.OnOnlySelect += new AvSeznamAgend.OnOnlySelectDelagate(myListView_OnOnlySelect);
@@ -1157,12 +1157,13 @@ namespace CYVETO.WinControls.Agendy
 		{
 			get 
 			{ 
-				// With exactly one visible agenda, it is the only item of the last created list,
-				// which is why myListView is used here.
+				// With exactly one visible agenda, it is the only item of the first list that holds an item.
 				if (pocetViditelnychAgend==1)
-					return myListView.OnlyOneItem_2;
-				else
-					return null;
+				{
+					foreach(AvTabPage page in avTabControl1.TabPages)
+						if (((AvSeznamAgend)page.Controls[0]).GetItemsCount() > 0) return ((AvSeznamAgend)page.Controls[0]).OnlyOneItem_2;
+				}
+				return null;
 			}
 		}
 		#endregion
