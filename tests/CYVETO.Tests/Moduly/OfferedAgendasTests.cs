@@ -479,5 +479,32 @@ namespace CYVETO.Tests.Moduly
                 okno.Close();
             }
         }
+
+        [Fact]
+        public void SeznamAgend_JedinaViditelnaAgendaVPrvnimModulu_SeNabidneKeSpusteni()
+        {
+            Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
+            System.Xml.XmlElement[] moduly = CYVETO.Client.Agendy.GetAgendyXMLFileZCache(Session.Current.ID).DocumentElement
+                .ChildNodes.OfType<System.Xml.XmlElement>().Where(m => m.Name == "MODUL").ToArray();
+            System.Xml.XmlElement modul = moduly.First(m => m.ChildNodes.OfType<System.Xml.XmlElement>().Any(a => a.Name == "AGENDA"));
+            Assert.NotSame(moduly.Last(), modul);
+            string agenda = modul.ChildNodes.OfType<System.Xml.XmlElement>().First(a => a.Name == "AGENDA").GetAttribute("Guid");
+            // uzivatel smi jen jednu agendu prvniho modulu a posledni modul bez jeho agend: seznam agend ji spusti hned
+            // (MainMdiContainer: OnlyOneItem)
+            Session.Current.Rights.NastavPravo(SessionRights.VsechnaPrava, SessionRights.Zakazano);
+            Session.Current.Rights.NastavPravo(modul.GetAttribute("Guid"), SessionRights.Spusteni);
+            Session.Current.Rights.NastavPravo(moduly.Last().GetAttribute("Guid"), SessionRights.Spusteni);
+            Session.Current.Rights.NastavPravo(agenda, SessionRights.Spusteni);
+            try
+            {
+                Assert.Equal(agenda, new AvSeznamDefinovanychAgendListView().OnlyOneItem?.ID);
+                Assert.Equal(agenda, new AvSeznamDefinovanychAgendTabs().OnlyOneItem?.ID);
+            }
+            finally
+            {
+                Session.Current.NastavSiNoveSessionID(CYVETO.Tests.Eds.EdsDb.Prihlas(), "OfferedAgendasTests", null, false, true);
+            }
+        }
+
     }
 }
