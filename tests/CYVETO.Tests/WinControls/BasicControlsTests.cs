@@ -36,5 +36,17 @@ namespace CYVETO.Tests.WinControls
             t.Hodnota = DBDecimal.Null;
             Assert.False(t.IsValid());
         }
+
+        [Fact]
+        public void FormUlozAPridej_VyplnVsechnyPolozkyNahodnymiHodnotami_VyplniINepovinnePole()
+        {
+            CYVETO.WinControls.BasicForms.frmUlozAPridej form = new CYVETO.WinControls.BasicForms.frmUlozAPridej();
+            AvTextBox t = new AvTextBox();
+            form.Controls.Add(t);
+
+            form.VyplnVsechnyPolozkyNahodnymiHodnotami();
+
+            Assert.NotEqual("", t.Text);
+        }
     }
 }
