@@ -1404,8 +1404,8 @@ namespace CYVETO.WinControls.Custom
         {
             for (int i = 0; i < source.Rows.Count; i++)
             {
-                // Only modified rows count. Added or deleted rows do not make this return true.
-                if (source.Rows[i].RowState == DataRowState.Modified) { return true; }
+                // Modified, added and deleted rows all count.
+                if (source.Rows[i].RowState != DataRowState.Unchanged) { return true; }
             }
             return false;
         }
