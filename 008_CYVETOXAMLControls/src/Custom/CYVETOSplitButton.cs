@@ -360,9 +360,8 @@ namespace CYVETO.XAMLControls.Custom
             itemUlozitVytvoritSpis.Visible = false;
 
             // Array order is menu order and so fallback priority: Spustit comes first, then Uloz,
-            // so it becomes the main action whenever it is visible and enabled. itemObnovit is not
-            // listed, so it never reaches the menu.
-            menuItems = new CYVETOMenuItem[] { itemSpustit, itemUloz, itemUlozAPridej, itemUlozAPridejKopii, itemUlozitASpustit, itemVyparuj, itemOK, itemTisk, itemOpravitIntervaly, itemImportovat, itemPodepsat, itemUlozitADalsi, itemUloziAPridatRadek, itemUloziAPridatDoklad, itemUloziAPridatPredDoklad, itemZmenitPrioritu, itemOpravitPodpis, itemUlozitATisk, itemUlozitASchvalit, itemVychoziNastaveni, itemNactiData, itemExportDat, itemZobrazitData, itemUlozitVytvoritSpis };
+            // so it becomes the main action whenever it is visible and enabled.
+            menuItems = new CYVETOMenuItem[] { itemSpustit, itemUloz, itemUlozAPridej, itemUlozAPridejKopii, itemUlozitASpustit, itemVyparuj, itemOK, itemTisk, itemOpravitIntervaly, itemImportovat, itemPodepsat, itemUlozitADalsi, itemUloziAPridatRadek, itemUloziAPridatDoklad, itemUloziAPridatPredDoklad, itemZmenitPrioritu, itemOpravitPodpis, itemUlozitATisk, itemUlozitASchvalit, itemVychoziNastaveni, itemNactiData, itemExportDat, itemZobrazitData, itemUlozitVytvoritSpis, itemObnovit };
 
             CYVETOContextMenu m = new CYVETOContextMenu();
             for (int i = 0; i < menuItems.Length; i++)
