@@ -51,7 +51,7 @@ namespace CYVETO.XAMLControls.Prizpusobeni
             catch (Exception ex)
             {
                 CYVETOFramework.CYVETOErrors.UserErrors(ex);
-                return (T)retValue;
+                return default(T);
             }
             finally
             {
