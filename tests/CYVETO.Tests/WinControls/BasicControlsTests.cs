@@ -48,5 +48,20 @@ namespace CYVETO.Tests.WinControls
 
             Assert.NotEqual("", t.Text);
         }
+
+        [Fact]
+        public void AdditionalConfig_KomentarVeVychozim_NovyPrvekSeDoplniDoKonfiguracePocitace()
+        {
+            System.Xml.XmlDocument vychozi = new System.Xml.XmlDocument();
+            vychozi.LoadXml("<configuration><!-- poznamka spravce --><VisualStyle theme=\"Standard\" /><Novy a=\"1\" /></configuration>");
+            System.Xml.XmlDocument pocitac = new System.Xml.XmlDocument();
+            pocitac.LoadXml("<configuration><VisualStyle theme=\"XPStyle\" /></configuration>");
+
+            typeof(AvAdditionalConfig).GetMethod("doplnCilovouNodu", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { pocitac, vychozi.DocumentElement, pocitac.DocumentElement });
+
+            Assert.Equal("XPStyle", pocitac.DocumentElement["VisualStyle"].GetAttribute("theme"));
+            Assert.Equal("1", pocitac.DocumentElement["Novy"].GetAttribute("a"));
+        }
     }
 }
