@@ -239,7 +239,7 @@ namespace CYVETO.WinControls.Ciselniky
             if (chces.Length > 0)
             {
                 chces = chces.Remove(chces.Length - " and ".Length, " and ".Length);
-                CurrentDataView.RowFilter = "(" + CurrentDataView.RowFilter + ") and " + chces;
+                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? chces : "(" + CurrentDataView.RowFilter + ") and " + chces;
             }
         }
 
