@@ -198,7 +198,7 @@ namespace CYVETO.WinControls.Ciselniky {
 				uctyKvynuti += "id <> '" + ucetId + "' and ";
 			if (uctyKvynuti.Length > 0 ) {
 				uctyKvynuti = uctyKvynuti.Remove(uctyKvynuti.Length - " and ".Length, " and ".Length);
-				CurrentDataView.RowFilter = "(" + CurrentDataView.RowFilter + ") and " + uctyKvynuti;
+				CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? uctyKvynuti : "(" + CurrentDataView.RowFilter + ") and " + uctyKvynuti;
 			}
 		}
 
@@ -213,7 +213,7 @@ namespace CYVETO.WinControls.Ciselniky {
 				
 			if (uctykVyberu.Length > 0 ) {
 				uctykVyberu = uctykVyberu.Remove(uctykVyberu.Length - " or ".Length, " or ".Length);
-				CurrentDataView.RowFilter = "(" + CurrentDataView.RowFilter + ") and (" + uctykVyberu + ")";
+				CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? "(" + uctykVyberu + ")" : "(" + CurrentDataView.RowFilter + ") and (" + uctykVyberu + ")";
 			}
 		}
 
