@@ -146,10 +146,10 @@ namespace CYVETO.WinControls.Ciselniky
                 if (AdditionalParms["prirazenePokladne"] != null)
                     AdditionalParms.Remove("prirazenePokladne");
 
-                if (AdditionalParms["zpusobPlatby"] != null)
+                if (AdditionalParms.Contains("zpusobPlatby"))
                     AdditionalParms.Remove("zpusobPlatby");
 
-                if (AdditionalParms["typyPrvotnichDokladu"] != null)
+                if (AdditionalParms.Contains("typyPrvotnichDokladu"))
                     AdditionalParms.Remove("typyPrvotnichDokladu");
 
                 if (AdditionalParms["cMena_id"] != null)
