@@ -172,8 +172,8 @@ namespace CYVETO.WinControls.Ciselniky
             {
                 if (this.AdditionalParms["pohledavka"] != null) this.AdditionalParms.Remove("pohledavka");
                 if (this.AdditionalParms["prirazenePokladne"] != null) this.AdditionalParms.Remove("prirazenePokladne");
-                if (this.AdditionalParms["zpusobPlatby"] != null) this.AdditionalParms.Remove("zpusobPlatby");
-                if (this.AdditionalParms["typyPrvotnichDokladu"] != null) this.AdditionalParms.Remove("typyPrvotnichDokladu");
+                if (this.AdditionalParms.Contains("zpusobPlatby")) this.AdditionalParms.Remove("zpusobPlatby");
+                if (this.AdditionalParms.Contains("typyPrvotnichDokladu")) this.AdditionalParms.Remove("typyPrvotnichDokladu");
                 if (this.AdditionalParms["cMena_id"] != null) this.AdditionalParms.Remove("cMena_id");
                 if (this.AdditionalParms["mena_in"] != null) this.AdditionalParms.Remove("mena_in");
                 if (this.AdditionalParms["jenHotove"] != null) this.AdditionalParms.Remove("jenHotove");
