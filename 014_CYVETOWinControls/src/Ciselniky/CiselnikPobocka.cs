@@ -80,6 +80,9 @@ namespace CYVETO.WinControls.Ciselniky
 		string nastupci = null;
 		string predchudci = null;
 		string rowFilter = null;
+		// The loaded table, and the copy this control marks for the selected contract.
+		DataTable sdilenaTabulka = null;
+		DataTable soukromaTabulka = null;
 		
 		/// <summary>
 		/// Once loaded, only the first row of each "id" keeps its database kodCiselniku. Later rows
@@ -181,6 +184,13 @@ namespace CYVETO.WinControls.Ciselniky
 						bool kod1 = false;
 
 					zakazka_id = ((CYVETO.WinControls.Custom.AvCiselnik)zavislak).Key;
+
+					// Each contract marks a fresh copy of the loaded table, so marks made for an
+					// earlier contract do not show in the kodCiselniku = '1' list.
+					if (CurrentDataView.Table != soukromaTabulka) sdilenaTabulka = CurrentDataView.Table;
+					soukromaTabulka = sdilenaTabulka.Copy();
+					CurrentDataView = new DataView(soukromaTabulka);
+					CurrentDataView.Sort = "id";
 					
 					CurrentDataView.RowFilter = VratRowFilter();
 
