@@ -175,7 +175,8 @@ namespace CYVETO.WinControls.Ciselniky
 			if (this.Enabled && uzSePrenacitam == false)
 			{
 				uzSePrenacitam = true;
-
+				try
+				{
 				if (zavislak is CiselnikZakazka || zavislak is CiselnikZakazkaSmlouva)
 				{
 					// Keeps the current key so it can be restored if the fallback to all-partner
@@ -213,7 +214,11 @@ namespace CYVETO.WinControls.Ciselniky
 							this.Key = tmp;
 					}
 				}
-				uzSePrenacitam = false;
+				}
+				finally
+				{
+					uzSePrenacitam = false;
+				}
 			}
 		}
 
