@@ -94,6 +94,39 @@ namespace CYVETO.Tests.WinControls
             pobocka.Key = "B";
             Assert.Equal(1, zakazka.CurrentDataView.Count);
         }
+
+        [Fact]
+        public void ZakazkaBezPobocek_NabidneJenPobockyProVsechny()
+        {
+            DataTable zakazky = new DataTable();
+            zakazky.Columns.Add("id", typeof(string));
+            zakazky.Columns.Add("kodZakazky", typeof(string));
+            zakazky.Columns.Add("cPobocka_id", typeof(string));
+            zakazky.Rows.Add("X", "Z1", "A");
+            zakazky.Rows.Add("Y", "Z2", "G");
+            DataTable pobocky = new DataTable();
+            pobocky.Columns.Add("id", typeof(string));
+            pobocky.Columns.Add("kodPobocky", typeof(string));
+            pobocky.Columns.Add("cZakazka_id", typeof(string));
+            pobocky.Columns.Add("nastupce", typeof(string));
+            pobocky.Columns.Add("jednorazovy", typeof(string));
+            pobocky.Columns.Add("kodCiselniku", typeof(int));
+            pobocky.Rows.Add("A", "P1", "X", null, "N", 0);
+            pobocky.Rows.Add("G", "P5", null, null, "N", 1);
+            CiselnikZakazka zakazka = new CiselnikZakazka();
+            CiselnikPobocka pobocka = new CiselnikPobocka();
+            zakazka.LoadSeznam(zakazky);
+            pobocka.LoadSeznam(pobocky);
+            zakazka.CiselnikyKPrenacteni = new CYVETO.WinControls.Interfaces.IZavisleCiselniky[] { pobocka };
+
+            zakazka.Key = "X";
+            Assert.Equal(1, pobocka.CurrentDataView.Count);
+            Assert.Equal("P1", pobocka.CurrentDataView[0]["kodPobocky"]);
+            // Zakazka Y nema vlastni pobocky: nabidnou se jen pobocky pro vsechny, ne P1 zakazky X.
+            zakazka.Key = "Y";
+            Assert.Equal(1, pobocka.CurrentDataView.Count);
+            Assert.Equal("P5", pobocka.CurrentDataView[0]["kodPobocky"]);
+        }
     }
 
     /// <summary>
