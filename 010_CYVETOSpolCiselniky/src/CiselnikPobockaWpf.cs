@@ -81,6 +81,12 @@ namespace CYVETO.SpolCiselniky
         /// </summary>
         string rowFilter = null; 
 
+        /// <summary>
+        /// The loaded table, and the copy this picker marks for the selected contract.
+        /// </summary>
+        DataTable sdilenaTabulka = null;
+        DataTable soukromaTabulka = null;
+
 
 
         /// <summary>
@@ -299,7 +305,13 @@ namespace CYVETO.SpolCiselniky
                     if (zavislak is CYVETOCiselnik)
                         zakazka_id = ((CYVETOCiselnik)zavislak).Key;
 
-
+                    // Each contract marks a fresh copy of the loaded table, so marks made for an
+                    // earlier contract do not show in the kodCiselniku = '1' list.
+                    if (CurrentDataView.Table != soukromaTabulka) sdilenaTabulka = CurrentDataView.Table;
+                    soukromaTabulka = sdilenaTabulka.Copy();
+                    string razeni = CurrentDataView.Sort;
+                    CurrentDataView = new DataView(soukromaTabulka);
+                    CurrentDataView.Sort = razeni;
 
                     CurrentDataView.RowFilter = VratRowFilter();
 
