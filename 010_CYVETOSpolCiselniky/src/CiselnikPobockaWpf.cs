@@ -290,7 +290,8 @@ namespace CYVETO.SpolCiselniky
 
                 uzSePrenacitam = true;
 
-
+                try
+                {
 
                 if ((zavislak is CiselnikZakazkaWpf || zavislak is CiselnikZakazka || zavislak is CiselnikZakazkaSmlouva) && CurrentDataView != null)
 
@@ -334,9 +335,12 @@ namespace CYVETO.SpolCiselniky
 
                 }
 
-                // Cleared only on normal completion. An exception thrown above would leave it set
-                // and block later reloads.
-                uzSePrenacitam = false;
+                }
+                finally
+                {
+                    // Cleared also after an exception, so later reloads still run.
+                    uzSePrenacitam = false;
+                }
 
             }
 
