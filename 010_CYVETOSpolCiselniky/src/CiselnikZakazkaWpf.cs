@@ -168,6 +168,8 @@ namespace CYVETO.SpolCiselniky
 
             uzSePrenacitam = true;
 
+            try
+            {
             // Both the WinForms and the WPF branch pickers are accepted. Both branches check
             // that a row is selected.
             if (zavislak is CiselnikPobocka)
@@ -213,7 +215,11 @@ namespace CYVETO.SpolCiselniky
             NastavKod1();
             OdfiltrujDuplicity();
 
-            uzSePrenacitam = false;
+            }
+            finally
+            {
+                uzSePrenacitam = false;
+            }
         }
 
         /// <summary>
