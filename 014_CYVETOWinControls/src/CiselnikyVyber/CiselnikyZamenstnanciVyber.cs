@@ -555,6 +555,10 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				probihaDivocina=true;
 				string sOd=avCisloOd.Text;
 				string sDo=avCisloDo.Text;
+				// Pasted text is not filtered by KeyPress; text with any character but a digit leaves
+				// the selection as it is.
+				if (System.Text.RegularExpressions.Regex.IsMatch(sOd+sDo, "[^0-9]"))
+					sDo="";
 
 				// Checks digit by digit so that "do" never falls below "od"; the offending last
 				// digit is removed. Here the mode argument is 2, where "od" uses 1.
