@@ -275,9 +275,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
 				txtIn.Text += vratnaHodnota + ";";
 			}
 			this.txtIn.TextChanged += new EventHandler(cmdWhereOperators_SelectedIndexChanged);
-			// Strips the trailing ';'. If the dialog returned zero rows, Text is "" here and
-			// Substring(0, -1) throws.
-			txtIn.Text = txtIn.Text.Substring(0, txtIn.Text.Length - 1);
+			// Strips the trailing ';'. If the dialog returned zero rows, Text stays "".
+			if (txtIn.Text.Length > 0)
+				txtIn.Text = txtIn.Text.Substring(0, txtIn.Text.Length - 1);
 		}
 
 		public TextBoxDatumWhere(bool readFromSQLServer) : this()
