@@ -950,7 +950,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// </summary>
         public override object Clone()
         {
-            ObecnyMultiselectWhereString oc = new ObecnyMultiselectWhereString();
+            ObecnyMultiselectWhereTempTabulka oc = new ObecnyMultiselectWhereTempTabulka();
+            oc.Znacka = this.znacka;
+            oc.pokudNeniVybranoVratVsechnyZaznamy = this.pokudNeniVybranoVratVsechnyZaznamy;
             oc.NactiSe(mzdrojDat);
             return oc;
         }
