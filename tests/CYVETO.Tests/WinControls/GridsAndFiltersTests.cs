@@ -113,6 +113,15 @@ namespace CYVETO.Tests.WinControls
             ReportUtility.SetSideProcessingAndFormat(ref definice);
             Assert.Equal(ReportUtility.ReportFormats.ReportModelRdlc, definice.ReportFormat);
         }
+
+        [Fact]
+        public void CiselnyPrvekFiltru_SloupecSeZnakyAND_RozeberePodminkuBezIntervalu()
+        {
+            TextBoxIntWhere t = new TextBoxIntWhere();
+            t.UID = "STANDARD";
+            t.RozeberVyraz("STANDARD = 5");
+            Assert.Equal("STANDARD = 5", t.VratVyrazWhere(false));
+        }
     }
 
     /// <summary>
