@@ -122,6 +122,22 @@ namespace CYVETO.Tests.WinControls
             t.RozeberVyraz("STANDARD = 5");
             Assert.Equal("STANDARD = 5", t.VratVyrazWhere(false));
         }
+
+        [Fact]
+        public void SeznamovyPrvekFiltru_Vycet_ParametrySestaviZnovu()
+        {
+            EMSeznamyWhere w = new EMSeznamyWhere();
+            w.UID = "stav";
+            DropDownSeznam stavy = new DropDownSeznam();
+            stavy.Items = new[] { new DropDownSeznam.DDItem("A", "Aktivni"), new DropDownSeznam.DDItem("B", "Blokovany") };
+            w.InicializujDDItems(stavy);
+            w.RozeberVyraz("stav in ('A', 'B')");
+            System.Collections.Hashtable addp = new System.Collections.Hashtable();
+            w.PridejAddParams(ref addp, false);
+            w.PridejAddParams(ref addp, false); // sestava spustena podruhe
+            Assert.True(addp.ContainsKey("stav_od"));
+            Assert.Equal("stav in ('A', 'B')", w.VratVyrazWhere(false));
+        }
     }
 
     /// <summary>
