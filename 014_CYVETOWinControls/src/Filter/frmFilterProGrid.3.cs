@@ -597,11 +597,20 @@ using CYVETO.WinControls.Basic;
                 if (definice.FilterColumnNames != null)
                 {
                     if (definice.Vyraz != null && definice.Vyraz.Length > 0)
+                    {
+                        string vyraz = " " + definice.Vyraz + " ";
                         for (int i = 0; i < definice.FilterColumnNames.Length; i++)
                             if (definice.FilterColumnNames[i] != null)
-                                definice.Vyraz = definice.Vyraz.Replace(
-                                    definice.ColumnNames[i] + " ",
-                                    definice.FilterColumnNames[i] + " ");
+                            {
+                                vyraz = vyraz.Replace(
+                                    " " + definice.ColumnNames[i] + " ",
+                                    " " + definice.FilterColumnNames[i] + " ");
+                                vyraz = vyraz.Replace(
+                                    "(" + definice.ColumnNames[i] + " ",
+                                    "(" + definice.FilterColumnNames[i] + " ");
+                            }
+                        definice.Vyraz = vyraz.Substring(1, vyraz.Length - 2);
+                    }
                 }
                 definice.LogicOperator = getLogicOperator();
                 definice.Nazev = txtNazev.Text.Trim();
