@@ -138,6 +138,16 @@ namespace CYVETO.Tests.WinControls
             Assert.True(addp.ContainsKey("stav_od"));
             Assert.Equal("stav in ('A', 'B')", w.VratVyrazWhere(false));
         }
+
+        [Fact]
+        public void PodminkaSCastkou_CarkuVTextuJinehoSloupceNemeni()
+        {
+            string sql = CYVETO.WinControls.Filter.FilterSluzby.ConvertGridSyntaxToSQLWhere(
+                "nazev = 'Praha,Brno' AND castka = '1,5'",
+                new[] { "nazev", "castka" }, new[] { "System.String", "System.Decimal" }, new string[] { null, null });
+            Assert.Equal("(nazev = 'Praha,Brno' AND castka = 1.5)", sql);
+        }
+
     }
 
     /// <summary>
