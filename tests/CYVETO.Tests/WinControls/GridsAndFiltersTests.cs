@@ -148,6 +148,28 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal("(nazev = 'Praha,Brno' AND castka = 1.5)", sql);
         }
 
+        [Fact]
+        public void FiltrSParametrem_VyrazMaJenPodminkuACeskyPopisJdeZvlast()
+        {
+            Panel strana = new Panel();
+            TextBoxWhere nazev = new TextBoxWhere();
+            nazev.UID = "nazev";
+            nazev.NastavHodnoty("Brno", null);
+            TextBoxWhere kod = new TextBoxWhere();
+            kod.UID = "kod";
+            kod.ModAddParams = true;
+            kod.NastavHodnoty("5", null);
+            strana.Controls.Add(nazev);
+            strana.Controls.Add(kod);
+
+            System.Collections.Hashtable addp = new System.Collections.Hashtable();
+            string ceskyParametr;
+            string vyraz = CYVETO.WinControls.Filter.frmFilterProGrid.SetavWhere(strana, ref addp, " and ", out ceskyParametr);
+
+            Assert.Equal("nazev = 'Brno'", vyraz);
+            Assert.Equal("kod 5", ceskyParametr);
+            Assert.Equal("5", addp["kod_od"]);
+        }
     }
 
     /// <summary>
