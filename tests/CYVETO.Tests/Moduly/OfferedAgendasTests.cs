@@ -506,5 +506,34 @@ namespace CYVETO.Tests.Moduly
             }
         }
 
+        [Fact]
+        public void KatalogSestav_TiskStromuPredaSestaveUzlyStromu()
+        {
+            PraAgenda agenda = spust("SESTAVY_KATALOG");
+            AvTreeViewSCudly strom = (AvTreeViewSCudly)agenda.Seznam;
+            System.Windows.Forms.Form okno = new System.Windows.Forms.Form();
+            okno.Size = new System.Drawing.Size(900, 600);
+            okno.Show();
+            strom.Dock = System.Windows.Forms.DockStyle.Fill;
+            strom.NevyhazujCekaciOkno = true;
+            okno.Controls.Add(strom);
+            System.Windows.Forms.Form[] predTiskem = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray();
+            try
+            {
+                // Tisk Katalogu sestav: strom jde do sablony Tree.rpt (Crystal Reports), sestava dostane jeho uzly
+                Assert.Empty(Hlaseni.Zachyt(() => CYVETO.WinControls.Report.ShowReport.TiskTree(strom, agenda)));
+
+                System.Windows.Forms.Form sestavaOkno = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Except(predTiskem).Single();
+                CYVETO.WinControls.Report.frmReports sestava = prvky(sestavaOkno).OfType<CYVETO.WinControls.Report.frmReports>().Single();
+                CYVETO.WinControls.Report.frmReportPreviewRpt nahled = Assert.IsType<CYVETO.WinControls.Report.frmReportPreviewRpt>(sestava.FrmReportPreviewWindow);
+                DataSet data = Assert.IsType<DataSet>(((CrystalDecisions.CrystalReports.Engine.ReportDocument)nahled.crViewer.ReportSource).DataSource);
+                Assert.Contains(data.Tables["Tree"].Rows.Cast<DataRow>(), r => r["Node0"].ToString() == "Sestavy EDS");
+                sestavaOkno.Close();
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
     }
 }
