@@ -924,6 +924,8 @@ namespace CYVETO.WinControls.Agendy
             }
             if (tree != null)
             {
+                string tableNameProHistorii = tree.ObjektProLoad.SQLObjectName;
+                if (Sdc != null) tableNameProHistorii = (Sdc is SmallHistoricObject) ? ((SmallHistoricObject)Sdc).SQLObjectNameForHistory : Sdc.SQLObjectName;
                 if (tree.TreeView.Nodes.Count > 0)
                 {
                     if (historyObject)
@@ -934,12 +936,12 @@ namespace CYVETO.WinControls.Agendy
                             return;
                         }
                         ShowReport.TiskHistorie(Agenda, "cHistoryShow",
-                            tree.ObjektProLoad.SQLObjectName, columns,
+                            tableNameProHistorii, columns,
                             Agenda.WebovaNadstavba.IdZvolenehoZaznamuVSeznamu, nazevObjektu);
                     }
                     else
                         ShowReport.TiskHistorie(Agenda, "cHistoryShow",
-                            tree.ObjektProLoad.SQLObjectName, columns,
+                            tableNameProHistorii, columns,
                             null, nazevObjektu);
                 }
             }
