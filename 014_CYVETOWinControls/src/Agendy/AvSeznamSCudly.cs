@@ -2322,7 +2322,7 @@ namespace CYVETO.WinControls.Agendy
             {
                 if (!puvPermanentConnProVlakno.IsNull)
                     objektProLoad.PermanentConnection = puvPermanentConnProVlakno.ToBoolean();
-                nastavProbihaNacitaniDat(false, null);
+                nastavProbihaNacitaniDatVInvoke(false, null);
 
                 if (!veVlakne)
                     CYVETOErrors.UserErrors(ex);
@@ -2332,11 +2332,11 @@ namespace CYVETO.WinControls.Agendy
                 CYVETO.Sys.SharedFramework.ResetAbort();
                 if (!puvPermanentConnProVlakno.IsNull)
                     objektProLoad.PermanentConnection = puvPermanentConnProVlakno.ToBoolean();
-                nastavProbihaNacitaniDat(false, null);
+                nastavProbihaNacitaniDatVInvoke(false, null);
             }
             catch (Exception ex)
             {
-                nastavProbihaNacitaniDat(false, null);
+                nastavProbihaNacitaniDatVInvoke(false, null);
                 CYVETOErrors.UserErrors(ex);
             }
             finally
@@ -2357,7 +2357,7 @@ namespace CYVETO.WinControls.Agendy
                 // Threaded runs clear the loading state here, because the threaded starter does
                 // not wait for this method.
                 if (veVlakne)
-                    nastavProbihaNacitaniDat(false, null);
+                    nastavProbihaNacitaniDatVInvoke(false, null);
             }
         }
         #endregion
@@ -2565,7 +2565,7 @@ namespace CYVETO.WinControls.Agendy
             {
                 if (!puvPermanentConnProVlakno.IsNull)
                     objektProLoad.PermanentConnection = puvPermanentConnProVlakno.ToBoolean();
-                nastavProbihaNacitaniDat(false, null);
+                nastavProbihaNacitaniDatVInvoke(false, null);
 
                 if (!veVlakne)
                     CYVETOErrors.UserErrors(ex);
@@ -2575,13 +2575,13 @@ namespace CYVETO.WinControls.Agendy
                 CYVETO.Sys.SharedFramework.ResetAbort();
                 if (!puvPermanentConnProVlakno.IsNull)
                     objektProLoad.PermanentConnection = puvPermanentConnProVlakno.ToBoolean();
-                nastavProbihaNacitaniDat(false, null);
+                nastavProbihaNacitaniDatVInvoke(false, null);
             }
             catch (Exception ex)
             {
                 if (!puvPermanentConnProVlakno.IsNull)
                     objektProLoad.PermanentConnection = puvPermanentConnProVlakno.ToBoolean();
-                nastavProbihaNacitaniDat(false, null);
+                nastavProbihaNacitaniDatVInvoke(false, null);
                 CYVETOErrors.UserErrors(ex);
             }
             finally
