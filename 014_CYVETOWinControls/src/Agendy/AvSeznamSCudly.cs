@@ -1330,9 +1330,15 @@ namespace CYVETO.WinControls.Agendy
                 Utils.Utils.AvApplicationDoEvents();
                 // Loads once on the calling thread with the where forced to " 1=2 ", so the grid
                 // gets its column schema with no rows before the background thread fetches the
-                // real data; the original where is put back right after.
-                requeryThread();
-                objektProLoad.Where = puvWhere;
+                // real data; the original where is put back right after, also when it throws.
+                try
+                {
+                    requeryThread();
+                }
+                finally
+                {
+                    objektProLoad.Where = puvWhere;
+                }
 
                 Utils.Utils.AvApplicationDoEvents();
 
@@ -2390,8 +2396,14 @@ namespace CYVETO.WinControls.Agendy
                 objektProLoad.Where = " 1=2 ";
 
                 maxCountProVlakno = -1;
-                requeryThread();
-                objektProLoad.Where = puvWhere;
+                try
+                {
+                    requeryThread();
+                }
+                finally
+                {
+                    objektProLoad.Where = puvWhere;
+                }
                 requeryBezCountThread();
             }
             finally
@@ -2436,9 +2448,14 @@ namespace CYVETO.WinControls.Agendy
                 objektProLoad.Where = " 1=2 ";
 
                 maxCountProVlakno = -1;
-                requeryThread();
-
-                objektProLoad.Where = puvWhere;
+                try
+                {
+                    requeryThread();
+                }
+                finally
+                {
+                    objektProLoad.Where = puvWhere;
+                }
 
                 veVlakne = true;
                 CYVETO.WinControls.Utils.Utils.AvApplicationDoEvents();
