@@ -162,17 +162,23 @@ namespace CYVETO.WinControls.Agendy
             {
                 // With no loaded columns yet, the list is requeried with an always-false condition
                 // so only the schema arrives; the saved Where, connection mode and wait-window
-                // flag are put back afterwards in reverse.
+                // flag are put back afterwards in reverse, also when the requery throws.
                 string w = SeznamSCudly.ObjektProLoad.Where;
                 SeznamSCudly.ObjektProLoad.Where = " 1=2 ";
                 bool pc = SeznamSCudly.ObjektProLoad.PermanentConnection;
                 bool nw = SeznamSCudly.NahoditWorkingOkno;
                 SeznamSCudly.NahoditWorkingOkno = false;
                 SeznamSCudly.ObjektProLoad.PermanentConnection = false;
-                SeznamSCudly.Requery();
-                SeznamSCudly.ObjektProLoad.PermanentConnection = pc;               
-                SeznamSCudly.ObjektProLoad.Where = w;
-                SeznamSCudly.NahoditWorkingOkno = nw;
+                try
+                {
+                    SeznamSCudly.Requery();
+                }
+                finally
+                {
+                    SeznamSCudly.ObjektProLoad.PermanentConnection = pc;               
+                    SeznamSCudly.ObjektProLoad.Where = w;
+                    SeznamSCudly.NahoditWorkingOkno = nw;
+                }
                 dt = SeznamSCudly.GetDataTable();
             }
 
