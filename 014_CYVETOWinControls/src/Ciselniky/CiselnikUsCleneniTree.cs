@@ -129,9 +129,9 @@ namespace CYVETO.WinControls.Ciselniky
       }
     }
     /// <summary>
-    /// The id depends on the row's imgIndex: above 6 is a stock item (id), 2 to 6 is a storage
-    /// place (cUsCleneniSklad_id), 1 is a warehouse (id). 0 or below gives "". imgIndex must be an
-    /// int, or the cast throws.
+    /// The id depends on the row's imgIndex: above 6 is a stock item (id), 2 to 6 except 4 is a
+    /// storage place (cUsCleneniSklad_id), 1 and 4 (invalid) are a warehouse (id). 0 or below gives
+    /// "". imgIndex must be an int, or the cast throws.
     /// </summary>
     public string CObject_id
     {
@@ -143,9 +143,9 @@ namespace CYVETO.WinControls.Ciselniky
           int imgIndex = (int)CurrentDataRow["imgIndex"];
           if (imgIndex > 6)//polozky
             vysl = CurrentDataRow["id"].ToString();
-          else if (imgIndex > 1)  //skladova mista
+          else if (imgIndex > 1 && imgIndex != 4)  //skladova mista
             vysl = CurrentDataRow["cUsCleneniSklad_id"].ToString();
-          else if (imgIndex == 1)//sklady
+          else if (imgIndex == 1 || imgIndex == 4)//sklady (4 = neplatny sklad)
             vysl = CurrentDataRow["id"].ToString();
         }
 
@@ -162,9 +162,9 @@ namespace CYVETO.WinControls.Ciselniky
           int imgIndex = (int)CurrentDataRow["imgIndex"];
           if (imgIndex > 6)//polozky
             vysl = "cUsPolozka";
-          else if (imgIndex > 1)  //skladova mista
+          else if (imgIndex > 1 && imgIndex != 4)  //skladova mista
             vysl = "cUsCleneniSklad";
-          else if (imgIndex == 1)//sklady
+          else if (imgIndex == 1 || imgIndex == 4)//sklady (4 = neplatny sklad)
             vysl = "cUsSklad";
         }
 
