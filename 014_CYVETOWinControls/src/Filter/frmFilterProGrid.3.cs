@@ -435,27 +435,7 @@ using CYVETO.WinControls.Basic;
                                     definice.Vyraz, definice.ColumnNames, definice.Types);
                     }
 
-                    // Grid column names are mapped back to filter column names, reversing the
-                    // mapping done in rozeberVyraz. It only matches a whole name preceded by a space
-                    // or '(' and followed by a space.
-                    if (definice.FilterColumnNames != null)
-                    {
-                        if (definice.Vyraz != null && definice.Vyraz.Length > 0)
-                        {
-                            string vyraz = " " + definice.Vyraz + " ";
-                            for (int i = 0; i < definice.FilterColumnNames.Length; i++)
-                                if (definice.FilterColumnNames[i] != null)
-                                {
-                                    vyraz = vyraz.Replace(
-                                        " " + definice.ColumnNames[i] + " ",
-                                        " " + definice.FilterColumnNames[i] + " ");
-                                    vyraz = vyraz.Replace(
-                                        "(" + definice.ColumnNames[i] + " ",
-                                        "(" + definice.FilterColumnNames[i] + " ");
-                                }
-                            definice.Vyraz = vyraz.Substring(1, vyraz.Length - 2);
-                        }
-                    }
+                    mapujNaFiltrovaciSloupce(definice);
                     definice.LogicOperator = getLogicOperator();
                     definice.Nazev = txtNazev.Text.Trim();
                     // An empty name falls back to "Filtr".
@@ -480,6 +460,32 @@ using CYVETO.WinControls.Basic;
                 throw;
             }
             return returnVal;
+        }
+
+        /// <summary>
+        /// Grid column names are mapped back to filter column names, reversing the mapping done in
+        /// rozeberVyraz. It only matches a whole name preceded by a space or '(' and followed by a space.
+        /// </summary>
+        private static void mapujNaFiltrovaciSloupce(cDefiniceFiltru definice)
+        {
+            if (definice.FilterColumnNames != null)
+            {
+                if (definice.Vyraz != null && definice.Vyraz.Length > 0)
+                {
+                    string vyraz = " " + definice.Vyraz + " ";
+                    for (int i = 0; i < definice.FilterColumnNames.Length; i++)
+                        if (definice.FilterColumnNames[i] != null)
+                        {
+                            vyraz = vyraz.Replace(
+                                " " + definice.ColumnNames[i] + " ",
+                                " " + definice.FilterColumnNames[i] + " ");
+                            vyraz = vyraz.Replace(
+                                "(" + definice.ColumnNames[i] + " ",
+                                "(" + definice.FilterColumnNames[i] + " ");
+                        }
+                    definice.Vyraz = vyraz.Substring(1, vyraz.Length - 2);
+                }
+            }
         }
 
         /// <summary>
@@ -594,24 +600,7 @@ using CYVETO.WinControls.Basic;
                                 definice.Vyraz, definice.ColumnNames, definice.Types);
                 }
 
-                if (definice.FilterColumnNames != null)
-                {
-                    if (definice.Vyraz != null && definice.Vyraz.Length > 0)
-                    {
-                        string vyraz = " " + definice.Vyraz + " ";
-                        for (int i = 0; i < definice.FilterColumnNames.Length; i++)
-                            if (definice.FilterColumnNames[i] != null)
-                            {
-                                vyraz = vyraz.Replace(
-                                    " " + definice.ColumnNames[i] + " ",
-                                    " " + definice.FilterColumnNames[i] + " ");
-                                vyraz = vyraz.Replace(
-                                    "(" + definice.ColumnNames[i] + " ",
-                                    "(" + definice.FilterColumnNames[i] + " ");
-                            }
-                        definice.Vyraz = vyraz.Substring(1, vyraz.Length - 2);
-                    }
-                }
+                mapujNaFiltrovaciSloupce(definice);
                 definice.LogicOperator = getLogicOperator();
                 definice.Nazev = txtNazev.Text.Trim();
                 returnVal = true;
