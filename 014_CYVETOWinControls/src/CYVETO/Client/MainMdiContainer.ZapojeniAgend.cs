@@ -460,13 +460,13 @@ namespace CYVETO.Client
 
 			try
 			{
-				// The variable says shift but the test is for Ctrl alone; a Ctrl+Shift click fails
-				// this equality and behaves as a plain click that shows only the chosen module.
-				bool shiftStisknut = (ModifierKeys == Keys.Control);
+				// The test is for Ctrl alone; a Ctrl+Shift click fails this equality and behaves
+				// as a plain click that shows only the chosen module.
+				bool ctrlStisknut = (ModifierKeys == Keys.Control);
 				bool nazevAgendyJeVSeznamu = false;
 				int pocetSpusteAg = (SpusteneAgendy.SelectedItems.Length + 1);
 
-				if (shiftStisknut)
+				if (ctrlStisknut)
 				{
 					for (int i = 0; i < SpusteneAgendy.SelectedItems.Length; i++)
 						if (SpusteneAgendy.SelectedItems[i].ID == uid)
@@ -503,7 +503,7 @@ namespace CYVETO.Client
 								ag.Focus();
 								this.ActiveControl = ag;
 
-								SpusteneAgendy.SelectItem(uid, !shiftStisknut);
+								SpusteneAgendy.SelectItem(uid, !ctrlStisknut);
 
 								//nastavi se pri kazdem prepnuti (tedy postupne by
 								//to melo zasahnout i rozhrani-webove sluzby/cleintserver ...
@@ -512,14 +512,14 @@ namespace CYVETO.Client
 						}
 						else
 						{
-							if (!shiftStisknut)
+							if (!ctrlStisknut)
 							{
 								ag.SwitchTo("NONSENSE"); //a tak ji schovej
 								ag.Hide();
 							}
 						}
 
-						if (shiftStisknut && ag.Visible)
+						if (ctrlStisknut && ag.Visible)
 						{
 							ag.Dock = stylDockovaniPodagend;
 							int odecteniKonstanta = 0;
