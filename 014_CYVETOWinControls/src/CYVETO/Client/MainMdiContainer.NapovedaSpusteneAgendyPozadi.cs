@@ -348,22 +348,22 @@ namespace CYVETO.Client
             {
                 nastavMenuItemVisible(this.mnuSpusteneAgendy, true);
 
-                Boolean test = false;
-                if (SpusteneAgendy.JeSkryvatelny) test = true;
-                nastavMenuItemVisible(this.mnuSpusteneAgendySkryt, test);
-                nastavMenuItemVisible(this.mnuSchovavatSezSpustAgend, test);
+                Boolean viditelne = false;
+                if (SpusteneAgendy.JeSkryvatelny) viditelne = true;
+                nastavMenuItemVisible(this.mnuSpusteneAgendySkryt, viditelne);
+                nastavMenuItemVisible(this.mnuSchovavatSezSpustAgend, viditelne);
 
-                test = false;
-                if (SpusteneAgendy.JeUmistitelnyNahoreDoleVpravoVlevo) test = true;
-                nastavMenuItemVisible(this.mnuSpusteneAgendyVlevo, test);
-                nastavMenuItemVisible(this.mnuSpusteneAgendyVpravo, test);
-                nastavMenuItemVisible(this.mnuSpusteneAgendyNahore, test);
-                nastavMenuItemVisible(this.mnuSpusteneAgendyDole, test);
+                viditelne = false;
+                if (SpusteneAgendy.JeUmistitelnyNahoreDoleVpravoVlevo) viditelne = true;
+                nastavMenuItemVisible(this.mnuSpusteneAgendyVlevo, viditelne);
+                nastavMenuItemVisible(this.mnuSpusteneAgendyVpravo, viditelne);
+                nastavMenuItemVisible(this.mnuSpusteneAgendyNahore, viditelne);
+                nastavMenuItemVisible(this.mnuSpusteneAgendyDole, viditelne);
 
-                test = false;
-                if (SpusteneAgendy.MaVelkemMaleIkony) test = true;
-                nastavMenuItemVisible(this.mnuSpusteneAgendySmallIcons, test);
-                nastavMenuItemVisible(this.mnuSpusteneAgendyLargeIcons, test);
+                viditelne = false;
+                if (SpusteneAgendy.MaVelkemMaleIkony) viditelne = true;
+                nastavMenuItemVisible(this.mnuSpusteneAgendySmallIcons, viditelne);
+                nastavMenuItemVisible(this.mnuSpusteneAgendyLargeIcons, viditelne);
             }
 
             if (SpusteneAgendy.JsemCtrlUmistVMDICtrl)
