@@ -1321,9 +1321,9 @@ namespace CYVETO.WinControls.Custom
             {
                 for (int i = 0; i < gridView.RowCount; i++)
                 {
-                    DataRow test = gridView.GetDataRow(i);
+                    DataRow radek = gridView.GetDataRow(i);
 
-                    if (test[iDIdentifier].ToString() == dr[iDIdentifier].ToString())
+                    if (radek[iDIdentifier].ToString() == dr[iDIdentifier].ToString())
                         CurrentRowNumber = i;
                 }
             }
@@ -2320,16 +2320,16 @@ namespace CYVETO.WinControls.Custom
             object compareTo2 = cond.Hodnota2;
             try
             {
-                Type tmp;
+                Type typBunky;
                 if (cellValue != null)
                 {
-                    tmp = cellValue.GetType();
+                    typBunky = cellValue.GetType();
                     // Converts the configured value to the cell's runtime type before comparing.
                     // When the conversion fails the catch returns false and the column is not made
                     // read-only.
-                    if (compareTo == null || !tmp.Equals(compareTo.GetType()))
+                    if (compareTo == null || !typBunky.Equals(compareTo.GetType()))
                     {
-                        compareTo = Convert.ChangeType(compareTo, tmp);
+                        compareTo = Convert.ChangeType(compareTo, typBunky);
                     }
                 }
                 int x = comparer.Compare(cellValue, compareTo);
