@@ -128,7 +128,7 @@ namespace CYVETO.SpolCiselniky.RT
             }
             
             // The list is read-only when uvolneniNaroku is "U", and editable otherwise.
-            if (qo["uvolneniNaroku"] != null && ((object)qo["uvolneniNaroku"]).ToString().Equals("U"))
+            if (qo["uvolneniNaroku"] != null && qo["uvolneniNaroku"].ToString().Equals("U"))
             {
                 this.Enabled = false;
             }
