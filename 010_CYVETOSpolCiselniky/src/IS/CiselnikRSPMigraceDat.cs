@@ -46,24 +46,24 @@ namespace CYVETO.SpolCiselniky.IS
         /// </summary>
         public override string VratRowFilter()
         {
-            string tmp = base.VratRowFilter();
+            string rowFilter = base.VratRowFilter();
 
             if (jenExport)
             {
-                if (tmp != null && tmp.Length > 0)
-                    tmp += " and ";
+                if (rowFilter != null && rowFilter.Length > 0)
+                    rowFilter += " and ";
                 // Export rows with kodMigrace PD pass only when prenosWebSluzbou is true.
-                tmp += " druhMigrace='export' and (kodMigrace<>'PD' or (kodMigrace='PD' and prenosWebSluzbou)) ";
+                rowFilter += " druhMigrace='export' and (kodMigrace<>'PD' or (kodMigrace='PD' and prenosWebSluzbou)) ";
             }
 
             if (jenImport)
             {
-                if (tmp != null && tmp.Length > 0)
-                    tmp += " and ";
-                tmp += " druhMigrace='import' ";
+                if (rowFilter != null && rowFilter.Length > 0)
+                    rowFilter += " and ";
+                rowFilter += " druhMigrace='import' ";
             }
 
-            return tmp;
+            return rowFilter;
         }
 
         private bool jenExport = false;
