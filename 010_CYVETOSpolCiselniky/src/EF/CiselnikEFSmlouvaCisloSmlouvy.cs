@@ -50,28 +50,28 @@ namespace CYVETO.SpolCiselniky.EF
         /// </summary>
         public override string VratRowFilter()
         {
-            string tmp = base.VratRowFilter();
+            string rowFilter = base.VratRowFilter();
 
             if (!string.IsNullOrEmpty(kodProjektu))
             {
-                if (tmp != null && tmp.Length > 0)
-                    tmp += " and ";
+                if (rowFilter != null && rowFilter.Length > 0)
+                    rowFilter += " and ";
 
                 // Single quotes are doubled for the DataView expression, e.g. O'Neil becomes
                 // 'O''Neil'.
-                tmp += string.Format(" kodProjektu='{0}' ", kodProjektu.Replace("'", "''"));
+                rowFilter += string.Format(" kodProjektu='{0}' ", kodProjektu.Replace("'", "''"));
             }
 
             if (!string.IsNullOrEmpty(dodavatel))
             {
-                if (tmp != null && tmp.Length > 0)
-                    tmp += " and ";
+                if (rowFilter != null && rowFilter.Length > 0)
+                    rowFilter += " and ";
 
                 // Matches the supplier exactly, with quotes escaped the same way.
-                tmp += string.Format(" dodavatel='{0}' ", dodavatel.Replace("'", "''"));
+                rowFilter += string.Format(" dodavatel='{0}' ", dodavatel.Replace("'", "''"));
             }
 
-            return tmp;
+            return rowFilter;
         }
 
         /// <summary>
