@@ -55,18 +55,18 @@ namespace CYVETO.SpolCiselniky.HT
 
         public override string VratRowFilter()
         {
-            string cisloWhere = base.VratRowFilter();
+            string rowFilter = base.VratRowFilter();
 
             // Gives a valid expression to append to when the base filter is empty.
-            if (String.IsNullOrEmpty(cisloWhere))
-                cisloWhere += " 1=1 ";
+            if (String.IsNullOrEmpty(rowFilter))
+                rowFilter += " 1=1 ";
 
             // Compares the long status text. NezobrazovatVyrazeneVerze compares the short code
             // instead.
             if (pouzeAktualni)
-                cisloWhere += string.Format(" and stavVerzeLong <> '{0}'", "Vyřazená");
+                rowFilter += string.Format(" and stavVerzeLong <> '{0}'", "Vyřazená");
 
-            return cisloWhere;
+            return rowFilter;
         }
 
         /// <summary>
