@@ -289,12 +289,12 @@ namespace CYVETO.SpolCiselniky
             // run to be set to 1.
             this.CurrentDataView.Sort = "kodZakazky";
             // A fresh GUID string cannot equal any order code, so the first row is always marked.
-            string tmp = Guid.NewGuid().ToString();
+            string predchoziKodZakazky = Guid.NewGuid().ToString();
             foreach (DataRowView row in this.CurrentDataView)
             {
-                if (tmp != row["kodZakazky"].ToString())
+                if (predchoziKodZakazky != row["kodZakazky"].ToString())
                     row["kodCiselniku"] = 1;
-                tmp = row["kodZakazky"].ToString();
+                predchoziKodZakazky = row["kodZakazky"].ToString();
             }
             this.CurrentDataView.RowFilter = rowFilter + " AND kodCiselniku = '1'";
         }
@@ -302,15 +302,15 @@ namespace CYVETO.SpolCiselniky
         private void OdfiltrujDuplicity()
         {
             this.CurrentDataView.Sort = "kodZakazky";
-            string tmp = System.Guid.NewGuid().ToString();
+            string predchoziKodZakazky = System.Guid.NewGuid().ToString();
             // The filter is cleared so that every row is marked, not just the visible ones.
             this.CurrentDataView.RowFilter = "";
 
             foreach (DataRowView r in this.CurrentDataView)
             {
-                if (tmp != r["kodZakazky"].ToString())
+                if (predchoziKodZakazky != r["kodZakazky"].ToString())
                     r["kodCiselniku"] = 1;
-                tmp = r["kodZakazky"].ToString();
+                predchoziKodZakazky = r["kodZakazky"].ToString();
             }
             this.CurrentDataView.RowFilter = rowFilter;
         }
