@@ -220,8 +220,7 @@ namespace JalveVex.Reporting.Export.PDF
 		{
 			// Backslashes are escaped first; otherwise the backslashes added before parentheses
 			// would be doubled again.
-			string result = "(" + source.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
-			return result;
+			return "(" + source.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
 		}
 
 		// Text goes in code page 1250 (Central European: Č, ř, ů ...), every byte outside printable
