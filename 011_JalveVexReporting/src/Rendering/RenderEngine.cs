@@ -664,9 +664,7 @@ namespace JalveVex.Reporting.Rendering
 			xm.Serialize(source,sw);
 
 			System.IO.StringReader sr = new System.IO.StringReader(sb.ToString());
-			DOM.Document clone = (DOM.Document)xm.DeSerialize(sr);
-
-			return clone;
+			return (DOM.Document)xm.DeSerialize(sr);
 		}
 
 		private void OutPagesProgress()
