@@ -194,8 +194,7 @@ namespace JalveVex.Reporting.DOM
 		{
 			Graphics g = args.Graphics;
 
-			VectorRect viewRectangle = ContentRectangle;
-			RectangleF rect = viewRectangle;
+			RectangleF rect = ContentRectangle;
 			GraphicsContainer container = null;
 			// The container restores the transform and page unit after drawing, so rotation does
 			// not leak into later elements.
