@@ -151,8 +151,7 @@ namespace JalveVex.Reporting.DOM
 						g.DrawImage(image, (RectangleF)r);
 						break;
 					case PictureSizeMode.Normal:
-						Vector imagePos=GetImagePosition();
-						PointF imagePt=(PointF)imagePos;
+						PointF imagePt=(PointF)GetImagePosition();
 						RectangleF contentRect=(RectangleF)r;
 						g.DrawImage(image, contentRect.X+imagePt.X, contentRect.Y+imagePt.Y);
 						break;
