@@ -817,8 +817,7 @@ namespace JalveVex.Reporting.Designer
 		private Rectangle ZoomRectangle()
 		{
 			// PositiveRectangle lets the window be dragged in any direction.
-			VectorRect vr = new VectorRect(dragStartX,dragStartY,dragZoomX-dragStartX,dragZoomY-dragStartY);
-			return  (Rectangle)vr.PositiveRectangle();
+			return (Rectangle)new VectorRect(dragStartX,dragStartY,dragZoomX-dragStartX,dragZoomY-dragStartY).PositiveRectangle();
 		}
 
 		public override void MouseUp(MouseModeArgs e)
