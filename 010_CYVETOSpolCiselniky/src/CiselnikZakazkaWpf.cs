@@ -246,8 +246,7 @@ namespace CYVETO.SpolCiselniky
                 if (predchudci != null && predchudci != "")
                 {
                     filterString += " AND ( cPobocka_id = '" + pobocka_id + "' ";
-                    string[] mass = predchudci.Split(',');
-                    foreach (string predchudce in mass)
+                    foreach (string predchudce in predchudci.Split(','))
                         filterString += string.Format(" OR cPobocka_id = {0} ", predchudce);
                     filterString += " )";
                 }
