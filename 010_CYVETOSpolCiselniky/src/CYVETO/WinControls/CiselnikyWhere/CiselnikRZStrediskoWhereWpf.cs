@@ -56,7 +56,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// <summary>
         /// Resi zda to uz bylo pridano do seznamu
         /// </summary>
-        private List<CiselnikRZStredisko> assingnedCiselniks = new List<CiselnikRZStredisko>();
+        private List<CiselnikRZStredisko> assignedCiselniks = new List<CiselnikRZStredisko>();
 
         /// <summary>
         /// Musí být false, jelikož v dotahovaném číselníku pro rozpočtový strom by se provedlo vymazání původního stromu a nahrazení
@@ -82,9 +82,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             // The same picker can be initialised more than once; the list makes sure the event
             // handler is hooked only once.
-            if (!assingnedCiselniks.Contains(ctrl as CiselnikRZStredisko))
+            if (!assignedCiselniks.Contains(ctrl as CiselnikRZStredisko))
             {
-                assingnedCiselniks.Add(ctrl as CiselnikRZStredisko);
+                assignedCiselniks.Add(ctrl as CiselnikRZStredisko);
                 (ctrl as CiselnikRZStredisko).JsemVeFiltru = true;
                 (ctrl as CiselnikRZStredisko).AfterKeyChangeEvent += new KeyChangeEventHandler(CiselnikStredisekWhereWpf_AfterKeyChangeEvent);
 
@@ -363,11 +363,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
         #region ISSWCiselnikWhere
 
         /// <summary>
-        /// Metoda provede danou akci pro všechny číselníky, které byly uloženy do listu assingnedCiselniks
+        /// Metoda provede danou akci pro všechny číselníky, které byly uloženy do listu assignedCiselniks
         /// </summary>
         void doItForAll(Action<CiselnikRZStredisko> action)
         {
-            foreach (CiselnikRZStredisko cis in assingnedCiselniks)
+            foreach (CiselnikRZStredisko cis in assignedCiselniks)
                 action(cis);
         }
 
@@ -379,7 +379,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             get
             {
-                return assingnedCiselniks[0].Aktual;
+                return assignedCiselniks[0].Aktual;
             }
             set
             {
@@ -410,24 +410,24 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         public string Key
         {
-            get { return assingnedCiselniks[0].Key; }
+            get { return assignedCiselniks[0].Key; }
         }
 
         public DataView DataProCiselnik
         {
-            get { return assingnedCiselniks[0].DataProCiselnik; }
+            get { return assignedCiselniks[0].DataProCiselnik; }
         }
 
         public string[] DataSetNames
         {
-            get { return assingnedCiselniks[0].DataSetNames; }
+            get { return assignedCiselniks[0].DataSetNames; }
         }
 
         public CYVETO.Sestavy.DefiniceSestavy DefiniceSestavy
         {
             get
             {
-                return assingnedCiselniks[0].DefiniceSestavy;
+                return assignedCiselniks[0].DefiniceSestavy;
             }
             set
             {
@@ -437,43 +437,43 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         public string DetailField
         {
-            get { return assingnedCiselniks[0].DetailField; }
+            get { return assignedCiselniks[0].DetailField; }
         }
         public string DisplayField
         {
-            get { return assingnedCiselniks[0].DisplayField; }
+            get { return assignedCiselniks[0].DisplayField; }
         }
 
         public string GuidProXML
         {
-            get { return assingnedCiselniks[0].GuidProXML; }
+            get { return assignedCiselniks[0].GuidProXML; }
         }
 
         public string HodnotaKPredvyplneni
         {
-            get { return assingnedCiselniks[0].HodnotaKPredvyplneni; }
+            get { return assignedCiselniks[0].HodnotaKPredvyplneni; }
         }
 
         public string KeyField
         {
-            get { return assingnedCiselniks[0].KeyField; }
+            get { return assignedCiselniks[0].KeyField; }
         }
 
         public bool Multiselect
         {
-            get { return assingnedCiselniks[0].Multiselect; }
+            get { return assignedCiselniks[0].Multiselect; }
         }
 
         public bool NewWindow
         {
-            get { return assingnedCiselniks[0].NewWindow; }
+            get { return assignedCiselniks[0].NewWindow; }
         }
 
         public CYVETO.CYVETOFramework.Interfaces.VyplneneHodnoty ObjektVyplneneHodnoty
         {
             get
             {
-                return assingnedCiselniks[0].ObjektVyplneneHodnoty;
+                return assignedCiselniks[0].ObjektVyplneneHodnoty;
             }
             set
             {
@@ -483,22 +483,22 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         public string[] PovoleneOperatory
         {
-            get { return assingnedCiselniks[0].PovoleneOperatory; }
+            get { return assignedCiselniks[0].PovoleneOperatory; }
         }
 
         public string PrednastavitOperator
         {
-            get { return assingnedCiselniks[0].PrednastavitOperator; }
+            get { return assignedCiselniks[0].PrednastavitOperator; }
         }
 
         public string[] PublicNames
         {
-            get { return assingnedCiselniks[0].PublicNames; }
+            get { return assignedCiselniks[0].PublicNames; }
         }
 
         public bool UseTempTable
         {
-            get { return assingnedCiselniks[0].UseTempTable; }
+            get { return assignedCiselniks[0].UseTempTable; }
         }
 
         public void ZpracujZmenuPriZadani()
@@ -523,7 +523,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             get
             {
-                return assingnedCiselniks[0].IdentString;
+                return assignedCiselniks[0].IdentString;
             }
         }
 
@@ -537,7 +537,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         public void ReadData()
         {
             // Loads only the first picker; the second copies its table through initCtrl.
-            assingnedCiselniks[0].LoadSeznam(false, true);
+            assignedCiselniks[0].LoadSeznam(false, true);
         }
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// </summary>
         public bool ReadLookupsProbehlo
         {
-            get { return assingnedCiselniks[0].ReadLookupsProbehlo; }
+            get { return assignedCiselniks[0].ReadLookupsProbehlo; }
         }
         /// <summary>
         /// Metoda for cased CiselnikWhere, intenrnally transfers to the child ctrl
@@ -559,7 +559,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             get
             {
-                return assingnedCiselniks[0].ThreadingRead;
+                return assignedCiselniks[0].ThreadingRead;
             }
             set
             {
