@@ -26,11 +26,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
             {
                 if (organizacniStrukturaCache.Count == 0)
                 {
-                    DataTable temp = CYVETO.CYVETOFramework.CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cOrganizacniStruktura", CYVETOFramework.Session.Current.ID);
+                    DataTable struktury = CYVETO.CYVETOFramework.CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cOrganizacniStruktura", CYVETOFramework.Session.Current.ID);
 
-                    if (temp != null && temp.Rows.Count > 0)
+                    if (struktury != null && struktury.Rows.Count > 0)
                     {
-                        foreach (DataRow row in temp.Rows)
+                        foreach (DataRow row in struktury.Rows)
                         {
                             // Maps structure id to structure name; an id that repeats keeps the
                             // last name read.
