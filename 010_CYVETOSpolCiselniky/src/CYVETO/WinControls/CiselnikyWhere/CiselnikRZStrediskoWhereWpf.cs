@@ -246,15 +246,15 @@ namespace CYVETO.WinControls.CiselnikyWhere
                             mappingOU.Add(ou.ouColumn, rowsStrediska);
                         }
 
-                        foreach (var ouDictiniory in mappingOU)
+                        foreach (var ouEntry in mappingOU)
                         {//na konec iteruji pres celou dictionary a vytvorim z toho textovou podobu vyrazu ve filtru
                             // Shows the raw structure id when it is missing from the cache.
                             string OUName;
-                            if (!OrganizacniStrukturaCache.TryGetValue(ouDictiniory.Key, out OUName))
-                                OUName = ouDictiniory.Key;
+                            if (!OrganizacniStrukturaCache.TryGetValue(ouEntry.Key, out OUName))
+                                OUName = ouEntry.Key;
                             // The condition is never false, so every group, the last one included,
                             // ends with ";".
-                            newWhere += string.Format(" ({0}; Střediska = {1}){2}", OUName, string.Join(", ", ouDictiniory.Value.ToList()), mappingOU.Count > 0 ? ";" : "");
+                            newWhere += string.Format(" ({0}; Střediska = {1}){2}", OUName, string.Join(", ", ouEntry.Value.ToList()), mappingOU.Count > 0 ? ";" : "");
                         }
                     }
                     else
