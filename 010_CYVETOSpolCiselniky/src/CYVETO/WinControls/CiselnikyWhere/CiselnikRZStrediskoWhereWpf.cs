@@ -242,8 +242,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                                        where table["cOrganizacniStruktura_id"].ToString() == ou.ouColumn
                                        select table[sloupecCislo].ToString();
 
-                            List<string> rowsStrediska = new List<string>(rows.AsEnumerable());
-                            mappingOU.Add(ou.ouColumn, rowsStrediska);
+                            mappingOU.Add(ou.ouColumn, new List<string>(rows.AsEnumerable()));
                         }
 
                         foreach (var ouEntry in mappingOU)
@@ -266,9 +265,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                             string columnCislo = row[sloupecCislo].ToString().Replace("'", "''");
                             string organizacniStrukturaId = row["cOrganizacniStruktura_id"].ToString().Replace("'", "''");
 
-                            string newPart = string.Format("({0}{1}{2}{3}{2} {4} {5}{1}{2}{6}{2}) OR ", operatorEquals, sloupecRovno, sloupecApostrof, columnCislo, operatorSpojek, organizacniStrukturaIdColumn, organizacniStrukturaId);
-
-                            newWhere += newPart; //skladam temporary klauzuli
+                            newWhere += string.Format("({0}{1}{2}{3}{2} {4} {5}{1}{2}{6}{2}) OR ", operatorEquals, sloupecRovno, sloupecApostrof, columnCislo, operatorSpojek, organizacniStrukturaIdColumn, organizacniStrukturaId); //skladam temporary klauzuli
                         }
 
                         if (newWhere.Length > 0)
