@@ -308,13 +308,13 @@ namespace JalveVex.Reporting.DOM.Design
 			foreach(DataNavigator nav1 in children)
 				ht[nav1.Name]=nav1;			
 
-			ArrayList un=new ArrayList();
+			ArrayList toRemove=new ArrayList();
 			foreach(TreeNode node1 in node.Nodes)
 				if (!ht.Contains(node1.Text))
-					un.Add(node1);
+					toRemove.Add(node1);
 			// Removal happens outside the enumeration of node.Nodes, because changing a collection
 			// while enumerating it throws.
-			foreach(TreeNode node1 in un)
+			foreach(TreeNode node1 in toRemove)
 				node.Nodes.Remove(node1);
 			
 			foreach(DataNavigator child in children)
