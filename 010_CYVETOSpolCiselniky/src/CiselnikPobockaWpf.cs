@@ -459,18 +459,16 @@ namespace CYVETO.SpolCiselniky
 
                     {
 
-                        string v1 = v;
-
                         // The first id opens the parenthesis and later ids are joined with AND.
                         // The whole accumulated string is searched, so an earlier " id <>" term
                         // also counts.
                         if (aktRowFilter.IndexOf(" id <>") > -1)
 
-                            aktRowFilter += string.Format(" AND id <> '{0}' ", v1.Replace("'", ""));
+                            aktRowFilter += string.Format(" AND id <> '{0}' ", v.Replace("'", ""));
 
                         else
 
-                            aktRowFilter += string.Format(" ( id <> '{0}' ", v1.Replace("'", ""));
+                            aktRowFilter += string.Format(" ( id <> '{0}' ", v.Replace("'", ""));
 
                     }
 
@@ -496,17 +494,15 @@ namespace CYVETO.SpolCiselniky
 
                     {
 
-                        string v1 = v;
-
                         // Same opening rule as for predecessors, but the successor ids are joined
                         // with OR.
                         if (aktRowFilter.IndexOf(" id =") > -1)
 
-                            aktRowFilter += string.Format(" OR id = '{0}' ", v1.Replace("'", ""));
+                            aktRowFilter += string.Format(" OR id = '{0}' ", v.Replace("'", ""));
 
                         else
 
-                            aktRowFilter += string.Format(" ( id = '{0}' ", v1.Replace("'", ""));
+                            aktRowFilter += string.Format(" ( id = '{0}' ", v.Replace("'", ""));
 
                     }
 
