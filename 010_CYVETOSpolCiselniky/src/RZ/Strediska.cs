@@ -346,8 +346,8 @@ namespace CYVETO.SpolCiselniky.RZ
             {
                 // A missing or null parameter counts as false, so all centres are shown only after
                 // true has been set explicitly.
-                CYVETOFramework.DBBool bloudyNenastavovat = GetAdditionalParmsValue_DBBool("nenastavovatViditelnost");
-                return !bloudyNenastavovat.IsNull && bloudyNenastavovat.ToBoolean();
+                CYVETOFramework.DBBool nenastavovatViditelnost = GetAdditionalParmsValue_DBBool("nenastavovatViditelnost");
+                return !nenastavovatViditelnost.IsNull && nenastavovatViditelnost.ToBoolean();
             }
             set
             {
