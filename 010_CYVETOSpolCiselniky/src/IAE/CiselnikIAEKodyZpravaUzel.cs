@@ -104,7 +104,7 @@ namespace CYVETO.SpolCiselniky.IAE
             CurrentDataView.Sort = noDuplicityColumnName;
 
             // Starts from a new GUID string, so the first row differs from it and gets marked.
-            string unique = System.Guid.NewGuid().ToString();
+            string predchoziHodnota = System.Guid.NewGuid().ToString();
 
             rowFilter = CurrentDataView.RowFilter;
             // The filter is cleared so the loop visits every row, not just the visible ones.
@@ -113,10 +113,10 @@ namespace CYVETO.SpolCiselniky.IAE
             // The sort makes equal values adjacent. For example, A, A, B are marked 1, 0, 1.
             foreach (DataRowView drv in CurrentDataView)
             {
-                if (unique != drv[noDuplicityColumnName].ToString())
+                if (predchoziHodnota != drv[noDuplicityColumnName].ToString())
                     drv[ColumnCisloDuplicity] = 1;
 
-                unique = drv[noDuplicityColumnName].ToString();
+                predchoziHodnota = drv[noDuplicityColumnName].ToString();
             }
             return (string.IsNullOrEmpty(rowFilter) ? "" : " and ") + ColumnCisloDuplicity + " = '1'";
         }
