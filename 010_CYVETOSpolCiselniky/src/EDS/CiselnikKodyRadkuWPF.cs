@@ -73,11 +73,11 @@ namespace CYVETO.SpolCiselniky.EDS
         /// <summary>
         /// Konstruktor pro potomky. S explicitním kódem formuláře
         /// </summary>
-        public CiselnikKodyRadkuWPF(string co) 
+        public CiselnikKodyRadkuWPF(string kodFormulare) 
         {
             // Form-code filter. Quotes are doubled so a value like O'X stays inside the literal,
             // and null becomes an empty code.
-            Where = " kodFormulare = '" + (co ?? string.Empty).Replace("'", "''") +"'";            
+            Where = " kodFormulare = '" + (kodFormulare ?? string.Empty).Replace("'", "''") +"'";            
         }
 
 
