@@ -214,16 +214,16 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// <returns></returns>
         public string VratVyrazWhere(bool cesky)
         {
-            string strediskoIDs = ciselnikStrediskoWhere.VratVyrazWhere(cesky);
-            string vysledek = ciselnikHomWhere.VratVyrazWhere(cesky);
+            string vyrazStredisko = ciselnikStrediskoWhere.VratVyrazWhere(cesky);
+            string vyrazHOM = ciselnikHomWhere.VratVyrazWhere(cesky);
             // Either part may be empty; "and" is inserted only when both are non-empty, e.g. "A" +
             // "B" gives "A and B" and "" + "B" gives "B".
-            string dohromady = strediskoIDs;
-            if (!string.IsNullOrEmpty(dohromady) && !string.IsNullOrEmpty(vysledek))
+            string dohromady = vyrazStredisko;
+            if (!string.IsNullOrEmpty(dohromady) && !string.IsNullOrEmpty(vyrazHOM))
             {
                 dohromady += " and ";
             }
-            dohromady += vysledek;
+            dohromady += vyrazHOM;
 
             return dohromady;
         }
