@@ -37,7 +37,7 @@ namespace JalveVex.Reporting.DOM
 				g.DrawRectangle(p, 0, -captionHeight, Size.X, captionHeight);
 				TextPainter.DrawString(g, GetSectionCaption(), new Font("Arial", 8), Brushes.Black, new PointF(0.4f,-44.98f));
 			}
-            g.DrawRectangle(new Pen(Color.Gray,4.16666650772095f), 0, 0, (float)Size.X, (float)Size.Y);
+            g.DrawRectangle(new Pen(Color.Gray,4.16666650772095f), 0, 0, Size.X, Size.Y);
 			base.OnPaint( args );
 		}
 
