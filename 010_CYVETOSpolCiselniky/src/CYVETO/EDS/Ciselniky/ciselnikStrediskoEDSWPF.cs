@@ -5,7 +5,7 @@ namespace CYVETO.EDS.Ciselniky
 {
     /// <remarks>
     /// Číselník org. jednotek - KST pro EDS. Je to kopie CiselnikStrediskoWPF z
-    /// CYVETOSpolCiselniky/RZ/CiselnikRZStredisko, kde je upraven jen dataset v metodě nastaSelectJoin
+    /// CYVETOSpolCiselniky/RZ/CiselnikRZStredisko, kde je upraven jen dataset v metodě nastavSelectJoin
     /// </remarks> 
     [CYVETO.Sys.XamlPrizpusobeni.MDANameAttribute("EDSBase:ciselnikStrediskoEDSWPF")]
     public class ciselnikStrediskoEDSWPF : CYVETO.SpolCiselniky.RZ.CiselnikRZStredisko
@@ -22,8 +22,8 @@ namespace CYVETO.EDS.Ciselniky
             // The module is taken from the running application's identifier, so the same picker
             // serves whichever application hosts it.
             Modul = CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString();
-            nastaSelectJoin();
-            // This runs after nastaSelectJoin, which sets Aktual to false. Keep the order or the
+            nastavSelectJoin();
+            // This runs after nastavSelectJoin, which sets Aktual to false. Keep the order or the
             // picker loses the current-only restriction.
             base.Aktual = true;
         }
@@ -82,7 +82,7 @@ namespace CYVETO.EDS.Ciselniky
         /// <summary>
         /// Do metody předá SQL-chunk doplňující data signalizací, zda se jedna o aktuální stredisko
         /// </summary>
-        private void nastaSelectJoin()
+        private void nastavSelectJoin()
         {
             // Quote marks are doubled because the chunk is passed on inside a SQL string literal.
             // "platnost" is 'P' when the row is valid today and 'N' otherwise. proStrom joins
