@@ -40,7 +40,7 @@ namespace CYVETO.EDS.Ciselniky
             if (CYVETO.Sys.SharedFramework.NotDesignMode)
             {
                 if (CYVETO.Sys.AvTrace.BezimBezDatabaze)  //for Unit Testing
-                    nactiDataZeSouboru();
+                    nactiDataBezDatabaze();
                 else
                     base.LoadSeznam(source);
             }
@@ -50,7 +50,7 @@ namespace CYVETO.EDS.Ciselniky
         /// it builds a one-row table marked valid ("P") that says the data could not be loaded.
         /// That table is cached so later loads reuse it.
         /// </summary>
-        private void nactiDataZeSouboru()
+        private void nactiDataBezDatabaze()
         {
                 System.Data.DataTable ds = GetCacheNew();
                 System.Data.DataTable dt = null;
