@@ -52,9 +52,9 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         private void nactiDataBezDatabaze()
         {
-                System.Data.DataTable ds = GetCacheNew();
+                System.Data.DataTable tabulkaZCache = GetCacheNew();
                 System.Data.DataTable dt = null;
-                if (ds == null)
+                if (tabulkaZCache == null)
                 {
                     dt = new System.Data.DataTable(IDProCache);
                     dt.Columns.Add(KeyField);
@@ -72,7 +72,7 @@ namespace CYVETO.EDS.Ciselniky
                     SetCacheNew(dt);
                 }
                 else
-                    dt = ds;
+                    dt = tabulkaZCache;
                 base.LoadSeznam(dt);
                 // The row filter is reapplied after loading because LoadSeznam may replace the
                 // current view.
