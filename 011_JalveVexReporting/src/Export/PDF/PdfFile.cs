@@ -538,7 +538,7 @@ namespace JalveVex.Reporting.Export.PDF
 				WriteBody(writer);
 				writer.WriteLine("endobj");
 			}
-			abstract internal void WriteBody(StreamWriter sriter);
+			abstract internal void WriteBody(StreamWriter writer);
 		}
 		private class PdfFont : PdfIndirect
 		{
