@@ -10,13 +10,13 @@ namespace JalveVex.Reporting.DOM.Design
 	/// </summary>
 	internal class ReportPropertyDescriptor:PropertyDescriptor 
 	{
-		private PropertyDescriptor underlaingProperty;
+		private PropertyDescriptor underlyingProperty;
 		private ITypeDescriptorContext context;
 
 		public ReportPropertyDescriptor(PropertyDescriptor
-			underlaingProperty,ITypeDescriptorContext context):base(underlaingProperty.Name,new Attribute[0])
+			underlyingProperty,ITypeDescriptorContext context):base(underlyingProperty.Name,new Attribute[0])
 		{
-			this.underlaingProperty=underlaingProperty;
+			this.underlyingProperty=underlyingProperty;
 			this.context=context;
 		}
 
@@ -24,7 +24,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.Name;
+				return underlyingProperty.Name;
 			}
 		}
 
@@ -40,7 +40,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.DisplayName;
+				return underlyingProperty.DisplayName;
 			}
 		}
 
@@ -48,7 +48,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.Category;
+				return underlyingProperty.Category;
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.ComponentType;
+				return underlyingProperty.ComponentType;
 			}
 		}
 
@@ -65,7 +65,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.PropertyType;
+				return underlyingProperty.PropertyType;
 			}
 		}
 
@@ -74,13 +74,13 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.IsReadOnly;
+				return underlyingProperty.IsReadOnly;
 			}
 		}
 
 		public override bool CanResetValue(object component)
 		{
-			return underlaingProperty.CanResetValue(component);
+			return underlyingProperty.CanResetValue(component);
 		}
 
 		private void RaisePropertyChanged(object component,object oldValue,object newValue)
@@ -102,21 +102,21 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			// The value after a reset is not known in advance, so it is read both before and
 			// after.
-			object oldValue=underlaingProperty.GetValue(component);
-			underlaingProperty.ResetValue(component);
-			object newValue=underlaingProperty.GetValue(component);
+			object oldValue=underlyingProperty.GetValue(component);
+			underlyingProperty.ResetValue(component);
+			object newValue=underlyingProperty.GetValue(component);
 			RaisePropertyChanged(component,oldValue,newValue);
 		}
 
 		public override object GetValue(object component)
 		{			
-			return underlaingProperty.GetValue(component);
+			return underlyingProperty.GetValue(component);
 		}
 
 		public override void SetValue(object component, object value)
 		{
-			object oldValue=underlaingProperty.GetValue(component);
-			underlaingProperty.SetValue(component,value);
+			object oldValue=underlyingProperty.GetValue(component);
+			underlyingProperty.SetValue(component,value);
 			// The new value reported is the argument passed in, not a value read back after
 			// setting.
 			RaisePropertyChanged(component,oldValue,value);
@@ -124,19 +124,19 @@ namespace JalveVex.Reporting.DOM.Design
 
 		public override bool ShouldSerializeValue(object component)
 		{
-			return underlaingProperty.ShouldSerializeValue(component);
+			return underlyingProperty.ShouldSerializeValue(component);
 		}
 
 		public override object GetEditor(Type editorBaseType)
 		{
-			return underlaingProperty.GetEditor(editorBaseType);
+			return underlyingProperty.GetEditor(editorBaseType);
 		}
 		
 		public override AttributeCollection Attributes
 		{
 			get
 			{
-				return underlaingProperty.Attributes;
+				return underlyingProperty.Attributes;
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.Converter;
+				return underlyingProperty.Converter;
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			get
 			{
-				return underlaingProperty.Description;
+				return underlyingProperty.Description;
 			}
 		}
 		private static PropertyDescriptorCollection GetPropertiesInternal
@@ -182,7 +182,7 @@ namespace JalveVex.Reporting.DOM.Design
 		{
 			// Nested properties are wrapped as well, so edits inside an expanded property also
 			// notify the designer.
-			PropertyDescriptorCollection basic=underlaingProperty.GetChildProperties(component,new Attribute[]{BrowsableAttribute.Yes});
+			PropertyDescriptorCollection basic=underlyingProperty.GetChildProperties(component,new Attribute[]{BrowsableAttribute.Yes});
 			return GetPropertiesInternal(basic,context);
 		}
 	}
