@@ -58,7 +58,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// Inicializuje předané ciselníky a nastaví jim uids. POZN. když se nastaví
         /// stejná uid jako nějakým dalším ciselník, nebudou fungovat, proto ve třídách dědících z této nastavujte
         /// pokud nějaky konkretni ciselnik ma pevnou uid, protoze se do neho na nej nastavuje vazba ve filtru, jinak se nastavi na ne vazba ve filtru
-        /// a rozezna se to v this.ciselnik_AfterValueChange
+        /// a rozezna se to v this.ciselnikStredisko_AfterValueChange
         /// </summary>
         private void initVseho(string uidStredisko, string uidHOM)
         {
