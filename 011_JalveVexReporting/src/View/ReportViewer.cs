@@ -1465,9 +1465,9 @@ namespace JalveVex.Reporting.View
         {
             CheckDocument();
             findTextArgument = e.FindTextArgument;
-            int plus = 1;
+            int step = 1;
             if (e.FindTextArgument.FindDirection == FindDirection.Up)
-                plus = -1;
+                step = -1;
             if (e.FindTextArgument.FindScope == FindScope.FromBegin)
             {
                 if (e.FindTextArgument.FindDirection == FindDirection.Up)
@@ -1485,7 +1485,7 @@ namespace JalveVex.Reporting.View
             {
                 // Steps one past the previous hit in the search direction, so a repeated search
                 // does not find the same control again.
-                findCurrentControl = findCurrentControl + plus;
+                findCurrentControl = findCurrentControl + step;
             }
             bool founded = false;
             Array sortedControls = null;
@@ -1501,20 +1501,20 @@ namespace JalveVex.Reporting.View
                     }
                     else
                     {
-                        findCurrentControl = findCurrentControl + plus;
+                        findCurrentControl = findCurrentControl + step;
                     }
                 }
                 if (!founded)
                 {
-                    if (findCurrentPage + plus >= 0 && findCurrentPage + plus < Document.Pages.Count)
-                        findCurrentPage = findCurrentPage + plus;
+                    if (findCurrentPage + step >= 0 && findCurrentPage + step < Document.Pages.Count)
+                        findCurrentPage = findCurrentPage + step;
                     else
                     {
                         break;
                     }
                     // On a new page the control index restarts at its first control going down, or
                     // its last control going up.
-                    if (plus == 1)
+                    if (step == 1)
                         findCurrentControl = 0;
                     else
                         if (findCurrentPage >= 0)
