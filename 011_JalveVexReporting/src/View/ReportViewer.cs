@@ -1487,16 +1487,16 @@ namespace JalveVex.Reporting.View
                 // does not find the same control again.
                 findCurrentControl = findCurrentControl + step;
             }
-            bool founded = false;
+            bool found = false;
             Array sortedControls = null;
-            while (findCurrentPage < Document.Pages.Count && findCurrentPage >= 0 && !founded)
+            while (findCurrentPage < Document.Pages.Count && findCurrentPage >= 0 && !found)
             {
                 sortedControls = MakeListByLocation();
-                while (findCurrentControl >= 0 && findCurrentControl < sortedControls.Length && !founded)
+                while (findCurrentControl >= 0 && findCurrentControl < sortedControls.Length && !found)
                 {
                     if (((ReportControl)sortedControls.GetValue(findCurrentControl)).FindText(e.FindTextArgument.FindText, e.FindTextArgument.Options))
                     {
-                        founded = true;
+                        found = true;
                         break;
                     }
                     else
@@ -1504,7 +1504,7 @@ namespace JalveVex.Reporting.View
                         findCurrentControl = findCurrentControl + step;
                     }
                 }
-                if (!founded)
+                if (!found)
                 {
                     if (findCurrentPage + step >= 0 && findCurrentPage + step < Document.Pages.Count)
                         findCurrentPage = findCurrentPage + step;
@@ -1523,7 +1523,7 @@ namespace JalveVex.Reporting.View
             }
             // foundControl drives the red frame drawn in paintBox_Paint, and it is cleared when
             // nothing is found.
-            if (founded)
+            if (found)
             {
                 foundControl = (ReportControl)sortedControls.GetValue(findCurrentControl);
                 ViewController.EnsureVisible(foundControl);
