@@ -967,8 +967,7 @@ namespace JalveVex.Reporting.View
         /// </summary>
         private Rectangle ZoomRectangle()
         {
-            Basics.Drawing.VectorRect rect = new Basics.Drawing.VectorRect(dragStartX, dragStartY, dragZoomX - dragStartX, dragZoomY - dragStartY);
-            return (Rectangle)rect.PositiveRectangle();
+            return (Rectangle)new Basics.Drawing.VectorRect(dragStartX, dragStartY, dragZoomX - dragStartX, dragZoomY - dragStartY).PositiveRectangle();
         }
         private void RefreshCursor()
         {
