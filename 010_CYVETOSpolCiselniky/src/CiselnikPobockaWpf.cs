@@ -222,9 +222,9 @@ namespace CYVETO.SpolCiselniky
 
            if (Enabled && ciselnikyKPrenacteni != null)
 
-            foreach (IZavisleCiselniky ziskatelCiselnik in ciselnikyKPrenacteni)
+            foreach (IZavisleCiselniky zavislyCiselnik in ciselnikyKPrenacteni)
 
-               ziskatelCiselnik.PrenactiSe(this);
+               zavislyCiselnik.PrenactiSe(this);
 
         }
 
