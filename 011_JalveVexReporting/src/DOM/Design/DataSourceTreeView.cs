@@ -354,12 +354,12 @@ namespace JalveVex.Reporting.DOM.Design
 				}
 				if (showSpecialFields)
 					UpdateSpecialFields(namesHT);
-				ArrayList unkn=new ArrayList();
+				ArrayList toRemove=new ArrayList();
 				foreach(TreeNode node in Nodes)
 					if (!namesHT.Contains(node.Text))
-						unkn.Add(node);
+						toRemove.Add(node);
 			
-				foreach(TreeNode node in unkn)
+				foreach(TreeNode node in toRemove)
 					Nodes.Remove(node);
 			
 
