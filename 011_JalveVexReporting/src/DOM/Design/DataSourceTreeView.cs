@@ -465,11 +465,11 @@ namespace JalveVex.Reporting.DOM.Design
 				// dataBandsName doubles as the keep set for pruning top-level nodes, so special
 				// fields are registered in it first.
 				UpdateSpecialFields(dataBandsName);
-				ArrayList ar=new ArrayList();
+				ArrayList toRemove=new ArrayList();
 				foreach(TreeNode tn in Nodes)
 					if (!dataBandsName.Contains(tn.Text))
-					  ar.Add(tn);
-				foreach(TreeNode tn in ar)
+					  toRemove.Add(tn);
+				foreach(TreeNode tn in toRemove)
 					Nodes.Remove(tn);
 
 
