@@ -60,7 +60,7 @@ namespace JalveVex.Reporting.DOM
 
 		public void AddRange(ReportDataBinding[] values)
 		{
-			foreach(ReportDataBinding tc in values) Add(tc);
+			foreach(ReportDataBinding binding in values) Add(binding);
 		}
 
 		public void Remove(ReportDataBinding value)
