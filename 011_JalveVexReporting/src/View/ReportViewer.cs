@@ -1323,11 +1323,11 @@ namespace JalveVex.Reporting.View
                 string fileExt;
                 // The filter string lists the factories in ExportFilters order. The dialog's
                 // one-based FilterIndex minus 1 selects the matching factory.
-                foreach (ExportFilterFactory effact in ExportFilter.ExportFilters)
+                foreach (ExportFilterFactory factory in ExportFilter.ExportFilters)
                 {
                     if (filter != string.Empty) filter += "|";
-                    fileExt = "*." + effact.GetFilterFileExtension();
-                    filter += effact.GetFilterFormat() + "(" + fileExt + ")|" + fileExt;
+                    fileExt = "*." + factory.GetFilterFileExtension();
+                    filter += factory.GetFilterFormat() + "(" + fileExt + ")|" + fileExt;
                 }
                 exportFileDialog.Filter = filter;
                 exportFileDialog.FilterIndex = 1;
