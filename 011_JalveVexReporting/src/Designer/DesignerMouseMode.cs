@@ -99,16 +99,16 @@ namespace JalveVex.Reporting.Designer
 			Color colMain;
 			Color colNext;
 			int x,y;
-			foreach(ReportControl rr in this.Selection.Selection)
+			foreach(ReportControl control in this.Selection.Selection)
 			{
-				IsContainer = rr is ContainerControl;
+				IsContainer = control is ContainerControl;
 				// The page itself never gets resize handles.
-				if(!(rr is Page))
+				if(!(control is Page))
 				{
-					r = (Rectangle)this.ViewController.ObjectBounds2Screen(rr);
+					r = (Rectangle)this.ViewController.ObjectBounds2Screen(control);
 					colMain = Color.LightSteelBlue;
 					colNext = Color.Azure;
-					if(rr == this.Selection.Main)
+					if(control == this.Selection.Main)
 						colMain = Color.SteelBlue;
 					DrawController(e.Graphics,r.Left,r.Top,colMain);
 					DrawController(e.Graphics,r.Right,r.Bottom,colMain);
@@ -181,17 +181,17 @@ namespace JalveVex.Reporting.Designer
 				bool ctrlPressed = ((e.Keys & Keys.Control)!=0);
 				ReportControl c = this.ViewController.GetObjectAt(new Point(e.X,e.Y));
 				DragMode dm;
-				ReportControl rr = null;
+				ReportControl control = null;
 				Vector v = ViewController.ScreenToPage(new Vector(e.X, e.Y));
 				// Resize handles are tested before the control under the cursor, so grabbing a
 				// handle resizes even where it overlaps another control. The tolerance is in page
 				// units and shrinks as zoom grows: at scale 2 it is 6.25.
-				if (Selection.IsControllerPoint(v, out rr, out dm, 12.5f / ViewController.Zoom.Scale))
+				if (Selection.IsControllerPoint(v, out control, out dm, 12.5f / ViewController.Zoom.Scale))
 				{
-					Selection.Main = rr;
+					Selection.Main = control;
 					dragMode = dm;
-					resizeRectOld = rr.Bounds;
-					resizeRect = rr.Bounds;
+					resizeRectOld = control.Bounds;
+					resizeRect = control.Bounds;
 					drag = true;
 					dragStartX = e.X;
 					dragStartY = e.Y;
@@ -358,9 +358,9 @@ namespace JalveVex.Reporting.Designer
 			}
 
 		}
-		private void GetControlList(ContainerControl rr)
+		private void GetControlList(ContainerControl container)
 		{
-			foreach(ReportControl r in rr.Controls)
+			foreach(ReportControl r in container.Controls)
 			{
 				// boundRect is in screen pixels, so control bounds are converted to screen first.
 				// Only controls lying wholly inside are taken, and nested containers are searched
@@ -429,8 +429,8 @@ namespace JalveVex.Reporting.Designer
 					// A press and release with no net movement records no command, so plain clicks
 					// leave no undo entries.
 					if(!dv.IsEmpty)
-						foreach(ReportControl rr in this.Selection.Selection)
-							this.Designer.AddCommand(new CommandModel.ChangePropertyCommand(rr,"Location",rr.Location,rr.Location-dv));
+						foreach(ReportControl control in this.Selection.Selection)
+							this.Designer.AddCommand(new CommandModel.ChangePropertyCommand(control,"Location",control.Location,control.Location-dv));
 				}
 				else
 				{
@@ -463,12 +463,12 @@ namespace JalveVex.Reporting.Designer
 			}
 			if(drag)
 			{
-				foreach(ReportControl rr in this.Selection.Selection)
+				foreach(ReportControl control in this.Selection.Selection)
 				{
-					bool IsContainer = rr is ContainerControl;
-					if(!(rr is Page))
+					bool IsContainer = control is ContainerControl;
+					if(!(control is Page))
 					{
-						Rectangle r = (Rectangle)this.ViewController.ObjectBounds2Screen(rr);
+						Rectangle r = (Rectangle)this.ViewController.ObjectBounds2Screen(control);
 						System.Drawing.Drawing2D.HatchBrush HB = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent25,Color.FromArgb(128,Color.Black),Color.FromArgb(128,Color.White));
 						e.Graphics.FillRectangle(HB,r);
 						e.Graphics.DrawRectangle(Pens.Blue,r);
