@@ -378,9 +378,9 @@ namespace JalveVex.Reporting.Designer
 			float top = Math.Min(fromSelection.Y,toSelection.Y);
 			float width = Math.Abs(toSelection.X - fromSelection.X);
 			float height = Math.Abs(toSelection.Y - fromSelection.Y);
-			Page pp = this.ViewController.Document.Pages[this.ViewController.PageNumber];
+			Page page = this.ViewController.Document.Pages[this.ViewController.PageNumber];
 			boundRect = new RectangleF(left,top,width,height);
-			GetControlList(pp);
+			GetControlList(page);
 			if(controlList.Count>0)
 			{
 				if(clearSelection)
