@@ -967,8 +967,7 @@ namespace JalveVex.Reporting.View
         /// </summary>
         private Rectangle ZoomRectangle()
         {
-            Basics.Drawing.VectorRect rect = new Basics.Drawing.VectorRect(dragStartX, dragStartY, dragZoomX - dragStartX, dragZoomY - dragStartY);
-            return (Rectangle)rect.PositiveRectangle();
+            return (Rectangle)new Basics.Drawing.VectorRect(dragStartX, dragStartY, dragZoomX - dragStartX, dragZoomY - dragStartY).PositiveRectangle();
         }
         private void RefreshCursor()
         {
@@ -1324,11 +1323,11 @@ namespace JalveVex.Reporting.View
                 string fileExt;
                 // The filter string lists the factories in ExportFilters order. The dialog's
                 // one-based FilterIndex minus 1 selects the matching factory.
-                foreach (ExportFilterFactory effact in ExportFilter.ExportFilters)
+                foreach (ExportFilterFactory factory in ExportFilter.ExportFilters)
                 {
                     if (filter != string.Empty) filter += "|";
-                    fileExt = "*." + effact.GetFilterFileExtension();
-                    filter += effact.GetFilterFormat() + "(" + fileExt + ")|" + fileExt;
+                    fileExt = "*." + factory.GetFilterFileExtension();
+                    filter += factory.GetFilterFormat() + "(" + fileExt + ")|" + fileExt;
                 }
                 exportFileDialog.Filter = filter;
                 exportFileDialog.FilterIndex = 1;
@@ -1465,9 +1464,9 @@ namespace JalveVex.Reporting.View
         {
             CheckDocument();
             findTextArgument = e.FindTextArgument;
-            int plus = 1;
+            int step = 1;
             if (e.FindTextArgument.FindDirection == FindDirection.Up)
-                plus = -1;
+                step = -1;
             if (e.FindTextArgument.FindScope == FindScope.FromBegin)
             {
                 if (e.FindTextArgument.FindDirection == FindDirection.Up)
@@ -1485,36 +1484,36 @@ namespace JalveVex.Reporting.View
             {
                 // Steps one past the previous hit in the search direction, so a repeated search
                 // does not find the same control again.
-                findCurrentControl = findCurrentControl + plus;
+                findCurrentControl = findCurrentControl + step;
             }
-            bool founded = false;
+            bool found = false;
             Array sortedControls = null;
-            while (findCurrentPage < Document.Pages.Count && findCurrentPage >= 0 && !founded)
+            while (findCurrentPage < Document.Pages.Count && findCurrentPage >= 0 && !found)
             {
                 sortedControls = MakeListByLocation();
-                while (findCurrentControl >= 0 && findCurrentControl < sortedControls.Length && !founded)
+                while (findCurrentControl >= 0 && findCurrentControl < sortedControls.Length && !found)
                 {
                     if (((ReportControl)sortedControls.GetValue(findCurrentControl)).FindText(e.FindTextArgument.FindText, e.FindTextArgument.Options))
                     {
-                        founded = true;
+                        found = true;
                         break;
                     }
                     else
                     {
-                        findCurrentControl = findCurrentControl + plus;
+                        findCurrentControl = findCurrentControl + step;
                     }
                 }
-                if (!founded)
+                if (!found)
                 {
-                    if (findCurrentPage + plus >= 0 && findCurrentPage + plus < Document.Pages.Count)
-                        findCurrentPage = findCurrentPage + plus;
+                    if (findCurrentPage + step >= 0 && findCurrentPage + step < Document.Pages.Count)
+                        findCurrentPage = findCurrentPage + step;
                     else
                     {
                         break;
                     }
                     // On a new page the control index restarts at its first control going down, or
                     // its last control going up.
-                    if (plus == 1)
+                    if (step == 1)
                         findCurrentControl = 0;
                     else
                         if (findCurrentPage >= 0)
@@ -1523,7 +1522,7 @@ namespace JalveVex.Reporting.View
             }
             // foundControl drives the red frame drawn in paintBox_Paint, and it is cleared when
             // nothing is found.
-            if (founded)
+            if (found)
             {
                 foundControl = (ReportControl)sortedControls.GetValue(findCurrentControl);
                 ViewController.EnsureVisible(foundControl);

@@ -308,13 +308,13 @@ namespace JalveVex.Reporting.DOM.Design
 			foreach(DataNavigator nav1 in children)
 				ht[nav1.Name]=nav1;			
 
-			ArrayList un=new ArrayList();
+			ArrayList toRemove=new ArrayList();
 			foreach(TreeNode node1 in node.Nodes)
 				if (!ht.Contains(node1.Text))
-					un.Add(node1);
+					toRemove.Add(node1);
 			// Removal happens outside the enumeration of node.Nodes, because changing a collection
 			// while enumerating it throws.
-			foreach(TreeNode node1 in un)
+			foreach(TreeNode node1 in toRemove)
 				node.Nodes.Remove(node1);
 			
 			foreach(DataNavigator child in children)
@@ -354,12 +354,12 @@ namespace JalveVex.Reporting.DOM.Design
 				}
 				if (showSpecialFields)
 					UpdateSpecialFields(namesHT);
-				ArrayList unkn=new ArrayList();
+				ArrayList toRemove=new ArrayList();
 				foreach(TreeNode node in Nodes)
 					if (!namesHT.Contains(node.Text))
-						unkn.Add(node);
+						toRemove.Add(node);
 			
-				foreach(TreeNode node in unkn)
+				foreach(TreeNode node in toRemove)
 					Nodes.Remove(node);
 			
 
@@ -465,11 +465,11 @@ namespace JalveVex.Reporting.DOM.Design
 				// dataBandsName doubles as the keep set for pruning top-level nodes, so special
 				// fields are registered in it first.
 				UpdateSpecialFields(dataBandsName);
-				ArrayList ar=new ArrayList();
+				ArrayList toRemove=new ArrayList();
 				foreach(TreeNode tn in Nodes)
 					if (!dataBandsName.Contains(tn.Text))
-					  ar.Add(tn);
-				foreach(TreeNode tn in ar)
+					  toRemove.Add(tn);
+				foreach(TreeNode tn in toRemove)
 					Nodes.Remove(tn);
 
 

@@ -5,7 +5,7 @@ namespace CYVETO.EDS.Ciselniky
 {
     /// <remarks>
     /// Číselník org. jednotek - KST pro EDS. Je to kopie CiselnikStrediskoWPF z
-    /// CYVETOSpolCiselniky/RZ/CiselnikRZStredisko, kde je upraven jen dataset v metodě nastaSelectJoin
+    /// CYVETOSpolCiselniky/RZ/CiselnikRZStredisko, kde je upraven jen dataset v metodě nastavSelectJoin
     /// </remarks> 
     [CYVETO.Sys.XamlPrizpusobeni.MDANameAttribute("EDSBase:ciselnikStrediskoEDSWPF")]
     public class ciselnikStrediskoEDSWPF : CYVETO.SpolCiselniky.RZ.CiselnikRZStredisko
@@ -22,8 +22,8 @@ namespace CYVETO.EDS.Ciselniky
             // The module is taken from the running application's identifier, so the same picker
             // serves whichever application hosts it.
             Modul = CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString();
-            nastaSelectJoin();
-            // This runs after nastaSelectJoin, which sets Aktual to false. Keep the order or the
+            nastavSelectJoin();
+            // This runs after nastavSelectJoin, which sets Aktual to false. Keep the order or the
             // picker loses the current-only restriction.
             base.Aktual = true;
         }
@@ -40,7 +40,7 @@ namespace CYVETO.EDS.Ciselniky
             if (CYVETO.Sys.SharedFramework.NotDesignMode)
             {
                 if (CYVETO.Sys.AvTrace.BezimBezDatabaze)  //for Unit Testing
-                    nactiDataZeSouboru();
+                    nactiDataBezDatabaze();
                 else
                     base.LoadSeznam(source);
             }
@@ -50,11 +50,11 @@ namespace CYVETO.EDS.Ciselniky
         /// it builds a one-row table marked valid ("P") that says the data could not be loaded.
         /// That table is cached so later loads reuse it.
         /// </summary>
-        private void nactiDataZeSouboru()
+        private void nactiDataBezDatabaze()
         {
-                System.Data.DataTable ds = GetCacheNew();
+                System.Data.DataTable tabulkaZCache = GetCacheNew();
                 System.Data.DataTable dt = null;
-                if (ds == null)
+                if (tabulkaZCache == null)
                 {
                     dt = new System.Data.DataTable(IDProCache);
                     dt.Columns.Add(KeyField);
@@ -72,7 +72,7 @@ namespace CYVETO.EDS.Ciselniky
                     SetCacheNew(dt);
                 }
                 else
-                    dt = ds;
+                    dt = tabulkaZCache;
                 base.LoadSeznam(dt);
                 // The row filter is reapplied after loading because LoadSeznam may replace the
                 // current view.
@@ -82,7 +82,7 @@ namespace CYVETO.EDS.Ciselniky
         /// <summary>
         /// Do metody předá SQL-chunk doplňující data signalizací, zda se jedna o aktuální stredisko
         /// </summary>
-        private void nastaSelectJoin()
+        private void nastavSelectJoin()
         {
             // Quote marks are doubled because the chunk is passed on inside a SQL string literal.
             // "platnost" is 'P' when the row is valid today and 'N' otherwise. proStrom joins

@@ -26,11 +26,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
             {
                 if (organizacniStrukturaCache.Count == 0)
                 {
-                    DataTable temp = CYVETO.CYVETOFramework.CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cOrganizacniStruktura", CYVETOFramework.Session.Current.ID);
+                    DataTable struktury = CYVETO.CYVETOFramework.CYVETODataCommunication.GetDataTableFromDataStoreVS2010("cOrganizacniStruktura", CYVETOFramework.Session.Current.ID);
 
-                    if (temp != null && temp.Rows.Count > 0)
+                    if (struktury != null && struktury.Rows.Count > 0)
                     {
-                        foreach (DataRow row in temp.Rows)
+                        foreach (DataRow row in struktury.Rows)
                         {
                             // Maps structure id to structure name; an id that repeats keeps the
                             // last name read.
@@ -56,7 +56,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// <summary>
         /// Resi zda to uz bylo pridano do seznamu
         /// </summary>
-        private List<CiselnikRZStredisko> assingnedCiselniks = new List<CiselnikRZStredisko>();
+        private List<CiselnikRZStredisko> assignedCiselniks = new List<CiselnikRZStredisko>();
 
         /// <summary>
         /// Musí být false, jelikož v dotahovaném číselníku pro rozpočtový strom by se provedlo vymazání původního stromu a nahrazení
@@ -82,9 +82,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             // The same picker can be initialised more than once; the list makes sure the event
             // handler is hooked only once.
-            if (!assingnedCiselniks.Contains(ctrl as CiselnikRZStredisko))
+            if (!assignedCiselniks.Contains(ctrl as CiselnikRZStredisko))
             {
-                assingnedCiselniks.Add(ctrl as CiselnikRZStredisko);
+                assignedCiselniks.Add(ctrl as CiselnikRZStredisko);
                 (ctrl as CiselnikRZStredisko).JsemVeFiltru = true;
                 (ctrl as CiselnikRZStredisko).AfterKeyChangeEvent += new KeyChangeEventHandler(CiselnikStredisekWhereWpf_AfterKeyChangeEvent);
 
@@ -242,19 +242,18 @@ namespace CYVETO.WinControls.CiselnikyWhere
                                        where table["cOrganizacniStruktura_id"].ToString() == ou.ouColumn
                                        select table[sloupecCislo].ToString();
 
-                            List<string> rowsStrediska = new List<string>(rows.AsEnumerable());
-                            mappingOU.Add(ou.ouColumn, rowsStrediska);
+                            mappingOU.Add(ou.ouColumn, new List<string>(rows.AsEnumerable()));
                         }
 
-                        foreach (var ouDictiniory in mappingOU)
+                        foreach (var ouEntry in mappingOU)
                         {//na konec iteruji pres celou dictionary a vytvorim z toho textovou podobu vyrazu ve filtru
                             // Shows the raw structure id when it is missing from the cache.
                             string OUName;
-                            if (!OrganizacniStrukturaCache.TryGetValue(ouDictiniory.Key, out OUName))
-                                OUName = ouDictiniory.Key;
+                            if (!OrganizacniStrukturaCache.TryGetValue(ouEntry.Key, out OUName))
+                                OUName = ouEntry.Key;
                             // The condition is never false, so every group, the last one included,
                             // ends with ";".
-                            newWhere += string.Format(" ({0}; Střediska = {1}){2}", OUName, string.Join(", ", ouDictiniory.Value.ToList()), mappingOU.Count > 0 ? ";" : "");
+                            newWhere += string.Format(" ({0}; Střediska = {1}){2}", OUName, string.Join(", ", ouEntry.Value.ToList()), mappingOU.Count > 0 ? ";" : "");
                         }
                     }
                     else
@@ -266,9 +265,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                             string columnCislo = row[sloupecCislo].ToString().Replace("'", "''");
                             string organizacniStrukturaId = row["cOrganizacniStruktura_id"].ToString().Replace("'", "''");
 
-                            string newPart = string.Format("({0}{1}{2}{3}{2} {4} {5}{1}{2}{6}{2}) OR ", operatorEquals, sloupecRovno, sloupecApostrof, columnCislo, operatorSpojek, organizacniStrukturaIdColumn, organizacniStrukturaId);
-
-                            newWhere += newPart; //skladam temporary klauzuli
+                            newWhere += string.Format("({0}{1}{2}{3}{2} {4} {5}{1}{2}{6}{2}) OR ", operatorEquals, sloupecRovno, sloupecApostrof, columnCislo, operatorSpojek, organizacniStrukturaIdColumn, organizacniStrukturaId); //skladam temporary klauzuli
                         }
 
                         if (newWhere.Length > 0)
@@ -363,11 +360,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
         #region ISSWCiselnikWhere
 
         /// <summary>
-        /// Metoda provede danou akci pro všechny číselníky, které byly uloženy do listu assingnedCiselniks
+        /// Metoda provede danou akci pro všechny číselníky, které byly uloženy do listu assignedCiselniks
         /// </summary>
         void doItForAll(Action<CiselnikRZStredisko> action)
         {
-            foreach (CiselnikRZStredisko cis in assingnedCiselniks)
+            foreach (CiselnikRZStredisko cis in assignedCiselniks)
                 action(cis);
         }
 
@@ -379,7 +376,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             get
             {
-                return assingnedCiselniks[0].Aktual;
+                return assignedCiselniks[0].Aktual;
             }
             set
             {
@@ -410,24 +407,24 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         public string Key
         {
-            get { return assingnedCiselniks[0].Key; }
+            get { return assignedCiselniks[0].Key; }
         }
 
         public DataView DataProCiselnik
         {
-            get { return assingnedCiselniks[0].DataProCiselnik; }
+            get { return assignedCiselniks[0].DataProCiselnik; }
         }
 
         public string[] DataSetNames
         {
-            get { return assingnedCiselniks[0].DataSetNames; }
+            get { return assignedCiselniks[0].DataSetNames; }
         }
 
         public CYVETO.Sestavy.DefiniceSestavy DefiniceSestavy
         {
             get
             {
-                return assingnedCiselniks[0].DefiniceSestavy;
+                return assignedCiselniks[0].DefiniceSestavy;
             }
             set
             {
@@ -437,43 +434,43 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         public string DetailField
         {
-            get { return assingnedCiselniks[0].DetailField; }
+            get { return assignedCiselniks[0].DetailField; }
         }
         public string DisplayField
         {
-            get { return assingnedCiselniks[0].DisplayField; }
+            get { return assignedCiselniks[0].DisplayField; }
         }
 
         public string GuidProXML
         {
-            get { return assingnedCiselniks[0].GuidProXML; }
+            get { return assignedCiselniks[0].GuidProXML; }
         }
 
         public string HodnotaKPredvyplneni
         {
-            get { return assingnedCiselniks[0].HodnotaKPredvyplneni; }
+            get { return assignedCiselniks[0].HodnotaKPredvyplneni; }
         }
 
         public string KeyField
         {
-            get { return assingnedCiselniks[0].KeyField; }
+            get { return assignedCiselniks[0].KeyField; }
         }
 
         public bool Multiselect
         {
-            get { return assingnedCiselniks[0].Multiselect; }
+            get { return assignedCiselniks[0].Multiselect; }
         }
 
         public bool NewWindow
         {
-            get { return assingnedCiselniks[0].NewWindow; }
+            get { return assignedCiselniks[0].NewWindow; }
         }
 
         public CYVETO.CYVETOFramework.Interfaces.VyplneneHodnoty ObjektVyplneneHodnoty
         {
             get
             {
-                return assingnedCiselniks[0].ObjektVyplneneHodnoty;
+                return assignedCiselniks[0].ObjektVyplneneHodnoty;
             }
             set
             {
@@ -483,22 +480,22 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         public string[] PovoleneOperatory
         {
-            get { return assingnedCiselniks[0].PovoleneOperatory; }
+            get { return assignedCiselniks[0].PovoleneOperatory; }
         }
 
         public string PrednastavitOperator
         {
-            get { return assingnedCiselniks[0].PrednastavitOperator; }
+            get { return assignedCiselniks[0].PrednastavitOperator; }
         }
 
         public string[] PublicNames
         {
-            get { return assingnedCiselniks[0].PublicNames; }
+            get { return assignedCiselniks[0].PublicNames; }
         }
 
         public bool UseTempTable
         {
-            get { return assingnedCiselniks[0].UseTempTable; }
+            get { return assignedCiselniks[0].UseTempTable; }
         }
 
         public void ZpracujZmenuPriZadani()
@@ -523,7 +520,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             get
             {
-                return assingnedCiselniks[0].IdentString;
+                return assignedCiselniks[0].IdentString;
             }
         }
 
@@ -537,7 +534,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         public void ReadData()
         {
             // Loads only the first picker; the second copies its table through initCtrl.
-            assingnedCiselniks[0].LoadSeznam(false, true);
+            assignedCiselniks[0].LoadSeznam(false, true);
         }
 
         /// <summary>
@@ -545,7 +542,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// </summary>
         public bool ReadLookupsProbehlo
         {
-            get { return assingnedCiselniks[0].ReadLookupsProbehlo; }
+            get { return assignedCiselniks[0].ReadLookupsProbehlo; }
         }
         /// <summary>
         /// Metoda for cased CiselnikWhere, intenrnally transfers to the child ctrl
@@ -559,7 +556,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         {
             get
             {
-                return assingnedCiselniks[0].ThreadingRead;
+                return assignedCiselniks[0].ThreadingRead;
             }
             set
             {
