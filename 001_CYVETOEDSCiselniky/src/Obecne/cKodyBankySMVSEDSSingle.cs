@@ -30,7 +30,7 @@ namespace CYVETO.EDS.Ciselniky.Obecne
             {
                 foreach (DataRow row in inserted.Rows)
                 {
-                    Arow = row as DataRow;
+                    Arow = row;
 
                     kodyBanky = new cKodyBanky(_sId);
                     // Each bank is loaded before the transaction opens, so an unknown id throws
@@ -46,7 +46,7 @@ namespace CYVETO.EDS.Ciselniky.Obecne
                 foreach (DataRow row in deleted.Rows)
                 {
                    
-                    Arow = row as DataRow;
+                    Arow = row;
 
                     kodyBanky = new cKodyBanky(_sId);
                     kodyBanky.ServerLoad(Arow["id"].ToString());
