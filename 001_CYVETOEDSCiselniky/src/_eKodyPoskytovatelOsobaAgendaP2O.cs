@@ -224,7 +224,7 @@ namespace CYVETO.EDS.Ciselniky
             return
                 CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(
                     "_eKodyPoskytovatelOsobaAgenda", sId, where
-                    , CYVETOFramework.CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters != null ? parameters.ToDictionary(k => k.Key.ToString(), v => (object)v.Value) : null)
+                    , CYVETOFramework.CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters != null ? parameters.ToDictionary(k => k.Key.ToString(), v => v.Value) : null)
                     );
         }
 
