@@ -103,7 +103,7 @@ namespace CYVETO.EDS.Ciselniky
             // column expressions.
             var SchemaMappings = GetMDASQLSelectColumnMapping(typeof(CYVETO.EDS.Ciselniky._eKodyProgramHarmonogramAgendaP2O));
 
-            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere((Expression)expression, sId, SchemaMappings);
+            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, SchemaMappings);
 
             // The expression has already been converted to a SQL string, so this call goes to the
             // string-based overload. Any where text is lost unless it is converted first.
@@ -168,7 +168,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             var SchemaMappings = GetMDASQLSelectColumnMapping(typeof(CYVETO.EDS.Ciselniky._eKodyProgramHarmonogramAgendaP2O));
 
-            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere((Expression)expression, sId, SchemaMappings);
+            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, SchemaMappings);
             // The table name passed here must match ProcedureName so that counts and lists read
             // the same source. When parameters is null, the ?. operator passes null, and each enum
             // key is sent as its name.
@@ -280,7 +280,7 @@ namespace CYVETO.EDS.Ciselniky
 
         protected string SetWhereStringFromExpressinTree(Expression<Func<CYVETO.EDS.Ciselniky._eKodyProgramHarmonogramAgendaP2O, bool>> expression)
         {
-            whereFromExpression = CYVETOExpressionVisitorForLoadToList.GetSQLWhere((Expression)expression, sessionId, GetMDASQLSelectColumnMapping(typeof(_eKodyProgramHarmonogramAgendaP2O)));
+            whereFromExpression = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sessionId, GetMDASQLSelectColumnMapping(typeof(_eKodyProgramHarmonogramAgendaP2O)));
             return whereFromExpression;
         }
 
