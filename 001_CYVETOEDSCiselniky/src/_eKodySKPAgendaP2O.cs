@@ -195,8 +195,7 @@ namespace CYVETO.EDS.Ciselniky {
         return (CYVETOWhereParamsDef)cyvetoWhereParams;
       }
       set {
-        // The cast throws on a params object of another type, keeping the getter's cast valid.
-        cyvetoWhereParams = (CYVETOWhereParamsDef)value;
+        cyvetoWhereParams = value;
       }
     }
 
