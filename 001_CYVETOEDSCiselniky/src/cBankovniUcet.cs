@@ -78,13 +78,13 @@ namespace CYVETO.EDS.Ciselniky
                 // the AccessDeny marker, and it differs from the stored value; writing back an
                 // unchanged or AccessDeny value without rights is silently ignored so
                 // round-tripping a read-restricted object does not throw.
-                if ((!IsAccessWrite("ucet")) && ((DBString)value != DBString.AccessDeny) && (!ucet.Equals(value)))
+                if ((!IsAccessWrite("ucet")) && (value != DBString.AccessDeny) && (!ucet.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/ucet)");
 
                 // Without write access the field keeps its old value, so an AccessDeny marker read
                 // from the getter never overwrites real data.
                 if (IsAccessWrite("ucet"))
-                    ucet = (DBString)value;
+                    ucet = value;
             }
             // Callers without read access get the AccessDeny marker instead of the stored value,
             // so code must not treat the result as real data.
@@ -99,11 +99,11 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if ((!IsAccessWrite("hlavniUcet")) && ((DBBool)value != DBBool.AccessDeny) && (!hlavniUcet.Equals(value)))
+                if ((!IsAccessWrite("hlavniUcet")) && (value != DBBool.AccessDeny) && (!hlavniUcet.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/hlavniUcet)");
 
                 if (IsAccessWrite("hlavniUcet"))
-                    hlavniUcet = (DBBool)value;
+                    hlavniUcet = value;
             }
             get { if (IsAccessRead("hlavniUcet")) return hlavniUcet; else return DBBool.AccessDeny; }
         }
@@ -113,11 +113,11 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if ((!IsAccessWrite("poznamka")) && ((DBString)value != DBString.AccessDeny) && (!poznamka.Equals(value)))
+                if ((!IsAccessWrite("poznamka")) && (value != DBString.AccessDeny) && (!poznamka.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/poznamka)");
 
                 if (IsAccessWrite("poznamka"))
-                    poznamka = (DBString)value;
+                    poznamka = value;
             }
             get { if (IsAccessRead("poznamka")) return poznamka; else return DBString.AccessDeny; }
         }
@@ -127,11 +127,11 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if ((!IsAccessWrite("eKodyBanky_id")) && ((DBGuid)value != DBGuid.AccessDeny) && (!eKodyBanky_id.Equals(value)))
+                if ((!IsAccessWrite("eKodyBanky_id")) && (value != DBGuid.AccessDeny) && (!eKodyBanky_id.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/eKodyBanky_id)");
 
                 if (IsAccessWrite("eKodyBanky_id"))
-                    eKodyBanky_id = (DBGuid)value;
+                    eKodyBanky_id = value;
             }
             get { if (IsAccessRead("eKodyBanky_id")) return eKodyBanky_id; else return DBGuid.AccessDeny; }
         }
@@ -141,11 +141,11 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if ((!IsAccessWrite("cMena_id")) && ((DBGuid)value != DBGuid.AccessDeny) && (!cMena_id.Equals(value)))
+                if ((!IsAccessWrite("cMena_id")) && (value != DBGuid.AccessDeny) && (!cMena_id.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/cMena_id)");
 
                 if (IsAccessWrite("cMena_id"))
-                    cMena_id = (DBGuid)value;
+                    cMena_id = value;
             }
             get { if (IsAccessRead("cMena_id")) return cMena_id; else return DBGuid.AccessDeny; }
         }
@@ -154,11 +154,11 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if ((!IsAccessWrite("platnostOd")) && ((DBDateTime)value != DBDateTime.AccessDeny) && (!platnostOd.Equals(value)))
+                if ((!IsAccessWrite("platnostOd")) && (value != DBDateTime.AccessDeny) && (!platnostOd.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/platnostOd)");
 
                 if (IsAccessWrite("platnostOd"))
-                    platnostOd = (DBDateTime)value;
+                    platnostOd = value;
             }
             get { if (IsAccessRead("platnostOd")) return platnostOd; else return DBDateTime.AccessDeny; }
         }
@@ -167,11 +167,11 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if ((!IsAccessWrite("platnostDo")) && ((DBDateTime)value != DBDateTime.AccessDeny) && (!platnostDo.Equals(value)))
+                if ((!IsAccessWrite("platnostDo")) && (value != DBDateTime.AccessDeny) && (!platnostDo.Equals(value)))
                     throw new CYVETOFramework.Exceptions.OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eBankovniUcet/platnostDo)");
 
                 if (IsAccessWrite("platnostDo"))
-                    platnostDo = (DBDateTime)value;
+                    platnostDo = value;
             }
             get { if (IsAccessRead("platnostDo")) return platnostDo; else return DBDateTime.AccessDeny; }
         }
