@@ -87,8 +87,8 @@ namespace CYVETO.EDS.Ciselniky
             // that this visitor can translate.
             var where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
             // The count runs against the same object name as LoadToList, so counts and loaded
-            // lists match for the same filter. The result is narrowed to int.
-            return (int)CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(new cKodyBankyEAdresa(sId).SQLObjectName, sId, where, parameters);
+            // lists match for the same filter.
+            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(new cKodyBankyEAdresa(sId).SQLObjectName, sId, where, parameters);
         }      
         
         public static bool ExistsRecords(DBGuid sId, Expression<Func<cKodyBankyEAdresa, bool>> expression, CYVETODataProviderParameters parameters = null)
