@@ -197,7 +197,7 @@ namespace CYVETO.EDS.Ciselniky
                 // stored, falls through to the silent return below. For example, code that copies
                 // every property between objects does not fail on fields it could neither read nor
                 // write.
-                if (!this.IsAccessWrite("kodAgendy") && value != DBString.AccessDeny && !this.kodAgendy.Equals((object)value))
+                if (!this.IsAccessWrite("kodAgendy") && value != DBString.AccessDeny && !this.kodAgendy.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyAgendy/kodAgendy)");
                 // When the caller has no write right, this returns here even after the check above
@@ -224,7 +224,7 @@ namespace CYVETO.EDS.Ciselniky
             {
                 // This follows the same rule as KodAgendy: the setter throws only for an actual
                 // change that the caller has no right to make.
-                if (!this.IsAccessWrite("nazevAgendy") && value != DBString.AccessDeny && !this.nazevAgendy.Equals((object)value))
+                if (!this.IsAccessWrite("nazevAgendy") && value != DBString.AccessDeny && !this.nazevAgendy.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyAgendy/nazevAgendy)");
                 if (!this.IsAccessWrite("nazevAgendy"))
@@ -246,7 +246,7 @@ namespace CYVETO.EDS.Ciselniky
             {
                 // This follows the same rule as KodAgendy. DBDateTime.AccessDeny is the value that
                 // is tolerated without a write right.
-                if (!this.IsAccessWrite("platnostOd") && value != DBDateTime.AccessDeny && !this.platnostOd.Equals((object)value))
+                if (!this.IsAccessWrite("platnostOd") && value != DBDateTime.AccessDeny && !this.platnostOd.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyAgendy/platnostOd)");
                 if (!this.IsAccessWrite("platnostOd"))
@@ -267,7 +267,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 // This follows the same rule as KodAgendy for the end of the validity range.
-                if (!this.IsAccessWrite("platnostDo") && value != DBDateTime.AccessDeny && !this.platnostDo.Equals((object)value))
+                if (!this.IsAccessWrite("platnostDo") && value != DBDateTime.AccessDeny && !this.platnostDo.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyAgendy/platnostDo)");
                 if (!this.IsAccessWrite("platnostDo"))
