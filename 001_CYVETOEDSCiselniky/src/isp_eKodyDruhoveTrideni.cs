@@ -226,7 +226,7 @@ namespace CYVETO.EDS.Ciselniky
                 // right, the value is not the AccessDeny value, and the value differs from the
                 // stored one. For example, writing back an unchanged code, or the AccessDeny value
                 // obtained from a read-denied getter, is accepted silently.
-                if (!this.IsAccessWrite("kodPolozky") && value != DBString.AccessDeny && !this.kodPolozky.Equals((object)value))
+                if (!this.IsAccessWrite("kodPolozky") && value != DBString.AccessDeny && !this.kodPolozky.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/kodPolozky)");
                 // This second check makes every write without the right a no-op once the exception
@@ -250,7 +250,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if (!this.IsAccessWrite("nazevPolozky") && value != DBString.AccessDeny && !this.nazevPolozky.Equals((object)value))
+                if (!this.IsAccessWrite("nazevPolozky") && value != DBString.AccessDeny && !this.nazevPolozky.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/nazevPolozky)");
                 if (!this.IsAccessWrite("nazevPolozky"))
@@ -272,7 +272,7 @@ namespace CYVETO.EDS.Ciselniky
             {
                 // This follows the same rule as KodPolozky. For integers the tolerated value is
                 // DBInt.AccessDeny.
-                if (!this.IsAccessWrite("uroven") && value != DBInt.AccessDeny && !this.uroven.Equals((object)value))
+                if (!this.IsAccessWrite("uroven") && value != DBInt.AccessDeny && !this.uroven.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/uroven)");
                 if (!this.IsAccessWrite("uroven"))
@@ -292,7 +292,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if (!this.IsAccessWrite("rok") && value != DBInt.AccessDeny && !this.rok.Equals((object)value))
+                if (!this.IsAccessWrite("rok") && value != DBInt.AccessDeny && !this.rok.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/rok)");
                 if (!this.IsAccessWrite("rok"))
@@ -314,7 +314,7 @@ namespace CYVETO.EDS.Ciselniky
             {
                 // This follows the same rule as KodPolozky. Changing the hierarchy reference
                 // without the write right throws, and an unchanged reference is ignored.
-                if (!this.IsAccessWrite("eKodyDruhoveTrideni_id") && value != DBGuid.AccessDeny && !this.eKodyDruhoveTrideni_id.Equals((object)value))
+                if (!this.IsAccessWrite("eKodyDruhoveTrideni_id") && value != DBGuid.AccessDeny && !this.eKodyDruhoveTrideni_id.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/eKodyDruhoveTrideni_id)");
                 if (!this.IsAccessWrite("eKodyDruhoveTrideni_id"))
@@ -335,7 +335,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 // This follows the same rule as KodPolozky for the system-year link.
-                if (!this.IsAccessWrite("eKodySystemovyRok_id") && value != DBGuid.AccessDeny && !this.eKodySystemovyRok_id.Equals((object)value))
+                if (!this.IsAccessWrite("eKodySystemovyRok_id") && value != DBGuid.AccessDeny && !this.eKodySystemovyRok_id.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/eKodySystemovyRok_id)");
                 if (!this.IsAccessWrite("eKodySystemovyRok_id"))
@@ -355,7 +355,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if (!this.IsAccessWrite("platnostOd") && value != DBDateTime.AccessDeny && !this.platnostOd.Equals((object)value))
+                if (!this.IsAccessWrite("platnostOd") && value != DBDateTime.AccessDeny && !this.platnostOd.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/platnostOd)");
                 if (!this.IsAccessWrite("platnostOd"))
@@ -376,7 +376,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 // This follows the same rule as KodPolozky for the end of the validity range.
-                if (!this.IsAccessWrite("platnostDo") && value != DBDateTime.AccessDeny && !this.platnostDo.Equals((object)value))
+                if (!this.IsAccessWrite("platnostDo") && value != DBDateTime.AccessDeny && !this.platnostDo.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/platnostDo)");
                 if (!this.IsAccessWrite("platnostDo"))
@@ -396,7 +396,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             set
             {
-                if (!this.IsAccessWrite("cUcel_id") && value != DBGuid.AccessDeny && !this.cUcel_id.Equals((object)value))
+                if (!this.IsAccessWrite("cUcel_id") && value != DBGuid.AccessDeny && !this.cUcel_id.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/cUcel_id)");
                 if (!this.IsAccessWrite("cUcel_id"))
@@ -417,7 +417,7 @@ namespace CYVETO.EDS.Ciselniky
             set
             {
                 // This follows the same rule as KodPolozky for the accounting-year link.
-                if (!this.IsAccessWrite("cUcetniRok_id") && value != DBGuid.AccessDeny && !this.cUcetniRok_id.Equals((object)value))
+                if (!this.IsAccessWrite("cUcetniRok_id") && value != DBGuid.AccessDeny && !this.cUcetniRok_id.Equals(value))
                     throw new OnlyInformationException(
                         "Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eKodyDruhoveTrideni/cUcetniRok_id)");
                 if (!this.IsAccessWrite("cUcetniRok_id"))
