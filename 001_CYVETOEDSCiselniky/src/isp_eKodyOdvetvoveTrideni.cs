@@ -111,7 +111,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static List<isp_eKodyOdvetvoveTrideni> LoadToList(DBGuid sId, string _where = null, CYVETODataProviderParameters _addp = null)
         {
-            return (List<isp_eKodyOdvetvoveTrideni>)new isp_eKodyOdvetvoveTrideni(sId).LoadToList<isp_eKodyOdvetvoveTrideni>(_where, _addp, null);
+            return new isp_eKodyOdvetvoveTrideni(sId).LoadToList<isp_eKodyOdvetvoveTrideni>(_where, _addp, null);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public static List<isp_eKodyOdvetvoveTrideni> LoadToList(DBGuid sId, DataTable dataTable)
         {
-            return (List<isp_eKodyOdvetvoveTrideni>)new isp_eKodyOdvetvoveTrideni(sId).LoadToList<isp_eKodyOdvetvoveTrideni>(dataTable);
+            return new isp_eKodyOdvetvoveTrideni(sId).LoadToList<isp_eKodyOdvetvoveTrideni>(dataTable);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace CYVETO.EDS.Ciselniky
         public static List<isp_eKodyOdvetvoveTrideni> LoadToList(DBGuid sId, Expression<Func<isp_eKodyOdvetvoveTrideni, bool>> expression, CYVETODataProviderParameters _addp = null)
         {
             string _where = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
-            return (List<isp_eKodyOdvetvoveTrideni>)new isp_eKodyOdvetvoveTrideni(sId).LoadToList<isp_eKodyOdvetvoveTrideni>(_where, _addp, null);
+            return new isp_eKodyOdvetvoveTrideni(sId).LoadToList<isp_eKodyOdvetvoveTrideni>(_where, _addp, null);
         }
 
         /// <summary>
