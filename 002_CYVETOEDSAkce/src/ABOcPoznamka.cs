@@ -32,8 +32,7 @@ namespace CYVETO.EDS.Akce
     protected override void of_DataVychozi()
     {
       base.of_DataVychozi();
-      // The explicit Int32 cast makes the DBInt conversion from an int take effect.
-      poradoveCislo = (Int32)(-1);
+      poradoveCislo = -1;
     }
     #endregion
     #endregion
