@@ -281,7 +281,7 @@ namespace CYVETO.EDS.Akce.Old
 		protected override void of_DataVychozi()
 		{
 			base.of_DataVychozi();
-			cStat_id =  (DBGuid)cIsprofinMain.VratDefaultStat(this.SessionId);
+			cStat_id =  cIsprofinMain.VratDefaultStat(this.SessionId);
 			datumZapisu = (DBDateTime)Enviroment.ServerInfo.Now;
 		}
 
