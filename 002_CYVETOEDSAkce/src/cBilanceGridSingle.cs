@@ -553,7 +553,7 @@ namespace CYVETO.EDS.Akce
                             {
                                 // The cast requires the R column to hold a decimal, not DBNull,
                                 // for years without a stored id.
-                                if ((decimal) R1["R" + i.ToString()] != (decimal)0)
+                                if ((decimal) R1["R" + i.ToString()] != 0)
                                     R2 = new cBilanceRoky(SessionId);
                             }
                             else
