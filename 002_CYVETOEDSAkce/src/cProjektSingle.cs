@@ -210,7 +210,7 @@ namespace CYVETO.EDS.Akce
         {
             DBGuid SessionId = null;
             // přihlášení servisního uživatele pomocí autologin
-            SessionId = (DBGuid)AutoLogin.Login("EDSForm");
+            SessionId = AutoLogin.Login("EDSForm");
             if (SessionId.IsNull)
                 throw new OnlyMessageBoxException("Nepodařilo se přihlásit servisního uživatele do systému.");
 
