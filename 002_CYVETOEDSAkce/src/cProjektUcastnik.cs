@@ -129,7 +129,7 @@ namespace CYVETO.EDS.Akce
 			{
 				// The default country comes from the session's settings, so two sessions can give
 				// different defaults to a new participant.
-				this.cStat_id = (DBGuid)CYVETO.EDS.Base.cIsprofinMain.VratDefaultStat(this.SessionId);
+				this.cStat_id = CYVETO.EDS.Base.cIsprofinMain.VratDefaultStat(this.SessionId);
 
 				// Server time is used, not local time, so the entry date does not depend on the
 				// client's clock.
@@ -569,7 +569,7 @@ namespace CYVETO.EDS.Akce
 				// the value is not the AccessDeny marker, and the value differs from the current
 				// one. Writing back the marker or an unchanged value from a form therefore passes
 				// silently.
-				if ((DBBool)!this.IsAccessWrite("obchodniJmeno") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!obchodniJmeno.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("obchodniJmeno") && (value != (DBString)DBString.AccessDeny) && (DBBool)!obchodniJmeno.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/obchodniJmeno)");
 				// Without the write right the assignment is dropped, so a value that reached this
 				// point unchanged leaves the field untouched.
@@ -587,7 +587,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("eKodyPravniForma_id") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eKodyPravniForma_id.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("eKodyPravniForma_id") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eKodyPravniForma_id.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/eKodyPravniForma_id)");
 				if (this.IsAccessWrite("eKodyPravniForma_id"))
 					eKodyPravniForma_id = value;
@@ -603,7 +603,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("ulice") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!ulice.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("ulice") && (value != (DBString)DBString.AccessDeny) && (DBBool)!ulice.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/ulice)");
 				if (this.IsAccessWrite("ulice"))
 					ulice = value;
@@ -619,7 +619,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("cisloEvidencni") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!cisloEvidencni.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("cisloEvidencni") && (value != (DBString)DBString.AccessDeny) && (DBBool)!cisloEvidencni.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/cisloEvidencni)");
 				if (this.IsAccessWrite("cisloEvidencni"))
 					cisloEvidencni = value;
@@ -635,7 +635,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("cisloPopisne") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!cisloPopisne.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("cisloPopisne") && (value != (DBString)DBString.AccessDeny) && (DBBool)!cisloPopisne.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/cisloPopisne)");
 				if (this.IsAccessWrite("cisloPopisne"))
 					cisloPopisne = value;
@@ -651,7 +651,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("cisloOrientacni") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!cisloOrientacni.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("cisloOrientacni") && (value != (DBString)DBString.AccessDeny) && (DBBool)!cisloOrientacni.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/cisloOrientacni)");
 				if (this.IsAccessWrite("cisloOrientacni"))
 					cisloOrientacni = value;
@@ -667,7 +667,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("psc") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!psc.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("psc") && (value != (DBString)DBString.AccessDeny) && (DBBool)!psc.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/psc)");
 				if (this.IsAccessWrite("psc"))
 					psc = value;
@@ -683,7 +683,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("obec") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!obec.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("obec") && (value != (DBString)DBString.AccessDeny) && (DBBool)!obec.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/obec)");
 				if (this.IsAccessWrite("obec"))
 					obec = value;
@@ -699,7 +699,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("dorucovaciPosta") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!dorucovaciPosta.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("dorucovaciPosta") && (value != (DBString)DBString.AccessDeny) && (DBBool)!dorucovaciPosta.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/dorucovaciPosta)");
 				if (this.IsAccessWrite("dorucovaciPosta"))
 					dorucovaciPosta = value;
@@ -715,7 +715,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("eKodyUzemi_id") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eKodyUzemi_id.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("eKodyUzemi_id") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eKodyUzemi_id.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/eKodyUzemi_id)");
 				if (this.IsAccessWrite("eKodyUzemi_id"))
 					eKodyUzemi_id = value;
@@ -731,7 +731,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("cStat_id") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!cStat_id.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("cStat_id") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!cStat_id.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/cStat_id)");
 				if (this.IsAccessWrite("cStat_id"))
 					cStat_id = value;
@@ -747,7 +747,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("iC") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!iC.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("iC") && (value != (DBString)DBString.AccessDeny) && (DBBool)!iC.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/iC)");
 				if (this.IsAccessWrite("iC"))
 					iC = value;
@@ -763,7 +763,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("dIC") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!dIC.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("dIC") && (value != (DBString)DBString.AccessDeny) && (DBBool)!dIC.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/dIC)");
 				if (this.IsAccessWrite("dIC"))
 					dIC = value;
@@ -779,7 +779,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("iCZahranici") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!iCZahranici.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("iCZahranici") && (value != (DBString)DBString.AccessDeny) && (DBBool)!iCZahranici.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/iCZahranici)");
 				if (this.IsAccessWrite("iCZahranici"))
 					iCZahranici = value;
@@ -795,7 +795,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("rodneCislo") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!rodneCislo.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("rodneCislo") && (value != (DBString)DBString.AccessDeny) && (DBBool)!rodneCislo.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/rodneCislo)");
 				if (this.IsAccessWrite("rodneCislo"))
 					rodneCislo = value;
@@ -811,7 +811,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("prijmeni") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!prijmeni.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("prijmeni") && (value != (DBString)DBString.AccessDeny) && (DBBool)!prijmeni.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/prijmeni)");
 				if (this.IsAccessWrite("prijmeni"))
 					prijmeni = value;
@@ -827,7 +827,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("jmeno") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!jmeno.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("jmeno") && (value != (DBString)DBString.AccessDeny) && (DBBool)!jmeno.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/jmeno)");
 				if (this.IsAccessWrite("jmeno"))
 					jmeno = value;
@@ -843,7 +843,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("titulPred") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!titulPred.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("titulPred") && (value != (DBString)DBString.AccessDeny) && (DBBool)!titulPred.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/titulPred)");
 				if (this.IsAccessWrite("titulPred"))
 					titulPred = value;
@@ -859,7 +859,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("titulZa") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!titulZa.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("titulZa") && (value != (DBString)DBString.AccessDeny) && (DBBool)!titulZa.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/titulZa)");
 				if (this.IsAccessWrite("titulZa"))
 					titulZa = value;
@@ -875,7 +875,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("cStredisko_id") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!cStredisko_id.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("cStredisko_id") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!cStredisko_id.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/cStredisko_id)");
 				if (this.IsAccessWrite("cStredisko_id"))
 					cStredisko_id = value;
@@ -891,7 +891,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("ucet") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!ucet.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("ucet") && (value != (DBString)DBString.AccessDeny) && (DBBool)!ucet.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/ucet)");
 				if (this.IsAccessWrite("ucet"))
 					ucet = value;
@@ -907,7 +907,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("kodBanky") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!kodBanky.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("kodBanky") && (value != (DBString)DBString.AccessDeny) && (DBBool)!kodBanky.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/kodBanky)");
 				if (this.IsAccessWrite("kodBanky"))
 					kodBanky = value;
@@ -923,7 +923,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("iban") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!iban.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("iban") && (value != (DBString)DBString.AccessDeny) && (DBBool)!iban.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/iban)");
 				if (this.IsAccessWrite("iban"))
 					iban = value;
@@ -939,7 +939,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("swift") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!swift.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("swift") && (value != (DBString)DBString.AccessDeny) && (DBBool)!swift.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/swift)");
 				if (this.IsAccessWrite("swift"))
 					swift = value;
@@ -955,7 +955,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("kontakt") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!kontakt.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("kontakt") && (value != (DBString)DBString.AccessDeny) && (DBBool)!kontakt.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/kontakt)");
 				if (this.IsAccessWrite("kontakt"))
 					kontakt = value;
@@ -971,7 +971,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("kontaktTelefon") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!kontaktTelefon.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("kontaktTelefon") && (value != (DBString)DBString.AccessDeny) && (DBBool)!kontaktTelefon.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/kontaktTelefon)");
 				if (this.IsAccessWrite("kontaktTelefon"))
 					kontaktTelefon = value;
@@ -987,7 +987,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("kontaktFax") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!kontaktFax.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("kontaktFax") && (value != (DBString)DBString.AccessDeny) && (DBBool)!kontaktFax.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/kontaktFax)");
 				if (this.IsAccessWrite("kontaktFax"))
 					kontaktFax = value;
@@ -1003,7 +1003,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("kontaktEmail") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!kontaktEmail.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("kontaktEmail") && (value != (DBString)DBString.AccessDeny) && (DBBool)!kontaktEmail.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/kontaktEmail)");
 				if (this.IsAccessWrite("kontaktEmail"))
 					kontaktEmail = value;
@@ -1019,7 +1019,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("statutar") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!statutar.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("statutar") && (value != (DBString)DBString.AccessDeny) && (DBBool)!statutar.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/statutar)");
 				if (this.IsAccessWrite("statutar"))
 					statutar = value;
@@ -1035,7 +1035,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("statutarFunkce") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!statutarFunkce.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("statutarFunkce") && (value != (DBString)DBString.AccessDeny) && (DBBool)!statutarFunkce.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/statutarFunkce)");
 				if (this.IsAccessWrite("statutarFunkce"))
 					statutarFunkce = value;
@@ -1051,7 +1051,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("statutarTelefon") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!statutarTelefon.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("statutarTelefon") && (value != (DBString)DBString.AccessDeny) && (DBBool)!statutarTelefon.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/statutarTelefon)");
 				if (this.IsAccessWrite("statutarTelefon"))
 					statutarTelefon = value;
@@ -1067,7 +1067,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("statutarFax") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!statutarFax.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("statutarFax") && (value != (DBString)DBString.AccessDeny) && (DBBool)!statutarFax.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/statutarFax)");
 				if (this.IsAccessWrite("statutarFax"))
 					statutarFax = value;
@@ -1083,7 +1083,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("statutarEmail") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!statutarEmail.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("statutarEmail") && (value != (DBString)DBString.AccessDeny) && (DBBool)!statutarEmail.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/statutarEmail)");
 				if (this.IsAccessWrite("statutarEmail"))
 					statutarEmail = value;
@@ -1099,7 +1099,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("datumZapisu") && (DBBool)(value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!datumZapisu.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("datumZapisu") && (value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!datumZapisu.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/datumZapisu)");
 				if (this.IsAccessWrite("datumZapisu"))
 					datumZapisu = value;
@@ -1115,7 +1115,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("eProjekt_id") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eProjekt_id.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("eProjekt_id") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eProjekt_id.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/eProjekt_id)");
 				if (this.IsAccessWrite("eProjekt_id"))
 					eProjekt_id = value;
@@ -1144,7 +1144,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("eKodyKapitola_id") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eKodyKapitola_id.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("eKodyKapitola_id") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!eKodyKapitola_id.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/eKodyKapitola_id)");
 				if (this.IsAccessWrite("eKodyKapitola_id"))
 					eKodyKapitola_id = value;
@@ -1160,7 +1160,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("rezervaUni1") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!rezervaUni1.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("rezervaUni1") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!rezervaUni1.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/rezervaUni1)");
 				if (this.IsAccessWrite("rezervaUni1"))
 					rezervaUni1 = value;
@@ -1176,7 +1176,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("rezervaUni2") && (DBBool)(value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!rezervaUni2.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("rezervaUni2") && (value != (DBGuid)DBGuid.AccessDeny) && (DBBool)!rezervaUni2.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/rezervaUni2)");
 				if (this.IsAccessWrite("rezervaUni2"))
 					rezervaUni2 = value;
@@ -1192,7 +1192,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("rezerva1") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!rezerva1.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("rezerva1") && (value != (DBString)DBString.AccessDeny) && (DBBool)!rezerva1.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/rezerva1)");
 				if (this.IsAccessWrite("rezerva1"))
 					rezerva1 = value;
@@ -1208,7 +1208,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("rezerva2") && (DBBool)(value != (DBString)DBString.AccessDeny) && (DBBool)!rezerva2.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("rezerva2") && (value != (DBString)DBString.AccessDeny) && (DBBool)!rezerva2.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/rezerva2)");
 				if (this.IsAccessWrite("rezerva2"))
 					rezerva2 = value;
@@ -1224,7 +1224,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("platnostOd") && (DBBool)(value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!platnostOd.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("platnostOd") && (value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!platnostOd.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/platnostOd)");
 				if (this.IsAccessWrite("platnostOd"))
 					platnostOd = value;
@@ -1240,7 +1240,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("platnostDo") && (DBBool)(value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!platnostDo.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("platnostDo") && (value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!platnostDo.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/platnostDo)");
 				if (this.IsAccessWrite("platnostDo"))
 					platnostDo = value;
@@ -1268,7 +1268,7 @@ namespace CYVETO.EDS.Akce
 			}
 			set
 			{
-				if ((DBBool)!this.IsAccessWrite("datumNarozeni") && (DBBool)(value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!datumNarozeni.Equals(value))
+				if ((DBBool)!this.IsAccessWrite("datumNarozeni") && (value != (DBDateTime)DBDateTime.AccessDeny) && (DBBool)!datumNarozeni.Equals(value))
 					throw new OnlyInformationException("Systém se pokouší nastavit vlastnost, na kterou nemá právo zápisu. (isp_eProjektUcastnik/datumNarozeni)");
 				if (this.IsAccessWrite("datumNarozeni"))
 					datumNarozeni = value;
