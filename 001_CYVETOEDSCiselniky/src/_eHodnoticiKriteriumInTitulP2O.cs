@@ -267,7 +267,7 @@ namespace CYVETO.EDS.Ciselniky
 		/// </summary>
 		public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
 		{
-			SSWSQLFromAndJoinsDetails fromAndJoins = new SSWSQLFromAndJoinsDetails() 
+			return new SSWSQLFromAndJoinsDetails() 
 			{
 				FromDetails = { TableName = "isp_eHodnoticiKriteriumTitul", Alias = "HL" },
 				JoinsDetails = 
@@ -275,7 +275,6 @@ namespace CYVETO.EDS.Ciselniky
 					{ "KHK", new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails(){IsLeftJoin = false, TableName = "isp_eKodyHodnoticiKriterium", Alias = "KHK", Conditions = "HL.eKodyHodnoticiKriterium_id = KHK.id"} },
 				}
 			};
-			return fromAndJoins;
 		}
 		public override string GetCYVETOFixedWhereCondition()
 		{
