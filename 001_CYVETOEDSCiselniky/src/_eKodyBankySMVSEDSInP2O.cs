@@ -349,7 +349,7 @@ namespace CYVETO.EDS.Ciselniky
     /// </summary>
     public override List<SSWSQLSelectColumnDetails> GetSSWSQLSelectColumns()
     {
-        List<SSWSQLSelectColumnDetails> retList = new List<SSWSQLSelectColumnDetails>()
+        return new List<SSWSQLSelectColumnDetails>()
         {
             new SSWSQLSelectColumnDetails {ColumnName = "id", ColumnExpression = "HL.[id]"}, 
             new SSWSQLSelectColumnDetails {ColumnName = "lastVersion", ColumnExpression = "HL.[lastVersion]"}, 
@@ -362,7 +362,6 @@ namespace CYVETO.EDS.Ciselniky
             new SSWSQLSelectColumnDetails {ColumnName = "cStat_id", ColumnExpression = "HL.[cStat_id]"}, 
             new SSWSQLSelectColumnDetails {ColumnName = "smvs", ColumnExpression = "HL.[smvs]"}
         };
-        return retList;
     }
 
     public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
