@@ -156,8 +156,7 @@ namespace CYVETO.EDS.Ciselniky {
       retObj.SetWhereStringFromExpressinTree(expression);
       retObj.CYVETOWhereParams = whereParams;
       retObj.LoadDataFromDataStore(sId);
-      var retList = retObj.GetList();
-      return retList;
+      return retObj.GetList();
     }
 
 
@@ -166,8 +165,7 @@ namespace CYVETO.EDS.Ciselniky {
       string w = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, colsMapping);
       // Parameter keys go to the data provider as the enum names via ToString, so renaming an
       // AdditionalParamsEnum member changes the parameter name sent to the store.
-      int count = CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eKodySKPAgenda", sId, w, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
-      return count;
+      return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eKodySKPAgenda", sId, w, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
     }
 
     public static Boolean ExistsRecords(DBGuid sId, System.Linq.Expressions.Expression<Func<_eKodySKPAgendaP2O, Boolean>> expression, Dictionary<AdditionalParamsEnum, Object> parameters = null) {
