@@ -78,8 +78,7 @@ namespace CYVETO.EDS.Ciselniky
                 kr.RollbackTransaction();
                 throw;
             }
-            string vls = sb.ToString();
-            return vls;
+            return sb.ToString();
         }
 
 
