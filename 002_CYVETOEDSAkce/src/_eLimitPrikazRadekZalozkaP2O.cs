@@ -269,7 +269,7 @@ namespace CYVETO.EDS.Akce
             #region ColumnsDefinition
             public override List<SSWSQLSelectColumnDetails> GetSSWSQLSelectColumns()
             {
-                List<SSWSQLSelectColumnDetails> l = new List<SSWSQLSelectColumnDetails>() {
+                return new List<SSWSQLSelectColumnDetails>() {
                     {new SSWSQLSelectColumnDetails(){ColumnName="id",ColumnExpression="HL.[id]"}},
                     {new SSWSQLSelectColumnDetails(){ColumnName="lastVersion",ColumnExpression="HL.[lastVersion]"}},
                     {new SSWSQLSelectColumnDetails(){ColumnName="kodRadku",ColumnExpression="HL.[kodRadku]"}},
@@ -309,7 +309,6 @@ namespace CYVETO.EDS.Akce
                     {new SSWSQLSelectColumnDetails(){ColumnName="kodIISSPZdroj",ColumnAlias="kodIISSPZdroj",ColumnExpression="RSPKZ.kod"}},
                     {new SSWSQLSelectColumnDetails(){ColumnName="kodIISSPUcel",ColumnAlias="kodIISSPUcel",ColumnExpression="RSPKU.kod"}},
    };
-                return l;
             }
             #endregion ColumnsDefinition
 
@@ -317,7 +316,7 @@ namespace CYVETO.EDS.Akce
 
             public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
             {
-                SSWSQLFromAndJoinsDetails from = new SSWSQLFromAndJoinsDetails()
+                return new SSWSQLFromAndJoinsDetails()
                 {
                     FromDetails = { TableName = "isp_eLimitPrikazRadek", Alias = "HL" },
                     JoinsDetails = {
@@ -327,7 +326,6 @@ namespace CYVETO.EDS.Akce
             {"RSPKU",new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails(){ IsLeftJoin = true,TableName = "cRSPKodyUcel", Alias ="RSPKU", Conditions = "HL.cRSPKodyUcel_id = RSPKU.id"}},
         }
                 };
-                return from;
             }
             #endregion FromAndJoinDefinition
 
