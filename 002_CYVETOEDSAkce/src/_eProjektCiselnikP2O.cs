@@ -312,7 +312,7 @@ namespace CYVETO.EDS.Akce
         {
             // ColumnName values are the keys ORDER BY uses through SSWSQLSelectColumnNamesEnum.
             // Every expression reads from the HL alias defined in GetSSWSQLFromAndJoins.
-            List<SSWSQLSelectColumnDetails> columns = new List<SSWSQLSelectColumnDetails>
+            return new List<SSWSQLSelectColumnDetails>
             {
                 new SSWSQLSelectColumnDetails {ColumnName = "id", ColumnExpression = "HL.[id]"},
                 new SSWSQLSelectColumnDetails {ColumnName = "lastVersion", ColumnExpression = "HL.[lastVersion]"},
@@ -322,7 +322,6 @@ namespace CYVETO.EDS.Akce
                 new SSWSQLSelectColumnDetails {ColumnName = "nazev", ColumnExpression = "HL.[nazev]"},
 
             };
-            return columns;
         }
 
         public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
