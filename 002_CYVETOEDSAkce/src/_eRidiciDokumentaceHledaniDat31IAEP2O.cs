@@ -142,8 +142,7 @@ namespace CYVETO.EDS.Akce
     {
       // The load definition returns null for zero rows. SingleOrDefault then yields null for an
       // empty list.
-      var ret = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
-      return ret;
+      return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
     }
 
     /// <summary>
@@ -160,8 +159,7 @@ namespace CYVETO.EDS.Akce
     {
       // Single throws on an empty list, in addition to whatever the load definition does for zero
       // or several rows.
-      var ret = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseException, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException).Single();
-      return ret;
+      return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseException, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException).Single();
     }
     #endregion New Load to list mechanism (Expression<Func<>>)
 
@@ -571,7 +569,7 @@ namespace CYVETO.EDS.Akce
       // its project, its chapter or a financial-centre mapping for its centre is left out
       // entirely. Every key in this dictionary must equal its Alias, since the filter expressions
       // refer to these aliases.
-      var ret = new SSWSQLFromAndJoinsDetails()
+      return new SSWSQLFromAndJoinsDetails()
       {
         FromDetails = { TableName = "isp_eRidiciDokumentace", Alias = "HL" },
         JoinsDetails = 
@@ -586,7 +584,6 @@ namespace CYVETO.EDS.Akce
           { "DHN", new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = true, TableName = "cIAEDataHash", Alias = "DHN", Conditions = "DHN.objektRadekID = HL.id and DHN.objekt = ''RezervaceUkonceni''" } }
         }
       };
-      return ret;
     }
 
 
