@@ -651,8 +651,7 @@ namespace CYVETO.EDS.Akce
 			Hashtable param = new Hashtable();
 			param.Add("eProjekt_ID", _cRidiciDokumentace.EProjekt_id.ToString());
 
-			DataTable dtBilanceRoky = cBaseDataCommunication.VratTabulkuZSQL("_eBilanceRokyRidiciDokumentace", _cRidiciDokumentace.SessionId, null, param);
-			return dtBilanceRoky;
+			return cBaseDataCommunication.VratTabulkuZSQL("_eBilanceRokyRidiciDokumentace", _cRidiciDokumentace.SessionId, null, param);
 		}
 
 		/// <summary>
@@ -662,9 +661,8 @@ namespace CYVETO.EDS.Akce
 		/// <returns>Díčí část z požadavků</returns>
 		private DataTable getTableBilance(cRidiciDokumentace _cRidiciDokumentace)
 		{
-			DataTable dtRidiciDokumentaceBilance = cBaseDataCommunication.VratTabulkuZSQL("_eBilance", _cRidiciDokumentace.SessionId
+			return cBaseDataCommunication.VratTabulkuZSQL("_eBilance", _cRidiciDokumentace.SessionId
 				, string.Format(" eProjekt_ID = '{0}' ", _cRidiciDokumentace.EProjekt_id.ToString()));
-			return dtRidiciDokumentaceBilance;
 		}
 
 		/// <summary>
