@@ -119,8 +119,7 @@ namespace CYVETO.EDS.Akce{
         Dictionary<AdditionalParamsEnum, object> parameters = null,
         string textProViceZaznamuOnlyMessageBoxException = null)
     {
-        var item = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNotNullOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
-        return item;
+        return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNotNullOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
     }
     /// <summary>
     /// Loads with AssertIfNullOrNotFirstOnlyOne and then calls Single, so both zero rows and
@@ -133,8 +132,7 @@ namespace CYVETO.EDS.Akce{
         string textProViceZaznamuOnlyMessageBoxException = null,
         string textProNullOnlyMessageBoxException = null)
     {
-        var item = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNullOrNotFirstOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException: textProNullOnlyMessageBoxException).Single();
-        return item;
+        return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNullOrNotFirstOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException: textProNullOnlyMessageBoxException).Single();
     }
     /// <summary>
     /// Member names become the parameter keys through ToString(), so renaming a member changes the
