@@ -270,9 +270,9 @@ namespace CYVETO.EDS.Akce
 			// _parms is passed by ref because the visitor may create or extend it with parameters
 			// taken from the expression; the where text it returns refers to those parameter
 			// names, so both must travel together.
-			string _tempStringFoo = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _parms, columnMapping, false);
+			string sqlWhere = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _parms, columnMapping, false);
 
-			return getListFromDBStore(sId, _parms, _tempStringFoo, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException, top);
+			return getListFromDBStore(sId, _parms, sqlWhere, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException, top);
 		}
 		#endregion
 
