@@ -82,13 +82,13 @@ namespace CYVETO.EDS.Akce
 
     protected override void ServerLoadMDA(string Guid)
     {
-      DataSet pom_ = LoadDataset(Guid);
+      DataSet ds = LoadDataset(Guid);
       // The row is loaded only when exactly one row comes back. With zero or several rows, ID and
       // the fields are left untouched and no error is raised.
-      if (pom_.Tables[0].Rows.Count == 1)
+      if (ds.Tables[0].Rows.Count == 1)
       {
-        this.ID = pom_.Tables[0].Rows[0]["id"].ToString();
-        FillPropertiesFromDataRowAfterLoadMDA(pom_.Tables[0].Rows[0]);
+        this.ID = ds.Tables[0].Rows[0]["id"].ToString();
+        FillPropertiesFromDataRowAfterLoadMDA(ds.Tables[0].Rows[0]);
       }
     }
 
