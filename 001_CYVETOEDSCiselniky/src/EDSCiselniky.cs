@@ -283,27 +283,27 @@ namespace CYVETO.EDS.Ciselniky {
         public void PriradBankyKIsprofinu(string[] bids, DBGuid sId) {
             // An empty or null list does nothing: no transaction is opened and nothing is saved.
             if (bids != null && bids.Length > 0) {
-                cBankaISPROFIN babi = new cBankaISPROFIN(sId);
+                cBankaISPROFIN bankaIsprofin = new cBankaISPROFIN(sId);
                 try {
                     // One transaction covers every bank, so a failure on any id rolls back the
                     // links already saved earlier in this loop.
-                    babi.BeginTransaction();
+                    bankaIsprofin.BeginTransaction();
                     foreach (string bId in bids) {
                         // The same instance is reused for each id; Reset clears the state left by
                         // the previous row before the new one is filled.
-                        babi.Reset();
+                        bankaIsprofin.Reset();
 
                         // The string id is cast straight to DBGuid; an id that does not convert
                         // fails inside the transaction and rolls back the whole batch.
-                        babi.CBanka_id = (DBGuid)bId;
+                        bankaIsprofin.CBanka_id = (DBGuid)bId;
                         
                         // ServerSave starts from an empty row each time, so each id becomes a new
                         // record; a duplicate id in the list gives two link rows.
-                        babi.ServerSave();
+                        bankaIsprofin.ServerSave();
                     }
-                    babi.CommitTransaction();
+                    bankaIsprofin.CommitTransaction();
                 } catch {
-                    babi.RollbackTransaction();
+                    bankaIsprofin.RollbackTransaction();
                     throw;
                 } 
             }
@@ -314,25 +314,25 @@ namespace CYVETO.EDS.Ciselniky {
             // As with linking, an empty or null list returns at once without touching the
             // database.
             if (bids != null && bids.Length > 0) {
-                cBankaISPROFIN babi = new cBankaISPROFIN(sId);
+                cBankaISPROFIN bankaIsprofin = new cBankaISPROFIN(sId);
                 try {
                     // All removals share one transaction, so either every listed link is deleted
                     // or none is.
-                    babi.BeginTransaction();
+                    bankaIsprofin.BeginTransaction();
                     foreach (string bId in bids) {
-                        babi.Reset();
+                        bankaIsprofin.Reset();
 
                         // The load comes before the delete, so an id with no row fails on the
                         // empty result and aborts the whole batch instead of skipping silently.
-                        babi.ServerLoad(bId);
+                        bankaIsprofin.ServerLoad(bId);
                         // The row is removed physically rather than marked, so it cannot be
                         // restored afterwards.
-                        babi.ServerHardDelete(bId);
+                        bankaIsprofin.ServerHardDelete(bId);
 
                     }
-                    babi.CommitTransaction();
+                    bankaIsprofin.CommitTransaction();
                 } catch {
-                    babi.RollbackTransaction();
+                    bankaIsprofin.RollbackTransaction();
                     throw;
                 }
             }
