@@ -591,7 +591,7 @@ namespace CYVETO.EDS.Akce
 
 					// existovat musi, jinak chyba
 
-					bool out1 = false;
+					bool nalezen = false;
 
 					// Each corrected year row is attached to its parent line and saved through it.
 					// A year row with no loaded parent aborts with an exception.
@@ -603,13 +603,13 @@ namespace CYVETO.EDS.Akce
 							if (string.Compare(_bil.ID, _bilroky.EBilance_id.ToString(), true) == 0)
 							{
 								_bil.AddRok(_bilroky);
-								out1 = true;
+								nalezen = true;
 							}
 						}
-						if (!out1)
+						if (!nalezen)
 							throw new Exception("Nenašel se řádek bilance");
 
-						out1 = false;
+						nalezen = false;
 					}
 
 				}
