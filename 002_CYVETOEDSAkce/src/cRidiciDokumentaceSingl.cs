@@ -825,10 +825,10 @@ namespace CYVETO.EDS.Akce
 					defSestavy.ReportPaperOrientation = ReportPaperOrientations.Portrait;
 					defSestavy.PathRpt = (vyhodnoceni) ? @"EDS\Formulare\RD_Hodnoceni.rpt" : @"EDS\Formulare\RD_BezHodnoceni.rpt";
 					defSestavy.ReportFormat = ReportFormats.PDF;
-					Hashtable _fof = new Hashtable();
+					Hashtable formulaFields = new Hashtable();
 					// nahled is always false here, so the report always receives "N".
-					_fof.Add("nahled", (nahled) ? "A" : "N");
-					defSestavy.FormulaFields = _fof;
+					formulaFields.Add("nahled", (nahled) ? "A" : "N");
+					defSestavy.FormulaFields = formulaFields;
 
                     NH_Object_String_Bool _retReport = cReturnReportFromServer_Proxy.ReturnReportObject(defSestavy, "A4", false, ds, null);
 
