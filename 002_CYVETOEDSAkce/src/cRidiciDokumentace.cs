@@ -308,9 +308,9 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         public static List<cRidiciDokumentace> LoadToList(DBGuid sId, Expression<Func<cRidiciDokumentace, bool>> expression, CYVETODataProviderParameters _addp = null)
 		{
-			string whatSetPass = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
+			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
 
-			return new cRidiciDokumentace(sId).LoadToList<cRidiciDokumentace>(whatSetPass, _addp);
+			return new cRidiciDokumentace(sId).LoadToList<cRidiciDokumentace>(where, _addp);
 		}
 
 		/// <summary>
@@ -320,10 +320,10 @@ namespace CYVETO.EDS.Akce
 	Expression<Func<cRidiciDokumentace, bool>> expression,
 	CYVETODataProviderParameters parameters = null)
 		{
-			string whatSetPass = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
+			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
 
 			return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(
-				new cRidiciDokumentace(sId).SQLObjectName, sId, whatSetPass, parameters);
+				new cRidiciDokumentace(sId).SQLObjectName, sId, where, parameters);
 		}
 
 		/// <summary>
@@ -346,10 +346,10 @@ namespace CYVETO.EDS.Akce
 	CYVETODataProviderParameters parameters = null,
 	string textProViceZaznamuOnlyMessageBoxException = null)
 		{
-			string whatSetPass = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
+			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
 
 			return new cRidiciDokumentace(sId).GetSingleOrNull<cRidiciDokumentace>(
-				whatSetPass, parameters, textProViceZaznamuOnlyMessageBoxException);
+				where, parameters, textProViceZaznamuOnlyMessageBoxException);
 		}
 
 		/// <summary>
@@ -363,10 +363,10 @@ namespace CYVETO.EDS.Akce
 	string textProViceZaznamuOnlyMessageBoxException = null,
 	string textProNullOnlyMessageBoxException = null)
 		{
-			string whatSetPass = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
+			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, null);
 
 			return new cRidiciDokumentace(sId).GetSingle<cRidiciDokumentace>(
-				whatSetPass, parameters,
+				where, parameters,
 				textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
 		}
                 
