@@ -797,19 +797,19 @@ namespace CYVETO.EDS.Akce
                     cKodyHarmonogram kh = new cKodyHarmonogram(sessionId);
                     kh.ServerLoad(eKodyHarmonogram_id);
 
-                    SmallHistoricItem historiya = new SmallHistoricItem(sessionId, "cHistoryGeneral");
-                    historiya.TableName = "isp_eProjekt";
-                    historiya.IDObjektu = eProjekt_id;
-                    historiya.StaraHodnota = String.IsNullOrEmpty(hSystemovy.ID) ? String.Empty : abchDatumUkonceni;
-                    historiya.NovaHodnota = hSystemovy.DatumUkonceni.ToString();
+                    SmallHistoricItem historicItem = new SmallHistoricItem(sessionId, "cHistoryGeneral");
+                    historicItem.TableName = "isp_eProjekt";
+                    historicItem.IDObjektu = eProjekt_id;
+                    historicItem.StaraHodnota = String.IsNullOrEmpty(hSystemovy.ID) ? String.Empty : abchDatumUkonceni;
+                    historicItem.NovaHodnota = hSystemovy.DatumUkonceni.ToString();
                     // Existing projects get the next change number after their latest one.
                     // Example: if the latest change is 7, this item gets 8.
-                    historiya.PoradoveCisloZmeny = String.IsNullOrEmpty(pr.ID) ? 1 : SmallHistoricObjectUtils.GetPosledniZmena(pr) + 1;
+                    historicItem.PoradoveCisloZmeny = String.IsNullOrEmpty(pr.ID) ? 1 : SmallHistoricObjectUtils.GetPosledniZmena(pr) + 1;
                     // ID is only set on entries loaded from the database, so an empty ID marks an
                     // entry as new.
-                    historiya.Property = (String.IsNullOrEmpty(hSystemovy.ID) ? "Harmonogram - nový záznam, " : "Harmonogram - změna, ") + kh.KodRadku.ToString();
+                    historicItem.Property = (String.IsNullOrEmpty(hSystemovy.ID) ? "Harmonogram - nový záznam, " : "Harmonogram - změna, ") + kh.KodRadku.ToString();
 
-                    systemoveHarmonogramy.Add(hSystemovy, historiya);
+                    systemoveHarmonogramy.Add(hSystemovy, historicItem);
                 }
             }
             return systemoveHarmonogramy;
