@@ -749,11 +749,11 @@ namespace CYVETO.EDS.Akce
 
             // The filter values are inserted into the SQL text with single quotes doubled by
             // sqlText.
-            DataTable dt5 = CYVETODataCommunication.GetDataTableFromDataStore("_eKodyHarmonogramTypProjektu", sessionId, string.Format(" ( isp_eKodyTypuProjektu_id = '{0}' AND akce = '{1}' ) ", sqlText(eKodyTypuProjektu_id), sqlText(akce)), new CYVETODataCommunication.CYVETODataProviderParameters());
+            DataTable dtHarmonogramyTypu = CYVETODataCommunication.GetDataTableFromDataStore("_eKodyHarmonogramTypProjektu", sessionId, string.Format(" ( isp_eKodyTypuProjektu_id = '{0}' AND akce = '{1}' ) ", sqlText(eKodyTypuProjektu_id), sqlText(akce)), new CYVETODataCommunication.CYVETODataProviderParameters());
             
-            if (dt5.Rows.Count > 0)
+            if (dtHarmonogramyTypu.Rows.Count > 0)
             {
-                foreach (DataRow drHarmonogramyTypu in dt5.Rows)
+                foreach (DataRow drHarmonogramyTypu in dtHarmonogramyTypu.Rows)
                 {
                     cHarmonogram hSystemovy = new cHarmonogram(sessionId);
 
