@@ -188,8 +188,7 @@ namespace CYVETO.EDS.Akce
 		/// </summary>
 		public static List<cHarmonogram> LoadToList(DBGuid sId, string _where = null, CYVETODataProviderParameters _addp = null)
 		{
-			cHarmonogram xsect = new cHarmonogram(sId);
-			return xsect.LoadToList<cHarmonogram>(_where, _addp);
+			return new cHarmonogram(sId).LoadToList<cHarmonogram>(_where, _addp);
 		}
 
 		public static List<cHarmonogram> LoadToList(DBGuid sId, Expression<Func<cHarmonogram, bool>> expression, CYVETODataProviderParameters _addp = null)
@@ -197,8 +196,7 @@ namespace CYVETO.EDS.Akce
 			// The expression becomes an SQL where clause, so only members the visitor can
 			// translate may appear in it.
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
-			cHarmonogram xsect = new cHarmonogram(sId);
-			return xsect.LoadToList<cHarmonogram>(where, _addp);
+			return new cHarmonogram(sId).LoadToList<cHarmonogram>(where, _addp);
 		}
 
 		public static int GetRecordsCount(DBGuid sId, Expression<Func<cHarmonogram, bool>> expression, CYVETODataProviderParameters parameters = null)
@@ -222,8 +220,7 @@ namespace CYVETO.EDS.Akce
 		public static cHarmonogram GetSingleOrNull(DBGuid sId, Expression<Func<cHarmonogram, bool>> expression, CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
-			cHarmonogram xsect = new cHarmonogram(sId);
-			return xsect.GetSingleOrNull<cHarmonogram>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
+			return new cHarmonogram(sId).GetSingleOrNull<cHarmonogram>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
 		}
 
 		/// <summary>
@@ -233,8 +230,7 @@ namespace CYVETO.EDS.Akce
 		public static cHarmonogram GetSingle(DBGuid sId, Expression<Func<cHarmonogram, bool>> expression, CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
-			cHarmonogram xsect = new cHarmonogram(sId);
-			return xsect.GetSingle<cHarmonogram>(where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
+			return new cHarmonogram(sId).GetSingle<cHarmonogram>(where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
 		}
 #endregion
 
