@@ -24,18 +24,15 @@ namespace CYVETO.EDS.Ciselniky.Obecne
             List<cKodyBanky> listInsert = new List<cKodyBanky>();
             List<cKodyBanky> listDelete = new List<cKodyBanky>();
             cKodyBanky kodyBanky;
-            DataRow Arow;
 
             if (inserted != null)
             {
                 foreach (DataRow row in inserted.Rows)
                 {
-                    Arow = row;
-
                     kodyBanky = new cKodyBanky(_sId);
                     // Each bank is loaded before the transaction opens, so an unknown id throws
                     // before any write.
-                    kodyBanky.ServerLoad(Arow["id"].ToString());
+                    kodyBanky.ServerLoad(row["id"].ToString());
                     kodyBanky.Smvs = true;
                     listInsert.Add(kodyBanky);
                 }
@@ -45,11 +42,8 @@ namespace CYVETO.EDS.Ciselniky.Obecne
             {
                 foreach (DataRow row in deleted.Rows)
                 {
-                   
-                    Arow = row;
-
                     kodyBanky = new cKodyBanky(_sId);
-                    kodyBanky.ServerLoad(Arow["id"].ToString());
+                    kodyBanky.ServerLoad(row["id"].ToString());
                     kodyBanky.Smvs = false;
                     listDelete.Add(kodyBanky);
                 }
