@@ -20,16 +20,16 @@ namespace CYVETO.EDS.Ciselniky
 			System.Collections.Generic.List<cKodyFunkceStatuKodyHarmonogram> fixInserted = new System.Collections.Generic.List<cKodyFunkceStatuKodyHarmonogram>();
 			System.Collections.Generic.List<cKodyFunkceStatuKodyHarmonogram> fixDeleted = new System.Collections.Generic.List<cKodyFunkceStatuKodyHarmonogram>();
 
-			cKodyFunkceStatuKodyHarmonogram kkvs;
+			cKodyFunkceStatuKodyHarmonogram harmonogramFunkceStatu;
 			if (inserted != null)
 			{
 				foreach (DataRow dr in inserted.Rows)
 				{
-					kkvs = new cKodyFunkceStatuKodyHarmonogram(_sId);
-					kkvs.EKodyFunkceStatu_id = (DBGuid)_eKodyFunkceStatu_id;
-					kkvs.EKodyHarmonogram_id = (DBGuid)dr["id"].ToString();
+					harmonogramFunkceStatu = new cKodyFunkceStatuKodyHarmonogram(_sId);
+					harmonogramFunkceStatu.EKodyFunkceStatu_id = (DBGuid)_eKodyFunkceStatu_id;
+					harmonogramFunkceStatu.EKodyHarmonogram_id = (DBGuid)dr["id"].ToString();
 
-					fixInserted.Add(kkvs);
+					fixInserted.Add(harmonogramFunkceStatu);
 				}
 			}
 
@@ -41,19 +41,19 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					string objectid = dr["eKodyFunkceStatuKodyHarmonogram_id"].ToString();
 
-					kkvs = new cKodyFunkceStatuKodyHarmonogram(_sId);
-					kkvs.ServerLoad(objectid);
-					fixDeleted.Add(kkvs);
+					harmonogramFunkceStatu = new cKodyFunkceStatuKodyHarmonogram(_sId);
+					harmonogramFunkceStatu.ServerLoad(objectid);
+					fixDeleted.Add(harmonogramFunkceStatu);
 				}
 			}
 
 
 			// Instance used only to control the transaction; new links are saved before removed
 			// links are deleted.
-			kkvs = new cKodyFunkceStatuKodyHarmonogram(_sId);
+			harmonogramFunkceStatu = new cKodyFunkceStatuKodyHarmonogram(_sId);
 			try
 			{
-				kkvs.BeginTransaction();
+				harmonogramFunkceStatu.BeginTransaction();
 				foreach (cKodyFunkceStatuKodyHarmonogram k in fixInserted)
 				{
 					k.ServerSave();
@@ -63,11 +63,11 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					d.ServerDelete(d.ID);
 				}
-				kkvs.CommitTransaction();
+				harmonogramFunkceStatu.CommitTransaction();
 			}
 			catch (Exception)
 			{
-				kkvs.RollbackTransaction();
+				harmonogramFunkceStatu.RollbackTransaction();
 				throw;
 			}
 		}
