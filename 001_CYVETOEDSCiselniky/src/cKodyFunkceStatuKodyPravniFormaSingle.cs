@@ -20,16 +20,16 @@ namespace CYVETO.EDS.Ciselniky
 			System.Collections.Generic.List<cKodyFunkceStatuKodyPravniForma> fixInserted = new System.Collections.Generic.List<cKodyFunkceStatuKodyPravniForma>();
 			System.Collections.Generic.List<cKodyFunkceStatuKodyPravniForma> fixDeleted = new System.Collections.Generic.List<cKodyFunkceStatuKodyPravniForma>();
 
-			cKodyFunkceStatuKodyPravniForma kkvs;
+			cKodyFunkceStatuKodyPravniForma pravniFormaFunkceStatu;
 			if (inserted != null)
 			{
 				foreach (DataRow dr in inserted.Rows)
 				{
-					kkvs = new cKodyFunkceStatuKodyPravniForma(_sId);
-					kkvs.EKodyFunkceStatu_id = (DBGuid)_eKodyFunkceStatu_id;
-					kkvs.EKodyPravniForma_id = (DBGuid)dr["id"].ToString();
+					pravniFormaFunkceStatu = new cKodyFunkceStatuKodyPravniForma(_sId);
+					pravniFormaFunkceStatu.EKodyFunkceStatu_id = (DBGuid)_eKodyFunkceStatu_id;
+					pravniFormaFunkceStatu.EKodyPravniForma_id = (DBGuid)dr["id"].ToString();
 
-					fixInserted.Add(kkvs);
+					fixInserted.Add(pravniFormaFunkceStatu);
 				}
 			}
 
@@ -39,19 +39,19 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					string objectid = dr["eKodyFunkceStatuKodyPravniForma_id"].ToString();
 
-					kkvs = new cKodyFunkceStatuKodyPravniForma(_sId);
-					kkvs.ServerLoad(objectid);
-					fixDeleted.Add(kkvs);
+					pravniFormaFunkceStatu = new cKodyFunkceStatuKodyPravniForma(_sId);
+					pravniFormaFunkceStatu.ServerLoad(objectid);
+					fixDeleted.Add(pravniFormaFunkceStatu);
 				}
 			}
 
 
 			// The new links are saved and the removed ones deleted in one transaction, so a
 			// failure in either leaves both unchanged.
-			kkvs = new cKodyFunkceStatuKodyPravniForma(_sId);
+			pravniFormaFunkceStatu = new cKodyFunkceStatuKodyPravniForma(_sId);
 			try
 			{
-				kkvs.BeginTransaction();
+				pravniFormaFunkceStatu.BeginTransaction();
 				foreach (cKodyFunkceStatuKodyPravniForma k in fixInserted)
 				{
 					k.ServerSave();
@@ -61,11 +61,11 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					d.ServerDelete(d.ID);
 				}
-				kkvs.CommitTransaction();
+				pravniFormaFunkceStatu.CommitTransaction();
 			}
 			catch (Exception)
 			{
-				kkvs.RollbackTransaction();
+				pravniFormaFunkceStatu.RollbackTransaction();
 				throw;
 			}
 		}
