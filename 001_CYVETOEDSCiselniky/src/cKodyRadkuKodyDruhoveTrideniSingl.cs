@@ -24,16 +24,16 @@ namespace CYVETO.EDS.Ciselniky
         {
             var inserts = new List<cKodyRadkuKodyDruhoveTrideni>();
             var deletes = new List<cKodyRadkuKodyDruhoveTrideni>();
-            cKodyRadkuKodyDruhoveTrideni cVF;
+            cKodyRadkuKodyDruhoveTrideni druhoveTrideniKodyRadku;
             string guid;
             if (inserted != null)
             {
                 foreach (DataRow row in inserted.Rows)
                 {
-                    cVF = new cKodyRadkuKodyDruhoveTrideni(_sId);
-                    cVF.EKodyRadku_id = (DBGuid)_kodRadku_id;
-                    cVF.EKodyDruhoveTrideni_id = (DBGuid)row["id"].ToString();
-                    inserts.Add(cVF);
+                    druhoveTrideniKodyRadku = new cKodyRadkuKodyDruhoveTrideni(_sId);
+                    druhoveTrideniKodyRadku.EKodyRadku_id = (DBGuid)_kodRadku_id;
+                    druhoveTrideniKodyRadku.EKodyDruhoveTrideni_id = (DBGuid)row["id"].ToString();
+                    inserts.Add(druhoveTrideniKodyRadku);
                 }
             }
             // Deleted links are loaded before the transaction, so a missing id fails before any
@@ -43,18 +43,18 @@ namespace CYVETO.EDS.Ciselniky
                 foreach (DataRow row in deleted.Rows)
                 {
                     guid = row["eKodyRadkuKodyDruhoveTrideni_id"].ToString();
-                    cVF = new cKodyRadkuKodyDruhoveTrideni(_sId);
-                    cVF.ServerLoad(guid);
-                    deletes.Add(cVF);
+                    druhoveTrideniKodyRadku = new cKodyRadkuKodyDruhoveTrideni(_sId);
+                    druhoveTrideniKodyRadku.ServerLoad(guid);
+                    deletes.Add(druhoveTrideniKodyRadku);
                 }
             }
 
             // This object only owns the transaction. Inserts run before deletes, and a failure
             // rolls back all of them.
-            cVF = new cKodyRadkuKodyDruhoveTrideni(_sId);
+            druhoveTrideniKodyRadku = new cKodyRadkuKodyDruhoveTrideni(_sId);
             try
             {
-                cVF.BeginTransaction();
+                druhoveTrideniKodyRadku.BeginTransaction();
                 foreach (cKodyRadkuKodyDruhoveTrideni item in inserts)
                 {
                     item.ServerSave();
@@ -64,11 +64,11 @@ namespace CYVETO.EDS.Ciselniky
                     item.ServerDelete(item.ID);
                 }
 
-                cVF.CommitTransaction();
+                druhoveTrideniKodyRadku.CommitTransaction();
             }
             catch (Exception)
             {
-                cVF.RollbackTransaction();
+                druhoveTrideniKodyRadku.RollbackTransaction();
                 throw;
             }
         }
