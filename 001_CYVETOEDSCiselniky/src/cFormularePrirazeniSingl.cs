@@ -29,17 +29,17 @@ namespace CYVETO.EDS.Ciselniky
             // throws before anything is written.
             var inserts = new List<cFormularePrirazeniEKodyRadku>();
             var deletes = new List<cFormularePrirazeniEKodyRadku>();
-            cFormularePrirazeniEKodyRadku odf;
+            cFormularePrirazeniEKodyRadku kodyRadkuFormulare;
             string guid;
 
             if (inserted != null)
             {
                 foreach (DataRow row in inserted.Rows)
                 {
-                    odf = new cFormularePrirazeniEKodyRadku(_sId);
-                    odf.EFormularePrirazeni_id = _kodKodFormulare_id;
-                    odf.EKodyRadku_id = row["id"].ToString();
-                    inserts.Add(odf);
+                    kodyRadkuFormulare = new cFormularePrirazeniEKodyRadku(_sId);
+                    kodyRadkuFormulare.EFormularePrirazeni_id = _kodKodFormulare_id;
+                    kodyRadkuFormulare.EKodyRadku_id = row["id"].ToString();
+                    inserts.Add(kodyRadkuFormulare);
                 }
             }
             if (deleted != null)
@@ -47,19 +47,19 @@ namespace CYVETO.EDS.Ciselniky
                 foreach (DataRow row in deleted.Rows)
                 {
                     guid = row["eFormularePrirazeniEKodyRadku_id"].ToString();
-                    odf = new cFormularePrirazeniEKodyRadku(_sId);
-                    odf.ServerLoad(guid);
-                    deletes.Add(odf);
+                    kodyRadkuFormulare = new cFormularePrirazeniEKodyRadku(_sId);
+                    kodyRadkuFormulare.ServerLoad(guid);
+                    deletes.Add(kodyRadkuFormulare);
                 }
             }
 
 
             // This object exists only to own the transaction that wraps the saves and deletes.
             // Inserts run before deletes, and any failure rolls back both.
-            odf = new cFormularePrirazeniEKodyRadku(_sId);
+            kodyRadkuFormulare = new cFormularePrirazeniEKodyRadku(_sId);
             try
             {
-                odf.BeginTransaction();
+                kodyRadkuFormulare.BeginTransaction();
                 foreach (cFormularePrirazeniEKodyRadku item in inserts)
                 {
                     item.ServerSave();
@@ -69,11 +69,11 @@ namespace CYVETO.EDS.Ciselniky
                     item.ServerDelete(item.ID);
                 }
 
-                odf.CommitTransaction();
+                kodyRadkuFormulare.CommitTransaction();
             }
             catch (Exception)
             {
-                odf.RollbackTransaction();
+                kodyRadkuFormulare.RollbackTransaction();
                 throw;
             }
         }
