@@ -29,18 +29,18 @@ namespace CYVETO.EDS.Ciselniky
 			// deleted row throws before anything is written.
 			List<cKodyFunkceStatuKodyPrioritaProjektu> Insert = new List<cKodyFunkceStatuKodyPrioritaProjektu>();
             List<cKodyFunkceStatuKodyPrioritaProjektu> Delete = new List<cKodyFunkceStatuKodyPrioritaProjektu>();
-            cKodyFunkceStatuKodyPrioritaProjektu pomocny;
+            cKodyFunkceStatuKodyPrioritaProjektu prioritaProjektuFunkceStatu;
 			
             if (inserted != null)
 			{
                 foreach (DataRow dr in inserted.Rows)
 				{
-                    pomocny = new cKodyFunkceStatuKodyPrioritaProjektu(_sId);
-					pomocny.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
+                    prioritaProjektuFunkceStatu = new cKodyFunkceStatuKodyPrioritaProjektu(_sId);
+					prioritaProjektuFunkceStatu.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
 					// Each inserted row gives the id of a priority code under "id"; a null or
 					// missing row id becomes the target of the new link.
-					pomocny.EKodyPrioritaProjektu_id = dr["id"].ToString();
-					Insert.Add(pomocny);
+					prioritaProjektuFunkceStatu.EKodyPrioritaProjektu_id = dr["id"].ToString();
+					Insert.Add(prioritaProjektuFunkceStatu);
 				}
 			}
 			
@@ -51,18 +51,18 @@ namespace CYVETO.EDS.Ciselniky
 					// A deleted row carries the id of the link record itself, not of the priority
 					// code.
 					string tmp = dr["eKodyFunkceStatuKodyPrioritaProjektu_id"].ToString();
-                    pomocny = new cKodyFunkceStatuKodyPrioritaProjektu(_sId);
-					pomocny.ServerLoad(tmp);
-					Delete.Add(pomocny);
+                    prioritaProjektuFunkceStatu = new cKodyFunkceStatuKodyPrioritaProjektu(_sId);
+					prioritaProjektuFunkceStatu.ServerLoad(tmp);
+					Delete.Add(prioritaProjektuFunkceStatu);
 				}
 			}
 
             // This instance only drives the transaction; it is never saved.
-            pomocny = new cKodyFunkceStatuKodyPrioritaProjektu(_sId);
+            prioritaProjektuFunkceStatu = new cKodyFunkceStatuKodyPrioritaProjektu(_sId);
 
 			try
 			{
-				pomocny.BeginTransaction();
+				prioritaProjektuFunkceStatu.BeginTransaction();
                 // Inserts run before deletes, so inserting and deleting the same pair in one batch
                 // leaves the new link and removes the old one.
                 foreach (cKodyFunkceStatuKodyPrioritaProjektu d in Insert)
@@ -73,12 +73,12 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					d.ServerDelete(d.ID);
 				}
-				pomocny.CommitTransaction();
+				prioritaProjektuFunkceStatu.CommitTransaction();
 			}
 			catch (Exception)
 			{
 				// Any failure rolls back the whole batch and rethrows the original exception.
-				pomocny.RollbackTransaction();
+				prioritaProjektuFunkceStatu.RollbackTransaction();
 				throw;
 			}
 		}
