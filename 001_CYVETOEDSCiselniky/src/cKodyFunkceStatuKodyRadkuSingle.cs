@@ -29,18 +29,18 @@ namespace CYVETO.EDS.Ciselniky
             // batch before the transaction opens.
             List<cKodyFunkceStatuKodyRadku> Insert = new List<cKodyFunkceStatuKodyRadku>();
             List<cKodyFunkceStatuKodyRadku> Delete = new List<cKodyFunkceStatuKodyRadku>();
-            cKodyFunkceStatuKodyRadku pomocny;
+            cKodyFunkceStatuKodyRadku kodyRadkuFunkceStatu;
 			
             if (inserted != null)
 			{
                 foreach (DataRow dr in inserted.Rows)
 				{
-                    pomocny = new cKodyFunkceStatuKodyRadku(_sId);
-					pomocny.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
+                    kodyRadkuFunkceStatu = new cKodyFunkceStatuKodyRadku(_sId);
+					kodyRadkuFunkceStatu.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
 					// "id" in an inserted row is the row code id; the status function id comes
 					// from the parameter for every row.
-					pomocny.EKodyRadku_id = dr["id"].ToString();
-					Insert.Add(pomocny);
+					kodyRadkuFunkceStatu.EKodyRadku_id = dr["id"].ToString();
+					Insert.Add(kodyRadkuFunkceStatu);
 				}
 			}
 			
@@ -51,18 +51,18 @@ namespace CYVETO.EDS.Ciselniky
 					// Deleted rows must carry the link record id in this column, not the row code
 					// id.
 					string tmp = dr["eKodyFunkceStatuKodyRadku_id"].ToString();
-                    pomocny = new cKodyFunkceStatuKodyRadku(_sId);
-					pomocny.ServerLoad(tmp);
-					Delete.Add(pomocny);
+                    kodyRadkuFunkceStatu = new cKodyFunkceStatuKodyRadku(_sId);
+					kodyRadkuFunkceStatu.ServerLoad(tmp);
+					Delete.Add(kodyRadkuFunkceStatu);
 				}
 			}
 
             // This instance is used only to begin, commit or roll back.
-            pomocny = new cKodyFunkceStatuKodyRadku(_sId);
+            kodyRadkuFunkceStatu = new cKodyFunkceStatuKodyRadku(_sId);
 
 			try
 			{
-				pomocny.BeginTransaction();
+				kodyRadkuFunkceStatu.BeginTransaction();
                 // Inserts come before deletes inside one transaction; any exception undoes both.
                 foreach (cKodyFunkceStatuKodyRadku d in Insert)
 				{
@@ -72,13 +72,13 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					d.ServerDelete(d.ID);
 				}
-				pomocny.CommitTransaction();
+				kodyRadkuFunkceStatu.CommitTransaction();
 			}
 			catch (Exception)
 			{
 				// Rolls back and rethrows, so the caller sees the original error and nothing from
 				// the batch is kept.
-				pomocny.RollbackTransaction();
+				kodyRadkuFunkceStatu.RollbackTransaction();
 				throw;
 			}
 		}
