@@ -28,17 +28,17 @@ namespace CYVETO.EDS.Ciselniky
             // Both lists are filled before any database write happens.
             List<cKodyFunkceStatuKodySkp> Insert = new List<cKodyFunkceStatuKodySkp>();
             List<cKodyFunkceStatuKodySkp> Delete = new List<cKodyFunkceStatuKodySkp>();
-            cKodyFunkceStatuKodySkp pomocny;
+            cKodyFunkceStatuKodySkp skpFunkceStatu;
 			
             if (inserted != null)
 			{
                 foreach (DataRow dr in inserted.Rows)
 				{
-                    pomocny = new cKodyFunkceStatuKodySkp(_sId);
-					pomocny.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
+                    skpFunkceStatu = new cKodyFunkceStatuKodySkp(_sId);
+					skpFunkceStatu.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
 					// The "id" column of an inserted row holds the classification code id to link.
-					pomocny.EKodySkp_id = dr["id"].ToString();
-					Insert.Add(pomocny);
+					skpFunkceStatu.EKodySkp_id = dr["id"].ToString();
+					Insert.Add(skpFunkceStatu);
 				}
 			}
 			
@@ -48,18 +48,18 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					// Deleted rows identify the existing link record by its own id in this column.
 					string tmp = dr["eKodyFunkceStatuKodySkp_id"].ToString();
-                    pomocny = new cKodyFunkceStatuKodySkp(_sId);
-					pomocny.ServerLoad(tmp);
-					Delete.Add(pomocny);
+                    skpFunkceStatu = new cKodyFunkceStatuKodySkp(_sId);
+					skpFunkceStatu.ServerLoad(tmp);
+					Delete.Add(skpFunkceStatu);
 				}
 			}
 
             // This instance only controls the transaction and is never saved itself.
-            pomocny = new cKodyFunkceStatuKodySkp(_sId);
+            skpFunkceStatu = new cKodyFunkceStatuKodySkp(_sId);
 
 			try
 			{
-				pomocny.BeginTransaction();
+				skpFunkceStatu.BeginTransaction();
                 // All inserts and deletes share one transaction; inserts run first.
                 foreach (cKodyFunkceStatuKodySkp d in Insert)
 				{
@@ -69,13 +69,13 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					d.ServerDelete(d.ID);
 				}
-				pomocny.CommitTransaction();
+				skpFunkceStatu.CommitTransaction();
 			}
 			catch (Exception)
 			{
 				// On any exception the batch is rolled back and the exception is rethrown
 				// unchanged.
-				pomocny.RollbackTransaction();
+				skpFunkceStatu.RollbackTransaction();
 				throw;
 			}
 		}
