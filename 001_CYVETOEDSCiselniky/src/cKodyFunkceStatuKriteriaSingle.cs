@@ -26,21 +26,21 @@ namespace CYVETO.EDS.Ciselniky
 			// All records are built before the transaction, so bad input fails before any write.
 			List<cHodnoticiKriteriumTitul> Insert = new List<cHodnoticiKriteriumTitul>();
 			List<cHodnoticiKriteriumTitul> Delete = new List<cHodnoticiKriteriumTitul>();
-			cHodnoticiKriteriumTitul pomocny;
+			cHodnoticiKriteriumTitul kriteriumTitul;
 			
             if (inserted != null)
 			{
                 foreach (DataRow dr in inserted.Rows)
 				{
-                    pomocny = new cHodnoticiKriteriumTitul(_sId);
-					pomocny.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
-					pomocny.EKodyHodnoticiKriterium_id = dr["id"].ToString();
+                    kriteriumTitul = new cHodnoticiKriteriumTitul(_sId);
+					kriteriumTitul.EKodyFunkceStatu_id = _eKodyFunkceStatu_id;
+					kriteriumTitul.EKodyHodnoticiKriterium_id = dr["id"].ToString();
 					// The weight is taken as text from the "vaha" column of each inserted row.
-					pomocny.Vaha = dr["vaha"].ToString();
+					kriteriumTitul.Vaha = dr["vaha"].ToString();
 					// Every criterion inserted in one call gets the same server timestamp as its
 					// start of validity.
-					pomocny.PlatnostOd = Enviroment.ServerInfo.Now;
-					Insert.Add(pomocny);
+					kriteriumTitul.PlatnostOd = Enviroment.ServerInfo.Now;
+					Insert.Add(kriteriumTitul);
 				}
 			}
 			
@@ -51,18 +51,18 @@ namespace CYVETO.EDS.Ciselniky
 					// The link id is read by position, from the third column; reordering the
 					// columns of the deleted table changes which value is loaded.
 					string tmp = dr[2].ToString();
-					pomocny = new cHodnoticiKriteriumTitul(_sId);
-					pomocny.ServerLoad(tmp);
-					Delete.Add(pomocny);
+					kriteriumTitul = new cHodnoticiKriteriumTitul(_sId);
+					kriteriumTitul.ServerLoad(tmp);
+					Delete.Add(kriteriumTitul);
 				}
 			}
 
 			// Used only to begin, commit or roll back the transaction.
-			pomocny = new cHodnoticiKriteriumTitul(_sId);
+			kriteriumTitul = new cHodnoticiKriteriumTitul(_sId);
 
 			try
 			{
-				pomocny.BeginTransaction();
+				kriteriumTitul.BeginTransaction();
 				foreach (cHodnoticiKriteriumTitul d in Insert)
 				{
 					d.ServerSave();
@@ -72,12 +72,12 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					d.ServerDelete(d.ID);
 				}
-				pomocny.CommitTransaction();
+				kriteriumTitul.CommitTransaction();
 			}
 			catch (Exception)
 			{
 				// Any failure undoes inserts and deletes together and rethrows.
-				pomocny.RollbackTransaction();
+				kriteriumTitul.RollbackTransaction();
 				throw;
 			}
 		}
