@@ -31,14 +31,12 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            var _param_str = _param.ToString();
-            base.SetAdditionalParam(_param_str, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            var _param_str = _param.ToString();
-            return base.GetAdditionalParam(_param_str);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         #endregion additional params
