@@ -113,13 +113,11 @@ namespace CYVETO.EDS.Ciselniky
 		
 		public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
 		{
-			string stringParam = _param.ToString();
-			base.SetAdditionalParam(stringParam, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 		public object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string stringParam = _param.ToString();
-			return base.GetAdditionalParam(stringParam);
+			return base.GetAdditionalParam(_param.ToString());
 		}
 		
 		#region "CYVETO Members"
