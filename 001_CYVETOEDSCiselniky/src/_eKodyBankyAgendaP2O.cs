@@ -74,14 +74,12 @@ namespace CYVETO.EDS.Ciselniky
 		{
 			// The base stores parameters under string keys. The enum name, for example "orderby",
 			// is the key used.
-			string lo_key = _param.ToString();
-			base.SetAdditionalParam(lo_key, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 
 		public object GetAdditionalParam(_eKodyBankyAgendaP2O.AdditionalParamsEnum _param)
 		{
-			string lo_key = _param.ToString();
-			return (base.GetAdditionalParam(lo_key));
+			return (base.GetAdditionalParam(_param.ToString()));
 		}
 
 		[Serializable()]
