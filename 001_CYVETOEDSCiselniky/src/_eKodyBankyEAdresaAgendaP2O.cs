@@ -69,15 +69,13 @@ namespace CYVETO.EDS.Ciselniky
 		/// </summary>
 		public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
 		{
-			string strParam = _param.ToString();
-			base.SetAdditionalParam(strParam, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 
 
 		public object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string strParam = _param.ToString();
-			return base.GetAdditionalParam(strParam);
+			return base.GetAdditionalParam(_param.ToString());
 		}
 
 		/// <summary>
