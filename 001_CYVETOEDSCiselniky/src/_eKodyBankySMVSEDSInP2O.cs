@@ -142,8 +142,7 @@ namespace CYVETO.EDS.Ciselniky
     {
         // The parameter is stored under the enum member's name, so renaming a member of
         // AdditionalParamsEnum changes the key that the data layer sees.
-        string pName = _param.ToString();
-        base.SetAdditionalParam(pName, _value);
+        base.SetAdditionalParam(_param.ToString(), _value);
     }
 
     /// <summary>
@@ -153,8 +152,7 @@ namespace CYVETO.EDS.Ciselniky
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
         // The lookup key is the enum member's name, matching how SetAdditionalParam stores it.
-        string pName = _param.ToString();
-        return base.GetAdditionalParam(pName);
+        return base.GetAdditionalParam(_param.ToString());
     }
 
     /// <summary>
