@@ -87,8 +87,7 @@ namespace CYVETO.EDS.Ciselniky {
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value) {
             // The enum member name becomes the parameter key, so renaming a member changes the key
             // the data store receives.
-            string paramName = _param.ToString();
-            base.SetAdditionalParam(paramName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         /// <summary>
@@ -98,8 +97,7 @@ namespace CYVETO.EDS.Ciselniky {
         /// <returns></returns>
         public object GetAdditionalParam(AdditionalParamsEnum _param) {
             // The key is read under the same enum-name convention that SetAdditionalParam uses.
-            string lokalniName = _param.ToString();
-            return base.GetAdditionalParam(lokalniName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         [Serializable]
