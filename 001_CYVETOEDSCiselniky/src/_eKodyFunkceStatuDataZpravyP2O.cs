@@ -60,14 +60,12 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            string param = _param.ToString();
-            SetAdditionalParam(param, _value);
+            SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string param = _param.ToString();
-            return GetAdditionalParam(param);
+            return GetAdditionalParam(_param.ToString());
         }
 
         /// <summary>
