@@ -95,14 +95,12 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            string paramName = _param.ToString();
-            base.SetAdditionalParam(paramName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string paramName = _param.ToString();
-            return base.GetAdditionalParam(paramName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
 
