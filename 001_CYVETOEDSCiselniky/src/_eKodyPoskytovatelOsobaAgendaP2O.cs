@@ -124,14 +124,12 @@ namespace CYVETO.EDS.Ciselniky
         {
             // The key is the enum member name, for example "idObjektu", so it matches the string
             // keys used by the base class.
-            string keyName = _param.ToString();
-            base.SetAdditionalParam(keyName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string keyName = _param.ToString();
-            return base.GetAdditionalParam(keyName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         #endregion //static methods to retrieve List, Record... via params rather than CYVETOWhereParams
