@@ -115,8 +115,7 @@ namespace CYVETO.EDS.Ciselniky
       /// <param name="_value">Hodnota param. (value)</param>
       public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
       {
-        string strParam = _param.ToString();
-        base.SetAdditionalParam(strParam, _value);
+        base.SetAdditionalParam(_param.ToString(), _value);
       }
 
 
@@ -127,8 +126,7 @@ namespace CYVETO.EDS.Ciselniky
       /// <returns>hodnota parametru jako propertyObj</returns>
       public object GetAdditionalParam(AdditionalParamsEnum _param)
       {
-        string strParam = _param.ToString();
-        return base.GetAdditionalParam(strParam);
+        return base.GetAdditionalParam(_param.ToString());
       }
 
       /// <summary>
