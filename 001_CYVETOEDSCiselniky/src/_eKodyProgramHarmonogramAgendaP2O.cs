@@ -112,8 +112,7 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(_eKodyProgramHarmonogramAgendaP2O.AdditionalParamsEnum _param, object _value)
         {
-            string enumName = _param.ToString();
-            base.SetAdditionalParam(enumName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         /// <summary>
@@ -122,8 +121,7 @@ namespace CYVETO.EDS.Ciselniky
         /// <returns></returns>
         public object GetAdditionalParam(_eKodyProgramHarmonogramAgendaP2O.AdditionalParamsEnum _param)
         {
-            string enumName = _param.ToString();
-            return base.GetAdditionalParam(enumName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
 
