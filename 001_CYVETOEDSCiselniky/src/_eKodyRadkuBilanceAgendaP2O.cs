@@ -142,10 +142,7 @@ namespace CYVETO.EDS.Ciselniky {
         /// <param name="_value">The _value.</param>
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            String temp = _param.ToString();
-            
-                  
-            SetAdditionalParam(temp, _value);
+            SetAdditionalParam(_param.ToString(), _value);
 		}
 		
 		/// <summary>
@@ -155,12 +152,7 @@ namespace CYVETO.EDS.Ciselniky {
         /// <returns></returns>
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            String temp = _param.ToString();
-            
-            
-            
-            
-            return GetAdditionalParam(temp);
+            return GetAdditionalParam(_param.ToString());
 		}
 		
 		/// <summary>
