@@ -127,12 +127,10 @@ namespace CYVETO.EDS.Ciselniky {
     #endregion get list from
 
     public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value) {
-      var ep = _param.ToString();
-      base.SetAdditionalParam(ep, _value);
+      base.SetAdditionalParam(_param.ToString(), _value);
     }
     public Object GetAdditionalParam(AdditionalParamsEnum _param) {
-      var ep = _param.ToString();
-      return base.GetAdditionalParam(ep);
+      return base.GetAdditionalParam(_param.ToString());
     }
     #endregion of static ...
 
