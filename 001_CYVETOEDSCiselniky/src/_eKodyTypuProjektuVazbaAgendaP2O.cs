@@ -88,8 +88,7 @@ namespace CYVETO.EDS.Ciselniky
 		/// <param name="_value"></param>
 		public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
 		{
-			string _paramName = _param.ToString();
-			this.SetAdditionalParam(_paramName, _value);
+			this.SetAdditionalParam(_param.ToString(), _value);
 		} 
 
 		/// <summary>
@@ -99,8 +98,7 @@ namespace CYVETO.EDS.Ciselniky
 		/// <returns></returns>
 		public object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string _paramName = _param.ToString();
-			return this.GetAdditionalParam(_paramName);
+			return this.GetAdditionalParam(_param.ToString());
 		} 
 
 		#endregion
