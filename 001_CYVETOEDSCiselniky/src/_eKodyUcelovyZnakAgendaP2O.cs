@@ -110,8 +110,7 @@ namespace CYVETO.EDS.Ciselniky {
 		/// <param name="_value"></param>
 		public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
 		{
-			string param = _param.ToString();
-			SetAdditionalParam(param, _value);
+			SetAdditionalParam(_param.ToString(), _value);
 		}
 
 
@@ -119,8 +118,7 @@ namespace CYVETO.EDS.Ciselniky {
 		/// <returns></returns>
 		public object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string param = _param.ToString();
-			return GetAdditionalParam(param);
+			return GetAdditionalParam(_param.ToString());
 		}
 		
 
