@@ -58,14 +58,12 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            string rawParamName = _param.ToString();
-            SetAdditionalParam(rawParamName, _value);
+            SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string rawParamName = _param.ToString();
-            return GetAdditionalParam(rawParamName);
+            return GetAdditionalParam(_param.ToString());
         }
 
 
