@@ -243,16 +243,14 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            string key = _param.ToString();
-            base.SetAdditionalParam(key, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
         /// <summary>
         /// Reads back by the same enum-name key used in SetAdditionalParam.
         /// </summary>
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string key = _param.ToString();
-            return base.GetAdditionalParam(key);
+            return base.GetAdditionalParam(_param.ToString());
         }
         #endregion
         /// <summary>
