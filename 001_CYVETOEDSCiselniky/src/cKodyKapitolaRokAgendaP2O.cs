@@ -75,8 +75,7 @@ namespace CYVETO.EDS.Ciselniky
     {
         // The enum member's name is used as the parameter key, so renaming a member changes the
         // key that is sent.
-        string param = _param.ToString();
-        base.SetAdditionalParam(param, _value);
+        base.SetAdditionalParam(_param.ToString(), _value);
     }
 
     /// <summary>
@@ -86,8 +85,7 @@ namespace CYVETO.EDS.Ciselniky
     /// <returns></returns>
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
-        string param = _param.ToString();
-        return base.GetAdditionalParam(param);
+        return base.GetAdditionalParam(_param.ToString());
     }
 
     /// <summary>
