@@ -126,8 +126,7 @@ public static List<_eKodyFunkceStatuSpravceP2O> GetListFromDBStore(DBGuid sId
 		/// </summary>
 		public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-			string _paramName = _param.ToString();
-			base.SetAdditionalParam(_paramName, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 
 		/// <summary>
@@ -135,8 +134,7 @@ public static List<_eKodyFunkceStatuSpravceP2O> GetListFromDBStore(DBGuid sId
 		/// </summary>
 		public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-			string _paramName = _param.ToString();
-			return base.GetAdditionalParam(_paramName);
+			return base.GetAdditionalParam(_param.ToString());
 		}
 
         /// <summary>
