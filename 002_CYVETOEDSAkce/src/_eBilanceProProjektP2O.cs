@@ -280,14 +280,12 @@ namespace CYVETO.EDS.Akce
 
 		public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value)
 		{
-			string _key = _param.ToString();
-			base.SetAdditionalParam(_key, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 
 		public Object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string _key = _param.ToString();
-			return base.GetAdditionalParam(_key);
+			return base.GetAdditionalParam(_param.ToString());
 		}
 		#endregion
 		#region CollectionProperties
