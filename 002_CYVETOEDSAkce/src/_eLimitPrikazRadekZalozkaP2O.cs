@@ -137,8 +137,7 @@ namespace CYVETO.EDS.Akce
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
             // The enum name itself is the key the base class stores and passes to the procedure.
-            string s = _param.ToString();
-            base.SetAdditionalParam(s, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         /// <summary>
@@ -148,8 +147,7 @@ namespace CYVETO.EDS.Akce
         /// <returns></returns>
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string s = _param.ToString();
-            return base.GetAdditionalParam(s);
+            return base.GetAdditionalParam(_param.ToString());
         }
         #endregion
 
