@@ -141,8 +141,7 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            string _paramName = _param.ToString();
-            base.SetAdditionalParam(_paramName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         /// <summary>
@@ -151,8 +150,7 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string _paramName = _param.ToString();
-            return base.GetAdditionalParam(_paramName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         /// <summary>
