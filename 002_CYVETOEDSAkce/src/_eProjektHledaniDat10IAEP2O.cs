@@ -81,8 +81,7 @@ namespace CYVETO.EDS.Akce
     /// <param name="_value"></param>
     public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value)
     {
-      var _paramName = _param.ToString();
-      base.SetAdditionalParam(_paramName, _value);
+      base.SetAdditionalParam(_param.ToString(), _value);
     }
 
     /// <summary>
@@ -92,8 +91,7 @@ namespace CYVETO.EDS.Akce
     /// <returns></returns>
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
-      var _paramName = _param.ToString();
-      return base.GetAdditionalParam(_paramName);
+      return base.GetAdditionalParam(_param.ToString());
     }
 
     #region Metody GetFromDBNew pro nove nacitani (MDA/Expression trees) tridy CYVETO.CYVETOFramework.SSWSQLFromAndJoinsDetails
