@@ -76,14 +76,12 @@ namespace CYVETO.EDS.Akce
 
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            var param = _param.ToString();
-            SetAdditionalParam(param, _value);
+            SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            var param = _param.ToString();
-            return GetAdditionalParam(param);
+            return GetAdditionalParam(_param.ToString());
         }
 
         //V transformaci
