@@ -153,9 +153,7 @@ namespace CYVETO.EDS.Akce
         {
             // The enum member's name becomes the parameter key, so this overload and the
             // string-based base overload address the same entries.
-            string s = _param.ToString();
-
-            base.SetAdditionalParam(s, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
 
@@ -165,9 +163,7 @@ namespace CYVETO.EDS.Akce
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
             // Reads back the same entry that SetAdditionalParam stores under the member's name.
-            string s = _param.ToString();
-
-            return base.GetAdditionalParam(s);
+            return base.GetAdditionalParam(_param.ToString());
         }
         #endregion
 
