@@ -68,14 +68,12 @@ namespace CYVETO.EDS.Akce
         /// <param name="_value">hodnota, která se má na zvolený parametr navázat</param>
         public void SetAdditionalParam(_eProjektUcastnikPagedP2O.AdditionalParamsEnum _param, object _value)
         {
-            string key = _param.ToString();
-            base.SetAdditionalParam(key, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(_eProjektUcastnikPagedP2O.AdditionalParamsEnum _param)
         {
-            string key = _param.ToString();
-            return base.GetAdditionalParam(key);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         private static List<_eProjektUcastnikPagedP2O> GetListFromDBStoreNew(DBGuid sId, _eProjektUcastnikPagedP2O.CYVETOWhereParamsDef whereParams = null, System.Linq.Expressions.Expression<Func<_eProjektUcastnikPagedP2O, bool>> expression = null, Dictionary<SSWSQLSelectColumnNamesEnum, CYVETOOrderByAscDescEnum> orderByColumns = null)
