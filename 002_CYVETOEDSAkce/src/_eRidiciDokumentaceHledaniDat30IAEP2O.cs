@@ -97,14 +97,12 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value)
         {
-            string paramenterName = _param.ToString();
-            base.SetAdditionalParam(paramenterName, _value);        
+            base.SetAdditionalParam(_param.ToString(), _value);        
         }
                                    
         public  Object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string paramenterName = _param.ToString();
-            return base.GetAdditionalParam(paramenterName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         /// <summary>
