@@ -77,14 +77,12 @@ namespace CYVETO.EDS.Akce
 
     public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value)
     {
-      string param = _param.ToString();
-      base.SetAdditionalParam(param, _value);
+      base.SetAdditionalParam(_param.ToString(), _value);
     }
 
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
-      string param = _param.ToString();
-      return base.GetAdditionalParam(param);
+      return base.GetAdditionalParam(_param.ToString());
     }
 
     #region New Load to list mechanism (Expression<Func<>>)
