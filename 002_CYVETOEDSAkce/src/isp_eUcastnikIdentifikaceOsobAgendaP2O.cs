@@ -64,13 +64,11 @@ namespace CYVETO.EDS.Akce{
     /// </summary>
     public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
     {
-        var key = _param.ToString();
-        base.SetAdditionalParam(key, _value);
+        base.SetAdditionalParam(_param.ToString(), _value);
     }
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
-        var key = _param.ToString();
-        return base.GetAdditionalParam(key);
+        return base.GetAdditionalParam(_param.ToString());
     }
     /// <summary>
     /// The order of steps matters here. sessionId is assigned before
