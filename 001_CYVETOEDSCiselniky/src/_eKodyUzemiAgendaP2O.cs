@@ -51,8 +51,8 @@ namespace CYVETO.EDS.Ciselniky
         {
             // The column mapping from the MDASQLSelectColumnMapping attributes lets the expression
             // visitor translate property references in the lambda into HL column expressions.
-            var d2 = GetMDASQLSelectColumnMapping(typeof(_eKodyUzemiAgendaP2O));
-            string tmpWhere = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, d2);
+            var columnMapping = GetMDASQLSelectColumnMapping(typeof(_eKodyUzemiAgendaP2O));
+            string tmpWhere = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, columnMapping);
             return getListFromDBStore(sId, _addParams, tmpWhere, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
         }
 
@@ -85,8 +85,8 @@ namespace CYVETO.EDS.Ciselniky
 
         public static int GetRecordsCount(DBGuid sId, System.Linq.Expressions.Expression<Func<_eKodyUzemiAgendaP2O, bool>> expression = null, Dictionary<AdditionalParamsEnum, object> parameters = null)
         {
-            var d2 = GetMDASQLSelectColumnMapping(typeof(_eKodyUzemiAgendaP2O));
-            string tmpWhere = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, d2);
+            var columnMapping = GetMDASQLSelectColumnMapping(typeof(_eKodyUzemiAgendaP2O));
+            string tmpWhere = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, columnMapping);
             // Enum keys are turned into their names to form provider parameters; a null dictionary
             // passes null through.
             return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eKodyUzemiAgenda", sId, tmpWhere, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
@@ -191,8 +191,8 @@ namespace CYVETO.EDS.Ciselniky
 
         protected string SetWhereStringFromExpressinTree(System.Linq.Expressions.Expression<Func<_eKodyUzemiAgendaP2O, bool>> expression)
         {
-            var d2 = GetMDASQLSelectColumnMapping(typeof(_eKodyUzemiAgendaP2O));
-            this.whereFromExpression = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sessionId, d2);
+            var columnMapping = GetMDASQLSelectColumnMapping(typeof(_eKodyUzemiAgendaP2O));
+            this.whereFromExpression = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sessionId, columnMapping);
             return this.whereFromExpression;
         }
 
