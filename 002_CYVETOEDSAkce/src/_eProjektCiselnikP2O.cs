@@ -101,9 +101,9 @@ namespace CYVETO.EDS.Akce
             var cyvetoDP = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(_addParams != null ? _addParams.ToDictionary(k => k.Key.ToString(), v => v.Value) : null);
             // Translating the expression can add SQL parameters to cyvetoDP through the ref
             // argument. The WHERE text and these parameters then travel together, so the
-            // placeholders in whx have their values.
-            var whx = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
-            return getListFromDBStore(sId, cyvetoDP, whx, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
+            // placeholders in sqlWhere have their values.
+            var sqlWhere = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
+            return getListFromDBStore(sId, cyvetoDP, sqlWhere, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
         }
 
         #region AdditionalParam popis
@@ -143,10 +143,10 @@ namespace CYVETO.EDS.Akce
         {
             Dictionary<string, string> colNames = GetMDASQLSelectColumnMapping(typeof(_eProjektCiselnikP2O));
             var cyvetoDP = CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters != null ? parameters.ToDictionary(k => k.Key.ToString(), v => v.Value) : null);
-            var whx = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
+            var sqlWhere = Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref cyvetoDP, colNames);
             // Uses the same name as ProcedureName, so counts and lists read the same source with
             // the same WHERE and parameters.
-            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektCiselnik", sId, whx, cyvetoDP);
+            return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektCiselnik", sId, sqlWhere, cyvetoDP);
         }
 
         public static bool ExistsRecords(DBGuid sId, Expression<Func<_eProjektCiselnikP2O, bool>> expression, Dictionary<AdditionalParamsEnum, object> parameters = null)
