@@ -291,8 +291,7 @@ namespace CYVETO.EDS.Akce
             bool ulozVsechno,bool ImportovanoZeSouboru)
         {
          
-            cBilanceGridSingle bsingle = new cBilanceGridSingle();
-            return bsingle.PripravBilance(SessionId, eProjekt_ID, investTable, neinvestTable,
+            return new cBilanceGridSingle().PripravBilance(SessionId, eProjekt_ID, investTable, neinvestTable,
                 ai_minRokI, ai_maxRokI, ai_minRokN, ai_maxRokN, aktualniRok, ulozVsechno, ImportovanoZeSouboru);
         }
 
