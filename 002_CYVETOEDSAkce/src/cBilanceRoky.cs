@@ -43,22 +43,22 @@ namespace CYVETO.EDS.Akce
       // Without an owning BusinessObject the items stay exactly as the base class prepared them.
       if (BusinessObject != null && history.Items != null)
       {
-        foreach (SmallHistoricItem pom in history.Items)
+        foreach (SmallHistoricItem item in history.Items)
         {
           // Each history item is credited to the owning project (its change number, its ID and the
           // isp_eProjekt table), so year-row changes show up in the project history rather than
           // under this table.
-          pom.PoradoveCisloZmeny = ((cProjekt)BusinessObject).PoradoveCisloZmeny;
-          pom.IDObjektu = BusinessObject.ID;
-          pom.TableName = "isp_eProjekt";
+          item.PoradoveCisloZmeny = ((cProjekt)BusinessObject).PoradoveCisloZmeny;
+          item.IDObjektu = BusinessObject.ID;
+          item.TableName = "isp_eProjekt";
           // The label joins the parent's history text, the changed property name and this row's
           // year, so entries from different years of one project stay apart.
-          pom.Property =((cIsprofinCommunication)BusinessObject).TextDoHistorie + " " + pom.Property + " " + rok.ToString();
+          item.Property =((cIsprofinCommunication)BusinessObject).TextDoHistorie + " " + item.Property + " " + rok.ToString();
           // When the change carries no new value, the history row records Castka, or Skutecnost if
           // Castka is zero. For example, Castka 0 and Skutecnost 1500 gives 1500, while Castka 200
           // gives 200 whatever Skutecnost is. Both are read through the property getters, so the
           // field read rights apply here.
-          pom.NovaHodnota = (pom.NovaHodnota == null ? (Castka.ToDecimal() != 0 ?  Castka.ToDecimal() : Skutecnost.ToDecimal()) : pom.NovaHodnota);
+          item.NovaHodnota = (item.NovaHodnota == null ? (Castka.ToDecimal() != 0 ?  Castka.ToDecimal() : Skutecnost.ToDecimal()) : item.NovaHodnota);
         }
       }
       
