@@ -38,22 +38,22 @@ namespace CYVETO.EDS.Akce
             // them.
             if (BusinessObject != null && history.Items != null)
             {
-                foreach (SmallHistoricItem sozh in history.Items)
+                foreach (SmallHistoricItem item in history.Items)
                 {
                     // The cast to cProjekt assumes BusinessObject is always a project; any other
                     // owner type throws InvalidCastException here during save.
-                    sozh.PoradoveCisloZmeny = ((cProjekt)BusinessObject).PoradoveCisloZmeny;
+                    item.PoradoveCisloZmeny = ((cProjekt)BusinessObject).PoradoveCisloZmeny;
                     // Every entry is re-keyed to the project's ID and table so that history
                     // readers filtering by the project find goal changes too.
-                    sozh.IDObjektu = BusinessObject.ID;
-                    sozh.TableName = "isp_eProjekt";
+                    item.IDObjektu = BusinessObject.ID;
+                    item.TableName = "isp_eProjekt";
                     // The check must run before Property is overwritten on the next line,
                     // otherwise a new-record entry could no longer be recognised and would not
                     // carry the goal text as its new value.
-                    if (sozh.Property.StartsWith("Nový záznam")) sozh.NovaHodnota = this.Cil;
+                    if (item.Property.StartsWith("Nový záznam")) item.NovaHodnota = this.Cil;
                     // Each label is prefixed so the project's change log shows which goal field
                     // changed.
-                    sozh.Property = "Cíl - " + sozh.Property;
+                    item.Property = "Cíl - " + item.Property;
                 }
             }
 
