@@ -281,16 +281,16 @@ namespace CYVETO.EDS.Ciselniky {
 			if (!EKodyUzemi_id.IsNull) {
 				// The parent is loaded by id on every save, so a missing parent record fails here
 				// before anything is written.
-				cKodyUzemi Ref = new cKodyUzemi(SessionId);
-				Ref = (cKodyUzemi)Ref.ClientLoad(EKodyUzemi_id.ToString());
+				cKodyUzemi nadrizeny = new cKodyUzemi(SessionId);
+				nadrizeny = (cKodyUzemi)nadrizeny.ClientLoad(EKodyUzemi_id.ToString());
 				// nadrizene
-				DBDateTime parPlatnostOd = Ref.PlatnostOd;
+				DBDateTime parPlatnostOd = nadrizeny.PlatnostOd;
 				if (parPlatnostOd.IsNull) {
 					// A null start counts as open-ended, so a parent with no start accepts any
 					// child start.
 					parPlatnostOd = DateTime.MinValue;
 				}
-				DBDateTime parPlatnostDo = Ref.PlatnostDo;
+				DBDateTime parPlatnostDo = nadrizeny.PlatnostDo;
 				if (parPlatnostDo.IsNull) {
 					// A null end counts as open-ended, so a parent with no end accepts any child
 					// end.
@@ -312,7 +312,7 @@ namespace CYVETO.EDS.Ciselniky {
 				if (parPlatnostOd > currPlatnostOd || parPlatnostDo < currPlatnostDo) {
 					// The message shows the parent's raw stored bounds, not the MinValue or
 					// MaxValue used in the comparison.
-					throw new CYVETOFramework.Exceptions.OnlyMessageBoxException(string.Format("Platnost kódu {0} neodpovídá platnosti nadřízeného záznamu {1} {2} - {3} .", this.kodUzemi.ToString(), Ref.kodUzemi.ToString(), Ref.platnostOd, Ref.platnostDo));
+					throw new CYVETOFramework.Exceptions.OnlyMessageBoxException(string.Format("Platnost kódu {0} neodpovídá platnosti nadřízeného záznamu {1} {2} - {3} .", this.kodUzemi.ToString(), nadrizeny.kodUzemi.ToString(), nadrizeny.platnostOd, nadrizeny.platnostDo));
 				}
 			}
 		}
