@@ -26,10 +26,10 @@ namespace CYVETO.EDS.Ciselniky
         [MethodSinglAttribute]
         public string PosunRokKapitoly(cKodyKapitolaRok kr)
         {
-            string cont = kontrolaPredPosunem(kr);
-            if (string.IsNullOrEmpty(cont))
+            string vysledekKontroly = kontrolaPredPosunem(kr);
+            if (string.IsNullOrEmpty(vysledekKontroly))
                 posunRokKapitoly(kr);
-            return cont;
+            return vysledekKontroly;
             
         }
 
