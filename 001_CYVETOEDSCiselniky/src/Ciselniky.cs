@@ -200,8 +200,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public bool CYVETOExpressionIsAktual()
         {
-            bool vysledek = true;
-            return vysledek;
+            return true;
         }
     	#endregion
 		#region ITreeParent
