@@ -149,16 +149,14 @@ namespace CYVETO.EDS.Ciselniky
         {
             // Loads in SingleOrNull mode. SingleOrDefault returns null for no rows and throws if
             // more than one comes back.
-            List<_eKodyFunkceStatuFormularAgendaP2O> polozky = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.SingleOrNull, textProViceZaznamuOnlyMessageBoxException);
-            return polozky.SingleOrDefault();
+            return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.SingleOrNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
         }
 
         public static _eKodyFunkceStatuFormularAgendaP2O GetSingle(DBGuid sId, Expression<Func<_eKodyFunkceStatuFormularAgendaP2O, bool>> expression, Dictionary<AdditionalParamsEnum, object> parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
         {
             // Loads in Single mode. Single throws when the list is empty or holds more than one
             // item.
-            List<_eKodyFunkceStatuFormularAgendaP2O> polozky = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.Single, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
-            return polozky.Single();
+            return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.Single, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException).Single();
         }
 
         public override bool UkladatPrimoPresSQL //ukladani obejktu pro p2o
