@@ -299,8 +299,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public override string GetCYVETOFixedWhereCondition()
         {
-            string tempWhereSimpl = null;
-            return tempWhereSimpl;
+            return null;
         }
 
         #endregion implementace nove SqlWhere
