@@ -50,8 +50,7 @@ namespace CYVETO.EDS.Ciselniky
                         // transaction here.
                         if (exCollection != null)
                         {
-                            HromadnaZmenaException zc = new HromadnaZmenaException(item.Value.ToString(),ex, sId);
-                            exCollection.Add(zc);
+                            exCollection.Add(new HromadnaZmenaException(item.Value.ToString(),ex, sId));
                         }
                         else
                             throw;
@@ -83,8 +82,7 @@ namespace CYVETO.EDS.Ciselniky
                     {
                         if (exCollection != null)
                         {
-                            HromadnaZmenaException zc = new HromadnaZmenaException(item.Value.ToString(), ex, sId);
-                            exCollection.Add(zc);
+                            exCollection.Add(new HromadnaZmenaException(item.Value.ToString(), ex, sId));
                         }
                         else
                             throw;
