@@ -202,8 +202,7 @@ namespace CYVETO.EDS.Akce
 		public static int GetRecordsCount(DBGuid sId, Expression<Func<cHarmonogram, bool>> expression, CYVETODataProviderParameters parameters = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId);
-			string sqlObjectName = new cHarmonogram(sId).SQLObjectName;
-			return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(sqlObjectName, sId, where, parameters);
+			return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr(new cHarmonogram(sId).SQLObjectName, sId, where, parameters);
 		}
 
 		public static bool ExistsRecords(DBGuid sId, Expression<Func<cHarmonogram, bool>> expression, CYVETODataProviderParameters parameters = null)
