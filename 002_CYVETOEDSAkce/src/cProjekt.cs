@@ -220,8 +220,7 @@ namespace CYVETO.EDS.Akce
 		{
 			if(vzor == null)
 			{
-				DataSet dtFillEmptySet = this.FillEmpty();
-				vzor = dtFillEmptySet.Tables[0].Copy();
+				vzor = this.FillEmpty().Tables[0].Copy();
 			}
 
             this.DataDoDT(vzor);
