@@ -170,8 +170,7 @@ namespace CYVETO.EDS.Akce
         [MethodWebService(Description = "Vrátí stav projektu")]
         public string EDSDejStav(string ID, bool vratitPlnyText)
         {
-            DBGuid SessionId = zjistiSession();
-            return DejStav(SessionId, ID, vratitPlnyText);      
+            return DejStav(zjistiSession(), ID, vratitPlnyText);      
         }
 
         [MethodWebService(XmlSerializer = false, Description="uloží data formuláře do tatabáze")]
