@@ -91,8 +91,7 @@ namespace CYVETO.EDS.Akce
 			// the caller's schema is never changed and the row shape always matches this object.
 			if (vzor == null)
 			{
-				DataSet ds = this.FillEmpty();
-				vzor = ds.Tables[0].Copy();
+				vzor = this.FillEmpty().Tables[0].Copy();
 			}
 			
 			// Only properties are written into the row; the read-only columns EProjektNotNull and
