@@ -1000,18 +1000,18 @@ namespace CYVETO.EDS.Akce
 
 		public static List<cProjekt> LoadToList(DBGuid sId, string _where = null, CYVETODataCommunication.CYVETODataProviderParameters _addp = null)
 		{
-			return (new cProjekt(sId)).LoadToList<cProjekt>(_where, _addp, null);
+			return new cProjekt(sId).LoadToList<cProjekt>(_where, _addp, null);
 		}
 
 		public static List<cProjekt> LoadToList(DBGuid sId, DataTable dataTable)
 		{
-			return (new cProjekt(sId)).LoadToList<cProjekt>(dataTable);
+			return new cProjekt(sId).LoadToList<cProjekt>(dataTable);
 		}
 
 		public static List<cProjekt> LoadToList(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters _addp = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
-			return (new cProjekt(sId)).LoadToList<cProjekt>(where, _addp, null);
+			return new cProjekt(sId).LoadToList<cProjekt>(where, _addp, null);
 		}
 
 		public static int GetRecordsCount(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null)
@@ -1028,7 +1028,7 @@ namespace CYVETO.EDS.Akce
 		public static cProjekt GetSingleOrNull(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, false);
-			return (new cProjekt(sId)).GetSingleOrNull<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
+			return new cProjekt(sId).GetSingleOrNull<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
 		}
 
 		public static cProjekt GetSingleOrNull(DBGuid sId, Expression<Func<cProjekt, bool>> expression, string textProViceZaznamuOnlyMessageBoxException)
@@ -1047,7 +1047,7 @@ namespace CYVETO.EDS.Akce
 		public static cProjekt GetSingle(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, false);
-			return (new cProjekt(sId)).GetSingle<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
+			return new cProjekt(sId).GetSingle<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
 		}
 
 		/// <summary>
