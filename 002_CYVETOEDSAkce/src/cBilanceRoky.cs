@@ -164,7 +164,7 @@ namespace CYVETO.EDS.Akce
 
     /// <summary> USAGE : xxx.SetPropertiesFromDataRow(row); Sets properties from the row depending on returned columns on last SELECT via GetList or LoadData<br></br>
     /// <br> You can view variables : </br> 
-    /// isp_eBilanceRoky.ID (hodnota=asdf)</br>
+    /// isp_eBilanceRoky.ID (hodnota=)</br>
     /// isp_eBilanceRoky.Rok (hodnota=)</br>
     /// isp_eBilanceRoky.Schvaleny (hodnota=)</br>
     /// isp_eBilanceRoky.Upraveny (hodnota=)</br>
