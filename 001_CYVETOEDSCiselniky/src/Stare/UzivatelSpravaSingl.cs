@@ -565,8 +565,7 @@ namespace CYVETO.EDS.Ciselniky.Stare
         private string smallBaseObjectToString(SmallBaseObject baseObject)
         {
             string result = "";
-            Type t = baseObject.GetType();
-            PropertyInfo[] pi = t.GetProperties();
+            PropertyInfo[] pi = baseObject.GetType().GetProperties();
             foreach (PropertyInfo prop in pi)
                 result += prop.Name + ":" + prop.GetValue(baseObject, null) + ";";
 
