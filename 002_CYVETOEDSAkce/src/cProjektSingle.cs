@@ -188,13 +188,10 @@ namespace CYVETO.EDS.Akce
                 else
                     CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EurofondyFormulare;
                 
-                DBGuid SessionId = zjistiSession();
-                NH_Projekt ret = UlozDataZWebu(SessionId, eProjekt_ID, projekt, ucastnik, 
+                return UlozDataZWebu(zjistiSession(), eProjekt_ID, projekt, ucastnik, 
                     investTable, neinvestTable, 
                     ai_minRokI, ai_maxRokI, ai_minRokN, ai_maxRokN,
                     harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable);
-
-                return ret;
             }
             catch (Exception ex)
             {
