@@ -279,12 +279,10 @@ namespace CYVETO.EDS.Ciselniky
 			
 			// Only a count is fetched, and no rows are loaded. A throwaway instance is built just
 			// to obtain the SQL object name.
-			Int32 result = CYVETO.CYVETOFramework.CYVETODataCommunication
+			return CYVETO.CYVETOFramework.CYVETODataCommunication
 				.GetResultRowCountFromDataStoreViaSelectCountParametr(
 					new cAdresa(sId).SQLObjectName, sId, _where: _where,
 					parameters: parameters);
-			
-			return result;
 		}
 
 		/// <summary>
