@@ -99,9 +99,7 @@ namespace CYVETO.EDS.Akce
 
             // The count is run with the cyvetoPars returned by GetSQLWhere above, so parameters
             // produced while translating the expression are passed to this call.
-            var result = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikPaged", sId, sqlWhere, cyvetoPars);
-
-            return result;
+            return CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikPaged", sId, sqlWhere, cyvetoPars);
         }
 
         public static bool ExistsRecords(DBGuid sId, System.Linq.Expressions.Expression<Func<_eProjektUcastnikPagedP2O, bool>> expression, Dictionary<_eProjektUcastnikPagedP2O.AdditionalParamsEnum, object> parameters = null)
@@ -198,15 +196,13 @@ namespace CYVETO.EDS.Akce
         {
             // ColumnName values must match the SSWSQLSelectColumnNamesEnum member names, since
             // GetOrderByString builds its ORDER BY keys from those names.
-            var selectColumns = new List<CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails>()
+            return new List<CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails>()
             {
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "id", ColumnExpression = @"HL.[id]"},
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "lastVersion", ColumnExpression = @"HL.[lastVersion]"},
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "obchodniJmeno", ColumnExpression = @"HL.[obchodniJmeno]"},
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "datumNarozeni", ColumnExpression = @"HL.[datumNarozeni]"},
             };
-
-            return selectColumns;
         }
 
         public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
