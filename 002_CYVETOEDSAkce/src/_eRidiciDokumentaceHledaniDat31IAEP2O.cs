@@ -522,7 +522,7 @@ namespace CYVETO.EDS.Akce
     {
       // ColumnName values are the names ORDER BY uses through SSWSQLSelectColumnNamesEnum. Adding
       // a column means adding both an enum member and a property mapping.
-      var ret = new List<SSWSQLSelectColumnDetails>()
+      return new List<SSWSQLSelectColumnDetails>()
       {
         new SSWSQLSelectColumnDetails { ColumnName = "id", ColumnExpression = "HL.[id]" },
         new SSWSQLSelectColumnDetails { ColumnName = "lastVersion", ColumnExpression = "HL.[lastVersion]" },
@@ -557,8 +557,6 @@ namespace CYVETO.EDS.Akce
         new SSWSQLSelectColumnDetails { ColumnName = "kodKapitola", ColumnExpression = "KK.kodKapitola" },
         new SSWSQLSelectColumnDetails { ColumnName = "cRSPKodyFinancniMisto_kod", ColumnAlias = "cRSPKodyFinancniMisto_kod", ColumnExpression = "KFM.kod" }
       };
-
-      return ret;
     }
 
     public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
