@@ -113,13 +113,11 @@ namespace CYVETO.EDS.Ciselniky
 		
 		public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
 		{
-			string stringParam = _param.ToString();
-			base.SetAdditionalParam(stringParam, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 		public object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string stringParam = _param.ToString();
-			return base.GetAdditionalParam(stringParam);
+			return base.GetAdditionalParam(_param.ToString());
 		}
 		
 		#region "CYVETO Members"
@@ -267,7 +265,7 @@ namespace CYVETO.EDS.Ciselniky
 		/// </summary>
 		public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
 		{
-			SSWSQLFromAndJoinsDetails fromAndJoins = new SSWSQLFromAndJoinsDetails() 
+			return new SSWSQLFromAndJoinsDetails() 
 			{
 				FromDetails = { TableName = "isp_eHodnoticiKriteriumTitul", Alias = "HL" },
 				JoinsDetails = 
@@ -275,7 +273,6 @@ namespace CYVETO.EDS.Ciselniky
 					{ "KHK", new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails(){IsLeftJoin = false, TableName = "isp_eKodyHodnoticiKriterium", Alias = "KHK", Conditions = "HL.eKodyHodnoticiKriterium_id = KHK.id"} },
 				}
 			};
-			return fromAndJoins;
 		}
 		public override string GetCYVETOFixedWhereCondition()
 		{

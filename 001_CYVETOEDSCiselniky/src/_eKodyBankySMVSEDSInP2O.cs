@@ -142,8 +142,7 @@ namespace CYVETO.EDS.Ciselniky
     {
         // The parameter is stored under the enum member's name, so renaming a member of
         // AdditionalParamsEnum changes the key that the data layer sees.
-        string pName = _param.ToString();
-        base.SetAdditionalParam(pName, _value);
+        base.SetAdditionalParam(_param.ToString(), _value);
     }
 
     /// <summary>
@@ -153,8 +152,7 @@ namespace CYVETO.EDS.Ciselniky
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
         // The lookup key is the enum member's name, matching how SetAdditionalParam stores it.
-        string pName = _param.ToString();
-        return base.GetAdditionalParam(pName);
+        return base.GetAdditionalParam(_param.ToString());
     }
 
     /// <summary>
@@ -349,7 +347,7 @@ namespace CYVETO.EDS.Ciselniky
     /// </summary>
     public override List<SSWSQLSelectColumnDetails> GetSSWSQLSelectColumns()
     {
-        List<SSWSQLSelectColumnDetails> retList = new List<SSWSQLSelectColumnDetails>()
+        return new List<SSWSQLSelectColumnDetails>()
         {
             new SSWSQLSelectColumnDetails {ColumnName = "id", ColumnExpression = "HL.[id]"}, 
             new SSWSQLSelectColumnDetails {ColumnName = "lastVersion", ColumnExpression = "HL.[lastVersion]"}, 
@@ -362,7 +360,6 @@ namespace CYVETO.EDS.Ciselniky
             new SSWSQLSelectColumnDetails {ColumnName = "cStat_id", ColumnExpression = "HL.[cStat_id]"}, 
             new SSWSQLSelectColumnDetails {ColumnName = "smvs", ColumnExpression = "HL.[smvs]"}
         };
-        return retList;
     }
 
     public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()

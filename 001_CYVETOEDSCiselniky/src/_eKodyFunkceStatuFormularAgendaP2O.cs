@@ -95,14 +95,12 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
-            string paramName = _param.ToString();
-            base.SetAdditionalParam(paramName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string paramName = _param.ToString();
-            return base.GetAdditionalParam(paramName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
 
@@ -151,16 +149,14 @@ namespace CYVETO.EDS.Ciselniky
         {
             // Loads in SingleOrNull mode. SingleOrDefault returns null for no rows and throws if
             // more than one comes back.
-            List<_eKodyFunkceStatuFormularAgendaP2O> polozky = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.SingleOrNull, textProViceZaznamuOnlyMessageBoxException);
-            return polozky.SingleOrDefault();
+            return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.SingleOrNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
         }
 
         public static _eKodyFunkceStatuFormularAgendaP2O GetSingle(DBGuid sId, Expression<Func<_eKodyFunkceStatuFormularAgendaP2O, bool>> expression, Dictionary<AdditionalParamsEnum, object> parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
         {
             // Loads in Single mode. Single throws when the list is empty or holds more than one
             // item.
-            List<_eKodyFunkceStatuFormularAgendaP2O> polozky = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.Single, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
-            return polozky.Single();
+            return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.Single, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException).Single();
         }
 
         public override bool UkladatPrimoPresSQL //ukladani obejktu pro p2o

@@ -103,7 +103,7 @@ namespace CYVETO.EDS.Ciselniky
             // column expressions.
             var SchemaMappings = GetMDASQLSelectColumnMapping(typeof(CYVETO.EDS.Ciselniky._eKodyProgramHarmonogramAgendaP2O));
 
-            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere((Expression)expression, sId, SchemaMappings);
+            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, SchemaMappings);
 
             // The expression has already been converted to a SQL string, so this call goes to the
             // string-based overload. Any where text is lost unless it is converted first.
@@ -112,8 +112,7 @@ namespace CYVETO.EDS.Ciselniky
 
         public void SetAdditionalParam(_eKodyProgramHarmonogramAgendaP2O.AdditionalParamsEnum _param, object _value)
         {
-            string enumName = _param.ToString();
-            base.SetAdditionalParam(enumName, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         /// <summary>
@@ -122,8 +121,7 @@ namespace CYVETO.EDS.Ciselniky
         /// <returns></returns>
         public object GetAdditionalParam(_eKodyProgramHarmonogramAgendaP2O.AdditionalParamsEnum _param)
         {
-            string enumName = _param.ToString();
-            return base.GetAdditionalParam(enumName);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
 
@@ -168,7 +166,7 @@ namespace CYVETO.EDS.Ciselniky
         {
             var SchemaMappings = GetMDASQLSelectColumnMapping(typeof(CYVETO.EDS.Ciselniky._eKodyProgramHarmonogramAgendaP2O));
 
-            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere((Expression)expression, sId, SchemaMappings);
+            string sqlWhere = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, SchemaMappings);
             // The table name passed here must match ProcedureName so that counts and lists read
             // the same source. When parameters is null, the ?. operator passes null, and each enum
             // key is sent as its name.
@@ -280,7 +278,7 @@ namespace CYVETO.EDS.Ciselniky
 
         protected string SetWhereStringFromExpressinTree(Expression<Func<CYVETO.EDS.Ciselniky._eKodyProgramHarmonogramAgendaP2O, bool>> expression)
         {
-            whereFromExpression = CYVETOExpressionVisitorForLoadToList.GetSQLWhere((Expression)expression, sessionId, GetMDASQLSelectColumnMapping(typeof(_eKodyProgramHarmonogramAgendaP2O)));
+            whereFromExpression = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sessionId, GetMDASQLSelectColumnMapping(typeof(_eKodyProgramHarmonogramAgendaP2O)));
             return whereFromExpression;
         }
 

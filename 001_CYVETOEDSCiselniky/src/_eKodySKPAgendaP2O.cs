@@ -127,12 +127,10 @@ namespace CYVETO.EDS.Ciselniky {
     #endregion get list from
 
     public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value) {
-      var ep = _param.ToString();
-      base.SetAdditionalParam(ep, _value);
+      base.SetAdditionalParam(_param.ToString(), _value);
     }
     public Object GetAdditionalParam(AdditionalParamsEnum _param) {
-      var ep = _param.ToString();
-      return base.GetAdditionalParam(ep);
+      return base.GetAdditionalParam(_param.ToString());
     }
     #endregion of static ...
 
@@ -156,8 +154,7 @@ namespace CYVETO.EDS.Ciselniky {
       retObj.SetWhereStringFromExpressinTree(expression);
       retObj.CYVETOWhereParams = whereParams;
       retObj.LoadDataFromDataStore(sId);
-      var retList = retObj.GetList();
-      return retList;
+      return retObj.GetList();
     }
 
 
@@ -166,8 +163,7 @@ namespace CYVETO.EDS.Ciselniky {
       string w = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, colsMapping);
       // Parameter keys go to the data provider as the enum names via ToString, so renaming an
       // AdditionalParamsEnum member changes the parameter name sent to the store.
-      int count = CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eKodySKPAgenda", sId, w, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
-      return count;
+      return CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eKodySKPAgenda", sId, w, CYVETODataCommunication.GetCYVETODataProviderParametersFromDictionary(parameters == null ? null : parameters.ToDictionary(k => k.Key.ToString(), v => v.Value)));
     }
 
     public static Boolean ExistsRecords(DBGuid sId, System.Linq.Expressions.Expression<Func<_eKodySKPAgendaP2O, Boolean>> expression, Dictionary<AdditionalParamsEnum, Object> parameters = null) {
@@ -195,8 +191,7 @@ namespace CYVETO.EDS.Ciselniky {
         return (CYVETOWhereParamsDef)cyvetoWhereParams;
       }
       set {
-        // The cast throws on a params object of another type, keeping the getter's cast valid.
-        cyvetoWhereParams = (CYVETOWhereParamsDef)value;
+        cyvetoWhereParams = value;
       }
     }
 

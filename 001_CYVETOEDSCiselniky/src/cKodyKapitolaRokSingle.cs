@@ -26,10 +26,10 @@ namespace CYVETO.EDS.Ciselniky
         [MethodSinglAttribute]
         public string PosunRokKapitoly(cKodyKapitolaRok kr)
         {
-            string cont = kontrolaPredPosunem(kr);
-            if (string.IsNullOrEmpty(cont))
+            string vysledekKontroly = kontrolaPredPosunem(kr);
+            if (string.IsNullOrEmpty(vysledekKontroly))
                 posunRokKapitoly(kr);
-            return cont;
+            return vysledekKontroly;
             
         }
 
@@ -78,8 +78,7 @@ namespace CYVETO.EDS.Ciselniky
                 kr.RollbackTransaction();
                 throw;
             }
-            string vls = sb.ToString();
-            return vls;
+            return sb.ToString();
         }
 
 

@@ -270,9 +270,9 @@ namespace CYVETO.EDS.Akce
 			// _parms is passed by ref because the visitor may create or extend it with parameters
 			// taken from the expression; the where text it returns refers to those parameter
 			// names, so both must travel together.
-			string _tempStringFoo = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _parms, columnMapping, false);
+			string sqlWhere = CYVETO.Sys.SQLUtils.CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _parms, columnMapping, false);
 
-			return getListFromDBStore(sId, _parms, _tempStringFoo, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException, top);
+			return getListFromDBStore(sId, _parms, sqlWhere, loadToListDefinition, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException, top);
 		}
 		#endregion
 
@@ -280,14 +280,12 @@ namespace CYVETO.EDS.Akce
 
 		public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value)
 		{
-			string _key = _param.ToString();
-			base.SetAdditionalParam(_key, _value);
+			base.SetAdditionalParam(_param.ToString(), _value);
 		}
 
 		public Object GetAdditionalParam(AdditionalParamsEnum _param)
 		{
-			string _key = _param.ToString();
-			return base.GetAdditionalParam(_key);
+			return base.GetAdditionalParam(_param.ToString());
 		}
 		#endregion
 		#region CollectionProperties

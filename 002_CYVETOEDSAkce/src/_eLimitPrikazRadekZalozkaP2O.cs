@@ -137,8 +137,7 @@ namespace CYVETO.EDS.Akce
         public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
         {
             // The enum name itself is the key the base class stores and passes to the procedure.
-            string s = _param.ToString();
-            base.SetAdditionalParam(s, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         /// <summary>
@@ -148,8 +147,7 @@ namespace CYVETO.EDS.Akce
         /// <returns></returns>
         public object GetAdditionalParam(AdditionalParamsEnum _param)
         {
-            string s = _param.ToString();
-            return base.GetAdditionalParam(s);
+            return base.GetAdditionalParam(_param.ToString());
         }
         #endregion
 
@@ -269,7 +267,7 @@ namespace CYVETO.EDS.Akce
             #region ColumnsDefinition
             public override List<SSWSQLSelectColumnDetails> GetSSWSQLSelectColumns()
             {
-                List<SSWSQLSelectColumnDetails> l = new List<SSWSQLSelectColumnDetails>() {
+                return new List<SSWSQLSelectColumnDetails>() {
                     {new SSWSQLSelectColumnDetails(){ColumnName="id",ColumnExpression="HL.[id]"}},
                     {new SSWSQLSelectColumnDetails(){ColumnName="lastVersion",ColumnExpression="HL.[lastVersion]"}},
                     {new SSWSQLSelectColumnDetails(){ColumnName="kodRadku",ColumnExpression="HL.[kodRadku]"}},
@@ -309,7 +307,6 @@ namespace CYVETO.EDS.Akce
                     {new SSWSQLSelectColumnDetails(){ColumnName="kodIISSPZdroj",ColumnAlias="kodIISSPZdroj",ColumnExpression="RSPKZ.kod"}},
                     {new SSWSQLSelectColumnDetails(){ColumnName="kodIISSPUcel",ColumnAlias="kodIISSPUcel",ColumnExpression="RSPKU.kod"}},
    };
-                return l;
             }
             #endregion ColumnsDefinition
 
@@ -317,7 +314,7 @@ namespace CYVETO.EDS.Akce
 
             public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
             {
-                SSWSQLFromAndJoinsDetails from = new SSWSQLFromAndJoinsDetails()
+                return new SSWSQLFromAndJoinsDetails()
                 {
                     FromDetails = { TableName = "isp_eLimitPrikazRadek", Alias = "HL" },
                     JoinsDetails = {
@@ -327,7 +324,6 @@ namespace CYVETO.EDS.Akce
             {"RSPKU",new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails(){ IsLeftJoin = true,TableName = "cRSPKodyUcel", Alias ="RSPKU", Conditions = "HL.cRSPKodyUcel_id = RSPKU.id"}},
         }
                 };
-                return from;
             }
             #endregion FromAndJoinDefinition
 

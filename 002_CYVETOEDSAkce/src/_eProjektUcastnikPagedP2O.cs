@@ -68,14 +68,12 @@ namespace CYVETO.EDS.Akce
         /// <param name="_value">hodnota, která se má na zvolený parametr navázat</param>
         public void SetAdditionalParam(_eProjektUcastnikPagedP2O.AdditionalParamsEnum _param, object _value)
         {
-            string key = _param.ToString();
-            base.SetAdditionalParam(key, _value);
+            base.SetAdditionalParam(_param.ToString(), _value);
         }
 
         public object GetAdditionalParam(_eProjektUcastnikPagedP2O.AdditionalParamsEnum _param)
         {
-            string key = _param.ToString();
-            return base.GetAdditionalParam(key);
+            return base.GetAdditionalParam(_param.ToString());
         }
 
         private static List<_eProjektUcastnikPagedP2O> GetListFromDBStoreNew(DBGuid sId, _eProjektUcastnikPagedP2O.CYVETOWhereParamsDef whereParams = null, System.Linq.Expressions.Expression<Func<_eProjektUcastnikPagedP2O, bool>> expression = null, Dictionary<SSWSQLSelectColumnNamesEnum, CYVETOOrderByAscDescEnum> orderByColumns = null)
@@ -101,9 +99,7 @@ namespace CYVETO.EDS.Akce
 
             // The count is run with the cyvetoPars returned by GetSQLWhere above, so parameters
             // produced while translating the expression are passed to this call.
-            var result = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikPaged", sId, sqlWhere, cyvetoPars);
-
-            return result;
+            return CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStoreViaSelectCountParametr("_eProjektUcastnikPaged", sId, sqlWhere, cyvetoPars);
         }
 
         public static bool ExistsRecords(DBGuid sId, System.Linq.Expressions.Expression<Func<_eProjektUcastnikPagedP2O, bool>> expression, Dictionary<_eProjektUcastnikPagedP2O.AdditionalParamsEnum, object> parameters = null)
@@ -200,15 +196,13 @@ namespace CYVETO.EDS.Akce
         {
             // ColumnName values must match the SSWSQLSelectColumnNamesEnum member names, since
             // GetOrderByString builds its ORDER BY keys from those names.
-            var selectColumns = new List<CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails>()
+            return new List<CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails>()
             {
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "id", ColumnExpression = @"HL.[id]"},
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "lastVersion", ColumnExpression = @"HL.[lastVersion]"},
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "obchodniJmeno", ColumnExpression = @"HL.[obchodniJmeno]"},
                 new CYVETO.CYVETOFramework.SSWSQLSelectColumnDetails{ColumnName = "datumNarozeni", ColumnExpression = @"HL.[datumNarozeni]"},
             };
-
-            return selectColumns;
         }
 
         public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()

@@ -77,14 +77,12 @@ namespace CYVETO.EDS.Akce
 
     public void SetAdditionalParam(AdditionalParamsEnum _param, Object _value)
     {
-      string param = _param.ToString();
-      base.SetAdditionalParam(param, _value);
+      base.SetAdditionalParam(_param.ToString(), _value);
     }
 
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
-      string param = _param.ToString();
-      return base.GetAdditionalParam(param);
+      return base.GetAdditionalParam(_param.ToString());
     }
 
     #region New Load to list mechanism (Expression<Func<>>)
@@ -142,8 +140,7 @@ namespace CYVETO.EDS.Akce
     {
       // The load definition returns null for zero rows. SingleOrDefault then yields null for an
       // empty list.
-      var ret = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
-      return ret;
+      return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
     }
 
     /// <summary>
@@ -160,8 +157,7 @@ namespace CYVETO.EDS.Akce
     {
       // Single throws on an empty list, in addition to whatever the load definition does for zero
       // or several rows.
-      var ret = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseException, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException).Single();
-      return ret;
+      return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.OnlyOneRecordAllowed_ElseException, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException).Single();
     }
     #endregion New Load to list mechanism (Expression<Func<>>)
 
@@ -526,7 +522,7 @@ namespace CYVETO.EDS.Akce
     {
       // ColumnName values are the names ORDER BY uses through SSWSQLSelectColumnNamesEnum. Adding
       // a column means adding both an enum member and a property mapping.
-      var ret = new List<SSWSQLSelectColumnDetails>()
+      return new List<SSWSQLSelectColumnDetails>()
       {
         new SSWSQLSelectColumnDetails { ColumnName = "id", ColumnExpression = "HL.[id]" },
         new SSWSQLSelectColumnDetails { ColumnName = "lastVersion", ColumnExpression = "HL.[lastVersion]" },
@@ -561,8 +557,6 @@ namespace CYVETO.EDS.Akce
         new SSWSQLSelectColumnDetails { ColumnName = "kodKapitola", ColumnExpression = "KK.kodKapitola" },
         new SSWSQLSelectColumnDetails { ColumnName = "cRSPKodyFinancniMisto_kod", ColumnAlias = "cRSPKodyFinancniMisto_kod", ColumnExpression = "KFM.kod" }
       };
-
-      return ret;
     }
 
     public override SSWSQLFromAndJoinsDetails GetSSWSQLFromAndJoins()
@@ -571,7 +565,7 @@ namespace CYVETO.EDS.Akce
       // its project, its chapter or a financial-centre mapping for its centre is left out
       // entirely. Every key in this dictionary must equal its Alias, since the filter expressions
       // refer to these aliases.
-      var ret = new SSWSQLFromAndJoinsDetails()
+      return new SSWSQLFromAndJoinsDetails()
       {
         FromDetails = { TableName = "isp_eRidiciDokumentace", Alias = "HL" },
         JoinsDetails = 
@@ -586,7 +580,6 @@ namespace CYVETO.EDS.Akce
           { "DHN", new SSWSQLFromAndJoinsDetails.SSWSQLJoinDetails() { IsLeftJoin = true, TableName = "cIAEDataHash", Alias = "DHN", Conditions = "DHN.objektRadekID = HL.id and DHN.objekt = ''RezervaceUkonceni''" } }
         }
       };
-      return ret;
     }
 
 

@@ -43,22 +43,22 @@ namespace CYVETO.EDS.Akce
       // Without an owning BusinessObject the items stay exactly as the base class prepared them.
       if (BusinessObject != null && history.Items != null)
       {
-        foreach (SmallHistoricItem pom in history.Items)
+        foreach (SmallHistoricItem item in history.Items)
         {
           // Each history item is credited to the owning project (its change number, its ID and the
           // isp_eProjekt table), so year-row changes show up in the project history rather than
           // under this table.
-          pom.PoradoveCisloZmeny = ((cProjekt)BusinessObject).PoradoveCisloZmeny;
-          pom.IDObjektu = BusinessObject.ID;
-          pom.TableName = "isp_eProjekt";
+          item.PoradoveCisloZmeny = ((cProjekt)BusinessObject).PoradoveCisloZmeny;
+          item.IDObjektu = BusinessObject.ID;
+          item.TableName = "isp_eProjekt";
           // The label joins the parent's history text, the changed property name and this row's
           // year, so entries from different years of one project stay apart.
-          pom.Property =((cIsprofinCommunication)BusinessObject).TextDoHistorie + " " + pom.Property + " " + rok.ToString();
+          item.Property =((cIsprofinCommunication)BusinessObject).TextDoHistorie + " " + item.Property + " " + rok.ToString();
           // When the change carries no new value, the history row records Castka, or Skutecnost if
           // Castka is zero. For example, Castka 0 and Skutecnost 1500 gives 1500, while Castka 200
           // gives 200 whatever Skutecnost is. Both are read through the property getters, so the
           // field read rights apply here.
-          pom.NovaHodnota = (pom.NovaHodnota == null ? (Castka.ToDecimal() != 0 ?  Castka.ToDecimal() : Skutecnost.ToDecimal()) : pom.NovaHodnota);
+          item.NovaHodnota = (item.NovaHodnota == null ? (Castka.ToDecimal() != 0 ?  Castka.ToDecimal() : Skutecnost.ToDecimal()) : item.NovaHodnota);
         }
       }
       
@@ -82,13 +82,13 @@ namespace CYVETO.EDS.Akce
 
     protected override void ServerLoadMDA(string Guid)
     {
-      DataSet pom_ = LoadDataset(Guid);
+      DataSet ds = LoadDataset(Guid);
       // The row is loaded only when exactly one row comes back. With zero or several rows, ID and
       // the fields are left untouched and no error is raised.
-      if (pom_.Tables[0].Rows.Count == 1)
+      if (ds.Tables[0].Rows.Count == 1)
       {
-        this.ID = pom_.Tables[0].Rows[0]["id"].ToString();
-        FillPropertiesFromDataRowAfterLoadMDA(pom_.Tables[0].Rows[0]);
+        this.ID = ds.Tables[0].Rows[0]["id"].ToString();
+        FillPropertiesFromDataRowAfterLoadMDA(ds.Tables[0].Rows[0]);
       }
     }
 
@@ -164,7 +164,7 @@ namespace CYVETO.EDS.Akce
 
     /// <summary> USAGE : xxx.SetPropertiesFromDataRow(row); Sets properties from the row depending on returned columns on last SELECT via GetList or LoadData<br></br>
     /// <br> You can view variables : </br> 
-    /// isp_eBilanceRoky.ID (hodnota=asdf)</br>
+    /// isp_eBilanceRoky.ID (hodnota=)</br>
     /// isp_eBilanceRoky.Rok (hodnota=)</br>
     /// isp_eBilanceRoky.Schvaleny (hodnota=)</br>
     /// isp_eBilanceRoky.Upraveny (hodnota=)</br>

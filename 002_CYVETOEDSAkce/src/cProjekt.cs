@@ -220,8 +220,7 @@ namespace CYVETO.EDS.Akce
 		{
 			if(vzor == null)
 			{
-				DataSet dtFillEmptySet = this.FillEmpty();
-				vzor = dtFillEmptySet.Tables[0].Copy();
+				vzor = this.FillEmpty().Tables[0].Copy();
 			}
 
             this.DataDoDT(vzor);
@@ -749,11 +748,11 @@ namespace CYVETO.EDS.Akce
 
             // The filter values are inserted into the SQL text with single quotes doubled by
             // sqlText.
-            DataTable dt5 = CYVETODataCommunication.GetDataTableFromDataStore("_eKodyHarmonogramTypProjektu", sessionId, string.Format(" ( isp_eKodyTypuProjektu_id = '{0}' AND akce = '{1}' ) ", sqlText(eKodyTypuProjektu_id), sqlText(akce)), new CYVETODataCommunication.CYVETODataProviderParameters());
+            DataTable dtHarmonogramyTypu = CYVETODataCommunication.GetDataTableFromDataStore("_eKodyHarmonogramTypProjektu", sessionId, string.Format(" ( isp_eKodyTypuProjektu_id = '{0}' AND akce = '{1}' ) ", sqlText(eKodyTypuProjektu_id), sqlText(akce)), new CYVETODataCommunication.CYVETODataProviderParameters());
             
-            if (dt5.Rows.Count > 0)
+            if (dtHarmonogramyTypu.Rows.Count > 0)
             {
-                foreach (DataRow drHarmonogramyTypu in dt5.Rows)
+                foreach (DataRow drHarmonogramyTypu in dtHarmonogramyTypu.Rows)
                 {
                     cHarmonogram hSystemovy = new cHarmonogram(sessionId);
 
@@ -797,19 +796,19 @@ namespace CYVETO.EDS.Akce
                     cKodyHarmonogram kh = new cKodyHarmonogram(sessionId);
                     kh.ServerLoad(eKodyHarmonogram_id);
 
-                    SmallHistoricItem historiya = new SmallHistoricItem(sessionId, "cHistoryGeneral");
-                    historiya.TableName = "isp_eProjekt";
-                    historiya.IDObjektu = eProjekt_id;
-                    historiya.StaraHodnota = String.IsNullOrEmpty(hSystemovy.ID) ? String.Empty : abchDatumUkonceni;
-                    historiya.NovaHodnota = hSystemovy.DatumUkonceni.ToString();
+                    SmallHistoricItem historicItem = new SmallHistoricItem(sessionId, "cHistoryGeneral");
+                    historicItem.TableName = "isp_eProjekt";
+                    historicItem.IDObjektu = eProjekt_id;
+                    historicItem.StaraHodnota = String.IsNullOrEmpty(hSystemovy.ID) ? String.Empty : abchDatumUkonceni;
+                    historicItem.NovaHodnota = hSystemovy.DatumUkonceni.ToString();
                     // Existing projects get the next change number after their latest one.
                     // Example: if the latest change is 7, this item gets 8.
-                    historiya.PoradoveCisloZmeny = String.IsNullOrEmpty(pr.ID) ? 1 : SmallHistoricObjectUtils.GetPosledniZmena(pr) + 1;
+                    historicItem.PoradoveCisloZmeny = String.IsNullOrEmpty(pr.ID) ? 1 : SmallHistoricObjectUtils.GetPosledniZmena(pr) + 1;
                     // ID is only set on entries loaded from the database, so an empty ID marks an
                     // entry as new.
-                    historiya.Property = (String.IsNullOrEmpty(hSystemovy.ID) ? "Harmonogram - nový záznam, " : "Harmonogram - změna, ") + kh.KodRadku.ToString();
+                    historicItem.Property = (String.IsNullOrEmpty(hSystemovy.ID) ? "Harmonogram - nový záznam, " : "Harmonogram - změna, ") + kh.KodRadku.ToString();
 
-                    systemoveHarmonogramy.Add(hSystemovy, historiya);
+                    systemoveHarmonogramy.Add(hSystemovy, historicItem);
                 }
             }
             return systemoveHarmonogramy;
@@ -1001,18 +1000,18 @@ namespace CYVETO.EDS.Akce
 
 		public static List<cProjekt> LoadToList(DBGuid sId, string _where = null, CYVETODataCommunication.CYVETODataProviderParameters _addp = null)
 		{
-			return ((SmallBaseObject)new cProjekt(sId)).LoadToList<cProjekt>(_where, _addp, null);
+			return new cProjekt(sId).LoadToList<cProjekt>(_where, _addp, null);
 		}
 
 		public static List<cProjekt> LoadToList(DBGuid sId, DataTable dataTable)
 		{
-			return ((SmallBaseObject)new cProjekt(sId)).LoadToList<cProjekt>(dataTable);
+			return new cProjekt(sId).LoadToList<cProjekt>(dataTable);
 		}
 
 		public static List<cProjekt> LoadToList(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters _addp = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref _addp, null, false);
-			return ((SmallBaseObject)new cProjekt(sId)).LoadToList<cProjekt>(where, _addp, null);
+			return new cProjekt(sId).LoadToList<cProjekt>(where, _addp, null);
 		}
 
 		public static int GetRecordsCount(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null)
@@ -1029,7 +1028,7 @@ namespace CYVETO.EDS.Akce
 		public static cProjekt GetSingleOrNull(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, false);
-			return ((SmallBaseObject)new cProjekt(sId)).GetSingleOrNull<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
+			return new cProjekt(sId).GetSingleOrNull<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException);
 		}
 
 		public static cProjekt GetSingleOrNull(DBGuid sId, Expression<Func<cProjekt, bool>> expression, string textProViceZaznamuOnlyMessageBoxException)
@@ -1048,7 +1047,7 @@ namespace CYVETO.EDS.Akce
 		public static cProjekt GetSingle(DBGuid sId, Expression<Func<cProjekt, bool>> expression, CYVETODataCommunication.CYVETODataProviderParameters parameters = null, string textProViceZaznamuOnlyMessageBoxException = null, string textProNullOnlyMessageBoxException = null)
 		{
 			string where = CYVETOExpressionVisitorForLoadToList.GetSQLWhere(expression, sId, ref parameters, null, false);
-			return ((SmallBaseObject)new cProjekt(sId)).GetSingle<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
+			return new cProjekt(sId).GetSingle<cProjekt>(where, parameters, textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException);
 		}
 
 		/// <summary>

@@ -170,8 +170,7 @@ namespace CYVETO.EDS.Akce
         [MethodWebService(Description = "Vrátí stav projektu")]
         public string EDSDejStav(string ID, bool vratitPlnyText)
         {
-            DBGuid SessionId = zjistiSession();
-            return DejStav(SessionId, ID, vratitPlnyText);      
+            return DejStav(zjistiSession(), ID, vratitPlnyText);      
         }
 
         [MethodWebService(XmlSerializer = false, Description="uloží data formuláře do tatabáze")]
@@ -189,13 +188,10 @@ namespace CYVETO.EDS.Akce
                 else
                     CYVETOAplication.Instance.ApplicationIdentifier = CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EurofondyFormulare;
                 
-                DBGuid SessionId = zjistiSession();
-                NH_Projekt ret = UlozDataZWebu(SessionId, eProjekt_ID, projekt, ucastnik, 
+                return UlozDataZWebu(zjistiSession(), eProjekt_ID, projekt, ucastnik, 
                     investTable, neinvestTable, 
                     ai_minRokI, ai_maxRokI, ai_minRokN, ai_maxRokN,
                     harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable);
-
-                return ret;
             }
             catch (Exception ex)
             {
@@ -210,7 +206,7 @@ namespace CYVETO.EDS.Akce
         {
             DBGuid SessionId = null;
             // přihlášení servisního uživatele pomocí autologin
-            SessionId = (DBGuid)AutoLogin.Login("EDSForm");
+            SessionId = AutoLogin.Login("EDSForm");
             if (SessionId.IsNull)
                 throw new OnlyMessageBoxException("Nepodařilo se přihlásit servisního uživatele do systému.");
 
@@ -291,8 +287,7 @@ namespace CYVETO.EDS.Akce
             bool ulozVsechno,bool ImportovanoZeSouboru)
         {
          
-            cBilanceGridSingle bsingle = new cBilanceGridSingle();
-            return bsingle.PripravBilance(SessionId, eProjekt_ID, investTable, neinvestTable,
+            return new cBilanceGridSingle().PripravBilance(SessionId, eProjekt_ID, investTable, neinvestTable,
                 ai_minRokI, ai_maxRokI, ai_minRokN, ai_maxRokN, aktualniRok, ulozVsechno, ImportovanoZeSouboru);
         }
 

@@ -591,7 +591,7 @@ namespace CYVETO.EDS.Akce
 
 					// existovat musi, jinak chyba
 
-					bool out1 = false;
+					bool nalezen = false;
 
 					// Each corrected year row is attached to its parent line and saved through it.
 					// A year row with no loaded parent aborts with an exception.
@@ -603,13 +603,13 @@ namespace CYVETO.EDS.Akce
 							if (string.Compare(_bil.ID, _bilroky.EBilance_id.ToString(), true) == 0)
 							{
 								_bil.AddRok(_bilroky);
-								out1 = true;
+								nalezen = true;
 							}
 						}
-						if (!out1)
+						if (!nalezen)
 							throw new Exception("Nenašel se řádek bilance");
 
-						out1 = false;
+						nalezen = false;
 					}
 
 				}
@@ -651,8 +651,7 @@ namespace CYVETO.EDS.Akce
 			Hashtable param = new Hashtable();
 			param.Add("eProjekt_ID", _cRidiciDokumentace.EProjekt_id.ToString());
 
-			DataTable dtBilanceRoky = cBaseDataCommunication.VratTabulkuZSQL("_eBilanceRokyRidiciDokumentace", _cRidiciDokumentace.SessionId, null, param);
-			return dtBilanceRoky;
+			return cBaseDataCommunication.VratTabulkuZSQL("_eBilanceRokyRidiciDokumentace", _cRidiciDokumentace.SessionId, null, param);
 		}
 
 		/// <summary>
@@ -662,9 +661,8 @@ namespace CYVETO.EDS.Akce
 		/// <returns>Díčí část z požadavků</returns>
 		private DataTable getTableBilance(cRidiciDokumentace _cRidiciDokumentace)
 		{
-			DataTable dtRidiciDokumentaceBilance = cBaseDataCommunication.VratTabulkuZSQL("_eBilance", _cRidiciDokumentace.SessionId
+			return cBaseDataCommunication.VratTabulkuZSQL("_eBilance", _cRidiciDokumentace.SessionId
 				, string.Format(" eProjekt_ID = '{0}' ", _cRidiciDokumentace.EProjekt_id.ToString()));
-			return dtRidiciDokumentaceBilance;
 		}
 
 		/// <summary>
@@ -827,10 +825,10 @@ namespace CYVETO.EDS.Akce
 					defSestavy.ReportPaperOrientation = ReportPaperOrientations.Portrait;
 					defSestavy.PathRpt = (vyhodnoceni) ? @"EDS\Formulare\RD_Hodnoceni.rpt" : @"EDS\Formulare\RD_BezHodnoceni.rpt";
 					defSestavy.ReportFormat = ReportFormats.PDF;
-					Hashtable _fof = new Hashtable();
+					Hashtable formulaFields = new Hashtable();
 					// nahled is always false here, so the report always receives "N".
-					_fof.Add("nahled", (nahled) ? "A" : "N");
-					defSestavy.FormulaFields = _fof;
+					formulaFields.Add("nahled", (nahled) ? "A" : "N");
+					defSestavy.FormulaFields = formulaFields;
 
                     NH_Object_String_Bool _retReport = cReturnReportFromServer_Proxy.ReturnReportObject(defSestavy, "A4", false, ds, null);
 

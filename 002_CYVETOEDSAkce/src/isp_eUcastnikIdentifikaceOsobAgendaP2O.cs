@@ -64,13 +64,11 @@ namespace CYVETO.EDS.Akce{
     /// </summary>
     public void SetAdditionalParam(AdditionalParamsEnum _param, object _value)
     {
-        var key = _param.ToString();
-        base.SetAdditionalParam(key, _value);
+        base.SetAdditionalParam(_param.ToString(), _value);
     }
     public object GetAdditionalParam(AdditionalParamsEnum _param)
     {
-        var key = _param.ToString();
-        return base.GetAdditionalParam(key);
+        return base.GetAdditionalParam(_param.ToString());
     }
     /// <summary>
     /// The order of steps matters here. sessionId is assigned before
@@ -119,8 +117,7 @@ namespace CYVETO.EDS.Akce{
         Dictionary<AdditionalParamsEnum, object> parameters = null,
         string textProViceZaznamuOnlyMessageBoxException = null)
     {
-        var item = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNotNullOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
-        return item;
+        return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNotNullOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
     }
     /// <summary>
     /// Loads with AssertIfNullOrNotFirstOnlyOne and then calls Single, so both zero rows and
@@ -133,8 +130,7 @@ namespace CYVETO.EDS.Akce{
         string textProViceZaznamuOnlyMessageBoxException = null,
         string textProNullOnlyMessageBoxException = null)
     {
-        var item = getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNullOrNotFirstOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException: textProNullOnlyMessageBoxException).Single();
-        return item;
+        return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.AssertIfNullOrNotFirstOnlyOne, textProViceZaznamuOnlyMessageBoxException: textProViceZaznamuOnlyMessageBoxException, textProNullOnlyMessageBoxException: textProNullOnlyMessageBoxException).Single();
     }
     /// <summary>
     /// Member names become the parameter keys through ToString(), so renaming a member changes the
