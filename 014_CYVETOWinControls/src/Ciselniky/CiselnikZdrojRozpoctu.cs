@@ -46,11 +46,11 @@ namespace CYVETO.WinControls.Ciselniky
     //pri startu ciselnik jeste nevi o hodnote propert. ciselnik naplni az po zmene hodnoty- neco jako async
     public void VyberSRDefault()
     {
-      DataTable zroje = null;
-      if (this.CurrentDataView != null) zroje = this.CurrentDataView.Table;
-      if (zroje != null)
+      DataTable zdroje = null;
+      if (this.CurrentDataView != null) zdroje = this.CurrentDataView.Table;
+      if (zdroje != null)
       {
-        foreach (DataRow zdrojR in zroje.Rows)
+        foreach (DataRow zdrojR in zdroje.Rows)
         {
           if (zdrojR["kod_zdroj"].ToString().Trim() == "SR")
           {
@@ -67,11 +67,11 @@ namespace CYVETO.WinControls.Ciselniky
     /// </summary>
     public void VyberPrioritZroj()
     {
-      DataTable zroje = null;
-      if (this.CurrentDataView != null) zroje = this.CurrentDataView.Table;
-      if (zroje != null)
+      DataTable zdroje = null;
+      if (this.CurrentDataView != null) zdroje = this.CurrentDataView.Table;
+      if (zdroje != null)
       {
-        foreach (DataRow zdrojR in zroje.Rows)
+        foreach (DataRow zdrojR in zdroje.Rows)
         {
           if (zdrojR["priorita"].ToString() == "1")
           {
