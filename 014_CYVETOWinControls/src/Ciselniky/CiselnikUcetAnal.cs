@@ -213,16 +213,16 @@ namespace CYVETO.WinControls.Ciselniky
         {
             // An empty array leaves the filter unchanged, because no trailing " and " is added
             // that needs removing.
-            string chces = "";
+            string filtr = "";
             foreach (string id in cUcty_id)
-                chces += "id <> '" + id + "' and ";
-            if (chces.Length > 0)
+                filtr += "id <> '" + id + "' and ";
+            if (filtr.Length > 0)
             {
                 // Drops the trailing " and " so that {a, b} gives "id <> 'a' and id <> 'b'".
-                chces = chces.Remove(chces.Length - " and ".Length, " and ".Length);
+                filtr = filtr.Remove(filtr.Length - " and ".Length, " and ".Length);
                 // The current filter is wrapped in parentheses so its own OR terms cannot bind
                 // with the new conditions.
-                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? chces : "(" + CurrentDataView.RowFilter + ") and " + chces;
+                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? filtr : "(" + CurrentDataView.RowFilter + ") and " + filtr;
             }
         }
 
@@ -233,13 +233,13 @@ namespace CYVETO.WinControls.Ciselniky
         {
             // The terms are joined with AND, so two or more different ids match no row and only a
             // single id selects anything.
-            string chces = "";
+            string filtr = "";
             foreach (string id in cUcty_id)
-                chces += "id = '" + id + "' and ";
-            if (chces.Length > 0)
+                filtr += "id = '" + id + "' and ";
+            if (filtr.Length > 0)
             {
-                chces = chces.Remove(chces.Length - " and ".Length, " and ".Length);
-                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? chces : "(" + CurrentDataView.RowFilter + ") and " + chces;
+                filtr = filtr.Remove(filtr.Length - " and ".Length, " and ".Length);
+                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? filtr : "(" + CurrentDataView.RowFilter + ") and " + filtr;
             }
         }
 
