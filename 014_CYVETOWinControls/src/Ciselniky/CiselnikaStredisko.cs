@@ -41,7 +41,7 @@ namespace CYVETO.WinControls.Ciselniky
         /// </summary>
         private void setniSeAModul()
         {
-            string moduleModulu = modul;
+            string puvodniModul = modul;
             if (this.DefiniceSestavy != null)
             {
                 // Substring throws if the report code is shorter than two characters.
@@ -70,7 +70,7 @@ namespace CYVETO.WinControls.Ciselniky
                     default: Modul = null; break;
                 }
                 // Compares with the module held before the switch, to avoid needless reloads.
-                if (this.modul != moduleModulu)
+                if (this.modul != puvodniModul)
                 {
                     this.RefreshDataSet();
                 }
