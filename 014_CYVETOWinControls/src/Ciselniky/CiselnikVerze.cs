@@ -44,14 +44,14 @@ namespace CYVETO.WinControls.Ciselniky
 		}
 
 		public override string VratRowFilter() {
-			string temp = base.VratRowFilter();
+			string filtr = base.VratRowFilter();
 			// Puts a neutral condition in front so the following "and" always has a left side.
-			if (string.IsNullOrEmpty(temp))
-				temp += " 1=1 ";
+			if (string.IsNullOrEmpty(filtr))
+				filtr += " 1=1 ";
 			// Excludes versions whose state is "Vyřazená".
 			if (pouzeAktualni)
-				temp += string.Format(" and stavVerzeLong <> '{0}'", "Vyřazená");
-			return temp;
+				filtr += string.Format(" and stavVerzeLong <> '{0}'", "Vyřazená");
+			return filtr;
 		}
 	}
 }
