@@ -81,13 +81,13 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				string[] selected = null;
 				if (intPocet>0)
 				{
-					System.Data.DataTable temp = grid.AvROGrid1.GetSelectedRows();
-					if (temp!=null)
+					System.Data.DataTable vybraneRadky = grid.AvROGrid1.GetSelectedRows();
+					if (vybraneRadky!=null)
 					{
-						selected = new string[temp.Rows.Count];
-						for (int i = 0;i<temp.Rows.Count;i++)
+						selected = new string[vybraneRadky.Rows.Count];
+						for (int i = 0;i<vybraneRadky.Rows.Count;i++)
 						{
-							selected[i] = temp.Rows[i]["ID"].ToString();
+							selected[i] = vybraneRadky.Rows[i]["ID"].ToString();
 						}
 					}
 				}
