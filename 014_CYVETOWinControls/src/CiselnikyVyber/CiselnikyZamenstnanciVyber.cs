@@ -61,28 +61,28 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				// entries stay null.
 				selected=new string[intPocet];
 				selectedOC=new string[intPocet];
-				System.Data.DataTable temp = grid.AvROGrid1.GetSelectedRows();
-				if (temp!=null)
+				System.Data.DataTable vybraneRadky = grid.AvROGrid1.GetSelectedRows();
+				if (vybraneRadky!=null)
 				{
-					for (int i = 0;i<temp.Rows.Count;i++)
+					for (int i = 0;i<vybraneRadky.Rows.Count;i++)
 					{
-						selected[i] = temp.Rows[i]["ID"].ToString();
-						selectedOC[i] = temp.Rows[i]["osobniCislo"].ToString();
+						selected[i] = vybraneRadky.Rows[i]["ID"].ToString();
+						selectedOC[i] = vybraneRadky.Rows[i]["osobniCislo"].ToString();
 					}
-					// probihaDivocina guards against re-entry. Setting the text boxes fires their
+					// probihaSynchronizace guards against re-entry. Setting the text boxes fires their
 					// TextChanged handlers, which would select rows again.
-					if(!probihaDivocina)
+					if(!probihaSynchronizace)
 					{
-						probihaDivocina=true;
+						probihaSynchronizace=true;
 						// The text boxes are filled from the grid only when the user is working in
 						// the grid in single-select mode, so typing in the boxes is not
 						// overwritten.
 						if(!this.IsMultiSelect && grid.ContainsFocus)
 						{
-							avCisloOd.Text=temp.Rows[0]["osobniCislo"].ToString();
-							avTextOd.Text=temp.Rows[0]["prijmeni"].ToString();
+							avCisloOd.Text=vybraneRadky.Rows[0]["osobniCislo"].ToString();
+							avTextOd.Text=vybraneRadky.Rows[0]["prijmeni"].ToString();
 						}
-						probihaDivocina=false;
+						probihaSynchronizace=false;
 					}
 				}
 			}
@@ -451,16 +451,16 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		{
 				// Looks up a personal number by the surname text. A miss returns null and leaves
 				// the number box unchanged.
-				if(probihaDivocina)
+				if(probihaSynchronizace)
 					return;
-				string tempOC = grid.AvROGrid1.FindRecord("prijmeni","osobniCislo",avTextOd.Text);
-				if(tempOC!=null)
+				string osobniCislo = grid.AvROGrid1.FindRecord("prijmeni","osobniCislo",avTextOd.Text);
+				if(osobniCislo!=null)
 				{
-					avCisloOd.Text=tempOC;
+					avCisloOd.Text=osobniCislo;
 				}
 			}
 		#region
-		private bool probihaDivocina=false;
+		private bool probihaSynchronizace=false;
 		/// <summary>
 		/// Funkce, která hlídá změny v textboxu od. První část od tohoto textboxu, která patří k 
 		/// akci ciselnik uctú. Zde se volá event TexChange a sami nastavujeme v závislosti na novém
@@ -472,9 +472,9 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		{
 			// Changing a box's own text inside this handler raises TextChanged again, and the flag
 			// makes that inner call do nothing.
-			if(!probihaDivocina)
+			if(!probihaSynchronizace)
 			{
-				probihaDivocina=true;
+				probihaSynchronizace=true;
 				string sOd=avCisloOd.Text;
 				string sDo=avCisloDo.Text;
 				if(this.IsMultiSelect)
@@ -537,7 +537,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 					}
 				}
 				}
-				probihaDivocina=false;
+				probihaSynchronizace=false;
 			}
 		}
 
@@ -550,9 +550,9 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// <param name="e">Paremetr eventu</param>
 		private void avCisloDo_TextChanged(object sender, System.EventArgs e)
 		{
-			if(!probihaDivocina)
+			if(!probihaSynchronizace)
 			{
-				probihaDivocina=true;
+				probihaSynchronizace=true;
 				string sOd=avCisloOd.Text;
 				string sDo=avCisloDo.Text;
 				// Pasted text is not filtered by KeyPress; text with any character but a digit leaves
@@ -591,15 +591,15 @@ namespace CYVETO.WinControls.CiselnikyVyber
 					}
 					#endregion
 				}
-				probihaDivocina=false;
+				probihaSynchronizace=false;
 			}
 		}
 		private void avTextDo_TextChanged(object sender, System.EventArgs e)
 		{
-			string tempOC = grid.AvROGrid1.FindRecord("prijmeni","osobniCislo",avTextDo.Text);
-			if(tempOC!=null)
+			string osobniCislo = grid.AvROGrid1.FindRecord("prijmeni","osobniCislo",avTextDo.Text);
+			if(osobniCislo!=null)
 			{
-				avCisloDo.Text=tempOC;
+				avCisloDo.Text=osobniCislo;
 			}
 		}
 		#endregion
