@@ -892,12 +892,11 @@ namespace CYVETO.WinControls.CiselnikyWhere
                             {
                                 foreach (string identifikator in checkBoxColumns.Keys)
                                 {
-                                    string temp = identifikator;
-                                    if ((bool)dr[temp])
+                                    if ((bool)dr[identifikator])
                                     {
-                                        if (!predaneCheckLists.ContainsKey(temp))
-                                            predaneCheckLists.Add(temp, new List<string>());
-                                        predaneCheckLists[temp].Add(dr[mzdrojDat.KeyField].ToString());
+                                        if (!predaneCheckLists.ContainsKey(identifikator))
+                                            predaneCheckLists.Add(identifikator, new List<string>());
+                                        predaneCheckLists[identifikator].Add(dr[mzdrojDat.KeyField].ToString());
                                     }
                                 }
                             }
@@ -910,10 +909,8 @@ namespace CYVETO.WinControls.CiselnikyWhere
                     this.tempTabulka.NaplnTempTabulku(uids, sloupecPro_IDselectedv_TempTable, false, this.znacka);
                     foreach (string klic in predaneCheckLists.Keys)
                     {
-                        string temp = klic;
-                        List<string> uidsTemp = predaneCheckLists[temp];
-                        uids = uidsTemp.ToArray();
-                        this.tempTabulka.NaplnTempTabulku(uids, sloupecPro_IDselectedv_TempTable, false, temp);
+                        uids = predaneCheckLists[klic].ToArray();
+                        this.tempTabulka.NaplnTempTabulku(uids, sloupecPro_IDselectedv_TempTable, false, klic);
                     }
 
                     string znackaSql = "";
