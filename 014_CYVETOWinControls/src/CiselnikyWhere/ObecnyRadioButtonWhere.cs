@@ -245,7 +245,7 @@ namespace CYVETO.WinControls.CiselnikyWhere {
         /// <param name="cesky">Rozliší výstup jestlli je pro filtraci platný nebo ne</param>
         /// <returns>Where výraz</returns>
         public virtual string PridejAddParams(ref System.Collections.Hashtable addp, bool cesky) {
-            string pom = null;
+            string vyraz = null;
             AvRadioButton vybrany = VratRadioButton();
             // Any earlier entry is removed first because Hashtable.Add throws on a duplicate key.
             // This also means choosing "any" clears a value left from a previous call.
@@ -254,13 +254,13 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             // A parameter is added only when UID is set and a concrete value is chosen.
             if ((UID != null) && (vybrany.UID != bezO_id)) {
                 addp.Add(UID, vybrany.UID);
-                pom = UID + " " + vybrany.UID;
+                vyraz = UID + " " + vybrany.UID;
             }
             // When cesky is false the parameter is still stored in addp, but no descriptive text
             // is returned.
             if (!cesky)
-                pom = null;
-            return pom;
+                vyraz = null;
+            return vyraz;
         }
 
         /// <summary>
