@@ -587,16 +587,16 @@ namespace CYVETO.WinControls.CiselnikyWhere
 				}
 				// txtDo is mandatory only while it is visible (between) and txtOd is mandatory.
 				txtDo.Povinne = txtDo.Visible && txtOd.Povinne;
-				Control tmp = this.Parent;
+				Control rodic = this.Parent;
 				if (txtOd.Povinne || txtIn.Povinne)
-					while (tmp != null)
+					while (rodic != null)
 					{
-						if (tmp is AvFormBasedOnUserControl)
+						if (rodic is AvFormBasedOnUserControl)
 						{
-							((AvFormBasedOnUserControl)tmp).ZvyrazniPovinne(this, true);
+							((AvFormBasedOnUserControl)rodic).ZvyrazniPovinne(this, true);
 							break;
 						}
-						tmp = tmp.Parent;
+						rodic = rodic.Parent;
 					}
 			}
 
