@@ -1189,8 +1189,7 @@ namespace CYVETO.WinControls.Report
         {
             // Siblings are printed in order of their text, and each one is followed by its
             // children, which keeps depth-first order.
-            var temp = nodes.OrderBy(x => x.Text);
-            foreach (ITreeViewNode node in temp)
+            foreach (ITreeViewNode node in nodes.OrderBy(x => x.Text))
             {
                 // Each path segment goes into the column for its level, so a node's row holds its
                 // full path from the root.
