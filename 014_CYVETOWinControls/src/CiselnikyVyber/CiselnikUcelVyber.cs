@@ -47,29 +47,29 @@ namespace CYVETO.WinControls.CiselnikyVyber {
  /// </summary>
  private void SelectionUcelChanged(int intPocet) {
       SelectedAll = (grid.AvROGrid1.GetDataTable().Rows.Count == intPocet) ? true : false;
-      string[] stmp = null;
-      string[] u_stmp = null;
-      string[] stmp2 = null;
+      string[] vybraneKody = null;
+      string[] vybraneNazvy = null;
+      string[] vybraneId = null;
 
       if (intPocet > 0) {
-        stmp = new string[intPocet];
-        u_stmp = new string[intPocet];
-        stmp2 = new string[intPocet];
+        vybraneKody = new string[intPocet];
+        vybraneNazvy = new string[intPocet];
+        vybraneId = new string[intPocet];
 
         DataTable tab = grid.AvROGrid1.GetSelectedRows();
         if (tab != null)
         {
             for (int i = 0; i < tab.Rows.Count; i++)
             {
-                stmp2[i] = tab.Rows[i]["ID"].ToString();
-                stmp[i] = tab.Rows[i]["kodUcelu"].ToString();
-                u_stmp[i] = tab.Rows[i]["nazevUcelu"].ToString();
+                vybraneId[i] = tab.Rows[i]["ID"].ToString();
+                vybraneKody[i] = tab.Rows[i]["kodUcelu"].ToString();
+                vybraneNazvy[i] = tab.Rows[i]["nazevUcelu"].ToString();
             }
         }
       }
-      SelectedID = stmp2;
-      Selected = stmp;
-      SelectedUcel = u_stmp;
+      SelectedID = vybraneId;
+      Selected = vybraneKody;
+      SelectedUcel = vybraneNazvy;
 
       // In multi-select mode subscribers get the selected count. In single-select mode they get
       // the current row number instead.
