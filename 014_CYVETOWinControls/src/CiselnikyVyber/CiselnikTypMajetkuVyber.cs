@@ -43,28 +43,28 @@ namespace CYVETO.WinControls.CiselnikyVyber {
       // True only when every row in the bound table is selected. For example, 5 rows with 5
       // selected gives true.
       SelectedAll = (grid.AvROGrid1.GetDataTable().Rows.Count == intPocet) ? true : false;
-      string[] stmp = null;
-      string[] p_stmp = null;
+      string[] vybraneKody = null;
+      string[] vybranePopisy = null;
 
       if (intPocet > 0) {
-        stmp = new string[intPocet];
-        p_stmp = new string[intPocet];
+        vybraneKody = new string[intPocet];
+        vybranePopisy = new string[intPocet];
 
         DataTable tab = grid.AvROGrid1.GetSelectedRows();
         if (tab != null)
         {
             for (int i = 0; i < tab.Rows.Count; i++)
             {
-                stmp[i] = tab.Rows[i]["kod"].ToString();
-                p_stmp[i] = tab.Rows[i]["popis"].ToString();
+                vybraneKody[i] = tab.Rows[i]["kod"].ToString();
+                vybranePopisy[i] = tab.Rows[i]["popis"].ToString();
             }
         }
       }
 
       // The arrays are replaced before SelectionChange is raised, so subscribers read the new
       // selection.
-      Selected = stmp;
-      SelectedPopis = p_stmp;
+      Selected = vybraneKody;
+      SelectedPopis = vybranePopisy;
 
       if (SelectionChange != null) {
         SelectionChange(intPocet);
