@@ -74,24 +74,24 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       // An empty grid with no selection also counts as all selected.
       SelectedAll = grid.AvROGrid1.GetDataTable().Rows.Count == intPocet;
-      string[] strTemp = null;
+      string[] vybraneId = null;
       string[] strCisla = null;
       if (intPocet > 0)
       {
-        strTemp = new string[intPocet];
+        vybraneId = new string[intPocet];
         strCisla = new string[intPocet];
         DataTable t = grid.AvROGrid1.GetSelectedRows();
         if (t != null)
         {
           for (int i = 0; i < t.Rows.Count; i++)
           {
-            strTemp[i] = t.Rows[i]["ID"].ToString();
+            vybraneId[i] = t.Rows[i]["ID"].ToString();
             
           }
         }
       }
       SelectedStrediska = strCisla;
-      Selected = strTemp;
+      Selected = vybraneId;
 
       // In single-select mode, handlers receive the current row number instead of a count.
       if (gi != null)
