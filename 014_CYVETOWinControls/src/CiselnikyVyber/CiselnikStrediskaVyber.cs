@@ -72,25 +72,25 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       // An empty grid with nothing selected also counts as all selected, because 0 equals 0.
       SelectedAll = grid.AvROGrid1.GetDataTable().Rows.Count == intPocet;
-      string[] strTemp = null;
+      string[] vybraneId = null;
       string[] strCisla = null;
       // With no rows selected, both arrays stay null rather than empty.
       if (intPocet > 0)
       {
-        strTemp = new string[intPocet];
+        vybraneId = new string[intPocet];
         strCisla = new string[intPocet];
         DataTable t = grid.AvROGrid1.GetSelectedRows();
         if (t != null)
         {
           for (int i = 0; i < t.Rows.Count; i++)
           {
-            strTemp[i] = t.Rows[i]["ID"].ToString();
+            vybraneId[i] = t.Rows[i]["ID"].ToString();
             strCisla[i] = t.Rows[i]["cislo"].ToString();
           }
         }
       }
       SelectedStrediska = strCisla;
-      Selected = strTemp;
+      Selected = vybraneId;
 
       if (gf != null)
         if (isMultiSelect)
