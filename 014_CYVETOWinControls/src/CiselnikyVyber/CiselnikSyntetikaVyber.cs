@@ -59,23 +59,23 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       // An empty grid with no selection also counts as all selected.
       SelectedAll = grid.AvROGrid1.GetDataTable().Rows.Count == intPocet;
-      string[] strTemp = null;
+      string[] vybraneCisla = null;
       string[] strCisla = null;
       if (intPocet > 0)
       {
-        strTemp = new string[intPocet];
+        vybraneCisla = new string[intPocet];
         strCisla = new string[intPocet];
         DataTable t = grid.AvROGrid1.GetSelectedRows();
         if (t != null)
         {
           for (int i = 0; i < t.Rows.Count; i++)
           {
-            strTemp[i] = t.Rows[i]["cisloUctu"].ToString();
+            vybraneCisla[i] = t.Rows[i]["cisloUctu"].ToString();
           }
         }
       }
       SelectedSyntetika = strCisla;
-      Selected = strTemp;
+      Selected = vybraneCisla;
 
       if (gh != null)
         if (isMultiSelect)
