@@ -3,10 +3,10 @@ using CYVETO.WinControls.Filter;
 namespace CYVETO.WinControls.CiselnikyWhere
 {
 	public class TextBoxDecimalWhere : CYVETO.WinControls.Basic.AvUserControl
-		, CYVETO.WinControls.Interfaces.IWhereAbleControl, CYVETO.WinControls.Interfaces.IWhereAbleControlPlus  //PLVIP2681
+		, CYVETO.WinControls.Interfaces.IWhereAbleControl, CYVETO.WinControls.Interfaces.IWhereAbleControlPlus
         , CYVETO.WinControls.Interfaces.IUID
         , CYVETO.WinControls.Interfaces.IEnumerable, System.ICloneable
-        , CYVETO.WinControls.Basic.IHasAvTextBoxButton // VIP 3100
+        , CYVETO.WinControls.Basic.IHasAvTextBoxButton
 	{
 		private CYVETO.WinControls.Filter.cmdWhereOperators cmdWhereOperators;
 		private CYVETO.WinControls.Basic.AvTextBoxMoney txtOd;
@@ -37,7 +37,6 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         private int topProSimple = -1;
 
-        //PLVIP2681
         public int TopProSimple        
 		{
 		    get
@@ -53,7 +52,6 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
         private int tabIndexProSimple = 0;
 
-        //PLVIP2681
         public int TabIndexProSimple
         {
             get
@@ -68,7 +66,6 @@ namespace CYVETO.WinControls.CiselnikyWhere
         }
 
         private int topProDetail = 0;
-        //PLVIP2681
         public int TopProDetail
 		{
 			get
@@ -84,7 +81,6 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
 		private int tabIndexProDetail = 0;
 
-		//PLVIP2681
 		public int TabIndexProDetail
 		{
 			get
@@ -98,7 +94,6 @@ namespace CYVETO.WinControls.CiselnikyWhere
 			}
 		}
 
-		// PLVIP 2507
 		public void NastavPovinne(bool jak)
 		{
 			// Only the from box is flagged here. The operator change handler moves the flag to the
@@ -136,10 +131,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
 			}
 		}
 
-        [System.ComponentModel.DefaultValue(FilterRezim.Uzivatelsky)] //PLVIP2681
+        [System.ComponentModel.DefaultValue(FilterRezim.Uzivatelsky)]
 		private  FilterRezim rezim=FilterRezim.Uzivatelsky;
 
-		//PLVIP2681
 		public FilterRezim Rezim
 		{
 			get
@@ -156,7 +150,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// <summary>
         ///     Puvodne se zde ukladal nazev sloupce ze SQL dotazu.
         /// </summary>
-        [System.ComponentModel.DefaultValue("")] //PLVIP2681
+        [System.ComponentModel.DefaultValue("")]
 		public System.String SQLColumnName = "";
 
 
@@ -545,7 +539,6 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// Vrací AddParams - (<param name="UID"/>_od, hodnota) [,(<param name="UID"/>_do, hodnota)]
         /// </summary>
         /// <param name="addp">Kam se budou parametry zapisovat</param>
-        //PLVIP2681
         public override string PridejAddParams(ref System.Collections.Hashtable addp, bool cesky)
         {
             string res = null;
@@ -618,7 +611,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 						// giving "(1;3;44)". Cutting the first and last character then leaves
 						// "1;3;44", the form the list box holds.
 						string hod = zbytek.Replace("'", "").Replace(", ", ";");
-                        txtIn.Text = hod.Substring(1, hod.Length - 2); // PLVIP3100
+                        txtIn.Text = hod.Substring(1, hod.Length - 2);
 					}
 					else
 						this.txtOd.Hodnota = zbytek.Replace("'", "");
