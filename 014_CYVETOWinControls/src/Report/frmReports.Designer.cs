@@ -472,17 +472,17 @@ namespace CYVETO.WinControls.Report
         private void ulozitFilter()
         {
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21" && ((object)frmFilter).ToString().IndexOf("frmEM21") > -1) frmFilter.SetSaveFilterValues();
+                if (frmFilter.ProceduraSestavy == "cEM21" && frmFilter.ToString().IndexOf("frmEM21") > -1) frmFilter.SetSaveFilterValues();
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21a" && ((object)frmFilter).ToString().IndexOf("frmEM21a") > -1) frmFilter.SetSaveFilterValues();
+                if (frmFilter.ProceduraSestavy == "cEM21a" && frmFilter.ToString().IndexOf("frmEM21a") > -1) frmFilter.SetSaveFilterValues();
         }
 
         private void nahratFilter()
         {
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21" && ((object)frmFilter).ToString().IndexOf("frmEM21") > -1) frmFilter.GetSavedFilterValues(null);
+                if (frmFilter.ProceduraSestavy == "cEM21" && frmFilter.ToString().IndexOf("frmEM21") > -1) frmFilter.GetSavedFilterValues(null);
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21a" && ((object)frmFilter).ToString().IndexOf("frmEM21a") > -1) frmFilter.GetSavedFilterValues(null);
+                if (frmFilter.ProceduraSestavy == "cEM21a" && frmFilter.ToString().IndexOf("frmEM21a") > -1) frmFilter.GetSavedFilterValues(null);
         }
         
         #region setFormulaFields
@@ -1114,7 +1114,7 @@ namespace CYVETO.WinControls.Report
                     if (definiceSestavy.FormulaFields != null)
                         formulaFieldNew = definiceSestavy.FormulaFields;
                     Utility.AddFormulaField(formulaFieldNew, "t0", definiceSestavy.Titulek);
-                    string tmp = definiceSestavy.CisloSestavy.ToString();
+                    string cisloSestavy = definiceSestavy.CisloSestavy.ToString();
 
                     if (!definiceSestavy.CisloSestavy.IsNull)
                     {
@@ -1124,12 +1124,12 @@ namespace CYVETO.WinControls.Report
                             if (definiceSestavy.CisloSestavy.ToString().IndexOf(
                                 CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy) == -1)
                             {
-                                tmp = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
+                                cisloSestavy = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
                                     + definiceSestavy.CisloSestavy.ToString();
                             }
                         }
                     }
-                    Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", tmp);
+                    Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", cisloSestavy);
                     definiceSestavy.FormulaFields = formulaFieldNew;
                     if (this.definiceSestavy.HaveSort)
                     {
@@ -1483,7 +1483,7 @@ namespace CYVETO.WinControls.Report
                             if (definiceSestavy.FormulaFields != null)
                                 formulaFieldNew = definiceSestavy.FormulaFields;
                             Utility.AddFormulaField(formulaFieldNew, "t0", definiceSestavy.Titulek);
-                            string tmp = definiceSestavy.CisloSestavy.ToString();
+                            string cisloSestavy = definiceSestavy.CisloSestavy.ToString();
 
                             if (!definiceSestavy.CisloSestavy.IsNull)
                             {
@@ -1493,12 +1493,12 @@ namespace CYVETO.WinControls.Report
                                     if (definiceSestavy.CisloSestavy.ToString().IndexOf(
                                         CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy)==-1)
                                     {
-                                        tmp = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
+                                        cisloSestavy = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
                                             + definiceSestavy.CisloSestavy.ToString();
                                     }
                                 }
                             }
-                            Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", tmp);
+                            Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", cisloSestavy);
                             definiceSestavy.FormulaFields = formulaFieldNew;
  						    if (this.definiceSestavy.HaveSort)
 							{
@@ -1810,24 +1810,24 @@ namespace CYVETO.WinControls.Report
 
             for (int i = 0; i < tpg.Controls.Count; i++)
             {
-                System.Windows.Forms.Control tmp = tpg.Controls[i];
+                System.Windows.Forms.Control ovladac = tpg.Controls[i];
                 if (tpg.Controls[i] is CYVETO.WinControls.Basic.AvGroupBoxProReport)
                 {
                     CYVETO.WinControls.Basic.AvGroupBox panel = (CYVETO.WinControls.Basic.AvGroupBox)tpg.Controls[i];
                     if (panel.Controls.Count > 0)
-                        tmp = panel.Controls[0];
+                        ovladac = panel.Controls[0];
                 }
 
-                if (tmp is CYVETO.WinControls.Interfaces.IWhereAbleControl)
+                if (ovladac is CYVETO.WinControls.Interfaces.IWhereAbleControl)
                 {
-                    if (tmp is CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)
+                    if (ovladac is CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)
                     {
-                        CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber strom = (CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)tmp;
+                        CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber strom = (CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)ovladac;
                         strom.SelectAll();
                     }
                     else
                     {
-                        foreach (System.Windows.Forms.Control item in tmp.Controls)
+                        foreach (System.Windows.Forms.Control item in ovladac.Controls)
                         {
 
                             if (item is CYVETO.WinControls.Basic.AvTextBoxDatum)
