@@ -103,18 +103,18 @@ namespace CYVETO.WinControls.Ciselniky
 			dv.Sort = "id";
 
 			// A fresh GUID can't equal any id, so the first row is never treated as a duplicate.
-			string id_tmp = Guid.NewGuid().ToString(); //první nastavíme náhodnou hodnotu
+			string predchoziId = Guid.NewGuid().ToString(); //první nastavíme náhodnou hodnotu
 
 			foreach (DataRowView drv in dv)
 			{
 				string id = drv["id"].ToString();
 
-				if (id_tmp == id)
+				if (predchoziId == id)
 				{
 					if (drv["kodCiselniku"].ToString() != "0")//jen VŠECHNY nechám nastaven podle definice v databázi
 						drv["kodCiselniku"] = 0;
 				}
-				id_tmp = id;
+				predchoziId = id;
 			}
 
 			CurrentDataView = dv; 
@@ -181,7 +181,7 @@ namespace CYVETO.WinControls.Ciselniky
 				{
 					// Keeps the current key so it can be restored if the fallback to all-partner
 					// branches is used.
-					string tmp = this.Key;
+					string puvodniKlic = this.Key;
 						bool kod1 = false;
 
 					zakazka_id = ((CYVETO.WinControls.Custom.AvCiselnik)zavislak).Key;
@@ -209,9 +209,9 @@ namespace CYVETO.WinControls.Ciselniky
 					OdfiltrujDuplicity();
 					
 						//ted ale vyhodilo z unit testu null jako vychozi hodnotu
-						if (kod1 && !String.IsNullOrEmpty(tmp))
+						if (kod1 && !String.IsNullOrEmpty(puvodniKlic))
 					{
-							this.Key = tmp;
+							this.Key = puvodniKlic;
 					}
 				}
 				}
@@ -260,12 +260,12 @@ namespace CYVETO.WinControls.Ciselniky
 				//synchronní zakázky
 				if (predchudci != null && predchudci != "") 
 				{
-					string[] tmp = predchudci.Split(',');
+					string[] idPredchudcu = predchudci.Split(',');
 					filter += " AND ";
 
-					for ( int i=0; i < tmp.Length; i++ )
+					for ( int i=0; i < idPredchudcu.Length; i++ )
 					{
-						string id = tmp[i];
+						string id = idPredchudcu[i];
 						// The first id opens the parenthesis, and the following ones are joined
 						// with AND inside it.
 						if (filter.IndexOf(" id <>") > -1)
@@ -278,12 +278,12 @@ namespace CYVETO.WinControls.Ciselniky
 
 				if (nastupci != null && nastupci != "")
 				{
-					string[] tmp = nastupci.Split(',');
+					string[] idNastupcu = nastupci.Split(',');
 
 					filter += " OR ";
-					for ( int i=0; i < tmp.Length; i++ )
+					for ( int i=0; i < idNastupcu.Length; i++ )
 					{
-						string id = tmp[i];
+						string id = idNastupcu[i];
 						if (filter.IndexOf(" id =") > -1)
 							filter += String.Format(" OR id = '{0}' ", id.Replace("'","")); 
 						else
@@ -329,17 +329,17 @@ namespace CYVETO.WinControls.Ciselniky
 					CurrentDataView.RowFilter = CurrentDataView.RowFilter.Replace("kodCiselniku = '1'", "66=66");
 				}
 
-				string id_tmp = Guid.NewGuid().ToString(); //první nastavíme náhodnou hodnotu
+				string predchoziId = Guid.NewGuid().ToString(); //první nastavíme náhodnou hodnotu
 				
 				foreach (DataRowView drv in CurrentDataView)
 				{
 					string id = drv["id"].ToString();
-					if (id_tmp == id)
+					if (predchoziId == id)
 					{
 						if (drv["kodCiselniku"].ToString() != "0")//jen VŠECHNY nechám nastaven podle definice v databázi
 							drv["kodCiselniku"] = 0;
 					}
-					id_tmp = id;
+					predchoziId = id;
 				}
 					
                 if (bylKodVyluceni) CurrentDataView.RowFilter = CurrentDataView.RowFilter.Replace("66=66", "kodCiselniku = '1'");
@@ -359,11 +359,11 @@ namespace CYVETO.WinControls.Ciselniky
 
 			CurrentDataView.Sort = "kodPobocky";
 
-			string id_tmp = Guid.NewGuid().ToString(); //první nastavíme náhodnou hodnotu
+			string predchoziKod = Guid.NewGuid().ToString(); //první nastavíme náhodnou hodnotu
 			//odfiltrování duplicit způsobenými "všemi" pobčkami
 			foreach (DataRowView drv in CurrentDataView)
 			{
-				if (id_tmp != drv["kodPobocky"].ToString())
+				if (predchoziKod != drv["kodPobocky"].ToString())
 				{
 					drv["kodCiselniku"] = 1; //musí zůstat 1 aby se zobrazila i ve filtru
 				}
@@ -372,7 +372,7 @@ namespace CYVETO.WinControls.Ciselniky
 					drv["kodCiselniku"] = 0;
 				}
 
-				id_tmp = drv["kodPobocky"].ToString();
+				predchoziKod = drv["kodPobocky"].ToString();
 			}
 
 			CurrentDataView.Table.AcceptChanges();
