@@ -253,12 +253,12 @@ namespace CYVETO.WinControls.Ciselniky
         private void OdfiltrujDuplicityPredchudci()
         {
             CurrentDataView.Sort = "kodZakazky";
-            string kodZakazkyTemp = System.Guid.NewGuid().ToString();
+            string predchoziKodZakazky = System.Guid.NewGuid().ToString();
             foreach (DataRowView dr in CurrentDataView)
             {
-                if (kodZakazkyTemp != dr["kodZakazky"].ToString())
+                if (predchoziKodZakazky != dr["kodZakazky"].ToString())
                     dr["kodCiselniku"] = 1;
-                kodZakazkyTemp = dr["kodZakazky"].ToString();
+                predchoziKodZakazky = dr["kodZakazky"].ToString();
             }
             CurrentDataView.RowFilter = rowFilter + " AND kodCiselniku = '1'";
         }
@@ -270,13 +270,13 @@ namespace CYVETO.WinControls.Ciselniky
         private void OdfiltrujDuplicity()
         {
             CurrentDataView.Sort = "kodZakazky";
-            string kodZakazkyTemp = System.Guid.NewGuid().ToString();
+            string predchoziKodZakazky = System.Guid.NewGuid().ToString();
             CurrentDataView.RowFilter = "";
             foreach (DataRowView dr in CurrentDataView)
             {
-                if (kodZakazkyTemp != dr["kodZakazky"].ToString())
+                if (predchoziKodZakazky != dr["kodZakazky"].ToString())
                     dr["kodCiselniku"] = 1;
-                kodZakazkyTemp = dr["kodZakazky"].ToString();
+                predchoziKodZakazky = dr["kodZakazky"].ToString();
             }
             // Applies the stored filter again; in AfterLoad it is the starting filter for rows
             // marked 1.
