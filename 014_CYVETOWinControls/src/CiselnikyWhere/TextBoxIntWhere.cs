@@ -334,8 +334,8 @@ namespace CYVETO.WinControls.CiselnikyWhere {
         /// raises AfterValueChange on every edit; NastavOperatory calls it with null arguments.
         /// </summary>
         private void cmdWhereOperators_SelectedIndexChanged(object sender, System.EventArgs e) {
-            string jakej = cmdWhereOperators.VratOperatorZComboBoxu();
-            if (jakej == "between") {
+            string op = cmdWhereOperators.VratOperatorZComboBoxu();
+            if (op == "between") {
                 // The label's visibility stands for the between layout being shown, so the boxes
                 // are switched only on the change into or out of between.
                 if (!lblOdDo.Visible) {
@@ -348,7 +348,7 @@ namespace CYVETO.WinControls.CiselnikyWhere {
                     this.AfterOperatorChanged(this, true, true);
                 }
             } else {
-                if (jakej == "is null" || jakej == "is not null") {
+                if (op == "is null" || op == "is not null") {
                     txtOd.Enabled = false;
                     // Clearing both boxes leaves no stale value in the parameters for is null / is
                     // not null.
@@ -373,7 +373,7 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             // For in, the list box takes the place of both value boxes; the mandatory flag moves
             // to whichever box is visible so the required mark stays on the field the user can
             // fill.
-            if (jakej == "in") {
+            if (op == "in") {
                 txtOd.Visible = false;
                 txtDo.Visible = false;
                 lblOdDo.Visible = false;
@@ -422,46 +422,46 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             int pozice2;
             pozice1 = vyraz.IndexOf(" ", 1);
             pozice2 = vyraz.IndexOf(" ", pozice1 + 1);
-            string jakej;
-            jakej = vyraz.Substring(pozice1 + 1, pozice2 - pozice1 - 1);
-            string zeZbylo;
-            zeZbylo = vyraz.Substring(pozice2 + 1);
+            string op;
+            op = vyraz.Substring(pozice1 + 1, pozice2 - pozice1 - 1);
+            string zbytek;
+            zbytek = vyraz.Substring(pozice2 + 1);
             // "is null" and "is not null" carry no value; the rest of the text completes the
             // operator name.
-            if (jakej != "is") {
-                if (jakej == ">=" && zeZbylo.IndexOf(" AND ", StringComparison.Ordinal) >= 0) {
+            if (op != "is") {
+                if (op == ">=" && zbytek.IndexOf(" AND ", StringComparison.Ordinal) >= 0) {
                     //between
                     int odKam;
                     int odKam1;
                     int pozice;
                     int pozice1a;
                     odKam = 0;
-                    pozice = zeZbylo.IndexOf(" ", odKam);
-                    txtOd.Text = zeZbylo.Substring(odKam, pozice - odKam);
+                    pozice = zbytek.IndexOf(" ", odKam);
+                    txtOd.Text = zbytek.Substring(odKam, pozice - odKam);
                     // Skips past " AND ", the column name and " <= " to reach the upper bound;
                     // this assumes UID holds the same column name the text was built with.
-                    pozice1a = zeZbylo.IndexOf(" ", pozice + 1 + 3 + 1 + UID.Length + 1 + 1);
-                    odKam1 = zeZbylo.IndexOf(" ", pozice1a + 1);
-                    txtDo.Text = zeZbylo.Substring(pozice1a + 1);
-                    jakej = "between";
+                    pozice1a = zbytek.IndexOf(" ", pozice + 1 + 3 + 1 + UID.Length + 1 + 1);
+                    odKam1 = zbytek.IndexOf(" ", pozice1a + 1);
+                    txtDo.Text = zbytek.Substring(pozice1a + 1);
+                    op = "between";
                 } else {
-                    if (jakej == "in") {
+                    if (op == "in") {
                         // Converts "(3, 7, 12)" back to "3;7;12", the form shown in the list box,
                         // dropping the brackets.
-                        string hodnotaIn = zeZbylo.Replace(", ", ";");
+                        string hodnotaIn = zbytek.Replace(", ", ";");
                         txtIn.Text = hodnotaIn.Substring(1, hodnotaIn.Length - 2);
                     } else {
-                        txtOd.Text = zeZbylo;
+                        txtOd.Text = zbytek;
                     }
                 }
             } else {
-                jakej = jakej + " " + zeZbylo;
+                op = op + " " + zbytek;
             }
             // Operator items end with the SQL form in brackets, e.g. "(between)", so the matching
             // item is found by that substring; the last match wins.
-            jakej = "(" + jakej + ")";
+            op = "(" + op + ")";
             for (int pp = 0; pp < cmdWhereOperators.Items.Count; pp++) {
-                if (cmdWhereOperators.Items[pp].ToString().IndexOf(jakej, 0) >= 0) {
+                if (cmdWhereOperators.Items[pp].ToString().IndexOf(op, 0) >= 0) {
                     cmdWhereOperators.SelectedIndex = pp;
                 }
             }
