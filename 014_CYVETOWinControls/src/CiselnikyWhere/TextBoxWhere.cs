@@ -155,20 +155,20 @@ namespace CYVETO.WinControls.CiselnikyWhere
         public void RozeberVyraz(string vyraz)
         {
             string zbytek = vyraz.Substring(vyraz.IndexOf(' ') + 1);
-            string jakej;
+            string op;
             if (zbytek.StartsWith("is not null"))
-                jakej = "is not null";
+                op = "is not null";
             else if (zbytek.StartsWith("is null"))
-                jakej = "is null";
+                op = "is null";
             else
             {
                 int mezera = zbytek.IndexOf(' ');
-                jakej = zbytek.Substring(0, mezera);
+                op = zbytek.Substring(0, mezera);
                 string hodnoty = zbytek.Substring(mezera + 1);
                 int and = hodnoty.IndexOf("' AND ");
-                if (jakej == ">=" && and >= 0)
+                if (op == ">=" && and >= 0)
                 {
-                    jakej = "between";
+                    op = "between";
                     txtOd.Text = zpetHodnota(hodnoty.Substring(0, and + 1));
                     txtDo.Text = zpetHodnota(hodnoty.Substring(hodnoty.IndexOf("<= ", and) + 3));
                 }
@@ -177,7 +177,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
             }
             for (int i = 0; i < cmdWhereOperators.Items.Count; i++)
             {
-                if (cmdWhereOperators.Items[i].ToString().IndexOf("(" + jakej + ")") >= 0)
+                if (cmdWhereOperators.Items[i].ToString().IndexOf("(" + op + ")") >= 0)
                     cmdWhereOperators.SelectedIndex = i;
             }
         }
@@ -208,9 +208,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
         /// </summary>
         private void zmenaHodnoty(object sender, EventArgs e)
         {
-            string jakej = cmdWhereOperators.VratOperatorZComboBoxu();
-            bool between = jakej == "between";
-            bool bezHodnoty = jakej == "is null" || jakej == "is not null";
+            string op = cmdWhereOperators.VratOperatorZComboBoxu();
+            bool between = op == "between";
+            bool bezHodnoty = op == "is null" || op == "is not null";
             if (bezHodnoty && (txtOd.Text.Length > 0 || txtDo.Text.Length > 0))
             {
                 txtOd.Text = "";
