@@ -68,15 +68,15 @@ namespace CYVETO.WinControls.Ciselniky
         /// Вызывает справочник cCiselnikUcel с выбранными (AdditionalParms) параметрами предоставленными пользователю.
         /// </summary>
         /// <param name="polozka"> Параметр</param>
-        /// <param name="Idecko">Id соответствующей записи</param>
-        public void PreNactiData(string polozka,string Idecko)
+        /// <param name="id">Id соответствующей записи</param>
+        public void PreNactiData(string polozka,string id)
         {
             // The whole parameter table is replaced, so filters set earlier by other callers are
             // dropped before this reload.
             this.AdditionalParms = new System.Collections.Hashtable();
             // Only one filter pair is sent; calling this again with a different polozka replaces
             // the previous one.
-            this.AdditionalParms.Add(polozka, Idecko);
+            this.AdditionalParms.Add(polozka, id);
             // Reloads the list directly by procedure name and does not go through Init again.
             this.LoadSeznam("cCiselnikUcel");
         }
