@@ -334,8 +334,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
       if (sCisla == "|")
         return "";
 
-      string sCriteria = "Střediska: " + sCisla.Substring(1, sCisla.Length - 2).Replace("|", ", ");
-      return sCriteria;
+      return "Střediska: " + sCisla.Substring(1, sCisla.Length - 2).Replace("|", ", ");
     }
     #endregion VybraneCisla
   }
