@@ -256,8 +256,7 @@ namespace CYVETO.WinControls.CiselnikyVyber {
     public string GetFilterCriteria() {
       string vyb = VybraneUcely;
       if (vyb == "|") return "";
-      string ret = "Účely: " + vyb.Substring(1, vyb.Length - 2).Replace("|", ", ");
-      return ret;
+      return "Účely: " + vyb.Substring(1, vyb.Length - 2).Replace("|", ", ");
     }
 
   }
