@@ -284,8 +284,7 @@ namespace CYVETO.WinControls.CiselnikyVyber {
     public string GetFilterCriteria() {
       string vyb = VybraneUcty;
       if (vyb == "|") return "";
-      string ret = "Účty: " + vyb.Substring(1, vyb.Length - 2).Replace("|", ", ");
-      return ret;
+      return "Účty: " + vyb.Substring(1, vyb.Length - 2).Replace("|", ", ");
     }
     }
 }
