@@ -423,8 +423,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
                 return "";
 
             // Strips the outer pipes and joins with commas: "|311|321|" becomes "Účty: 311, 321".
-            string vybraneUctyPohledPodminka = "Účty: " + vybraneUcty.Substring(1, vybraneUcty.Length - 2).Replace("|", ", ");
-            return vybraneUctyPohledPodminka;
+            return "Účty: " + vybraneUcty.Substring(1, vybraneUcty.Length - 2).Replace("|", ", ");
         }
     }
 }
