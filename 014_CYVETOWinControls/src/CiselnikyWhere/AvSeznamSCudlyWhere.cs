@@ -156,8 +156,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 			// are needed for the conversion below.
 			if (this.seznamSCudlyObject == null)
 				vytvorSeznamADefinici();
-			string ret =  FilterSluzby.ConvertGridSyntaxToSQLWhere(this._syntax,seznamSCudlyObject.SeznamSCudly.Definice.ColumnNames,seznamSCudlyObject.SeznamSCudly.Definice.Types,seznamSCudlyObject.SeznamSCudly.Definice.SQLColumnNames);
-			return ret;
+			return FilterSluzby.ConvertGridSyntaxToSQLWhere(this._syntax,seznamSCudlyObject.SeznamSCudly.Definice.ColumnNames,seznamSCudlyObject.SeznamSCudly.Definice.Types,seznamSCudlyObject.SeznamSCudly.Definice.SQLColumnNames);
 		}
 
 
@@ -190,8 +189,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
 			}
 			
-			string ret = FilterSluzby.VratCSSynataxi(this._syntax, (listForSQLColumns == null) ? SeznamSCudlyObject.SeznamSCudly.Definice.ColumnNames : listForSQLColumns.ToArray(), SeznamSCudlyObject.SeznamSCudly.Definice.Names, SeznamSCudlyObject.SeznamSCudly.Definice.Types);
-			return ret;
+			return FilterSluzby.VratCSSynataxi(this._syntax, (listForSQLColumns == null) ? SeznamSCudlyObject.SeznamSCudly.Definice.ColumnNames : listForSQLColumns.ToArray(), SeznamSCudlyObject.SeznamSCudly.Definice.Names, SeznamSCudlyObject.SeznamSCudly.Definice.Types);
 
 		}
 	 
