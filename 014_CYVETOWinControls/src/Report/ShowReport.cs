@@ -455,8 +455,7 @@ namespace CYVETO.WinControls.Report
                         generalReportRdlc1.FilterKriteriaVisibleOnReport = true;
                         var isFilter = true;
                         // Zobraz/Schovej filtr na sestavě
-                        string rdlcVlozitTabulku = (avSeznamSCudly.SqlPanelText == null) ? "" : avSeznamSCudly.SqlPanelText;
-                        generalReportRdlc1.FilterOnReport = rdlcVlozitTabulku;
+                        generalReportRdlc1.FilterOnReport = (avSeznamSCudly.SqlPanelText == null) ? "" : avSeznamSCudly.SqlPanelText;
                         // A "1 = 1" panel text means there is no filter. In that case the caption
                         // shows "žádná", and isFilter=false stops the list filter from being
                         // appended to it.
@@ -470,8 +469,7 @@ namespace CYVETO.WinControls.Report
                         string sSort = avSeznamSCudly.GetSort();
                         if (!string.IsNullOrWhiteSpace(sSort))
                         {
-                            var list = sSort.Split(',');
-                            foreach (var s in list)
+                            foreach (var s in sSort.Split(','))
                             {
                                 // Each sort entry is expected as "column direction" with a single
                                 // space. Anything else, such as a leading space after the comma,
@@ -523,8 +521,7 @@ namespace CYVETO.WinControls.Report
                                         generalReportRdlc1.ColumnsMapping.Add(columns[0, j], columns[1, j]);
                                         var column = new GeneralReportRdlc.ColumnDefinition();
                                         column.ColumnMapping.Add(columns[0, j], columns[1, j]);
-                                        var col = dataSource.Tables[0].Columns[columns[0, j]];
-                                        column.Type = col.DataType;
+                                        column.Type = dataSource.Tables[0].Columns[columns[0, j]].DataType;
                                         if (sumaryFields.Contains(columns[0, j])) column.Aggregate = GeneralReportRdlc.Aggregate.Sum;
                                         if (!string.IsNullOrWhiteSpace(columns[3, j]))
                                         {
@@ -584,8 +581,7 @@ namespace CYVETO.WinControls.Report
                                     generalReportRdlc1.ColumnsMapping.Add(columns[0, i], columns[0, i]);
                                     var column = new GeneralReportRdlc.ColumnDefinition();
                                     column.ColumnMapping.Add(columns[0, i], columns[0, i]);
-                                    var col = dataSource.Tables[0].Columns[columns[0, i]];
-                                    column.Type = col.DataType;
+                                    column.Type = dataSource.Tables[0].Columns[columns[0, i]].DataType;
                                     if (!string.IsNullOrWhiteSpace(columns[3, i])) //nastav poradi
                                     {
                                         switch (columns[3, i])
@@ -654,8 +650,7 @@ namespace CYVETO.WinControls.Report
                                                 //tady se muže stát,že použiji jen pro jednu podmínku stejný data, mnoho tvostí toho nenaděla tak beru že je ok.
                                                 var column = new GeneralReportRdlc.ColumnDefinition();
                                                 column.ColumnMapping.Add(columnName, columnName);
-                                                var col = dataSource.Tables[0].Columns[columnName];
-                                                column.Type = col.DataType;
+                                                column.Type = dataSource.Tables[0].Columns[columnName].DataType;
                                                 column.ShowInReport = false;
                                                 column.Width = 0;
                                                 generalReportRdlc1.ReportColumnDefinition.Add(columnName, column);
@@ -805,8 +800,7 @@ namespace CYVETO.WinControls.Report
                                     }
                                     var column = new GeneralReportRdlc.ColumnDefinition();
                                     column.ColumnMapping.Add(columnName, sCelyNazevCessNeco1);
-                                    var col = dataSource.Tables[0].Columns[columnName];
-                                    column.Type = col.DataType;
+                                    column.Type = dataSource.Tables[0].Columns[columnName].DataType;
                                     column.ShowInReport = false;
                                     column.Width = 0;
                                     generalReportRdlc1.ReportColumnDefinition.Add(columnName, column);
