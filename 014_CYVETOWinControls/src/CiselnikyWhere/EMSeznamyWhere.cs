@@ -58,8 +58,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                     dt.Rows.Add(row);
                 }
 
-                System.Data.DataView dw = new DataView(dt);
-                return dw;
+                return new DataView(dt);
             }
         }
 
