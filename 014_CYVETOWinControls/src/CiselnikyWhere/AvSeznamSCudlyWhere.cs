@@ -453,8 +453,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                         int i1 = vyraz.IndexOf(" ", 1);
                         int i2 = vyraz.IndexOf(" ", i1 + 1);
                         string syntax = vyraz.Substring(i1 + 1, i2 - i1 - 1);
-                        string hodnota1 = vyraz.Substring(i2 + 1);
-                        this.syntax = hodnota1;
+                        this.syntax = vyraz.Substring(i2 + 1);
 		}
 		public void Smaz()
 		{
