@@ -1993,8 +1993,7 @@ namespace CYVETO.WinControls.Report
             string trimmedPrefix;
             trimmedPrefix = prefix.TrimStart('0');
             string trimmedCislo;
-            string cislo = cisloUctu.Substring(6);
-            trimmedCislo = cislo.TrimStart('0');
+            trimmedCislo = cisloUctu.Substring(6).TrimStart('0');
             if (trimmedPrefix == string.Empty)
             {
                 // Without a prefix only the number is returned; an all-zero number gives an empty
