@@ -211,8 +211,7 @@ namespace CYVETO.WinControls.Ciselniky
                 if (null != predchudci && predchudci != "")
                 {
                     rowFilter_ += " AND ( cPobocka_id = '" + pobocka_id + "' ";
-                    String[] predchudciStr = predchudci.Split(new char[] { ',' });
-                    foreach (String s in predchudciStr)
+                    foreach (String s in predchudci.Split(new char[] { ',' }))
                         rowFilter_ += String.Format(" OR cPobocka_id = {0} ", s);
                     rowFilter_ += " )";
                 }
