@@ -786,25 +786,24 @@ namespace CYVETO.WinControls.Report
                             // when a match is found.
                             foreach (string columnName in generalReportRdlc1.ColumnsToSort.Keys)
                             {
-                                var sCelyNazevCessNeco = columnName;
-                                var sCelyNazevCessNeco1 = sCelyNazevCessNeco;
+                                var popisek = columnName;
                                 if (!generalReportRdlc1.ReportColumnDefinition.ContainsKey(columnName))
                                 {
                                     for (int i = 0; i < columns.GetLength(1); i++)
                                     {
                                         if (columns[0, i] == columnName)
                                         {
-                                            sCelyNazevCessNeco1 = columns[1, i];
+                                            popisek = columns[1, i];
                                             break;
                                         }
                                     }
                                     var column = new GeneralReportRdlc.ColumnDefinition();
-                                    column.ColumnMapping.Add(columnName, sCelyNazevCessNeco1);
+                                    column.ColumnMapping.Add(columnName, popisek);
                                     column.Type = dataSource.Tables[0].Columns[columnName].DataType;
                                     column.ShowInReport = false;
                                     column.Width = 0;
                                     generalReportRdlc1.ReportColumnDefinition.Add(columnName, column);
-                                    sSort = sSort.Replace(columnName, sCelyNazevCessNeco1);
+                                    sSort = sSort.Replace(columnName, popisek);
                                 }
 
                             }
@@ -838,11 +837,9 @@ namespace CYVETO.WinControls.Report
                                 // left as it is.
                                 foreach (string columnName in generalReportRdlc1.ReportColumnDefinition.Keys) 
                                 {
-                                    var sCelyNazevCessNeco = columnName;
+                                    var column = generalReportRdlc1.ReportColumnDefinition[columnName];
 
-                                    var column = generalReportRdlc1.ReportColumnDefinition[sCelyNazevCessNeco];
-
-                                    cSfilterstringcs = cSfilterstringcs.Replace(" " + sCelyNazevCessNeco + " ", " " + column.ColumnMapping[sCelyNazevCessNeco] + " ");
+                                    cSfilterstringcs = cSfilterstringcs.Replace(" " + columnName + " ", " " + column.ColumnMapping[columnName] + " ");
                                 }
 
                                 // When the panel SQL filter is also active, both are shown joined
