@@ -320,14 +320,14 @@ namespace CYVETO.WinControls.Report
             bool prvkovoVybran;
 
             string sloupec = "";
-            int nkde = 0;
+            int indexSloupce = 0;
             foreach ( Control control in HorniPanel.Controls )
             {
                 if ( control is CYVETO.WinControls.Custom.DropDownComboBox )
                 {
                     vybranyDropDown = false;
                     prvkovoVybran = false;
-                    nkde = -1;
+                    indexSloupce = -1;
                     sloupec = "";
                     for ( int i = 0; i < this.definice.ColumnNames.Length; i++ )
                     {
@@ -335,14 +335,14 @@ namespace CYVETO.WinControls.Report
                         // name, which VylovSort assigns.
                         if ( this.definice.ColumnNames[ i ].ToString( ) == ( ( CYVETO.WinControls.Custom.DropDownComboBox )control ).UID )
                         {
-                            nkde = i;
+                            indexSloupce = i;
                             break;
                         }
                     }
 
-                    if ( nkde > -1 )
+                    if ( indexSloupce > -1 )
                     {
-                        sloupec = this.definice.Names[ nkde ].ToString( );
+                        sloupec = this.definice.Names[ indexSloupce ].ToString( );
                     }
 
                     // A null Kod leaves the flag false, so it counts as unselected, the same as ""
@@ -568,7 +568,7 @@ namespace CYVETO.WinControls.Report
             sCzechOrder = "";
 
             string sloupec ="";
-            int nkde = 0;
+            int indexSloupce = 0;
 
             for ( int j = 0; j < this.avlbPoradi.Items.Count; j++ )
             {
@@ -577,20 +577,20 @@ namespace CYVETO.WinControls.Report
                     if ( control is CYVETO.WinControls.Custom.DropDownComboBox )
                     {
                         vybranyDropDown = false;
-                        nkde = -1;
+                        indexSloupce = -1;
                         sloupec = "";
                         for ( int i = 0; i < this.definice.ColumnNames.Length; i++ )
                         {
                             if ( this.definice.Names[ i ].ToString( ) == this.avlbPoradi.Items[ j ].ToString( ) )
                             {
-                                nkde = i;
+                                indexSloupce = i;
                                 break;
                             }
                         }
 
-                        if ( nkde > -1 )
+                        if ( indexSloupce > -1 )
                         {
-                            sloupec = this.definice.ColumnNames[ nkde ].ToString( );
+                            sloupec = this.definice.ColumnNames[ indexSloupce ].ToString( );
                         }
 
                         if ( sloupec == ( ( CYVETO.WinControls.Custom.DropDownComboBox )control ).UID )
