@@ -70,8 +70,8 @@ namespace CYVETO.WinControls.Report
         private bool probihaNacitani = false;
         private string myNadpisNadForm = "";
         private System.Windows.Threading.DispatcherTimer timerProUkonceniNac;
-        private bool tmpProbiha = false;
-        private string tmpText = null;
+        private bool pozadovaneProbiha = false;
+        private string pozadovanyText = null;
         private bool nastavujuZevnitr = false;
         private System.Threading.Thread nacitaniTask = null;
         private object lastSelectedTab = null;
@@ -559,8 +559,8 @@ namespace CYVETO.WinControls.Report
                 CYVETO.LanbeVan.Servis.cUserActivity userActivityLog = null;
                 if (userActivityLog_o != null)         
                     userActivityLog = (CYVETO.LanbeVan.Servis.cUserActivity) userActivityLog_o;
-                string tmpguid = global::System.Guid.NewGuid().ToString().ToLower();
-                this.guidForThread = tmpguid;
+                string guidTohotoVlakna = global::System.Guid.NewGuid().ToString().ToLower();
+                this.guidForThread = guidTohotoVlakna;
                 try
                 {
                     try
@@ -595,13 +595,13 @@ namespace CYVETO.WinControls.Report
                     {
                         if (userActivityLog != null) userActivityLog.ZalogujError(ex);
                         CYVETO.Sys.SharedFramework.ResetAbort();
-                        if (guidForThread == tmpguid)
+                        if (guidForThread == guidTohotoVlakna)
                             nastavProbihaNacitaniDat(false, null);
                     }
                     catch (Exception ex)
                     {
                         if (userActivityLog != null) userActivityLog.ZalogujError(ex);
-                        if (guidForThread == tmpguid)
+                        if (guidForThread == guidTohotoVlakna)
                         {
                             nastavProbihaNacitaniDat(false, null);
                             if (ex is CYVETO.CYVETOFramework.Exceptions.EmptyReport)
@@ -740,8 +740,8 @@ namespace CYVETO.WinControls.Report
         {
             try
             {
-                tmpProbiha = probiha;
-                tmpText = text;
+                pozadovaneProbiha = probiha;
+                pozadovanyText = text;
                 if (this.IsHandleCreated)
                 {
                     if (this.InvokeRequired)
@@ -760,26 +760,26 @@ namespace CYVETO.WinControls.Report
         {
             try
             {
-                if (!tmpProbiha)
+                if (!pozadovaneProbiha)
                     this.disposeTimer();
 
-                if (!tmpProbiha && this.nacitaniTask!=null)
+                if (!pozadovaneProbiha && this.nacitaniTask!=null)
                     zlikvidujThread(false);
 
-                if (tmpProbiha)
+                if (pozadovaneProbiha)
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 else
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                ((frmReportPreview)this.FrmReportPreviewWindow).SetEnabled(!tmpProbiha);
-                if (this.tmpText == null || this.tmpText == "")
-                    this.tmpText = "probíhá načítání sestavy";
-                if (probihaNacitani != tmpProbiha)
+                ((frmReportPreview)this.FrmReportPreviewWindow).SetEnabled(!pozadovaneProbiha);
+                if (this.pozadovanyText == null || this.pozadovanyText == "")
+                    this.pozadovanyText = "probíhá načítání sestavy";
+                if (probihaNacitani != pozadovaneProbiha)
                     if (ObjectProZapinaniNacitani != null)
-                        this.ObjectProZapinaniNacitani.NastavRucneProbihaNacitaniDat(tmpProbiha, tmpText);
-                probihaNacitani = tmpProbiha;
+                        this.ObjectProZapinaniNacitani.NastavRucneProbihaNacitaniDat(pozadovaneProbiha, pozadovanyText);
+                probihaNacitani = pozadovaneProbiha;
                 base.NadpisNadForm = this.myNadpisNadForm;
-                if (tmpProbiha)
-                    base.NadpisNadForm = base.NadpisNadForm + " [" + this.tmpText + "]";
+                if (pozadovaneProbiha)
+                    base.NadpisNadForm = base.NadpisNadForm + " [" + this.pozadovanyText + "]";
             }
             catch (Exception ex)
             {
@@ -938,9 +938,9 @@ namespace CYVETO.WinControls.Report
             {
                 if (FrmReportPreviewWindow != null && FrmReportPreviewWindow is frmReportPreviewRpt)
                 {
-                    object tmpObjekt = getFrmReportPreviewRptReportSource();
-                    if (tmpObjekt is IDisposable)
-                        (tmpObjekt as IDisposable).Dispose();
+                    object zdrojSestavy = getFrmReportPreviewRptReportSource();
+                    if (zdrojSestavy is IDisposable)
+                        (zdrojSestavy as IDisposable).Dispose();
                 }
             }
             finally
@@ -978,7 +978,7 @@ namespace CYVETO.WinControls.Report
                 {
                     if (this.frmFilter != null)
                     {
-                        bool tmpControled = true;
+                        bool kontrolaProsla = true;
                         string where = "";
                         System.Collections.Hashtable tmpAddParms = null;
                         if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
@@ -987,9 +987,9 @@ namespace CYVETO.WinControls.Report
                             tmpAddParms = this.frmFilter.AdditionalParms;
                         }
                         else
-                            tmpControled = this.frmFilter.CheckControl();
+                            kontrolaProsla = this.frmFilter.CheckControl();
 
-                        if (tmpControled)
+                        if (kontrolaProsla)
                         {
                             if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                             {
@@ -1230,9 +1230,9 @@ namespace CYVETO.WinControls.Report
                     }
                     if (isCrystalReports && definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.CrystalReports))
                     {
-                        object tmpObjekt;
-                        tmpObjekt = getFrmReportPreviewRptReportSource();
-                        tmpObjekt = null;
+                        object zdrojSestavy;
+                        zdrojSestavy = getFrmReportPreviewRptReportSource();
+                        zdrojSestavy = null;
                     }
                     if (definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.AdobeReader)
                         || definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.WebView))
@@ -1334,7 +1334,7 @@ namespace CYVETO.WinControls.Report
                             {
 							    if (this.frmFilter != null)
 							    {
-								    bool tmpControled = true;
+								    bool kontrolaProsla = true;
                                     string where = "";
                                     System.Collections.Hashtable tmpAddParms = null;
                                     if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
@@ -1343,9 +1343,9 @@ namespace CYVETO.WinControls.Report
                                         tmpAddParms = this.frmFilter.AdditionalParms;
                                     }
                                     else
-									    tmpControled = this.frmFilter.CheckControl();
+									    kontrolaProsla = this.frmFilter.CheckControl();
 
-								    if (tmpControled)
+								    if (kontrolaProsla)
 								    {
                                         if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                                         {
@@ -1600,9 +1600,9 @@ namespace CYVETO.WinControls.Report
                             }
                             if (isCrystalReports && definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.CrystalReports))
                             {
-                                object tmpObjekt;
-                                tmpObjekt = getFrmReportPreviewRptReportSource();
-                                tmpObjekt = null;
+                                object zdrojSestavy;
+                                zdrojSestavy = getFrmReportPreviewRptReportSource();
+                                zdrojSestavy = null;
                             }
                             if (definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.AdobeReader)
                                 || definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.WebView))
@@ -1653,9 +1653,9 @@ namespace CYVETO.WinControls.Report
                         this.PrepareTabsAndForms(ref definiceSestavy, null, null, null, null);
                         if (FrmReportPreviewWindow != null && FrmReportPreviewWindow is frmReportPreviewRpt)
                         {
-                            object tmpObjekt;
-                            tmpObjekt = getFrmReportPreviewRptReportSource();
-                            tmpObjekt = null; 
+                            object zdrojSestavy;
+                            zdrojSestavy = getFrmReportPreviewRptReportSource();
+                            zdrojSestavy = null; 
                         }
                         CYVETO.WinControls.Utils.Utils.ClearAndDisposeControls(this.tabReport.Controls);
                         this.DisposeObjectsAndFiles(true);
