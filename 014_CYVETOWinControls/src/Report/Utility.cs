@@ -196,7 +196,7 @@ namespace CYVETO.WinControls.Report
             string[] poleText, poleMid;
 
             string ZkrNazevOrg = "";
-            string ZaklCislookonta = "";
+            string zaklCisloUctu = "";
             DateTime DatumPPvy = new DateTime(2002, 1, 1);
             string ucetni = "";
             int pocetPol = 0, pocetZprav = 0;
@@ -237,13 +237,13 @@ namespace CYVETO.WinControls.Report
                                                 + poleText[i].Substring(11, 2) + ".20"
                                                 + poleText[i].Substring(13, 2));//datum zaloni
                         string[] hlavickaFS5 = poleText[i].Split(';');
-                        ZaklCislookonta = CYVETO.CYVETOFramework.cParametry.DejHodnotu("ZaklCisloUctu", CYVETO.CYVETOFramework.Session.Current.ID, "VPS");
+                        zaklCisloUctu = CYVETO.CYVETOFramework.cParametry.DejHodnotu("ZaklCisloUctu", CYVETO.CYVETOFramework.Session.Current.ID, "VPS");
                         ZkrNazevOrg = CYVETO.CYVETOFramework.cParametry.DejHodnotu("ZkratkaOrganizace", CYVETO.CYVETOFramework.Session.Current.ID, "VPS");
                     }
                     if (poleText[i].Substring(0, 3) == "FS2")
                     {
                         pocetZprav--;
-                        ZaklCislookonta = CYVETO.CYVETOFramework.cParametry.DejHodnotu("ZaklCisloUctu", CYVETO.CYVETOFramework.Session.Current.ID, "VPS");
+                        zaklCisloUctu = CYVETO.CYVETOFramework.cParametry.DejHodnotu("ZaklCisloUctu", CYVETO.CYVETOFramework.Session.Current.ID, "VPS");
                         ZkrNazevOrg = CYVETO.CYVETOFramework.cParametry.DejHodnotu("ZkratkaOrganizace", CYVETO.CYVETOFramework.Session.Current.ID, "VPS");
                     }
                     if (poleText[i].Substring(0, 3) == "HSO")// pokud je to hlavni blok tak se prida ucetni soubor
@@ -296,7 +296,7 @@ namespace CYVETO.WinControls.Report
                                                  + poleText[i].Substring(6, 2) + ".20"
                                                  + poleText[i].Substring(8, 2));//datum zaloni
                         ZkrNazevOrg = poleText[i].Substring(10, 20);
-                        ZaklCislookonta = poleText[i].Substring(poleText[i].Length - 28, 10);
+                        zaklCisloUctu = poleText[i].Substring(poleText[i].Length - 28, 10);
                     }
                     if (poleText[i].Substring(0, 2) == "1 ")
                     {
@@ -318,7 +318,7 @@ namespace CYVETO.WinControls.Report
                             newrow["datum"] = DatumPPvy;
                             newrow["zkrNazevOrg"] = ZkrNazevOrg;
 
-                            newrow["zaklCislUctu"] = ZaklCislookonta;
+                            newrow["zaklCislUctu"] = zaklCisloUctu;
                             newrow["ucetniSoubor"] = ucetni;
                             newrow["pocetPolozek"] = pocetPol.ToString().PadLeft(3, '0');
                             if (jdeOFS5) newrow["pocetZprav"] = "";
@@ -365,7 +365,7 @@ namespace CYVETO.WinControls.Report
                 newrow_["nazevDatSouboru"] = soubor;
                 newrow_["datum"] = DatumPPvy;
                 newrow_["zkrNazevOrg"] = ZkrNazevOrg;
-                newrow_["zaklCislUctu"] = ZaklCislookonta;
+                newrow_["zaklCislUctu"] = zaklCisloUctu;
                 newrow_["ucetniSoubor"] = ucetni;
                 newrow_["pocetPolozek"] = pocetPol.ToString().PadLeft(3, '0');
                 if (jdeOFS5) newrow_["pocetZprav"] = "";
@@ -743,16 +743,16 @@ namespace CYVETO.WinControls.Report
             int ccc = 0;
             string jsouData;
             string[] poleText;
-            string pereidSB;
+            string idKomitentaVPS;
             string komitentSB;
             // The first split on ';' is used only to read the second field of the file as the
             // sender id.
             poleText = text.Split(';');
-            pereidSB = CYVETO.CYVETOFramework.cParametr.DejHodnotu("OO", "VPS", "IdKomitenta", CYVETO.CYVETOFramework.Session.Current.ID);
+            idKomitentaVPS = CYVETO.CYVETOFramework.cParametr.DejHodnotu("OO", "VPS", "IdKomitenta", CYVETO.CYVETOFramework.Session.Current.ID);
             jsouData = "SB";
             // When the id in the file matches the VPS IdKomitenta parameter, the VPS account and
             // module are used; otherwise SB.
-            if (poleText.Length > 2) if (pereidSB == poleText[1].ToString()) jsouData = "VPS";
+            if (poleText.Length > 2) if (idKomitentaVPS == poleText[1].ToString()) jsouData = "VPS";
             komitentSB = CYVETO.CYVETOFramework.cParametr.DejHodnotu("OO", jsouData, "ZaklCisloUctu", CYVETO.CYVETOFramework.Session.Current.ID);
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
             ht.Add("cStredisko_id", CYVETO.CYVETOFramework.Session.Current.CStredisko_id.ToString());
@@ -1160,16 +1160,16 @@ namespace CYVETO.WinControls.Report
                                     soubrset["obratKredit"] = kreditStr1;
                                     soubrset["rezervace"] = rezervace;
 
-                                    string prov = poleTxT_[5].ToUpper();
+                                    string typUctu = poleTxT_[5].ToUpper();
                                     string cisloUctu = string.Empty;
 
                                     // The partner account form depends on the type in field 5: "D"
                                     // gives a trimmed account with the bank code, "Z" a trimmed
                                     // account alone, "I" the raw text; any other value leaves it
                                     // empty.
-                                    if (prov == "D") cisloUctu = OtrimujUcet(poleTxT_[6]) + "/" + poleTxT_[7];
-                                    if (prov == "Z") cisloUctu = OtrimujUcet(poleTxT_[6]);
-                                    if (prov == "I") cisloUctu = poleTxT_[6];
+                                    if (typUctu == "D") cisloUctu = OtrimujUcet(poleTxT_[6]) + "/" + poleTxT_[7];
+                                    if (typUctu == "Z") cisloUctu = OtrimujUcet(poleTxT_[6]);
+                                    if (typUctu == "I") cisloUctu = poleTxT_[6];
                                     soubrset["cislouctu"] = cisloUctu;
                                     soubrset["nazevPartnera"] = poleTxT_[8];
                                     //tu maji klientele jine formatovani a tak se to musi spacit, nevim jestli se to urci nekde
