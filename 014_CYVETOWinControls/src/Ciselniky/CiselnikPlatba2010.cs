@@ -200,8 +200,8 @@ namespace CYVETO.WinControls.Ciselniky
         private string getMenaInListString(List<string> menaList)
         {
             List<string> mena = new List<string>();
-            foreach (string cudzinatina in menaList)
-                mena.Add("'" + (cudzinatina ?? "").Replace("'", "''") + "'");
+            foreach (string kod in menaList)
+                mena.Add("'" + (kod ?? "").Replace("'", "''") + "'");
             
             return String.Join(",", mena);
         }
