@@ -70,9 +70,9 @@ namespace CYVETO.WinControls.CiselnikyVyber
 			string ret = "";
 			if (index > 6)
 				ret = "cUsPolozka";
-			else if (index > 1 && index != (int)TreeObjectImage.skladNeplatny)
+			else if (index > (int)TreeObjectImage.skladPlatny && index != (int)TreeObjectImage.skladNeplatny)
 				ret = "cUsCleneniSklad";
-			else if (index == 1 || index == (int)TreeObjectImage.skladNeplatny)
+			else if (index == (int)TreeObjectImage.skladPlatny || index == (int)TreeObjectImage.skladNeplatny)
 				ret = "cUsSklad";
 			return ret;
 		}
