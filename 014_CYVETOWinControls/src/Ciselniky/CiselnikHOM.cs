@@ -105,9 +105,9 @@ namespace CYVETO.WinControls.Ciselniky
         {
             if (idStredisko == Guid.Empty.ToString())
             {
-                bool b = this.Zvyraznit;
+                bool puvodniZvyrazneni = this.Zvyraznit;
                 IDStredisko = Guid.NewGuid().ToString();
-                Zvyraznit = b;
+                Zvyraznit = puvodniZvyrazneni;
             }
         }
 
