@@ -13,7 +13,7 @@ namespace CYVETO.WinControls.Ciselniky {
 		/// Must agree with the flags below; nastavParam recomputes it whenever a flag or the
 		/// warehouse changes.
 		/// </summary>
-		private CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum takJaky = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.JenNeurcKZANeZrus;
+		private CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum jakyKartyVracet = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.JenNeurcKZANeZrus;
 
 		public CiselnikUsKarta() {
 			try {
@@ -48,9 +48,9 @@ namespace CYVETO.WinControls.Ciselniky {
 		/// card is returned.
 		/// </summary>
 		public void nastavParam() {
-			if (jenNeurcKZANeZruseni) takJaky = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.JenNeurcKZANeZrus;
-			else if (jenNezrusene) takJaky = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.JenNezrus;
-			else takJaky = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.Vsechny;
+			if (jenNeurcKZANeZruseni) jakyKartyVracet = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.JenNeurcKZANeZrus;
+			else if (jenNezrusene) jakyKartyVracet = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.JenNezrus;
+			else jakyKartyVracet = CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse.JakyKartyVracetEnum.Vsechny;
 
 			if (AdditionalParms == null) AdditionalParms = new System.Collections.Hashtable();
 			AdditionalParms.Clear();
@@ -88,7 +88,7 @@ namespace CYVETO.WinControls.Ciselniky {
 			// The browse dialog gets the same warehouse and card filter as the drop-down, so both
 			// offer the same cards.
 			CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse vyber = new CYVETO.WinControls.CiselnikyVyber.frmUsKartaBrowse(cUsSklad_id);
-			vyber.JakyKartyVracet = takJaky;
+			vyber.JakyKartyVracet = jakyKartyVracet;
 			vyber.Requery();
 			// Key is changed only when the dialog returns OK; a cancel keeps the current
 			// selection.
