@@ -143,9 +143,9 @@ namespace CYVETO.WinControls.Ciselniky
           int imgIndex = (int)CurrentDataRow["imgIndex"];
           if (imgIndex > 6)//polozky
             vysl = CurrentDataRow["id"].ToString();
-          else if (imgIndex > 1 && imgIndex != 4)  //skladova mista
+          else if (imgIndex > (int)frmUsCleneniBrowse.TreeObjectImage.skladPlatny && imgIndex != (int)frmUsCleneniBrowse.TreeObjectImage.skladNeplatny)  //skladova mista
             vysl = CurrentDataRow["cUsCleneniSklad_id"].ToString();
-          else if (imgIndex == 1 || imgIndex == 4)//sklady (4 = neplatny sklad)
+          else if (imgIndex == (int)frmUsCleneniBrowse.TreeObjectImage.skladPlatny || imgIndex == (int)frmUsCleneniBrowse.TreeObjectImage.skladNeplatny)//sklady (4 = neplatny sklad)
             vysl = CurrentDataRow["id"].ToString();
         }
 
@@ -162,9 +162,9 @@ namespace CYVETO.WinControls.Ciselniky
           int imgIndex = (int)CurrentDataRow["imgIndex"];
           if (imgIndex > 6)//polozky
             vysl = "cUsPolozka";
-          else if (imgIndex > 1 && imgIndex != 4)  //skladova mista
+          else if (imgIndex > (int)frmUsCleneniBrowse.TreeObjectImage.skladPlatny && imgIndex != (int)frmUsCleneniBrowse.TreeObjectImage.skladNeplatny)  //skladova mista
             vysl = "cUsCleneniSklad";
-          else if (imgIndex == 1 || imgIndex == 4)//sklady (4 = neplatny sklad)
+          else if (imgIndex == (int)frmUsCleneniBrowse.TreeObjectImage.skladPlatny || imgIndex == (int)frmUsCleneniBrowse.TreeObjectImage.skladNeplatny)//sklady (4 = neplatny sklad)
             vysl = "cUsSklad";
         }
 
