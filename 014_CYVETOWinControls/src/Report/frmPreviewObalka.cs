@@ -252,7 +252,7 @@ namespace CYVETO.WinControls.Report
             }
         }
 
-        private void ShowDrugOdeslani()
+        private void ShowDruhOdeslani()
         {
             if (this.chkTisknoutDruh.Checked)
             {
@@ -350,7 +350,7 @@ namespace CYVETO.WinControls.Report
             this.txtDruhOdesX.Enabled = chkTisknoutDruh.Checked;
             this.txtDruhOdesY.Enabled = chkTisknoutDruh.Checked;
 
-            ShowDrugOdeslani();
+            ShowDruhOdeslani();
             crViewer.ReportSource = oRpt;
             crViewer.Zoom(2);
             crViewer.Refresh();
@@ -534,7 +534,7 @@ namespace CYVETO.WinControls.Report
             ShowKopiePrijemce();
             ShowKopieCisloJednaci();
             ShowKopieOdesilatela();
-            ShowDrugOdeslani();
+            ShowDruhOdeslani();
             ShowCisloJednaci();
             ShowKopiePrijemce2();
             ShowKopieOdesilatele2();
@@ -566,7 +566,7 @@ namespace CYVETO.WinControls.Report
             ShowKopiePrijemce();
             ShowKopieCisloJednaci();
             ShowKopieOdesilatela();
-            ShowDrugOdeslani();
+            ShowDruhOdeslani();
             ShowCisloJednaci();
             ShowKopiePrijemce2();
             ShowKopieOdesilatele2();
