@@ -672,7 +672,6 @@ namespace CYVETO.WinControls.Report
     /// </summary>
     private void printToPrinter(Boolean OddAndEven)
     {
-      object OMissing = System.Reflection.Missing.Value;
       try
       {
         System.ComponentModel.CancelEventArgs ce = new System.ComponentModel.CancelEventArgs();
@@ -807,7 +806,7 @@ namespace CYVETO.WinControls.Report
         if (Path.GetExtension(sFile) == null || Path.GetExtension(sFile).Length == 0)
           sFile += ".xls";
 
-        string okno1 = CekaciOkno.NahodOkno(String.Format("Probíhá export datového zdroje sestavy do souboru {0} ...", Path.GetFileName(sFile)));
+        string cekaciOkno = CekaciOkno.NahodOkno(String.Format("Probíhá export datového zdroje sestavy do souboru {0} ...", Path.GetFileName(sFile)));
         try
         {
           // Fire the "before print" event
@@ -829,7 +828,7 @@ namespace CYVETO.WinControls.Report
         }
         finally
         {
-          CekaciOkno.ShodOkno(okno1);
+          CekaciOkno.ShodOkno(cekaciOkno);
         }
 
         // Fire the "after print" event
@@ -887,7 +886,7 @@ namespace CYVETO.WinControls.Report
 
     private void btnDMS_Click(object sender, EventArgs e)
     {
-      String okno1 = null;
+      String cekaciOkno = null;
       try
       {
         // The stream is rewound first because earlier reads may have left its position at the end.
@@ -913,8 +912,8 @@ namespace CYVETO.WinControls.Report
       }
       finally
       {
-        if (!string.IsNullOrEmpty(okno1))
-          CekaciOkno.ShodOkno(okno1);
+        if (!string.IsNullOrEmpty(cekaciOkno))
+          CekaciOkno.ShodOkno(cekaciOkno);
       }
     }
 
