@@ -318,19 +318,19 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		public override string PridejAddParams(ref Hashtable addp, bool cesky)
 		{
 			string retVal = null;
-			string picCmb = cmdWhereOperators.VratOperatorZComboBoxu();
+			string operMode = cmdWhereOperators.VratOperatorZComboBoxu();
 			// Old _od/_do keys are removed first so that Hashtable.Add below cannot throw on a
 			// duplicate key.
 			if (addp[UID + "_od"] != null) addp.Remove(UID + "_od");
 			if (addp[UID + "_do"] != null) addp.Remove(UID + "_do");
 			// The same condition as in VratVyrazWhere. "is null", "is not null" and "in" pass even
 			// when the date is empty, and in that case "_od" gets the value of the null date.
-			if ((UID != null && ((!txtOd.Datum.IsNull && picCmb != "between") || (!txtOd.Datum.IsNull && !txtDo.Datum.IsNull && picCmb == "between"))) || picCmb == "is null" || picCmb == "is not null"
-				|| (picCmb == "in" && txtIn.Text.Trim().Length > 0))
+			if ((UID != null && ((!txtOd.Datum.IsNull && operMode != "between") || (!txtOd.Datum.IsNull && !txtDo.Datum.IsNull && operMode == "between"))) || operMode == "is null" || operMode == "is not null"
+				|| (operMode == "in" && txtIn.Text.Trim().Length > 0))
 			{
 				addp.Add(UID + "_od", txtOd.Datum.ToDateTime());
 				retVal = UID + " " + txtOd.Text;
-				if (!txtDo.Datum.IsNull && picCmb == "between")
+				if (!txtDo.Datum.IsNull && operMode == "between")
 				{
 					addp.Add(UID + "_do", txtDo.Datum.ToDateTime());
 					retVal = UID + " od " + txtOd.Text + " do " + txtDo.Text;
@@ -353,9 +353,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		{
 			string retVal = null;
 			if (ModAddParams) return retVal; //V pøípadì použití addparams nemá cenu dále zjišovat pøíslušný vıraz
-			string picCmb = cmdWhereOperators.VratOperatorZComboBoxu();
-			if ((UID != null && ((!txtOd.Datum.IsNull && picCmb != "between") || (!txtOd.Datum.IsNull && !txtDo.Datum.IsNull && picCmb == "between"))) || picCmb == "is null" || picCmb == "is not null"
-				|| (picCmb == "in" && txtIn.Text.Trim().Length > 0))
+			string operMode = cmdWhereOperators.VratOperatorZComboBoxu();
+			if ((UID != null && ((!txtOd.Datum.IsNull && operMode != "between") || (!txtOd.Datum.IsNull && !txtDo.Datum.IsNull && operMode == "between"))) || operMode == "is null" || operMode == "is not null"
+				|| (operMode == "in" && txtIn.Text.Trim().Length > 0))
 			{
 				retVal += UID;
 				// Non-Czech output uses the fixed "dd.MM.yyyy HH:mm:ss" format. RozeberVyraz
@@ -365,7 +365,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 					if (!txtOd.Datum.IsNull)
 						odRet = txtOd.Datum.ToDateTime().CYVETOToShortDateString(true);
 				string doRet = "";
-				switch (picCmb)
+				switch (operMode)
 				{
 					case "between":
 						doRet = txtDo.Datum.ToString("dd.MM.yyyy HH:mm:ss");
@@ -381,26 +381,26 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
 					case "is null":
 						{
-							retVal += " " + picCmb;
+							retVal += " " + operMode;
 							break;
 						}
 					case "is not null":
 						{
-							retVal += " " + picCmb;
+							retVal += " " + operMode;
 							break;
 						}
 					case "in":
 						{
 							if (!cesky && this.readFromSQLServer)
 								retVal = " convert(varchar(10)," + UID + ",104) ";
-							retVal += " " + picCmb + " " +
+							retVal += " " + operMode + " " +
 								"('" + txtIn.Text.Replace(";", "', '") + "')";
 							if (txtIn.Text.Trim().Length == 0)
 								retVal = null;
 							break;
 						}
 					default:
-						retVal += " " + picCmb;
+						retVal += " " + operMode;
 						retVal += " '" + odRet + "'";
 						break;
 				}
