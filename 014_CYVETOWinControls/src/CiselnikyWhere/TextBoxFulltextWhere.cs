@@ -235,16 +235,16 @@ namespace CYVETO.WinControls.CiselnikyWhere {
 		{ 
 			string vystup = null;
 			if(!ModAddParams) {
-				string OU = "";
-				string DU = "";
+				string uvozovkaOd = "";
+				string uvozovkaDo = "";
 	
 				
 				switch (to) 
 				{
-					case TypyOperandu.TO00: OU="";DU="";break ; 
-					case TypyOperandu.TO01: OU="'";DU=""; break;
-					case TypyOperandu.TO10: OU="";DU="'"; break;
-					case TypyOperandu.TO11: OU="'";DU="'"; break;
+					case TypyOperandu.TO00: uvozovkaOd="";uvozovkaDo="";break ; 
+					case TypyOperandu.TO01: uvozovkaOd="'";uvozovkaDo=""; break;
+					case TypyOperandu.TO10: uvozovkaOd="";uvozovkaDo="'"; break;
+					case TypyOperandu.TO11: uvozovkaOd="'";uvozovkaDo="'"; break;
 				}
 
 				string cmdOperator = cmdWhereOperators.VratOperatorZComboBoxu(); 
@@ -254,15 +254,15 @@ namespace CYVETO.WinControls.CiselnikyWhere {
 					switch (cmdOperator)
 					{
 						case "between": 
-							vystup = vystup + " >= " + Hodnota(txtOd.Text, OU);
-							vystup = vystup + " AND " + UID + " <= " + Hodnota(txtDo.Text, DU);
+							vystup = vystup + " >= " + Hodnota(txtOd.Text, uvozovkaOd);
+							vystup = vystup + " AND " + UID + " <= " + Hodnota(txtDo.Text, uvozovkaDo);
 							break;
 						case "like": 
 							vystup = vystup + " " + cmdOperator;
 							if(txtOd.Text.IndexOf("%")>-1 || txtOd.Text.IndexOf("_")>-1)
-								vystup = vystup + " " + Hodnota(txtOd.Text, OU);
+								vystup = vystup + " " + Hodnota(txtOd.Text, uvozovkaOd);
 							else
-								vystup = vystup + " " + Hodnota("%" + txtOd.Text + "%", OU);
+								vystup = vystup + " " + Hodnota("%" + txtOd.Text + "%", uvozovkaOd);
 							break;
 						case "is null": 
 							vystup = vystup + " " + cmdOperator; 
@@ -271,12 +271,12 @@ namespace CYVETO.WinControls.CiselnikyWhere {
 							vystup = vystup + " " + cmdOperator; 
 							break;
 						case "in":
-							vystup = vystup + " " + cmdOperator + "(" +  Hodnota(txtIn.Text, OU) + ")"; 
+							vystup = vystup + " " + cmdOperator + "(" +  Hodnota(txtIn.Text, uvozovkaOd) + ")"; 
 							if(txtIn.Text.Trim().Length==0) vystup = null;
 							break;
 						default: 
 							vystup = vystup + " " + cmdOperator + " "; 
-							vystup = vystup + Hodnota(txtOd.Text, OU); 
+							vystup = vystup + Hodnota(txtOd.Text, uvozovkaOd); 
 							break;
 					}
 				}
@@ -449,43 +449,43 @@ namespace CYVETO.WinControls.CiselnikyWhere {
 
 			vyraz = vyraz.Replace(" AND ","|");
 			string[] radaVyrazu = vyraz.Split("|".ToCharArray());
-			string cesky="";
+			string op="";
 			TypyOperandu to = TypyOperandu.TO00;
-			bool andJsouConst = false;
-			bool druhy = false;
+			bool prvniBezUvozovek = false;
+			bool druhyBezUvozovek = false;
 
 			if(radaVyrazu.Length==1)
 			{
-				if(radaVyrazu[0].IndexOf(" = ")>-1){cesky="=";radaVyrazu[0] = radaVyrazu[0].Replace(" = ","|");}
-				if(radaVyrazu[0].IndexOf(" > ")>-1){cesky=">";radaVyrazu[0] = radaVyrazu[0].Replace(" > ","|");}
-				if(radaVyrazu[0].IndexOf(" < ")>-1){cesky="<";radaVyrazu[0] = radaVyrazu[0].Replace(" < ","|");}
-				if(radaVyrazu[0].IndexOf(" <> ")>-1){cesky="<>";radaVyrazu[0] = radaVyrazu[0].Replace(" <> ","|");}
-				if(radaVyrazu[0].IndexOf(" like ")>-1){cesky="like";radaVyrazu[0] = radaVyrazu[0].Replace(" like ","|");}
-				if(radaVyrazu[0].IndexOf(" is null")>-1){cesky="is null";cesky="(" + cesky + ")";
+				if(radaVyrazu[0].IndexOf(" = ")>-1){op="=";radaVyrazu[0] = radaVyrazu[0].Replace(" = ","|");}
+				if(radaVyrazu[0].IndexOf(" > ")>-1){op=">";radaVyrazu[0] = radaVyrazu[0].Replace(" > ","|");}
+				if(radaVyrazu[0].IndexOf(" < ")>-1){op="<";radaVyrazu[0] = radaVyrazu[0].Replace(" < ","|");}
+				if(radaVyrazu[0].IndexOf(" <> ")>-1){op="<>";radaVyrazu[0] = radaVyrazu[0].Replace(" <> ","|");}
+				if(radaVyrazu[0].IndexOf(" like ")>-1){op="like";radaVyrazu[0] = radaVyrazu[0].Replace(" like ","|");}
+				if(radaVyrazu[0].IndexOf(" is null")>-1){op="is null";op="(" + op + ")";
 						for(int i = 0; i < cmdWhereOperators.Items.Count; i++)
-							if(cmdWhereOperators.Items[i].ToString().IndexOf(cesky, 0) >-1)
+							if(cmdWhereOperators.Items[i].ToString().IndexOf(op, 0) >-1)
 								cmdWhereOperators.SelectedIndex = i;
 					return to;}
-				if(radaVyrazu[0].IndexOf(" is not null")>-1){cesky="is not null";cesky="(" + cesky + ")";
+				if(radaVyrazu[0].IndexOf(" is not null")>-1){op="is not null";op="(" + op + ")";
 							for(int i = 0; i < cmdWhereOperators.Items.Count; i++)
-								if(cmdWhereOperators.Items[i].ToString().IndexOf(cesky, 0) >-1)
+								if(cmdWhereOperators.Items[i].ToString().IndexOf(op, 0) >-1)
 									cmdWhereOperators.SelectedIndex = i;
 					return to;}
 
 				string[] fulltex = radaVyrazu[0].Split("|".ToCharArray());
-				string docNazev="";
+				string hodnota="";
 				if(fulltex.Length==2) 
 				{
 					fulltex[1] = fulltex[1].Trim("%".ToCharArray());
 					if(fulltex[1].Length>0 && fulltex[1].Substring(0, 1) == "'" && fulltex[1].Substring(fulltex[1].Length-1, 1) == "'") 
-					{to = TypyOperandu.TO00; docNazev = fulltex[1].Substring(1, fulltex[1].Length-2);}
-					if(fulltex[1].Length>0 && fulltex[1].Substring(0, 1) != "'" &  fulltex[1].Substring(fulltex[1].Length-1, 1) != "'") {to = TypyOperandu.TO10; docNazev = fulltex[1];}
+					{to = TypyOperandu.TO00; hodnota = fulltex[1].Substring(1, fulltex[1].Length-2);}
+					if(fulltex[1].Length>0 && fulltex[1].Substring(0, 1) != "'" &  fulltex[1].Substring(fulltex[1].Length-1, 1) != "'") {to = TypyOperandu.TO10; hodnota = fulltex[1];}
 				}
-				txtOd.Text = docNazev;
+				txtOd.Text = hodnota;
 
-			cesky="("+cesky+")";
+			op="("+op+")";
 			for(int i = 0; i < cmdWhereOperators.Items.Count; i++)
-				if(cmdWhereOperators.Items[i].ToString().IndexOf(cesky, 0) >-1)
+				if(cmdWhereOperators.Items[i].ToString().IndexOf(op, 0) >-1)
 					cmdWhereOperators.SelectedIndex = i;
 
 
@@ -493,31 +493,31 @@ namespace CYVETO.WinControls.CiselnikyWhere {
 
 			if(radaVyrazu.Length==2)
 			{
-				cesky = "between";
+				op = "between";
 				string[] first = radaVyrazu[0].Replace(" >= ","|").Split("|".ToCharArray());
 				string[] second = radaVyrazu[1].Replace(" <= ","|").Split("|".ToCharArray());
-				string forfirst="";
-				string forsecond="";
+				string hodnotaOd="";
+				string hodnotaDo="";
 				if(first.Length==2 && second.Length==2)
 				{
 					if(first[1].Length>0 && first[1].Substring(0, 1) == "'" && first[1].Substring(first[1].Length-1, 1) == "'") 
-					{andJsouConst = false; forfirst = first[1].Substring(1, first[1].Length-2);}
-					if(first[1].Length>0 && first[1].Substring(0, 1) != "'" &  first[1].Substring(first[1].Length-1, 1) != "'") {andJsouConst = true; forfirst = first[1];}
+					{prvniBezUvozovek = false; hodnotaOd = first[1].Substring(1, first[1].Length-2);}
+					if(first[1].Length>0 && first[1].Substring(0, 1) != "'" &  first[1].Substring(first[1].Length-1, 1) != "'") {prvniBezUvozovek = true; hodnotaOd = first[1];}
 					if(second[1].Length>0 && second[1].Substring(0, 1) == "'" && second[1].Substring(second[1].Length-1, 1) == "'") 
-					{druhy = false; forsecond = second[1].Substring(1, second[1].Length-2);}
-					if(second[1].Length>0 && second[1].Substring(0, 1) != "'" &  second[1].Substring(second[1].Length-1, 1) != "'") {druhy = true; forsecond = second[1];}
-					txtOd.Text = forfirst;
-					txtDo.Text = forsecond;
+					{druhyBezUvozovek = false; hodnotaDo = second[1].Substring(1, second[1].Length-2);}
+					if(second[1].Length>0 && second[1].Substring(0, 1) != "'" &  second[1].Substring(second[1].Length-1, 1) != "'") {druhyBezUvozovek = true; hodnotaDo = second[1];}
+					txtOd.Text = hodnotaOd;
+					txtDo.Text = hodnotaDo;
 
-					cesky="("+cesky+")";
+					op="("+op+")";
 					for(int i = 0; i < cmdWhereOperators.Items.Count; i++)
-						if(cmdWhereOperators.Items[i].ToString().IndexOf(cesky, 0) >-1)
+						if(cmdWhereOperators.Items[i].ToString().IndexOf(op, 0) >-1)
 							cmdWhereOperators.SelectedIndex = i;
 
-					if(!andJsouConst && !druhy) return TypyOperandu.TO00;
-					if(andJsouConst && !druhy)  return TypyOperandu.TO10;
-					if(!andJsouConst && druhy)  return TypyOperandu.TO01;
-					if(andJsouConst && druhy)   return TypyOperandu.TO11;
+					if(!prvniBezUvozovek && !druhyBezUvozovek) return TypyOperandu.TO00;
+					if(prvniBezUvozovek && !druhyBezUvozovek)  return TypyOperandu.TO10;
+					if(!prvniBezUvozovek && druhyBezUvozovek)  return TypyOperandu.TO01;
+					if(prvniBezUvozovek && druhyBezUvozovek)   return TypyOperandu.TO11;
 				}
 			}
 			return to;
