@@ -76,13 +76,13 @@ namespace CYVETO.WinControls.Ciselniky
         }
         public override string VratRowFilter()
         {
-            string re = base.VratRowFilter();
+            string filtr = base.VratRowFilter();
             if (idStredisko != null)
             {
-                if (re != null && re.Length > 0) re += " and ";
-                re += " idStredisko='" + IDStredisko.ToString() + "' ";
+                if (filtr != null && filtr.Length > 0) filtr += " and ";
+                filtr += " idStredisko='" + IDStredisko.ToString() + "' ";
             }
-            return re;
+            return filtr;
 
         }
         protected override void Dispose(bool disposing)
