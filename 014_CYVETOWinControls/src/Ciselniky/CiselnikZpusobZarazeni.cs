@@ -45,11 +45,11 @@ namespace CYVETO.WinControls.Ciselniky
         /// </summary>
         public override string VratRowFilter()
         {
-            string výsledek = base.VratRowFilter();
-            if (výsledek?.Length > 0)
-                výsledek += " and ";
-            výsledek += " cisloPohybu <> 22 ";
-            return výsledek;
+            string filtr = base.VratRowFilter();
+            if (filtr?.Length > 0)
+                filtr += " and ";
+            filtr += " cisloPohybu <> 22 ";
+            return filtr;
         }
 
 
