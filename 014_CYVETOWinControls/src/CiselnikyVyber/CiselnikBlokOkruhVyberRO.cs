@@ -167,24 +167,24 @@ namespace CYVETO.WinControls.CiselnikyVyber
             add
             {
                 EventHandlerSelectChange _previous;
-                EventHandlerSelectChange _newBindingErrors;
+                EventHandlerSelectChange _newHandler;
                 do
                 {
                     _previous = _SelectionChange;
-                    _newBindingErrors = (EventHandlerSelectChange)Delegate.Combine(_previous, value);
+                    _newHandler = (EventHandlerSelectChange)Delegate.Combine(_previous, value);
                 }
-                while (_previous != System.Threading.Interlocked.CompareExchange(ref _SelectionChange, _newBindingErrors, _previous));
+                while (_previous != System.Threading.Interlocked.CompareExchange(ref _SelectionChange, _newHandler, _previous));
             }
             remove
             {
                 EventHandlerSelectChange _previous;
-                EventHandlerSelectChange _newBindingErrors;
+                EventHandlerSelectChange _newHandler;
                 do
                 {
                     _previous = _SelectionChange;
-                    _newBindingErrors = (EventHandlerSelectChange)Delegate.Remove(_previous, value);
+                    _newHandler = (EventHandlerSelectChange)Delegate.Remove(_previous, value);
                 }
-                while (_previous != System.Threading.Interlocked.CompareExchange(ref _SelectionChange, _newBindingErrors, _previous));
+                while (_previous != System.Threading.Interlocked.CompareExchange(ref _SelectionChange, _newHandler, _previous));
             }
         }
 
