@@ -56,24 +56,24 @@ namespace CYVETO.WinControls.CiselnikyVyber
             add
             {
                 EventHandler _previous;
-                EventHandler _newBindingErrors;
+                EventHandler _newHandler;
                 do
                 {
                     _previous = _AfterValueChange;
-                    _newBindingErrors = (EventHandler)Delegate.Combine(_previous, value);
+                    _newHandler = (EventHandler)Delegate.Combine(_previous, value);
                 }
-                while (_previous != System.Threading.Interlocked.CompareExchange(ref _AfterValueChange, _newBindingErrors, _previous));
+                while (_previous != System.Threading.Interlocked.CompareExchange(ref _AfterValueChange, _newHandler, _previous));
             }
             remove
             {
                 EventHandler _previous;
-                EventHandler _newBindingErrors;
+                EventHandler _newHandler;
                 do
                 {
                     _previous = _AfterValueChange;
-                    _newBindingErrors = (EventHandler)Delegate.Remove(_previous, value);
+                    _newHandler = (EventHandler)Delegate.Remove(_previous, value);
                 }
-                while (_previous != System.Threading.Interlocked.CompareExchange(ref _AfterValueChange, _newBindingErrors, _previous));
+                while (_previous != System.Threading.Interlocked.CompareExchange(ref _AfterValueChange, _newHandler, _previous));
             }
         }
 
