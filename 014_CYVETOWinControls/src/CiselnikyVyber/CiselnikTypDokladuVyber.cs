@@ -22,7 +22,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// <summary>
     /// Subscribers of SelectionChange, updated only through the compare-and-swap loops below.
     /// </summary>
-    EventHandlerSelectChange gi;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedStrediska;
@@ -94,11 +94,11 @@ namespace CYVETO.WinControls.CiselnikyVyber
       Selected = vybraneId;
 
       // In single-select mode, handlers receive the current row number instead of a count.
-      if (gi != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gi(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gi(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -177,18 +177,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gi;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gi, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gi;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gi, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События
