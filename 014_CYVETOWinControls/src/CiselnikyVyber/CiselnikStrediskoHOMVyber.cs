@@ -24,7 +24,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// <summary>
     /// Subscribers of SelectionChange, updated only through the compare-and-swap loops below.
     /// </summary>
-    EventHandlerSelectChange gg;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedHOM;
@@ -77,11 +77,11 @@ namespace CYVETO.WinControls.CiselnikyVyber
       SelectedHOM = strCisla;
       Selected = vybraneId;
 
-      if (gg != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gg(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gg(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -160,18 +160,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gg;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gg, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gg;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gg, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События
