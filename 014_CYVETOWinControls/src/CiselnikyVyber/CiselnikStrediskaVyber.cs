@@ -25,7 +25,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// number.
     /// </summary>
     public delegate void EventHandlerSelectChange(int iPocet);
-    EventHandlerSelectChange gf;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedStrediska;
@@ -92,11 +92,11 @@ namespace CYVETO.WinControls.CiselnikyVyber
       SelectedStrediska = strCisla;
       Selected = vybraneId;
 
-      if (gf != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gf(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gf(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -169,7 +169,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 
     #region Events
     /// <summary>
-    /// The add and remove accessors retry compare-and-swap on gf until no other thread has changed
+    /// The add and remove accessors retry compare-and-swap on selectionChangeHandler until no other thread has changed
     /// it in between, so concurrent subscriptions are not lost.
     /// </summary>
     new public event CiselnikStrediskaVyber.EventHandlerSelectChange SelectionChange
@@ -179,18 +179,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gf;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gf, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gf;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gf, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События
