@@ -23,7 +23,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// <summary>
     /// Subscribers of SelectionChange, updated only through the compare-and-swap loops below.
     /// </summary>
-    EventHandlerSelectChange gh;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedSyntetika;
@@ -77,11 +77,11 @@ namespace CYVETO.WinControls.CiselnikyVyber
       SelectedSyntetika = strCisla;
       Selected = vybraneCisla;
 
-      if (gh != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gh(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gh(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -160,18 +160,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gh;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gh, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gh;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gh, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События
