@@ -94,11 +94,11 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				this.Selected = selected;
 				// In multi-select mode subscribers get the selection count, and in single-select
 				// mode the current row index, which may be -1.
-				if(gm!=null)
+				if(selectionChangeHandler!=null)
 					if(isMultiSelect)
-						gm(intPocet);
+						selectionChangeHandler(intPocet);
 					else
-						gm(grid.AvROGrid1.CurrentRowNumber);
+						selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
 			}
 		}
 		#endregion		
@@ -235,15 +235,15 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		public event EventHandlerSelectChange SelectionChange
 		{
-			// The accessors forward to the private delegate gm, which SelectionStrediskoChanged
+			// The accessors forward to the private delegate selectionChangeHandler, which SelectionStrediskoChanged
 			// invokes.
 			add
 			{
-				gm += value;
+				selectionChangeHandler += value;
 			}
 			remove
 			{
-				gm -= value;
+				selectionChangeHandler -= value;
 			}
 		}
 		#endregion
@@ -540,7 +540,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		/// <param name="iPocet"></param>
 		public delegate void EventHandlerSelectChange(int iPocet);
-		private EventHandlerSelectChange gm;
+		private EventHandlerSelectChange selectionChangeHandler;
 		private bool uzProbehRequery = false;
 		#endregion
 
