@@ -91,11 +91,11 @@ namespace CYVETO.WinControls.CiselnikyVyber
 			selected = null;
 			selectedOC = null;
 			// In multi-select mode subscribers get the count, otherwise the current row index.
-			if(eh!=null)
+			if(selectionChangeHandler!=null)
 				if(isMultiSelect)
-					eh(intPocet);
+					selectionChangeHandler(intPocet);
 				else
-					eh(grid.AvROGrid1.CurrentRowNumber);
+					selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
 
 		}
 		#endregion
@@ -287,14 +287,14 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		public event EventHandlerSelectChange SelectionChange
 		{
-			// Subscribers are stored in eh, which SelectionChanged invokes.
+			// Subscribers are stored in selectionChangeHandler, which SelectionChanged invokes.
 			add
 			{
-				eh += value;
+				selectionChangeHandler += value;
 			}
 			remove
 			{
-				eh -= value;
+				selectionChangeHandler -= value;
 			}
 		}
 		#endregion
@@ -305,7 +305,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		/// <param name="iPocet"></param>
 		public delegate void EventHandlerSelectChange(int iPocet);
-		private EventHandlerSelectChange eh;
+		private EventHandlerSelectChange selectionChangeHandler;
 		/// <summary>
 		/// Metoda pro označení řádku podle 'cisloZaMena'
 		/// </summary>
