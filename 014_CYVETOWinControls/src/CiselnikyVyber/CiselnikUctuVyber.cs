@@ -39,7 +39,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				grid.FilterEnabled=false;
 				grid.AvROGrid1.CurrentRowNumber= -1;
 
-				grid.SelectionChange +=new EventHandlerAA(SelectionStrediskoChanged);
+				grid.SelectionChange +=new EventHandlerAA(SelectionUcetChanged);
 			}
 			catch
 			{
@@ -70,7 +70,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// Event kerý reaguje na zmenu výberu v gridu
 		/// </summary>
 		/// <param name="intPocet"></param>
-		private void SelectionStrediskoChanged(int intPocet)
+		private void SelectionUcetChanged(int intPocet)
 		{
 			if(grid.AvROGrid1.GetDataTable()!=null)
 			{
@@ -235,7 +235,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		public event EventHandlerSelectChange SelectionChange
 		{
-			// The accessors forward to the private delegate selectionChangeHandler, which SelectionStrediskoChanged
+			// The accessors forward to the private delegate selectionChangeHandler, which SelectionUcetChanged
 			// invokes.
 			add
 			{
