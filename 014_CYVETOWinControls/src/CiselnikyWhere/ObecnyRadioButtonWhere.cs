@@ -332,7 +332,7 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             string[] texty2 = texty.Split('|');
             string[] hodnoty2 = hodnoty.Split('|');
             AvRadioButton rb = null;
-            int projdu = 0;
+            int posunRadku = 0;
             int y = 3;
             int sirka = 100;
 
@@ -353,9 +353,9 @@ namespace CYVETO.WinControls.CiselnikyWhere {
                 rb.Width = WinSize.ComputeControlWidth(rb.Font, rb.Text) + 30;
                 sirka = Math.Max(sirka, rb.Width);
                 Controls.Add(rb);
-                // projdu moves every value button down one row to make room for the "any" button
+                // posunRadku moves every value button down one row to make room for the "any" button
                 // above them.
-                projdu = 1;
+                posunRadku = 1;
             }
 
             for (int i = 0; i < texty2.Length; i++) {
@@ -371,9 +371,9 @@ namespace CYVETO.WinControls.CiselnikyWhere {
                 if (predvolenaHodnota == rb.UID)
                     rb.CYVETOChecked = true;
                 rb.Text = texty2[i];
-                // With y = 3 and button height h, value i sits at 3 + (i + projdu) * h. With an
+                // With y = 3 and button height h, value i sits at 3 + (i + posunRadku) * h. With an
                 // "any" button present, the first value is at 3 + h.
-                rb.Location = new System.Drawing.Point(10, y + (i + projdu) * rb.Height);
+                rb.Location = new System.Drawing.Point(10, y + (i + posunRadku) * rb.Height);
                 // metoda nasluchujici udalost CheckedChanged
                 rb.CheckedChanged += new System.EventHandler(this.radio_CheckedChanged);
                 rb.Width = WinSize.ComputeControlWidth(rb.Font, rb.Text) + 30;
