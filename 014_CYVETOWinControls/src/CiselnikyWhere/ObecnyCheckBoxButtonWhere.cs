@@ -369,7 +369,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
             if (defaultValues != null) cD = defaultValues.Split('|');
             AvCheckBox cb = null;
 
-            int h = 0;
+            int posunRadku = 0;
             int posun = 3;
             int maxSirka = 100;
 
@@ -392,7 +392,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                     }
                 }
 
-                cb.Location = new System.Drawing.Point(10, posun + (i + h) * cb.Height);
+                cb.Location = new System.Drawing.Point(10, posun + (i + posunRadku) * cb.Height);
                 cb.CheckStateChanged += this.check_CheckedChanged;
                 // Width is measured text plus 30 px; the panel is the widest box (at least 100)
                 // plus 50 and ends at the bottom of the last box.
