@@ -239,9 +239,9 @@ namespace CYVETO.WinControls.Report
 
         public void PrepareTabsAndForms(string IDProc)
         {
-            CYVETO.Sestavy.DefiniceSestavy _tmpDefinice = new CYVETO.Sestavy.DefiniceSestavy(CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id, System.Environment.MachineName);
-            _tmpDefinice = CYVETO.Sestavy.cDefiniceSestavySingl_Proxy.LoadDefiniciSestavyZIDProc(_tmpDefinice, IDProc);
-            this.PrepareTabsAndForms(ref _tmpDefinice, null, null, null, null);
+            CYVETO.Sestavy.DefiniceSestavy definice = new CYVETO.Sestavy.DefiniceSestavy(CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id, System.Environment.MachineName);
+            definice = CYVETO.Sestavy.cDefiniceSestavySingl_Proxy.LoadDefiniciSestavyZIDProc(definice, IDProc);
+            this.PrepareTabsAndForms(ref definice, null, null, null, null);
         }
 
         public void PrepareTabsAndForms(ref CYVETO.Sestavy.DefiniceSestavy definiceSestavy, System.Data.DataSet dataSource =null, EventHandler poTisku=null, System.ComponentModel.CancelEventHandler predTiskem = null, LLReportData llData = null)
@@ -980,11 +980,11 @@ namespace CYVETO.WinControls.Report
                     {
                         bool kontrolaProsla = true;
                         string where = "";
-                        System.Collections.Hashtable tmpAddParms = null;
+                        System.Collections.Hashtable additionalParms = null;
                         if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                         {
                             where = this.frmFilter.Where;
-                            tmpAddParms = this.frmFilter.AdditionalParms;
+                            additionalParms = this.frmFilter.AdditionalParms;
                         }
                         else
                             kontrolaProsla = this.frmFilter.CheckControl();
@@ -994,7 +994,7 @@ namespace CYVETO.WinControls.Report
                             if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                             {
                                 this.frmFilter.Where = where;
-                                this.frmFilter.AdditionalParms = tmpAddParms;
+                                this.frmFilter.AdditionalParms = additionalParms;
                             }
                             else
                                 this.frmFilter.SetProcedureParams();
@@ -1043,9 +1043,9 @@ namespace CYVETO.WinControls.Report
 
                                     if (this.frmFilter.DataSourceProSestavu != null)
                                     {
-                                        System.Data.DataSet tmpDSPro = new System.Data.DataSet();
-                                        tmpDSPro.Tables.Add(this.frmFilter.DataSourceProSestavu);
-                                        this.dataSource = tmpDSPro;
+                                        System.Data.DataSet dataSetProSestavu = new System.Data.DataSet();
+                                        dataSetProSestavu.Tables.Add(this.frmFilter.DataSourceProSestavu);
+                                        this.dataSource = dataSetProSestavu;
                                     }
                                     if (this.definiceSestavy.HaveSort)
                                     {
@@ -1134,7 +1134,6 @@ namespace CYVETO.WinControls.Report
                     if (this.definiceSestavy.HaveSort)
                     {
                         this.frmSort.SetProcedureParams();
-                        Hashtable tmpHashTable = new Hashtable();
                         if (this.frmSort.SortKriteria != null)
                         {
                             if (filterParms.ContainsKey("order"))
@@ -1336,11 +1335,11 @@ namespace CYVETO.WinControls.Report
 							    {
 								    bool kontrolaProsla = true;
                                     string where = "";
-                                    System.Collections.Hashtable tmpAddParms = null;
+                                    System.Collections.Hashtable additionalParms = null;
                                     if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                                     {
                                         where = this.frmFilter.Where;
-                                        tmpAddParms = this.frmFilter.AdditionalParms;
+                                        additionalParms = this.frmFilter.AdditionalParms;
                                     }
                                     else
 									    kontrolaProsla = this.frmFilter.CheckControl();
@@ -1350,7 +1349,7 @@ namespace CYVETO.WinControls.Report
                                         if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                                         {
                                             this.frmFilter.Where = where;
-                                            this.frmFilter.AdditionalParms = tmpAddParms;
+                                            this.frmFilter.AdditionalParms = additionalParms;
                                         }
                                         else
                                             this.frmFilter.SetProcedureParams();
@@ -1414,9 +1413,9 @@ namespace CYVETO.WinControls.Report
 
                                                 if (this.frmFilter.DataSourceProSestavu != null)
                                                 {
-                                                    System.Data.DataSet tmpDSPro = new System.Data.DataSet();
-                                                    tmpDSPro.Tables.Add(this.frmFilter.DataSourceProSestavu);
-                                                    this.dataSource = tmpDSPro;
+                                                    System.Data.DataSet dataSetProSestavu = new System.Data.DataSet();
+                                                    dataSetProSestavu.Tables.Add(this.frmFilter.DataSourceProSestavu);
+                                                    this.dataSource = dataSetProSestavu;
                                                 }
                                                 if (this.definiceSestavy.HaveSort)
                                                 {
@@ -1503,7 +1502,6 @@ namespace CYVETO.WinControls.Report
  						    if (this.definiceSestavy.HaveSort)
 							{
 								this.frmSort.SetProcedureParams();
-								Hashtable tmpHashTable = new Hashtable();
 								if (this.frmSort.SortKriteria != null)
 								{
 									if (filterParms.ContainsKey("order"))
@@ -1702,7 +1700,7 @@ namespace CYVETO.WinControls.Report
         private object prepareReport(CYVETO.Sestavy.DefiniceSestavy definiceSestavy, CYVETO.LanbeVan.Servis.cUserActivity userActivityLog)
         {
             CYVETO.Sys.AvTrace.WriteToTrace("Begin Hlavni smycka sestavy", this, CYVETO.CYVETOFramework.Session.Current.ID.ToString());
-            object tmpReport= this.returnReport.ReturnReportObject(definiceSestavy, this.dataSource, userActivityLog);
+            object sestava= this.returnReport.ReturnReportObject(definiceSestavy, this.dataSource, userActivityLog);
             this.dataSource = this.returnReport.ReportDataSource;
             this.paperSize = this.returnReport.PaperSize;
             this.isFilterOnReport = this.returnReport.IsFilterOnReport;
@@ -1710,7 +1708,7 @@ namespace CYVETO.WinControls.Report
             this.SubReportObject = this.returnReport.SubReportObject;
             this.SubReportValues = this.returnReport.SubReportValues;
             CYVETO.Sys.AvTrace.WriteToTrace("End Hlavni smycka sestavy", this, CYVETO.CYVETOFramework.Session.Current.ID.ToString());
-            return tmpReport;
+            return sestava;
         }
         #endregion
 
@@ -1774,13 +1772,13 @@ namespace CYVETO.WinControls.Report
         /// </summary>
         public void AutomatVyplnObecnouSestavu()
         {
-            CYVETO.WinControls.BasicForms.frmFilter tmpFrmFilter;
+            CYVETO.WinControls.BasicForms.frmFilter formularFiltru;
             foreach (Control control in tabFilter.Controls)
             {
                 if (control is CYVETO.WinControls.BasicForms.frmFilter)
                 {
-                    tmpFrmFilter = (CYVETO.WinControls.BasicForms.frmFilter)control;
-                    vyplnHodnoty(tmpFrmFilter.HorniPanel);
+                    formularFiltru = (CYVETO.WinControls.BasicForms.frmFilter)control;
+                    vyplnHodnoty(formularFiltru.HorniPanel);
                 }
             }
 
