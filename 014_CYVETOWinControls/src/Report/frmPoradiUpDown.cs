@@ -38,10 +38,10 @@ namespace CYVETO.WinControls.Report
             return new List<KeyValuePair<string, string>>(polozky);
         }
 
-        private void posun(int o)
+        private void posun(int smer)
         {
             int i = avlbPoradi.SelectedIndex;
-            int j = i + o;
+            int j = i + smer;
             if (i < 0 || j < 0 || j >= polozky.Count)
                 return;
             KeyValuePair<string, string> p = polozky[i];
