@@ -266,10 +266,10 @@ namespace CYVETO.WinControls.CiselnikyWhere {
             // The expression must have the form "column operator rest", with single spaces between
             // the parts. Without a second space Substring throws. For example, "typ = '11'" gives
             // op "=" and vl "'11'".
-            int tecka = vyraz.IndexOf(" ", 1);
-            int mezera = vyraz.IndexOf(" ", tecka + 1);
-            string op = vyraz.Substring(tecka + 1, mezera - tecka - 1);
-            string vl = vyraz.Substring(mezera + 1);
+            int prvniMezera = vyraz.IndexOf(" ", 1);
+            int druhaMezera = vyraz.IndexOf(" ", prvniMezera + 1);
+            string op = vyraz.Substring(prvniMezera + 1, druhaMezera - prvniMezera - 1);
+            string vl = vyraz.Substring(druhaMezera + 1);
             if (op == "in" && vl.Length >= 2 && vl.StartsWith("(") && vl.EndsWith(")"))
                 vl = vl.Substring(1, vl.Length - 2);
 
