@@ -1301,15 +1301,13 @@ namespace CYVETO.WinControls.Report
             // same serialisation.
             byte[] data = System.Text.Encoding.Unicode.GetBytes(serializace);
             memStream.Write(data, 0, data.Length);
-            Byte[] dameSi = memStream.ToArray();
+            Byte[] obsahStreamu = memStream.ToArray();
 
             System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
 
             // Tady se vypocte md5 
-            byte[] hash = md5.ComputeHash(dameSi);
-            string md5Code = CYVETO.CYVETOFramework.RDReports.RDUtils.ByteArrayToString(hash);
-
-            return md5Code;
+            byte[] hash = md5.ComputeHash(obsahStreamu);
+            return CYVETO.CYVETOFramework.RDReports.RDUtils.ByteArrayToString(hash);
         }
 
         /// <summary>
