@@ -211,8 +211,7 @@ namespace CYVETO.WinControls.Ciselniky
                 if (null != predchudci && predchudci != "")
                 {
                     rowFilter_ += " AND ( cPobocka_id = '" + pobocka_id + "' ";
-                    String[] predchudciStr = predchudci.Split(new char[] { ',' });
-                    foreach (String s in predchudciStr)
+                    foreach (String s in predchudci.Split(new char[] { ',' }))
                         rowFilter_ += String.Format(" OR cPobocka_id = {0} ", s);
                     rowFilter_ += " )";
                 }
@@ -253,12 +252,12 @@ namespace CYVETO.WinControls.Ciselniky
         private void OdfiltrujDuplicityPredchudci()
         {
             CurrentDataView.Sort = "kodZakazky";
-            string kodZakazkyTemp = System.Guid.NewGuid().ToString();
+            string predchoziKodZakazky = System.Guid.NewGuid().ToString();
             foreach (DataRowView dr in CurrentDataView)
             {
-                if (kodZakazkyTemp != dr["kodZakazky"].ToString())
+                if (predchoziKodZakazky != dr["kodZakazky"].ToString())
                     dr["kodCiselniku"] = 1;
-                kodZakazkyTemp = dr["kodZakazky"].ToString();
+                predchoziKodZakazky = dr["kodZakazky"].ToString();
             }
             CurrentDataView.RowFilter = rowFilter + " AND kodCiselniku = '1'";
         }
@@ -270,13 +269,13 @@ namespace CYVETO.WinControls.Ciselniky
         private void OdfiltrujDuplicity()
         {
             CurrentDataView.Sort = "kodZakazky";
-            string kodZakazkyTemp = System.Guid.NewGuid().ToString();
+            string predchoziKodZakazky = System.Guid.NewGuid().ToString();
             CurrentDataView.RowFilter = "";
             foreach (DataRowView dr in CurrentDataView)
             {
-                if (kodZakazkyTemp != dr["kodZakazky"].ToString())
+                if (predchoziKodZakazky != dr["kodZakazky"].ToString())
                     dr["kodCiselniku"] = 1;
-                kodZakazkyTemp = dr["kodZakazky"].ToString();
+                predchoziKodZakazky = dr["kodZakazky"].ToString();
             }
             // Applies the stored filter again; in AfterLoad it is the starting filter for rows
             // marked 1.

@@ -25,7 +25,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// number.
     /// </summary>
     public delegate void EventHandlerSelectChange(int iPocet);
-    EventHandlerSelectChange gf;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedStrediska;
@@ -72,31 +72,31 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       // An empty grid with nothing selected also counts as all selected, because 0 equals 0.
       SelectedAll = grid.AvROGrid1.GetDataTable().Rows.Count == intPocet;
-      string[] strTemp = null;
+      string[] vybraneId = null;
       string[] strCisla = null;
       // With no rows selected, both arrays stay null rather than empty.
       if (intPocet > 0)
       {
-        strTemp = new string[intPocet];
+        vybraneId = new string[intPocet];
         strCisla = new string[intPocet];
         DataTable t = grid.AvROGrid1.GetSelectedRows();
         if (t != null)
         {
           for (int i = 0; i < t.Rows.Count; i++)
           {
-            strTemp[i] = t.Rows[i]["ID"].ToString();
+            vybraneId[i] = t.Rows[i]["ID"].ToString();
             strCisla[i] = t.Rows[i]["cislo"].ToString();
           }
         }
       }
       SelectedStrediska = strCisla;
-      Selected = strTemp;
+      Selected = vybraneId;
 
-      if (gf != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gf(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gf(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -169,7 +169,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 
     #region Events
     /// <summary>
-    /// The add and remove accessors retry compare-and-swap on gf until no other thread has changed
+    /// The add and remove accessors retry compare-and-swap on selectionChangeHandler until no other thread has changed
     /// it in between, so concurrent subscriptions are not lost.
     /// </summary>
     new public event CiselnikStrediskaVyber.EventHandlerSelectChange SelectionChange
@@ -179,18 +179,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gf;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gf, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gf;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gf, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События
@@ -334,8 +334,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
       if (sCisla == "|")
         return "";
 
-      string sCriteria = "Střediska: " + sCisla.Substring(1, sCisla.Length - 2).Replace("|", ", ");
-      return sCriteria;
+      return "Střediska: " + sCisla.Substring(1, sCisla.Length - 2).Replace("|", ", ");
     }
     #endregion VybraneCisla
   }

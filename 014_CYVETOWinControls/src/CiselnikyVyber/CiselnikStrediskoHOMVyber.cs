@@ -24,7 +24,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// <summary>
     /// Subscribers of SelectionChange, updated only through the compare-and-swap loops below.
     /// </summary>
-    EventHandlerSelectChange gg;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedHOM;
@@ -58,30 +58,30 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       // An empty grid with no selection also counts as all selected.
       SelectedAll = grid.AvROGrid1.GetDataTable().Rows.Count == intPocet;
-      string[] strTemp = null;
+      string[] vybraneId = null;
       string[] strCisla = null;
       if (intPocet > 0)
       {
-        strTemp = new string[intPocet];
+        vybraneId = new string[intPocet];
         strCisla = new string[intPocet];
         DataTable t = grid.AvROGrid1.GetSelectedRows();
         if (t != null)
         {
           for (int i = 0; i < t.Rows.Count; i++)
           {
-            strTemp[i] = t.Rows[i]["ID"].ToString();
+            vybraneId[i] = t.Rows[i]["ID"].ToString();
             strCisla[i] = t.Rows[i]["hom"].ToString();
           }
         }
       }
       SelectedHOM = strCisla;
-      Selected = strTemp;
+      Selected = vybraneId;
 
-      if (gg != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gg(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gg(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -160,18 +160,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gg;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gg, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gg;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gg, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События

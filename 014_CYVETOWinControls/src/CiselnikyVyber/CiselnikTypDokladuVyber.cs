@@ -22,7 +22,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// <summary>
     /// Subscribers of SelectionChange, updated only through the compare-and-swap loops below.
     /// </summary>
-    EventHandlerSelectChange gi;
+    EventHandlerSelectChange selectionChangeHandler;
     bool isMultiSelect;
     bool selectedAll;
     string[] selectedStrediska;
@@ -74,31 +74,31 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       // An empty grid with no selection also counts as all selected.
       SelectedAll = grid.AvROGrid1.GetDataTable().Rows.Count == intPocet;
-      string[] strTemp = null;
+      string[] vybraneId = null;
       string[] strCisla = null;
       if (intPocet > 0)
       {
-        strTemp = new string[intPocet];
+        vybraneId = new string[intPocet];
         strCisla = new string[intPocet];
         DataTable t = grid.AvROGrid1.GetSelectedRows();
         if (t != null)
         {
           for (int i = 0; i < t.Rows.Count; i++)
           {
-            strTemp[i] = t.Rows[i]["ID"].ToString();
+            vybraneId[i] = t.Rows[i]["ID"].ToString();
             
           }
         }
       }
       SelectedStrediska = strCisla;
-      Selected = strTemp;
+      Selected = vybraneId;
 
       // In single-select mode, handlers receive the current row number instead of a count.
-      if (gi != null)
+      if (selectionChangeHandler != null)
         if (isMultiSelect)
-          gi(intPocet);
+          selectionChangeHandler(intPocet);
         else
-          gi(grid.AvROGrid1.CurrentRowNumber);
+          selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
     }
     /// <summary> 
     /// Clean up any resources being used.
@@ -177,18 +177,18 @@ namespace CYVETO.WinControls.CiselnikyVyber
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gi;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Combine(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gi, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
       remove
       {
         EventHandlerSelectChange n, n1;
         do
         {
-          n = gi;
+          n = selectionChangeHandler;
           n1 = (EventHandlerSelectChange)Delegate.Remove(n, value);
-        } while (System.Threading.Interlocked.CompareExchange(ref gi, n1, n) != n);
+        } while (System.Threading.Interlocked.CompareExchange(ref selectionChangeHandler, n1, n) != n);
       }
     }
     #endregion События

@@ -39,7 +39,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				grid.FilterEnabled=false;
 				grid.AvROGrid1.CurrentRowNumber= -1;
 
-				grid.SelectionChange +=new EventHandlerAA(SelectionStrediskoChanged);
+				grid.SelectionChange +=new EventHandlerAA(SelectionUcetChanged);
 			}
 			catch
 			{
@@ -70,7 +70,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// Event kerý reaguje na zmenu výberu v gridu
 		/// </summary>
 		/// <param name="intPocet"></param>
-		private void SelectionStrediskoChanged(int intPocet)
+		private void SelectionUcetChanged(int intPocet)
 		{
 			if(grid.AvROGrid1.GetDataTable()!=null)
 			{
@@ -81,24 +81,24 @@ namespace CYVETO.WinControls.CiselnikyVyber
 				string[] selected = null;
 				if (intPocet>0)
 				{
-					System.Data.DataTable temp = grid.AvROGrid1.GetSelectedRows();
-					if (temp!=null)
+					System.Data.DataTable vybraneRadky = grid.AvROGrid1.GetSelectedRows();
+					if (vybraneRadky!=null)
 					{
-						selected = new string[temp.Rows.Count];
-						for (int i = 0;i<temp.Rows.Count;i++)
+						selected = new string[vybraneRadky.Rows.Count];
+						for (int i = 0;i<vybraneRadky.Rows.Count;i++)
 						{
-							selected[i] = temp.Rows[i]["ID"].ToString();
+							selected[i] = vybraneRadky.Rows[i]["ID"].ToString();
 						}
 					}
 				}
 				this.Selected = selected;
 				// In multi-select mode subscribers get the selection count, and in single-select
 				// mode the current row index, which may be -1.
-				if(gm!=null)
+				if(selectionChangeHandler!=null)
 					if(isMultiSelect)
-						gm(intPocet);
+						selectionChangeHandler(intPocet);
 					else
-						gm(grid.AvROGrid1.CurrentRowNumber);
+						selectionChangeHandler(grid.AvROGrid1.CurrentRowNumber);
 			}
 		}
 		#endregion		
@@ -235,15 +235,15 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		public event EventHandlerSelectChange SelectionChange
 		{
-			// The accessors forward to the private delegate gm, which SelectionStrediskoChanged
+			// The accessors forward to the private delegate selectionChangeHandler, which SelectionUcetChanged
 			// invokes.
 			add
 			{
-				gm += value;
+				selectionChangeHandler += value;
 			}
 			remove
 			{
-				gm -= value;
+				selectionChangeHandler -= value;
 			}
 		}
 		#endregion
@@ -540,7 +540,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
 		/// </summary>
 		/// <param name="iPocet"></param>
 		public delegate void EventHandlerSelectChange(int iPocet);
-		private EventHandlerSelectChange gm;
+		private EventHandlerSelectChange selectionChangeHandler;
 		private bool uzProbehRequery = false;
 		#endregion
 

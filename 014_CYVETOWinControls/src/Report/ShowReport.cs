@@ -455,8 +455,7 @@ namespace CYVETO.WinControls.Report
                         generalReportRdlc1.FilterKriteriaVisibleOnReport = true;
                         var isFilter = true;
                         // Zobraz/Schovej filtr na sestavě
-                        string rdlcVlozitTabulku = (avSeznamSCudly.SqlPanelText == null) ? "" : avSeznamSCudly.SqlPanelText;
-                        generalReportRdlc1.FilterOnReport = rdlcVlozitTabulku;
+                        generalReportRdlc1.FilterOnReport = (avSeznamSCudly.SqlPanelText == null) ? "" : avSeznamSCudly.SqlPanelText;
                         // A "1 = 1" panel text means there is no filter. In that case the caption
                         // shows "žádná", and isFilter=false stops the list filter from being
                         // appended to it.
@@ -470,8 +469,7 @@ namespace CYVETO.WinControls.Report
                         string sSort = avSeznamSCudly.GetSort();
                         if (!string.IsNullOrWhiteSpace(sSort))
                         {
-                            var list = sSort.Split(',');
-                            foreach (var s in list)
+                            foreach (var s in sSort.Split(','))
                             {
                                 // Each sort entry is expected as "column direction" with a single
                                 // space. Anything else, such as a leading space after the comma,
@@ -523,8 +521,7 @@ namespace CYVETO.WinControls.Report
                                         generalReportRdlc1.ColumnsMapping.Add(columns[0, j], columns[1, j]);
                                         var column = new GeneralReportRdlc.ColumnDefinition();
                                         column.ColumnMapping.Add(columns[0, j], columns[1, j]);
-                                        var col = dataSource.Tables[0].Columns[columns[0, j]];
-                                        column.Type = col.DataType;
+                                        column.Type = dataSource.Tables[0].Columns[columns[0, j]].DataType;
                                         if (sumaryFields.Contains(columns[0, j])) column.Aggregate = GeneralReportRdlc.Aggregate.Sum;
                                         if (!string.IsNullOrWhiteSpace(columns[3, j]))
                                         {
@@ -584,8 +581,7 @@ namespace CYVETO.WinControls.Report
                                     generalReportRdlc1.ColumnsMapping.Add(columns[0, i], columns[0, i]);
                                     var column = new GeneralReportRdlc.ColumnDefinition();
                                     column.ColumnMapping.Add(columns[0, i], columns[0, i]);
-                                    var col = dataSource.Tables[0].Columns[columns[0, i]];
-                                    column.Type = col.DataType;
+                                    column.Type = dataSource.Tables[0].Columns[columns[0, i]].DataType;
                                     if (!string.IsNullOrWhiteSpace(columns[3, i])) //nastav poradi
                                     {
                                         switch (columns[3, i])
@@ -654,8 +650,7 @@ namespace CYVETO.WinControls.Report
                                                 //tady se muže stát,že použiji jen pro jednu podmínku stejný data, mnoho tvostí toho nenaděla tak beru že je ok.
                                                 var column = new GeneralReportRdlc.ColumnDefinition();
                                                 column.ColumnMapping.Add(columnName, columnName);
-                                                var col = dataSource.Tables[0].Columns[columnName];
-                                                column.Type = col.DataType;
+                                                column.Type = dataSource.Tables[0].Columns[columnName].DataType;
                                                 column.ShowInReport = false;
                                                 column.Width = 0;
                                                 generalReportRdlc1.ReportColumnDefinition.Add(columnName, column);
@@ -791,26 +786,24 @@ namespace CYVETO.WinControls.Report
                             // when a match is found.
                             foreach (string columnName in generalReportRdlc1.ColumnsToSort.Keys)
                             {
-                                var sCelyNazevCessNeco = columnName;
-                                var sCelyNazevCessNeco1 = sCelyNazevCessNeco;
+                                var popisek = columnName;
                                 if (!generalReportRdlc1.ReportColumnDefinition.ContainsKey(columnName))
                                 {
                                     for (int i = 0; i < columns.GetLength(1); i++)
                                     {
                                         if (columns[0, i] == columnName)
                                         {
-                                            sCelyNazevCessNeco1 = columns[1, i];
+                                            popisek = columns[1, i];
                                             break;
                                         }
                                     }
                                     var column = new GeneralReportRdlc.ColumnDefinition();
-                                    column.ColumnMapping.Add(columnName, sCelyNazevCessNeco1);
-                                    var col = dataSource.Tables[0].Columns[columnName];
-                                    column.Type = col.DataType;
+                                    column.ColumnMapping.Add(columnName, popisek);
+                                    column.Type = dataSource.Tables[0].Columns[columnName].DataType;
                                     column.ShowInReport = false;
                                     column.Width = 0;
                                     generalReportRdlc1.ReportColumnDefinition.Add(columnName, column);
-                                    sSort = sSort.Replace(columnName, sCelyNazevCessNeco1);
+                                    sSort = sSort.Replace(columnName, popisek);
                                 }
 
                             }
@@ -844,11 +837,9 @@ namespace CYVETO.WinControls.Report
                                 // left as it is.
                                 foreach (string columnName in generalReportRdlc1.ReportColumnDefinition.Keys) 
                                 {
-                                    var sCelyNazevCessNeco = columnName;
+                                    var column = generalReportRdlc1.ReportColumnDefinition[columnName];
 
-                                    var column = generalReportRdlc1.ReportColumnDefinition[sCelyNazevCessNeco];
-
-                                    cSfilterstringcs = cSfilterstringcs.Replace(" " + sCelyNazevCessNeco + " ", " " + column.ColumnMapping[sCelyNazevCessNeco] + " ");
+                                    cSfilterstringcs = cSfilterstringcs.Replace(" " + columnName + " ", " " + column.ColumnMapping[columnName] + " ");
                                 }
 
                                 // When the panel SQL filter is also active, both are shown joined
@@ -1189,8 +1180,7 @@ namespace CYVETO.WinControls.Report
         {
             // Siblings are printed in order of their text, and each one is followed by its
             // children, which keeps depth-first order.
-            var temp = nodes.OrderBy(x => x.Text);
-            foreach (ITreeViewNode node in temp)
+            foreach (ITreeViewNode node in nodes.OrderBy(x => x.Text))
             {
                 // Each path segment goes into the column for its level, so a node's row holds its
                 // full path from the root.

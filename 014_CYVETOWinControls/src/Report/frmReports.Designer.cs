@@ -70,8 +70,8 @@ namespace CYVETO.WinControls.Report
         private bool probihaNacitani = false;
         private string myNadpisNadForm = "";
         private System.Windows.Threading.DispatcherTimer timerProUkonceniNac;
-        private bool tmpProbiha = false;
-        private string tmpText = null;
+        private bool pozadovaneProbiha = false;
+        private string pozadovanyText = null;
         private bool nastavujuZevnitr = false;
         private System.Threading.Thread nacitaniTask = null;
         private object lastSelectedTab = null;
@@ -239,9 +239,9 @@ namespace CYVETO.WinControls.Report
 
         public void PrepareTabsAndForms(string IDProc)
         {
-            CYVETO.Sestavy.DefiniceSestavy _tmpDefinice = new CYVETO.Sestavy.DefiniceSestavy(CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id, System.Environment.MachineName);
-            _tmpDefinice = CYVETO.Sestavy.cDefiniceSestavySingl_Proxy.LoadDefiniciSestavyZIDProc(_tmpDefinice, IDProc);
-            this.PrepareTabsAndForms(ref _tmpDefinice, null, null, null, null);
+            CYVETO.Sestavy.DefiniceSestavy definice = new CYVETO.Sestavy.DefiniceSestavy(CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.CUzivatel_id, System.Environment.MachineName);
+            definice = CYVETO.Sestavy.cDefiniceSestavySingl_Proxy.LoadDefiniciSestavyZIDProc(definice, IDProc);
+            this.PrepareTabsAndForms(ref definice, null, null, null, null);
         }
 
         public void PrepareTabsAndForms(ref CYVETO.Sestavy.DefiniceSestavy definiceSestavy, System.Data.DataSet dataSource =null, EventHandler poTisku=null, System.ComponentModel.CancelEventHandler predTiskem = null, LLReportData llData = null)
@@ -472,17 +472,17 @@ namespace CYVETO.WinControls.Report
         private void ulozitFilter()
         {
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21" && ((object)frmFilter).ToString().IndexOf("frmEM21") > -1) frmFilter.SetSaveFilterValues();
+                if (frmFilter.ProceduraSestavy == "cEM21" && frmFilter.ToString().IndexOf("frmEM21") > -1) frmFilter.SetSaveFilterValues();
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21a" && ((object)frmFilter).ToString().IndexOf("frmEM21a") > -1) frmFilter.SetSaveFilterValues();
+                if (frmFilter.ProceduraSestavy == "cEM21a" && frmFilter.ToString().IndexOf("frmEM21a") > -1) frmFilter.SetSaveFilterValues();
         }
 
         private void nahratFilter()
         {
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21" && ((object)frmFilter).ToString().IndexOf("frmEM21") > -1) frmFilter.GetSavedFilterValues(null);
+                if (frmFilter.ProceduraSestavy == "cEM21" && frmFilter.ToString().IndexOf("frmEM21") > -1) frmFilter.GetSavedFilterValues(null);
             if (frmFilter.ProceduraSestavy != null)
-                if (frmFilter.ProceduraSestavy == "cEM21a" && ((object)frmFilter).ToString().IndexOf("frmEM21a") > -1) frmFilter.GetSavedFilterValues(null);
+                if (frmFilter.ProceduraSestavy == "cEM21a" && frmFilter.ToString().IndexOf("frmEM21a") > -1) frmFilter.GetSavedFilterValues(null);
         }
         
         #region setFormulaFields
@@ -559,8 +559,8 @@ namespace CYVETO.WinControls.Report
                 CYVETO.LanbeVan.Servis.cUserActivity userActivityLog = null;
                 if (userActivityLog_o != null)         
                     userActivityLog = (CYVETO.LanbeVan.Servis.cUserActivity) userActivityLog_o;
-                string tmpguid = global::System.Guid.NewGuid().ToString().ToLower();
-                this.guidForThread = tmpguid;
+                string guidTohotoVlakna = global::System.Guid.NewGuid().ToString().ToLower();
+                this.guidForThread = guidTohotoVlakna;
                 try
                 {
                     try
@@ -595,13 +595,13 @@ namespace CYVETO.WinControls.Report
                     {
                         if (userActivityLog != null) userActivityLog.ZalogujError(ex);
                         CYVETO.Sys.SharedFramework.ResetAbort();
-                        if (guidForThread == tmpguid)
+                        if (guidForThread == guidTohotoVlakna)
                             nastavProbihaNacitaniDat(false, null);
                     }
                     catch (Exception ex)
                     {
                         if (userActivityLog != null) userActivityLog.ZalogujError(ex);
-                        if (guidForThread == tmpguid)
+                        if (guidForThread == guidTohotoVlakna)
                         {
                             nastavProbihaNacitaniDat(false, null);
                             if (ex is CYVETO.CYVETOFramework.Exceptions.EmptyReport)
@@ -740,8 +740,8 @@ namespace CYVETO.WinControls.Report
         {
             try
             {
-                tmpProbiha = probiha;
-                tmpText = text;
+                pozadovaneProbiha = probiha;
+                pozadovanyText = text;
                 if (this.IsHandleCreated)
                 {
                     if (this.InvokeRequired)
@@ -760,26 +760,26 @@ namespace CYVETO.WinControls.Report
         {
             try
             {
-                if (!tmpProbiha)
+                if (!pozadovaneProbiha)
                     this.disposeTimer();
 
-                if (!tmpProbiha && this.nacitaniTask!=null)
+                if (!pozadovaneProbiha && this.nacitaniTask!=null)
                     zlikvidujThread(false);
 
-                if (tmpProbiha)
+                if (pozadovaneProbiha)
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 else
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                ((frmReportPreview)this.FrmReportPreviewWindow).SetEnabled(!tmpProbiha);
-                if (this.tmpText == null || this.tmpText == "")
-                    this.tmpText = "probíhá načítání sestavy";
-                if (probihaNacitani != tmpProbiha)
+                ((frmReportPreview)this.FrmReportPreviewWindow).SetEnabled(!pozadovaneProbiha);
+                if (this.pozadovanyText == null || this.pozadovanyText == "")
+                    this.pozadovanyText = "probíhá načítání sestavy";
+                if (probihaNacitani != pozadovaneProbiha)
                     if (ObjectProZapinaniNacitani != null)
-                        this.ObjectProZapinaniNacitani.NastavRucneProbihaNacitaniDat(tmpProbiha, tmpText);
-                probihaNacitani = tmpProbiha;
+                        this.ObjectProZapinaniNacitani.NastavRucneProbihaNacitaniDat(pozadovaneProbiha, pozadovanyText);
+                probihaNacitani = pozadovaneProbiha;
                 base.NadpisNadForm = this.myNadpisNadForm;
-                if (tmpProbiha)
-                    base.NadpisNadForm = base.NadpisNadForm + " [" + this.tmpText + "]";
+                if (pozadovaneProbiha)
+                    base.NadpisNadForm = base.NadpisNadForm + " [" + this.pozadovanyText + "]";
             }
             catch (Exception ex)
             {
@@ -938,9 +938,9 @@ namespace CYVETO.WinControls.Report
             {
                 if (FrmReportPreviewWindow != null && FrmReportPreviewWindow is frmReportPreviewRpt)
                 {
-                    object tmpObjekt = getFrmReportPreviewRptReportSource();
-                    if (tmpObjekt is IDisposable)
-                        (tmpObjekt as IDisposable).Dispose();
+                    object zdrojSestavy = getFrmReportPreviewRptReportSource();
+                    if (zdrojSestavy is IDisposable)
+                        (zdrojSestavy as IDisposable).Dispose();
                 }
             }
             finally
@@ -978,23 +978,23 @@ namespace CYVETO.WinControls.Report
                 {
                     if (this.frmFilter != null)
                     {
-                        bool tmpControled = true;
+                        bool kontrolaProsla = true;
                         string where = "";
-                        System.Collections.Hashtable tmpAddParms = null;
+                        System.Collections.Hashtable additionalParms = null;
                         if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                         {
                             where = this.frmFilter.Where;
-                            tmpAddParms = this.frmFilter.AdditionalParms;
+                            additionalParms = this.frmFilter.AdditionalParms;
                         }
                         else
-                            tmpControled = this.frmFilter.CheckControl();
+                            kontrolaProsla = this.frmFilter.CheckControl();
 
-                        if (tmpControled)
+                        if (kontrolaProsla)
                         {
                             if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                             {
                                 this.frmFilter.Where = where;
-                                this.frmFilter.AdditionalParms = tmpAddParms;
+                                this.frmFilter.AdditionalParms = additionalParms;
                             }
                             else
                                 this.frmFilter.SetProcedureParams();
@@ -1043,9 +1043,9 @@ namespace CYVETO.WinControls.Report
 
                                     if (this.frmFilter.DataSourceProSestavu != null)
                                     {
-                                        System.Data.DataSet tmpDSPro = new System.Data.DataSet();
-                                        tmpDSPro.Tables.Add(this.frmFilter.DataSourceProSestavu);
-                                        this.dataSource = tmpDSPro;
+                                        System.Data.DataSet dataSetProSestavu = new System.Data.DataSet();
+                                        dataSetProSestavu.Tables.Add(this.frmFilter.DataSourceProSestavu);
+                                        this.dataSource = dataSetProSestavu;
                                     }
                                     if (this.definiceSestavy.HaveSort)
                                     {
@@ -1114,7 +1114,7 @@ namespace CYVETO.WinControls.Report
                     if (definiceSestavy.FormulaFields != null)
                         formulaFieldNew = definiceSestavy.FormulaFields;
                     Utility.AddFormulaField(formulaFieldNew, "t0", definiceSestavy.Titulek);
-                    string tmp = definiceSestavy.CisloSestavy.ToString();
+                    string cisloSestavy = definiceSestavy.CisloSestavy.ToString();
 
                     if (!definiceSestavy.CisloSestavy.IsNull)
                     {
@@ -1124,17 +1124,16 @@ namespace CYVETO.WinControls.Report
                             if (definiceSestavy.CisloSestavy.ToString().IndexOf(
                                 CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy) == -1)
                             {
-                                tmp = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
+                                cisloSestavy = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
                                     + definiceSestavy.CisloSestavy.ToString();
                             }
                         }
                     }
-                    Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", tmp);
+                    Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", cisloSestavy);
                     definiceSestavy.FormulaFields = formulaFieldNew;
                     if (this.definiceSestavy.HaveSort)
                     {
                         this.frmSort.SetProcedureParams();
-                        Hashtable tmpHashTable = new Hashtable();
                         if (this.frmSort.SortKriteria != null)
                         {
                             if (filterParms.ContainsKey("order"))
@@ -1230,9 +1229,9 @@ namespace CYVETO.WinControls.Report
                     }
                     if (isCrystalReports && definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.CrystalReports))
                     {
-                        object tmpObjekt;
-                        tmpObjekt = getFrmReportPreviewRptReportSource();
-                        tmpObjekt = null;
+                        object zdrojSestavy;
+                        zdrojSestavy = getFrmReportPreviewRptReportSource();
+                        zdrojSestavy = null;
                     }
                     if (definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.AdobeReader)
                         || definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.WebView))
@@ -1334,23 +1333,23 @@ namespace CYVETO.WinControls.Report
                             {
 							    if (this.frmFilter != null)
 							    {
-								    bool tmpControled = true;
+								    bool kontrolaProsla = true;
                                     string where = "";
-                                    System.Collections.Hashtable tmpAddParms = null;
+                                    System.Collections.Hashtable additionalParms = null;
                                     if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                                     {
                                         where = this.frmFilter.Where;
-                                        tmpAddParms = this.frmFilter.AdditionalParms;
+                                        additionalParms = this.frmFilter.AdditionalParms;
                                     }
                                     else
-									    tmpControled = this.frmFilter.CheckControl();
+									    kontrolaProsla = this.frmFilter.CheckControl();
 
-								    if (tmpControled)
+								    if (kontrolaProsla)
 								    {
                                         if (CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.WebTest)
                                         {
                                             this.frmFilter.Where = where;
-                                            this.frmFilter.AdditionalParms = tmpAddParms;
+                                            this.frmFilter.AdditionalParms = additionalParms;
                                         }
                                         else
                                             this.frmFilter.SetProcedureParams();
@@ -1414,9 +1413,9 @@ namespace CYVETO.WinControls.Report
 
                                                 if (this.frmFilter.DataSourceProSestavu != null)
                                                 {
-                                                    System.Data.DataSet tmpDSPro = new System.Data.DataSet();
-                                                    tmpDSPro.Tables.Add(this.frmFilter.DataSourceProSestavu);
-                                                    this.dataSource = tmpDSPro;
+                                                    System.Data.DataSet dataSetProSestavu = new System.Data.DataSet();
+                                                    dataSetProSestavu.Tables.Add(this.frmFilter.DataSourceProSestavu);
+                                                    this.dataSource = dataSetProSestavu;
                                                 }
                                                 if (this.definiceSestavy.HaveSort)
                                                 {
@@ -1483,7 +1482,7 @@ namespace CYVETO.WinControls.Report
                             if (definiceSestavy.FormulaFields != null)
                                 formulaFieldNew = definiceSestavy.FormulaFields;
                             Utility.AddFormulaField(formulaFieldNew, "t0", definiceSestavy.Titulek);
-                            string tmp = definiceSestavy.CisloSestavy.ToString();
+                            string cisloSestavy = definiceSestavy.CisloSestavy.ToString();
 
                             if (!definiceSestavy.CisloSestavy.IsNull)
                             {
@@ -1493,17 +1492,16 @@ namespace CYVETO.WinControls.Report
                                     if (definiceSestavy.CisloSestavy.ToString().IndexOf(
                                         CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy)==-1)
                                     {
-                                        tmp = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
+                                        cisloSestavy = CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.PrefixProCisloSestavy
                                             + definiceSestavy.CisloSestavy.ToString();
                                     }
                                 }
                             }
-                            Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", tmp);
+                            Utility.AddFormulaField(formulaFieldNew, "jmenoSestavy", cisloSestavy);
                             definiceSestavy.FormulaFields = formulaFieldNew;
  						    if (this.definiceSestavy.HaveSort)
 							{
 								this.frmSort.SetProcedureParams();
-								Hashtable tmpHashTable = new Hashtable();
 								if (this.frmSort.SortKriteria != null)
 								{
 									if (filterParms.ContainsKey("order"))
@@ -1600,9 +1598,9 @@ namespace CYVETO.WinControls.Report
                             }
                             if (isCrystalReports && definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.CrystalReports))
                             {
-                                object tmpObjekt;
-                                tmpObjekt = getFrmReportPreviewRptReportSource();
-                                tmpObjekt = null;
+                                object zdrojSestavy;
+                                zdrojSestavy = getFrmReportPreviewRptReportSource();
+                                zdrojSestavy = null;
                             }
                             if (definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.AdobeReader)
                                 || definiceSestavy.ReportFormat.Equals(CYVETO.CYVETOFramework.ReportUtility.ReportFormats.WebView))
@@ -1653,9 +1651,9 @@ namespace CYVETO.WinControls.Report
                         this.PrepareTabsAndForms(ref definiceSestavy, null, null, null, null);
                         if (FrmReportPreviewWindow != null && FrmReportPreviewWindow is frmReportPreviewRpt)
                         {
-                            object tmpObjekt;
-                            tmpObjekt = getFrmReportPreviewRptReportSource();
-                            tmpObjekt = null; 
+                            object zdrojSestavy;
+                            zdrojSestavy = getFrmReportPreviewRptReportSource();
+                            zdrojSestavy = null; 
                         }
                         CYVETO.WinControls.Utils.Utils.ClearAndDisposeControls(this.tabReport.Controls);
                         this.DisposeObjectsAndFiles(true);
@@ -1702,7 +1700,7 @@ namespace CYVETO.WinControls.Report
         private object prepareReport(CYVETO.Sestavy.DefiniceSestavy definiceSestavy, CYVETO.LanbeVan.Servis.cUserActivity userActivityLog)
         {
             CYVETO.Sys.AvTrace.WriteToTrace("Begin Hlavni smycka sestavy", this, CYVETO.CYVETOFramework.Session.Current.ID.ToString());
-            object tmpReport= this.returnReport.ReturnReportObject(definiceSestavy, this.dataSource, userActivityLog);
+            object sestava= this.returnReport.ReturnReportObject(definiceSestavy, this.dataSource, userActivityLog);
             this.dataSource = this.returnReport.ReportDataSource;
             this.paperSize = this.returnReport.PaperSize;
             this.isFilterOnReport = this.returnReport.IsFilterOnReport;
@@ -1710,7 +1708,7 @@ namespace CYVETO.WinControls.Report
             this.SubReportObject = this.returnReport.SubReportObject;
             this.SubReportValues = this.returnReport.SubReportValues;
             CYVETO.Sys.AvTrace.WriteToTrace("End Hlavni smycka sestavy", this, CYVETO.CYVETOFramework.Session.Current.ID.ToString());
-            return tmpReport;
+            return sestava;
         }
         #endregion
 
@@ -1774,13 +1772,13 @@ namespace CYVETO.WinControls.Report
         /// </summary>
         public void AutomatVyplnObecnouSestavu()
         {
-            CYVETO.WinControls.BasicForms.frmFilter tmpFrmFilter;
+            CYVETO.WinControls.BasicForms.frmFilter formularFiltru;
             foreach (Control control in tabFilter.Controls)
             {
                 if (control is CYVETO.WinControls.BasicForms.frmFilter)
                 {
-                    tmpFrmFilter = (CYVETO.WinControls.BasicForms.frmFilter)control;
-                    vyplnHodnoty(tmpFrmFilter.HorniPanel);
+                    formularFiltru = (CYVETO.WinControls.BasicForms.frmFilter)control;
+                    vyplnHodnoty(formularFiltru.HorniPanel);
                 }
             }
 
@@ -1810,24 +1808,24 @@ namespace CYVETO.WinControls.Report
 
             for (int i = 0; i < tpg.Controls.Count; i++)
             {
-                System.Windows.Forms.Control tmp = tpg.Controls[i];
+                System.Windows.Forms.Control ovladac = tpg.Controls[i];
                 if (tpg.Controls[i] is CYVETO.WinControls.Basic.AvGroupBoxProReport)
                 {
                     CYVETO.WinControls.Basic.AvGroupBox panel = (CYVETO.WinControls.Basic.AvGroupBox)tpg.Controls[i];
                     if (panel.Controls.Count > 0)
-                        tmp = panel.Controls[0];
+                        ovladac = panel.Controls[0];
                 }
 
-                if (tmp is CYVETO.WinControls.Interfaces.IWhereAbleControl)
+                if (ovladac is CYVETO.WinControls.Interfaces.IWhereAbleControl)
                 {
-                    if (tmp is CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)
+                    if (ovladac is CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)
                     {
-                        CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber strom = (CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)tmp;
+                        CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber strom = (CYVETO.WinControls.CiselnikyVyber.CiselnikStredisekVyber)ovladac;
                         strom.SelectAll();
                     }
                     else
                     {
-                        foreach (System.Windows.Forms.Control item in tmp.Controls)
+                        foreach (System.Windows.Forms.Control item in ovladac.Controls)
                         {
 
                             if (item is CYVETO.WinControls.Basic.AvTextBoxDatum)
