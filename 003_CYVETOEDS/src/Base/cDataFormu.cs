@@ -613,19 +613,19 @@ namespace CYVETO.EDS.Base
                     if (!projekt.CisloEDS.IsNull && projekt.CisloEDS.Length < 10)
                         projekt.CisloEDS = (DBString)(string)null;
 
-                    NH_Projekt tmp = Task.Run(() => wcfClientProjektSingle.EDSUlozDataZWebu(projekt.ProjektEDS.ToString().StartsWith("E"), eProjektID, projekt, ucastnik, investTable, neinvestTable, ai_minRokI,
+                    NH_Projekt odpoved = Task.Run(() => wcfClientProjektSingle.EDSUlozDataZWebu(projekt.ProjektEDS.ToString().StartsWith("E"), eProjektID, projekt, ucastnik, investTable, neinvestTable, ai_minRokI,
                       ai_maxRokI, ai_minRokN, ai_maxRokN, harmonogramTable, parametryTable, cileTable, indikatoryTable, poznamkyTable)).GetAwaiter().GetResult();
 
                     // A service-side error is turned into an exception, so the caller never sees a
                     // half-saved project as a success.
-                    if (!string.IsNullOrEmpty(tmp.Chyba))
-                        throw new Exception(tmp.Chyba);
-                    result = tmp.Hlaska;
+                    if (!string.IsNullOrEmpty(odpoved.Chyba))
+                        throw new Exception(odpoved.Chyba);
+                    result = odpoved.Hlaska;
 
 
                     // The stored project gets the request number assigned by the service.
                     // Nacti<cProjekt> in Webservice mode then returns this object.
-                    projektSchovanyZWebu.CisloZadosti = (DBString)tmp.CisloZadosti;
+                    projektSchovanyZWebu.CisloZadosti = (DBString)odpoved.CisloZadosti;
                 }
                 else
                 {
@@ -878,43 +878,43 @@ namespace CYVETO.EDS.Base
         {
             if (typeof(T) == typeof(cProjekt))
             {
-                cProjekt tmp = new cProjekt(CYVETOFramework.Session.Current.ID);
+                cProjekt projekt = new cProjekt(CYVETOFramework.Session.Current.ID);
 
                 if (!projektID.IsNull)
                 {
                     switch (KamUkladamData)
                     {
                         case KamSDatyEnum.Databaze:
-                            tmp = (cProjekt)tmp.ClientLoad(projektID.ToString());
+                            projekt = (cProjekt)projekt.ClientLoad(projektID.ToString());
                             break;
                     }
                 }
                 else if (!AvTrace.BezimBezDatabaze) // formulář bez databáze má výchozí hodnoty ze souboru (šablony)
-                    tmp.DataVychozi();
+                    projekt.DataVychozi();
                 if (KamUkladamData == KamSDatyEnum.Soubor)
-                    tmp.NastavPropertyDleSouboru(vratTabulku(tmp.SQLObjectName, DsProjektu));
+                    projekt.NastavPropertyDleSouboru(vratTabulku(projekt.SQLObjectName, DsProjektu));
                 // In Webservice mode the project object stored by the last upload is returned,
                 // when there is one. The participant is always read from the dataset.
                 if (KamUkladamData == KamSDatyEnum.Webservice && projektSchovanyZWebu != null)
-                    tmp = projektSchovanyZWebu;
-                return tmp as T;
+                    projekt = projektSchovanyZWebu;
+                return projekt as T;
             }
             else if (typeof(T) == typeof(cProjektUcastnik))
             {
-                cProjektUcastnik tmp = new cProjektUcastnik(CYVETOFramework.Session.Current.ID);
+                cProjektUcastnik ucastnik = new cProjektUcastnik(CYVETOFramework.Session.Current.ID);
                 if (!projektUcastnikID.IsNull)
                 {
                     switch (KamUkladamData)
                     {
                         case KamSDatyEnum.Databaze:
-                            tmp = (cProjektUcastnik)tmp.ClientLoad(projektUcastnikID.ToString());
+                            ucastnik = (cProjektUcastnik)ucastnik.ClientLoad(projektUcastnikID.ToString());
                             break;
                     }
                 }
 
                 if (KamUkladamData == KamSDatyEnum.Soubor || KamUkladamData == KamSDatyEnum.Webservice)
-                    tmp.NastavPropertyDleSouboru(vratTabulku(tmp.SQLObjectName, DsProjektu));
-                return tmp as T;
+                    ucastnik.NastavPropertyDleSouboru(vratTabulku(ucastnik.SQLObjectName, DsProjektu));
+                return ucastnik as T;
             }
             else
             {
