@@ -819,81 +819,81 @@ namespace CYVETO.EDS.Akce
         public void NaplnReportTable(DataRow dr)
         {
             //jmeno ucastnika
-            string pom = "";
+            string hodnota = "";
             // The report name is the trade name or, without one, surname and first name separated
             // by a space, e.g. "Novak" and "Jan" give "Novak Jan".
             if (txtObchodniJmeno.Text.Length > 0)
             {
-                pom = this.txtObchodniJmeno.Text;
+                hodnota = this.txtObchodniJmeno.Text;
             }
             else
             {
                 if (txtPrijmeni.Text.Length > 0)
                 {
-                    pom = txtPrijmeni.Text;
+                    hodnota = txtPrijmeni.Text;
                 }
                 if (txtJmeno.Text.Length > 0)
                 {
-                    pom = pom + " " + txtJmeno.Text;
+                    hodnota = hodnota + " " + txtJmeno.Text;
                 }
             }
-            dr["ucastnik"] = pom;
+            dr["ucastnik"] = hodnota;
             //adresa ucastnika
-            pom = "";
+            hodnota = "";
 
             if (txtUlice.Text.Length > 0)
             {
-                pom = txtUlice.Text.Trim();
+                hodnota = txtUlice.Text.Trim();
             }
             // Address is built as street, number, "/" orientation number, postcode, municipality
             // and post office, e.g. "Dlouha 12/3 11000 Praha".
             if (txtCisloEvidencni.Text.Length > 0)
             {
-                pom = pom + " " + txtCisloEvidencni.Text;
+                hodnota = hodnota + " " + txtCisloEvidencni.Text;
             }
             if (txtCisloPopisne.Text.Length > 0)
             {
-                pom = pom + " " + txtCisloPopisne.Text;
+                hodnota = hodnota + " " + txtCisloPopisne.Text;
             }
             if (txtCisloOrientacni.Text.Length > 0)
             {
-                pom = pom + "/" + txtCisloOrientacni.Text;
+                hodnota = hodnota + "/" + txtCisloOrientacni.Text;
             }
             if (ciselnikPsc.Display.Length > 0)
             {
-                pom = pom + " " + ciselnikPsc.Display;
+                hodnota = hodnota + " " + ciselnikPsc.Display;
             }
             if (txtObec.Text.Length > 0)
             {
-                pom = pom + " " + txtObec.Text;
+                hodnota = hodnota + " " + txtObec.Text;
             }
             if (txtDorucovaciPosta.Text.Length > 0)
             {
-                pom = pom + " Pošta " + txtDorucovaciPosta.Text;
+                hodnota = hodnota + " Pošta " + txtDorucovaciPosta.Text;
             }
-            dr["adresaUcastnika"] = pom;
+            dr["adresaUcastnika"] = hodnota;
             dr["kodPravniForma"] = cisPravniForma.Display;
             dr["popisPravniForma"] = cisPravniForma.DisplayDetail;
             dr["kodUzemiUcastnika"] = cisOkres.Display;
             dr["nazevUzemiUcastnika"] = cisOkres.DisplayDetail;
             dr["kodStatuUcastnika"] = cisStat.Display;
             dr["statUcastnika"] = cisStat.DisplayDetail;
-            pom = "";
+            hodnota = "";
             // IC, birth number and foreign id are concatenated with no separator; normally only
             // one of them is filled.
             if (txtIc.Text.Length > 0)
             {
-                pom = pom + txtIc.Text;
+                hodnota = hodnota + txtIc.Text;
             }
             if (txtRodnecislo.Text.Length > 0)
             {
-                pom = pom + txtRodnecislo.Text;
+                hodnota = hodnota + txtRodnecislo.Text;
             }
             if (txtIcZahranici.Text.Length > 0)
             {
-                pom = pom + txtIcZahranici.Text;
+                hodnota = hodnota + txtIcZahranici.Text;
             }
-            dr["IC_RC_CZU"] = pom;
+            dr["IC_RC_CZU"] = hodnota;
             dr["DIC"] = txtDic1.Text;
             dr["ucet"] = txtBankovniUcet.Text;
             dr["kodBanky"] = txtKodBanky.Display;
