@@ -101,10 +101,10 @@ namespace CYVETO.EDS.Akce
             // Empty text adds no report row.
             if (this.txtZamer.Text.Length > 0)
             {
-                DataRow temp = dt.NewRow();
-                temp["poradoveCislo"] = 0;
-                temp["cilek"] = this.txtZamer.Text;
-                dt.Rows.Add(temp);
+                DataRow radek = dt.NewRow();
+                radek["poradoveCislo"] = 0;
+                radek["cilek"] = this.txtZamer.Text;
+                dt.Rows.Add(radek);
             }
         }
     }
