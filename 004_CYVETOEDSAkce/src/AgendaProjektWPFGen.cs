@@ -182,9 +182,7 @@ namespace CYVETO.EDS.Akce
             // The last two arguments pair the key column "id" of the selected project with the
             // filter column "eProjekt_ID" of the indicator rows, so the tab only lists rows of
             // that project.
-            frmGridSeznam frm = new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
-
-            return frm;
+            return new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
 
         }
 
@@ -215,9 +213,7 @@ namespace CYVETO.EDS.Akce
 						,"Závaznost ukončení"
 					};
 
-            frmGridSeznam frm = new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
-
-            return frm;
+            return new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
 
         }
 
@@ -250,9 +246,7 @@ namespace CYVETO.EDS.Akce
 						,"Max"
 					};
 
-            frmGridSeznam frm = new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
-
-            return frm;
+            return new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
 
         }
 
@@ -273,9 +267,7 @@ namespace CYVETO.EDS.Akce
 						"Cíl"
 					};
 
-            frmGridSeznam frm = new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
-
-            return frm;
+            return new frmGridSeznam(proc, cols, captions, false, "id", "eProjekt_ID");
 
         }
 
@@ -323,25 +315,19 @@ namespace CYVETO.EDS.Akce
         {
             // The balance forms take this agenda rather than a procedure name, so they read the
             // selected project through it.
-            frmGridSeznamBilanceWPFR160 frm = new frmGridSeznamBilanceWPFR160(this);
-
-            return frm;
+            return new frmGridSeznamBilanceWPFR160(this);
 
         }
 
         protected virtual IDetailForm getProjektDetailTabNeinvesticniBilance()
         {
-            frmGridSeznamBilanceWPFR150 frm = new frmGridSeznamBilanceWPFR150(this);
-
-            return frm;
+            return new frmGridSeznamBilanceWPFR150(this);
 
         }
 
         protected virtual IDetailForm getProjektDetailTabSouhrnnaBilance()
         {
-            frmGridSeznamBilanceWPFR1x0 frm = new frmGridSeznamBilanceWPFR1x0(this);
-
-            return frm;
+            return new frmGridSeznamBilanceWPFR1x0(this);
 
         }
 
@@ -378,9 +364,7 @@ namespace CYVETO.EDS.Akce
 
             // Limits and governing documents filter on "idObjektu" instead of "eProjekt_ID"; the
             // linking column differs by procedure.
-            frmGridSeznam frm = new frmGridSeznam(proc, cols, captions, false, "id", "idObjektu");
-
-            return frm;
+            return new frmGridSeznam(proc, cols, captions, false, "id", "idObjektu");
         }
 
         /// <summary>
@@ -430,9 +414,7 @@ namespace CYVETO.EDS.Akce
 						"Číslo jednací MF",
 						"Datum schválení MF" 			};
 
-            frmGridSeznam frm = new frmGridSeznam(proc, cols, captions, false,"id","idObjektu" );
-
-            return frm;
+            return new frmGridSeznam(proc, cols, captions, false,"id","idObjektu" );
 
         }
 
@@ -441,24 +423,18 @@ namespace CYVETO.EDS.Akce
             // NoInitialize creates the agenda without its usual initialization; here it only
             // serves as a definition for the grid form.
             AgendaProjektUcastnik agenda = new AgendaProjektUcastnik(PraAgenda.NoInitializeEnum.NoInitialize);
-            frmGridSeznam frm = new frmGridSeznam(agenda, false, "id", "eProjekt_ID", null);
-
-            return frm;
+            return new frmGridSeznam(agenda, false, "id", "eProjekt_ID", null);
         }
 
         protected virtual frmGridSeznam getProjektDetailTabPriloha()
         {
             AgendaPriloha agenda = new AgendaPriloha(PraAgenda.NoInitializeEnum.NoInitialize);
-            frmGridSeznam frm = new frmGridSeznam(agenda, false, "id", "eProjekt_ID", null);
-
-            return frm;
+            return new frmGridSeznam(agenda, false, "id", "eProjekt_ID", null);
         }
 
         protected virtual IDetailForm getProjektDetailTabPrehledCerpani()
         {
-            frmGridSeznamCerpaniWPF frm = new frmGridSeznamCerpaniWPF(this);
-
-            return frm;
+            return new frmGridSeznamCerpaniWPF(this);
         }
 
         protected virtual frmGridSeznam getProjektDetailTabBankaImportExport()
