@@ -101,8 +101,7 @@ namespace CYVETO.EDS.Akce
 
 			// The detail grid loads rows from "_eRidiciDokumentaceRezervaceAgenda", keyed by "id"
 			// and linked to the selected master row through "eRidiciDokumentace_id".
-			frmGridSeznam fgs = new frmGridSeznam("_eRidiciDokumentaceRezervaceAgenda", pd, pdc, false, "id", "eRidiciDokumentace_id");
-			return fgs;
+			return new frmGridSeznam("_eRidiciDokumentaceRezervaceAgenda", pd, pdc, false, "id", "eRidiciDokumentace_id");
 		}
 
         /// <summary>
