@@ -90,18 +90,18 @@ namespace CYVETO.EDS.Akce
 
         private IK_Bilance nactiIKBilanceZFormu()
         {
-            IK_Bilance dr = null;
+            IK_Bilance ikBilance = null;
             // With no row selected, null is returned rather than an empty classification object.
             if (this.txtBilanceGroupIK.CurrentDataRow != null)
             {
-                dr = new IK_Bilance();
-                dr.Paragraf = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("paragraf");
-                dr.Polozka = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("polozka");
-                dr.Zdroj = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("kodZdroj");
-                dr.Ucel = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("kodUcel");
-                dr.UcelovyZnak = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("kodUcelovyZnak");
+                ikBilance = new IK_Bilance();
+                ikBilance.Paragraf = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("paragraf");
+                ikBilance.Polozka = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("polozka");
+                ikBilance.Zdroj = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("kodZdroj");
+                ikBilance.Ucel = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("kodUcel");
+                ikBilance.UcelovyZnak = this.txtBilanceGroupIK.CurrentDataRow.Field<string>("kodUcelovyZnak");
             }
-            return dr;
+            return ikBilance;
         }
 
         void txtEProjekt_id_AfterKeyChangeEvent(object sender, string newKey)
