@@ -70,8 +70,8 @@ namespace CYVETO.EDS.Akce {
             if (e.OriginalSource != tabControlProjektu) {
                 return;
             }
-            var x = tabControlProjektu.SelectedIndex;
-            if (x == 1 || x == 2) {
+            var indexZalozky = tabControlProjektu.SelectedIndex;
+            if (indexZalozky == 1 || indexZalozky == 2) {
                 // Both panels reload together whenever either of their tabs is chosen, so they
                 // show data for the current project link.
                 listPanelu[1].Nacti();
