@@ -62,10 +62,10 @@ namespace CYVETO.EDS.Akce
         /// <returns>Vrací objekt tabulkové podskupiny pro detailní formu agendy</returns>
         public override object SestavDetailX()
         {
-            CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu pk = new CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu(null);
-            ((CYVETO.Prizpusobeni.IDataGridProAgendu)this.gridProZobrazeniDat).ObjektProSynchronizaci = pk;
-            // pk was just constructed, so this branch always runs.
-            if (pk != null)
+            CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu agendaDetail = new CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu(null);
+            ((CYVETO.Prizpusobeni.IDataGridProAgendu)this.gridProZobrazeniDat).ObjektProSynchronizaci = agendaDetail;
+            // agendaDetail was just constructed, so this branch always runs.
+            if (agendaDetail != null)
             {
                 //Přidá podskupinu s odděleným seznamem neplatných dokladů
                 var attributeHT = new Hashtable();
@@ -76,9 +76,9 @@ namespace CYVETO.EDS.Akce
                                                               this.GetColumnMapping().Values.ToArray<string>(), false,
                                                               "ikKlic", "ikKlic");
                 sepifSeznam.AdditionalParams = attributeHT;
-                pk.AddFormAsTabPage(sepifSeznam, "Neplatné doklady");
+                agendaDetail.AddFormAsTabPage(sepifSeznam, "Neplatné doklady");
             }
-            return pk;
+            return agendaDetail;
         }
 
         #endregion
