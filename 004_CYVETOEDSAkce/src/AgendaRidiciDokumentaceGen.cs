@@ -111,17 +111,17 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         public override object SestavDetailX()
         {
-            CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu x  = (CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu)base.SestavDetailX();
+            CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu agendaDetail  = (CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu)base.SestavDetailX();
             // A non-null base result is reused as is, and the list's synchronisation object is
             // left unchanged.
-            if (x == null)
+            if (agendaDetail == null)
             {
-                x = new CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu(getisp_eRidiciDokumentaceRezervaceDetailTab());
-                this.Seznam.ObjektProSynchronizaci = x;
+                agendaDetail = new CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu(getisp_eRidiciDokumentaceRezervaceDetailTab());
+                this.Seznam.ObjektProSynchronizaci = agendaDetail;
             }
-            x.AddFormAsTabPage(getisp_eRidiciDokumentaceRezervaceDetailTab(), "Žádosti o rezervaci");
+            agendaDetail.AddFormAsTabPage(getisp_eRidiciDokumentaceRezervaceDetailTab(), "Žádosti o rezervaci");
 
-            return x;
+            return agendaDetail;
         }
 		
 		/// <summary>
