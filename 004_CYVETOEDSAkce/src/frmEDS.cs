@@ -1326,7 +1326,7 @@ namespace CYVETO.EDS.Akce
             bool otevreno = true;
             string sou = "";
             string souPrac = "";
-            string sou2augment = "";
+            string sou2Argument = "";
             
             // The import flag is set only in agenda mode. SaveForm then treats the data as a new
             // project and checks whether its ID already exists in the database.
@@ -1346,7 +1346,7 @@ namespace CYVETO.EDS.Akce
                     {
                         sou = objDataZalozek.DataFormu.SouborMatriceDT;  
                         souPrac = objDataZalozek.DataFormu.SouborPracovni;
-                        sou2augment = objDataZalozek.DataFormu.Soubor2Argument;
+                        sou2Argument = objDataZalozek.DataFormu.Soubor2Argument;
                         objDataZalozek.DataFormu.SouborMatriceDT = null;
                         objDataZalozek.DataFormu.SouborPracovni = null;
                         objDataZalozek.DataFormu.Soubor2Argument = null;
@@ -1406,7 +1406,7 @@ namespace CYVETO.EDS.Akce
                         {
                             objDataZalozek.DataFormu.SouborMatriceDT = sou;
                             objDataZalozek.DataFormu.SouborPracovni = souPrac;
-                            objDataZalozek.DataFormu.Soubor2Argument = sou2augment;
+                            objDataZalozek.DataFormu.Soubor2Argument = sou2Argument;
                         }
                     }
                 }
@@ -1588,8 +1588,7 @@ namespace CYVETO.EDS.Akce
                         zobrazReport();
                         break;
                     case "OAPP":
-                        AboutBox fm = new AboutBox();
-                        fm.ShowDialog();
+                        new AboutBox().ShowDialog();
                         break;
                     case "HELPIK":
                         // nápověda agendy (CYVETOHelpFile agendy EDS) jako F1 v hlavním okně
