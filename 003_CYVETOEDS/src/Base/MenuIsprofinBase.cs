@@ -26,7 +26,7 @@ namespace CYVETO.EDS.Base
         }
 
         public MenuIsprofinBase(AgendaIsprofinBase ag, string aCaption)
-            : base((PraAgenda)ag, ag.of_GetTypeForm(), (SmallBaseObject)ag.of_getBusinessObject(), ag.of_GetWebForm())
+            : base(ag, ag.of_GetTypeForm(), ag.of_getBusinessObject(), ag.of_GetWebForm())
         {
             if (ag.Seznam is AvTreeViewSCudly)
             {
@@ -105,13 +105,13 @@ namespace CYVETO.EDS.Base
 
         public CYVETOFramework.AvSeznamMenu.Item GetItemForDoubleClick(string itemName)
         {
-            AvSeznamMenu.Item ite = null;
+            AvSeznamMenu.Item nalezena = null;
             foreach (AvSeznamMenu.Item it in Items)
             {
                 if (it.ID == itemName)
-                    ite = it;
+                    nalezena = it;
             }
-            return ite;
+            return nalezena;
         }
 
         /// <summary>
