@@ -136,7 +136,7 @@ namespace CYVETO.EDS.Base
 
             this.Seznam = HlavniTrida.Instance.VratSeznamSCudly(this);
 
-            ((ISeznamProMenu)this.grid).ObjektProLoad = isDataProSeznam;
+            this.grid.ObjektProLoad = isDataProSeznam;
 
             // Key for per-user grid settings: application identifier plus SQL object name. A
             // non-null set_GuidforXML replaces it.
@@ -215,14 +215,14 @@ namespace CYVETO.EDS.Base
             this.AvMenu = of_GetNewMenu();
 
             //synhronizace grid,menu...
-            (grid as CYVETO.Prizpusobeni.IDataGridProAgendu).SynchronizeEvent += (((MenuIsprofinBase)this.AvMenu).Synchronize);
+            grid.SynchronizeEvent += (((MenuIsprofinBase)this.AvMenu).Synchronize);
 
             // In web mode no detail panel is built, so Detail stays unset and AddFormAsTabPage
             // must not be used.
             if (!CYVETO.WinControls.Prizpusobeni.HlavniTrida.Instance.BezimSWebovymRozhranim)
             {
                 System.Windows.Forms.Control detail = of_GetDetail(frm);
-                (grid as CYVETO.Prizpusobeni.IDataGridProAgendu).ObjektProSynchronizaci = detail as AvISynchronize;
+                grid.ObjektProSynchronizaci = detail as AvISynchronize;
                 this.Detail = detail;
                 if (detail != null)
                 {
@@ -521,7 +521,7 @@ namespace CYVETO.EDS.Base
         public void SpustAutomat()
         {
             ISeznamSCudlySeVsemaVlastnostma grid = (ISeznamSCudlySeVsemaVlastnostma)this.Seznam;
-            DataTable gridData = ((ISeznamProMenu)grid).GetDataTable();
+            DataTable gridData = grid.GetDataTable();
             int pocetKolHypoteticky = 3;
             int pocetKol;
 
