@@ -210,7 +210,7 @@ namespace CYVETO.EDS.Ciselniky
 			// and "10" do not. The type follows the running application: 'E' for ours, 'S' for any
 			// other.
 			if (!urovenHierarchie.Contains("0"))
-				if ((CYVETOAplication.ApplicationIdentifierEnum)CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.ours)
+				if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.ours)
 					this.WHEre = " FS.typ = 'E' ";
 				else
 					this.WHEre = " FS.typ = 'S' ";
