@@ -138,14 +138,14 @@ try {  // default.t5(7521):  1
 
     protected override void menuItemTiskHistorie_OnItemClick(object sender, CancelEventArgs e){
         // With no row selected, printing is skipped without any message.
-        if ( ((ISeznamProMenu)gridProZobrazeniDat).CurrentDataRow != null) { 
+        if ( gridProZobrazeniDat.CurrentDataRow != null) { 
     string NahoziOkno =  CYVETOAplication.CekaciOkno.NahodOkno("Probíhá tisk...");
 try {  // default.t5(7521):  1   
     
 		      // Prints history for the isp_eProjekt object, using the selected row's history ID
 		      // and the unique column "nazev".
 		      CYVETOAplication.ShowReport.TiskHistorie( this,"cHistoryShow","isp_eProjekt", GetUniqueColumns(),
-                           ( ((ISeznamProMenu)gridProZobrazeniDat).CurrentDataRow[IDProHistorii].ToString())
+                           ( gridProZobrazeniDat.CurrentDataRow[IDProHistorii].ToString())
 			    , null);
   } finally {
     CYVETOAplication.CekaciOkno.ShodOkno(NahoziOkno);
