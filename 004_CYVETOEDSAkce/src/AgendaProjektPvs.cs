@@ -63,7 +63,7 @@ namespace CYVETO.EDS.Akce
         public override object SestavDetailX()
         {
             CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu agendaDetail = new CYVETO.XAMLControls.Agendy.CYVETODetailTabProAgendu(null);
-            ((CYVETO.Prizpusobeni.IDataGridProAgendu)this.gridProZobrazeniDat).ObjektProSynchronizaci = agendaDetail;
+            this.gridProZobrazeniDat.ObjektProSynchronizaci = agendaDetail;
             // agendaDetail was just constructed, so this branch always runs.
             if (agendaDetail != null)
             {
