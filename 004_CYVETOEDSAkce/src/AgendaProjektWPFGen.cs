@@ -121,7 +121,7 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         protected override void AfterInitGridProZobrazeniDatMDA()
         {
-            ((ISeznamProMenu)GridProZobrazeniDat).IsMultiSelect = true;
+            GridProZobrazeniDat.IsMultiSelect = true;
         }
 
         #endregion ========= FieldMapping a volání metody okna editace ========
