@@ -162,7 +162,7 @@ namespace CYVETO.EDS.Akce
                 // refresh items only.
                 if (!this.podAgenda)
                 {
-                    ((AvSeznamMenu)cyveto).SetItems(new AvSeznamMenu.Item[] {
+                    cyveto.SetItems(new AvSeznamMenu.Item[] {
                     this.itemVyplnitCisloJednaci,
                     this.itemVyplnitCisloMF,
                     this.itemVyplnitDatumSchvaleni,
