@@ -299,7 +299,7 @@ namespace CYVETO.EDS.Akce
                 // not that type makes this cast throw InvalidCastException.
                 if (control is GridPredek)
                 {
-                    ((AvRWGrid2)(control as GridPredek)).ColumnValueChanged += new ColumnChangedEventHandler(AnyGridPredek_ColumnValueChanged);
+                    (control as GridPredek).ColumnValueChanged += new ColumnChangedEventHandler(AnyGridPredek_ColumnValueChanged);
                     continue;
                 }
 
