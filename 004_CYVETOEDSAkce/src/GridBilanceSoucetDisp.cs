@@ -37,7 +37,7 @@ namespace CYVETO.EDS.Akce
 			this.IsMultiSelect = true;
 			// Chooses the project type from the running application. For CZV and any unlisted
 			// identifier, projektType keeps its default enum value.
-			switch ((CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum)(CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier))
+			switch (CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier)
 			{
 				case CYVETO.Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.LPSh:
 					projektType = ProjektType.LPSh;
