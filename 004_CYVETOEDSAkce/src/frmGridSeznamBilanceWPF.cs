@@ -48,7 +48,7 @@ namespace CYVETO.EDS.Akce
 				// Hashtable.Add throws on a duplicate key, so a second run against the same
 				// AdditionalParams with these keys would fail.
 				AdditionalParams.Add("formular", formular);
-				AdditionalParams.Add("AppIdentifier", ((CYVETOAplication.ApplicationIdentifierEnum)CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier).ToString());
+				AdditionalParams.Add("AppIdentifier", CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString());
 			}
 		}
 
