@@ -32,7 +32,7 @@ namespace CYVETO.EDS.Akce
             if (AdditionalParams == null)
                 AdditionalParams = new Hashtable();
             // Hashtable.Add throws if "projektEDS" is already present.
-            AdditionalParams.Add("projektEDS", ((CYVETOAplication.ApplicationIdentifierEnum)CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier).ToString());
+            AdditionalParams.Add("projektEDS", CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier.ToString());
         }
 
         protected override void AdjustControls()
