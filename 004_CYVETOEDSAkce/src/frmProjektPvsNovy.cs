@@ -70,7 +70,7 @@ namespace CYVETO.EDS.Akce
                     {
                         ((CYVETO.WinControls.Interfaces.ISeznamProMenu)RefreshObject).RefreshDataset();
                     }
-                    ((Window)this.Thisform).Close();
+                    this.Thisform.Close();
                 }
             }
             catch (Exception ex)
