@@ -579,9 +579,9 @@ namespace CYVETO.EDS.Akce
         {
             // The role list comes from its own dropdown source. The legal-person and
             // statutory-body pickers share the yes/no list.
-            txtKodVztahuOsobaUcastnik.DDItems = (CYVETO.WinControls.Custom.DropDownSeznam)new CYVETO.WinControls.Custom.DropDownSeznam("cDOUcastnikIdentifikaceOsob", "kodVztahuOsobaUcastnik");
-            txtPravnickaOsoba.DDItems = (CYVETO.WinControls.Custom.DropDownSeznam)new CYVETO.WinControls.Custom.DropDownSeznam("DropDown", "SeznamAnoNe");
-            txtStatutarniOrgan.DDItems = (CYVETO.WinControls.Custom.DropDownSeznam)new CYVETO.WinControls.Custom.DropDownSeznam("DropDown", "SeznamAnoNe");
+            txtKodVztahuOsobaUcastnik.DDItems = new CYVETO.WinControls.Custom.DropDownSeznam("cDOUcastnikIdentifikaceOsob", "kodVztahuOsobaUcastnik");
+            txtPravnickaOsoba.DDItems = new CYVETO.WinControls.Custom.DropDownSeznam("DropDown", "SeznamAnoNe");
+            txtStatutarniOrgan.DDItems = new CYVETO.WinControls.Custom.DropDownSeznam("DropDown", "SeznamAnoNe");
         }
     }
 }
