@@ -114,14 +114,14 @@ namespace CYVETO.EDS.Akce
                 case CYVETOAplication.ApplicationIdentifierEnum.EDS:
                 case CYVETOAplication.ApplicationIdentifierEnum.EDSTest:
                 case CYVETOAplication.ApplicationIdentifierEnum.EDSForm:
-                    pictureBox1.Image = (Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\EDS_lista.jpg");
+                    pictureBox1.Image = CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\EDS_lista.jpg");
                     break;
                 case CYVETOAplication.ApplicationIdentifierEnum.SMVS:
                 case CYVETOAplication.ApplicationIdentifierEnum.SMVSTest:
-                    pictureBox1.Image = (Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\SMVS_lista.jpg");
+                    pictureBox1.Image = CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\SMVS_lista.jpg");
                     break;
             }
-            analogClock1.BackgroundImage=(Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\Pod_hodiny.jpg");
+            analogClock1.BackgroundImage=CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\Pod_hodiny.jpg");
 
             objDataZalozek.eProjektID = new DBGuid();
             objDataZalozek.eProjektUcastnikID = new DBGuid();
@@ -1802,15 +1802,13 @@ namespace CYVETO.EDS.Akce
                                         i = 100;
                                         if (dtInvest != null)
                                         {
-                                            DataView dvFind = dvInvest;
-                                            DataRowView[] drvpocet = dvFind.FindRows(dr["id"].ToString());
+                                            DataRowView[] drvpocet = dvInvest.FindRows(dr["id"].ToString());
                                             pocetInvest = drvpocet.Length;
                                         }
                                         i = 110;
                                         if (dtNeinvest != null)
                                         {
-                                            DataView dvFind = dvNeinvest;
-                                            DataRowView[] drvpocet = dvFind.FindRows(dr["id"].ToString());
+                                            DataRowView[] drvpocet = dvNeinvest.FindRows(dr["id"].ToString());
                                             pocetNeinvest = drvpocet.Length;
                                         }
                                         // A required row is satisfied when it is present in either
@@ -1851,8 +1849,7 @@ namespace CYVETO.EDS.Akce
                                     {
                                         foreach (DataRow dr in dtKody.Rows)
                                         {
-                                            DataView dvFind = dv;
-                                            DataRowView[] drvpocet = dvFind.FindRows(dr["id"].ToString());
+                                            DataRowView[] drvpocet = dv.FindRows(dr["id"].ToString());
                                             int pocet = drvpocet.Length;
 
                                            if (pocet + pocet == 0)
