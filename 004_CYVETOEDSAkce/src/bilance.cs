@@ -209,8 +209,7 @@ namespace CYVETO.EDS.Akce
 
                 foreach (var radek in query)
                 {
-                    string Filter = radek.kod;
-                    DataRowView[] rows = dv.FindRows(Filter);
+                    DataRowView[] rows = dv.FindRows(radek.kod);
                     // Each key must match exactly one summary row. No match or a duplicate throws.
                     if (rows.Length == 1)
                     {
