@@ -625,24 +625,24 @@ namespace CYVETO.EDS.Akce
 
         public void tiskDokumentu(DataSet ds, bool nahled, bool vyhodnoceni)
         {
-            DefiniceSestavy ds2 = new DefiniceSestavy(Session.Current.ID,
+            DefiniceSestavy definice = new DefiniceSestavy(Session.Current.ID,
                Session.Current.CUzivatel_id,
                System.Environment.MachineName);
 
-            ds2.HaveFilter = false;
-            ds2.HaveSort = false;
-            ds2.HaveReport = true;
-            ds2.GeneralTemplate = false;
-            ds2.ReportPaperOrientation = ReportUtility.ReportPaperOrientations.Portrait;
+            definice.HaveFilter = false;
+            definice.HaveSort = false;
+            definice.HaveReport = true;
+            definice.GeneralTemplate = false;
+            definice.ReportPaperOrientation = ReportUtility.ReportPaperOrientations.Portrait;
             // The template path is relative; the flag picks the evaluation or plain report.
-            ds2.PathRpt = vyhodnoceni ? @"EDS\Formulare\RD_Hodnoceni.rpt" : @"EDS\Formulare\RD_BezHodnoceni.rpt";
+            definice.PathRpt = vyhodnoceni ? @"EDS\Formulare\RD_Hodnoceni.rpt" : @"EDS\Formulare\RD_BezHodnoceni.rpt";
 
             Hashtable ht = new Hashtable();
             ht.Add("nahled", nahled ? "A" : "N");
 
-            ds2.FormulaFields = ht;
+            definice.FormulaFields = ht;
 
-            ShowReport.ReportGrid(this, ds2, ds, null);
+            ShowReport.ReportGrid(this, definice, ds, null);
         }
 
         public string VratEKodyTypuProjektu_id(string _eProjekt_id)
