@@ -16,13 +16,13 @@ namespace CYVETO.EDS.Base
     public class MenuIsprofinBase : AvMenu
     {
         protected AgendaIsprofinBase iAgenda;
-        private string[] my_Prom;
+        private string[] _isDisables;
         private bool naposledniStavDataRowNull;
 
         public string[] isDisables
         {
-            get { return my_Prom; }
-            set { my_Prom = value; }
+            get { return _isDisables; }
+            set { _isDisables = value; }
         }
 
         public MenuIsprofinBase(AgendaIsprofinBase ag, string aCaption)
