@@ -76,8 +76,8 @@ namespace CYVETO.EDS.Akce {
 		      protected override void AdjustControls()
 		      {
 		          base.AdjustControls();
-		          ((CYVETOUserControl)txtCisloRadkuBilance).Enabled = false;
-		          ((CYVETOUserControl)txtVydajUznatelnyEU).Enabled = false;
+		          txtCisloRadkuBilance.Enabled = false;
+		          txtVydajUznatelnyEU.Enabled = false;
 		      }
 
 		// default.t5(2649):  // Aplikační frmBaseEdit.Setvisiblebutton act
