@@ -49,20 +49,20 @@ namespace CYVETO.EDS.Akce {
 		/// </summary>
 		protected override void DataDoFormu() {
 				// default.t5(7440):  + fields from dB
-			    ((AvCiselnik)txtEKodyKapitola_id).Key = BusObject.EKodyKapitola_id.ToString();
+			    txtEKodyKapitola_id.Key = BusObject.EKodyKapitola_id.ToString();
 				txtCisloEDS.Text = BusObject.CisloEDS.ToString();
 				txtNazev.Text = BusObject.Nazev.ToString();
-			    ((AvCiselnik)txtEKodyFunkceStatu_id).Key = BusObject.EKodyFunkceStatu_id.ToString();
-			    ((AvCiselnik)txtEKodyTypuProjektu_id).Key = BusObject.EKodyTypuProjektu_id.ToString();
+			    txtEKodyFunkceStatu_id.Key = BusObject.EKodyFunkceStatu_id.ToString();
+			    txtEKodyTypuProjektu_id.Key = BusObject.EKodyTypuProjektu_id.ToString();
 				// default.t5(7452):  DDF, konec fields from dB
 		}
 		
 		protected override void DataZFormu() {
-			    BusObject.EKodyKapitola_id = ((AvCiselnik)txtEKodyKapitola_id).Key;
+			    BusObject.EKodyKapitola_id = txtEKodyKapitola_id.Key;
 				base.BusObject.CisloEDS = txtCisloEDS.Text;
 				base.BusObject.Nazev = txtNazev.Text;
-			    BusObject.EKodyFunkceStatu_id = ((AvCiselnik)txtEKodyFunkceStatu_id).Key;
-			    BusObject.EKodyTypuProjektu_id = ((AvCiselnik)txtEKodyTypuProjektu_id).Key;
+			    BusObject.EKodyFunkceStatu_id = txtEKodyFunkceStatu_id.Key;
+			    BusObject.EKodyTypuProjektu_id = txtEKodyTypuProjektu_id.Key;
 				// default.t5(7461):  DZF, konec fields to dB
 		}
 		
@@ -71,11 +71,11 @@ namespace CYVETO.EDS.Akce {
 		/// </summary>
 		protected override void initRights() {
 // default.t5(1592):  // FormMDA.initeRights
-				((AvCiselnik)txtEKodyKapitola_id).GuidProPravo = "isp_eProjekt_eKodyKapitola_id";
-				((CYVETOUserControl)txtCisloEDS).GuidProPravo = "isp_eProjekt_cisloEDS";
-				((CYVETOUserControl)txtNazev).GuidProPravo = "isp_eProjekt_nazev";
-				((AvCiselnik)txtEKodyFunkceStatu_id).GuidProPravo = "isp_eProjekt_eKodyFunkceStatu_id";
-				((AvCiselnik)txtEKodyTypuProjektu_id).GuidProPravo = "isp_eProjekt_eKodyTypuProjektu_id";
+				txtEKodyKapitola_id.GuidProPravo = "isp_eProjekt_eKodyKapitola_id";
+				txtCisloEDS.GuidProPravo = "isp_eProjekt_cisloEDS";
+				txtNazev.GuidProPravo = "isp_eProjekt_nazev";
+				txtEKodyFunkceStatu_id.GuidProPravo = "isp_eProjekt_eKodyFunkceStatu_id";
+				txtEKodyTypuProjektu_id.GuidProPravo = "isp_eProjekt_eKodyTypuProjektu_id";
 				// default.t5(1592):  konecotr   // Konec oprávnění
 		}
 	
