@@ -263,15 +263,15 @@ namespace CYVETO.EDS.Akce
             txtDatumVzniku.Enabled = pravnickaOsoba;
             txtDatumZaniku.Enabled = pravnickaOsoba;
 
-            ((CYVETOTextBox) txtRodneCislo).Povinne = pravnickaOsoba == true ? false : jeCZ;
+            txtRodneCislo.Povinne = pravnickaOsoba == true ? false : jeCZ;
             txtDatumNarozeni.Povinne = pravnickaOsoba == true ? false : jeCZ;
-            ((CYVETOTextBox) txtPrijmeni).Povinne = pravnickaOsoba == true ? false : jeCZ;
-            ((CYVETOTextBox) txtJmeno).Povinne = pravnickaOsoba == true ? false : jeCZ;
-            ((CYVETOTextBox) txtObchodniJmeno).Povinne = pravnickaOsoba == false ? false : jeCZ;
-            ((CYVETOTextBox) txtIc).Povinne = pravnickaOsoba == false ? false : jeCZ;
-            ((CYVETOTextBox) txtIcZahranici).Povinne = pravnickaOsoba && !jeCZ;
+            txtPrijmeni.Povinne = pravnickaOsoba == true ? false : jeCZ;
+            txtJmeno.Povinne = pravnickaOsoba == true ? false : jeCZ;
+            txtObchodniJmeno.Povinne = pravnickaOsoba == false ? false : jeCZ;
+            txtIc.Povinne = pravnickaOsoba == false ? false : jeCZ;
+            txtIcZahranici.Povinne = pravnickaOsoba && !jeCZ;
 
-            ((CYVETOCiselnik) txtEKodyUzemi_id).Povinne = jeCZ;
+            txtEKodyUzemi_id.Povinne = jeCZ;
 
             // The required flags must all be set before highlighting runs, or the highlight shows
             // the previous person type.
@@ -282,14 +282,14 @@ namespace CYVETO.EDS.Akce
             // back.
             if (pravnickaOsoba == false)
             {
-                ((CYVETOTextBox) txtObchodniJmeno).Text = null;
+                txtObchodniJmeno.Text = null;
                 txtDatumVzniku.Datum = null;
                 txtDatumZaniku.Datum = null;
 
             }
             else
             {
-                ((CYVETOTextBox) txtRodneCislo).TextBezMasky = null;
+                txtRodneCislo.TextBezMasky = null;
                 txtDatumNarozeni.Datum = null;
                 txtPrijmeni.Text = null;
                 txtJmeno.Text = null;
@@ -399,11 +399,11 @@ namespace CYVETO.EDS.Akce
             txtPravnickaOsoba.Kod = BusObject.PravnickaOsoba.ToString();
             txtStatutarniOrgan.Kod = BusObject.StatutarniOrgan.ToString();
             txtPoradoveCislo.Hodnota = BusObject.PoradoveCislo;
-            ((CYVETOTextBox) txtIc).Text = BusObject.Ic.ToString();
-            ((CYVETOTextBox) txtIcZahranici).TextBezMasky = BusObject.IcZahranici.ToString();
-            ((CYVETOTextBox) txtObchodniJmeno).Text = BusObject.ObchodniJmeno.ToString();
-            ((CYVETOTextBox) txtDic).TextBezMasky = BusObject.Dic.ToString();
-            ((CYVETOTextBox) txtRodneCislo).TextBezMasky = BusObject.RodneCislo.ToString();
+            txtIc.Text = BusObject.Ic.ToString();
+            txtIcZahranici.TextBezMasky = BusObject.IcZahranici.ToString();
+            txtObchodniJmeno.Text = BusObject.ObchodniJmeno.ToString();
+            txtDic.TextBezMasky = BusObject.Dic.ToString();
+            txtRodneCislo.TextBezMasky = BusObject.RodneCislo.ToString();
             txtDatumNarozeni.Datum = BusObject.DatumNarozeni;
             txtJmeno.Text = BusObject.Jmeno.ToString();
             txtPrijmeni.Text = BusObject.Prijmeni.ToString();
@@ -460,11 +460,11 @@ namespace CYVETO.EDS.Akce
             BusObject.PravnickaOsoba = txtPravnickaOsoba.Kod;
             BusObject.StatutarniOrgan = txtStatutarniOrgan.Kod;
             BusObject.PoradoveCislo = txtPoradoveCislo.Hodnota;
-            BusObject.Ic = ((CYVETOTextBox) txtIc).Text;
-            BusObject.IcZahranici = ((CYVETOTextBox) txtIcZahranici).TextBezMasky;
-            BusObject.ObchodniJmeno = ((CYVETOTextBox) txtObchodniJmeno).Text;
-            BusObject.Dic = ((CYVETOTextBox) txtDic).TextBezMasky;
-            BusObject.RodneCislo = ((CYVETOTextBox) txtRodneCislo).TextBezMasky;
+            BusObject.Ic = txtIc.Text;
+            BusObject.IcZahranici = txtIcZahranici.TextBezMasky;
+            BusObject.ObchodniJmeno = txtObchodniJmeno.Text;
+            BusObject.Dic = txtDic.TextBezMasky;
+            BusObject.RodneCislo = txtRodneCislo.TextBezMasky;
             BusObject.DatumNarozeni = txtDatumNarozeni.Datum;
             BusObject.Jmeno = txtJmeno.Text;
             BusObject.Prijmeni = txtPrijmeni.Text;
