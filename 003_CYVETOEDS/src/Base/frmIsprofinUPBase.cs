@@ -362,12 +362,11 @@ namespace CYVETO.EDS.Base
         protected override AvForm sestavForm()
         {
             AvForm f = base.sestavForm();
-            System.Drawing.Icon ico = IcoManager.LoadIconFromResource("Images", "EDS\\Zamek.ico");
-            pictureBoxZamek.Image = ico.ToBitmap();
+            pictureBoxZamek.Image = IcoManager.LoadIconFromResource("Images", "EDS\\Zamek.ico").ToBitmap();
             pictureBoxZamek.Top = f.Height - 60;
             pictureBoxZamek.Left = 5;
             pictureBoxZamek.SizeMode = PictureBoxSizeMode.AutoSize;
-            pictureBoxZamek.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+            pictureBoxZamek.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             f.Controls.Add(pictureBoxZamek);
             pictureBoxZamek.BringToFront();
             return f;
