@@ -31,9 +31,8 @@ namespace CYVETO.EDS.Akce
 
         private void nastavFormDleTypu()
         {
-            CYVETOAplication.ApplicationIdentifierEnum typAplikace = CYVETOAplication.Instance.ApplicationIdentifier;
 
-            switch (typAplikace)
+            switch (CYVETOAplication.Instance.ApplicationIdentifier)
             {
                 // In this application variant the chapter and title administrator notes can only
                 // be viewed; the personal note stays editable.
