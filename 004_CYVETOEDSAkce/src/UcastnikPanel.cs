@@ -98,8 +98,7 @@ namespace CYVETO.EDS.Akce
                     NastavPovinne(false, cisKapitola);
                 }
             }
-            CYVETOAplication.ApplicationIdentifierEnum identifikace = CYVETOAplication.Instance.ApplicationIdentifier;
-            if (identifikace == CYVETOAplication.ApplicationIdentifierEnum.EDSAvU)
+            if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSAvU)
             {
                 // In this application variant only legal forms 325 and 332 are offered.
                 cisPravniForma.CurrentDataView.RowFilter = cisPravniForma.VratRowFilter() + " and ( kodPravniForma =  325 or  kodPravniForma = 332 ) ";
@@ -108,8 +107,7 @@ namespace CYVETO.EDS.Akce
 		
         private void nastavFormDleTypu()
         {
-            CYVETOAplication.ApplicationIdentifierEnum identifikace = CYVETOAplication.Instance.ApplicationIdentifier;
-            switch (identifikace)
+            switch (CYVETOAplication.Instance.ApplicationIdentifier)
             {
                 case (CYVETOAplication.ApplicationIdentifierEnum.EDSProgVyzkumNeziskove):
                     NastavVisible(false, cisStredisko);
