@@ -1631,14 +1631,12 @@ namespace CYVETO.EDS.Akce
 
         private void testSpojeni()
         {
-            string zprava=objDataZalozek.DataFormu.TestSpojeni();
-            AvMessageBox.Show(zprava, "Test spojení");
+            AvMessageBox.Show(objDataZalozek.DataFormu.TestSpojeni(), "Test spojení");
         }
 
         private void DejStav()
         {
-            string zprava = objDataZalozek.DataFormu.DejStav(objDataZalozek.eProjektID.ToString());
-            AvMessageBox.Show(zprava, "Zjištění stavu");
+            AvMessageBox.Show(objDataZalozek.DataFormu.DejStav(objDataZalozek.eProjektID.ToString()), "Zjištění stavu");
         }
 
         /// <summary>
