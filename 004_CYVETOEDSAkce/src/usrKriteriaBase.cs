@@ -29,8 +29,8 @@ namespace CYVETO.EDS.Akce
                         string sDodatecnyWhere = "";
                         if (Definice.Where != null) sDodatecnyWhere = " and " + Definice.Where;
                         string sOpraveneWhere = sWhere.Replace(firstControl.UID, Definice.SqlColumnSyntax);
-                        long plocha = CYVETO.CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore(Definice.ProcName, CYVETO.CYVETOFramework.Session.Current.ID, sOpraveneWhere + sDodatecnyWhere, CYVETO.CYVETOFramework.CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(Definice.Hash));
-                        if (plocha == 0)
+                        long pocetRadku = CYVETO.CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore(Definice.ProcName, CYVETO.CYVETOFramework.Session.Current.ID, sOpraveneWhere + sDodatecnyWhere, CYVETO.CYVETOFramework.CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(Definice.Hash));
+                        if (pocetRadku == 0)
                         {
                             CYVETO.WinControls.Basic.AvMessageBox.Show(string.Format("{0}:{1}Výraz \"{2}\" nevrací žádné hodnoty.", Definice.PopisColumn, System.Environment.NewLine, sWhere), "Chyba");
                             result = false;
