@@ -114,14 +114,14 @@ namespace CYVETO.EDS.Akce
                 case CYVETOAplication.ApplicationIdentifierEnum.EDS:
                 case CYVETOAplication.ApplicationIdentifierEnum.EDSTest:
                 case CYVETOAplication.ApplicationIdentifierEnum.EDSForm:
-                    pictureBox1.Image = (Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\EDS_lista.jpg");
+                    pictureBox1.Image = CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\EDS_lista.jpg");
                     break;
                 case CYVETOAplication.ApplicationIdentifierEnum.SMVS:
                 case CYVETOAplication.ApplicationIdentifierEnum.SMVSTest:
-                    pictureBox1.Image = (Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\SMVS_lista.jpg");
+                    pictureBox1.Image = CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\SMVS_lista.jpg");
                     break;
             }
-            analogClock1.BackgroundImage=(Image)CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\Pod_hodiny.jpg");
+            analogClock1.BackgroundImage=CYVETO.CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", @"EDS\Pod_hodiny.jpg");
 
             objDataZalozek.eProjektID = new DBGuid();
             objDataZalozek.eProjektUcastnikID = new DBGuid();
@@ -1326,7 +1326,7 @@ namespace CYVETO.EDS.Akce
             bool otevreno = true;
             string sou = "";
             string souPrac = "";
-            string sou2augment = "";
+            string sou2Argument = "";
             
             // The import flag is set only in agenda mode. SaveForm then treats the data as a new
             // project and checks whether its ID already exists in the database.
@@ -1346,7 +1346,7 @@ namespace CYVETO.EDS.Akce
                     {
                         sou = objDataZalozek.DataFormu.SouborMatriceDT;  
                         souPrac = objDataZalozek.DataFormu.SouborPracovni;
-                        sou2augment = objDataZalozek.DataFormu.Soubor2Argument;
+                        sou2Argument = objDataZalozek.DataFormu.Soubor2Argument;
                         objDataZalozek.DataFormu.SouborMatriceDT = null;
                         objDataZalozek.DataFormu.SouborPracovni = null;
                         objDataZalozek.DataFormu.Soubor2Argument = null;
@@ -1406,7 +1406,7 @@ namespace CYVETO.EDS.Akce
                         {
                             objDataZalozek.DataFormu.SouborMatriceDT = sou;
                             objDataZalozek.DataFormu.SouborPracovni = souPrac;
-                            objDataZalozek.DataFormu.Soubor2Argument = sou2augment;
+                            objDataZalozek.DataFormu.Soubor2Argument = sou2Argument;
                         }
                     }
                 }
@@ -1588,8 +1588,7 @@ namespace CYVETO.EDS.Akce
                         zobrazReport();
                         break;
                     case "OAPP":
-                        AboutBox fm = new AboutBox();
-                        fm.ShowDialog();
+                        new AboutBox().ShowDialog();
                         break;
                     case "HELPIK":
                         // nápověda agendy (CYVETOHelpFile agendy EDS) jako F1 v hlavním okně
@@ -1632,14 +1631,12 @@ namespace CYVETO.EDS.Akce
 
         private void testSpojeni()
         {
-            string zprava=objDataZalozek.DataFormu.TestSpojeni();
-            AvMessageBox.Show(zprava, "Test spojení");
+            AvMessageBox.Show(objDataZalozek.DataFormu.TestSpojeni(), "Test spojení");
         }
 
         private void DejStav()
         {
-            string zprava = objDataZalozek.DataFormu.DejStav(objDataZalozek.eProjektID.ToString());
-            AvMessageBox.Show(zprava, "Zjištění stavu");
+            AvMessageBox.Show(objDataZalozek.DataFormu.DejStav(objDataZalozek.eProjektID.ToString()), "Zjištění stavu");
         }
 
         /// <summary>
@@ -1803,15 +1800,13 @@ namespace CYVETO.EDS.Akce
                                         i = 100;
                                         if (dtInvest != null)
                                         {
-                                            DataView dvFind = dvInvest;
-                                            DataRowView[] drvpocet = dvFind.FindRows(dr["id"].ToString());
+                                            DataRowView[] drvpocet = dvInvest.FindRows(dr["id"].ToString());
                                             pocetInvest = drvpocet.Length;
                                         }
                                         i = 110;
                                         if (dtNeinvest != null)
                                         {
-                                            DataView dvFind = dvNeinvest;
-                                            DataRowView[] drvpocet = dvFind.FindRows(dr["id"].ToString());
+                                            DataRowView[] drvpocet = dvNeinvest.FindRows(dr["id"].ToString());
                                             pocetNeinvest = drvpocet.Length;
                                         }
                                         // A required row is satisfied when it is present in either
@@ -1852,8 +1847,7 @@ namespace CYVETO.EDS.Akce
                                     {
                                         foreach (DataRow dr in dtKody.Rows)
                                         {
-                                            DataView dvFind = dv;
-                                            DataRowView[] drvpocet = dvFind.FindRows(dr["id"].ToString());
+                                            DataRowView[] drvpocet = dv.FindRows(dr["id"].ToString());
                                             int pocet = drvpocet.Length;
 
                                            if (pocet + pocet == 0)

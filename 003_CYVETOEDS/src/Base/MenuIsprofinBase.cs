@@ -16,17 +16,17 @@ namespace CYVETO.EDS.Base
     public class MenuIsprofinBase : AvMenu
     {
         protected AgendaIsprofinBase iAgenda;
-        private string[] my_Prom;
+        private string[] _isDisables;
         private bool naposledniStavDataRowNull;
 
         public string[] isDisables
         {
-            get { return my_Prom; }
-            set { my_Prom = value; }
+            get { return _isDisables; }
+            set { _isDisables = value; }
         }
 
         public MenuIsprofinBase(AgendaIsprofinBase ag, string aCaption)
-            : base((PraAgenda)ag, ag.of_GetTypeForm(), (SmallBaseObject)ag.of_getBusinessObject(), ag.of_GetWebForm())
+            : base(ag, ag.of_GetTypeForm(), ag.of_getBusinessObject(), ag.of_GetWebForm())
         {
             if (ag.Seznam is AvTreeViewSCudly)
             {
@@ -105,13 +105,13 @@ namespace CYVETO.EDS.Base
 
         public CYVETOFramework.AvSeznamMenu.Item GetItemForDoubleClick(string itemName)
         {
-            AvSeznamMenu.Item ite = null;
+            AvSeznamMenu.Item nalezena = null;
             foreach (AvSeznamMenu.Item it in Items)
             {
                 if (it.ID == itemName)
-                    ite = it;
+                    nalezena = it;
             }
-            return ite;
+            return nalezena;
         }
 
         /// <summary>
