@@ -171,22 +171,22 @@ namespace CYVETO.WinControls.Agendy
             try
             {
                 //Test zda se v zadnem texboxu neneachaji prazdny popisky
-                bool test = true;
+                bool vsechnyVyplneny = true;
                 Control prom;
                 foreach (Control control in HorniPanel.Controls)
                 {
-                    prom = (Control)control;
+                    prom = control;
                     if (prom is AvTextBox)
                         if (prom.Text == "")
                         {
-                            test = false;
+                            vsechnyVyplneny = false;
                             AvMessageBox.Show("Popisek nemůže být prázdný.\n\rPůvodní popisek: " + prom.Tag.ToString(), "Info", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             prom.Focus();
                         }
                 }
 
                 //Pokud nemam prazdne popisky, tak zjisim zmeny a ulozim je do novePublicNames
-                if (test)
+                if (vsechnyVyplneny)
                 {
                     int i = 0;
                     // Captions are written back by matching the box UID to the column name, so the
@@ -196,7 +196,7 @@ namespace CYVETO.WinControls.Agendy
                     {
                         foreach (Control control in HorniPanel.Controls)
                         {
-                            prom = (Control)control;
+                            prom = control;
                             if (prom is AvTextBox)
                                 if (((AvTextBox)prom).UID == name)
                                     novePublicNames[i] = prom.Text;
