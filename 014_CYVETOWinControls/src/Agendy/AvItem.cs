@@ -974,28 +974,28 @@ namespace CYVETO.WinControls.Agendy
         {            
             // The form must be created and its target set before BeforeShowFormAction is raised,
             // because the temporarily attached handler fills the new form.
-            IDetailForm aa = vytvorAvFormBasedOnUserControl();   
-            aa.NadpisNadForm = Agenda.Label + " - zadání nového";
-            aa.RefreshObject = this.grid;
-            this.BeforeShowFormAction += new System.ComponentModel.CancelEventHandler(aa.NactiDoTextBoxuNewBusiness);
+            IDetailForm f = vytvorAvFormBasedOnUserControl();   
+            f.NadpisNadForm = Agenda.Label + " - zadání nového";
+            f.RefreshObject = this.grid;
+            this.BeforeShowFormAction += new System.ComponentModel.CancelEventHandler(f.NactiDoTextBoxuNewBusiness);
             this.OnBeforeShowFormAction(this, e);
             // The loader is detached again right after raising the event so it does not accumulate
             // across clicks or fire for a later form.
-            this.BeforeShowFormAction -= new System.ComponentModel.CancelEventHandler(aa.NactiDoTextBoxuNewBusiness);
+            this.BeforeShowFormAction -= new System.ComponentModel.CancelEventHandler(f.NactiDoTextBoxuNewBusiness);
             if (e.Cancel) return;
-            aa.ShowAsForm(Agenda);           
+            f.ShowAsForm(Agenda);           
         }
 
         public void AvItem_AddToTree_Action(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            IDetailForm aa = vytvorAvFormBasedOnUserControl();
-            aa.NadpisNadForm = Agenda.Label + " - zadání nového";
-            aa.RefreshObject = this.tree;
-            this.BeforeShowFormAction += new System.ComponentModel.CancelEventHandler(aa.NactiDoTextBoxuNewBusiness);
+            IDetailForm f = vytvorAvFormBasedOnUserControl();
+            f.NadpisNadForm = Agenda.Label + " - zadání nového";
+            f.RefreshObject = this.tree;
+            this.BeforeShowFormAction += new System.ComponentModel.CancelEventHandler(f.NactiDoTextBoxuNewBusiness);
             this.OnBeforeShowFormAction(this, e);
-            this.BeforeShowFormAction -= new System.ComponentModel.CancelEventHandler(aa.NactiDoTextBoxuNewBusiness);
+            this.BeforeShowFormAction -= new System.ComponentModel.CancelEventHandler(f.NactiDoTextBoxuNewBusiness);
             if (e.Cancel) return;
-            aa.ShowAsForm(Agenda);
+            f.ShowAsForm(Agenda);
         }
 
         public bool IsSelectedRow(ISeznamSCudlySeVsemaVlastnostma grid)
