@@ -362,23 +362,23 @@ namespace CYVETO.WinControls.Agendy
         /// </summary>
         private AvMenuItem projedRekurzivneANajdi(AvMenuItem mi, string uid)
         {
-            AvMenuItem pom = null;
+            AvMenuItem nalezenaPolozka = null;
             foreach (AvMenuItem mie in mi.MenuItems)
             {
                 if (mie.UID != "chciOtevritSeznamAgend")
                 {
                     if (mie.UID == uid)
                     {
-                        pom = mie;
+                        nalezenaPolozka = mie;
                         break;
                     }
 
-                    if (pom == null && mie.MenuItems != null && mie.MenuItems.Count > 0)
-                        pom = projedRekurzivneANajdi(mie, uid);
+                    if (nalezenaPolozka == null && mie.MenuItems != null && mie.MenuItems.Count > 0)
+                        nalezenaPolozka = projedRekurzivneANajdi(mie, uid);
                 }
             }
 
-            return pom;
+            return nalezenaPolozka;
         }
 
         /// <summary>
