@@ -294,15 +294,15 @@ namespace CYVETO.WinControls.Agendy
 		{
 			//Ošetření na dvě instance modulu
 
-				string tmp = UID;
+				string uidBezNodel = UID;
 				// A trailing "_NODEL" is stripped before the duplicate check, so "X" and "X_NODEL"
 				// count as the same module and adding either while the other is listed throws
 				// ExModulUzBezi.
-				if (tmp.EndsWith("_NODEL"))
-					tmp = tmp.Remove(tmp.Length - 6, 6);
+				if (uidBezNodel.EndsWith("_NODEL"))
+					uidBezNodel = uidBezNodel.Remove(uidBezNodel.Length - 6, 6);
 				foreach (Item itemExist in avListView1.Items)
 				{
-					if (itemExist.ID == tmp || itemExist.ID == tmp + "_NODEL")
+					if (itemExist.ID == uidBezNodel || itemExist.ID == uidBezNodel + "_NODEL")
 						throw new ExModulUzBezi();
 
 				}
