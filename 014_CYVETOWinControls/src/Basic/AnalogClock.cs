@@ -48,9 +48,9 @@ namespace CYVETO.WinControls.Basic
 		private System.ComponentModel.Container components = null;
 
 		private DateTime casAkt;
-		private int pom;
-		private int pom2;
-		private int pom3;
+		private int indexSpicky;
+		private int indexLeveZakladny;
+		private int indexPraveZakladny;
 		private Pen penOutline;
 		private Pen penSmooth;
 		private Brush brObjects;
@@ -231,22 +231,22 @@ namespace CYVETO.WinControls.Basic
 			#region Hodiny
 			//"Hodiny" - odpoved na x=hh
 			casAkt = DateTime.Now;
-			pom = casAkt.Hour;
+			indexSpicky = casAkt.Hour;
 			// The hour hand uses the 720-entry table, one entry per minute of a 12-hour dial; e.g.
 			// 14:30 gives (2*60)+30 = 150.
-			if (pom >= 12) pom-=12;
-			pom = pom*60 + casAkt.Minute;
+			if (indexSpicky >= 12) indexSpicky-=12;
+			indexSpicky = indexSpicky*60 + casAkt.Minute;
 			// The base points sit sirkaHod table entries either side of the tip and wrap around
 			// 720; e.g. at 50 with width 100 the left base is 720-50 = 670.
-			pom2 = pom-sirkaHod;
-			if (pom2<0) pom2 = 720+pom2;
-			pom3 = pom+sirkaHod;
-			if (pom3>719) pom3 -=720;
+			indexLeveZakladny = indexSpicky-sirkaHod;
+			if (indexLeveZakladny<0) indexLeveZakladny = 720+indexLeveZakladny;
+			indexPraveZakladny = indexSpicky+sirkaHod;
+			if (indexPraveZakladny>719) indexPraveZakladny -=720;
 			// sour[0] stays the centre for all hands; the later hands only replace points 1 to 3.
 			sour[0] = new Point (x, y);
-			sour[1] = new Point (x + Convert.ToInt32(souradniceRucicky[pom2,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[pom2,1]*this.vzdalTriangl));
-			sour[2] = new Point (x + Convert.ToInt32(souradniceRucicky[pom,0]*this.vzdalHod), y + Convert.ToInt32(souradniceRucicky[pom,1]*this.vzdalHod));
-			sour[3] = new Point (x + Convert.ToInt32(souradniceRucicky[pom3,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[pom3,1]*this.vzdalTriangl));
+			sour[1] = new Point (x + Convert.ToInt32(souradniceRucicky[indexLeveZakladny,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[indexLeveZakladny,1]*this.vzdalTriangl));
+			sour[2] = new Point (x + Convert.ToInt32(souradniceRucicky[indexSpicky,0]*this.vzdalHod), y + Convert.ToInt32(souradniceRucicky[indexSpicky,1]*this.vzdalHod));
+			sour[3] = new Point (x + Convert.ToInt32(souradniceRucicky[indexPraveZakladny,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[indexPraveZakladny,1]*this.vzdalTriangl));
 			
 			if (outline)
 			{
@@ -271,16 +271,16 @@ namespace CYVETO.WinControls.Basic
 			{
 				// Seconds of the hour divided by 5 map onto the 720 entries; e.g. 30:25 gives
 				// (1800+25)/5 = 365, just past half way.
-				pom = (casAkt.Minute*60 + casAkt.Second)/5;
+				indexSpicky = (casAkt.Minute*60 + casAkt.Second)/5;
 				// sirkaMin is multiplied by 13 so the base width in 720-entry steps roughly
 				// matches sirkaMin steps of the 60-entry table.
-				pom2 = pom-sirkaMin*13;
-				if (pom2<0) pom2 = 720+pom2;
-				pom3 = pom+sirkaMin*13;
-				if (pom3>719) pom3 -=720;
-				sour[1] = new Point (x + Convert.ToInt32(souradniceRucicky[pom2,0]*vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[pom2,1]*this.vzdalTriangl));
-				sour[2] = new Point (x + Convert.ToInt32(souradniceRucicky[pom,0]*vzdalMin), y + Convert.ToInt32(souradniceRucicky[pom,1]*this.vzdalMin));
-				sour[3] = new Point (x + Convert.ToInt32(souradniceRucicky[pom3,0]*vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[pom3,1]*this.vzdalTriangl));
+				indexLeveZakladny = indexSpicky-sirkaMin*13;
+				if (indexLeveZakladny<0) indexLeveZakladny = 720+indexLeveZakladny;
+				indexPraveZakladny = indexSpicky+sirkaMin*13;
+				if (indexPraveZakladny>719) indexPraveZakladny -=720;
+				sour[1] = new Point (x + Convert.ToInt32(souradniceRucicky[indexLeveZakladny,0]*vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[indexLeveZakladny,1]*this.vzdalTriangl));
+				sour[2] = new Point (x + Convert.ToInt32(souradniceRucicky[indexSpicky,0]*vzdalMin), y + Convert.ToInt32(souradniceRucicky[indexSpicky,1]*this.vzdalMin));
+				sour[3] = new Point (x + Convert.ToInt32(souradniceRucicky[indexPraveZakladny,0]*vzdalTriangl), y + Convert.ToInt32(souradniceRucicky[indexPraveZakladny,1]*this.vzdalTriangl));
 				
 				if (outline)
 				{
@@ -302,14 +302,14 @@ namespace CYVETO.WinControls.Basic
 			{
 				// Without sub-minute updates the minute hand uses the 60-entry table and jumps
 				// once a minute.
-				pom = casAkt.Minute;
-				pom2 = pom-sirkaMin;
-				if (pom2<0) pom2 = 60+pom2;
-				pom3 = pom+sirkaMin;
-				if (pom3>59) pom3 -=60;
-				sour[1] = new Point (x + Convert.ToInt32(souradniceKruznice[pom2,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[pom2,1]*this.vzdalTriangl));
-				sour[2] = new Point (x + Convert.ToInt32(souradniceKruznice[pom,0]*this.vzdalMin), y + Convert.ToInt32(souradniceKruznice[pom,1]*this.vzdalMin));
-				sour[3] = new Point (x + Convert.ToInt32(souradniceKruznice[pom3,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[pom3,1]*this.vzdalTriangl));
+				indexSpicky = casAkt.Minute;
+				indexLeveZakladny = indexSpicky-sirkaMin;
+				if (indexLeveZakladny<0) indexLeveZakladny = 60+indexLeveZakladny;
+				indexPraveZakladny = indexSpicky+sirkaMin;
+				if (indexPraveZakladny>59) indexPraveZakladny -=60;
+				sour[1] = new Point (x + Convert.ToInt32(souradniceKruznice[indexLeveZakladny,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[indexLeveZakladny,1]*this.vzdalTriangl));
+				sour[2] = new Point (x + Convert.ToInt32(souradniceKruznice[indexSpicky,0]*this.vzdalMin), y + Convert.ToInt32(souradniceKruznice[indexSpicky,1]*this.vzdalMin));
+				sour[3] = new Point (x + Convert.ToInt32(souradniceKruznice[indexPraveZakladny,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[indexPraveZakladny,1]*this.vzdalTriangl));
 				
 				if (outline)
 				{
@@ -333,14 +333,14 @@ namespace CYVETO.WinControls.Basic
 			if (this.showSeconds)
 			{
 				//"Vterinovka" - odpoved na x=ss
-				pom = casAkt.Second;
-				pom2 = pom-sirkaSec;
-				if (pom2<0) pom2 = 60+pom2;
-				pom3 = pom+sirkaSec;
-				if (pom3>59) pom3 -=60;
-				sour[1] = new Point (x + Convert.ToInt32(souradniceKruznice[pom2,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[pom2,1]*this.vzdalTriangl));
-				sour[2] = new Point (x + Convert.ToInt32(souradniceKruznice[pom,0]*this.vzdalSec), y + Convert.ToInt32(souradniceKruznice[pom,1]*this.vzdalSec));
-				sour[3] = new Point (x + Convert.ToInt32(souradniceKruznice[pom3,0]*vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[pom3,1]*this.vzdalTriangl));
+				indexSpicky = casAkt.Second;
+				indexLeveZakladny = indexSpicky-sirkaSec;
+				if (indexLeveZakladny<0) indexLeveZakladny = 60+indexLeveZakladny;
+				indexPraveZakladny = indexSpicky+sirkaSec;
+				if (indexPraveZakladny>59) indexPraveZakladny -=60;
+				sour[1] = new Point (x + Convert.ToInt32(souradniceKruznice[indexLeveZakladny,0]*this.vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[indexLeveZakladny,1]*this.vzdalTriangl));
+				sour[2] = new Point (x + Convert.ToInt32(souradniceKruznice[indexSpicky,0]*this.vzdalSec), y + Convert.ToInt32(souradniceKruznice[indexSpicky,1]*this.vzdalSec));
+				sour[3] = new Point (x + Convert.ToInt32(souradniceKruznice[indexPraveZakladny,0]*vzdalTriangl), y + Convert.ToInt32(souradniceKruznice[indexPraveZakladny,1]*this.vzdalTriangl));
 				
 				if (outline)
 				{
