@@ -266,11 +266,11 @@ namespace CYVETO.WinControls.Agendy
 			{
 				string keyName = @"AvTreeGridSettings\" + ObjektProLoad.SQLObjectName;
 
-				object temp = AvClientUserConfigSingl.GetProperty( keyName + @"\TreeViewWidth", "200" );
+				object ulozenaSirka = AvClientUserConfigSingl.GetProperty( keyName + @"\TreeViewWidth", "200" );
 
 				// Falls back to 200 when the stored value is missing or not an integer.
 				int treeViewWidth = 200;
-				try {treeViewWidth = Convert.ToInt32(temp);} catch {}
+				try {treeViewWidth = Convert.ToInt32(ulozenaSirka);} catch {}
 				
 					TreeView.Width = treeViewWidth;								
 			}
