@@ -1213,19 +1213,19 @@ namespace CYVETO.WinControls.Basic
                         return;
                     }
                     //removing letters from control
-                    string temp = "";
+                    string zkracenyText = "";
 
 
                     // Removes the character before the caret from the typed prefix. If the prefix
-                    // is shorter than the caret position, temp stays "" and the prefix is cleared.
+                    // is shorter than the caret position, zkracenyText stays "" and the prefix is cleared.
                     if (text.Length <= this.SelectionStart && this.SelectionStart > 0)
                     {
-                        temp = text.Substring(0, this.SelectionStart - 1);
+                        zkracenyText = text.Substring(0, this.SelectionStart - 1);
                         //Mask dopocita sam
                         if (this.Mask == "")
-                            temp += Text.Substring(this.SelectionStart, Text.Length - this.SelectionStart);
+                            zkracenyText += Text.Substring(this.SelectionStart, Text.Length - this.SelectionStart);
                     }
-                    text = temp;
+                    text = zkracenyText;
                 }
                 else
                 {
