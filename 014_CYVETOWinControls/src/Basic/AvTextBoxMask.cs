@@ -884,7 +884,7 @@ namespace CYVETO.WinControls.Basic
         {
             if (podleMasky && provedFormatMaskou > -1)
             {
-                string pom = "";
+                string doplnenyText = "";
                 if (formatuj)
                     formatujPodleMasky();
 
@@ -895,19 +895,19 @@ namespace CYVETO.WinControls.Basic
                         switch (mask[i])
                         {
                             case '@':
-                                pom += znakProLibZn;
+                                doplnenyText += znakProLibZn;
                                 break;
                             case '#':
-                                pom += "0";
+                                doplnenyText += "0";
                                 break;
                             case '&':
-                                pom += "x";
+                                doplnenyText += "x";
                                 break;
                             case '$':
-                                pom += "x";
+                                doplnenyText += "x";
                                 break;
                             default:
-                                pom += mask[i];
+                                doplnenyText += mask[i];
                                 break;
                         }
                     }
@@ -915,12 +915,12 @@ namespace CYVETO.WinControls.Basic
                     {
                         if ((maskBit.Length > i && jenPovinne != false && maskBit[i] == '1' || !jenPovinne)
                             && mask[i] == '@' && text[i] == znakProMasku)
-                            pom += znakProLibZn;
+                            doplnenyText += znakProLibZn;
                         else
-                        pom += text[i];
+                        doplnenyText += text[i];
                     }
                 }
-                return pom;
+                return doplnenyText;
             }
             else
             {
@@ -1207,7 +1207,7 @@ namespace CYVETO.WinControls.Basic
                                     else
                                     {
                                         textProZpet = base.Text;
-                                        int pom = this.SelectionStart;
+                                        int puvodniPozice = this.SelectionStart;
                                         jinyZnak(this.SelectionStart);
                                         if (this.SelectionStart < base.Text.Length && kontrolujZnak(e.KeyChar, false, this.SelectionStart))
                                         {
@@ -1215,7 +1215,7 @@ namespace CYVETO.WinControls.Basic
                                             provedFormatMaskou = provFormMask;
                                             return;
                                         }
-                                        posunovaniPoZnaku(e.KeyChar, pom);
+                                        posunovaniPoZnaku(e.KeyChar, puvodniPozice);
                                     }
                                     provedFormatMaskou = provFormMask;
                                     
@@ -1282,20 +1282,19 @@ namespace CYVETO.WinControls.Basic
             get
             {
                 // The start is clamped to 0 when it is out of range, so an empty text gives "".
-                string pom = base.Text.Substring(
+                return base.Text.Substring(
                     (SelectionStart >= 0 && SelectionStart <= base.Text.Length - 1 ? SelectionStart : 0),
                     (SelectionLength > base.Text.Length ? base.Text.Length : SelectionLength));
-                return pom;
             }
             // The value is inserted without any mask check. The TextChanged handler then reformats
             // the result.
             set
             {
-                string pom = base.Text;
+                string novyText = base.Text;
                 if (SelectionLength > 0)
-                    pom = pom.Remove(SelectionStart, SelectionLength);
-                pom = pom.Insert(SelectionStart, value);
-                base.Text = pom;
+                    novyText = novyText.Remove(SelectionStart, SelectionLength);
+                novyText = novyText.Insert(SelectionStart, value);
+                base.Text = novyText;
             }
         }
 
@@ -1585,7 +1584,7 @@ namespace CYVETO.WinControls.Basic
         /// </summary>
         private void formatujPodleMasky()
         {
-            int pom = provedFormatMaskou;
+            int puvodniFormat = provedFormatMaskou;
             provedFormatMaskou = -1;
             string text = base.Text;
 
@@ -1627,14 +1626,14 @@ namespace CYVETO.WinControls.Basic
                 }
             }
 
-            provedFormatMaskou = pom;
+            provedFormatMaskou = puvodniFormat;
         }
 
         StringBuilder pomocna = new StringBuilder();
         StringBuilder thisText = new StringBuilder();
-        StringBuilder pom = new StringBuilder();
-        StringBuilder pom2 = new StringBuilder();
-        int globePom = 0;
+        StringBuilder cisteCislo = new StringBuilder();
+        StringBuilder formatovaneCislo = new StringBuilder();
+        int puvodniOdsazovani = 0;
 
         int poziceKurzoru = 0;
         bool zobrazitMasku = false;
@@ -1649,8 +1648,8 @@ namespace CYVETO.WinControls.Basic
         {
             this.SuspendLayout();
             thisText.Remove(0, thisText.Length);
-            pom.Remove(0, pom.Length);
-            pom2.Remove(0, pom2.Length);
+            cisteCislo.Remove(0, cisteCislo.Length);
+            formatovaneCislo.Remove(0, formatovaneCislo.Length);
 
             int konecPevnych = 0;            
             int pocitadlo = 0;
@@ -1660,7 +1659,7 @@ namespace CYVETO.WinControls.Basic
             for (int i = 0; i < thisText.Length; i++)
                 if (thisText.ToString(i, 1) != oddelovacTisicu)
                 {
-                        if (pom.ToString() == "")
+                        if (cisteCislo.ToString() == "")
                             prvni = true;
                         else
                             prvni = false;
@@ -1669,21 +1668,21 @@ namespace CYVETO.WinControls.Basic
                     // The leading '-' is accepted only as the first kept character, and only the
                     // first decimal separator is kept.
                     if (isNumeric(thisText.ToString(i, 1), prvni) ||
-                        (thisText.ToString(i, 1) == oddelovacDesMist && pom.ToString().IndexOf(oddelovacDesMist) == -1))
-                        pom.Append(thisText.ToString(i, 1));
+                        (thisText.ToString(i, 1) == oddelovacDesMist && cisteCislo.ToString().IndexOf(oddelovacDesMist) == -1))
+                        cisteCislo.Append(thisText.ToString(i, 1));
                 }
 
-            if (pom.Length == 0 && doplnNulu == 1)
-                pom.Append("0");
+            if (cisteCislo.Length == 0 && doplnNulu == 1)
+                cisteCislo.Append("0");
 
-            if (kladnaZapornaOboji == KladnaZapornaObojiEnum.Zaporna && pom.Length > 0 && pom.ToString(0,1)!="-")
-                   pom.Insert(0, "-");
+            if (kladnaZapornaOboji == KladnaZapornaObojiEnum.Zaporna && cisteCislo.Length > 0 && cisteCislo.ToString(0,1)!="-")
+                   cisteCislo.Insert(0, "-");
 
-            if (kladnaZapornaOboji == KladnaZapornaObojiEnum.Kladna && pom.Length > 0 && pom.ToString(0, 1) == "-")
-                pom.Remove(0, 1);
+            if (kladnaZapornaOboji == KladnaZapornaObojiEnum.Kladna && cisteCislo.Length > 0 && cisteCislo.ToString(0, 1) == "-")
+                cisteCislo.Remove(0, 1);
 
-            if (pocetDesMist == 0 && pom.ToString().IndexOf(oddelovacDesMist) != -1)
-                pom.Remove(pom.ToString().IndexOf(oddelovacDesMist), pom.Length - pom.ToString().IndexOf(oddelovacDesMist));
+            if (pocetDesMist == 0 && cisteCislo.ToString().IndexOf(oddelovacDesMist) != -1)
+                cisteCislo.Remove(cisteCislo.ToString().IndexOf(oddelovacDesMist), cisteCislo.Length - cisteCislo.ToString().IndexOf(oddelovacDesMist));
 
             poziceKurzoru = 0;
 
@@ -1703,46 +1702,46 @@ namespace CYVETO.WinControls.Basic
             // typing a decimal digit would be followed by an extra zero.
             if ((vzdyZobrazovatDesMista == 2 || textChangeProg) && pocetDesMist > 0)
             {
-                if (pom.ToString().IndexOf(oddelovacDesMist) == -1)
+                if (cisteCislo.ToString().IndexOf(oddelovacDesMist) == -1)
                 {
-                    pom.Append(oddelovacDesMist);
+                    cisteCislo.Append(oddelovacDesMist);
                     poziceKurzoru++;
                 }
-                if ((pom.Length - poziceKurzoru) <= pom.ToString().IndexOf(oddelovacDesMist)&&
+                if ((cisteCislo.Length - poziceKurzoru) <= cisteCislo.ToString().IndexOf(oddelovacDesMist)&&
                     zjistiPocetDesetinnychMist(thisText.ToString()) < pocetDesMist)
                     {
                         for (int i = 0; i < (pocetDesMist - zjistiPocetDesetinnychMist(thisText.ToString())); i++)
                     {
-                        if (zjistiPocetDesetinnychMist(pom.ToString()) >= maxPocetZobrazDesMist)
+                        if (zjistiPocetDesetinnychMist(cisteCislo.ToString()) >= maxPocetZobrazDesMist)
                             break;
                         poziceKurzoru++;
-                        pom.Append("0");
+                        cisteCislo.Append("0");
                     }
                 }
             }
 
             // Excess integer digits are cut from the right end of the integer part, keeping the
             // sign and the decimal part.
-            if (zjistiPocetPevnychMist(pom.ToString()) > pocetPevnychMist)
+            if (zjistiPocetPevnychMist(cisteCislo.ToString()) > pocetPevnychMist)
             {
-                if (pom.ToString().IndexOf(oddelovacDesMist) != -1)
-                    pom2.Append(pom.ToString(pom.ToString().IndexOf(oddelovacDesMist), zjistiPocetDesetinnychMist(pom.ToString()) + 1));
-                pocitadlo = (pom.ToString(0, 1) == "-"? 1 : 0);
-                pom.Remove(pocetPevnychMist+pocitadlo, pom.Length - (pocetPevnychMist+pocitadlo));
-                pom.Append(pom2.ToString());
+                if (cisteCislo.ToString().IndexOf(oddelovacDesMist) != -1)
+                    formatovaneCislo.Append(cisteCislo.ToString(cisteCislo.ToString().IndexOf(oddelovacDesMist), zjistiPocetDesetinnychMist(cisteCislo.ToString()) + 1));
+                pocitadlo = (cisteCislo.ToString(0, 1) == "-"? 1 : 0);
+                cisteCislo.Remove(pocetPevnychMist+pocitadlo, cisteCislo.Length - (pocetPevnychMist+pocitadlo));
+                cisteCislo.Append(formatovaneCislo.ToString());
             }
-            pom2.Remove(0, pom2.Length);
-            if (pom.ToString().IndexOf(oddelovacDesMist) != -1)
+            formatovaneCislo.Remove(0, formatovaneCislo.Length);
+            if (cisteCislo.ToString().IndexOf(oddelovacDesMist) != -1)
             {
-                pocitadlo = zjistiPocetDesetinnychMist(pom.ToString());
+                pocitadlo = zjistiPocetDesetinnychMist(cisteCislo.ToString());
                 if (pocitadlo > pocetDesMist)
-                    pom.Remove(pom.Length - (pocitadlo - pocetDesMist), pocitadlo - pocetDesMist);
+                    cisteCislo.Remove(cisteCislo.Length - (pocitadlo - pocetDesMist), pocitadlo - pocetDesMist);
 
-                konecPevnych = pom.ToString().IndexOf(oddelovacDesMist) - 1;
-                pom2.Append(pom.ToString(konecPevnych+1, pom.Length - (konecPevnych+1)));
+                konecPevnych = cisteCislo.ToString().IndexOf(oddelovacDesMist) - 1;
+                formatovaneCislo.Append(cisteCislo.ToString(konecPevnych+1, cisteCislo.Length - (konecPevnych+1)));
             }
             else
-                konecPevnych = pom.Length-1;
+                konecPevnych = cisteCislo.Length-1;
             
             pocitadlo = 0;
             if (provedOdsazovani > 0)
@@ -1752,34 +1751,34 @@ namespace CYVETO.WinControls.Basic
                 // one that lands after '-'.
                 for (int i = konecPevnych; i >= 0; i--)
                 {
-                    pom2.Insert(0, pom.ToString( i, 1));
+                    formatovaneCislo.Insert(0, cisteCislo.ToString( i, 1));
                     pocitadlo++;                                        
                     if (pocitadlo == 3)
                     {
-                        pom2.Insert(0, oddelovacTisicu);
+                        formatovaneCislo.Insert(0, oddelovacTisicu);
                         pocitadlo = 0;
                     }
                 }
             }
             else
             {
-                pom2.Remove(0, pom2.Length);
-                pom2.Append(pom.ToString());
+                formatovaneCislo.Remove(0, formatovaneCislo.Length);
+                formatovaneCislo.Append(cisteCislo.ToString());
             }
 
-            if (pom2.Length > 0 && pom2.ToString(0, 1) == oddelovacTisicu)
-                pom2.Remove(0, 1);
+            if (formatovaneCislo.Length > 0 && formatovaneCislo.ToString(0, 1) == oddelovacTisicu)
+                formatovaneCislo.Remove(0, 1);
 
-            if (pom2.Length > 1 && pom2.ToString(0, 2) == "-" + oddelovacTisicu)
-                pom2.Remove(1, 1);
+            if (formatovaneCislo.Length > 1 && formatovaneCislo.ToString(0, 2) == "-" + oddelovacTisicu)
+                formatovaneCislo.Remove(1, 1);
 
             // Grouping is turned off while the text is written back. Otherwise the TextChanged
             // handler would format the number again inside this call.
-            globePom = provedOdsazovani;
+            puvodniOdsazovani = provedOdsazovani;
             provedOdsazovani = -1;
             
-            if (base.Text != pom2.ToString())
-                base.Text = pom2.ToString();
+            if (base.Text != formatovaneCislo.ToString())
+                base.Text = formatovaneCislo.ToString();
 
 
             pocitadlo = 0;
@@ -1796,7 +1795,7 @@ namespace CYVETO.WinControls.Basic
                             this.SelectionStart = i;
                     }
 
-            provedOdsazovani = globePom;
+            provedOdsazovani = puvodniOdsazovani;
 
             if (zobrazitMasku && base.Text == "" )
                 ZobrazMasku();
@@ -2030,14 +2029,14 @@ namespace CYVETO.WinControls.Basic
         {
             get
             {
-                string pom = cisteCisloString(base.Text);
-                if (pom == "-") pom = "0";
-                if(pom.Length>0 && pom[0].ToString()==oddelovacDesMist)
-                    pom = "0" + pom;
-                if (pom.Length > 1 && pom.Substring(0,2) == "-" + oddelovacDesMist)
-                    pom = "-0" + pom.Substring(1);
-                if(isNumeric(pom, false))
-                    return Convert.ToDouble(pom);
+                string cisloText = cisteCisloString(base.Text);
+                if (cisloText == "-") cisloText = "0";
+                if(cisloText.Length>0 && cisloText[0].ToString()==oddelovacDesMist)
+                    cisloText = "0" + cisloText;
+                if (cisloText.Length > 1 && cisloText.Substring(0,2) == "-" + oddelovacDesMist)
+                    cisloText = "-0" + cisloText.Substring(1);
+                if(isNumeric(cisloText, false))
+                    return Convert.ToDouble(cisloText);
                 else
                     return 0;
             }
