@@ -28,7 +28,7 @@ namespace CYVETO.WinControls.Basic
 		protected int _Height;
 		private string pokus;
 		
-		// '8693 - místo delegáta tady použiju EventHandler
+		// místo delegáta tady použiju EventHandler
 		private EventHandler fk;
 
 		/// <summary>
@@ -89,7 +89,7 @@ namespace CYVETO.WinControls.Basic
 		/// <summary>
 		/// Vrací text v aktuálním objektu
 		/// </summary>
-		[System.ComponentModel.Browsable(true)] // '9637
+		[System.ComponentModel.Browsable(true)]
 		public override string Text
 		{
 			get 
@@ -229,7 +229,6 @@ namespace CYVETO.WinControls.Basic
 		/// </summary>
 		private void avPoint1_Click(object sender, System.EventArgs e)
 		{
-			// '8693
 			if (fk != null)
 				fk(sender,e);
 		}
