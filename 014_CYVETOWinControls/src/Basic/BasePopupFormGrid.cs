@@ -35,7 +35,7 @@ namespace CYVETO.WinControls.Basic
 		/// </summary>
 		private void BasePopupFormGrid_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			// odhackuju ve Form_Closed'11654
+			// odhackuju ve Form_Closed
 			this.grid.Click -= new EventHandler(grid_Click);
 			this.grid.MouseClick -= new MouseEventHandler(grid_MouseClick);
 
@@ -78,7 +78,6 @@ namespace CYVETO.WinControls.Basic
 					for(i=0;i<datacolumns.GetLength(0);i++)
 					{
 						sirka = Convert.ToInt32(this.ObjektCiselnik.PopupColumns.GetValues(datacolumns[i])[1]);
-						// '9333
 						if (sirka > 0)
 							grid.SetColumnWidth(datacolumns[i],sirka);
 					}
@@ -242,7 +241,6 @@ namespace CYVETO.WinControls.Basic
 
 		private void grid_DoubleClick(object sender, EventArgs e)
 		{
-			// '12766
 			if(grid.FocusedColumnName != "" || grid.FocusedColumnName != null)
 				//zavření formuláře hodnotou dvojkliku myši
 				this.zavriCiselnik(true);
@@ -257,7 +255,7 @@ namespace CYVETO.WinControls.Basic
 			{
 				int sel = this.grid.SelectRows(this.ObjektCiselnik.KeyField, key);
 				if(sel > -1)
-                    grid.ShowSelectedRow(); // '12766
+                    grid.ShowSelectedRow();
 			}
 		}
 
@@ -279,7 +277,7 @@ namespace CYVETO.WinControls.Basic
 
 			// The grid gets a copy of the table, so sorting and column changes in the grid do not
 			// touch the list's data. The list's sort and filter are applied to that copy.
-			DataView dv = new DataView(this.ObjektCiselnik.CurrentDataView.Table.Copy()); // '9333
+			DataView dv = new DataView(this.ObjektCiselnik.CurrentDataView.Table.Copy());
 			dv.Sort = this.ObjektCiselnik.CurrentDataView.Sort;
 			dv.RowFilter = this.ObjektCiselnik.CurrentDataView.RowFilter;
 
@@ -307,7 +305,7 @@ namespace CYVETO.WinControls.Basic
 				//cteni option
 				this.grid.ReadOptionFromXML(xid + this.ObjektCiselnik.GuidProXML);
 
-				// '9333 - řazení z třídy se převede z textového formátu a aplikuje na grid
+				// řazení z třídy se převede z textového formátu a aplikuje na grid
 				if (!String.IsNullOrWhiteSpace(this.ObjektCiselnik.SortStr))
 				{
 					// SortStr is expected as "col ASC, col2 DESC". Every part must have a
@@ -334,7 +332,6 @@ namespace CYVETO.WinControls.Basic
 						this.grid.SetSortOrder(sSortFieldsText, sSortOrder);
 					// tím je grid seřazený podle preferencí žadatele
 				}
-				// -- '9333
 
 				if (this.grid.GetSort() == null)
 					this.grid.SetSortOrder(new string[] {this.ObjektCiselnik.DisplayField}, new ColumnSortOrder[] {ColumnSortOrder.Ascending});
@@ -344,7 +341,7 @@ namespace CYVETO.WinControls.Basic
 				this.setFocusSorted();
 
 				this.grid.Dock = DockStyle.Fill;
-				grid.ZmenVelikostNaVnitrniSirku(this); // '12897
+				grid.ZmenVelikostNaVnitrniSirku(this);
 				this.hlavniPanel.Controls.Add(this.grid);
 			}
 			finally
@@ -398,14 +395,14 @@ namespace CYVETO.WinControls.Basic
 					fq = null;
 				}
 
-				this.noClose = false; // '9255
+				this.noClose = false;
 			}
 		}
 
 		protected override void unfilter()
 		{
 			this.ObjektCiselnik.SetPopupFilter(this,"");
-			this.SetKey(ObjektCiselnik.Key); // '11504
+			this.SetKey(ObjektCiselnik.Key);
 			this.grid.Focus();
 			this.refreshData();
 		}
@@ -423,13 +420,13 @@ namespace CYVETO.WinControls.Basic
 
 			// ToTable takes only the rows that pass the list's current filter, so the grid shows
 			// only filtered data.
-			this.grid.SetDataTable(this.ObjektCiselnik.CurrentDataView.ToTable(),true); // '12766 - nastavuju již filtrovaný DataSet
+			this.grid.SetDataTable(this.ObjektCiselnik.CurrentDataView.ToTable(),true); // nastavuju již filtrovaný DataSet
 			this.setColumsWidth();
 			this.grid.UpravSloupce();
 
 			this.grid.ReadOptionFromXML(xid + this.ObjektCiselnik.GuidProXML);
 			this.grid.CurrentRowNumber=row;
-			this.SetKey(ObjektCiselnik.Key); // '11504
+			this.SetKey(ObjektCiselnik.Key);
 			this.grid.Focus();
 			this.setFocusSorted();
 		}
@@ -444,12 +441,12 @@ namespace CYVETO.WinControls.Basic
 
 			//uložení uživatelského řazení a nastavení implicitního řazení v gridu
 			this.grid.BeginUpdate();
-			this.ObjektCiselnik.SortStr = this.grid.GetSort(); // '9333
-			this.grid.SetSortOrder(new string[] {this.ObjektCiselnik.DisplayField}, new ColumnSortOrder[] {ColumnSortOrder.Ascending}); // '9333
+			this.ObjektCiselnik.SortStr = this.grid.GetSort();
+			this.grid.SetSortOrder(new string[] {this.ObjektCiselnik.DisplayField}, new ColumnSortOrder[] {ColumnSortOrder.Ascending});
 			this.grid.EndUpdate();
 
 			string key = null;
-			if(accept && this.grid.GetSelectedRows()!=null) //'9256
+			if(accept && this.grid.GetSelectedRows()!=null)
 				key = this.grid.GetSelectedRows().Rows[0][this.ObjektCiselnik.KeyField].ToString();
 
 			return key;
