@@ -51,7 +51,7 @@ namespace CYVETO.WinControls.Basic
 			// The tree exists only after SestavForm, so SetKey, getKey and ShowMe must not run
 			// before it.
 			this.avTreeViewSCudly = new CYVETO.WinControls.Agendy.AvTreeViewSCudly();
-			this.avTreeViewSCudly.Dock = System.Windows.Forms.DockStyle.Fill;// '9743
+			this.avTreeViewSCudly.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.avTreeViewSCudly.Name = "avTreeViewSCudly";
 			this.avTreeViewSCudly.TabIndex = 0;
 
@@ -60,7 +60,7 @@ namespace CYVETO.WinControls.Basic
 			this.avTreeViewSCudly.IDParentIdentifier = this.ObjektCiselnik.treeviewParams.Column_parent_id;
 			this.avTreeViewSCudly.IDText = this.ObjektCiselnik.treeviewParams.Column_text;
 			
-			// '9743 - obrázky stromu se nastavují z parametrů číselníku
+			// obrázky stromu se nastavují z parametrů číselníku
 			this.avTreeViewSCudly.Picture = null;
 			// The first picture becomes Picture and every further one is added with AddImage. With
 			// no pictures Picture stays null.
@@ -122,7 +122,6 @@ namespace CYVETO.WinControls.Basic
 		/// </summary>
 		private void sestavStrom(bool refreshData)
 		{
-			// '11504
 			string cKey = this.ObjektCiselnik.Key;
 
 			if (refreshData)
@@ -135,7 +134,6 @@ namespace CYVETO.WinControls.Basic
 					this.ObjektCiselnik.RefreshDataSet();
 			}
 
-			// ------ '9457
 			if (this.ObjektCiselnik.treeviewParams.UseRowFilter)
 			{
 				// The row filter needs a bool allow column, because parent rows added only to keep
@@ -165,7 +163,7 @@ namespace CYVETO.WinControls.Basic
 				if (! String.IsNullOrEmpty(this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed) && tblNew.Columns.Contains(this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed))
 					if (dr.Row[this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed] == System.DBNull.Value)
 						if (tblNew.Columns[this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed].DataType == typeof(Boolean))
-							dr.Row[this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed] = true; // pokud není vyplněn příznak, že to jde vybrat, pak to lze označit, '9562
+							dr.Row[this.ObjektCiselnik.treeviewParams.Column_isSelectAllowed] = true; // pokud není vyplněn příznak, že to jde vybrat, pak to lze označit
 
 				tblNew.ImportRow(dr.Row);
 			}
@@ -204,7 +202,7 @@ namespace CYVETO.WinControls.Basic
 
 							if (drvStará != null && drvStará.Length > 0)
 							{
-								tblNew.ImportRow(drvStará[0].Row); // import načteného nového řádku '9526 + '9562
+								tblNew.ImportRow(drvStará[0].Row); // import načteného nového řádku
 
 								// The added parent is marked as not selectable in the imported copy,
 								// so the source row keeps its own flag.
@@ -230,7 +228,6 @@ namespace CYVETO.WinControls.Basic
 			this.avTreeViewSCudly.TreeView.SetDataTable(tblNew, this.ObjektCiselnik.treeviewParams.Column_id, this.ObjektCiselnik.treeviewParams.Column_parent_id, this.ObjektCiselnik.treeviewParams.Column_text);
 			this.avTreeViewSCudly.TreeView.RequeryFromDataSet();
 
-			// '11366 + '11612
 			if (this.ObjektCiselnik.treeviewParams.ExpandAllAfterRead || this.ObjektCiselnik.treeviewParams.ExpandSelectedAfterRead)
 				if (this.avTreeViewSCudly.TreeView.GetNodeCount(false) > 0)
 				{
@@ -239,10 +236,9 @@ namespace CYVETO.WinControls.Basic
 					if (this.ObjektCiselnik.treeviewParams.ExpandAllAfterRead)
 						this.avTreeViewSCudly.TreeView.ExpandAll();
 					else
-						this.avTreeViewSCudly.TreeView.Nodes[0].ExpandAll(); // '12159
+						this.avTreeViewSCudly.TreeView.Nodes[0].ExpandAll();
 				}
 
-			// '11366
 			this.SetKey(cKey);
 		}
 
@@ -263,7 +259,7 @@ namespace CYVETO.WinControls.Basic
 			string key = null;
 
 			if (this.avTreeViewSCudly.TreeView.SelectedNode != null)
-				key = this.avTreeViewSCudly.TreeView.CurrentDataRow[this.ObjektCiselnik.treeviewParams.Column_id].ToString(); // '12766
+				key = this.avTreeViewSCudly.TreeView.CurrentDataRow[this.ObjektCiselnik.treeviewParams.Column_id].ToString();
 
 			return key;
 		}
