@@ -55,7 +55,7 @@ namespace CYVETO.WinControls.Basic
             // Missing.Value fills the optional COM arguments (flags, frame, post data, headers) so
             // the browser uses its defaults.
             object O = System.Reflection.Missing.Value;
-            object URL = (object)url;
+            object URL = url;
             this.mainBrowser.Navigate2(ref URL, ref O, ref O, ref O, ref O);
         }
 
@@ -90,7 +90,7 @@ namespace CYVETO.WinControls.Basic
                 if (this.mainBrowser.Busy) return;
 
                 object O = System.Reflection.Missing.Value;
-                object URL = (object)"about:blank";
+                object URL = "about:blank";
                 // Navigating to about:blank makes the browser drop the current page.
                 this.mainBrowser.Navigate2(ref URL, ref O, ref O, ref O, ref O);
                 // Pumps messages so the blank navigation is processed before the window closes.
