@@ -741,7 +741,7 @@ namespace CYVETO.WinControls.Agendy
         {
             if (agenda != null)
             {
-                agenda.Operace = (string)this.ID;
+                agenda.Operace = this.ID;
             }
             System.ComponentModel.CancelEventArgs BeforeRightsCheckE = new System.ComponentModel.CancelEventArgs(false);
             OnBeforeRightsCheck(this, BeforeRightsCheckE);
