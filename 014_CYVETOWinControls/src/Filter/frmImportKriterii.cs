@@ -332,7 +332,7 @@ namespace CYVETO.WinControls.Filter
                                                 //provede se připojení
                                                 foreach (DataRow drV in ndsTemp.Tables[0].Rows)
                                                 {
-                                                    dr = (DataRow) drV;
+                                                    dr = drV;
                                                     // ImportRow copies the row, so the table of the file
                                                     // that was read stays unchanged.
                                                     dt.ImportRow(dr);
