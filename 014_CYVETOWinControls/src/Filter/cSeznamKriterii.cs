@@ -586,12 +586,12 @@ namespace CYVETO.WinControls.Filter
 		private static string getImplicitNazevPodseznamu(string uid)
 		{
 
-			cSeznamKriterii temp = new cSeznamKriterii(uid);
-			for (int i = 0; i < temp.isDefaults.Count; i++)
+			cSeznamKriterii seznamKriterii = new cSeznamKriterii(uid);
+			for (int i = 0; i < seznamKriterii.isDefaults.Count; i++)
 			{
-				if (temp.isDefaults[i].ToString().ToLower() == "true") 
+				if (seznamKriterii.isDefaults[i].ToString().ToLower() == "true") 
 				{
-					return temp.nazvyPodseznamu[i].ToString(); 
+					return seznamKriterii.nazvyPodseznamu[i].ToString(); 
 				}
 			}
 			return "";
@@ -603,10 +603,10 @@ namespace CYVETO.WinControls.Filter
 		public static string GetImplicitSqlVyrazyPodseznamu(string uid)
 		{
 
-			cSeznamKriterii temp = new cSeznamKriterii(uid);
-			for (int i = 0; i < temp.isDefaults.Count; i++)
+			cSeznamKriterii seznamKriterii = new cSeznamKriterii(uid);
+			for (int i = 0; i < seznamKriterii.isDefaults.Count; i++)
 			{
-				if (temp.isDefaults[i].ToString().ToLower() == "true") return temp.sqlVyrazyPodseznamu[i].ToString();
+				if (seznamKriterii.isDefaults[i].ToString().ToLower() == "true") return seznamKriterii.sqlVyrazyPodseznamu[i].ToString();
 			}
 			return "";
 		}
@@ -626,33 +626,33 @@ namespace CYVETO.WinControls.Filter
 			ref string implLogicOperator)
 		{
 			bool exists = false;
-			cSeznamKriterii temp = new cSeznamKriterii(uid);
-			for (int i = 0; i < temp.isDefaults.Count; i++)
+			cSeznamKriterii seznamKriterii = new cSeznamKriterii(uid);
+			for (int i = 0; i < seznamKriterii.isDefaults.Count; i++)
 			{
-				if (temp.isDefaults[i].ToString().ToLower() == "true") 
+				if (seznamKriterii.isDefaults[i].ToString().ToLower() == "true") 
 				{
-					string implVyraz = temp.vyrazy[i].ToString();
-					EP_Solution temp2;
+					string implVyraz = seznamKriterii.vyrazy[i].ToString();
+					EP_Solution expertniPodminka;
 					// An expression starting with "EXPWHERE" and longer than that prefix is parsed
 					// by EP_Solution to build the where clause. Any other expression is used as
 					// the clause directly.
-					if (implVyraz.Length > "EXPWHERE".Length && implVyraz.ToString().Substring(0, "EXPWHERE".Length) == "EXPWHERE")
+					if (implVyraz.Length > "EXPWHERE".Length && implVyraz.Substring(0, "EXPWHERE".Length) == "EXPWHERE")
 					{
-						temp2 = new EP_Solution();
-						temp2.LoadFromString(implVyraz);
-						implWhere = temp2.VratWhere(false);
+						expertniPodminka = new EP_Solution();
+						expertniPodminka.LoadFromString(implVyraz);
+						implWhere = expertniPodminka.VratWhere(false);
 					}
 					else
 					{
 						implWhere = implVyraz;
 					}
 
-						implName = temp.nazvy[i].ToString(); 
-						implIsCount = (temp.isCounts[i].ToString().ToLower() == "true" ? true : false); 
-						implCSSyntax = temp.CeleCSVyrazy[i].ToString();
-						implNazvyPodseznamu = temp.nazvyPodseznamu[i].ToString().Replace("/**/", "|").Split('|');
-						implVyrazyPodseznamu = temp.vyrazyPodseznamu[i].ToString().Replace("/**/", "|").Split('|');
-						implLogicOperator = temp.logicOperators[i].ToString();
+						implName = seznamKriterii.nazvy[i].ToString(); 
+						implIsCount = (seznamKriterii.isCounts[i].ToString().ToLower() == "true" ? true : false); 
+						implCSSyntax = seznamKriterii.CeleCSVyrazy[i].ToString();
+						implNazvyPodseznamu = seznamKriterii.nazvyPodseznamu[i].ToString().Replace("/**/", "|").Split('|');
+						implVyrazyPodseznamu = seznamKriterii.vyrazyPodseznamu[i].ToString().Replace("/**/", "|").Split('|');
+						implLogicOperator = seznamKriterii.logicOperators[i].ToString();
 					exists = true;
 					break;
 				}
