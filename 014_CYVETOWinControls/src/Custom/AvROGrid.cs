@@ -1280,9 +1280,9 @@ namespace CYVETO.WinControls.Custom
 
         {
             if (!odstranSiObjektyVolano)
-                if (sasaJede > 0)
+                if (odpocetRowChange > 0)
                 {
-                    sasaJede = 0;
+                    odpocetRowChange = 0;
                     vyridPozadavekNaRowChange(null, null);
                 }
 		}
@@ -1296,23 +1296,23 @@ namespace CYVETO.WinControls.Custom
         internal void zrusPozadavekNaRowChange()
         {
             // Sets the countdown to -1, so a pending RowChange is dropped and never raised.
-            sasaJede = -1;
+            odpocetRowChange = -1;
         }
 
-        private int sasaJede = -1;
+        private int odpocetRowChange = -1;
 
         private void vyridPozadavekNaRowChange(object sender, System.EventArgs e)
         {
             if (!odstranSiObjektyVolano)
             {
-                // sasaJede is -1 when nothing is pending, a positive number while counting down,
+                // odpocetRowChange is -1 when nothing is pending, a positive number while counting down,
                 // and 0 on the tick that fires. It is reset to -1 before the handler runs, so an
                 // exception in RowChange cannot make it fire again.
-                if (sasaJede > 0)
-                    sasaJede = sasaJede - 1;
-                if (sasaJede == 0)
+                if (odpocetRowChange > 0)
+                    odpocetRowChange = odpocetRowChange - 1;
+                if (odpocetRowChange == 0)
                 {
-                    sasaJede = -1;
+                    odpocetRowChange = -1;
                     try
                     {
                         if (RowChange != null)
@@ -1343,10 +1343,10 @@ namespace CYVETO.WinControls.Custom
                 lastUID = UID;
                 lastDataRow = dr;
                 // Arms a countdown instead of raising RowChange at once: the 100 ms
-                // timer decrements sasaJede each tick and fires RowChange when it
+                // timer decrements odpocetRowChange each tick and fires RowChange when it
                 // reaches 0, so the event comes about 500 ms after the last focus change. Rapid
                 // focus moves keep resetting it to 5, so only the final row is reported.
-                sasaJede = 5;
+                odpocetRowChange = 5;
             }
         }
 
@@ -2494,13 +2494,13 @@ namespace CYVETO.WinControls.Custom
             if (summaryItemCount > 0)
             {
                 summaryItems = new string[summaryItemCount];
-                int pomocny = 0;
+                int indexSouctu = 0;
                 for (int i = 0; i < this.gridView.Columns.Count; i++)
                 {
                     if (this.gridView.Columns[i].SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum)
                     {
-                        summaryItems[pomocny] = this.gridView.Columns[i].FieldName;
-                        pomocny++;
+                        summaryItems[indexSouctu] = this.gridView.Columns[i].FieldName;
+                        indexSouctu++;
                     }
                 }
             }
@@ -2718,8 +2718,8 @@ namespace CYVETO.WinControls.Custom
                 if ((gridView.Columns[i].Options & DevExpress.XtraGrid.Columns.ColumnOptions.CanMoved) > 0)
                 {
 
-                    string pomeda = ColumnsVisibleIndex.Length > 0 ? "|" : "";
-                    ColumnsVisibleIndex += pomeda + gridView.Columns[i].FieldName;
+                    string oddelovac = ColumnsVisibleIndex.Length > 0 ? "|" : "";
+                    ColumnsVisibleIndex += oddelovac + gridView.Columns[i].FieldName;
                     ColumnsVisibleIndex += "=" + gridView.Columns[i].VisibleIndex;
 
                     if (gridView.Columns[i].GroupIndex != -1)
@@ -2727,7 +2727,7 @@ namespace CYVETO.WinControls.Custom
                         if (ColumnsGroupIndex == "")
                             ColumnsGroupIndex += gridView.Columns[i].FieldName;
                         else
-                            ColumnsGroupIndex += pomeda + gridView.Columns[i].FieldName;
+                            ColumnsGroupIndex += oddelovac + gridView.Columns[i].FieldName;
                         ColumnsGroupIndex += "=" + gridView.Columns[i].GroupIndex;
                     }
 
@@ -2736,7 +2736,7 @@ namespace CYVETO.WinControls.Custom
                         if (ColumnsSortIndex == "")
                             ColumnsSortIndex += gridView.Columns[i].FieldName;
                         else
-                            ColumnsSortIndex += pomeda + gridView.Columns[i].FieldName;
+                            ColumnsSortIndex += oddelovac + gridView.Columns[i].FieldName;
 
                         switch (gridView.Columns[i].SortOrder)
                         {
@@ -2752,7 +2752,7 @@ namespace CYVETO.WinControls.Custom
                         }
                     }
 
-                    ColumnsWidth += pomeda + gridView.Columns[i].FieldName;
+                    ColumnsWidth += oddelovac + gridView.Columns[i].FieldName;
                     ColumnsWidth += "=" + gridView.Columns[i].Width;
                 }
 
