@@ -765,7 +765,7 @@ namespace CYVETO.WinControls.Custom
 					                     CYVETOFramework.Session.Current.ID.ToString());
 					polePopisku1.Remove(guid);
 					
-					string pom = "";
+					string zobrazovanyText = "";
 					// Only when the last registered message is removed is the cursor reset and the
 					// window hidden.
 					if (polePopisku1.Count == 0)
@@ -784,13 +784,13 @@ namespace CYVETO.WinControls.Custom
 						while (en.MoveNext())
 						{
 							// Keeps whichever message the enumerator returns last, and that one is
-							// shown. If no remaining entry yields text, pom stays empty.
-							pom = (string)en.Value;	
+							// shown. If no remaining entry yields text, zobrazovanyText stays empty.
+							zobrazovanyText = (string)en.Value;	
 						}
-						if (pom.Length > 0)
-							SFrmWorking.lblInfo.Text = pom;
+						if (zobrazovanyText.Length > 0)
+							SFrmWorking.lblInfo.Text = zobrazovanyText;
 					}
-					nastavTextOstatnimPrvkum(pom);
+					nastavTextOstatnimPrvkum(zobrazovanyText);
 					Utils.Utils.AvApplicationDoEvents();
 				}
 				catch (Exception ex)
