@@ -67,7 +67,7 @@ namespace CYVETO.WinControls.Agendy
         private int heightWithoutScrollBar = 0;
         private int widthWithoutScrollBar = 0;
 
-        private bool semVelkej = true;
+        private bool jsouZobrazenyVelkeIkony = true;
         #endregion
 
         private Hashtable tableOfItems = new Hashtable();
@@ -541,7 +541,7 @@ namespace CYVETO.WinControls.Agendy
 
         public bool JsouZobrazenyVelkeIkony
         {
-            get { return semVelkej; }
+            get { return jsouZobrazenyVelkeIkony; }
 
             // In touch mode the value is always forced to small icons. Items are updated and the
             // layout redone only when the value actually changes.
@@ -549,12 +549,12 @@ namespace CYVETO.WinControls.Agendy
             {
                 if (CYVETOAplication.Instance.CYVETOZobrazeni == CYVETOAplication.CYVETOTypZobrazeni.Dotyk)
                     value = false;
-                if (semVelkej != value)
+                if (jsouZobrazenyVelkeIkony != value)
                 {
-                    semVelkej = value;
+                    jsouZobrazenyVelkeIkony = value;
 
                     for (int i = 0; i < avPanel1.Controls.Count; i++)
-                        if (avPanel1.Controls[i] is SpustenaAgendaBase) ((SpustenaAgendaBase)avPanel1.Controls[i]).LargeIcon = semVelkej;
+                        if (avPanel1.Controls[i] is SpustenaAgendaBase) ((SpustenaAgendaBase)avPanel1.Controls[i]).LargeIcon = jsouZobrazenyVelkeIkony;
 
                     SrovnejSe();
                 }
@@ -607,7 +607,7 @@ namespace CYVETO.WinControls.Agendy
 
             // A new item gets the current icon size and gradient direction. It is then laid out,
             // and the size is adjusted for a scrollbar the new item may have caused.
-            item.LargeIcon = semVelkej;
+            item.LargeIcon = jsouZobrazenyVelkeIkony;
             item.SelectEvent += OnSelect;
             item.ZavriMe += item_ZavriMe;
             item.NastavSmerGradientu(this.Dock);
@@ -986,7 +986,7 @@ namespace CYVETO.WinControls.Agendy
 
                         // In large-icon mode each item is standartWidth - 14 tall, 90 px for the
                         // designer width 104. Small icons keep the item's own height.
-                        if (semVelkej) cc.Height = standartWidth - 14;
+                        if (jsouZobrazenyVelkeIkony) cc.Height = standartWidth - 14;
                         if (cc is SpustenaAgendaBase)
                             cc.Width = ((SpustenaAgendaBase)cc).VratPreferovanouSirku(standartWidth);
 
@@ -996,7 +996,7 @@ namespace CYVETO.WinControls.Agendy
                     }
                 }
 
-                if (semVelkej) nastavSiVelikost(vetsi);
+                if (jsouZobrazenyVelkeIkony) nastavSiVelikost(vetsi);
                 else nastavSiVelikost(vetsi - 54);
             }
 
