@@ -18,10 +18,10 @@ namespace CYVETO.WinControls.Basic
             // nothing was set.
             if (this.NenastavovatNahodnouHodnotu == false)
             {
-                System.Random slepej = new Random();
+                System.Random nahoda = new Random();
                 // The upper bound of Next is exclusive, so the test value falls in 1..9998 and
                 // never breaks the zero or sign rules.
-                this.Hodnota = slepej.Next(1, 9999);
+                this.Hodnota = nahoda.Next(1, 9999);
                 hodnotaNastavena = true;
             }
             return hodnotaNastavena;
