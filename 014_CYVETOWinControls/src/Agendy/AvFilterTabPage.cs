@@ -376,7 +376,7 @@ namespace CYVETO.WinControls.Agendy
             string NahodilOkno = WinControls.Custom.CekaciOkno.NahodOkno("Probíhá inicializace filtru...");
             try
             {
-                int vex = 0;
+                int cisloDodatku = 0;
                 cDefiniceFiltru definice = new cDefiniceFiltru();
                 frmFilterProGrid filtr = null;
                 definice.Vyraz = id;
@@ -406,9 +406,9 @@ namespace CYVETO.WinControls.Agendy
                         // and so on until free.
                         while (najdiTabPage(definice.Nazev + dodatek, false) != null && (najdiTabPage(definice.Nazev + dodatek, false) != tabPage || najdiTabPage(definice.Nazev + dodatek, true) != null))
                         {
-                            dodatek = " (" + (++vex) + ")";
+                            dodatek = " (" + (++cisloDodatku) + ")";
                         }
-                        if (vex > 0)
+                        if (cisloDodatku > 0)
                             definice.Nazev += dodatek;
                         if (id == null)
                             PridejZalozkuSFiltrem(definice.Nazev, definice.Vyraz, definice.LogicOperator, false);
