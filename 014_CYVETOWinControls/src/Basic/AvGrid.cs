@@ -47,9 +47,8 @@ namespace CYVETO.WinControls.Basic
         {
             if (OsetrovatKeyDownVAgende)
             {
-                CYVETO.Prizpusobeni.IMainAppForm osetritel2 = CYVETO.Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject();
-                KeyEventArgs keyArgs2 = e;
-                osetritel2.OsetriShortCutKlavesyZMenuNaAgendu(null, keyArgs2);
+                CYVETO.Prizpusobeni.IMainAppForm hlavniForm = CYVETO.Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject();
+                hlavniForm.OsetriShortCutKlavesyZMenuNaAgendu(null, e);
             }
         }
         internal void RaiseDataSourceChanged2()
