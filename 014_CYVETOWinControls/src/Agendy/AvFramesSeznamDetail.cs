@@ -111,9 +111,9 @@ namespace CYVETO.WinControls.Agendy
         DBBool toret = (DBBool)(string)null;
         if (jeToSeznamSCudly && TabulkaObjektu[UID + "S"] != null)
         {
-          ISeznamSCudlySeVsemaVlastnostma is1 = (ISeznamSCudlySeVsemaVlastnostma)TabulkaObjektu[UID + "S"];
-          if(is1.GroupingEnabled)
-            toret = (DBBool)(!is1.GroupPanelShow);
+          ISeznamSCudlySeVsemaVlastnostma seznam = (ISeznamSCudlySeVsemaVlastnostma)TabulkaObjektu[UID + "S"];
+          if(seznam.GroupingEnabled)
+            toret = (DBBool)(!seznam.GroupPanelShow);
         }
         return toret;
       }
@@ -124,9 +124,9 @@ namespace CYVETO.WinControls.Agendy
           if (!value.IsNull)
             if (jeToSeznamSCudly && TabulkaObjektu[UID + "S"] != null)
             {
-              ISeznamSCudlySeVsemaVlastnostma is1 = (ISeznamSCudlySeVsemaVlastnostma)TabulkaObjektu[UID + "S"];
-              if(is1.GroupingEnabled)
-                is1.GroupPanelShow = !value.ToBoolean();
+              ISeznamSCudlySeVsemaVlastnostma seznam = (ISeznamSCudlySeVsemaVlastnostma)TabulkaObjektu[UID + "S"];
+              if(seznam.GroupingEnabled)
+                seznam.GroupPanelShow = !value.ToBoolean();
             }
         }
       }
