@@ -602,12 +602,12 @@ namespace CYVETO.WinControls.Custom
             if ((deleted != null) && (inserted != null))
                 for (int i = 0; i < deleted.Rows.Count; i++)
                 {
-                    DataRow xx = deleted.Rows[i];
+                    DataRow smazany = deleted.Rows[i];
                     for (int u = 0; u < inserted.Rows.Count; u++)
                     {
-                        DataRow yy = inserted.Rows[u];
+                        DataRow vlozeny = inserted.Rows[u];
 
-                        if (object.Equals(xx[primaryKeyName], yy[primaryKeyName]))
+                        if (object.Equals(smazany[primaryKeyName], vlozeny[primaryKeyName]))
                         {
                             deleted.Rows.RemoveAt(i);
                             inserted.Rows.RemoveAt(u);
