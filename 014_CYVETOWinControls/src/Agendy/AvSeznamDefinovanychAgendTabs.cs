@@ -806,15 +806,15 @@ namespace CYVETO.WinControls.Agendy
 						htImgLists = new Hashtable();
 					else
 					{
-						System.Windows.Forms.ImageList ss = null;
+						System.Windows.Forms.ImageList imageListModuly = null;
 						//Kontrola jestli je tam ulozenej imagelist od parenta
 						if (htImgLists.ContainsKey("MODULY"))
-							ss = (ImageList) htImgLists["MODULY"];
+							imageListModuly = (ImageList) htImgLists["MODULY"];
 
 						htImgLists.Clear();
 
-						if (ss!=null)
-							htImgLists.Add("MODULY",ss);
+						if (imageListModuly!=null)
+							htImgLists.Add("MODULY",imageListModuly);
 					}
 				}
 
