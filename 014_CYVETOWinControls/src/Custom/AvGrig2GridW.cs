@@ -498,8 +498,8 @@ namespace CYVETO.WinControls.Custom
 		}
 		protected virtual void PreSave(ref DataTable inserted, ref DataTable deleted)
 		{
-			DataTable tmp=null;
-			PreSave(ref inserted,ref deleted,ref tmp);
+			DataTable modified=null;
+			PreSave(ref inserted,ref deleted,ref modified);
 
 		}
 		/// <summary>
