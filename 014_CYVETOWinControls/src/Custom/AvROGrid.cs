@@ -1388,15 +1388,15 @@ namespace CYVETO.WinControls.Custom
         public string FindRecord(string sSearchField, string ReturnedFields, string sWhere)
         {
             DataRow dr;
-            int dd = 0;
+            int delkaPorovnani = 0;
             for (int r = 0; r < this.gridView.DataRowCount; r++)
             {
                 dr = this.gridView.GetDataRow(r);
                 // Prefix match ignoring case: the shorter of the two lengths is compared. An empty
                 // sWhere therefore matches the first row, and a row value that is a prefix of
                 // sWhere also matches.
-                dd = dr[sSearchField].ToString().Length < sWhere.Length ? dr[sSearchField].ToString().Length : sWhere.Length;
-                if (dr[sSearchField].ToString().Substring(0, dd).ToLower() == sWhere.ToLower())
+                delkaPorovnani = dr[sSearchField].ToString().Length < sWhere.Length ? dr[sSearchField].ToString().Length : sWhere.Length;
+                if (dr[sSearchField].ToString().Substring(0, delkaPorovnani).ToLower() == sWhere.ToLower())
                 {
                     return dr[ReturnedFields].ToString();
                 }
