@@ -1427,21 +1427,20 @@ namespace CYVETO.WinControls.Agendy
           thisform.OdeberItemZMenu(TabulkaObjektu[e.Key]);
           if (UID + "M" == e.Key.ToString())
           {
-            AvMenuItem tmpAvMenu = (AvMenuItem)TabulkaObjektu[e.Key];
-            thisform.PrihodItemDoMenu(tmpAvMenu);
+            thisform.PrihodItemDoMenu((AvMenuItem)TabulkaObjektu[e.Key]);
           }
         }
         if (e.Value is AvToolBar)
         {
-          AvToolBar tmpAvTooolBar = (AvToolBar)TabulkaObjektu[e.Key];
+          AvToolBar avToolBar = (AvToolBar)TabulkaObjektu[e.Key];
           if (UID + "T" == e.Key.ToString())
           {
-            if (tmpAvTooolBar.Items.Count > 0)
-              tmpAvTooolBar.Show();
+            if (avToolBar.Items.Count > 0)
+              avToolBar.Show();
             else
-              tmpAvTooolBar.Hide();
+              avToolBar.Hide();
           }
-          else tmpAvTooolBar.Hide();
+          else avToolBar.Hide();
         }
       }
       hideOrShow(UID);
