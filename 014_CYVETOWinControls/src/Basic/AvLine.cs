@@ -34,7 +34,7 @@ namespace CYVETO.WinControls.Basic
 			public const int Tenka = 1;
 		}
 
-		private int tloustkaCary = 1;
+		private int tloustkaCary = TypLinky.Tenka;
 		public int TloustkaCary
 		{
 			get{return tloustkaCary;}
