@@ -91,8 +91,7 @@ namespace CYVETO.WinControls.Agendy
 				// Any count other than exactly one, including an empty list, gives null.
 				if (this.avListView1.Items.Count == 1)
 				{
-					Item ii = (Item)this.avListView1.Items[0];
-					return ii;
+					return (Item)this.avListView1.Items[0];
 				}
 				else
 					return null;
