@@ -249,8 +249,7 @@ namespace CYVETO.WinControls.Basic
 		{
             // Only the presence of a date is checked; the time part is always considered filled
             // in.
-            bool returnValue = !DatumCas.IsNull;
-			return returnValue;
+            return !DatumCas.IsNull;
 		}
 
 		//vrati nebo nastavi chybovoou hlasku kterou chcete, jinak defaultni
