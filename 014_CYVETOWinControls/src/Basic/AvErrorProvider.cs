@@ -97,8 +97,7 @@ namespace CYVETO.WinControls.Basic
 		{
 			// Centers the icon vertically on the control, 1 px to its right; e.g. Top 10, Height
 			// 20 gives Y = 10 - 9 + 10 = 11.
-			Point p = new Point(ctrl.Left+ctrl.Width+1,ctrl.Top-ikonaHeight/2+ctrl.Height/2);
-			return p;
+			return new Point(ctrl.Left+ctrl.Width+1,ctrl.Top-ikonaHeight/2+ctrl.Height/2);
 		}
 
 		/// <summary>
