@@ -227,9 +227,7 @@ namespace CYVETO.WinControls.Basic
         /// </summary>
         public virtual bool IsValid()
         {
-            bool text_vyplnen = this.locButtonEdit.IsValid();
-
-            return text_vyplnen;  
+            return this.locButtonEdit.IsValid();
         }
         /// <summary>
         /// nastaveni a zjisteni textu
