@@ -2682,8 +2682,7 @@ namespace CYVETO.WinControls.Custom
             string colName = null;
             if (i.Column != null)
                 colName = i.Column.FieldName;
-            CYVETOGridHitInfo info = new CYVETOGridHitInfo(i.InRow, colName);
-            return info;
+            return new CYVETOGridHitInfo(i.InRow, colName);
         }
 
         /// <summary>
