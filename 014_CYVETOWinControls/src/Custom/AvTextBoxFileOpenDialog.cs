@@ -78,8 +78,7 @@ namespace  CYVETO.WinControls.Custom
         public bool IsValid()
         {
             // Any non-empty text passes, whether or not the file exists.
-            bool isOK = this.Text.Length > 0;
-            return isOK;
+            return this.Text.Length > 0;
         }
         #endregion
 		/// <summary>
