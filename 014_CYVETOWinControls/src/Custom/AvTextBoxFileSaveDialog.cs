@@ -70,8 +70,7 @@ namespace  CYVETO.WinControls.Custom
         public bool IsValid()
         {
             // Any non-empty text is accepted; whether the location is writable is not checked.
-            bool isOK = this.Text.Length > 0;
-            return isOK;
+            return this.Text.Length > 0;
         }
         #endregion
 		/// <summary>
