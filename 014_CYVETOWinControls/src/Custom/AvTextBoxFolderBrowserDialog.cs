@@ -66,8 +66,7 @@ namespace  CYVETO.WinControls.Custom
         public bool IsValid()
         {
             // Any non-empty text passes; the folder itself is not checked.
-            bool isOK = this.Text.Length > 0;
-            return isOK;
+            return this.Text.Length > 0;
         }
         #endregion
 
