@@ -62,8 +62,7 @@ namespace  CYVETO.WinControls.Custom
         {
             // Any non-empty text counts as valid, even a path that does not exist; valid does not
             // depend on Povinne.
-            bool isOK = this.Text.Length > 0;
-            return isOK;
+            return this.Text.Length > 0;
         }
         #endregion
 		/// <summary>
