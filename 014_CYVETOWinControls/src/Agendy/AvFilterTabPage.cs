@@ -579,14 +579,13 @@ namespace CYVETO.WinControls.Agendy
                     vyvolejFilter(null, false);
                     break;
                 case "opr;":
-                    string prava = polozka.UID.Substring(4);
-                    vyvolejFilter(prava, false);
+                    vyvolejFilter(polozka.UID.Substring(4), false);
                     break;
                 case "sma;":
-                    string mala = polozka.UID.Substring(4);
+                    string nazevZalozky = polozka.UID.Substring(4);
                     foreach (WinControls.Basic.AvTabPage tabPage in avTabControl1.TabPages)
                     {
-                        if (tabPage.Text == mala)
+                        if (tabPage.Text == nazevZalozky)
                         {
                             // Only the first tab with the title is removed; the loop breaks right
                             // away, since removing while enumerating would be unsafe to continue.
