@@ -88,8 +88,7 @@ namespace CYVETO.WinControls.Basic
 				if (!textBoxDatum.Datum.IsNull)
 				{
                     DateTime dtNew = ((DateTime)textBoxDatum.Datum).Date;
-                    DateTime datumCas = dtNew.Add(timePicker.SelectedTime);
-                    result = datumCas;
+                    result = dtNew.Add(timePicker.SelectedTime);
 				}
 				return result;
 			}
