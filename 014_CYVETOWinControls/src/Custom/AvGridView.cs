@@ -403,10 +403,9 @@ namespace CYVETO.WinControls.Custom
         private void init() {
             p_BSource = new BindingSource();
             iniVzhledu();
-            Guid EmptyGuid = Guid.Empty;
             // Guid.Empty is registered as a code. Its display value is taken when init runs, so
             // setting EmptyGuidValue later does not change the entry.
-            AddKeyDisplayValue(EmptyGuid.ToString(), EmptyGuidValue);
+            AddKeyDisplayValue(Guid.Empty.ToString(), EmptyGuidValue);
 
             this.SortCompare += new DataGridViewSortCompareEventHandler(AvGridView_SortCompare);
             this.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(AvGridView_ColumnHeaderMouseClick);
