@@ -17,7 +17,7 @@ namespace CYVETO.WinControls.Agendy
         /// <summary>
         /// Nastavi se pri uvolnovani (OdstranSiObjekty); synchronizace se pak ignoruje.
         /// </summary>
-        protected bool ap = false;
+        protected bool odstranSiObjektyVolano = false;
 
         private bool isHidden = false;
         private bool cekaSynchronizace = false;
@@ -57,7 +57,7 @@ namespace CYVETO.WinControls.Agendy
         public void Synchronize(string UID, DataRow dr)
         {
             PrvniSynchronizaceProbehla = true;
-            if (ap)
+            if (odstranSiObjektyVolano)
                 return;
             if (isHidden)
             {
