@@ -921,12 +921,12 @@ namespace CYVETO.WinControls.Custom
 				// SelectedRowsCount, so negative handles (group rows) that are skipped leave null
 				// entries at the end.
 				int ix = pole_radku.GetLength(0)-1;
-				int ra2=0;
+				int indexVysledku=0;
 				for (int i=ix; i >= 0; i--)
 					if (pole_radku[i] > -1)
 					{
-						result[ra2]=this.gridView.GetDataRow(pole_radku[i]);
-						ra2++;
+						result[indexVysledku]=this.gridView.GetDataRow(pole_radku[i]);
+						indexVysledku++;
 					}
 			}
 			return result;
@@ -2608,19 +2608,19 @@ namespace CYVETO.WinControls.Custom
 		/// <returns>true if found</returns>
 		private bool existInArray(string[] pole,string co)
 		{
-			bool Founded=false;
+			bool nalezeno=false;
 			if (pole != null)
 			{
 				foreach (string s in pole)
 				{
 					if (s== co)
 					{
-						Founded=true;
+						nalezeno=true;
 						break;
 					}
 				}
 			}
-			return Founded;
+			return nalezeno;
 		}
 		#endregion
 
