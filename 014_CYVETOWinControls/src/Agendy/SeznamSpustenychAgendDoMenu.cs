@@ -272,7 +272,7 @@ namespace CYVETO.WinControls.Agendy
 
             mi.Click += new EventHandler(menuItem_Select);
 
-            int po;
+            int pozice;
             ArrayList pholeAgendy;
 
             if (idNadrizenaAgenda != null)
@@ -283,11 +283,11 @@ namespace CYVETO.WinControls.Agendy
                 else
                     mi.Text = "        " + form.Text;
 
-                po = 1; //dalsi za tsp
+                pozice = 1; //dalsi za tsp
                 // Worked example: with the parent at index 3, a child goes at 4; if the parent
-                // already has two child agendas, po grows to 6, so new agendas follow their
+                // already has two child agendas, pozice grows to 6, so new agendas follow their
                 // siblings.
-                po += mnuSeznamAgend.Owner.Items.IndexOf(this.projedRekurzivneANajdi(mnuSeznamAgend, idNadrizenaAgenda)); //rodic
+                pozice += mnuSeznamAgend.Owner.Items.IndexOf(this.projedRekurzivneANajdi(mnuSeznamAgend, idNadrizenaAgenda)); //rodic
 
                 //ted dame za synama rodice
                 if (agenda != null)
@@ -296,10 +296,10 @@ namespace CYVETO.WinControls.Agendy
                     // Forms skip this count, so a dependent window always lands directly under its
                     // parent, ahead of child agendas.
                     projedRekurzivneAVratIDcka(mnuSeznamAgend, ref pholeAgendy, false, false, idNadrizenaAgenda);
-                    po += pholeAgendy.Count;
+                    pozice += pholeAgendy.Count;
                 }
 
-                this.mnuSeznamAgend.Add(po, mi);
+                this.mnuSeznamAgend.Add(pozice, mi);
             }
             else
             {
