@@ -872,9 +872,9 @@ namespace CYVETO.WinControls.Agendy
                                     }
                                     else vybranaZalozka.SmallImageList.Images.Clear();
 
-                                    foreach (object typ in _ImageList.Images)
+                                    foreach (object obrazek in _ImageList.Images)
                                     {
-                                        _image = (Image)typ;
+                                        _image = (Image)obrazek;
                                         vybranaZalozka.SmallImageList.Images.Add(_image);
                                     }
 
@@ -954,9 +954,9 @@ namespace CYVETO.WinControls.Agendy
                                     }
                                     else vybranaZalozka.SmallImageList.Images.Clear();
 
-                                    foreach (object typ in _ImageList.Images)
+                                    foreach (object obrazek in _ImageList.Images)
                                     {
-                                        Image _image = (Image)typ;
+                                        Image _image = (Image)obrazek;
                                         vybranaZalozka.SmallImageList.Images.Add(_image);
                                     }
 
@@ -1129,9 +1129,9 @@ namespace CYVETO.WinControls.Agendy
                         }
                         else SmallImageList.Images.Clear();
 
-                        foreach (object typ in _ImageList.Images)
+                        foreach (object obrazek in _ImageList.Images)
                         {
-                            Image _image = (Image)typ;
+                            Image _image = (Image)obrazek;
                             SmallImageList.Images.Add(_image);
                         }
                         addIcon = false;
@@ -1198,9 +1198,9 @@ namespace CYVETO.WinControls.Agendy
                                 }
                                 else myListView.SmallImageList.Images.Clear();
 
-                                foreach (object typ in _ImageList.Images)
+                                foreach (object obrazek in _ImageList.Images)
                                 {
-                                    Image _image = (Image)typ;
+                                    Image _image = (Image)obrazek;
                                     myListView.SmallImageList.Images.Add(_image);
                                 }
                                 addIcon = false;
