@@ -708,12 +708,12 @@ namespace CYVETO.WinControls.Custom
 
             foreach (DataColumn column in ((DataTable)this.DataSource).Columns) {
                 if (helperColumns.Contains(column.ColumnName)) {
-                    foreach (DataRow hh in ((DataTable)this.DataSource).Rows) {
+                    foreach (DataRow radek in ((DataTable)this.DataSource).Rows) {
                         string displVal = string.Empty;
-                        string val = hh[column.ColumnName].ToString();
+                        string val = radek[column.ColumnName].ToString();
                         if (!string.IsNullOrEmpty(val))
                             displVal = (string)p_KeyDisplayValue[val];
-                        hh["_helper_" + column.ColumnName] = displVal;
+                        radek["_helper_" + column.ColumnName] = displVal;
                     }
                 }
             }
@@ -1414,8 +1414,8 @@ namespace CYVETO.WinControls.Custom
         private bool IsColumnDefinedInROHelper(string ColumnName) {
             bool ret = false;
             if (p_ReadOnlyConds != null) {
-                foreach (ReadOnlyConditions iStyle in p_ReadOnlyConds) {
-                    if (iStyle.ColumnName == ColumnName) ret = true;
+                foreach (ReadOnlyConditions rodef in p_ReadOnlyConds) {
+                    if (rodef.ColumnName == ColumnName) ret = true;
                 }
             }
             return ret;
@@ -1794,11 +1794,11 @@ namespace CYVETO.WinControls.Custom
                         Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
                         List<string> ROsloupce = ((ISupportAvReadOnlyCell)Rows[e.RowIndex].Cells[e.ColumnIndex]).ReadOnlyColumn;
                         if (ROsloupce != null) {
-                            foreach (string iCiselnicek in ROsloupce) {
-                                if (iCiselnicek != null) {
-                                    Rows[e.RowIndex].Cells[iCiselnicek].ReadOnly = false;
+                            foreach (string nazevSloupce in ROsloupce) {
+                                if (nazevSloupce != null) {
+                                    Rows[e.RowIndex].Cells[nazevSloupce].ReadOnly = false;
 
-                                    InvalidateCell(Rows[e.RowIndex].Cells[iCiselnicek]);
+                                    InvalidateCell(Rows[e.RowIndex].Cells[nazevSloupce]);
                                 }
                             }
                         }
