@@ -1500,14 +1500,14 @@ namespace CYVETO.WinControls.Custom
             // Every element of ObjectToSort must implement IAvGridViewColumnCondition, otherwise
             // the foreach cast throws. Only rules whose ISloupec equals ColumnName are evaluated.
             foreach (IAvGridViewColumnCondition iGrid in ObjectToSort) {
-                if (((IAvGridViewColumnCondition)iGrid).ISloupec == ColumnName) {
-                    object HODNOTA1 = ((IAvGridViewColumnCondition)iGrid).IHodnotaProAvGridView1;
-                    object HODNOTA2 = ((IAvGridViewColumnCondition)iGrid).IHodnotaProAvGridView2;
-                    string SLOUPEC = ((IAvGridViewColumnCondition)iGrid).ISloupec;
-                    string ROSLOUPEC = ((IAvGridViewColumnCondition)iGrid).IROSloupec;
-                    AvGridViewColumnCondition MEZI = ((IAvGridViewColumnCondition)iGrid).AbstractColumnCondition;
-                    Guid SORTSTYLE = ((IAvGridViewColumnCondition)iGrid).ISortStyleId;
-                    Color COLOR = ((IAvGridViewColumnCondition)iGrid).IColor;
+                if (iGrid.ISloupec == ColumnName) {
+                    object HODNOTA1 = iGrid.IHodnotaProAvGridView1;
+                    object HODNOTA2 = iGrid.IHodnotaProAvGridView2;
+                    string SLOUPEC = iGrid.ISloupec;
+                    string ROSLOUPEC = iGrid.IROSloupec;
+                    AvGridViewColumnCondition MEZI = iGrid.AbstractColumnCondition;
+                    Guid SORTSTYLE = iGrid.ISortStyleId;
+                    Color COLOR = iGrid.IColor;
 
                     // With no second bound, both comparisons use the first one. BETWEEN can then
                     // never hold, and the *_2 flags mirror the *_1 flags.
@@ -2048,9 +2048,8 @@ namespace CYVETO.WinControls.Custom
         /// </summary>
         public bool IsDataColumnForDetailSet {
             get {
-                // The cast to object makes this a reference null check, so an empty string still
-                // counts as set.
-                if ((object)p_DataColumnForDetail != null) return true;
+                // Only null counts as not set, so an empty string still counts as set.
+                if (p_DataColumnForDetail != null) return true;
                 else return false;
             }
         }
