@@ -137,8 +137,8 @@ namespace CYVETO.WinControls.Agendy
                 else
                     gridH.ColumnMapping(mappingDataSetNamesOld, mappingGridNamesOld);
 
-                ((ISeznamSCudlySeVsemaVlastnostma)gridH).SetSortOrder(new string[] { "poradoveCisloZmeny" }, new ColumnSortOrder[] { ColumnSortOrder.Descending });
-                ((ISeznamSCudlySeVsemaVlastnostma)gridH).LongDateTimeColumns = new string[] { "interniCas" };
+                gridH.SetSortOrder(new string[] { "poradoveCisloZmeny" }, new ColumnSortOrder[] { ColumnSortOrder.Descending });
+                gridH.LongDateTimeColumns = new string[] { "interniCas" };
 
                 ((ISeznamProMenu)gridH).ObjektProLoad = seznam = VytvorSeznam();
                 // A random id until NactiHistorii sets the real one, so the first Requery loads an
