@@ -792,7 +792,7 @@ namespace CYVETO.WinControls.Basic
 
                     // Grouping is turned off while normalizing so that the TextChanged handler
                     // does not regroup the partial text.
-                    int ppr = provedOdsazovani;
+                    int puvodniProvedOdsazovani = provedOdsazovani;
                     provedOdsazovani = -1;
                     string obat = base.Text;
 
@@ -842,7 +842,7 @@ namespace CYVETO.WinControls.Basic
                         if (obat != base.Text)
                             base.Text = obat;
                     }
-                    provedOdsazovani = ppr;
+                    provedOdsazovani = puvodniProvedOdsazovani;
                     locck = lck;
                 }
             }
