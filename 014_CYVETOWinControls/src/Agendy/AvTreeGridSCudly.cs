@@ -33,7 +33,7 @@ namespace CYVETO.WinControls.Agendy
 
 		public ISeznamSCudlySeVsemaVlastnostma Seznam;
 		private AvSplitter splitter1;
-		private BeforeTreeView_RowChangeDelegate bs;
+		private BeforeTreeView_RowChangeDelegate beforeTreeViewRowChange;
 		private string gridLoadKeyName = "id";
 		private string loadKeyValue;
 		private DispatcherTimer timerProSeznam;
@@ -66,9 +66,9 @@ namespace CYVETO.WinControls.Agendy
 					TreeView.OdstranSiObjekty();
 				}
 
-				if (bs!=null)
+				if (beforeTreeViewRowChange!=null)
 				{
-					foreach (CYVETO.WinControls.Agendy.AvTreeGridSCudly.BeforeTreeView_RowChangeDelegate d in bs.GetInvocationList())
+					foreach (CYVETO.WinControls.Agendy.AvTreeGridSCudly.BeforeTreeView_RowChangeDelegate d in beforeTreeViewRowChange.GetInvocationList())
 						BeforeTreeView_RowChangeEvent -= d;
 				}
 
@@ -145,9 +145,9 @@ namespace CYVETO.WinControls.Agendy
 
 				do
 				{
-					assumedFirstHandler = bs;
+					assumedFirstHandler = beforeTreeViewRowChange;
 					BeforeTreeView_RowChangeDelegate newHandler = (BeforeTreeView_RowChangeDelegate)Delegate.Combine(assumedFirstHandler, value);
-					firstHandler = System.Threading.Interlocked.CompareExchange(ref bs, newHandler, assumedFirstHandler);
+					firstHandler = System.Threading.Interlocked.CompareExchange(ref beforeTreeViewRowChange, newHandler, assumedFirstHandler);
 				}
 				while (firstHandler != assumedFirstHandler);
 			}
@@ -157,9 +157,9 @@ namespace CYVETO.WinControls.Agendy
 
 				do
 				{
-					assumedFirstHandler = bs;
+					assumedFirstHandler = beforeTreeViewRowChange;
 					BeforeTreeView_RowChangeDelegate newHandler = (BeforeTreeView_RowChangeDelegate)Delegate.Remove(assumedFirstHandler, value);
-					firstHandler = System.Threading.Interlocked.CompareExchange(ref bs, newHandler, assumedFirstHandler);
+					firstHandler = System.Threading.Interlocked.CompareExchange(ref beforeTreeViewRowChange, newHandler, assumedFirstHandler);
 				}
 				while (firstHandler != assumedFirstHandler);
 			}
@@ -174,8 +174,8 @@ namespace CYVETO.WinControls.Agendy
 		{
 			if (dr != null)
 			{
-				if (bs!=null)
-					bs(UID, dr);
+				if (beforeTreeViewRowChange!=null)
+					beforeTreeViewRowChange(UID, dr);
 				// Throws if the row has no column named GridLoadKeyName; the default name is "id".
 				loadKeyValue = dr[gridLoadKeyName].ToString();
 
