@@ -498,7 +498,7 @@ namespace CYVETO.WinControls.Custom
             SwapingArgs SwapingArgsObject = new SwapingArgs(listRows, direction);
             BeforeSwaping(SwapingArgsObject);
 
-            DataTable helper = new DataTable();
+            DataTable prazdnaTabulka = new DataTable();
             // This is the number of moved rows above which the source grid is unbound for the
             // duration of the move.
             int maxRowsCount = 100;
@@ -523,7 +523,7 @@ namespace CYVETO.WinControls.Custom
                 // Above 100 rows, the source grid is pointed at an empty table while the rows
                 // move, so it does not refresh on every deleted row. The same source table is
                 // bound again once the move is finished.
-                if (listRows.Count > maxRowsCount) this.LeftGrid.SetDataTable(helper);
+                if (listRows.Count > maxRowsCount) this.LeftGrid.SetDataTable(prazdnaTabulka);
        
                 
             }
@@ -541,7 +541,7 @@ namespace CYVETO.WinControls.Custom
                         listRows.Add(((DataRowView)dg.DataBoundItem).Row);
                 }
 
-                if (listRows.Count > maxRowsCount) this.RightGrid.SetDataTable(helper);
+                if (listRows.Count > maxRowsCount) this.RightGrid.SetDataTable(prazdnaTabulka);
                
             }
 
@@ -575,20 +575,19 @@ namespace CYVETO.WinControls.Custom
                     bool guidIdentified = false;
                     foreach (DataRow row in notNewDeleted)
                     {
-                        DataRow r1 = row;
                         // A deleted row can no longer be read in its current version, so it is
                         // copied into an empty clone of the target and rejected there, which
                         // brings back its original values for the key comparison. The deleted row
                         // in the target table is left as it is.
                         DataTable t1 = dtTo.Clone();
-                        t1.ImportRow(r1);
+                        t1.ImportRow(row);
                         t1.RejectChanges();
                         // The match is by the column named in PrimaryKeyName, "id" unless a
                         // subclass changes it. Both the target and the source table must contain
                         // that column, or the indexer throws.
                         if (Equals(t1.Rows[0][PrimaryKeyName], newRow[PrimaryKeyName]))
                         {
-                            deletedNew.Add(r1);
+                            deletedNew.Add(row);
                             guidIdentified = true;
                         }
                     }
@@ -598,9 +597,8 @@ namespace CYVETO.WinControls.Custom
                     // GetChanges(Deleted).
                     foreach (DataRow row in deletedNew)
                     {
-                        DataRow r1 = row;
-                        notNewDeleted.Remove(r1);
-                        dtTo.Rows.Remove(r1);
+                        notNewDeleted.Remove(row);
+                        dtTo.Rows.Remove(row);
                     }
 
 
@@ -842,16 +840,16 @@ namespace CYVETO.WinControls.Custom
         public virtual void PreSave(ref DataTable inserted, ref DataTable deleted, ref DataTable modified, ref DataTable unchanged)
         {
 
-            DataTable helper = avRWGridRight.GetDataTable();
+            DataTable pravaTabulka = avRWGridRight.GetDataTable();
 
             // Only the right grid is read here. Changes in the left table are never reported by
             // PreSave.
-            inserted = helper.GetChanges(DataRowState.Added);
-            deleted = helper.GetChanges(DataRowState.Deleted);
-            modified = helper.GetChanges(DataRowState.Modified);
+            inserted = pravaTabulka.GetChanges(DataRowState.Added);
+            deleted = pravaTabulka.GetChanges(DataRowState.Deleted);
+            modified = pravaTabulka.GetChanges(DataRowState.Modified);
             // All four results come from GetChanges, so each one is null when the right table has
             // no rows in that state, not an empty table.
-            unchanged = helper.GetChanges(DataRowState.Unchanged);
+            unchanged = pravaTabulka.GetChanges(DataRowState.Unchanged);
             // RejectChanges on the copy gives back the original values of the deleted rows, so
             // callers can read their keys. The rows in the grid's own table stay deleted.
             if (deleted != null) deleted.RejectChanges();
