@@ -2098,11 +2098,10 @@ namespace CYVETO.WinControls.Agendy
                     #endregion
 
                     tmpDataSource.SessionId = objektProLoad.SessionId;
-                    // Post-increment: carky and pocetNalezenychZaznamu keep the original limit,
+                    // Post-increment: pocetNalezenychZaznamu keeps the original limit,
                     // while maxCountProVlakno becomes limit+1, so "too many" below means count >
                     // limit+1. With limit 1000, a count of 1001 passes and 1002 asks.
-                    int carky = maxCountProVlakno++;
-                    int pocetNalezenychZaznamu = carky;
+                    int pocetNalezenychZaznamu = maxCountProVlakno++;
                     // For the Virus user type, and when the default filter replaces the original
                     // where, no count runs and the loading continues at the end with puvFilter.
                     if (CYVETO.Sys.AvTrace.UserType != Sys.AvTrace.UserTypeEnum.Virus)
@@ -3238,8 +3237,8 @@ namespace CYVETO.WinControls.Agendy
 
                                     if (radkuVice)//Pokud byl vybrany jeden radek, najdu radek dle UID. Pokud je vybranych radku vice, ponecham vyber.
                                     {
-                                        int carkuj = AvROGrid1.SelectRows(IDIdentifier, uid);
-                                        if (carkuj == -1)
+                                        int vybranyRadek = AvROGrid1.SelectRows(IDIdentifier, uid);
+                                        if (vybranyRadek == -1)
                                             dosync = true;
                                     }
                                     tabulka = AvROGrid1.GetDataTable();
