@@ -458,7 +458,6 @@ namespace CYVETO.WinControls.Filter
                                 {
                                     indexJednak = vyraz.IndexOf("'", indexMezery2);
                                     indexJednakKonec = vyraz.IndexOf("'", indexJednak + 1);
-                                    var hs2 = hodnotaSloupce;
                                     hodnotaSloupce = vyraz.Substring(indexJednak + 1, indexJednakKonec - indexJednak - 1);
                                     if(System.Threading.Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName=="cs")
                                     {
