@@ -534,9 +534,9 @@ namespace CYVETO.WinControls.Filter
 
 		/// <summary>
 		/// Sets one data-source parameter per sub-list of the default filter. It returns without
-		/// changing pra when there is no default or it has no sub-lists.
+		/// changing dataSource when there is no default or it has no sub-lists.
 		/// </summary>
-		public static void PridejParametryPodSeznamu(CYVETO.CYVETOFramework.IDataSource pra, string uid)
+		public static void PridejParametryPodSeznamu(CYVETO.CYVETOFramework.IDataSource dataSource, string uid)
 		{
 			string imlicitniSqlVyrazyPodseznamu = GetImplicitSqlVyrazyPodseznamu(uid);
 			if (imlicitniSqlVyrazyPodseznamu == null || imlicitniSqlVyrazyPodseznamu.Length < 1)
@@ -574,7 +574,7 @@ namespace CYVETO.WinControls.Filter
 			}
 			
 			// This replaces the whole AdditionalParms table rather than merging with it.
-			pra.AdditionalParms = additionalParms;
+			dataSource.AdditionalParms = additionalParms;
 
 		}
 
