@@ -430,14 +430,14 @@ namespace CYVETO.WinControls.Filter
             // OK closes the dialog only through btnOK_Click, which sets DialogResult.OK once every ticked row is imported.
             btnOK.DialogResult = DialogResult.None;
             // Context menu for ticking all rows, ticking the selected rows, or clearing all ticks.
-            AvMenuItem[] mpis = new AvMenuItem[3];
-            mpis[0] = new AvMenuItem("Označit k importu vše", new EventHandler(oznacitVse));
-            mpis[0].Icon = IcoManager.NavalBitmapuZIkony(Enviroment.GetAppPath() + @"\Images\univerzalni\zabalit_vse.ico", 16);
-            mpis[1] = new AvMenuItem("Označit k importu vybrané", new EventHandler(oznacitVybrane));
-            mpis[1].Icon = IcoManager.NavalBitmapuZIkony(Enviroment.GetAppPath() + @"\Images\univerzalni\rozbalit_vse.ico", 16);
-            mpis[2] = new AvMenuItem("Zrušit označení k importu", new EventHandler(zrusitOznaceni));
-            mpis[2].Icon = IcoManager.NavalBitmapuZIkony(Enviroment.GetAppPath() + @"\Images\univerzalni\Stornovat.ico", 16);
-            grid.ContextMenuStrip = new AvContextMenu(mpis);
+            AvMenuItem[] polozkyMenu = new AvMenuItem[3];
+            polozkyMenu[0] = new AvMenuItem("Označit k importu vše", new EventHandler(oznacitVse));
+            polozkyMenu[0].Icon = IcoManager.NavalBitmapuZIkony(Enviroment.GetAppPath() + @"\Images\univerzalni\zabalit_vse.ico", 16);
+            polozkyMenu[1] = new AvMenuItem("Označit k importu vybrané", new EventHandler(oznacitVybrane));
+            polozkyMenu[1].Icon = IcoManager.NavalBitmapuZIkony(Enviroment.GetAppPath() + @"\Images\univerzalni\rozbalit_vse.ico", 16);
+            polozkyMenu[2] = new AvMenuItem("Zrušit označení k importu", new EventHandler(zrusitOznaceni));
+            polozkyMenu[2].Icon = IcoManager.NavalBitmapuZIkony(Enviroment.GetAppPath() + @"\Images\univerzalni\Stornovat.ico", 16);
+            grid.ContextMenuStrip = new AvContextMenu(polozkyMenu);
             this.grid.AddMetaDataInfo("importovatAnebSemSTim", "Importovat");
             this.grid.AddMetaDataInfo("nazevNadrizAgendy", "Agenda", true, null);
             this.grid.AddMetaDataInfo("nazev", "Název");
@@ -447,7 +447,7 @@ namespace CYVETO.WinControls.Filter
 
         private void oznacitVse(object sender, EventArgs e)
         {
-            ne_ci_oznamcit(true);
+            nastavOznaceniKImportu(true);
         }
         private void oznacitVybrane(object sender, EventArgs e)
         {
@@ -460,15 +460,15 @@ namespace CYVETO.WinControls.Filter
         }
         private void zrusitOznaceni(object sender, EventArgs e)
         {
-            ne_ci_oznamcit(false);
+            nastavOznaceniKImportu(false);
         }
-        private void ne_ci_oznamcit(bool takJak)
+        private void nastavOznaceniKImportu(bool oznacit)
         {
             DataTable dt = grid.GetDataTable();
             if (dt != null && dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
-                    dr["importovatAnebSemSTim"] = takJak;
+                    dr["importovatAnebSemSTim"] = oznacit;
             }
         }
 
