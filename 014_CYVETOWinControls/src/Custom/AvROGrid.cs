@@ -2841,15 +2841,15 @@ namespace CYVETO.WinControls.Custom
 				{
 					// Builds the parent name path only to describe this control in the memory
 					// table.
-					System.Windows.Forms.Control PA=this.Parent;
-					String P="" + this.Name;
-					while (PA != null)
+					System.Windows.Forms.Control rodic=this.Parent;
+					String celeJmeno="" + this.Name;
+					while (rodic != null)
 					{
-						P=PA.Name+"."+P;
-						PA=PA.Parent;
+						celeJmeno=rodic.Name+"."+celeJmeno;
+						rodic=rodic.Parent;
 					}
 				
-					CYVETO.CYVETOFramework.KontrolaPameti.ObnovPopisVTabulce(guid,"AvROGrid | " + uid + " | " + P);
+					CYVETO.CYVETOFramework.KontrolaPameti.ObnovPopisVTabulce(guid,"AvROGrid | " + uid + " | " + celeJmeno);
 					grid.NastavNazevProKontroluPameti(uid);
 				}
 				catch (Exception err)
@@ -2908,10 +2908,10 @@ namespace CYVETO.WinControls.Custom
                         // reaches it, so groups are built in order 0, 1, 2 and so on.
                         for (int i = 0; i < src.Length; i++)
                         {
-							foreach (string vvv in src)
+							foreach (string polozka in src)
 							{
-								nazSl=vvv.Substring(0,vvv.IndexOf("="));
-								poradi = Convert.ToInt32(vvv.Substring(vvv.IndexOf("=")+ 1));
+								nazSl=polozka.Substring(0,polozka.IndexOf("="));
+								poradi = Convert.ToInt32(polozka.Substring(polozka.IndexOf("=")+ 1));
 								if (poradi == i)
 									if (gridView.Columns[nazSl]!=null)	
 										gridView.Columns[nazSl].GroupIndex = poradi;
