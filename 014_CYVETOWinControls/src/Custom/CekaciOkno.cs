@@ -548,7 +548,7 @@ namespace CYVETO.WinControls.Custom
 			}
 		}
 		
-		private static EventHandler le;
+		private static EventHandler zmenaCursoruCekaciOkno;
 		/// <summary>
 		/// Event slouzi k prenastaveni cursoru na defaultni. To aby nemusel cursor vzdy nastavit na default 
 		/// pri ukoncovani vskych oken (napriklad pri nastavu napriklad na waitCursor,od te doby nelze cursor 
@@ -559,22 +559,22 @@ namespace CYVETO.WinControls.Custom
 		{
 			add
 			{
-				EventHandler local = le;
+				EventHandler local = zmenaCursoruCekaciOkno;
 				EventHandler comparand;
 				do
 				{
 					comparand = local;
 					EventHandler value2 = (EventHandler)System.Delegate.Combine(comparand, value);
-					// Lock-free subscribe. If another thread replaced le between the read and the
+					// Lock-free subscribe. If another thread replaced zmenaCursoruCekaciOkno between the read and the
 					// exchange, CompareExchange returns that newer delegate and the combine is
 					// retried on it, so no handler is lost.
-					local = System.Threading.Interlocked.CompareExchange<EventHandler>(ref le, value2, comparand);
+					local = System.Threading.Interlocked.CompareExchange<EventHandler>(ref zmenaCursoruCekaciOkno, value2, comparand);
 				}
 				while ((object)local != (object)comparand);
 			}
 			remove
 			{
-				EventHandler local = le;
+				EventHandler local = zmenaCursoruCekaciOkno;
 				EventHandler comparand;
 				do
 				{
@@ -582,7 +582,7 @@ namespace CYVETO.WinControls.Custom
 					EventHandler value2 = (EventHandler)System.Delegate.Remove(comparand, value);
 					// Same retry loop as add, so concurrent unsubscribes never drop each other's
 					// changes.
-					local = System.Threading.Interlocked.CompareExchange<EventHandler>(ref le, value2, comparand);
+					local = System.Threading.Interlocked.CompareExchange<EventHandler>(ref zmenaCursoruCekaciOkno, value2, comparand);
 				}
 				while ((object)local != (object)comparand);
 			}
@@ -598,8 +598,8 @@ namespace CYVETO.WinControls.Custom
 			// resulting Cursor.Current as sender.
 			if (SFrmWorking.IsHidden || polePopisku1.Count == 0)
 				Cursor.Current = Cursors.Default;
-			if (le != null)
-				le(Cursor.Current, new EventArgs());
+			if (zmenaCursoruCekaciOkno != null)
+				zmenaCursoruCekaciOkno(Cursor.Current, new EventArgs());
 		}
 		/// <summary>
 		/// metoda, která změní text u všech frmWorking najednou. text v poli vyřídí aby závisel posledně nahozenymu frmWorkingu
