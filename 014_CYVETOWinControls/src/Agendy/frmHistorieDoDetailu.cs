@@ -106,15 +106,15 @@ namespace CYVETO.WinControls.Agendy
                 gridH = (ISeznamSCudlySeVsemaVlastnostma)CYVETOAgendaGridGenerator.CreateAgendaGrid();
 
                 gridH.BeginUpdate();
-                System.Windows.Forms.Control es2 = (Control)gridH;
+                System.Windows.Forms.Control gridHControl = (Control)gridH;
 
-                es2.Dock = System.Windows.Forms.DockStyle.Fill;
-                es2.Name = "gridH";
-                es2.Size = new System.Drawing.Size(504, 248);
-                es2.TabIndex = 0;
+                gridHControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                gridHControl.Name = "gridH";
+                gridHControl.Size = new System.Drawing.Size(504, 248);
+                gridHControl.TabIndex = 0;
 
 
-                this.HorniPanel.Controls.AddRange(new System.Windows.Forms.Control[] { es2 });
+                this.HorniPanel.Controls.AddRange(new System.Windows.Forms.Control[] { gridHControl });
 
                 if (gridColorStyles != null)
                     gridH.ColorStyles = gridColorStyles;
