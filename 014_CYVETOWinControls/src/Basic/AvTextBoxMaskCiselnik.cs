@@ -10,7 +10,7 @@ namespace CYVETO.WinControls.Basic
     public class AvTextBoxMaskCiselnik : AvTextBoxMask
     {
         private Color defaultColor;
-        private event EventHandler ew;
+        private event EventHandler afterTextChanged;
         private string detailText;
         private Color hiddenColor = Color.Red;
 
@@ -78,15 +78,15 @@ namespace CYVETO.WinControls.Basic
         public event EventHandler AfterTextChanged
         {
             // Lock-free add: the delegate is combined and swapped in with CompareExchange,
-            // retrying until no concurrent change has replaced ew in the meantime.
-            add { EventHandler tmp; do { tmp = this.ew; } while(System.Threading.Interlocked.CompareExchange(ref this.ew, (EventHandler)System.Delegate.Combine(tmp, value), tmp)!=tmp); }
+            // retrying until no concurrent change has replaced afterTextChanged in the meantime.
+            add { EventHandler tmp; do { tmp = this.afterTextChanged; } while(System.Threading.Interlocked.CompareExchange(ref this.afterTextChanged, (EventHandler)System.Delegate.Combine(tmp, value), tmp)!=tmp); }
             // Lock-free remove, using the same compare-and-swap retry loop as add.
-            remove { EventHandler tmp; do { tmp = this.ew; } while(System.Threading.Interlocked.CompareExchange(ref this.ew, (EventHandler)System.Delegate.Remove(tmp, value), tmp)!=tmp); }
+            remove { EventHandler tmp; do { tmp = this.afterTextChanged; } while(System.Threading.Interlocked.CompareExchange(ref this.afterTextChanged, (EventHandler)System.Delegate.Remove(tmp, value), tmp)!=tmp); }
         }
 
         private void AfterTextChangedFun(object sender, EventArgs e)
         {
-            if (ew != null) ew(this, e);
+            if (afterTextChanged != null) afterTextChanged(this, e);
         }
         #endregion
 
