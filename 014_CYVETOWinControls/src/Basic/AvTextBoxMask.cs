@@ -506,7 +506,7 @@ namespace CYVETO.WinControls.Basic
         /// </summary>
         private void nastavBitovouMasku()
         {
-            string ne = "";
+            string novaBitovaMaska = "";
             if (podleMasky && provedFormatMaskou > -1)
             {
                 char[] bit = maskBit.ToCharArray();
@@ -515,16 +515,16 @@ namespace CYVETO.WinControls.Basic
                 for (int i = 0; i < mk.Length; i++)
                 {
                     if (mk[i] != '@' && mk[i] != '#' && mk[i] != '$' && mk[i] != '&')
-                        ne += mk[i].ToString();
+                        novaBitovaMaska += mk[i].ToString();
                     else
                     {
                         if (bit.Length > i && (bit[i] == '0' || bit[i] == '1'))
-                            ne += bit[i].ToString();
+                            novaBitovaMaska += bit[i].ToString();
                         else
-                            ne += "0";
+                            novaBitovaMaska += "0";
                     }
                 }
-                maskBit = ne;
+                maskBit = novaBitovaMaska;
             }
         }
 
