@@ -48,11 +48,11 @@ namespace CYVETO.WinControls.Agendy {
                 }
 
                 #region zrusit odchytavani udalosti CloseClick
-                if (!(au == null))
+                if (!(closeClick == null))
                 {
                     // Each subscriber is removed one by one through the CloseClick remove
-                    // accessor, so au ends up without any listener still held by this strip.
-                    Delegate d = au;
+                    // accessor, so closeClick ends up without any listener still held by this strip.
+                    Delegate d = closeClick;
                     if (!(d == null))
                     {
                         Delegate[] dary = d.GetInvocationList();
@@ -191,16 +191,16 @@ namespace CYVETO.WinControls.Agendy {
             this.Items.Add(tb);
         }
 
-        private EventHandler au;
+        private EventHandler closeClick;
         public event EventHandler CloseClick
         {
-            add { au = (System.EventHandler)System.Delegate.Combine(au, value); }
-            remove { au = (System.EventHandler)System.Delegate.Remove(au, value); }
+            add { closeClick = (System.EventHandler)System.Delegate.Combine(closeClick, value); }
+            remove { closeClick = (System.EventHandler)System.Delegate.Remove(closeClick, value); }
         }
         private void tb_Click(object sender, System.EventArgs e)
         {
-            if (au != null)
-                au(this, new System.EventArgs());
+            if (closeClick != null)
+                closeClick(this, new System.EventArgs());
         }
 
         private void tb_MouseLeave(object sender, EventArgs e)
