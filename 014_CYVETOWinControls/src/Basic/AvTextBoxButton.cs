@@ -52,10 +52,10 @@ namespace CYVETO.WinControls.Basic
 
         #region dispose objektu
         /// <summary>
-        /// Backing delegates for the ButtonClick (ei) and TextChanged (ej) events declared below.
+        /// Backing delegates for the ButtonClick and TextChanged events declared below.
         /// </summary>
-        private EventHandler ei;
-        private EventHandler ej;
+        private EventHandler buttonClickEvent;
+        private EventHandler textChangedEvent;
 
         public override void OdstranSiObjekty()
         {
@@ -107,28 +107,28 @@ namespace CYVETO.WinControls.Basic
             add
             {
                 EventHandler eventHandler2;
-                // Lock-free add: retry the combine until no other thread has replaced ei between
+                // Lock-free add: retry the combine until no other thread has replaced buttonClickEvent between
                 // the read and the CompareExchange.
-                EventHandler eventComparand = ei;
+                EventHandler eventComparand = buttonClickEvent;
                 do
                 {
                     eventHandler2 = eventComparand;
                     EventHandler eventValue = (EventHandler)System.Delegate.Combine(eventHandler2, value);
-                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref ei, eventValue, eventHandler2);
+                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref buttonClickEvent, eventValue, eventHandler2);
                 }
                 while ((object)eventComparand != (object)eventHandler2);
             }
             remove
             {
                 // Same compare-and-swap loop as add; removing a handler that was never added
-                // leaves ei unchanged.
-                EventHandler eventComparand = ei;
+                // leaves buttonClickEvent unchanged.
+                EventHandler eventComparand = buttonClickEvent;
                 EventHandler eventHandler2;
                 do
                 {
                     eventHandler2 = eventComparand;
                     EventHandler eventValue = (EventHandler)System.Delegate.Remove(eventHandler2, value);
-                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref ei, eventValue, eventHandler2);
+                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref buttonClickEvent, eventValue, eventHandler2);
                 }
                 while ((object)eventComparand != (object)eventHandler2);
             }
@@ -142,25 +142,25 @@ namespace CYVETO.WinControls.Basic
             add
             {
                 EventHandler eventHandler2;
-                // Same lock-free pattern as ButtonClick, on ej.
-                EventHandler eventComparand = ej;
+                // Same lock-free pattern as ButtonClick, on textChangedEvent.
+                EventHandler eventComparand = textChangedEvent;
                 do
                 {
                     eventHandler2 = eventComparand;
                     EventHandler eventValue = (EventHandler)System.Delegate.Combine(eventHandler2, value);
-                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref ej, eventValue, eventHandler2);
+                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref textChangedEvent, eventValue, eventHandler2);
                 }
                 while ((object)eventComparand != (object)eventHandler2);
             }
             remove
             {
-                EventHandler eventComparand = ej;
+                EventHandler eventComparand = textChangedEvent;
                 EventHandler eventHandler2;
                 do
                 {
                     eventHandler2 = eventComparand;
                     EventHandler eventValue = (EventHandler)System.Delegate.Remove(eventHandler2, value);
-                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref ej, eventValue, eventHandler2);
+                    eventComparand = System.Threading.Interlocked.CompareExchange<EventHandler>(ref textChangedEvent, eventValue, eventHandler2);
                 }
                 while ((object)eventComparand != (object)eventHandler2);
             }
@@ -202,8 +202,8 @@ namespace CYVETO.WinControls.Basic
         private void onTextChanged(object sender, EventArgs e)
         {
             // The editor, not this control, is passed as sender.
-            if (ej != null)
-                ej(sender, e);
+            if (textChangedEvent != null)
+                textChangedEvent(sender, e);
         }
 
         /// <summary>
@@ -275,8 +275,8 @@ namespace CYVETO.WinControls.Basic
         {
             // Unlike TextChanged, subscribers get this control as sender and null instead of event
             // args.
-            if (ei != null)
-                ei(this, null);
+            if (buttonClickEvent != null)
+                buttonClickEvent(this, null);
         }
 
         /// <summary>
