@@ -29,7 +29,7 @@ namespace CYVETO.WinControls.Basic
 		private string pokus;
 		
 		// místo delegáta tady použiju EventHandler
-		private EventHandler fk;
+		private EventHandler buttonClick;
 
 		/// <summary>
 		/// Událost nastává při změně textu v TextBoxu.
@@ -146,8 +146,8 @@ namespace CYVETO.WinControls.Basic
 		{
 			// Synchronized add and remove keep a handler from being lost when ButtonClick is
 			// subscribed from more than one thread.
-			[MethodImpl(MethodImplOptions.Synchronized)] add  { this.fk = (EventHandler)System.Delegate.Combine(this.fk, value); }
-			[MethodImpl(MethodImplOptions.Synchronized)] remove  { this.fk = (EventHandler)System.Delegate.Remove(this.fk, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)] add  { this.buttonClick = (EventHandler)System.Delegate.Combine(this.buttonClick, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)] remove  { this.buttonClick = (EventHandler)System.Delegate.Remove(this.buttonClick, value); }
 		
 		}
 
@@ -229,8 +229,8 @@ namespace CYVETO.WinControls.Basic
 		/// </summary>
 		private void avPoint1_Click(object sender, System.EventArgs e)
 		{
-			if (fk != null)
-				fk(sender,e);
+			if (buttonClick != null)
+				buttonClick(sender,e);
 		}
 
 		#endregion
