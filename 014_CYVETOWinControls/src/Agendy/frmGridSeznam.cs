@@ -310,8 +310,8 @@ namespace CYVETO.WinControls.Agendy
 
                 // Subscribers may change or replace the parameter table by ref before it is copied
                 // to seznam.
-                if (cf != null)
-                    cf(ref additionalParams);
+                if (changeAdditionalParams != null)
+                    changeAdditionalParams(ref additionalParams);
 
                 if (additionalParams != null)
                     seznam.AdditionalParms = additionalParams;
@@ -412,10 +412,10 @@ namespace CYVETO.WinControls.Agendy
 		}
 
         public delegate void ChangeAdditionalParamsDelegate(ref Hashtable _additionalParams);
-        private ChangeAdditionalParamsDelegate cf;
+        private ChangeAdditionalParamsDelegate changeAdditionalParams;
 
         /// <summary>
-        /// Add and remove retry with CompareExchange until no other thread has changed cf in
+        /// Add and remove retry with CompareExchange until no other thread has changed changeAdditionalParams in
         /// between, so concurrent subscribers are not lost.
         /// </summary>
         public event ChangeAdditionalParamsDelegate ChangeAdditionalParamsEvent
@@ -427,10 +427,10 @@ namespace CYVETO.WinControls.Agendy
 
                 do
                 {
-                    prevCf = cf;
+                    prevCf = changeAdditionalParams;
                     statecf = (ChangeAdditionalParamsDelegate)System.Delegate.Combine(prevCf, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref cf, statecf, prevCf) != prevCf);
+                while (System.Threading.Interlocked.CompareExchange(ref changeAdditionalParams, statecf, prevCf) != prevCf);
             }
             remove
             {
@@ -439,10 +439,10 @@ namespace CYVETO.WinControls.Agendy
 
                 do
                 {
-                    prevCf = cf;
+                    prevCf = changeAdditionalParams;
                     statecf = (ChangeAdditionalParamsDelegate)System.Delegate.Remove(prevCf, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref cf, statecf, prevCf) != prevCf);
+                while (System.Threading.Interlocked.CompareExchange(ref changeAdditionalParams, statecf, prevCf) != prevCf);
             }
         }
 
