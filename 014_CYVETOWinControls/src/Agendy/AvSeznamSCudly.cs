@@ -2142,11 +2142,11 @@ namespace CYVETO.WinControls.Agendy
                             }
                             catch (Exception ex)
                             {
-                                bool jsouLidi = false;
+                                bool prilisDlouhyWhere = false;
                                 if (objektProLoad.Where != null)
-                                    jsouLidi = (objektProLoad.Where.Length > 7000);
+                                    prilisDlouhyWhere = (objektProLoad.Where.Length > 7000);
 
-                                CYVETOErrors.UserErrors(ex, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName, null, true, 0, true, false, jsouLidi);
+                                CYVETOErrors.UserErrors(ex, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName, null, true, 0, true, false, prilisDlouhyWhere);
                             }
 
                             //Musim toto vymazat, protoze jinak to v gridu nevrati spravny pocet zaznamu
@@ -3386,23 +3386,23 @@ namespace CYVETO.WinControls.Agendy
             string seznam = null;
             if (dataSetNames != null)
             {
-                bool netreba;
+                bool uzNalezen;
                 // Quadratic scan: a name is listed once it is seen a second time. For A, B, A the
                 // result is "A, A", because each occurrence of A finds its twin.
                 foreach (string s in dataSetNames)
                 {
-                    netreba = false;
+                    uzNalezen = false;
                     foreach (string s2 in dataSetNames)
                     {
                         if (s == s2)
                         {
-                            if (netreba)
+                            if (uzNalezen)
                             {
                                 seznam = seznam + s + ", ";
                                 break;
                             }
                             else
-                                netreba = true;
+                                uzNalezen = true;
                         }
                     }
                 }
