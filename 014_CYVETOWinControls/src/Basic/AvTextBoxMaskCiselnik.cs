@@ -1201,7 +1201,7 @@ namespace CYVETO.WinControls.Basic
                     return;
                 }
 
-                selectionBack = ((String)e.KeyChar.ToString() == "\b");
+                selectionBack = (e.KeyChar.ToString() == "\b");
                 if (e.KeyChar.ToString() == "\b") // Backspace
                 {
                     // Backspace with the whole text selected clears the entry. TextChanged sees
