@@ -376,7 +376,7 @@ namespace CYVETO.WinControls.Agendy
             string NahodilOkno = WinControls.Custom.CekaciOkno.NahodOkno("Probíhá inicializace filtru...");
             try
             {
-                int vex = 0;
+                int cisloDodatku = 0;
                 cDefiniceFiltru definice = new cDefiniceFiltru();
                 frmFilterProGrid filtr = null;
                 definice.Vyraz = id;
@@ -406,9 +406,9 @@ namespace CYVETO.WinControls.Agendy
                         // and so on until free.
                         while (najdiTabPage(definice.Nazev + dodatek, false) != null && (najdiTabPage(definice.Nazev + dodatek, false) != tabPage || najdiTabPage(definice.Nazev + dodatek, true) != null))
                         {
-                            dodatek = " (" + (++vex) + ")";
+                            dodatek = " (" + (++cisloDodatku) + ")";
                         }
-                        if (vex > 0)
+                        if (cisloDodatku > 0)
                             definice.Nazev += dodatek;
                         if (id == null)
                             PridejZalozkuSFiltrem(definice.Nazev, definice.Vyraz, definice.LogicOperator, false);
@@ -579,14 +579,13 @@ namespace CYVETO.WinControls.Agendy
                     vyvolejFilter(null, false);
                     break;
                 case "opr;":
-                    string prava = polozka.UID.Substring(4);
-                    vyvolejFilter(prava, false);
+                    vyvolejFilter(polozka.UID.Substring(4), false);
                     break;
                 case "sma;":
-                    string mala = polozka.UID.Substring(4);
+                    string nazevZalozky = polozka.UID.Substring(4);
                     foreach (WinControls.Basic.AvTabPage tabPage in avTabControl1.TabPages)
                     {
-                        if (tabPage.Text == mala)
+                        if (tabPage.Text == nazevZalozky)
                         {
                             // Only the first tab with the title is removed; the loop breaks right
                             // away, since removing while enumerating would be unsafe to continue.

@@ -2098,11 +2098,10 @@ namespace CYVETO.WinControls.Agendy
                     #endregion
 
                     tmpDataSource.SessionId = objektProLoad.SessionId;
-                    // Post-increment: carky and pocetNalezenychZaznamu keep the original limit,
+                    // Post-increment: pocetNalezenychZaznamu keeps the original limit,
                     // while maxCountProVlakno becomes limit+1, so "too many" below means count >
                     // limit+1. With limit 1000, a count of 1001 passes and 1002 asks.
-                    int carky = maxCountProVlakno++;
-                    int pocetNalezenychZaznamu = carky;
+                    int pocetNalezenychZaznamu = maxCountProVlakno++;
                     // For the Virus user type, and when the default filter replaces the original
                     // where, no count runs and the loading continues at the end with puvFilter.
                     if (CYVETO.Sys.AvTrace.UserType != Sys.AvTrace.UserTypeEnum.Virus)
@@ -2143,11 +2142,11 @@ namespace CYVETO.WinControls.Agendy
                             }
                             catch (Exception ex)
                             {
-                                bool jsouLidi = false;
+                                bool prilisDlouhyWhere = false;
                                 if (objektProLoad.Where != null)
-                                    jsouLidi = (objektProLoad.Where.Length > 7000);
+                                    prilisDlouhyWhere = (objektProLoad.Where.Length > 7000);
 
-                                CYVETOErrors.UserErrors(ex, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName, null, true, 0, true, false, jsouLidi);
+                                CYVETOErrors.UserErrors(ex, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName, null, true, 0, true, false, prilisDlouhyWhere);
                             }
 
                             //Musim toto vymazat, protoze jinak to v gridu nevrati spravny pocet zaznamu
@@ -3238,8 +3237,8 @@ namespace CYVETO.WinControls.Agendy
 
                                     if (radkuVice)//Pokud byl vybrany jeden radek, najdu radek dle UID. Pokud je vybranych radku vice, ponecham vyber.
                                     {
-                                        int carkuj = AvROGrid1.SelectRows(IDIdentifier, uid);
-                                        if (carkuj == -1)
+                                        int vybranyRadek = AvROGrid1.SelectRows(IDIdentifier, uid);
+                                        if (vybranyRadek == -1)
                                             dosync = true;
                                     }
                                     tabulka = AvROGrid1.GetDataTable();
@@ -3387,23 +3386,23 @@ namespace CYVETO.WinControls.Agendy
             string seznam = null;
             if (dataSetNames != null)
             {
-                bool netreba;
+                bool uzNalezen;
                 // Quadratic scan: a name is listed once it is seen a second time. For A, B, A the
                 // result is "A, A", because each occurrence of A finds its twin.
                 foreach (string s in dataSetNames)
                 {
-                    netreba = false;
+                    uzNalezen = false;
                     foreach (string s2 in dataSetNames)
                     {
                         if (s == s2)
                         {
-                            if (netreba)
+                            if (uzNalezen)
                             {
                                 seznam = seznam + s + ", ";
                                 break;
                             }
                             else
-                                netreba = true;
+                                uzNalezen = true;
                         }
                     }
                 }

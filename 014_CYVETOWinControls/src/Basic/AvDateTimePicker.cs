@@ -88,8 +88,7 @@ namespace CYVETO.WinControls.Basic
 				if (!textBoxDatum.Datum.IsNull)
 				{
                     DateTime dtNew = ((DateTime)textBoxDatum.Datum).Date;
-                    DateTime datumCas = dtNew.Add(timePicker.SelectedTime);
-                    result = datumCas;
+                    result = dtNew.Add(timePicker.SelectedTime);
 				}
 				return result;
 			}
@@ -249,8 +248,7 @@ namespace CYVETO.WinControls.Basic
 		{
             // Only the presence of a date is checked; the time part is always considered filled
             // in.
-            bool returnValue = !DatumCas.IsNull;
-			return returnValue;
+            return !DatumCas.IsNull;
 		}
 
 		//vrati nebo nastavi chybovoou hlasku kterou chcete, jinak defaultni

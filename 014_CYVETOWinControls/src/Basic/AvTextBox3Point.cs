@@ -28,8 +28,8 @@ namespace CYVETO.WinControls.Basic
 		protected int _Height;
 		private string pokus;
 		
-		// '8693 - místo delegáta tady použiju EventHandler
-		private EventHandler fk;
+		// místo delegáta tady použiju EventHandler
+		private EventHandler buttonClick;
 
 		/// <summary>
 		/// Událost nastává při změně textu v TextBoxu.
@@ -89,7 +89,7 @@ namespace CYVETO.WinControls.Basic
 		/// <summary>
 		/// Vrací text v aktuálním objektu
 		/// </summary>
-		[System.ComponentModel.Browsable(true)] // '9637
+		[System.ComponentModel.Browsable(true)]
 		public override string Text
 		{
 			get 
@@ -146,8 +146,8 @@ namespace CYVETO.WinControls.Basic
 		{
 			// Synchronized add and remove keep a handler from being lost when ButtonClick is
 			// subscribed from more than one thread.
-			[MethodImpl(MethodImplOptions.Synchronized)] add  { this.fk = (EventHandler)System.Delegate.Combine(this.fk, value); }
-			[MethodImpl(MethodImplOptions.Synchronized)] remove  { this.fk = (EventHandler)System.Delegate.Remove(this.fk, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)] add  { this.buttonClick = (EventHandler)System.Delegate.Combine(this.buttonClick, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)] remove  { this.buttonClick = (EventHandler)System.Delegate.Remove(this.buttonClick, value); }
 		
 		}
 
@@ -229,9 +229,8 @@ namespace CYVETO.WinControls.Basic
 		/// </summary>
 		private void avPoint1_Click(object sender, System.EventArgs e)
 		{
-			// '8693
-			if (fk != null)
-				fk(sender,e);
+			if (buttonClick != null)
+				buttonClick(sender,e);
 		}
 
 		#endregion

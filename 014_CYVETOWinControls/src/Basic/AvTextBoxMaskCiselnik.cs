@@ -10,7 +10,7 @@ namespace CYVETO.WinControls.Basic
     public class AvTextBoxMaskCiselnik : AvTextBoxMask
     {
         private Color defaultColor;
-        private event EventHandler ew;
+        private event EventHandler afterTextChanged;
         private string detailText;
         private Color hiddenColor = Color.Red;
 
@@ -78,15 +78,15 @@ namespace CYVETO.WinControls.Basic
         public event EventHandler AfterTextChanged
         {
             // Lock-free add: the delegate is combined and swapped in with CompareExchange,
-            // retrying until no concurrent change has replaced ew in the meantime.
-            add { EventHandler tmp; do { tmp = this.ew; } while(System.Threading.Interlocked.CompareExchange(ref this.ew, (EventHandler)System.Delegate.Combine(tmp, value), tmp)!=tmp); }
+            // retrying until no concurrent change has replaced afterTextChanged in the meantime.
+            add { EventHandler tmp; do { tmp = this.afterTextChanged; } while(System.Threading.Interlocked.CompareExchange(ref this.afterTextChanged, (EventHandler)System.Delegate.Combine(tmp, value), tmp)!=tmp); }
             // Lock-free remove, using the same compare-and-swap retry loop as add.
-            remove { EventHandler tmp; do { tmp = this.ew; } while(System.Threading.Interlocked.CompareExchange(ref this.ew, (EventHandler)System.Delegate.Remove(tmp, value), tmp)!=tmp); }
+            remove { EventHandler tmp; do { tmp = this.afterTextChanged; } while(System.Threading.Interlocked.CompareExchange(ref this.afterTextChanged, (EventHandler)System.Delegate.Remove(tmp, value), tmp)!=tmp); }
         }
 
         private void AfterTextChangedFun(object sender, EventArgs e)
         {
-            if (ew != null) ew(this, e);
+            if (afterTextChanged != null) afterTextChanged(this, e);
         }
         #endregion
 
@@ -1201,7 +1201,7 @@ namespace CYVETO.WinControls.Basic
                     return;
                 }
 
-                selectionBack = ((String)e.KeyChar.ToString() == "\b");
+                selectionBack = (e.KeyChar.ToString() == "\b");
                 if (e.KeyChar.ToString() == "\b") // Backspace
                 {
                     // Backspace with the whole text selected clears the entry. TextChanged sees
@@ -1213,19 +1213,19 @@ namespace CYVETO.WinControls.Basic
                         return;
                     }
                     //removing letters from control
-                    string temp = "";
+                    string zkracenyText = "";
 
 
                     // Removes the character before the caret from the typed prefix. If the prefix
-                    // is shorter than the caret position, temp stays "" and the prefix is cleared.
+                    // is shorter than the caret position, zkracenyText stays "" and the prefix is cleared.
                     if (text.Length <= this.SelectionStart && this.SelectionStart > 0)
                     {
-                        temp = text.Substring(0, this.SelectionStart - 1);
+                        zkracenyText = text.Substring(0, this.SelectionStart - 1);
                         //Mask dopocita sam
                         if (this.Mask == "")
-                            temp += Text.Substring(this.SelectionStart, Text.Length - this.SelectionStart);
+                            zkracenyText += Text.Substring(this.SelectionStart, Text.Length - this.SelectionStart);
                     }
-                    text = temp;
+                    text = zkracenyText;
                 }
                 else
                 {

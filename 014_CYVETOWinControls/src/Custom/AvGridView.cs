@@ -403,10 +403,9 @@ namespace CYVETO.WinControls.Custom
         private void init() {
             p_BSource = new BindingSource();
             iniVzhledu();
-            Guid EmptyGuid = Guid.Empty;
             // Guid.Empty is registered as a code. Its display value is taken when init runs, so
             // setting EmptyGuidValue later does not change the entry.
-            AddKeyDisplayValue(EmptyGuid.ToString(), EmptyGuidValue);
+            AddKeyDisplayValue(Guid.Empty.ToString(), EmptyGuidValue);
 
             this.SortCompare += new DataGridViewSortCompareEventHandler(AvGridView_SortCompare);
             this.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(AvGridView_ColumnHeaderMouseClick);
@@ -709,12 +708,12 @@ namespace CYVETO.WinControls.Custom
 
             foreach (DataColumn column in ((DataTable)this.DataSource).Columns) {
                 if (helperColumns.Contains(column.ColumnName)) {
-                    foreach (DataRow hh in ((DataTable)this.DataSource).Rows) {
+                    foreach (DataRow radek in ((DataTable)this.DataSource).Rows) {
                         string displVal = string.Empty;
-                        string val = hh[column.ColumnName].ToString();
+                        string val = radek[column.ColumnName].ToString();
                         if (!string.IsNullOrEmpty(val))
                             displVal = (string)p_KeyDisplayValue[val];
-                        hh["_helper_" + column.ColumnName] = displVal;
+                        radek["_helper_" + column.ColumnName] = displVal;
                     }
                 }
             }
@@ -1415,8 +1414,8 @@ namespace CYVETO.WinControls.Custom
         private bool IsColumnDefinedInROHelper(string ColumnName) {
             bool ret = false;
             if (p_ReadOnlyConds != null) {
-                foreach (ReadOnlyConditions iStyle in p_ReadOnlyConds) {
-                    if (iStyle.ColumnName == ColumnName) ret = true;
+                foreach (ReadOnlyConditions rodef in p_ReadOnlyConds) {
+                    if (rodef.ColumnName == ColumnName) ret = true;
                 }
             }
             return ret;
@@ -1501,14 +1500,14 @@ namespace CYVETO.WinControls.Custom
             // Every element of ObjectToSort must implement IAvGridViewColumnCondition, otherwise
             // the foreach cast throws. Only rules whose ISloupec equals ColumnName are evaluated.
             foreach (IAvGridViewColumnCondition iGrid in ObjectToSort) {
-                if (((IAvGridViewColumnCondition)iGrid).ISloupec == ColumnName) {
-                    object HODNOTA1 = ((IAvGridViewColumnCondition)iGrid).IHodnotaProAvGridView1;
-                    object HODNOTA2 = ((IAvGridViewColumnCondition)iGrid).IHodnotaProAvGridView2;
-                    string SLOUPEC = ((IAvGridViewColumnCondition)iGrid).ISloupec;
-                    string ROSLOUPEC = ((IAvGridViewColumnCondition)iGrid).IROSloupec;
-                    AvGridViewColumnCondition MEZI = ((IAvGridViewColumnCondition)iGrid).AbstractColumnCondition;
-                    Guid SORTSTYLE = ((IAvGridViewColumnCondition)iGrid).ISortStyleId;
-                    Color COLOR = ((IAvGridViewColumnCondition)iGrid).IColor;
+                if (iGrid.ISloupec == ColumnName) {
+                    object HODNOTA1 = iGrid.IHodnotaProAvGridView1;
+                    object HODNOTA2 = iGrid.IHodnotaProAvGridView2;
+                    string SLOUPEC = iGrid.ISloupec;
+                    string ROSLOUPEC = iGrid.IROSloupec;
+                    AvGridViewColumnCondition MEZI = iGrid.AbstractColumnCondition;
+                    Guid SORTSTYLE = iGrid.ISortStyleId;
+                    Color COLOR = iGrid.IColor;
 
                     // With no second bound, both comparisons use the first one. BETWEEN can then
                     // never hold, and the *_2 flags mirror the *_1 flags.
@@ -1795,11 +1794,11 @@ namespace CYVETO.WinControls.Custom
                         Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
                         List<string> ROsloupce = ((ISupportAvReadOnlyCell)Rows[e.RowIndex].Cells[e.ColumnIndex]).ReadOnlyColumn;
                         if (ROsloupce != null) {
-                            foreach (string iCiselnicek in ROsloupce) {
-                                if (iCiselnicek != null) {
-                                    Rows[e.RowIndex].Cells[iCiselnicek].ReadOnly = false;
+                            foreach (string nazevSloupce in ROsloupce) {
+                                if (nazevSloupce != null) {
+                                    Rows[e.RowIndex].Cells[nazevSloupce].ReadOnly = false;
 
-                                    InvalidateCell(Rows[e.RowIndex].Cells[iCiselnicek]);
+                                    InvalidateCell(Rows[e.RowIndex].Cells[nazevSloupce]);
                                 }
                             }
                         }
@@ -2049,9 +2048,8 @@ namespace CYVETO.WinControls.Custom
         /// </summary>
         public bool IsDataColumnForDetailSet {
             get {
-                // The cast to object makes this a reference null check, so an empty string still
-                // counts as set.
-                if ((object)p_DataColumnForDetail != null) return true;
+                // Only null counts as not set, so an empty string still counts as set.
+                if (p_DataColumnForDetail != null) return true;
                 else return false;
             }
         }

@@ -921,12 +921,12 @@ namespace CYVETO.WinControls.Custom
 				// SelectedRowsCount, so negative handles (group rows) that are skipped leave null
 				// entries at the end.
 				int ix = pole_radku.GetLength(0)-1;
-				int ra2=0;
+				int indexVysledku=0;
 				for (int i=ix; i >= 0; i--)
 					if (pole_radku[i] > -1)
 					{
-						result[ra2]=this.gridView.GetDataRow(pole_radku[i]);
-						ra2++;
+						result[indexVysledku]=this.gridView.GetDataRow(pole_radku[i]);
+						indexVysledku++;
 					}
 			}
 			return result;
@@ -1280,9 +1280,9 @@ namespace CYVETO.WinControls.Custom
 
         {
             if (!odstranSiObjektyVolano)
-                if (sasaJede > 0)
+                if (odpocetRowChange > 0)
                 {
-                    sasaJede = 0;
+                    odpocetRowChange = 0;
                     vyridPozadavekNaRowChange(null, null);
                 }
 		}
@@ -1296,23 +1296,23 @@ namespace CYVETO.WinControls.Custom
         internal void zrusPozadavekNaRowChange()
         {
             // Sets the countdown to -1, so a pending RowChange is dropped and never raised.
-            sasaJede = -1;
+            odpocetRowChange = -1;
         }
 
-        private int sasaJede = -1;
+        private int odpocetRowChange = -1;
 
         private void vyridPozadavekNaRowChange(object sender, System.EventArgs e)
         {
             if (!odstranSiObjektyVolano)
             {
-                // sasaJede is -1 when nothing is pending, a positive number while counting down,
+                // odpocetRowChange is -1 when nothing is pending, a positive number while counting down,
                 // and 0 on the tick that fires. It is reset to -1 before the handler runs, so an
                 // exception in RowChange cannot make it fire again.
-                if (sasaJede > 0)
-                    sasaJede = sasaJede - 1;
-                if (sasaJede == 0)
+                if (odpocetRowChange > 0)
+                    odpocetRowChange = odpocetRowChange - 1;
+                if (odpocetRowChange == 0)
                 {
-                    sasaJede = -1;
+                    odpocetRowChange = -1;
                     try
                     {
                         if (RowChange != null)
@@ -1343,10 +1343,10 @@ namespace CYVETO.WinControls.Custom
                 lastUID = UID;
                 lastDataRow = dr;
                 // Arms a countdown instead of raising RowChange at once: the 100 ms
-                // timer decrements sasaJede each tick and fires RowChange when it
+                // timer decrements odpocetRowChange each tick and fires RowChange when it
                 // reaches 0, so the event comes about 500 ms after the last focus change. Rapid
                 // focus moves keep resetting it to 5, so only the final row is reported.
-                sasaJede = 5;
+                odpocetRowChange = 5;
             }
         }
 
@@ -1388,15 +1388,15 @@ namespace CYVETO.WinControls.Custom
         public string FindRecord(string sSearchField, string ReturnedFields, string sWhere)
         {
             DataRow dr;
-            int dd = 0;
+            int delkaPorovnani = 0;
             for (int r = 0; r < this.gridView.DataRowCount; r++)
             {
                 dr = this.gridView.GetDataRow(r);
                 // Prefix match ignoring case: the shorter of the two lengths is compared. An empty
                 // sWhere therefore matches the first row, and a row value that is a prefix of
                 // sWhere also matches.
-                dd = dr[sSearchField].ToString().Length < sWhere.Length ? dr[sSearchField].ToString().Length : sWhere.Length;
-                if (dr[sSearchField].ToString().Substring(0, dd).ToLower() == sWhere.ToLower())
+                delkaPorovnani = dr[sSearchField].ToString().Length < sWhere.Length ? dr[sSearchField].ToString().Length : sWhere.Length;
+                if (dr[sSearchField].ToString().Substring(0, delkaPorovnani).ToLower() == sWhere.ToLower())
                 {
                     return dr[ReturnedFields].ToString();
                 }
@@ -2494,13 +2494,13 @@ namespace CYVETO.WinControls.Custom
             if (summaryItemCount > 0)
             {
                 summaryItems = new string[summaryItemCount];
-                int pomocny = 0;
+                int indexSouctu = 0;
                 for (int i = 0; i < this.gridView.Columns.Count; i++)
                 {
                     if (this.gridView.Columns[i].SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum)
                     {
-                        summaryItems[pomocny] = this.gridView.Columns[i].FieldName;
-                        pomocny++;
+                        summaryItems[indexSouctu] = this.gridView.Columns[i].FieldName;
+                        indexSouctu++;
                     }
                 }
             }
@@ -2608,19 +2608,19 @@ namespace CYVETO.WinControls.Custom
 		/// <returns>true if found</returns>
 		private bool existInArray(string[] pole,string co)
 		{
-			bool Founded=false;
+			bool nalezeno=false;
 			if (pole != null)
 			{
 				foreach (string s in pole)
 				{
 					if (s== co)
 					{
-						Founded=true;
+						nalezeno=true;
 						break;
 					}
 				}
 			}
-			return Founded;
+			return nalezeno;
 		}
 		#endregion
 
@@ -2682,8 +2682,7 @@ namespace CYVETO.WinControls.Custom
             string colName = null;
             if (i.Column != null)
                 colName = i.Column.FieldName;
-            CYVETOGridHitInfo info = new CYVETOGridHitInfo(i.InRow, colName);
-            return info;
+            return new CYVETOGridHitInfo(i.InRow, colName);
         }
 
         /// <summary>
@@ -2718,8 +2717,8 @@ namespace CYVETO.WinControls.Custom
                 if ((gridView.Columns[i].Options & DevExpress.XtraGrid.Columns.ColumnOptions.CanMoved) > 0)
                 {
 
-                    string pomeda = ColumnsVisibleIndex.Length > 0 ? "|" : "";
-                    ColumnsVisibleIndex += pomeda + gridView.Columns[i].FieldName;
+                    string oddelovac = ColumnsVisibleIndex.Length > 0 ? "|" : "";
+                    ColumnsVisibleIndex += oddelovac + gridView.Columns[i].FieldName;
                     ColumnsVisibleIndex += "=" + gridView.Columns[i].VisibleIndex;
 
                     if (gridView.Columns[i].GroupIndex != -1)
@@ -2727,7 +2726,7 @@ namespace CYVETO.WinControls.Custom
                         if (ColumnsGroupIndex == "")
                             ColumnsGroupIndex += gridView.Columns[i].FieldName;
                         else
-                            ColumnsGroupIndex += pomeda + gridView.Columns[i].FieldName;
+                            ColumnsGroupIndex += oddelovac + gridView.Columns[i].FieldName;
                         ColumnsGroupIndex += "=" + gridView.Columns[i].GroupIndex;
                     }
 
@@ -2736,7 +2735,7 @@ namespace CYVETO.WinControls.Custom
                         if (ColumnsSortIndex == "")
                             ColumnsSortIndex += gridView.Columns[i].FieldName;
                         else
-                            ColumnsSortIndex += pomeda + gridView.Columns[i].FieldName;
+                            ColumnsSortIndex += oddelovac + gridView.Columns[i].FieldName;
 
                         switch (gridView.Columns[i].SortOrder)
                         {
@@ -2752,7 +2751,7 @@ namespace CYVETO.WinControls.Custom
                         }
                     }
 
-                    ColumnsWidth += pomeda + gridView.Columns[i].FieldName;
+                    ColumnsWidth += oddelovac + gridView.Columns[i].FieldName;
                     ColumnsWidth += "=" + gridView.Columns[i].Width;
                 }
 
@@ -2842,15 +2841,15 @@ namespace CYVETO.WinControls.Custom
 				{
 					// Builds the parent name path only to describe this control in the memory
 					// table.
-					System.Windows.Forms.Control PA=this.Parent;
-					String P="" + this.Name;
-					while (PA != null)
+					System.Windows.Forms.Control rodic=this.Parent;
+					String celeJmeno="" + this.Name;
+					while (rodic != null)
 					{
-						P=PA.Name+"."+P;
-						PA=PA.Parent;
+						celeJmeno=rodic.Name+"."+celeJmeno;
+						rodic=rodic.Parent;
 					}
 				
-					CYVETO.CYVETOFramework.KontrolaPameti.ObnovPopisVTabulce(guid,"AvROGrid | " + uid + " | " + P);
+					CYVETO.CYVETOFramework.KontrolaPameti.ObnovPopisVTabulce(guid,"AvROGrid | " + uid + " | " + celeJmeno);
 					grid.NastavNazevProKontroluPameti(uid);
 				}
 				catch (Exception err)
@@ -2909,10 +2908,10 @@ namespace CYVETO.WinControls.Custom
                         // reaches it, so groups are built in order 0, 1, 2 and so on.
                         for (int i = 0; i < src.Length; i++)
                         {
-							foreach (string vvv in src)
+							foreach (string polozka in src)
 							{
-								nazSl=vvv.Substring(0,vvv.IndexOf("="));
-								poradi = Convert.ToInt32(vvv.Substring(vvv.IndexOf("=")+ 1));
+								nazSl=polozka.Substring(0,polozka.IndexOf("="));
+								poradi = Convert.ToInt32(polozka.Substring(polozka.IndexOf("=")+ 1));
 								if (poradi == i)
 									if (gridView.Columns[nazSl]!=null)	
 										gridView.Columns[nazSl].GroupIndex = poradi;
