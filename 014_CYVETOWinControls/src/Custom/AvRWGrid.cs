@@ -83,7 +83,7 @@ namespace CYVETO.WinControls.Custom
 
         private string guid = Guid.NewGuid().ToString(); // Identifikační číslo objektu
         private string uid; // Unikátní ID
-        private int sasaJede = -1; // Slouží pro to, aby se nevyvolávala nová synchronizace, pokud 
+        private int odpocetRowChange = -1; // Slouží pro to, aby se nevyvolávala nová synchronizace, pokud 
         private SynchronizeDelegate synchronizeHandlers = null; // Synchronizace
       
         private string sqlObjectName = null; // Jméno sql objektu s rekordy
@@ -300,14 +300,14 @@ namespace CYVETO.WinControls.Custom
         /// </summary>
         private void vyridPozadavekNaRowChange(object sender, EventArgs e)
         {
-            // sasaJede at -1 means no delayed row change is pending. A positive value counts down
+            // odpocetRowChange at -1 means no delayed row change is pending. A positive value counts down
             // by one per timer tick, and the handler fires with the last remembered UID and row
             // when it reaches 0, then goes back to -1.
-            if (sasaJede > 0)
-                sasaJede--;
-            if (sasaJede == 0)
+            if (odpocetRowChange > 0)
+                odpocetRowChange--;
+            if (odpocetRowChange == 0)
             {
-                sasaJede = -1;
+                odpocetRowChange = -1;
                 try
                 {
                     if (rowChangeHandlers != null)
