@@ -153,7 +153,7 @@ namespace CYVETO.CYVETOFramework
 		{
 			try
 			{
-				DBDateTime x = (DBDateTime)this;
+				DBDateTime x = this;
 				DBDateTime y = (DBDateTime)o;
 				return (x.ToString("ddMMyyyyHHmmss")==y.ToString("ddMMyyyyHHmmss"));
 			}
