@@ -213,7 +213,7 @@ namespace CYVETO.CYVETOFramework.RDReports
         {
             if (zdroj is T)
                 return (T)zdroj;
-            PropertiesCopier.Copy(zdroj, (object)novy);
+            PropertiesCopier.Copy(zdroj, novy);
             return novy;
         }
 
