@@ -5,7 +5,7 @@ namespace CYVETO.XAMLControls.Reports.Controls
         public static readonly System.Windows.DependencyProperty ValueProperty = System.Windows.DependencyProperty.Register("Value", typeof(object), typeof(PropertyListBoxBaseEditControl));
         public object Value
         {
-            get { return (object)GetValue(ValueProperty); }
+            get { return GetValue(ValueProperty); }
             set { SetValue(ValueProperty, value); }
         }
     }
