@@ -109,7 +109,7 @@ namespace CYVETO.WinControls.BasicForms
 			// Opened from a parameter definition rather than a lookup field, so "insert into form"
 			// is enabled even with no MujCiselnik.
 			forma.OknoProCiselnik = false;
-			Client.Agendy.SpustAgendu(((IDefiniceAgendy)definice.Agenda), forma);
+			Client.Agendy.SpustAgendu(definice.Agenda, forma);
 		}
 		private bool oknoProCiselnik = true;
 		public bool OknoProCiselnik
@@ -269,7 +269,7 @@ namespace CYVETO.WinControls.BasicForms
             
             sd.BringToFront();
             sd.Dock = DockStyle.Fill;
-            agenda.ConnectionForStatusBar = (StatusBar)sd.StatusBar;
+            agenda.ConnectionForStatusBar = sd.StatusBar;
             sd.Visible = true;
             // Hashtable.Add throws if this agenda ID is already registered.
             seznamOkenAgend.Add(agendaID, this);
@@ -287,7 +287,7 @@ namespace CYVETO.WinControls.BasicForms
 
         private void oznacRadek()
         {
-            ISeznamSCudlySeVsemaVlastnostma dg = (ISeznamSCudlySeVsemaVlastnostma)(ISeznamSCudlySeVsemaVlastnostma)mojeAgenda.Seznam;
+            ISeznamSCudlySeVsemaVlastnostma dg = (ISeznamSCudlySeVsemaVlastnostma)mojeAgenda.Seznam;
             dg.SelectRows(dg.IDIdentifier, mujCiselnik.Key);
         }
 
