@@ -245,7 +245,7 @@ namespace CYVETO.WinControls.BasicForms
             {
                 WasChanged=Grid.WasChanged();
                 Grid.SaveNew();
-                ((CYVETO.WinControls.Interfaces.ISeznamProMenu)ObjektProRefresh).RefreshDataset();
+                ObjektProRefresh.RefreshDataset();
                 this.Thisform.Close();
                 
             }
