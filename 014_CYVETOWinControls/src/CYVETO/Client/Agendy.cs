@@ -335,7 +335,7 @@ namespace CYVETO.Client
             if (formProAgendu != null && SpusteneAgendy.Count == 0)
                 formProAgendu.RefreshniZahlaviAplikacePriZavPoslAg();
 
-            IOdstranSiObjekty odstranit = agenda as IOdstranSiObjekty;
+            IOdstranSiObjekty odstranit = agenda;
             if (odstranit != null && !odstranit.OdstranSiObjektyVolano)
                 odstranit.OdstranSiObjekty();
             IDisposable disposable = agenda as IDisposable;
