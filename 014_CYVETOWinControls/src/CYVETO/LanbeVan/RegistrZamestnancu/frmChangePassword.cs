@@ -336,7 +336,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 			passwd.ID = passwd.ClientSave();
 
 			if (ObjektProRefresh != null)
-				((IDataGridProAgendu)ObjektProRefresh).RefreshRow(passwd.ID, false);
+				ObjektProRefresh.RefreshRow(passwd.ID, false);
 		}
 		#endregion
 
