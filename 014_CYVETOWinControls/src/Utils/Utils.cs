@@ -115,7 +115,7 @@ namespace CYVETO.WinControls.Utils
 
     public static DataRow GetCurrentDataRow(string id, CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma m_SeznamSCudly)
     {
-      DataTable dt = ((ISeznamProMenu)m_SeznamSCudly).GetDataTable();
+      DataTable dt = m_SeznamSCudly.GetDataTable();
       // Single quotes are doubled so the id stays one string literal in the Select filter; a null
       // id looks for an empty id.
       DataRow[] drs = dt.Copy().Select("id='" + (id ?? "").Replace("'", "''") + "'");
