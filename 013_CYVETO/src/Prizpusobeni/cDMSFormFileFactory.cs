@@ -14,8 +14,7 @@ namespace CYVETO.Prizpusobeni
            Type CYVETOType = JalriLorAssembly.GetType("CYVETO.LanbeVan.DMS.frmDMSDokumentMetadata");
            // GetType returns null when the type name is absent, making CreateInstance throw; the
            // cast throws InvalidCastException.
-           ICDMSFormFile dmf = (ICDMSFormFile)Activator.CreateInstance(CYVETOType);
-           return dmf;
+           return (ICDMSFormFile)Activator.CreateInstance(CYVETOType);
         }
     }
 }
