@@ -47,11 +47,10 @@ namespace CYVETO.Sys
         {
             get
             {
-                bool ret =
+                return
                 Process.GetCurrentProcess().ProcessName != "devenv"
                 && Process.GetCurrentProcess().ProcessName != "MDA_WinClient"
                 && Process.GetCurrentProcess().ProcessName != "MDA_WinClient.vshost";
-                return ret;
             }
         }
 
