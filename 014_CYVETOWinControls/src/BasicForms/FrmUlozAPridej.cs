@@ -343,8 +343,7 @@ namespace CYVETO.WinControls.BasicForms {
             // Saving is triggered through the menu item click, so the same handlers run as for a
             // user click.
             btnUloz.ItemUloz.PerformClick();
-            String s = String.Empty;
-            return s;
+            return String.Empty;
         }
 
         public bool UlozFormularAkceptTest() {
