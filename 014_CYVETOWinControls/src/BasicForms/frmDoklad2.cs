@@ -567,8 +567,7 @@ namespace CYVETO.WinControls.BasicForms
         {
             // The key is the full type name with dots replaced by underscores, e.g. "A.B.frmX"
             // becomes "A_B_frmX". Each subclass therefore keeps its own layout.
-            string id = this.GetType().ToString().Replace(".", "_");
-            return id;
+            return this.GetType().ToString().Replace(".", "_");
         }
 
         bool semVDetailu = false;
@@ -582,8 +581,7 @@ namespace CYVETO.WinControls.BasicForms
             seznamSCudly.GuidForXML = getIDProXMLSave();
             // The grid is handed over inside a new panel. The detail pane is hidden, and the
             // layout key is set, first.
-            PanelProRadkyDoDetailu panelek = new PanelProRadkyDoDetailu(seznamSCudly);
-            return panelek;
+            return new PanelProRadkyDoDetailu(seznamSCudly);
         }
         private void predUzavrenim(object sender, System.ComponentModel.CancelEventArgs e)
         {
