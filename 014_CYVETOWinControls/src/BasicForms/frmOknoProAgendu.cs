@@ -335,8 +335,7 @@ namespace CYVETO.WinControls.BasicForms
                         MujCiselnik.RefreshDataSet();
                         refreshniIDalsiCiselniky();
                         // The row must have an "id" column; its value becomes the field's key.
-                        string ciselnikValue = dg.CurrentDataRow["id"].ToString();
-                        MujCiselnik.Key = ciselnikValue;
+                        MujCiselnik.Key = dg.CurrentDataRow["id"].ToString();
                         Close();
                     }
                 }
