@@ -54,8 +54,7 @@ namespace CYVETO.Client
 			System.Net.ServicePointManager.CertificatePolicy = new Sys.CYVETOCertificatePolicy();
 			System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
 			{
-				bool validationResult = sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
-				return validationResult;
+				return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
 			};
 
 			// Nastaví se vyjímky, které neošetřeny vedou k pádu aplikace
