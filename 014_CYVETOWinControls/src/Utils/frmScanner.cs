@@ -118,8 +118,7 @@ namespace CYVETO.WinControls.Utils
         /// </summary>
         public bool SelectScanner() {
             twain.Init(this.Handle );
-            bool res = twain.Select();
-            return res;
+            return twain.Select();
         }
 
         public bool ScanDocument() {
@@ -168,8 +167,7 @@ namespace CYVETO.WinControls.Utils
                     
                     picnumber ++;
                     for (int i=0;i<pics.Count;i++) {
-                        IntPtr hbitmap=(IntPtr)pics[i];
-                        dibhand=hbitmap;
+                        dibhand=(IntPtr)pics[i];
                         // Each item is a global handle to a packed DIB, and GlobalLock yields the
                         // address of its BITMAPINFOHEADER.
                         bmpptr=GlobalLock(dibhand);
