@@ -88,7 +88,6 @@ namespace CYVETO.CYVETOFramework
 			decimal temp = value;
 			decimal integer = decimal.Truncate(value);
 			decimal floater = value - integer;
-			double konroloval = Convert.ToDouble(floater);
 			string hodnota = floater.ToString();
 			if (hodnota.Length == 1) hodnota = hodnota + ",00";
 			bool znamenko = false;
