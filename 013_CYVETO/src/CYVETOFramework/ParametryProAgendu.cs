@@ -39,20 +39,20 @@ namespace CYVETO.CYVETOFramework
        public static Hashtable Marge(Hashtable source, Hashtable dest)
        {
            // Throws on a null dest; source must not be null either.
-           Hashtable temp =(Hashtable) dest.Clone();
+           Hashtable vysledek =(Hashtable) dest.Clone();
 
            // Every key must be a string, or the cast in foreach throws InvalidCastException. A
            // source value overwrites a dest value with the same key, and that change is made on
            // the returned copy, not on dest.
            foreach (string key in source.Keys)
            {
-               if (temp.Contains(key))
-                   temp[key] = source[key];
+               if (vysledek.Contains(key))
+                   vysledek[key] = source[key];
                else
-                   temp.Add(key, source[key]);
+                   vysledek.Add(key, source[key]);
            }
 
-           return temp;
+           return vysledek;
        }
 
     }
