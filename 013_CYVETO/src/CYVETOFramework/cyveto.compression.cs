@@ -869,7 +869,7 @@ namespace CYVETO.CYVETOFramework
                 ZipEntry theEntry;
                 int minDepth = int.MaxValue;
                 int actDepth = 0;
-                string tmpDir = null;
+                string shallowestFile = null;
                 // Picks the non-directory entry with the fewest backslashes in its name as the
                 // shallowest file. Entries named with forward slashes count as depth 0.
                 while ((theEntry = zipIs.GetNextEntry()) != null)
@@ -878,14 +878,14 @@ namespace CYVETO.CYVETOFramework
                     if (actDepth < minDepth && !theEntry.IsDirectory)
                     {
                         minDepth = actDepth;
-                        tmpDir = theEntry.Name;
+                        shallowestFile = theEntry.Name;
                     }
                 }
                 zipIs.Close();
                 fsm.Close();
-                explDir = System.IO.Path.GetDirectoryName(tmpDir);
+                explDir = System.IO.Path.GetDirectoryName(shallowestFile);
                 // Keeps the text up to and including the last backslash of that entry's folder.
-                // For "a\b\f.txt" the folder is "a\b" and the result is "a\". When tmpDir is null
+                // For "a\b\f.txt" the folder is "a\b" and the result is "a\". When shallowestFile is null
                 // because no file entry was found, the Substring call throws on the null string.
                 explDir = explDir.Substring(0, explDir.LastIndexOf("\\") + 1);
             }
@@ -1219,7 +1219,7 @@ namespace CYVETO.CYVETOFramework
 
             public int CreateSplitZip(string _directory, string _zipFileName, string _sourceFileName, string _archivFileName, long splitSize)
             {
-                int tmpCount = 1;
+                int partCount = 1;
                 // Writes one source file into a split archive named by number with the given part
                 // size. The disk number read after EndUpdate is returned as the part count.
                 Xceed.Zip.ZipArchive zipArchive = new Xceed.Zip.ZipArchive(new Xceed.FileSystem.DiskFile(System.IO.Path.Combine(_directory, _zipFileName)));
@@ -1243,9 +1243,9 @@ namespace CYVETO.CYVETOFramework
                 finally
                 {
                     zipArchive.EndUpdate();
-                    tmpCount = zipArchive.DiskNumber;
+                    partCount = zipArchive.DiskNumber;
                 }
-                return tmpCount;
+                return partCount;
             }
 
 
@@ -1340,15 +1340,15 @@ namespace CYVETO.CYVETOFramework
                 foreach (string file in files)
                     totalSize += fileToZip(determineSize, add, af, file, null, fse);
 
-                Xceed.FileSystem.AbstractFolder af2 = null;
+                Xceed.FileSystem.AbstractFolder subFolder = null;
                 string[] dirs = System.IO.Directory.GetDirectories(dirPath);
                 foreach (string dir in dirs)
                 {
                     // Subfolders are created in the archive even when recursion is off, so they
                     // appear empty.
-                    af2 = (af == null) ? null : af.CreateFolder(System.IO.Path.GetFileName(dir));
+                    subFolder = (af == null) ? null : af.CreateFolder(System.IO.Path.GetFileName(dir));
                     if (recursive)
-                        dirRecursiveToZip(determineSize, add, af2, dir, recursive, fse, ref totalSize);
+                        dirRecursiveToZip(determineSize, add, subFolder, dir, recursive, fse, ref totalSize);
                 }
             }
             private long fileToZip(bool determineSize, bool add, Xceed.FileSystem.AbstractFolder af, string filePath, string archivFileName, Xceed.FileSystem.FileSystemEvents fse)
