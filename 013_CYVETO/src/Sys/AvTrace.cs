@@ -1289,8 +1289,7 @@ namespace CYVETO.Sys
                 // order of the nodes in the XML.
                 foreach (object osn in ht.Values)
                 {
-                    object os = osn;
-                    tmpArr[poradi] = os.ToString();
+                    tmpArr[poradi] = osn.ToString();
                     poradi++;
                 }
                 automat.Agendy = tmpArr;
@@ -1299,8 +1298,7 @@ namespace CYVETO.Sys
                 tmpArr = new String[htSestava.Count];
                 foreach (object osn in htSestava.Values)
                 {
-                    object os = osn;
-                    tmpArr[poradi] = os.ToString();
+                    tmpArr[poradi] = osn.ToString();
                     poradi++;
                 }
                 automat.Sestavy = tmpArr;
