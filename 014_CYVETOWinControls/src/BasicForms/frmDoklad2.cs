@@ -465,8 +465,8 @@ namespace CYVETO.WinControls.BasicForms
                 // The rows panel never gets less than 50 px. For example, with the designer's
                 // HorniPanel height of 464, a 990 px header and a 24 px totals strip give 464 -
                 // 990 - 24 = -550, so the panel gets 50.
-                int pomocna = Math.Max(this.HorniPanel.Height - hlavaControl.HorniPanel.Height - panelSumy.Height, 50);
-                panelRadky.Size = new Size(panelRadky.Width, pomocna);
+                int vyskaRadku = Math.Max(this.HorniPanel.Height - hlavaControl.HorniPanel.Height - panelSumy.Height, 50);
+                panelRadky.Size = new Size(panelRadky.Width, vyskaRadku);
                 panelHlavicka.Controls.Add(hlavaControl);
                 hlavaControl.Dock = DockStyle.Top;
                 hlavaControl.AutoScroll = true;
@@ -603,8 +603,8 @@ namespace CYVETO.WinControls.BasicForms
             string nazevXMLGridu = "AvFrmDoklad\\" + getIDProXMLSave();
             // Header height is stored per form type. The default -1 and any non-positive value
             // leave the designer height unchanged.
-            int pomocna = Convert.ToInt32(AvClientUserConfigSingl.GetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu",  "-1"));
-            if (pomocna > 0) panelHlavickaMain.Size = new Size(panelHlavickaMain.Width, pomocna);
+            int vyskaHlavicky = Convert.ToInt32(AvClientUserConfigSingl.GetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu",  "-1"));
+            if (vyskaHlavicky > 0) panelHlavickaMain.Size = new Size(panelHlavickaMain.Width, vyskaHlavicky);
         }
         private void SaveOptionToXML()
         {
@@ -618,8 +618,8 @@ namespace CYVETO.WinControls.BasicForms
                 string nazevXMLGridu = "AvFrmDoklad\\" + getIDProXMLSave();
                 // The splitter sits directly under the header, so its Top is saved as the header
                 // height that ReadOptionFromXML restores.
-                string pomocna = splitterHlavaRadky.Top.ToString();
-                AvClientUserConfigSingl.SetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu", pomocna);
+                string vyskaHlavicky = splitterHlavaRadky.Top.ToString();
+                AvClientUserConfigSingl.SetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu", vyskaHlavicky);
             }
         }
 
@@ -855,8 +855,7 @@ namespace CYVETO.WinControls.BasicForms
         public void SetEnableOnMenuItem(frmDoklad2.TlacitkaMenuRadky UID, bool jakToNastavit)
         {
             // The enum name is the menu item ID, e.g. TlacitkaMenuRadky.SMAZAT becomes "SMAZAT".
-            string pomocna = UID.ToString();
-            SetEnableOnMenuItem(pomocna, jakToNastavit);
+            SetEnableOnMenuItem(UID.ToString(), jakToNastavit);
         }
 
         // Main Menu
