@@ -150,15 +150,15 @@ namespace CYVETO.WinControls.BasicForms
 
                     foreach (SloupecekProSestavu soupDef in definice.SloupeckySestavy)
                     {
-                        Control tmp = (Control)soupDef.VratTriduZDefinice(definice);
+                        Control kontrolSloupce = (Control)soupDef.VratTriduZDefinice(definice);
                         bool jeToList = true;
                         // A cast to an interface throws when the type does not match rather than
                         // giving null, so this test is always true for a non-null object.
-                        if (((ISourceProFiltry)tmp) != null)
+                        if (((ISourceProFiltry)kontrolSloupce) != null)
                         {
-                            if (((ISourceProFiltry)tmp).Multiselect)
+                            if (((ISourceProFiltry)kontrolSloupce).Multiselect)
                                 jeToList = false;
-                            if (((ISourceProFiltry)tmp).UseTempTable)
+                            if (((ISourceProFiltry)kontrolSloupce).UseTempTable)
                                 this.pouzivaSeNekdeTempTabulka = true;
                         }
 
@@ -1130,7 +1130,7 @@ namespace CYVETO.WinControls.BasicForms
         /// <summary>
         /// Nametod, který rozhodne, u jakých sestav a jakých ciselniku se bude nastavovat parametr "PokudNeniVybranoVratVsechnyZaznamy"
         /// </summary>
-        private bool setPokudNeniVybranoVratVsechnyZaznamy(DefiniceSestavy definice, Control pomWhere)
+        private bool setPokudNeniVybranoVratVsechnyZaznamy(DefiniceSestavy definice, Control whereKontrol)
         {
             bool ret;
             ret = false;
@@ -1141,7 +1141,7 @@ namespace CYVETO.WinControls.BasicForms
             // Only for reports with these code prefixes and the two listed lookup types does an
             // empty multiselect mean all records.
             if (_list_kodySestavy.Contains(kodSestavy) 
-                && (pomWhere is CiselnikUTUcetAnalMulti || pomWhere is CiselnikStrediskoMulti ) )
+                && (whereKontrol is CiselnikUTUcetAnalMulti || whereKontrol is CiselnikStrediskoMulti ) )
             {
                 ret = true;
             }
