@@ -532,9 +532,9 @@ namespace CYVETO.Client
 
 		private static void TryLoudReport()
 		{
-			ReadServerFiles pom = new ReadServerFiles();
+			ReadServerFiles readServerFiles = new ReadServerFiles();
 			CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-			rd.Load(pom.ReturnLocation("General.rpt", "TempRPT", "SablonyRPT"));
+			rd.Load(readServerFiles.ReturnLocation("General.rpt", "TempRPT", "SablonyRPT"));
 			DataSet ds = new DataSet();
 			DataTable dt = new DataTable();
 			// Přidani sloupcu
@@ -579,17 +579,17 @@ namespace CYVETO.Client
 						if (verzeAgenta < verze)
 						{
 							ReadServerFiles rF = new ReadServerFiles();
-							string temp = rF.ReturnLocation("LanbeVanAgent.exe", "Temp", "");
-							string temp1 = CYVETO.CYVETOFramework.Enviroment.GetAppPath() + "\\Temp\\LanbeVanAgent.exe";
+							rF.ReturnLocation("LanbeVanAgent.exe", "Temp", "");
+							string novyAgent = CYVETO.CYVETOFramework.Enviroment.GetAppPath() + "\\Temp\\LanbeVanAgent.exe";
 							for (int i = 0; i < 3; i++)
 							{
 								try
 								{
 									//K aktualizaci programu se vezme readonly atribut
 									CYVETO.CYVETOFramework.FileUtils.OdstranROAtribut(fileName);
-									if (File.Exists(fileName) && File.Exists(temp1))
+									if (File.Exists(fileName) && File.Exists(novyAgent))
 										File.Delete(fileName);
-									File.Move(temp1, fileName);
+									File.Move(novyAgent, fileName);
 									break;
 								}
 								catch
