@@ -348,7 +348,7 @@ namespace CYVETO.Client
 				// "ListView" or "TreeView".
 				if (viewStyle != sender.ToString())
 				{
-					string pom = viewStyle;
+					string puvodniStyl = viewStyle;
 					viewStyle = sender.ToString();
 					this.lblPrepocitavani.Visible = true;
 					this.lblPrepocitavani.BringToFront();
@@ -386,7 +386,7 @@ namespace CYVETO.Client
 					}
 					else
 					{
-						if (pom == "TreeView")
+						if (puvodniStyl == "TreeView")
 						{
 							treeHeight = this.Height;
 							treeWidth = this.Width;
