@@ -137,20 +137,20 @@ namespace CYVETO.PseudoTridyXaml
             Assembly assembly = _hlavniTrida.GetType().Assembly;
             string name = "." + _hlavniTrida.GetType().Name + ".xaml";
             string[] manifestResourceNames = assembly.GetManifestResourceNames();
-            foreach (string str3 in manifestResourceNames)
+            foreach (string resourceName in manifestResourceNames)
             {
-                if ((str3.Contains(name) || str3.Contains(name.Replace(".xaml", ".gen_cyveto.xaml"))) || (str3 + ".xaml").Contains(name))
+                if ((resourceName.Contains(name) || resourceName.Contains(name.Replace(".xaml", ".gen_cyveto.xaml"))) || (resourceName + ".xaml").Contains(name))
                 {
                     // Rebuilds the resource name under the assembly name in place of its first
                     // segment.
-                    string str4 = assembly.GetName().Name + "." + str3.Remove(0, str3.IndexOf(".") + 1);
+                    string loadName = assembly.GetName().Name + "." + resourceName.Remove(0, resourceName.IndexOf(".") + 1);
                     // Path.GetExtension returns ".xaml" with the dot, so this comparison is always
                     // true and the name as found is used.
-                    if (Path.GetExtension(str3) != "xaml")
+                    if (Path.GetExtension(resourceName) != "xaml")
                     {
-                        str4 = str3;
+                        loadName = resourceName;
                     }
-                    resourceStream = assembly.GetManifestResourceStream(str4);
+                    resourceStream = assembly.GetManifestResourceStream(loadName);
                 }
             }
             if (resourceStream == null)
