@@ -393,7 +393,7 @@ namespace CYVETO.WinControls.Utils
             ReadServerFiles server = new ReadServerFiles();
             // Asks the server for the file; a WebException is ignored so the local copy or a new
             // empty file is used instead.
-            string sm = server.ReturnLocation(fileName, dirPath, CYVETO.CYVETOFramework.Enviroment.AdresarKterySeNemaze);
+            server.ReturnLocation(fileName, dirPath, CYVETO.CYVETOFramework.Enviroment.AdresarKterySeNemaze);
           }
           catch (System.Net.WebException)
           {
