@@ -512,7 +512,7 @@ namespace CYVETO.Client
 					{
 						WinControls.BasicForms.SplashScreen.PisText("Načítám .NET komponenty pro  tiskové sestavy.");
 						WinControls.Utils.Utils.AvApplicationDoEvents();
-						TryLoudReport();
+						TryLoadReport();
 					}
 					catch
 					{
@@ -530,7 +530,7 @@ namespace CYVETO.Client
 			}
 		}
 
-		private static void TryLoudReport()
+		private static void TryLoadReport()
 		{
 			ReadServerFiles readServerFiles = new ReadServerFiles();
 			CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
