@@ -185,9 +185,9 @@ namespace CYVETO.PseudoTridyXaml
             // of the collection while it is being iterated.
             if (_xamlC.Equals("SSWXAMLControlsBasic:AbsWindowsFormsHost"))
             {
-                XmlAttribute[] arrayOfAoldAtribute = new XmlAttribute[noda.Attributes.Count];
-                noda.Attributes.CopyTo(arrayOfAoldAtribute, 0);
-                foreach (XmlAttribute _attr in arrayOfAoldAtribute)
+                XmlAttribute[] puvodniAtributy = new XmlAttribute[noda.Attributes.Count];
+                noda.Attributes.CopyTo(puvodniAtributy, 0);
+                foreach (XmlAttribute _attr in puvodniAtributy)
                 {
                     if (_attr.Name != "VerticalAlignment" && _attr.Name != "HorizontalAlignment")
                     {
@@ -213,17 +213,16 @@ namespace CYVETO.PseudoTridyXaml
                     classNameMaper = nalezeneTridyMapy[0]["classNameXaml"].ToString();
                 }
 
-                ObjectHandle handle1 = Activator.CreateInstance(assemblyWinForm, classNameMaper);
-                _kontrolka = (System.Windows.Forms.Control)handle1.Unwrap();
+                _kontrolka = (System.Windows.Forms.Control)Activator.CreateInstance(assemblyWinForm, classNameMaper).Unwrap();
             }
 
             // Structural tags are expected to produce no control. Any other miss shows a message
             // and returns null.
             if (_kontrolka == null)
             {
-                var listqqq = new List<string>();
-                listqqq.AddRange(new[] { "Grid.RowDefinitions", "Grid.ColumnDefinitions", "SSWXAMLControlsBasic:AbsWindowsFormsHost", "RowDefinition", "ColumnDefinition" });
-                if (!listqqq.Contains(_xamlC)) Prizpusobeni.CYVETOAplication.MessageBox.Show("Nepodařilo se vytvořit kontrolku: " + _xamlC);
+                var strukturalniTagy = new List<string>();
+                strukturalniTagy.AddRange(new[] { "Grid.RowDefinitions", "Grid.ColumnDefinitions", "SSWXAMLControlsBasic:AbsWindowsFormsHost", "RowDefinition", "ColumnDefinition" });
+                if (!strukturalniTagy.Contains(_xamlC)) Prizpusobeni.CYVETOAplication.MessageBox.Show("Nepodařilo se vytvořit kontrolku: " + _xamlC);
             }
             return _kontrolka;
         }
@@ -246,8 +245,7 @@ namespace CYVETO.PseudoTridyXaml
                 {
                     case "System.EventHandler":
                         {
-                            Delegate delegate2 = Delegate.CreateDelegate(info.EventHandlerType, _hlavniTrida, hodnota.ToString());
-                            info.AddEventHandler(kam, delegate2);
+                            info.AddEventHandler(kam, Delegate.CreateDelegate(info.EventHandlerType, _hlavniTrida, hodnota.ToString()));
                             break;
                         }
                 }
