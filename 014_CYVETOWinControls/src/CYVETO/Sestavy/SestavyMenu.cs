@@ -50,9 +50,9 @@ namespace CYVETO.Sestavy
 
             // If the parameter is missing or not a valid boolean, TryParse leaves this false, so
             // the user-report items (it7 to it9) are not offered.
-            bool boolValue2 = false;
-            bool success2 = Boolean.TryParse(CYVETO.CYVETOFramework.cParametr.DejHodnotu("OO", "OF", "UserDefinedReports", CYVETO.CYVETOFramework.Session.Current.ID), out boolValue2);
-            if (boolValue2)
+            bool uzivatelskeSestavy = false;
+            Boolean.TryParse(CYVETO.CYVETOFramework.cParametr.DejHodnotu("OO", "OF", "UserDefinedReports", CYVETO.CYVETOFramework.Session.Current.ID), out uzivatelskeSestavy);
+            if (uzivatelskeSestavy)
             {
                 // The print-window item (it2) is added only when running with the web interface.
                 // The item order in SetItems is the menu order.
@@ -338,11 +338,11 @@ namespace CYVETO.Sestavy
                 {
                     agenda.SetEnableOnMenuItem("RDLC_DEF_EDIT", (bool)dr["userRdlc"]);
                     agenda.SetEnableOnMenuItem("RDLC_DEF_DELETE", (bool)dr["userRdlc"]);
-                    bool value1 = false;
+                    bool povolitPridani = false;
                     // Adding a definition is allowed only under a userRdlc row that has neither a
                     // definition id nor an rpt path, which is a grouping.
-                    value1 = (String.IsNullOrWhiteSpace(dr["cRDReportDefinition_id"].ToString()) && String.IsNullOrWhiteSpace(dr["pathRpt"].ToString())) && (bool)dr["userRdlc"];
-                    agenda.SetEnableOnMenuItem("RDLC_DEF_ADD", value1);
+                    povolitPridani = (String.IsNullOrWhiteSpace(dr["cRDReportDefinition_id"].ToString()) && String.IsNullOrWhiteSpace(dr["pathRpt"].ToString())) && (bool)dr["userRdlc"];
+                    agenda.SetEnableOnMenuItem("RDLC_DEF_ADD", povolitPridani);
                     // For a root row the grouping item ignores the rule above. It is enabled only
                     // when no cRDSestavySeznam record is bound to the root, the same count
                     // OnSelect uses.
@@ -350,9 +350,9 @@ namespace CYVETO.Sestavy
                     {
                         int rdSestavy = CYVETO.CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore("cRDSestavySeznam", CYVETO.CYVETOFramework.Session.Current.ID,
                     "HL.[cSestavySeznam_id] = '" + dr["id"].ToString().Replace("'", "''") + "'");
-                        value1 = rdSestavy == 0;
+                        povolitPridani = rdSestavy == 0;
                     }
-                    agenda.SetEnableOnMenuItem("RDLC_DEF_ADD_SES", value1);
+                    agenda.SetEnableOnMenuItem("RDLC_DEF_ADD_SES", povolitPridani);
                 }
                 else
                 {
