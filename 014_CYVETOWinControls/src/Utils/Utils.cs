@@ -251,13 +251,13 @@ namespace CYVETO.WinControls.Utils
     public static object FoundParentOfTypeWindowsFormsHost(object _adapterParent)
     {
       object host = null;
-      Type paermajtype = _adapterParent.GetType();
+      Type parentType = _adapterParent.GetType();
 
       Assembly winformsAssembly = typeof(WindowsFormsHost).Assembly;
       // WinFormsAdapter is not public, so it is looked up by name and its _host field is read by
       // reflection.
       System.Type winformsAdapterType = winformsAssembly.GetType("System.Windows.Forms.Integration.WinFormsAdapter");
-      if (paermajtype == winformsAdapterType)
+      if (parentType == winformsAdapterType)
       {
         host = winformsAdapterType.InvokeMember("_host", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField, null, _adapterParent, new object[] { });
       }
