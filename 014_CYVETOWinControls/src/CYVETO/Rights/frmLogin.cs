@@ -674,8 +674,8 @@ namespace CYVETO.Rights
 
                 Security.Cryptography crypto = new Security.Cryptography();
                 string DirectResult = System.Text.Encoding.UTF8.GetString(ms.ToArray());
-                string xyz = crypto.EncryptRijndael(DirectResult, "TODO_PREPSAT_DO_SECCORE");
-                File.WriteAllText(System.IO.Path.Combine(path, u_file_prefix + @"cacheCrc.mem"), xyz);
+                string sifrovanaCache = crypto.EncryptRijndael(DirectResult, "TODO_PREPSAT_DO_SECCORE");
+                File.WriteAllText(System.IO.Path.Combine(path, u_file_prefix + @"cacheCrc.mem"), sifrovanaCache);
 
 
             }
@@ -721,7 +721,7 @@ namespace CYVETO.Rights
                 heslo = pass.Hash.ToString();
                 
                 heslo = cipher.Encrypt(heslo);
-                string heslo2 = cipher.Encrypt(txtHeslo);
+                string zasifrovaneHeslo = cipher.Encrypt(txtHeslo);
 
                 if (!WinUser && !(ldapLogin && IsAutoLogin))
                 {
@@ -799,7 +799,7 @@ namespace CYVETO.Rights
                     //upravit registry podle nastaveni
 					//obecna situace - save ukladani hesla do registry povoleno
                     //save == true proto ze necekam na to ze uzivateli zpid timer a jcu zacal uz pracovat, tudiz zapisu definitivne
-                    writeToXmlInstreadOfReg(txtLogin, heslo2, save, WinUser, IsAutoLogin, false, dbServerName, dbName, dbAlias, chkAutoLoginChecked);
+                    writeToXmlInstreadOfReg(txtLogin, zasifrovaneHeslo, save, WinUser, IsAutoLogin, false, dbServerName, dbName, dbAlias, chkAutoLoginChecked);
 				}
             }
             catch (Exception exc)
@@ -849,7 +849,7 @@ namespace CYVETO.Rights
         private void LoginWithCertificate(string spadni)
         {
             Security.Cipher cipher = new Security.Cipher();
-            string heslo2 = cipher.Encrypt(txtHeslo.Password);
+            string zasifrovaneHeslo = cipher.Encrypt(txtHeslo.Password);
             try
             {
                 X509Certificate2[] selectedCerts = null;
@@ -911,7 +911,7 @@ namespace CYVETO.Rights
             }
             finally
             {
-                writeToXmlInstreadOfReg(txtLogin.Text, heslo2, chkSave.Checked, chkWinUser.Checked, IsAutoLogin, true, dbServerName, dbName, dbAlias, chkAutoLogin.Checked);
+                writeToXmlInstreadOfReg(txtLogin.Text, zasifrovaneHeslo, chkSave.Checked, chkWinUser.Checked, IsAutoLogin, true, dbServerName, dbName, dbAlias, chkAutoLogin.Checked);
                 if (!string.IsNullOrEmpty(spadni)) MainMdiContainer.HideFrmWorkingForLogin(spadni);
             }
         }
