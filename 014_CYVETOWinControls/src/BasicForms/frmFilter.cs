@@ -883,8 +883,8 @@ namespace CYVETO.WinControls.BasicForms
                 Control item = tpg.Controls[i];
                 if (tpg.Controls[i] is AvGroupBoxProReport)
                 {
-                    AvGroupBox item1 = (AvGroupBox)tpg.Controls[i];
-                    if (item1.Controls.Count > 0) item = item1.Controls[0];
+                    AvGroupBox groupBox = (AvGroupBox)tpg.Controls[i];
+                    if (groupBox.Controls.Count > 0) item = groupBox.Controls[0];
                 }
 
                 if (item is ISourceProFiltry)
