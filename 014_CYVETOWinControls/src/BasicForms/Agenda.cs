@@ -43,10 +43,10 @@ namespace CYVETO.WinControls.BasicForms
         /// <summary>
         /// Panel pro zobrazení všech řádek.
         /// </summary>
-        public PanelProRadkyDoDetailu(ISeznamSCudlySeVsemaVlastnostma peznamSCudly)
+        public PanelProRadkyDoDetailu(ISeznamSCudlySeVsemaVlastnostma _seznamSCudly)
         {
             Dock = DockStyle.Fill;
-            seznamSCudly = peznamSCudly;
+            seznamSCudly = _seznamSCudly;
             ((Control)seznamSCudly).Dock = DockStyle.Fill;
             Controls.Add((Control)seznamSCudly);
         }
