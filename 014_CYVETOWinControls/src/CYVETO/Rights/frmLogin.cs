@@ -846,7 +846,7 @@ namespace CYVETO.Rights
             }
         }
 
-        private void LoginWithCertificate(string spadni)
+        private void LoginWithCertificate(string spadniOkno)
         {
             Security.Cipher cipher = new Security.Cipher();
             string zasifrovaneHeslo = cipher.Encrypt(txtHeslo.Password);
@@ -884,9 +884,9 @@ namespace CYVETO.Rights
                             if (timerProCas != null)
                                 timerProCas.Start();
 
-                            if (!string.IsNullOrEmpty(spadni))
+                            if (!string.IsNullOrEmpty(spadniOkno))
                             {
-                                MainMdiContainer.HideFrmWorkingForLogin(spadni);
+                                MainMdiContainer.HideFrmWorkingForLogin(spadniOkno);
                             }
 
 
@@ -912,7 +912,7 @@ namespace CYVETO.Rights
             finally
             {
                 writeToXmlInstreadOfReg(txtLogin.Text, zasifrovaneHeslo, chkSave.Checked, chkWinUser.Checked, IsAutoLogin, true, dbServerName, dbName, dbAlias, chkAutoLogin.Checked);
-                if (!string.IsNullOrEmpty(spadni)) MainMdiContainer.HideFrmWorkingForLogin(spadni);
+                if (!string.IsNullOrEmpty(spadniOkno)) MainMdiContainer.HideFrmWorkingForLogin(spadniOkno);
             }
         }
 
