@@ -299,16 +299,16 @@ namespace CYVETO.WinControls.Crypto.UI
 			foreach(X509Certificate2 certifikat in seznamFiltrovanychCertifikaty) 
 			{
 				Image validita = null;
-				DateTime dvojka = new DateTime();
+				DateTime zobrazeneDatum = new DateTime();
 				switch (this.typDatumu)
 				{
 				    case TypDatumu.NotBefore:
 					    // Shown in local time, and as a long date only, so the time of day is
 					    // dropped.
-					    dvojka = certifikat.NotBefore.ToLocalTime();
+					    zobrazeneDatum = certifikat.NotBefore.ToLocalTime();
 					    break;
 				    case TypDatumu.NotAfter:
-					    dvojka = certifikat.NotAfter.ToLocalTime();
+					    zobrazeneDatum = certifikat.NotAfter.ToLocalTime();
 					    break;
 				}
                 string vystavitelInfo = certifikat.GetNameInfo(X509NameType.DnsName, true);
@@ -345,7 +345,7 @@ namespace CYVETO.WinControls.Crypto.UI
                         if (SignatureAlgorithmHelpers.HasCertificateDigestAlgorithm(certifikat, AllowedDigestAlgorithm))
                         {
                             this.mDictionary.Add(certifikat.SerialNumber, certifikat);
-                            this.gridCertifikaty.Rows.Add(vystavenoProInfo, vystavitelInfo, dvojka.ToLongDateString(), algorithmName, imageValidni);
+                            this.gridCertifikaty.Rows.Add(vystavenoProInfo, vystavitelInfo, zobrazeneDatum.ToLongDateString(), algorithmName, imageValidni);
                             // The certificate is stored on the first column's cell.
                             // getSelectedCertificates reads only column 0, so a full-row selection
                             // yields exactly one certificate per row.
@@ -370,7 +370,7 @@ namespace CYVETO.WinControls.Crypto.UI
                     
                     if (SignatureAlgorithmHelpers.HasCertificateDigestAlgorithm(certifikat, AllowedDigestAlgorithm))
                     {
-                        this.gridCertifikaty.Rows.Add(vystavenoProInfo, vystavitelInfo, dvojka.ToLongDateString(), algorithmName, validita);
+                        this.gridCertifikaty.Rows.Add(vystavenoProInfo, vystavitelInfo, zobrazeneDatum.ToLongDateString(), algorithmName, validita);
                         this.gridCertifikaty[0, this.gridCertifikaty.Rows.Count - 1].Tag = certifikat;
                     }
 		        }
@@ -869,14 +869,14 @@ namespace CYVETO.WinControls.Crypto.UI
 				}
 				// The store list is replaced by the single certificate from the file.
 				this.gridCertifikaty.Rows.Clear();
-				DateTime dvojka = new DateTime();
+				DateTime zobrazeneDatum = new DateTime();
 				switch (this.typDatumu)
 				{
 					case TypDatumu.NotBefore:
-						dvojka = certifikat.NotBefore.ToLocalTime();
+						zobrazeneDatum = certifikat.NotBefore.ToLocalTime();
 						break;
 					case TypDatumu.NotAfter:
-						dvojka = certifikat.NotAfter.ToLocalTime();
+						zobrazeneDatum = certifikat.NotAfter.ToLocalTime();
 						break;
 				}
                 string Vystavitel = certifikat.GetNameInfo(X509NameType.DnsName, true);
@@ -885,7 +885,7 @@ namespace CYVETO.WinControls.Crypto.UI
 			
 				string algorithmName = "Nepodporovaný";
 				if(certifikat.SignatureAlgorithm.FriendlyName != string.Empty) algorithmName = certifikat.SignatureAlgorithm.FriendlyName;
-				this.gridCertifikaty.Rows.Add(Vystaveno, Vystavitel, dvojka.ToLongDateString(),  algorithmName, imageValidni);
+				this.gridCertifikaty.Rows.Add(Vystaveno, Vystavitel, zobrazeneDatum.ToLongDateString(),  algorithmName, imageValidni);
 				// The Tag is set the same way as for store rows, so SelectedCertificates returns
 				// this certificate.
 				this.gridCertifikaty[0,this.gridCertifikaty.Rows.Count -1].Tag = certifikat;
