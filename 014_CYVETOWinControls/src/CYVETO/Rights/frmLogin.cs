@@ -501,8 +501,8 @@ namespace CYVETO.Rights
                 }
                 cboxDB.Text = cDatabaze_id;
 
-                Security.Cipher obj = new Security.Cipher();
-                this.txtHeslo.Password = obj.Decrypt(pass);
+                Security.Cipher cipher = new Security.Cipher();
+                this.txtHeslo.Password = cipher.Decrypt(pass);
                 this.txtLogin.Text = logon;
 
                 if (!chkCertifikatLogin.Checked)
