@@ -197,7 +197,7 @@ namespace CYVETO.Rights
 			// With an empty login nothing is checked and HesloOvereno keeps its previous value.
 			if (txtLogin.Text != "")
 			{
-				string zprava = CekaciOkno.NahodOkno("Probíhá ověřování...");
+				string idCekacihoOkna = CekaciOkno.NahodOkno("Probíhá ověřování...");
 
 				string heslo = txtHeslo.Password;
 				Cipher cip = new Cipher();
@@ -217,9 +217,9 @@ namespace CYVETO.Rights
 				catch (Exception xcp)
 				{
 					hesloOvereno = false;
-					CekaciOkno.ShodOkno(zprava);
-					// Clearing zprava stops finally from closing the wait window a second time.
-					zprava=null;
+					CekaciOkno.ShodOkno(idCekacihoOkna);
+					// Clearing idCekacihoOkna stops finally from closing the wait window a second time.
+					idCekacihoOkna=null;
 
 					// Known server errors are recognised by their message text; any other error is
 					// shown as is.
@@ -240,8 +240,8 @@ namespace CYVETO.Rights
 				}
 				finally
 				{
-					if (zprava != null)
-					CekaciOkno.ShodOkno(zprava);
+					if (idCekacihoOkna != null)
+					CekaciOkno.ShodOkno(idCekacihoOkna);
 				}
 			}
 		}
