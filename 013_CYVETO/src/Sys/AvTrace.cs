@@ -1096,11 +1096,11 @@ namespace CYVETO.Sys
                 if (myXmlDocument.SelectNodes("/configuration/system.serviceModel/bindings/customBinding/binding").Count > 0)
                 {
                     // poslední element prvního bindingu určuje transferMode
-                    XmlNode myxmlNode1 = myXmlDocument.SelectNodes("/configuration/system.serviceModel/bindings/customBinding/binding")[0];
+                    XmlNode prvniBinding = myXmlDocument.SelectNodes("/configuration/system.serviceModel/bindings/customBinding/binding")[0];
                     // Only the last child of the first custom binding is checked. WcfStreamed is
                     // only ever set to true here, never back to false.
-                    XmlNode myxmlNode2 = myxmlNode1.LastChild;
-                    if (myxmlNode2 != null && myxmlNode2.Attributes["transferMode"] != null && myxmlNode2.Attributes["transferMode"].Value.ToLower() == "streamed")
+                    XmlNode posledniElement = prvniBinding.LastChild;
+                    if (posledniElement != null && posledniElement.Attributes["transferMode"] != null && posledniElement.Attributes["transferMode"].Value.ToLower() == "streamed")
                         WcfStreamed = true;
                 }
             }
