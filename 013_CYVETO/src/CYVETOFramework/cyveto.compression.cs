@@ -1209,11 +1209,11 @@ namespace CYVETO.CYVETOFramework
                 // the full names of all items.
                 zipArchive.CopyFilesTo(destFolder, true, true, null);
 
-                Xceed.FileSystem.FileSystemItem[] item = zipArchive.GetItems(true);
-                string[] arrNames = new string[item.Length];
+                Xceed.FileSystem.FileSystemItem[] items = zipArchive.GetItems(true);
+                string[] arrNames = new string[items.Length];
                 int index = 0;
-                foreach (Xceed.FileSystem.FileSystemItem item1 in item)
-                    arrNames[index++] = item1.FullName;
+                foreach (Xceed.FileSystem.FileSystemItem item in items)
+                    arrNames[index++] = item.FullName;
                 return arrNames;              
             }
 
