@@ -359,8 +359,8 @@ namespace CYVETO.WinControls.BasicForms {
 
         public virtual void ShowAsFormDefiniceProTest(ClickSaveFormValuesDelegate getFormValuesDelegate) {
             // Hides every save option, then shows only the plain save item for the test dialog.
-            foreach (AvMenuItem ss in btnUloz.MenuItems) {
-                ss.Visible =false;
+            foreach (AvMenuItem polozka in btnUloz.MenuItems) {
+                polozka.Visible =false;
             }
                 btnUloz.itemUloz.Visible =true;
                 SetOwnEventToBtnSave(getFormValuesDelegate);
