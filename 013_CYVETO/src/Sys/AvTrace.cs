@@ -1283,25 +1283,25 @@ namespace CYVETO.Sys
                     poradi++;
                 }
                 poradi = 0;
-                String[] tmpArr;
-                tmpArr = new String[ht.Count];
+                String[] guidy;
+                guidy = new String[ht.Count];
                 // Hashtable.Values has no defined order, so Agendy and Sestavy do not keep the
                 // order of the nodes in the XML.
                 foreach (object osn in ht.Values)
                 {
-                    tmpArr[poradi] = osn.ToString();
+                    guidy[poradi] = osn.ToString();
                     poradi++;
                 }
-                automat.Agendy = tmpArr;
+                automat.Agendy = guidy;
 
                 poradi = 0;
-                tmpArr = new String[htSestava.Count];
+                guidy = new String[htSestava.Count];
                 foreach (object osn in htSestava.Values)
                 {
-                    tmpArr[poradi] = osn.ToString();
+                    guidy[poradi] = osn.ToString();
                     poradi++;
                 }
-                automat.Sestavy = tmpArr;
+                automat.Sestavy = guidy;
 
             }
 
@@ -1377,24 +1377,24 @@ namespace CYVETO.Sys
                                                                        System.IO.Path.GetFileNameWithoutExtension(traceFilePath) + "_" +
                                                                        datum.ToString().Replace("/", ".").Replace("\\", "_").Replace(":", "-").Replace(" ", "_") +
                                                                        System.IO.Path.GetExtension(traceFilePath);
-                                                string tmpExtension = "";
-                                                int tmpInt = 0;
+                                                string suffix = "";
+                                                int suffixNumber = 0;
                                                 // If the moved name is already taken, "_0", "_1",
                                                 // ... is appended until a free name is found. The
                                                 // first pass tests the name with no suffix, so the
                                                 // counter only starts once that one exists.
                                                 while( System.IO.File.Exists( (System.IO.Path.GetDirectoryName(copyFilePath) + "\\" +
-                                                                               System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + tmpExtension +
+                                                                               System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + suffix +
                                                                                System.IO.Path.GetExtension(traceFilePath)).Replace("\\\\","\\") )
                                                       ) {
                                                         // hledá volný název souboru
-                                                        tmpExtension = "_" + tmpInt.ToString();
-                                                        tmpInt++;
+                                                        suffix = "_" + suffixNumber.ToString();
+                                                        suffixNumber++;
                                                 }
 
 
                                                 System.IO.File.Move(traceFilePath, (System.IO.Path.GetDirectoryName(copyFilePath) + "\\" +
-                                                                                    System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + tmpExtension +
+                                                                                    System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + suffix +
                                                                                     System.IO.Path.GetExtension(traceFilePath)).Replace("\\\\", "\\")
                                                                                    );
 
