@@ -327,11 +327,9 @@ namespace CYVETO.WinControls.Utils
       string sReturn = "";
       if (nacitatPopiskyZTextyXml)
       {
-        string sGuid = "";
         if (control.GuidProText != null)
         {
-          sGuid = control.GuidProText;
-          sReturn = VratText(sGuid);
+          sReturn = VratText(control.GuidProText);
         }
       }
 
