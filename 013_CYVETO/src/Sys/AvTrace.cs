@@ -1096,11 +1096,11 @@ namespace CYVETO.Sys
                 if (myXmlDocument.SelectNodes("/configuration/system.serviceModel/bindings/customBinding/binding").Count > 0)
                 {
                     // poslední element prvního bindingu určuje transferMode
-                    XmlNode myxmlNode1 = myXmlDocument.SelectNodes("/configuration/system.serviceModel/bindings/customBinding/binding")[0];
+                    XmlNode prvniBinding = myXmlDocument.SelectNodes("/configuration/system.serviceModel/bindings/customBinding/binding")[0];
                     // Only the last child of the first custom binding is checked. WcfStreamed is
                     // only ever set to true here, never back to false.
-                    XmlNode myxmlNode2 = myxmlNode1.LastChild;
-                    if (myxmlNode2 != null && myxmlNode2.Attributes["transferMode"] != null && myxmlNode2.Attributes["transferMode"].Value.ToLower() == "streamed")
+                    XmlNode posledniElement = prvniBinding.LastChild;
+                    if (posledniElement != null && posledniElement.Attributes["transferMode"] != null && posledniElement.Attributes["transferMode"].Value.ToLower() == "streamed")
                         WcfStreamed = true;
                 }
             }
@@ -1283,27 +1283,25 @@ namespace CYVETO.Sys
                     poradi++;
                 }
                 poradi = 0;
-                String[] tmpArr;
-                tmpArr = new String[ht.Count];
+                String[] guidy;
+                guidy = new String[ht.Count];
                 // Hashtable.Values has no defined order, so Agendy and Sestavy do not keep the
                 // order of the nodes in the XML.
                 foreach (object osn in ht.Values)
                 {
-                    object os = osn;
-                    tmpArr[poradi] = os.ToString();
+                    guidy[poradi] = osn.ToString();
                     poradi++;
                 }
-                automat.Agendy = tmpArr;
+                automat.Agendy = guidy;
 
                 poradi = 0;
-                tmpArr = new String[htSestava.Count];
+                guidy = new String[htSestava.Count];
                 foreach (object osn in htSestava.Values)
                 {
-                    object os = osn;
-                    tmpArr[poradi] = os.ToString();
+                    guidy[poradi] = osn.ToString();
                     poradi++;
                 }
-                automat.Sestavy = tmpArr;
+                automat.Sestavy = guidy;
 
             }
 
@@ -1379,24 +1377,24 @@ namespace CYVETO.Sys
                                                                        System.IO.Path.GetFileNameWithoutExtension(traceFilePath) + "_" +
                                                                        datum.ToString().Replace("/", ".").Replace("\\", "_").Replace(":", "-").Replace(" ", "_") +
                                                                        System.IO.Path.GetExtension(traceFilePath);
-                                                string tmpExtension = "";
-                                                int tmpInt = 0;
+                                                string suffix = "";
+                                                int suffixNumber = 0;
                                                 // If the moved name is already taken, "_0", "_1",
                                                 // ... is appended until a free name is found. The
                                                 // first pass tests the name with no suffix, so the
                                                 // counter only starts once that one exists.
                                                 while( System.IO.File.Exists( (System.IO.Path.GetDirectoryName(copyFilePath) + "\\" +
-                                                                               System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + tmpExtension +
+                                                                               System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + suffix +
                                                                                System.IO.Path.GetExtension(traceFilePath)).Replace("\\\\","\\") )
                                                       ) {
                                                         // hledá volný název souboru
-                                                        tmpExtension = "_" + tmpInt.ToString();
-                                                        tmpInt++;
+                                                        suffix = "_" + suffixNumber.ToString();
+                                                        suffixNumber++;
                                                 }
 
 
                                                 System.IO.File.Move(traceFilePath, (System.IO.Path.GetDirectoryName(copyFilePath) + "\\" +
-                                                                                    System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + tmpExtension +
+                                                                                    System.IO.Path.GetFileNameWithoutExtension(copyFilePath) + suffix +
                                                                                     System.IO.Path.GetExtension(traceFilePath)).Replace("\\\\", "\\")
                                                                                    );
 

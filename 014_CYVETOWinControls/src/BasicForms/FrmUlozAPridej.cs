@@ -343,8 +343,7 @@ namespace CYVETO.WinControls.BasicForms {
             // Saving is triggered through the menu item click, so the same handlers run as for a
             // user click.
             btnUloz.ItemUloz.PerformClick();
-            String s = String.Empty;
-            return s;
+            return String.Empty;
         }
 
         public bool UlozFormularAkceptTest() {
@@ -360,8 +359,8 @@ namespace CYVETO.WinControls.BasicForms {
 
         public virtual void ShowAsFormDefiniceProTest(ClickSaveFormValuesDelegate getFormValuesDelegate) {
             // Hides every save option, then shows only the plain save item for the test dialog.
-            foreach (AvMenuItem ss in btnUloz.MenuItems) {
-                ss.Visible =false;
+            foreach (AvMenuItem polozka in btnUloz.MenuItems) {
+                polozka.Visible =false;
             }
                 btnUloz.itemUloz.Visible =true;
                 SetOwnEventToBtnSave(getFormValuesDelegate);

@@ -465,8 +465,8 @@ namespace CYVETO.WinControls.BasicForms
                 // The rows panel never gets less than 50 px. For example, with the designer's
                 // HorniPanel height of 464, a 990 px header and a 24 px totals strip give 464 -
                 // 990 - 24 = -550, so the panel gets 50.
-                int pomocna = Math.Max(this.HorniPanel.Height - hlavaControl.HorniPanel.Height - panelSumy.Height, 50);
-                panelRadky.Size = new Size(panelRadky.Width, pomocna);
+                int vyskaRadku = Math.Max(this.HorniPanel.Height - hlavaControl.HorniPanel.Height - panelSumy.Height, 50);
+                panelRadky.Size = new Size(panelRadky.Width, vyskaRadku);
                 panelHlavicka.Controls.Add(hlavaControl);
                 hlavaControl.Dock = DockStyle.Top;
                 hlavaControl.AutoScroll = true;
@@ -567,8 +567,7 @@ namespace CYVETO.WinControls.BasicForms
         {
             // The key is the full type name with dots replaced by underscores, e.g. "A.B.frmX"
             // becomes "A_B_frmX". Each subclass therefore keeps its own layout.
-            string id = this.GetType().ToString().Replace(".", "_");
-            return id;
+            return this.GetType().ToString().Replace(".", "_");
         }
 
         bool semVDetailu = false;
@@ -582,8 +581,7 @@ namespace CYVETO.WinControls.BasicForms
             seznamSCudly.GuidForXML = getIDProXMLSave();
             // The grid is handed over inside a new panel. The detail pane is hidden, and the
             // layout key is set, first.
-            PanelProRadkyDoDetailu panelek = new PanelProRadkyDoDetailu(seznamSCudly);
-            return panelek;
+            return new PanelProRadkyDoDetailu(seznamSCudly);
         }
         private void predUzavrenim(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -605,8 +603,8 @@ namespace CYVETO.WinControls.BasicForms
             string nazevXMLGridu = "AvFrmDoklad\\" + getIDProXMLSave();
             // Header height is stored per form type. The default -1 and any non-positive value
             // leave the designer height unchanged.
-            int pomocna = Convert.ToInt32(AvClientUserConfigSingl.GetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu",  "-1"));
-            if (pomocna > 0) panelHlavickaMain.Size = new Size(panelHlavickaMain.Width, pomocna);
+            int vyskaHlavicky = Convert.ToInt32(AvClientUserConfigSingl.GetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu",  "-1"));
+            if (vyskaHlavicky > 0) panelHlavickaMain.Size = new Size(panelHlavickaMain.Width, vyskaHlavicky);
         }
         private void SaveOptionToXML()
         {
@@ -620,8 +618,8 @@ namespace CYVETO.WinControls.BasicForms
                 string nazevXMLGridu = "AvFrmDoklad\\" + getIDProXMLSave();
                 // The splitter sits directly under the header, so its Top is saved as the header
                 // height that ReadOptionFromXML restores.
-                string pomocna = splitterHlavaRadky.Top.ToString();
-                AvClientUserConfigSingl.SetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu", pomocna);
+                string vyskaHlavicky = splitterHlavaRadky.Top.ToString();
+                AvClientUserConfigSingl.SetProperty(nazevXMLGridu + "\\VyskaHlavickyDokladu", vyskaHlavicky);
             }
         }
 
@@ -857,8 +855,7 @@ namespace CYVETO.WinControls.BasicForms
         public void SetEnableOnMenuItem(frmDoklad2.TlacitkaMenuRadky UID, bool jakToNastavit)
         {
             // The enum name is the menu item ID, e.g. TlacitkaMenuRadky.SMAZAT becomes "SMAZAT".
-            string pomocna = UID.ToString();
-            SetEnableOnMenuItem(pomocna, jakToNastavit);
+            SetEnableOnMenuItem(UID.ToString(), jakToNastavit);
         }
 
         // Main Menu

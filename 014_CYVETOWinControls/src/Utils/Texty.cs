@@ -327,11 +327,9 @@ namespace CYVETO.WinControls.Utils
       string sReturn = "";
       if (nacitatPopiskyZTextyXml)
       {
-        string sGuid = "";
         if (control.GuidProText != null)
         {
-          sGuid = control.GuidProText;
-          sReturn = VratText(sGuid);
+          sReturn = VratText(control.GuidProText);
         }
       }
 
@@ -393,7 +391,7 @@ namespace CYVETO.WinControls.Utils
             ReadServerFiles server = new ReadServerFiles();
             // Asks the server for the file; a WebException is ignored so the local copy or a new
             // empty file is used instead.
-            string sm = server.ReturnLocation(fileName, dirPath, CYVETO.CYVETOFramework.Enviroment.AdresarKterySeNemaze);
+            server.ReturnLocation(fileName, dirPath, CYVETO.CYVETOFramework.Enviroment.AdresarKterySeNemaze);
           }
           catch (System.Net.WebException)
           {

@@ -54,8 +54,7 @@ namespace CYVETO.Client
 			System.Net.ServicePointManager.CertificatePolicy = new Sys.CYVETOCertificatePolicy();
 			System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
 			{
-				bool validationResult = sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
-				return validationResult;
+				return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
 			};
 
 			// Nastaví se vyjímky, které neošetřeny vedou k pádu aplikace
@@ -513,7 +512,7 @@ namespace CYVETO.Client
 					{
 						WinControls.BasicForms.SplashScreen.PisText("Načítám .NET komponenty pro  tiskové sestavy.");
 						WinControls.Utils.Utils.AvApplicationDoEvents();
-						TryLoudReport();
+						TryLoadReport();
 					}
 					catch
 					{
@@ -531,11 +530,11 @@ namespace CYVETO.Client
 			}
 		}
 
-		private static void TryLoudReport()
+		private static void TryLoadReport()
 		{
-			ReadServerFiles pom = new ReadServerFiles();
+			ReadServerFiles readServerFiles = new ReadServerFiles();
 			CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-			rd.Load(pom.ReturnLocation("General.rpt", "TempRPT", "SablonyRPT"));
+			rd.Load(readServerFiles.ReturnLocation("General.rpt", "TempRPT", "SablonyRPT"));
 			DataSet ds = new DataSet();
 			DataTable dt = new DataTable();
 			// Přidani sloupcu
@@ -580,17 +579,17 @@ namespace CYVETO.Client
 						if (verzeAgenta < verze)
 						{
 							ReadServerFiles rF = new ReadServerFiles();
-							string temp = rF.ReturnLocation("LanbeVanAgent.exe", "Temp", "");
-							string temp1 = CYVETO.CYVETOFramework.Enviroment.GetAppPath() + "\\Temp\\LanbeVanAgent.exe";
+							rF.ReturnLocation("LanbeVanAgent.exe", "Temp", "");
+							string novyAgent = CYVETO.CYVETOFramework.Enviroment.GetAppPath() + "\\Temp\\LanbeVanAgent.exe";
 							for (int i = 0; i < 3; i++)
 							{
 								try
 								{
 									//K aktualizaci programu se vezme readonly atribut
 									CYVETO.CYVETOFramework.FileUtils.OdstranROAtribut(fileName);
-									if (File.Exists(fileName) && File.Exists(temp1))
+									if (File.Exists(fileName) && File.Exists(novyAgent))
 										File.Delete(fileName);
-									File.Move(temp1, fileName);
+									File.Move(novyAgent, fileName);
 									break;
 								}
 								catch
