@@ -132,7 +132,7 @@ namespace CYVETO.CYVETOFramework
             this.seznamOtevrenychAgend.Values.ToList().ForEach(psd =>
                 {
                     var retVal2 = CYVETO.Client.Agendy.ZavriAgendu(psd.Agenda, this, checkIfCanCloseOnly);
-                    if (retVal2.Success)
+                    if (retVal2.NelzeZavrit)
                         hlaska += retVal2.Dependency + "\r\n";
                 });
             if (string.IsNullOrWhiteSpace(hlaska))

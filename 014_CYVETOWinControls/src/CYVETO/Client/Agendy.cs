@@ -18,11 +18,11 @@ namespace CYVETO.Client
     public class Agendy
     {
         /// <summary>
-        /// Vysledek zavirani agendy: Success = agendu nelze zavrit, protoze na ni neco zavisi (popis v Dependency).
+        /// Vysledek zavirani agendy: NelzeZavrit = agendu nelze zavrit, protoze na ni neco zavisi (popis v Dependency).
         /// </summary>
         public class VysledekZavreni
         {
-            public bool Success;
+            public bool NelzeZavrit;
             public string Dependency;
         }
 
@@ -294,7 +294,7 @@ namespace CYVETO.Client
 
         #region Zavreni agendy
         /// <summary>
-        /// Zavre agendu: pokud ma otevrenou podagendu, nezavre ji a vrati Success s popisem zavislosti.
+        /// Zavre agendu: pokud ma otevrenou podagendu, nezavre ji a vrati NelzeZavrit s popisem zavislosti.
         /// S jenKontrola se jen zjisti, zda ji lze zavrit. Jinak se ulozi jeji nastaveni, odebere z okna,
         /// vyradi ze spustenych (po posledni se obnovi zahlavi okna) a uvolni.
         /// </summary>
@@ -307,7 +307,7 @@ namespace CYVETO.Client
             PraAgenda podAgenda = agenda.ExistPodAgendy();
             if (podAgenda != null)
             {
-                vysledek.Success = true;
+                vysledek.NelzeZavrit = true;
                 vysledek.Dependency = "Agenda " + agenda.Label + " má otevřenou podřízenou agendu " + podAgenda.Label + ".";
                 return vysledek;
             }
@@ -315,7 +315,7 @@ namespace CYVETO.Client
                 return vysledek;
             if (!agenda.MuzeSeZavrit())
             {
-                vysledek.Success = true;
+                vysledek.NelzeZavrit = true;
                 vysledek.Dependency = "Agenda " + agenda.Label + " nebyla zavřena.";
                 return vysledek;
             }
