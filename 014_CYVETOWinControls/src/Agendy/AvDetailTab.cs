@@ -17,7 +17,7 @@ namespace CYVETO.WinControls.Agendy
         /// <summary>
         /// Nastavi se pri uvolnovani (OdstranSiObjekty); synchronizace se pak ignoruje.
         /// </summary>
-        protected bool odstranSiObjektyVolano = false;
+        protected bool odstranujeSiObjekty = false;
 
         private bool isHidden = false;
         private bool cekaSynchronizace = false;
@@ -57,7 +57,7 @@ namespace CYVETO.WinControls.Agendy
         public void Synchronize(string UID, DataRow dr)
         {
             PrvniSynchronizaceProbehla = true;
-            if (odstranSiObjektyVolano)
+            if (odstranujeSiObjekty)
                 return;
             if (isHidden)
             {

@@ -278,9 +278,9 @@ namespace CYVETO.WinControls.Agendy
         public override void OdstranSiObjekty()
         {
 
-            // odstranSiObjektyVolano is set first so that handler calls arriving during teardown are ignored before
+            // odstranujeSiObjekty is set first so that handler calls arriving during teardown are ignored before
             // the handlers are detached.
-            odstranSiObjektyVolano = true;
+            odstranujeSiObjekty = true;
             AvTabControl1.SelectedIndexChanged -= new EventHandler(AvTabControl1_SelectedIndexChanged);
             SynchronizeEvent -= new SynchronizeDelegate(AvDetailTabProAgendu_SynchronizeEvent);
             base.OdstranSiObjekty();
@@ -442,9 +442,9 @@ namespace CYVETO.WinControls.Agendy
         /// <param name="dr"></param>
         public void AvDetailTabProAgendu_SynchronizeEvent(string UID, DataRow dr)
         {
-            // Once OdstranSiObjekty has set odstranSiObjektyVolano, synchronisation is ignored entirely, including tab
+            // Once OdstranSiObjekty has set odstranujeSiObjekty, synchronisation is ignored entirely, including tab
             // switches, so no wait window is shown for a detail being torn down.
-            if (!odstranSiObjektyVolano)
+            if (!odstranujeSiObjekty)
             {
                 string id = CekaciOkno.NahodOkno("Probíhá načítání záložky.", (DBBool)false);
                 // The row is remembered before the try so that a later tab switch can reload it

@@ -31,7 +31,7 @@ namespace CYVETO.WinControls.Basic
         /// <summary>
         /// Prvek se uvolnuje (OdstranSiObjekty): obsluhy udalosti uz nemaji nic delat.
         /// </summary>
-        protected bool ap = false;
+        protected bool odstranujeSiObjekty = false;
 
         [DefaultValue(null)]
         public string UID

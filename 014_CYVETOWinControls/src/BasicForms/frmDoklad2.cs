@@ -242,7 +242,7 @@ namespace CYVETO.WinControls.BasicForms
 
         public override void OdstranSiObjekty()
         {
-            ap = true;
+            odstranujeSiObjekty = true;
             odstranSiObjekty();
             base.OdstranSiObjekty();
         }

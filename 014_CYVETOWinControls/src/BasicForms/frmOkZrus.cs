@@ -45,9 +45,9 @@ namespace CYVETO.WinControls.BasicForms
 
                 refreshObject = null;
 
-                // The handlers are detached only when ap is false; when ap is true they stay
+                // The handlers are detached only when odstranujeSiObjekty is false; when it is true they stay
                 // attached.
-                if (!ap)
+                if (!odstranujeSiObjekty)
                 {
                     btnZrus.Click -= new System.EventHandler(this.btnZrus_Click);
                     btnOK.Click -= new System.EventHandler(this.btnOK_Click);
