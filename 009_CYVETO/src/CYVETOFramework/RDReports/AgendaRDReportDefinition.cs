@@ -163,13 +163,13 @@ namespace CYVETO.CYVETOFramework.RDReports
 
 		protected override void menuPridatDesigner_OnItemClick(object sender, CancelEventArgs e)
 		{
-			frmRDReportDefinitionFormEditor tmp = new frmRDReportDefinitionFormEditor(this);
-			tmp.NadpisNadForm = NadpisNadAgendou;
-			tmp.RefreshObject = GridProZobrazeniDat;
-			tmp.ItemType = MenuItemType.ItemAdd;
+			frmRDReportDefinitionFormEditor frm = new frmRDReportDefinitionFormEditor(this);
+			frm.NadpisNadForm = NadpisNadAgendou;
+			frm.RefreshObject = GridProZobrazeniDat;
+			frm.ItemType = MenuItemType.ItemAdd;
 			// Passing null id and null row loads a new, empty definition.
-			tmp.Nacti(null,null);
-			tmp.ShowAsForm(this);
+			frm.Nacti(null,null);
+			frm.ShowAsForm(this);
 		}
 		
 
@@ -183,21 +183,21 @@ namespace CYVETO.CYVETOFramework.RDReports
 				// Otherwise the plain form opens.
 				if (cRDFieldDefinition.ExistsRecords(Session.Current.ID, HL => HL.CRDReportDefinition_id.ToGuid() == _id))
 				{
-					var tmp = new frmRDReportDefinitionFormEditor(this);
-					tmp.NadpisNadForm = NadpisNadAgendou + " - oprava ";
-					tmp.RefreshObject = GridProZobrazeniDat;
-					tmp.ItemType = MenuItemType.ItemEdit;
-					tmp.Nacti(GridProZobrazeniDat.CurrentDataRow["id"].ToString(), GridProZobrazeniDat.CurrentDataRow);
-					tmp.ShowAsForm(this);
+					var frm = new frmRDReportDefinitionFormEditor(this);
+					frm.NadpisNadForm = NadpisNadAgendou + " - oprava ";
+					frm.RefreshObject = GridProZobrazeniDat;
+					frm.ItemType = MenuItemType.ItemEdit;
+					frm.Nacti(GridProZobrazeniDat.CurrentDataRow["id"].ToString(), GridProZobrazeniDat.CurrentDataRow);
+					frm.ShowAsForm(this);
 }
 				else
 				{
-				var tmp = new frmRDReportDefinition(this);
-				tmp.NadpisNadForm = NadpisNadAgendou + " - oprava ";
-				tmp.RefreshObject = GridProZobrazeniDat;
-				tmp.ItemType = MenuItemType.ItemEdit;
-				tmp.Nacti(GridProZobrazeniDat.CurrentDataRow["id"].ToString(), GridProZobrazeniDat.CurrentDataRow);
-				tmp.ShowAsForm(this);
+				var frm = new frmRDReportDefinition(this);
+				frm.NadpisNadForm = NadpisNadAgendou + " - oprava ";
+				frm.RefreshObject = GridProZobrazeniDat;
+				frm.ItemType = MenuItemType.ItemEdit;
+				frm.Nacti(GridProZobrazeniDat.CurrentDataRow["id"].ToString(), GridProZobrazeniDat.CurrentDataRow);
+				frm.ShowAsForm(this);
 			}
 			}
 		}
