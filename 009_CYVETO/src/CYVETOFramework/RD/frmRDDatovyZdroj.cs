@@ -129,8 +129,7 @@ namespace CYVETO.CYVETOFramework.RD
                 // Columns are rebuilt from the diagram, so columns removed in the diagram do not
                 // survive the save.
                 BusObject.Columns.Clear();
-                var decomlumns = dZDiagramEditor.RDDatovyZdroj.Columns;
-                foreach (var col in decomlumns)
+                foreach (var col in dZDiagramEditor.RDDatovyZdroj.Columns)
                     BusObject.Columns.Add(PropertiesCopier.Copy(col, new cRDDatovyZdrojSloupec(Session.Current.ID)));
                 result.SavedObject_ID = cRDDatovyZdrojSingl_Proxy.SaveDatovyZdrojSDiagramem(BusObject,
                                                                                             dZDiagramEditor.
