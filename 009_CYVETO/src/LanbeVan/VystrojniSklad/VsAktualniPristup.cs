@@ -245,9 +245,9 @@ namespace CYVETO.LanbeVan.VystrojniSklad
                 definiceAgend = new PraAgenda[otevreneAgendy.Count];
                 IDictionaryEnumerator ideClassList =
                 otevreneAgendy.GetEnumerator();
-                int iPratie = 0;
+                int index = 0;
                 while (ideClassList.MoveNext())
-                    definiceAgend[iPratie++] = (IDefiniceAgendy)ideClassList.Value;
+                    definiceAgend[index++] = (IDefiniceAgendy)ideClassList.Value;
             }
 
             return definiceAgend;
