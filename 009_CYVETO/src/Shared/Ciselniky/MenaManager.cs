@@ -164,7 +164,7 @@ namespace CYVETO.Shared.Ciselniky
       {
         DateTime date = datumKurzu.ToDateTime();
 
-        bool bylNaelzen = false;
+        bool bylNalezen = false;
         //spočti kurz podle aplikace(komponenty)
         if (parametryProKurz!=null && parametryProKurz.JsouParametryVyplneny(this.kodAgendy))
         {
@@ -179,7 +179,7 @@ namespace CYVETO.Shared.Ciselniky
               // number of currency units.
               ciselnikMenovyKurz.NactiPocetjednotekMeny(cislenikMena.Key);
               ciselnikMenovyKurz.SetKurzZaVsechny(vysledkyKurzu.Kurz.Value);
-              bylNaelzen = true;
+              bylNalezen = true;
             }
             else
             {
@@ -192,7 +192,7 @@ namespace CYVETO.Shared.Ciselniky
           }
         }
         //pokud se nepodarilo zjist, dle nastaveni v aplikace, vypočteme kurz switche
-        if(!bylNaelzen)
+        if(!bylNalezen)
         {
           // Only the "VPS" module picks the rate type from the user's agenda setting before
           // loading.
