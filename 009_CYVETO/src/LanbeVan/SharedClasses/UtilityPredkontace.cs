@@ -20,16 +20,16 @@ namespace CYVETO.LanbeVan.SharedClasses
     {
         public static bool JeUTPredkontace()
         {
-            bool pratditFunkce = true;
-            int pocitatko = -1;
+            bool vysledek = true;
+            int rokBezStoleti = -1;
             // Takes the fiscal year text from its third character on, so a year of 2010 gives 10;
             // if parsing fails the out value becomes 0, which also counts as below 10.
-            Int32.TryParse(Session.Current.UcetniRok.ToString().Substring(2), out pocitatko);
+            Int32.TryParse(Session.Current.UcetniRok.ToString().Substring(2), out rokBezStoleti);
             // The newer posting templates apply only from year 10 onward and never when
             // IsPeltaVan() is true.
-            if (pocitatko < 10 || ApplicationIdentifiers.IsPeltaVan())
-                pratditFunkce = false;
-            return pratditFunkce;
+            if (rokBezStoleti < 10 || ApplicationIdentifiers.IsPeltaVan())
+                vysledek = false;
+            return vysledek;
         }
 
         /// <summary>
