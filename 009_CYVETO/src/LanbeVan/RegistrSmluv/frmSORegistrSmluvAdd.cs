@@ -189,17 +189,17 @@ namespace CYVETO.LanbeVan.RegistrSmluv
             base.ZvyrazniPovinne(this, povinne);
             
         }
-        cSORegistrSmluv.VazebniSloupec_id gv;
+        cSORegistrSmluv.VazebniSloupec_id cVazebniSloupec_id;
         public cSORegistrSmluv.VazebniSloupec_id CVazebniSloupec_id
         {
-            get { return gv; }
-            set { gv = value; }
+            get { return cVazebniSloupec_id; }
+            set { cVazebniSloupec_id = value; }
         }
-        string gw;
+        string typDokladuRS;
         public string TypDokladuRS
         {
-            get { return gw; }
-            set { gw = value; }
+            get { return typDokladuRS; }
+            set { typDokladuRS = value; }
         }
         protected override void AddEventsToControls()
         {
