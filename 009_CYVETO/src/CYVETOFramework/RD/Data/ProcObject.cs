@@ -200,16 +200,16 @@ namespace CYVETO.CYVETOFramework.RD.Data
             {
                 // The cast assumes the factory returns an ExpressionProperty; anything else gives
                 // null, and the next line throws.
-                var column2 = objectFactory.CreateCustomCollumn() as ExpressionProperty;
-                column2.RDDataSourceColumn = col;
-                return column2;
+                var column = objectFactory.CreateCustomCollumn() as ExpressionProperty;
+                column.RDDataSourceColumn = col;
+                return column;
             }).Cast<IDiagramCustomDataProperty>());
 
             foreach (var joinedTable in proObject.JoinedTables)
             {
-                var tmpJoin = objectFactory.CreateJoinTable() as JoinObject;
-                tmpJoin.FillBy(joinedTable, datovyZdroj);
-                JoinedTables.Add(tmpJoin);
+                var joinObject = objectFactory.CreateJoinTable() as JoinObject;
+                joinObject.FillBy(joinedTable, datovyZdroj);
+                JoinedTables.Add(joinObject);
             }
         }
         #endregion ColumnsToSelect
