@@ -327,13 +327,13 @@ namespace CYVETO.Shared.Ciselniky
                 where = string.Format(" HL.cMena_id ='{0}' and HL.typKurzu = '{1}' and cast('{2}' as datetime) between IsNull(HL.platnostOd,getDate()-90000) and IsNull(HL.platnostDo,getDate()+200000) ", textDoSql(cMena_id), textDoSql(typKurzu), kdatuString);
             }
 
-            DataTable pp = CYVETODataCommunication.GetDataTableFromDataStore("cMenovyKurzAgenda", Session.Current.ID, null, where);
+            DataTable kurzy = CYVETODataCommunication.GetDataTableFromDataStore("cMenovyKurzAgenda", Session.Current.ID, null, where);
 
             // Takes the first row, with no ordering applied here. Returns null when nothing
             // matches.
-            if (pp.Rows.Count > 0)
+            if (kurzy.Rows.Count > 0)
             {
-                ret = pp.Rows[0];
+                ret = kurzy.Rows[0];
             }
 
             return ret;
