@@ -73,33 +73,33 @@ namespace CYVETO.DMS
         /// </summary>
         private void DataDoFormu()
         {
-            txtURL.Text = (string)cParametry.DejHodnotu("ELOUrl", Session.Current.ID, "EL");
-            txtUsername.Text = (string)cParametry.DejHodnotu("ELOAdminUsername", Session.Current.ID, "EL");
+            txtURL.Text = cParametry.DejHodnotu("ELOUrl", Session.Current.ID, "EL");
+            txtUsername.Text = cParametry.DejHodnotu("ELOAdminUsername", Session.Current.ID, "EL");
 
             // The DMS admin password is stored through DMSUtils.Encrypt and read back with
             // Decrypt. Any change to one side must be matched on the other.
-            txtPassword.Password = DMSUtils.Decrypt((string)cParametry.DejHodnotu("ELOAdminPassword", Session.Current.ID, "EL"));
+            txtPassword.Password = DMSUtils.Decrypt(cParametry.DejHodnotu("ELOAdminPassword", Session.Current.ID, "EL"));
 
-            txtPOP3Server.Text = (string)cParametry.DejHodnotu("MAILPOP3Servername", Session.Current.ID, "EL");
-            txtPOP3Ucet.Text = (string)cParametry.DejHodnotu("MAILPOP3Username", Session.Current.ID, "EL");
+            txtPOP3Server.Text = cParametry.DejHodnotu("MAILPOP3Servername", Session.Current.ID, "EL");
+            txtPOP3Ucet.Text = cParametry.DejHodnotu("MAILPOP3Username", Session.Current.ID, "EL");
             // The POP3 password is kept in its stored encrypted form through CryptedText. It is
             // written back unchanged the same way when saving.
-            txtPOP3Heslo.CryptedText = (string)cParametry.DejHodnotu("MAILPOP3Password", Session.Current.ID, "EL"); ;
+            txtPOP3Heslo.CryptedText = cParametry.DejHodnotu("MAILPOP3Password", Session.Current.ID, "EL"); ;
             // A missing value converts to 0 here, and the port box shows 0.
             txtPOP3Port.Value = System.Convert.ToInt32(cParametry.DejHodnotu("MAILPort", Session.Current.ID, "EL")); 
             checkSSL.Checked = CYVETOFramework.UserFunction.GetBoolFromString(cParametry.DejHodnotu("MAILUseSSL", Session.Current.ID, "EL"));
             
-            txtMailAdresar.Text = (string)cParametry.DejHodnotu("MAILAdresar", Session.Current.ID, "EL");
+            txtMailAdresar.Text = cParametry.DejHodnotu("MAILAdresar", Session.Current.ID, "EL");
 
-            txtEmailOdesilatel.Text = (string)cParametry.DejHodnotu("MAILEmail", Session.Current.ID, "EL");
+            txtEmailOdesilatel.Text = cParametry.DejHodnotu("MAILEmail", Session.Current.ID, "EL");
 
-            txtCertifikat.Text = (string)cParametry.DejHodnotu("MAILCert", Session.Current.ID, "EL");
+            txtCertifikat.Text = cParametry.DejHodnotu("MAILCert", Session.Current.ID, "EL");
             avCheckBoxPodepsat.Checked = CYVETOFramework.UserFunction.GetBoolFromString(cParametry.DejHodnotu("MAILCertPouzit", Session.Current.ID, "EL"));
-            txtCertifikatHeslo.CryptedText = (string)cParametry.DejHodnotu("MAILCertPassword", Session.Current.ID, "EL");
+            txtCertifikatHeslo.CryptedText = cParametry.DejHodnotu("MAILCertPassword", Session.Current.ID, "EL");
 
             // The SMTP server lives in group "GC", unlike the other values here in "EL". Saving
             // must use the same group.
-            txtSMTPserver.Text = (string)cParametry.DejHodnotu("SMTPmailServer", Session.Current.ID, "GC");
+            txtSMTPserver.Text = cParametry.DejHodnotu("SMTPmailServer", Session.Current.ID, "GC");
 
             // This re-applies the enabled state of the certificate fields after loading. Setting
             // Checked to the value it already has does not raise CheckedChanged, so the fields
