@@ -224,9 +224,9 @@ namespace CYVETO.LanbeVan.SharedClasses
 
                     // Month is zero-padded so the period is always four characters, for example
                     // March 2024 gives "2403".
-                    if ((int)value.Month <= 9)
-                        Month = "0" + (int)value.Month;
-                    else Month = ((int)value.Month).ToString();
+                    if (value.Month <= 9)
+                        Month = "0" + value.Month;
+                    else Month = value.Month.ToString();
                         
                     parametry_kontace.ObdobiNastrel = Year + Month;
 
