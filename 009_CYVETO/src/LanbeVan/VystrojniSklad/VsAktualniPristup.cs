@@ -185,7 +185,7 @@ namespace CYVETO.LanbeVan.VystrojniSklad
                         text[1] = text[1] + Sklad.StrediskoObjekt.Cislo.ToString() + " " + Sklad.StrediskoObjekt.Nazev.ToString();
                     }
                     else
-                        text[0] = (string)(text[0] + ("Uživatel není přihlášen k žádnému skladu."));
+                        text[0] = text[0] + "Uživatel není přihlášen k žádnému skladu.";
                 }
                 catch (Exception exc)
                 {
