@@ -100,8 +100,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
                 foreignZDId = columnName.Remove(columnName.Length - 3);
             else if ((idx = columnName.IndexOf("_id_")) > -1)
                 foreignZDId = columnName.Remove(idx);
-            var res = (ObjectFactory as DZDiagramObjectFactory).GetAvailableRDDatovyZdrojs(Session.Current.ID, foreignZDId, rdDatovyZdrojId);
-            return res;
+            return (ObjectFactory as DZDiagramObjectFactory).GetAvailableRDDatovyZdrojs(Session.Current.ID, foreignZDId, rdDatovyZdrojId);
         }
 
         private struct DataSourceAndJoinProperty
