@@ -70,8 +70,7 @@ namespace CYVETO.DMS
                 return null;
             CYVETODataCommunication.CYVETODataProviderParameters parms = new CYVETODataCommunication.CYVETODataProviderParameters("cDokumentDMS_id", cDokumentDMS_id.ToString());
             parms.Add("orderby", "HL.vlozeno desc");
-            DMSDocumentInDB soubor = new DMSDocumentInDB(sId).LoadToList<DMSDocumentInDB>(null, parms).FirstOrDefault();
-            return soubor;
+            return new DMSDocumentInDB(sId).LoadToList<DMSDocumentInDB>(null, parms).FirstOrDefault();
         }
 
         /// <summary>
