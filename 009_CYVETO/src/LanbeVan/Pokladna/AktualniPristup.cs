@@ -395,8 +395,7 @@ namespace CYVETO.LanbeVan.Pokladna
             {
                 if (Session.Current.StaticStack["CYVETO.LanbeVan.Pokladna.AktualniPristup.otevreneAgendy"] == null)
                     Session.Current.StaticStack["CYVETO.LanbeVan.Pokladna.AktualniPristup.otevreneAgendy"] = new Hashtable();
-                Hashtable agendy = (Hashtable)Session.Current.StaticStack["CYVETO.LanbeVan.Pokladna.AktualniPristup.otevreneAgendy"];
-                return agendy;
+                return (Hashtable)Session.Current.StaticStack["CYVETO.LanbeVan.Pokladna.AktualniPristup.otevreneAgendy"];
             }
             set
             {
