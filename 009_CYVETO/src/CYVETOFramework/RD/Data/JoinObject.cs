@@ -34,7 +34,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
         public const string TableNamePropertyName = "TableName";
         private string tableName;
         IRDDatovyZdrojBussiness rDDatovyZdroj;
-        private DZDiagramObjectFactory bp;
+        private DZDiagramObjectFactory objectFactory;
         #endregion
 
         public JoinObject()
@@ -113,8 +113,8 @@ namespace CYVETO.CYVETOFramework.RD.Data
 
         public DZDiagramObjectFactory ObjectFactory
         {
-            get { return bp; }
-            set { bp = value; }
+            get { return objectFactory; }
+            set { objectFactory = value; }
         }
 
         [XmlIgnore]
