@@ -14,12 +14,12 @@ namespace CYVETO.LanbeVan.RegistrSmluv
     public partial class frmSORegistrSmluvAdd : CYVETOFormUlozAPridej<cSORegistrSmluv>, IDetailForm
     {
         private bool nacitam = false;
-        private DBBool gs;
+        private DBBool prenosDoRS;
 
         public DBBool PrenosDoRS
         {
-            get { return gs; }
-            set { gs = value; }
+            get { return prenosDoRS; }
+            set { prenosDoRS = value; }
         }
 
         public frmSORegistrSmluvAdd(PraAgenda agenda)
