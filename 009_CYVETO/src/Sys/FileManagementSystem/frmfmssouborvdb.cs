@@ -210,11 +210,11 @@ namespace CYVETO.Sys.FileManagementSystem
       return vr;
     }
 
-    private AgendaGrid gn; 
+    private AgendaGrid volajiciAgenda; 
     /// <summary> 
     /// Agenda, ze které byl formulář vyvolán.
     /// </summary>
-    public AgendaGrid VolajiciAgenda {get { return gn; } set { gn = value; } }
+    public AgendaGrid VolajiciAgenda {get { return volajiciAgenda; } set { volajiciAgenda = value; } }
 
     public SmallBaseObject BaseObjekt
     {
