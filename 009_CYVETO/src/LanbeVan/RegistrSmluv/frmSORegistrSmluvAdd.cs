@@ -38,17 +38,17 @@ namespace CYVETO.LanbeVan.RegistrSmluv
             this.btnUloz.ItemUlozAPridej.Visible = false;
             this.btnUloz.RefreshMenu();
         }
-        DBString gt;
+        DBString cDoklad_id;
         public DBString CDoklad_id
         {
-            get { return gt; }
-            set { gt = value; }
+            get { return cDoklad_id; }
+            set { cDoklad_id = value; }
         }
-        cSORegistrSmluv gu;
+        cSORegistrSmluv registrSmluv;
         public cSORegistrSmluv CSORegistrSmluv
         {
-            get { return gu; }
-            set { gu = value; }
+            get { return registrSmluv; }
+            set { registrSmluv = value; }
         }
 
         #region implementation of IDetailForm
