@@ -14,7 +14,7 @@ namespace CYVETO.LanbeVan.SharedClasses {
 
 	public partial class UcelyOkruhy : AvUserControl {
 		public delegate void CiselnikKeyChangeEventHandler(object sender, string newKey);
-		CiselnikKeyChangeEventHandler gh;
+		CiselnikKeyChangeEventHandler cisUcelAfterKeyChange;
         private bool jsemVCyklu = false;
 		private bool novyRadek;
 		private bool modPU;
@@ -67,25 +67,25 @@ namespace CYVETO.LanbeVan.SharedClasses {
 
         /// <summary>
         /// Subscription uses a compare-and-swap loop, so concurrent add or remove calls retry until
-        /// no other thread has replaced gh in between, and no handler is lost.
+        /// no other thread has replaced cisUcelAfterKeyChange in between, and no handler is lost.
         /// </summary>
         public event CiselnikKeyChangeEventHandler CisUcel_AfterKeyChangeEvent {
 			add {
 				CiselnikKeyChangeEventHandler prev;
-				CiselnikKeyChangeEventHandler tmp = gh;
+				CiselnikKeyChangeEventHandler tmp = cisUcelAfterKeyChange;
 				do {
 					prev = tmp;
 					CiselnikKeyChangeEventHandler next = (CiselnikKeyChangeEventHandler) Delegate.Combine(prev, value);
-					tmp = System.Threading.Interlocked.CompareExchange(ref gh, next, prev);
+					tmp = System.Threading.Interlocked.CompareExchange(ref cisUcelAfterKeyChange, next, prev);
 				} while (tmp != prev);
 			}
 			remove {
 				CiselnikKeyChangeEventHandler prev;
-				CiselnikKeyChangeEventHandler tmp = gh;
+				CiselnikKeyChangeEventHandler tmp = cisUcelAfterKeyChange;
 				do {
 					prev = tmp;
 					CiselnikKeyChangeEventHandler next = (CiselnikKeyChangeEventHandler) Delegate.Remove(prev, value);
-					tmp = System.Threading.Interlocked.CompareExchange(ref gh, next, prev);
+					tmp = System.Threading.Interlocked.CompareExchange(ref cisUcelAfterKeyChange, next, prev);
 				} while (tmp != prev);
 			}
 		}
@@ -530,8 +530,8 @@ namespace CYVETO.LanbeVan.SharedClasses {
 
                 }
                 // External subscribers are notified before the ISPROFIN fields are re-evaluated.
-                if (gh != null)
-					gh(sender, newKey);
+                if (cisUcelAfterKeyChange != null)
+					cisUcelAfterKeyChange(sender, newKey);
 				SetEnablePovinneISP();
 			}
 		}
