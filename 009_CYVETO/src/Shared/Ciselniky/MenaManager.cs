@@ -24,38 +24,38 @@ namespace CYVETO.Shared.Ciselniky
     /// ciselnikMenovyKurz - control na zadavani kurzu
     /// txtCastkaVcm,txtCastka - text box na castky v mene a domaci mene
     /// </summary>
-    public static void RegisterControls(CiselnikMena cislenikMena, AvTextBoxDatum datum,CiselnikMenovyKurz3 ciselnikMenovyKurz,
+    public static void RegisterControls(CiselnikMena ciselnikMena, AvTextBoxDatum datum,CiselnikMenovyKurz3 ciselnikMenovyKurz,
                                         CYVETOTextBoxDecimal txtCastka, CYVETOTextBoxDecimal txtCastkaVcm,
                                         CYVETOFormUlozAPridej<T> parent, string  kodAgendy=null,
                                         VD_NalezeniKurzuParam paramProKurz = null)
     {
       // The instance is not kept; it stays alive only through the event handlers it attaches to
       // the passed controls.
-      new MenaManager<T>(cislenikMena,   datum, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent ,kodAgendy, paramProKurz);
+      new MenaManager<T>(ciselnikMena,   datum, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent ,kodAgendy, paramProKurz);
     }
 
-    public MenaManager(CiselnikMena cislenikMena, AvTextBoxDatum datum, CiselnikMenovyKurz3 ciselnikMenovyKurz,
+    public MenaManager(CiselnikMena ciselnikMena, AvTextBoxDatum datum, CiselnikMenovyKurz3 ciselnikMenovyKurz,
                        CYVETOTextBoxDecimal txtCastka, CYVETOTextBoxDecimal txtCastkaVcm,
                        CYVETOFormUlozAPridej<T> parent, string kodAgendy = null,
                        VD_NalezeniKurzuParam paramProKurz = null)
-      : this(cislenikMena, datum, null, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent, "FM", kodAgendy, paramProKurz)
+      : this(ciselnikMena, datum, null, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent, "FM", kodAgendy, paramProKurz)
     {
     }
 
-    public MenaManager(CiselnikMena cislenikMena, CYVETOTextBoxDate datum, CiselnikMenovyKurz3 ciselnikMenovyKurz,
+    public MenaManager(CiselnikMena ciselnikMena, CYVETOTextBoxDate datum, CiselnikMenovyKurz3 ciselnikMenovyKurz,
                        CYVETOTextBoxDecimal txtCastka, CYVETOTextBoxDecimal txtCastkaVcm,
                        CYVETOFormUlozAPridej<T> parent, string kodAgendy = null,
                        VD_NalezeniKurzuParam paramProKurz = null)
-      : this(cislenikMena, null, datum, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent, "FM", kodAgendy, paramProKurz)
+      : this(ciselnikMena, null, datum, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent, "FM", kodAgendy, paramProKurz)
     {
     }
 
-    public static void RegisterControls(CiselnikMena cislenikMena, AvTextBoxDatum datum, CiselnikMenovyKurz3 ciselnikMenovyKurz,
+    public static void RegisterControls(CiselnikMena ciselnikMena, AvTextBoxDatum datum, CiselnikMenovyKurz3 ciselnikMenovyKurz,
                                         CYVETOTextBoxDecimal txtCastka, CYVETOTextBoxDecimal txtCastkaVcm,
                                         CYVETOFormUlozAPridej<T> parent, string modul, string kodAgendy = null,
                                         VD_NalezeniKurzuParam paramProKurz = null)
     {
-      new MenaManager<T>(cislenikMena, datum, null, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent, modul, kodAgendy, paramProKurz);
+      new MenaManager<T>(ciselnikMena, datum, null, ciselnikMenovyKurz, txtCastka, txtCastkaVcm, parent, modul, kodAgendy, paramProKurz);
     }
 
     private string modul = "FM"; //modul pro nalezeni kurzu
@@ -89,20 +89,20 @@ namespace CYVETO.Shared.Ciselniky
     private bool castkaEventEnable = true; // pro reseeni cyklickymeho volani eventu
 
     //konstruktor
-    public MenaManager(CiselnikMena cislenikMena, AvTextBoxDatum datum, CYVETOTextBoxDate datumXaml,
+    public MenaManager(CiselnikMena ciselnikMena, AvTextBoxDatum datum, CYVETOTextBoxDate datumXaml,
                        CiselnikMenovyKurz3 ciselnikMenovyKurz, CYVETOTextBoxDecimal txtCastka, CYVETOTextBoxDecimal txtCastkaVcm,
                        CYVETOBaseEditForm parent, string modul, string kodAgendy=null, VD_NalezeniKurzuParam paramProKurz = null)
     {
       this.kodAgendy = kodAgendy;
       this.parametryProKurz = paramProKurz;
       this.modul = modul;
-      this.cislenikMena = cislenikMena;
+      this.ciselnikMena = ciselnikMena;
       this.datum = datum;
       this.datumXaml = datumXaml;
       this.ciselnikMenovyKurz = ciselnikMenovyKurz;
       this.parent = parent;
       // Handlers are attached but never detached, so the manager lives as long as the controls do.
-      this.cislenikMena.AfterKeyChangeEvent += new KeyChangeEventHandler(cislenikMena_AfterKeyChangeEvent);
+      this.ciselnikMena.AfterKeyChangeEvent += new KeyChangeEventHandler(ciselnikMena_AfterKeyChangeEvent);
       this.txtCastkaVcm = txtCastkaVcm;
       this.txtCastka = txtCastka;
 
@@ -122,7 +122,7 @@ namespace CYVETO.Shared.Ciselniky
       updateKurzPorizovaci();
     }
 
-    private CiselnikMena cislenikMena;
+    private CiselnikMena ciselnikMena;
     private AvTextBoxDatum datum;
     private CYVETOTextBoxDate datumXaml;
     private CiselnikMenovyKurz3 ciselnikMenovyKurz;
@@ -131,7 +131,7 @@ namespace CYVETO.Shared.Ciselniky
     private CYVETOTextBoxDecimal txtCastka;
     private CYVETOTextBoxDecimal txtCastkaVcm;
 
-    private void cislenikMena_AfterKeyChangeEvent(object sender, string newKey)
+    private void ciselnikMena_AfterKeyChangeEvent(object sender, string newKey)
     {
       updateKurzPorizovaci();
     }
@@ -157,9 +157,9 @@ namespace CYVETO.Shared.Ciselniky
 
       // Lookup runs only for a foreign, non-empty currency, an editable form and a filled date;
       // datumKurzu must not be null here, so at least one date control has to be passed.
-      if (najdiAutomatickyKurz && cislenikMena.Key != Enviroment.GetCDomaciMena_id(Session.Current.ID).ToString() && !parent.ReadOnly &&
+      if (najdiAutomatickyKurz && ciselnikMena.Key != Enviroment.GetCDomaciMena_id(Session.Current.ID).ToString() && !parent.ReadOnly &&
           !datumKurzu.IsNull &&
-          !String.IsNullOrEmpty(cislenikMena.Key)
+          !String.IsNullOrEmpty(ciselnikMena.Key)
         )
       {
         DateTime date = datumKurzu.ToDateTime();
@@ -169,7 +169,7 @@ namespace CYVETO.Shared.Ciselniky
         if (parametryProKurz!=null && parametryProKurz.JsouParametryVyplneny(this.kodAgendy))
         {
           NH_NalezeniKurzu vysledkyKurzu = cGCPrirazovaniKurzuSingl_Proxy.NalezeniKurzu(Session.Current.ID, 
-            kodAgendy, cislenikMena.Key, date, parametryProKurz);
+            kodAgendy, ciselnikMena.Key, date, parametryProKurz);
           if (vysledkyKurzu.KurzLzeEditovat != null)
           {
             ciselnikMenovyKurz.KurzEnabled = vysledkyKurzu.KurzLzeEditovat.Value;
@@ -177,7 +177,7 @@ namespace CYVETO.Shared.Ciselniky
             {
               // Unit count is loaded before the rate so the rate is applied against the right
               // number of currency units.
-              ciselnikMenovyKurz.NactiPocetjednotekMeny(cislenikMena.Key);
+              ciselnikMenovyKurz.NactiPocetjednotekMeny(ciselnikMena.Key);
               ciselnikMenovyKurz.SetKurzZaVsechny(vysledkyKurzu.Kurz.Value);
               bylNalezen = true;
             }
@@ -197,7 +197,7 @@ namespace CYVETO.Shared.Ciselniky
           // Only the "VPS" module picks the rate type from the user's agenda setting before
           // loading.
           if (modul.Equals("VPS")) ciselnikMenovyKurz.NastavTypKurzuDleUzivatelKurzAgenda(Session.Current.CUzivatel_id, "agendaVPS", date);
-          ciselnikMenovyKurz.NactiKurz(cislenikMena.Key, datumKurzu.ToDateTime(), modul);
+          ciselnikMenovyKurz.NactiKurz(ciselnikMena.Key, datumKurzu.ToDateTime(), modul);
         }
 
         // Pokud je zdrojová částka povinná a VČM ne, nastaví VČM jako povinnou
@@ -209,9 +209,9 @@ namespace CYVETO.Shared.Ciselniky
 
       }
       //Nastavení přepočítávacího kurzu na 1, pokud je vybraná měna domácí
-      if (cislenikMena.Key == Enviroment.GetCDomaciMena_id(Session.Current.ID).ToString() && !parent.ReadOnly &&
+      if (ciselnikMena.Key == Enviroment.GetCDomaciMena_id(Session.Current.ID).ToString() && !parent.ReadOnly &&
         !datumKurzu.IsNull &&
-        !String.IsNullOrEmpty(cislenikMena.Key))
+        !String.IsNullOrEmpty(ciselnikMena.Key))
       {
         ciselnikMenovyKurz.SetKurzZaVsechny(1m);
       }
