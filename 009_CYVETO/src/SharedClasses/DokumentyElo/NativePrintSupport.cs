@@ -193,11 +193,11 @@ namespace SharedClasses.DokumentyElo
       // The port is created first because /r in the install command assigns the printer to it.
       AddPostScriptPort();
       string ostype = System.Environment.GetEnvironmentVariable("windir");
-      string temporaryString1;
+      string temporaryString;
       // /if installs the printer from the system ntprint.inf, /r gives the port, /b the printer
       // name, /m the driver model taken from client parameters for this OS.
-      temporaryString1 = @"/if /f " + ostype + @"\inf\ntprint.inf /r """ + output + @""" /Y /q /z /b""CYVETO PS Printer"" /m " + postScriptModelString;
-      PrintUIEntryW(IntPtr.Zero, IntPtr.Zero, temporaryString1, 0);
+      temporaryString = @"/if /f " + ostype + @"\inf\ntprint.inf /r """ + output + @""" /Y /q /z /b""CYVETO PS Printer"" /m " + postScriptModelString;
+      PrintUIEntryW(IntPtr.Zero, IntPtr.Zero, temporaryString, 0);
 
       if (LastActionWasSuccess)
         returnValue = true;
