@@ -361,12 +361,12 @@ namespace CYVETO.LanbeVan.UcetniSklad
                 //sklad ma rozsah platnosti mimo aktualni datum,
                 // vygeneruje se seznam karet s nenulovym stavem
 
-                DataTable dt01 = cUsSkladSingl_Proxy.VratTableKaretKeSkladu(ID_Skladu, false, Session.Current.ID);
-                foreach (DataRow dr01 in dt01.Rows)
+                DataTable karty = cUsSkladSingl_Proxy.VratTableKaretKeSkladu(ID_Skladu, false, Session.Current.ID);
+                foreach (DataRow karta in karty.Rows)
                 {
-                    if (Convert.ToInt32(dr01["pocet"]) != 0)
+                    if (Convert.ToInt32(karta["pocet"]) != 0)
                     {
-                        nenuloveKarty += dr01["nazevZbozi"].ToString() + ",   " + dr01["pocet"].ToString() + "\r\n";
+                        nenuloveKarty += karta["nazevZbozi"].ToString() + ",   " + karta["pocet"].ToString() + "\r\n";
                     }
                 }
 
