@@ -30,20 +30,20 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             }
             if (_reqParams != null && _reqParams.Parameters != null && _reqParams.Parameters.ObjektProSQL != null)
             {
-                var ss = _reqParams.Parameters.ObjektProSQL;
-                if (ss != null && ss.UkladatPrimoPresSQL && ss.SQLObjectName != "cHistoryGeneral")
+                var objektProSQL = _reqParams.Parameters.ObjektProSQL;
+                if (objektProSQL != null && objektProSQL.UkladatPrimoPresSQL && objektProSQL.SQLObjectName != "cHistoryGeneral")
                 {
-                    var query = ss.KompletniDotaz;
+                    var query = objektProSQL.KompletniDotaz;
                     if (string.IsNullOrEmpty(query))
                     {
                         switch (_reqParams.CommandType)
                         {
                             case CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Select:
-                                if (ss.SQLObjectName.Contains("HistoryMDA")) sestavSelectProHistorii(_sqlCommand, _reqParams);
+                                if (objektProSQL.SQLObjectName.Contains("HistoryMDA")) sestavSelectProHistorii(_sqlCommand, _reqParams);
                                 else sestavSelect(_sqlCommand, _reqParams);
                                 break;
                             case CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Insert:
-                                if (ss.SQLObjectName.Contains("HistoryMDA")) sestavInsertProHistorii(_sqlCommand, _reqParams);
+                                if (objektProSQL.SQLObjectName.Contains("HistoryMDA")) sestavInsertProHistorii(_sqlCommand, _reqParams);
                                 else sestavInsert(_sqlCommand, _reqParams);
                                 break;
                             case CYVETODataProviderRequestParams.CYVETOCommandTypeEnum.Update:
@@ -167,7 +167,7 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         private static void sestavInsertProHistorii(SqlCommand _sqlCommand, CYVETODataProviderRequestParams _reqParams)
         {
             // speciální nastavení pro cHistory na historií změn objektu
-            var ss = _reqParams.Parameters.ObjektProSQL;
+            var objektProSQL = _reqParams.Parameters.ObjektProSQL;
             string txt = "";
             txt += @"
                         SET ANSI_WARNINGS OFF 
@@ -215,7 +215,7 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
 	            )";
             // The table is the object name without "HistoryMDA", e.g. "FooHistoryMDA" writes into
             // "FooHistorie".
-            txt = string.Format(txt, ss.SQLObjectName.Replace("HistoryMDA", ""));
+            txt = string.Format(txt, objektProSQL.SQLObjectName.Replace("HistoryMDA", ""));
 
             _sqlCommand.CommandType = CommandType.Text;
             _sqlCommand.CommandText = txt;
@@ -231,7 +231,7 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         private static void sestavSelect(SqlCommand _sqlCommand, CYVETODataProviderRequestParams _reqParams)
         {
             string txt = "";
-            var ss = _reqParams.Parameters.ObjektProSQL;
+            var objektProSQL = _reqParams.Parameters.ObjektProSQL;
 
             string ID = zkusNajitParametrID(_reqParams);
             if (!String.IsNullOrEmpty(ID))
@@ -242,10 +242,10 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
                 {
                     lock (cacheSelect)
                     {
-                        if (!cacheSelect.ContainsKey(ss.SQLObjectName))
+                        if (!cacheSelect.ContainsKey(objektProSQL.SQLObjectName))
                         {
                             // select jen z dané tabulky, pokud jsou properties vyplněny, tak pouze ty jinak všechny
-                            var array = Enum.GetNames(ss.GetType().GetNestedType("Properties"));
+                            var array = Enum.GetNames(objektProSQL.GetType().GetNestedType("Properties"));
                             txt = " select ";
                             foreach (var item in array)
                             {
@@ -257,15 +257,15 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
                             }
                             // kvuli editaci na klientovi potools - nezobrazovala se rozkliknuti na dany objekt fce getObject
                             txt += "HL.lastVersion";
-                            txt += " from dbo." + ss.SQLObjectName + " HL ";
+                            txt += " from dbo." + objektProSQL.SQLObjectName + " HL ";
                             txt += " where HL.id = " + parametrID + " ";
 
                             // The cache key is only the SQL object name, so two types sharing that
                             // name share one cached column list.
-                            cacheSelect.Add(ss.SQLObjectName, txt);
+                            cacheSelect.Add(objektProSQL.SQLObjectName, txt);
                         }
                     }
-                    txt = cacheSelect[ss.SQLObjectName];
+                    txt = cacheSelect[objektProSQL.SQLObjectName];
                 }
 
                 nastavParametrID(_sqlCommand, ID);
@@ -290,20 +290,20 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             txt += @"
                         SET ANSI_WARNINGS OFF 
             "; // musí být tady!
-            var ss = _reqParams.Parameters.ObjektProSQL;
+            var objektProSQL = _reqParams.Parameters.ObjektProSQL;
 
             List<string> selectCols = new List<string>();
-            if (ss.OnlySelectColumns != null)
-                selectCols = ss.OnlySelectColumns;
+            if (objektProSQL.OnlySelectColumns != null)
+                selectCols = objektProSQL.OnlySelectColumns;
 
             if (_reqParams.Parameters.ContainsKey("ID")
                 || _reqParams.Parameters.ContainsKey("id")
-                || !String.IsNullOrEmpty(ss.ID))
+                || !String.IsNullOrEmpty(objektProSQL.ID))
             {
                 if (!_reqParams.Parameters.ContainsKey("ID") && !_reqParams.Parameters.ContainsKey("id"))
-                    _reqParams.Parameters.Add("ID", ss.ID);
+                    _reqParams.Parameters.Add("ID", objektProSQL.ID);
 
-                txt = " insert into dbo." + ss.SQLObjectName + "(";
+                txt = " insert into dbo." + objektProSQL.SQLObjectName + "(";
                 foreach (string key in _reqParams.Parameters.Keys)
                 {
                     if (key != "sessionid" && !selectCols.Contains(key))
@@ -320,8 +320,8 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
                         string hodnota = "@" + overNazevParametru(key);
                         // A per-column SQL expression from InsertValuesSQL replaces the plain
                         // "@key" placeholder.
-                        if (ss.InsertValuesSQL != null && _reqParams.Parameters.ContainsKey(key) && ss.InsertValuesSQL.ContainsKey(key))
-                            hodnota = ss.InsertValuesSQL[key];
+                        if (objektProSQL.InsertValuesSQL != null && _reqParams.Parameters.ContainsKey(key) && objektProSQL.InsertValuesSQL.ContainsKey(key))
+                            hodnota = objektProSQL.InsertValuesSQL[key];
 
                         txt = txt + hodnota + ", ";
                     }
@@ -358,19 +358,19 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             txt += @"
                         SET ANSI_WARNINGS OFF 
             "; // musí být tady!
-            var ss = _reqParams.Parameters.ObjektProSQL;
+            var objektProSQL = _reqParams.Parameters.ObjektProSQL;
 
             string ID = zkusNajitParametrID(_reqParams);
 
             if (!String.IsNullOrEmpty(ID))
             {
                 List<string> selectCols = new List<string>();
-                if (ss.OnlySelectColumns != null)
-                    selectCols = ss.OnlySelectColumns;
+                if (objektProSQL.OnlySelectColumns != null)
+                    selectCols = objektProSQL.OnlySelectColumns;
 
                 string identifier = ID;
 
-                txt = " update dbo." + ss.SQLObjectName + " set ";
+                txt = " update dbo." + objektProSQL.SQLObjectName + " set ";
                 foreach (string key in _reqParams.Parameters.Keys)
                 {
                     if (key != "sessionid" && key.ToLower() != "id" && key.ToLower() != "ID" && !selectCols.Contains(key))
@@ -403,12 +403,12 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         private static void sestavDelete(SqlCommand _sqlCommand, CYVETODataProviderRequestParams _reqParams)
         {
             string txt = "";
-            var ss = _reqParams.Parameters.ObjektProSQL;
+            var objektProSQL = _reqParams.Parameters.ObjektProSQL;
 
             string ID = zkusNajitParametrID(_reqParams);
             if (!String.IsNullOrEmpty(ID))
             {
-                txt = String.Format("delete from dbo.{0} where [id]={1}", ss.SQLObjectName, parametrID);
+                txt = String.Format("delete from dbo.{0} where [id]={1}", objektProSQL.SQLObjectName, parametrID);
             }
 
             if (!String.IsNullOrEmpty(txt))
