@@ -88,15 +88,15 @@ namespace CYVETO.Sys.Obj
 		/// <returns>True pokud se konfigurak povedlo posunout, jinak False.</returns>
 		public bool MoveUp(Config config)
 		{
-			bool versionMoved = false;
+			bool configMoved = false;
 			int i = configList.IndexOf(config);
 			if (i > 0) 
 			{
 				configList.Remove(config);
 				configList.Insert(i - 1, config);
-				versionMoved = true;
+				configMoved = true;
 			}
-			return versionMoved;
+			return configMoved;
 		}
 		/// <summary>
 		/// Posune konfigurak o jednu pozici v seznamu dolu.
@@ -105,15 +105,15 @@ namespace CYVETO.Sys.Obj
 		/// <returns>True pokud se konfigurak povedlo posunout, jinak False.</returns>
 		public bool MoveDown(Config config)
 		{
-			bool versionMoved = false;
+			bool configMoved = false;
 			int i = configList.IndexOf(config);
 			if ( i < configList.Count - 1) 
 			{
 				configList.Remove(config);
 				configList.Insert(i + 1, config);
-				versionMoved = true;
+				configMoved = true;
 			}
-			return versionMoved;
+			return configMoved;
 		}
 		/// <summary>
 		/// Odebere konfigurak ze seznamu.
