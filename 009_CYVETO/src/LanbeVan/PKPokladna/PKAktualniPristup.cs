@@ -79,7 +79,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			// Only the month-based condition and the cash register's own flag decide whether the
 			// automatic closing runs.
-			int hlavniMinStudopisIP = Convert.ToInt32(CYVETOFramework.cParametr.DejHodnotu("OO", "PK", "MaxValueHlavni", CYVETOFramework.Session.Current.ID));
+			int stavHlavni = Convert.ToInt32(CYVETOFramework.cParametr.DejHodnotu("OO", "PK", "MaxValueHlavni", CYVETOFramework.Session.Current.ID));
 
 			// Only a period other than the running one (the whole RRMM text, year included) triggers
 			// the automatic closing, and only when the cash register has it enabled. Obdobi must be
