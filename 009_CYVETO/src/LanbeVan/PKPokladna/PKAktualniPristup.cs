@@ -166,12 +166,12 @@ namespace CYVETO.LanbeVan.PKPokladna
 			// name. It reads as null until set.
 			get
 			{
-				var mujObj = default(cPKPokladna);
+				var pokladna = default(cPKPokladna);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"] != null)
-					mujObj = (cPKPokladna)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"];
+					pokladna = (cPKPokladna)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"];
 
-				return mujObj;
+				return pokladna;
 			}
 
 			set
@@ -224,12 +224,12 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			get
 			{
-                var mujObj = default(cPKStavZpracovani);
+                var stavZpracovani = default(cPKStavZpracovani);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"] != null)
-					mujObj = (cPKStavZpracovani)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"];
+					stavZpracovani = (cPKStavZpracovani)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"];
 
-				return mujObj;
+				return stavZpracovani;
 			}
 
 			set
@@ -245,23 +245,23 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			get
 			{
-				var mujObj = default(cStredisko);
+				var stredisko = default(cStredisko);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] != null)
-					mujObj = (cStredisko)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"];
+					stredisko = (cStredisko)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"];
 
 				// When nothing is cached, the cost centre is loaded from the session's
 				// CStredisko_id and stored. Later reads then skip the load.
-				if (mujObj == null)
+				if (stredisko == null)
 				{
 					cStredisko st = new cStredisko(CYVETOFramework.Session.Current.ID);
-					mujObj = (cStredisko)st.ClientLoad(CYVETOFramework.Session.Current.CStredisko_id.ToString());
+					stredisko = (cStredisko)st.ClientLoad(CYVETOFramework.Session.Current.CStredisko_id.ToString());
                     
                     if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] == null)
-					    Stredisko = mujObj;
+					    Stredisko = stredisko;
 				}
 
-				return mujObj;
+				return stredisko;
 			}
 
 			set
