@@ -444,8 +444,8 @@ namespace CYVETO.LanbeVan.SharedClasses {
 		}
 
 
-		private void prenactiCiselnik(string kerej, string where) {
-			switch(kerej) {
+		private void prenactiCiselnik(string nazevCiselniku, string where) {
+			switch(nazevCiselniku) {
 				case "cCiselnikUcel":
                     ((AvCiselnik)cisUcel).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL(null, "cCiselnikUcel", Session.Current.ID, where, null, false));
 				break;
