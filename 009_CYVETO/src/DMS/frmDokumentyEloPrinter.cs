@@ -22,8 +22,8 @@ namespace CYVETO.DMS
             InitializeComponent();
         }
 
-        public frmDokumentyEloPrinter(EloDocFrmParametr epad)
-            :base(epad)
+        public frmDokumentyEloPrinter(EloDocFrmParametr edfp)
+            :base(edfp)
         {
             InitializeComponent();
         }
