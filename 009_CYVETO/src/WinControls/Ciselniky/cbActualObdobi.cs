@@ -10,7 +10,7 @@ namespace CYVETO.WinControls.Ciselniky
 {
 	/// <summary>
 	/// Combo box filled from a named data procedure or from a ready table. The value and display
-	/// columns are set from vmamber and dmamdber after each load.
+	/// columns are set from valueMember and displayMember after each load.
 	/// </summary>
 	public class cbActualObdobi : AvComboBox
 	{
@@ -25,44 +25,44 @@ namespace CYVETO.WinControls.Ciselniky
 		/// Nacte data pro v dane proceduve. 
 		/// </summary>
 		/// <param name="proc">Jmeno procedury</param>
-		/// <param name="dmamdber">sloupec, ktery se vklada jako vypsany text v combu</param>
-		/// <param name="vmamber">sloupec, ktery se vklada jako value combu v parametru select</param>
-		public void NactiData(string proc, string dmamdber, string vmamber)
+		/// <param name="displayMember">sloupec, ktery se vklada jako vypsany text v combu</param>
+		/// <param name="valueMember">sloupec, ktery se vklada jako value combu v parametru select</param>
+		public void NactiData(string proc, string displayMember, string valueMember)
 		{
 			// ValueMember is assigned after DataSource, so it is resolved against the newly bound
 			// table.
 			DataSource = cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID);
-			ValueMember = vmamber;
-			DisplayMember = dmamdber;
+			ValueMember = valueMember;
+			DisplayMember = displayMember;
 		}
 
 		/// <summary>
 		/// Nacte data pro v dane proceduve s parametry v hashi. 
 		/// </summary>
 		/// <param name="proc">Jmeno procedury</param>
-		/// <param name="dmamdber">sloupec, ktery se vklada jako vypsany text v combu</param>
-		/// <param name="vmamber">sloupec, ktery se vklada jako value combu v parametru select</param>
+		/// <param name="displayMember">sloupec, ktery se vklada jako vypsany text v combu</param>
+		/// <param name="valueMember">sloupec, ktery se vklada jako value combu v parametru select</param>
 		/// <param name="select">hash s dodatecnymi parametry (select, where, having,...)</param>
-		public void NactiData(string proc, string dmamdber, string vmamber, string select)
+		public void NactiData(string proc, string displayMember, string valueMember, string select)
 		{
 			// The select key is added even when select is null, unlike the overload that takes a
 			// where clause.
 			System.Collections.Hashtable hash = new System.Collections.Hashtable();
 			hash.Add("select", select);
 			DataSource = cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID, null, hash);
-			ValueMember = vmamber;
-			DisplayMember = dmamdber;
+			ValueMember = valueMember;
+			DisplayMember = displayMember;
 		}
 
 		/// <summary>
 		/// Nacte data pro v dane proceduve s parametry v hashi. 
 		/// </summary>
 		/// <param name="proc">Jmeno procedury</param>
-		/// <param name="dmamdber">sloupec, ktery se vklada jako vypsany text v combu</param>
-		/// <param name="vmamber">sloupec, ktery se vklada jako value combu v parametru select</param>
+		/// <param name="displayMember">sloupec, ktery se vklada jako vypsany text v combu</param>
+		/// <param name="valueMember">sloupec, ktery se vklada jako value combu v parametru select</param>
 		/// <param name="select">hash s dodatecnymi parametry (select, where, having,...)</param>
         /// <param name="where">parametr WHERE pro sestaveni vyberu pro data v ramci datove vrstvy</param>
-		public void NactiData(string proc, string dmamdber, string vmamber, string select, string where)
+		public void NactiData(string proc, string displayMember, string valueMember, string select, string where)
 		{
 			System.Collections.Hashtable hash = new System.Collections.Hashtable();
 			// A null select is left out of the hash, so the data layer gets no select entry at
@@ -70,24 +70,24 @@ namespace CYVETO.WinControls.Ciselniky
 			if (select != null)
 				hash.Add("select", select);
 			DataSource = cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID, where, hash);
-			ValueMember = vmamber;
-			DisplayMember = dmamdber;
+			ValueMember = valueMember;
+			DisplayMember = displayMember;
 		}
 
 
 		/// <summary>
 		/// Nacte data ze zadane tabulky
 		/// </summary>
-		/// <param name="datasource">Nactena data</param>
-		/// <param name="dmamdber">sloupec, ktery se vklada jako vypsany text v combu</param>
-		/// <param name="vmamber">sloupec, ktery se vklada jako value combu v parametru select</param>
-		public void NactiData(DataTable dataSource, string dmamdber, string vmamber)
+		/// <param name="dataSource">Nactena data</param>
+		/// <param name="displayMember">sloupec, ktery se vklada jako vypsany text v combu</param>
+		/// <param name="valueMember">sloupec, ktery se vklada jako value combu v parametru select</param>
+		public void NactiData(DataTable dataSource, string displayMember, string valueMember)
 		{
 
 			// Binds the given table as it is. No query runs and the session is not used.
 			DataSource = dataSource;
-			ValueMember = vmamber;
-			DisplayMember = dmamdber;
+			ValueMember = valueMember;
+			DisplayMember = displayMember;
 		}
 
 
