@@ -212,16 +212,16 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				Hashtable param = new Hashtable();
 				param.Add("cUcOperace_id",operace.ID);
 
-				DataTable tmp = null;
+				DataTable nabidkaDleOperace = null;
 
                 //načteme zdroj z dd v operaci
-				tmp = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikZdrojOperace", operace.SessionId, null, param);
+				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikZdrojOperace", operace.SessionId, null, param);
 				// Rows found means the operation restricts the sources. Otherwise the full list is
 				// reloaded only when the previous operation had restricted it, because the control
 				// already holds the full list in the other case.
-				if(tmp.Rows.Count > 0) {
+				if(nabidkaDleOperace.Rows.Count > 0) {
 					zdrojeDleOperace = true;
-					((AvCiselnik)ciselnikZdrojRozpoctu1).LoadSeznam(tmp);
+					((AvCiselnik)ciselnikZdrojRozpoctu1).LoadSeznam(nabidkaDleOperace);
 				} else {
 					if(zdrojeDleOperace) {
 						zdrojeDleOperace = false;
@@ -240,10 +240,10 @@ namespace CYVETO.LanbeVan.SharedClasses {
 
 
                 //načteme blok a okruh z dd v operaci
-				tmp = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikBlokAOkruhDDOperace", operace.SessionId, null, param);
-				if(tmp.Rows.Count > 0) {
+				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikBlokAOkruhDDOperace", operace.SessionId, null, param);
+				if(nabidkaDleOperace.Rows.Count > 0) {
 					okruhyDleOperace = true;
-					((AvCiselnik)ciselnikBlokAOkruh1).LoadSeznam(tmp);
+					((AvCiselnik)ciselnikBlokAOkruh1).LoadSeznam(nabidkaDleOperace);
 					((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter();
 				} else {
 					if(okruhyDleOperace) {
@@ -269,10 +269,10 @@ namespace CYVETO.LanbeVan.SharedClasses {
 
 
                 //načteme program-podprogram z dd v operaci
-				tmp = cBaseDataCommunication.VratTabulkuZSQL("CiselnikProgramPodprogramOperace", operace.SessionId, null, param);
-				if(tmp.Rows.Count > 0) {
+				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("CiselnikProgramPodprogramOperace", operace.SessionId, null, param);
+				if(nabidkaDleOperace.Rows.Count > 0) {
 					programyDleOperace = true;
-					((AvCiselnik)ciselnikProgramISP1).LoadSeznam(tmp);
+					((AvCiselnik)ciselnikProgramISP1).LoadSeznam(nabidkaDleOperace);
 					((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter();
 				} else {
 					if(programyDleOperace) {
@@ -289,10 +289,10 @@ namespace CYVETO.LanbeVan.SharedClasses {
 
 
                 //načteme akci z dd v operaci
-				tmp = cBaseDataCommunication.VratTabulkuZSQL("CiselnikAkceISPOperace", operace.SessionId, null, param);
-				if(tmp.Rows.Count > 0) {
+				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("CiselnikAkceISPOperace", operace.SessionId, null, param);
+				if(nabidkaDleOperace.Rows.Count > 0) {
 					akceDleOperace = true;
-					((AvCiselnik)cisAkceISP).LoadSeznam(tmp);
+					((AvCiselnik)cisAkceISP).LoadSeznam(nabidkaDleOperace);
 				} else {
 					if(akceDleOperace) {
 						akceDleOperace = false;
