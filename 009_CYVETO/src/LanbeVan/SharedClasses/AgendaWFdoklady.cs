@@ -184,8 +184,8 @@ namespace CYVETO.LanbeVan.SharedClasses
 
             // The row limit comes from the general form limit, which can be overridden per SQL
             // object. The first Requery uses it.
-            int tmpFormMaxRecord = FilterSluzby.FormMaxRecordCount();
-            int thisFormMaxRecord = FilterSluzby.ThisFormMaxRecordCount(m_SeznamSCudly.ObjektProLoad.SQLObjectName, tmpFormMaxRecord);
+            int formMaxRecord = FilterSluzby.FormMaxRecordCount();
+            int thisFormMaxRecord = FilterSluzby.ThisFormMaxRecordCount(m_SeznamSCudly.ObjektProLoad.SQLObjectName, formMaxRecord);
             // v konstruktoru nastavuji sûm control na seznam
             Seznam = m_SeznamSCudly;
             m_SeznamSCudly.Requery(thisFormMaxRecord);
