@@ -108,12 +108,12 @@ namespace CYVETO.LanbeVan.SharedClasses
             // The general record limit is read first, and the limit for this SQL object is worked
             // out from it.
             int maxCount = FilterSluzby.FormMaxRecordCount();
-            int maxCount2 = FilterSluzby.ThisFormMaxRecordCount(m_SeznamSCudly.ObjektProLoad.SQLObjectName, maxCount);
+            int thisFormMaxRecord = FilterSluzby.ThisFormMaxRecordCount(m_SeznamSCudly.ObjektProLoad.SQLObjectName, maxCount);
             // Seznam must be set before Requery and before the menu is built, because the menu and
             // synchronisation go through it.
             Seznam = (System.Windows.Forms.Control)m_SeznamSCudly;
 
-            m_SeznamSCudly.Requery(maxCount2);
+            m_SeznamSCudly.Requery(thisFormMaxRecord);
 
             // The menu is bound to frmVolitelneTexty, cGcText and the web user control that
             // handles it in the web version.
