@@ -269,10 +269,10 @@ namespace CYVETO.LanbeVan.UcetniSklad
                     //jiz byl přihlášen
                     if (ID_Skladu != null && ID_Skladu != "" && ID_Skladu != dt.Rows[0]["id"].ToString().ToLower())
                     {
-                        if ((int)AvMessageBox.Show("K přihlášenému skladu již nemáte přístup." +
+                        if (AvMessageBox.Show("K přihlášenému skladu již nemáte přístup." +
                                         "\n\r\n\rMáte přístup k jedinému skladu : " + dt.Rows[0]["cisloSkladu"].ToString() + ", " + dt.Rows[0]["nazev"].ToString() +
                                         "\n\rChcete se k němu přihlásit?", "Info", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question)
-                            == (int)System.Windows.Forms.DialogResult.No)
+                            == System.Windows.Forms.DialogResult.No)
                         {
                             throw new InvisibleException();
                         }
