@@ -122,7 +122,7 @@ namespace CYVETO.CYVETOFramework.RD
     /// </summary>
     protected override void AfterInitGridProZobrazeniDatMDA()
     {
-      ((ISeznamProMenu)this.GridProZobrazeniDat).IsMultiSelect = true;
+      this.GridProZobrazeniDat.IsMultiSelect = true;
     }
 
     /// <summary>
@@ -167,7 +167,7 @@ namespace CYVETO.CYVETOFramework.RD
       if (vr == null)
       {
         vr = new CYVETODetailTabProAgendu(getRDDatovyZdrojSloupceUzivatelDetailTab());
-        ((CYVETO.Prizpusobeni.IDataGridProAgendu)this.Seznam).ObjektProSynchronizaci = vr;
+        this.Seznam.ObjektProSynchronizaci = vr;
       }
 
       // Adds the "Sloupce" tab always, even when the base class supplied the detail; when a new
