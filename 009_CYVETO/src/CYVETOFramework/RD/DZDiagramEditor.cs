@@ -158,14 +158,14 @@ namespace CYVETO.CYVETOFramework.RD
             rDDatovyZdroj.SelectTop = 0;
             // Only Specialist users may open a base source. Everyone else is stopped before any
             // editor state is overwritten.
-            if (this.objectFactory.UserExperienceLevel!= AccessLevelPropertyListBoxAttribute.LevelEnum.Specialist && ((IRDDatovyZdroj)rDDatovyZdroj).IsBase)
+            if (this.objectFactory.UserExperienceLevel!= AccessLevelPropertyListBoxAttribute.LevelEnum.Specialist && rDDatovyZdroj.IsBase)
             {
                 throw new OnlyMessageBoxException("Nelze editovat základní datový zdroj.");
             }
 
             this.focusableRDDataSource.JeToNovyObjekt = rDDatovyZdroj.JeToNovyObjekt;
             PropertiesCopier.Copy<IRDDatovyZdroj>(rDDatovyZdroj, this.focusableRDDataSource);
-            this.propertyListBoxDatovyZdroj.SetFocusedObject((IPropertyEditorFocusable)this.focusableRDDataSource);
+            this.propertyListBoxDatovyZdroj.SetFocusedObject(this.focusableRDDataSource);
             this.propertiesValidator = new PropertiesValidator(this.focusableRDDataSource);
             this.propertiesValidator.ObjectCaption = "definice datového zdroje";
             this.propertiesValidator.ObjectCaptionPropertyName = "Caption";
