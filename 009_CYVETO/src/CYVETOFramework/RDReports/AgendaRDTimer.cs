@@ -85,22 +85,22 @@ namespace CYVETO.CYVETOFramework.RDReports
 			{
 				// The chosen keys are stored before the add action runs, so the new row can pick
 				// up both ids; setting them after the add would leave it with the previous values.
-				CRDDatovyZdroj_id = ((CYVETOCiselnik)frm.cisDatovyZdroj).Key;
-				CRDReportDefinition_id = ((AvCiselnik)frm.cisReportDefinition).Key;
+				CRDDatovyZdroj_id = frm.cisDatovyZdroj.Key;
+				CRDReportDefinition_id = frm.cisReportDefinition.Key;
 				CYVETOMenu.ItemAdd.AvItem_AddToGrid_Action(null, e);
 			}
 		}
 
 		protected override void menuItemSpustCasovac_OnItemClick(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			string id = ((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow["id"].ToString();
+			string id = GridProZobrazeniDat.CurrentDataRow["id"].ToString();
 			DBGuid admUID = Session.Current.ID;
 			cRDTimer c = new cRDTimer(Session.Current.ID);
 			// The schedule is reloaded from its id, so the delivery starts from the stored record
 			// rather than the grid row.
 			c = (cRDTimer) c.ClientLoad(id);
 			cRDTimerSingl_Proxy.SpustCasovac(admUID, c, Session.Current.DbServerName.ToString(), Session.Current.DbName.ToString());
-			((IDataGridProAgendu)GridProZobrazeniDat).RefreshRow(id, false);
+			GridProZobrazeniDat.RefreshRow(id, false);
 		}
 
 		protected override frmGridSeznam getRDTimerDetailTab()
