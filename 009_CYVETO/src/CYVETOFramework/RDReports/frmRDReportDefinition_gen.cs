@@ -34,15 +34,15 @@ namespace CYVETO.CYVETOFramework.RDReports
 		/// </summary>
 		protected override void DataDoFormu()
 		{
-			((XAMLControls.Custom.CYVETOCiselnik)this.txtCRDDatovyZdroj_id).Key = BusObject.CRDDatovyZdroj_id.ToString();
+			this.txtCRDDatovyZdroj_id.Key = BusObject.CRDDatovyZdroj_id.ToString();
 
 			txtJmeno.Text = BusObject.Jmeno.ToString();
 
 			txtNadpis.Text = BusObject.Nadpis.ToString();
 
-			((XAMLControls.Custom.CYVETOCiselnik)this.cisCUzivatel_id_vlastnik).Key = BusObject.CUzivatel_id_vlastnik.ToString();
+			this.cisCUzivatel_id_vlastnik.Key = BusObject.CUzivatel_id_vlastnik.ToString();
 			
-			((XAMLControls.Custom.CYVETOCiselnik)this.ciselnikCRDReportDefinitionStyle).Key = BusObject.CRDReportDefinitionStyle_id.ToString();
+			this.ciselnikCRDReportDefinitionStyle.Key = BusObject.CRDReportDefinitionStyle_id.ToString();
 
 		}
 		#endregion DataDoFormu
@@ -54,15 +54,15 @@ namespace CYVETO.CYVETOFramework.RDReports
 		/// </summary>
 		protected override void DataZFormu()
 		{
-			BusObject.CRDDatovyZdroj_id = (DBGuid)((XAMLControls.Custom.CYVETOCiselnik)this.txtCRDDatovyZdroj_id).Key;
+			BusObject.CRDDatovyZdroj_id = (DBGuid)this.txtCRDDatovyZdroj_id.Key;
 
 			BusObject.Jmeno = (DBString)txtJmeno.Text;
 
 			BusObject.Nadpis = (DBString)txtNadpis.Text;
 
-			BusObject.CUzivatel_id_vlastnik = (DBGuid)((XAMLControls.Custom.CYVETOCiselnik)this.cisCUzivatel_id_vlastnik).Key;
+			BusObject.CUzivatel_id_vlastnik = (DBGuid)this.cisCUzivatel_id_vlastnik.Key;
 			
-			BusObject.CRDReportDefinitionStyle_id = (DBGuid)((XAMLControls.Custom.CYVETOCiselnik)this.ciselnikCRDReportDefinitionStyle).Key;
+			BusObject.CRDReportDefinitionStyle_id = (DBGuid)this.ciselnikCRDReportDefinitionStyle.Key;
 
 		}
 		#endregion DataZFormu
