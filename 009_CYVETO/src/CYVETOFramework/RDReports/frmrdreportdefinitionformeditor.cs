@@ -92,7 +92,7 @@ namespace CYVETO.CYVETOFramework.RDReports
             ListBox s = (ListBox)sender;
             // Items are added as ListBoxItem objects directly, so ItemFromContainer hands back the
             // ListBoxItem itself, and its Tag holds the column to drag.
-            Object data = GetDataFromListBox((ListBox)s, e.GetPosition(s));
+            Object data = GetDataFromListBox(s, e.GetPosition(s));
             if (data != null)
             {
                 if (data is ListBoxItem)
