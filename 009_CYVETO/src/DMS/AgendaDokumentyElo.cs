@@ -77,11 +77,11 @@ namespace CYVETO.DMS
             Type t = typeof(B);
             // The B instance is built with the current session ID and wrapped so that the remote
             // object, not the local one, is loaded and used from here on.
-            SmallBaseObject t1 = (SmallBaseObject)new RemoteObjectClientWrapper<B>(
+            SmallBaseObject t1 = new RemoteObjectClientWrapper<B>(
                 (B)Activator.CreateInstance(t, Session.Current.ID)).RemoteObject;
 
             // Soucasti tohoto objektu je primo i ClientLoad
-            t1 = (SmallBaseObject)(B)t1.ClientLoad(cBusinessObject_id);
+            t1 = (B)t1.ClientLoad(cBusinessObject_id);
 
             cDokumentDMS doc = null;
             C container = null;
@@ -526,7 +526,7 @@ namespace CYVETO.DMS
 
             // 2008-01-23 ~ Změna: zobrazí informace o změnách vlastností (na zálozce)
             frmHistorieDoDetailu historieForm = new frmHistorieDoDetailu("cHistoryShow", GuidProPravocDokumentDMS, null);
-            ((frmGridSeznam)historieForm).Grid.ColumnMapping(
+            historieForm.Grid.ColumnMapping(
                  new string[] { "poradoveCisloZmeny", "property", "staraHodnota", "novaHodnota", "interniCas", "login" },
                  new string[] { "Poř. č. změny", "Vlastnost", "Původní hodnota", "Nová hodnota", "Systémové datum", "Uživatel" });
             detail.AddFormAsTabPage(historieForm, "Historie", -1);
