@@ -169,7 +169,7 @@ namespace CYVETO.DMS
                         if (checkedIn)
                         {
                             newAndPopulatedCont.Filename = "Naskenovaný dokument, " + Enviroment.ServerInfo.Now.ToString();
-                            BaseDocContainer myWrongGenericCast = (BaseDocContainer)newAndPopulatedCont;
+                            BaseDocContainer myWrongGenericCast = newAndPopulatedCont;
                             pDokDmsScanner.Jmeno = newAndPopulatedCont.Filename;
                             DMSUtilsServer.CheckinFile(pDokDmsScanner, ref myWrongGenericCast, targetGuid, null, true, Session.Current.ID, false);
                             // Links the entity to the scanned record after it has been checked in.
@@ -205,7 +205,7 @@ namespace CYVETO.DMS
                     // For scanner-sourced containers, the id is not taken from
                     // param.primaryRecord.
                     if (newAndPopulatedCont != null)
-                        if (((EloDocumentContainer)newAndPopulatedCont).DocSource != EloDocSource.Scanner)
+                        if (newAndPopulatedCont.DocSource != EloDocSource.Scanner)
                             entity.CDokumentDMS_ID = param.primaryRecord.ID;
                  }
             }
