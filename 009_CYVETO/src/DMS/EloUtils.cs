@@ -44,17 +44,17 @@ namespace CYVETO.DMS {
                 if (seznam != null) {
                     if (tvorimePrimaryCont && edfp != null) {
                         agendaElo.agendaPrimaryRecord = edfp.primaryRecord;
-                        CYVETO.WinControls.Agendy.DataProSeznam dataProSeznam = ((CYVETO.WinControls.Interfaces.ISeznamProMenu)seznam).ObjektProLoad as CYVETO.WinControls.Agendy.DataProSeznam;
+                        CYVETO.WinControls.Agendy.DataProSeznam dataProSeznam = seznam.ObjektProLoad as CYVETO.WinControls.Agendy.DataProSeznam;
                         // The grid is re-keyed to the new primary record only for the
                         // cDokumentDMS_Grid view of a record (with an ID). Other lists, and the agenda of all
                         // documents opened from the agenda list (no ID), are just requeried.
-                        if (dataProSeznam != null && dataProSeznam.SQLObjectName.Equals("cDokumentDMS_Grid") && dataProSeznam.ID != null) dataProSeznam.ID = ((SmallBaseObject)edfp.primaryRecord).ID;
+                        if (dataProSeznam != null && dataProSeznam.SQLObjectName.Equals("cDokumentDMS_Grid") && dataProSeznam.ID != null) dataProSeznam.ID = edfp.primaryRecord.ID;
                     }
-                    ((IDataGridProAgendu)seznam).Requery();
+                    seznam.Requery();
                     // Also refreshes the record's row in the parent agenda list, when the record
                     // has an ID.
-                    if (agendaElo.NadAgenda != null && agendaElo.NadAgenda.Seznam != null && edfp != null && edfp.primaryRecord != null && !string.IsNullOrEmpty(((SmallBaseObject)edfp.primaryRecord).ID))
-                        ((IDataGridProAgendu)(CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma)agendaElo.NadAgenda.Seznam).RefreshRow(((SmallBaseObject)edfp.primaryRecord).ID, false);
+                    if (agendaElo.NadAgenda != null && agendaElo.NadAgenda.Seznam != null && edfp != null && edfp.primaryRecord != null && !string.IsNullOrEmpty(edfp.primaryRecord.ID))
+                        ((CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma)agendaElo.NadAgenda.Seznam).RefreshRow(edfp.primaryRecord.ID, false);
                 }
             }
         }
