@@ -357,7 +357,7 @@ namespace CYVETO.DMS
                     case "PRIDEJ_DISK":
                         {
                             ((AgendaDokumentyElo)this.Agenda).agendaPrimaryRecord = null;
-                            frm = (frmDokumentyElo)new frmDokumentyEloFile(ag.ParamProPridani());
+                            frm = new frmDokumentyEloFile(ag.ParamProPridani());
                             break;
                         }
                     case "PRIDEJ_SCANNER":
@@ -405,7 +405,7 @@ namespace CYVETO.DMS
                         {
                             if (CYVETO.CYVETOFramework.Session.Current.Rights.IsAccessExecute(guidProPravo + "_MailBox"))
                             {
-                                frm = (frmDokumentyElo)new frmDokumentyEloMail(ag.ParamProPridani());
+                                frm = new frmDokumentyEloMail(ag.ParamProPridani());
                             }
                             else Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.");
                             break;
@@ -414,7 +414,7 @@ namespace CYVETO.DMS
                         {
                             if (CYVETO.CYVETOFramework.Session.Current.Rights.IsAccessExecute(guidProPravo + "_Printer"))
                             {
-                                frm = (frmDokumentyElo)new frmDokumentyEloPrinter(ag.ParamProPridani());
+                                frm = new frmDokumentyEloPrinter(ag.ParamProPridani());
                             }
                             else Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.");
                             break;
@@ -423,7 +423,7 @@ namespace CYVETO.DMS
                         {
                             param = ag.ParamProPridaniPrilohy();
 
-                            frm = (frmDokumentyElo)new frmDokumentyEloFile(param);
+                            frm = new frmDokumentyEloFile(param);
                             break;
                         }
                     case "PRIDEJ_PRILOHU_SCANNER":
@@ -467,7 +467,7 @@ namespace CYVETO.DMS
                                 param = ag.ParamProPridaniPrilohy();
 
                                 if (param != null)
-                                    frm = (frmDokumentyElo)new frmDokumentyEloMail(param);
+                                    frm = new frmDokumentyEloMail(param);
                             }
                             else Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.");
                             break;
@@ -478,7 +478,7 @@ namespace CYVETO.DMS
                             {
                                 param = ag.ParamProPridaniPrilohy();
                                 if (param != null)
-                                    frm = (frmDokumentyElo)new frmDokumentyEloPrinter(param);
+                                    frm = new frmDokumentyEloPrinter(param);
                             }
                             else Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.");
                             break;
@@ -497,7 +497,7 @@ namespace CYVETO.DMS
                             param = ag.ParamProEdit();
                             if (param != null)
                             {
-                                frm = (frmDokumentyElo)new frmDokumentyEloFile(param);
+                                frm = new frmDokumentyEloFile(param);
                             }
                             break;
                         }
@@ -538,7 +538,7 @@ namespace CYVETO.DMS
                                 param = ag.ParamProEdit();
                                 if (param != null)
                                 {
-                                    frm = (frmDokumentyElo)new frmDokumentyEloMail(param);
+                                    frm = new frmDokumentyEloMail(param);
                                 }
                             }
                             else Prizpusobeni.CYVETOAplication.MessageBox.Show("Přístup k funkci odmítnut.");
@@ -560,7 +560,7 @@ namespace CYVETO.DMS
                                         Prizpusobeni.CYVETOAplication.MessageBox.Show("Štítky lze znovu tisknout jen pokud není žádný dokument k záznamu připojen.");
                                     else
                                     {
-                                        frm = (frmDokumentyElo)new frmDokumentyEloPrinter(param);
+                                        frm = new frmDokumentyEloPrinter(param);
                                     }
                                 }
                             }
@@ -580,7 +580,7 @@ namespace CYVETO.DMS
                                         // DeleteAndClearRelation returns the updated primary
                                         // entity, which replaces the agenda's copy.
                                         ag.agendaPrimaryEntity = dokument.DeleteAndClearRelation(ag.agendaPrimaryEntity);
-                                        ((CYVETO.Prizpusobeni.IDataGridProAgendu)seznam).RefreshRow(dokument.ID, false);
+                                        seznam.RefreshRow(dokument.ID, false);
                                         // If the refreshed row has gone, the main document was
                                         // unlinked. The agenda then drops its primary record and
                                         // marks the container as having its main document deleted.
@@ -887,7 +887,7 @@ namespace CYVETO.DMS
 
         public void RefreshAgend()
         {
-            ((ISeznamProMenu)((ISeznamSCudly)base.Agenda.Seznam)).RefreshDataset();
+            ((ISeznamSCudly)base.Agenda.Seznam).RefreshDataset();
         }
 
         /// <summary>
@@ -898,7 +898,7 @@ namespace CYVETO.DMS
         public void RefreshAlfaAgend()
         {
             if ((base.Agenda.NadAgenda != null) && (base.Agenda.NadAgenda.Seznam is CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma))
-                ((CYVETO.Prizpusobeni.IDataGridProAgendu)((CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma)base.Agenda.NadAgenda.Seznam)).RefreshRow(((AgendaDokumentyElo)this.Agenda).agendaPrimaryEntity.ID, false);
+                ((CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma)base.Agenda.NadAgenda.Seznam).RefreshRow(((AgendaDokumentyElo)this.Agenda).agendaPrimaryEntity.ID, false);
         }
 
 
