@@ -78,7 +78,7 @@ namespace CYVETO.DMS
               // throws for any other object.
               if (objektProRefresh != null)
               {
-                ((IDataGridProAgendu)objektProRefresh).Requery();
+                objektProRefresh.Requery();
               }
             }
           }
