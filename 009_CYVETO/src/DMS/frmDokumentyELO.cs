@@ -173,7 +173,7 @@ namespace CYVETO.DMS
 
                 // A container whose main document was deleted is treated as new. In edit mode the
                 // name falls back to activeRecord when primaryRecord is null.
-                if (edfp.IsEdit || (edfp.PrimaryContainer != null && ((EloDocumentContainer)edfp.PrimaryContainer).Documents.Count > 0 && !edfp.PrimaryContainer.JeSmazanHlavniDokument))
+                if (edfp.IsEdit || (edfp.PrimaryContainer != null && edfp.PrimaryContainer.Documents.Count > 0 && !edfp.PrimaryContainer.JeSmazanHlavniDokument))
                 {
                     NadpisNadForm = "Dokument " + stringDocType + " - úprava";
                     txtPrimaryDocName.Text = (edfp.primaryRecord ?? edfp.activeRecord).Jmeno.ToString();                    
