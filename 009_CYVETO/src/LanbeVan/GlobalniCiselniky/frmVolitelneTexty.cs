@@ -99,7 +99,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
                 CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
             }
             if (ok && ObjektProRefresh != null)
-                ((Prizpusobeni.IDataGridProAgendu)ObjektProRefresh).RefreshRow(gcText.ID, false);
+                ObjektProRefresh.RefreshRow(gcText.ID, false);
             return ok;
         }
 
