@@ -59,16 +59,16 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
                 ht.Add("cBankovniUcet_id", idBankUctu);
                 dataForTable.AdditionalParms = ht;
                 m_SeznamSCudly = HlavniTrida.Instance.VratSeznamSCudly(this);
-                ((ISeznamProMenu)m_SeznamSCudly).ObjektProLoad = ((IDataSource)dataForTable);
+                m_SeznamSCudly.ObjektProLoad = dataForTable;
 
-                ((ISeznamSCudlySeVsemaVlastnostma)m_SeznamSCudly).ColumnMapping(new String[3]{"cisloUctu","nazevUctu",  "obdobi"},
+                m_SeznamSCudly.ColumnMapping(new String[3]{"cisloUctu","nazevUctu",  "obdobi"},
                                                                                  new String[3]{"Číslo účtu", "Název účtu", "Účetní rok"},
                                                                                  new String[3]{"cUcet_id","cUcet_id", "cUcetniRok_id"});
                 this.Seznam = (Control)m_SeznamSCudly;
 
-                ((IDataGridProAgendu)m_SeznamSCudly).Requery();
+                m_SeznamSCudly.Requery();
 
-                ((IDataGridProAgendu)m_SeznamSCudly).SynchronizeEvent += new SynchronizeDelegate(this.Synchronize);
+                m_SeznamSCudly.SynchronizeEvent += new SynchronizeDelegate(this.Synchronize);
 
                 // Each add or edit opens frmSyntUcetPrirad with a new cBankovniUcetUcet as the
                 // data object.
