@@ -562,7 +562,7 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
                 // Unlike the check above, this reads CurrentDataRow without a null check, so a
                 // bank must be selected by this point. The IBAN format is checked only for
                 // domestic banks.
-                if (!JeZahranicniBanka(((CiselnikBanka)ciselnikBanka).CurrentDataRow))
+                if (!JeZahranicniBanka(ciselnikBanka.CurrentDataRow))
                 {
                     if (txtUcetIBAN.Text.Length > 0)
                     {
