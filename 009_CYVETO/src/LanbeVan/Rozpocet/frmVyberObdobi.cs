@@ -14,8 +14,8 @@ namespace CYVETO.LanbeVan.Rozpocet
     {
       // This call is required by the Windows.Forms Designer.
       this.InitializeComponent();
-      ((RadioButton)this.avrbOddo).CheckedChanged += new EventHandler(this.avrbOddo_CheckedChanged);
-      ((RadioButton)this.avrbVybrane).CheckedChanged += new EventHandler(this.avrbVybrane_CheckedChanged);
+      this.avrbOddo.CheckedChanged += new EventHandler(this.avrbOddo_CheckedChanged);
+      this.avrbVybrane.CheckedChanged += new EventHandler(this.avrbVybrane_CheckedChanged);
       // The range option is checked before Aktuální so that its CheckedChanged handler runs on the
       // way on and again on the way off. The period boxes then start disabled, matching the
       // Aktuální choice.
