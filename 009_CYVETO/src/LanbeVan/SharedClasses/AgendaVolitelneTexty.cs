@@ -78,7 +78,7 @@ namespace CYVETO.LanbeVan.SharedClasses
             m_SeznamSCudly = HlavniTrida.Instance.VratSeznamSCudly(this);
             
             // Predani objektu a jeho unikatniho ID do seznamu, ktery si nasledne natahne data. 
-            m_SeznamSCudly.ObjektProLoad = (IDataSource)o;
+            m_SeznamSCudly.ObjektProLoad = o;
             // Data-set names double as the internal column names, while the public names are the
             // captions users see.
             m_SeznamSCudly.ColumnMapping(AgVolitelneTexty.DataSetNames(), AgVolitelneTexty.PublicNames(), AgVolitelneTexty.DataSetNames());
@@ -164,7 +164,7 @@ namespace CYVETO.LanbeVan.SharedClasses
             avMenu.SetItems(itemPridej, itemOprav, itemSmaz, avMenu.ItemPrint, itemTiskText, avMenu.ItemPrintHistory, avMenu.ItemRefresh, avMenu.ItemRefreshCriteria);
 
             AvMenu = avMenu;
-            ((IDataGridProAgendu)m_SeznamSCudly).SynchronizeEvent += new SynchronizeDelegate(Synchronize);
+            m_SeznamSCudly.SynchronizeEvent += new SynchronizeDelegate(Synchronize);
             #endregion
             AvTrace.WriteToTrace("End AgendaVolitelneTexty " + m_modul.ToString(), this, Session.Current.ID.ToString());
         }
@@ -180,7 +180,7 @@ namespace CYVETO.LanbeVan.SharedClasses
               (new frmVolitelneTexty(this), "cHistoryShow",
              "cGcText");
             ((IDataGridProAgendu)Seznam).ObjektProSynchronizaci =
-                (AvISynchronize)formDetail;
+                formDetail;
 
             return formDetail;
         }
@@ -291,7 +291,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 
                         gc.ClientHardDelete(gc.ID);
 
-                        ((IDataGridProAgendu)m_SeznamSCudly).RefreshRow(gc.ID, false);
+                        m_SeznamSCudly.RefreshRow(gc.ID, false);
                     }
                     catch (Exception ex)
                     {
