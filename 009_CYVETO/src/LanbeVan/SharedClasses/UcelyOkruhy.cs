@@ -42,7 +42,7 @@ namespace CYVETO.LanbeVan.SharedClasses {
             // demand.
             cisKodRadkuISPZdroj.Charakter = "Z";
             cisKodRadkuISPPotreba.Charakter = "P";
-			((AvCiselnik)cisAkceISP).WHEre = "typ in ('R','E')";
+			cisAkceISP.WHEre = "typ in ('R','E')";
 			// A fresh id keeps the demand row codes separate until a real action id replaces it.
 			cisKodRadkuISPPotreba.Akce_id = System.Guid.NewGuid().ToString(); //id pro rezervaci akce vydajoveho rad
 
@@ -94,100 +94,100 @@ namespace CYVETO.LanbeVan.SharedClasses {
         public void SetAktual(bool jak) 
 		{
             //boolean pro naplneni ciselniku vsemi platnymi a neplatnymi zaznamy
-            ((AvCiselnik)ciselnikBlokAOkruh1).Aktual        = jak;
-            ((AvCiselnik)ciselnikProgramISP1).Aktual        = jak;
-            ((AvCiselnik)ciselnikZdrojRozpoctu1).Aktual     = jak;
+            ciselnikBlokAOkruh1.Aktual        = jak;
+            ciselnikProgramISP1.Aktual        = jak;
+            ciselnikZdrojRozpoctu1.Aktual     = jak;
 
-            ((AvCiselnik)cisKodRadkuISPPotreba).Aktual      = jak;
-            ((AvCiselnik)cisKodRadkuISPZdroj).Aktual        = jak;
-            ((AvCiselnik)cisUcel).Aktual                    = jak;
+            cisKodRadkuISPPotreba.Aktual      = jak;
+            cisKodRadkuISPZdroj.Aktual        = jak;
+            cisUcel.Aktual                    = jak;
 		}
 
 		public string GuidProPrava_CisAkceISP {
-			set {((AvCiselnik)cisAkceISP).GuidProPravo = value;}
+			set {cisAkceISP.GuidProPravo = value;}
 		}
 
 		public string GuidProPrava_CiselnikBlokAOkruh1 {
-			set {((AvCiselnik)ciselnikBlokAOkruh1).GuidProPravo = value;}
+			set {ciselnikBlokAOkruh1.GuidProPravo = value;}
 		}
 
 		public string GuidProPrava_CiselnikProgramISP1 {
-			set {((AvCiselnik)ciselnikProgramISP1).GuidProPravo = value;}
+			set {ciselnikProgramISP1.GuidProPravo = value;}
 		}
 
 		public string GuidProPrava_CiselnikZdrojRozpoctu1 {
-			set {((AvCiselnik)ciselnikZdrojRozpoctu1).GuidProPravo = value;}
+			set {ciselnikZdrojRozpoctu1.GuidProPravo = value;}
 		}
 
 		public string GuidProPrava_CisKodRadkuISPPotreba {
-			set {((AvCiselnik)cisKodRadkuISPPotreba).GuidProPravo = value;}
+			set {cisKodRadkuISPPotreba.GuidProPravo = value;}
 		}
 
 		public string GuidProPrava_CisKodRadkuISPZdroj {
-			set {((AvCiselnik)cisKodRadkuISPZdroj).GuidProPravo = value;}
+			set {cisKodRadkuISPZdroj.GuidProPravo = value;}
 		}
 
 		public string GuidProPrava_CisUcel {
-			set {((AvCiselnik)cisUcel).GuidProPravo = value;}
+			set {cisUcel.GuidProPravo = value;}
 		}
 
 		public string CisAkceISP_Key {
-			get { return ((AvCiselnik)cisAkceISP).Key; }
-			set { ((AvCiselnik)cisAkceISP).Key = value; }
+			get { return cisAkceISP.Key; }
+			set { cisAkceISP.Key = value; }
 		}
 		public string CisAkceISP_Display {
-			get { return ((AvCiselnik)cisAkceISP).Display; }
-			set { ((AvCiselnik)cisAkceISP).Display = value; }
+			get { return cisAkceISP.Display; }
+			set { cisAkceISP.Display = value; }
 		}
 
 		public string CiselnikBlokAOkruh1_Key {
-			get { return ((AvCiselnik)ciselnikBlokAOkruh1).Key; }
-			set { ((AvCiselnik)ciselnikBlokAOkruh1).Key = value; }
+			get { return ciselnikBlokAOkruh1.Key; }
+			set { ciselnikBlokAOkruh1.Key = value; }
 		}
 		public string CiselnikBlokAOkruh1_Display {
-			get { return ((AvCiselnik)ciselnikBlokAOkruh1).Display; }
-			set { ((AvCiselnik)ciselnikBlokAOkruh1).Display = value; }
+			get { return ciselnikBlokAOkruh1.Display; }
+			set { ciselnikBlokAOkruh1.Display = value; }
 		}
 
 		public string CiselnikProgramISP1_Key {
-			get { return ((AvCiselnik)ciselnikProgramISP1).Key; }
-			set { ((AvCiselnik)ciselnikProgramISP1).Key = value; }
+			get { return ciselnikProgramISP1.Key; }
+			set { ciselnikProgramISP1.Key = value; }
 		}
 		public string CiselnikProgramISP1_Display {
-			get { return ((AvCiselnik)ciselnikProgramISP1).Display; }
-			set { ((AvCiselnik)ciselnikProgramISP1).Display = value; }
+			get { return ciselnikProgramISP1.Display; }
+			set { ciselnikProgramISP1.Display = value; }
 		}
 
 		public string CiselnikZdrojRozpoctu1_Key {
-			get { return ((AvCiselnik)ciselnikZdrojRozpoctu1).Key; }
-			set { ((AvCiselnik)ciselnikZdrojRozpoctu1).Key = value; }
+			get { return ciselnikZdrojRozpoctu1.Key; }
+			set { ciselnikZdrojRozpoctu1.Key = value; }
 		}
 		public string CiselnikZdrojRozpoctu1_Display {
-			get { return ((AvCiselnik)ciselnikZdrojRozpoctu1).Display; }
-			set { ((AvCiselnik)ciselnikZdrojRozpoctu1).Display = value; }
+			get { return ciselnikZdrojRozpoctu1.Display; }
+			set { ciselnikZdrojRozpoctu1.Display = value; }
 		}
 
 		public string CisKodRadkuISPPotreba_Key {
-			get { return ((AvCiselnik)cisKodRadkuISPPotreba).Key; }
-			set { ((AvCiselnik)cisKodRadkuISPPotreba).Key = value; }
+			get { return cisKodRadkuISPPotreba.Key; }
+			set { cisKodRadkuISPPotreba.Key = value; }
 		}
 		public string CisKodRadkuISPPotreba_Display {
-			get { return ((AvCiselnik)cisKodRadkuISPPotreba).Display; }
-			set { ((AvCiselnik)cisKodRadkuISPPotreba).Display = value; }
+			get { return cisKodRadkuISPPotreba.Display; }
+			set { cisKodRadkuISPPotreba.Display = value; }
 		}
 
 		public string CisKodRadkuISPZdroj_Key {
-			get { return ((AvCiselnik)cisKodRadkuISPZdroj).Key; }
-			set { ((AvCiselnik)cisKodRadkuISPZdroj).Key = value; }
+			get { return cisKodRadkuISPZdroj.Key; }
+			set { cisKodRadkuISPZdroj.Key = value; }
 		}
 
 		public string CisUcel_Key {
-			get { return ((AvCiselnik)cisUcel).Key; }
-			set { ((AvCiselnik)cisUcel).Key = value; }
+			get { return cisUcel.Key; }
+			set { cisUcel.Key = value; }
 		}
 		public string CisUcel_Display {
-			get { return ((AvCiselnik)cisUcel).Display; }
-			set { ((AvCiselnik)cisUcel).Display = value; }
+			get { return cisUcel.Display; }
+			set { cisUcel.Display = value; }
 		}
 
         #region metody pro povinnosti a pristup
@@ -221,16 +221,16 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				// already holds the full list in the other case.
 				if(nabidkaDleOperace.Rows.Count > 0) {
 					zdrojeDleOperace = true;
-					((AvCiselnik)ciselnikZdrojRozpoctu1).LoadSeznam(nabidkaDleOperace);
+					ciselnikZdrojRozpoctu1.LoadSeznam(nabidkaDleOperace);
 				} else {
 					if(zdrojeDleOperace) {
 						zdrojeDleOperace = false;
-						((AvCiselnik)ciselnikZdrojRozpoctu1).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("_kodyZdroj",operace.SessionId));
+						ciselnikZdrojRozpoctu1.LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("_kodyZdroj",operace.SessionId));
 					}
 				}
 				// While a stored row is being loaded, defaults are skipped so they do not
 				// overwrite the saved values.
-				if(((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled && !nacitamRadek) {
+				if(ciselnikZdrojRozpoctu1.Enabled && !nacitamRadek) {
 					if(zdrojeDleOperace)
 						ciselnikZdrojRozpoctu1.VyberPrioritZroj();
 					else
@@ -243,27 +243,27 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("cCiselnikBlokAOkruhDDOperace", operace.SessionId, null, param);
 				if(nabidkaDleOperace.Rows.Count > 0) {
 					okruhyDleOperace = true;
-					((AvCiselnik)ciselnikBlokAOkruh1).LoadSeznam(nabidkaDleOperace);
-					((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter();
+					ciselnikBlokAOkruh1.LoadSeznam(nabidkaDleOperace);
+					ciselnikBlokAOkruh1.CurrentDataView.RowFilter = ciselnikBlokAOkruh1.VratRowFilter();
 				} else {
 					if(okruhyDleOperace) {
 						okruhyDleOperace = false;
-						((AvCiselnik)ciselnikBlokAOkruh1).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cROBlokAOkruhDD", operace.SessionId));
+						ciselnikBlokAOkruh1.LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cROBlokAOkruhDD", operace.SessionId));
 					}
 					// Without operation-bound areas, the offered areas are narrowed to the chosen
 					// purpose.
-					if(!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
-						((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter()
-								+ " and cUcel_id = '" + ((AvCiselnik)cisUcel).Key + "'";
+					if(!String.IsNullOrEmpty(cisUcel.Key))
+						ciselnikBlokAOkruh1.CurrentDataView.RowFilter = ciselnikBlokAOkruh1.VratRowFilter()
+								+ " and cUcel_id = '" + cisUcel.Key + "'";
 				
 				}
 				// The default comes from the operation's priority when the list is bound to the
 				// operation. Otherwise it is the area stored on the chosen purpose's row.
-				if(((AvCiselnik)ciselnikBlokAOkruh1).Enabled && !nacitamRadek) {
+				if(ciselnikBlokAOkruh1.Enabled && !nacitamRadek) {
 					if(okruhyDleOperace) {
 						ciselnikBlokAOkruh1.VyberPrioritZroj();
-					} else if (!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
-                        ((AvCiselnik)ciselnikBlokAOkruh1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_kodyBlokOkruh_id"].ToString(); //default z uctu
+					} else if (!String.IsNullOrEmpty(cisUcel.Key))
+                        ciselnikBlokAOkruh1.Key = cisUcel.CurrentDataRow["isp_kodyBlokOkruh_id"].ToString(); //default z uctu
 				}
 
 
@@ -272,19 +272,19 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("CiselnikProgramPodprogramOperace", operace.SessionId, null, param);
 				if(nabidkaDleOperace.Rows.Count > 0) {
 					programyDleOperace = true;
-					((AvCiselnik)ciselnikProgramISP1).LoadSeznam(nabidkaDleOperace);
-					((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter();
+					ciselnikProgramISP1.LoadSeznam(nabidkaDleOperace);
+					ciselnikProgramISP1.CurrentDataView.RowFilter = ciselnikProgramISP1.VratRowFilter();
 				} else {
 					if(programyDleOperace) {
 						programyDleOperace = false;
-						((AvCiselnik)ciselnikProgramISP1).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("_prgKodyProgramPodprogram", operace.SessionId));
+						ciselnikProgramISP1.LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("_prgKodyProgramPodprogram", operace.SessionId));
 					}
 					// Subprogrammes are narrowed to the chosen area. The data view may not be
 					// loaded yet, hence the null check.
-					if(!String.IsNullOrEmpty(((AvCiselnik)ciselnikBlokAOkruh1).Key))
-						if(((AvCiselnik)ciselnikProgramISP1).CurrentDataView != null)
-                            ((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter()
-								+ " and kodyBlokOkruh_id = '" + ((AvCiselnik)ciselnikBlokAOkruh1).Key + "'";
+					if(!String.IsNullOrEmpty(ciselnikBlokAOkruh1.Key))
+						if(ciselnikProgramISP1.CurrentDataView != null)
+                            ciselnikProgramISP1.CurrentDataView.RowFilter = ciselnikProgramISP1.VratRowFilter()
+								+ " and kodyBlokOkruh_id = '" + ciselnikBlokAOkruh1.Key + "'";
 				}
 
 
@@ -292,41 +292,41 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				nabidkaDleOperace = cBaseDataCommunication.VratTabulkuZSQL("CiselnikAkceISPOperace", operace.SessionId, null, param);
 				if(nabidkaDleOperace.Rows.Count > 0) {
 					akceDleOperace = true;
-					((AvCiselnik)cisAkceISP).LoadSeznam(nabidkaDleOperace);
+					cisAkceISP.LoadSeznam(nabidkaDleOperace);
 				} else {
 					if(akceDleOperace) {
 						akceDleOperace = false;
-						((AvCiselnik)cisAkceISP).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cCiselnikAkceISP", operace.SessionId));
+						cisAkceISP.LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL("cCiselnikAkceISP", operace.SessionId));
 					}
 				}
 				// While a stored row is being loaded, the subprogramme default is skipped so it
 				// does not overwrite the saved value.
-				if(((AvCiselnik)ciselnikProgramISP1).Enabled && !nacitamRadek) {
+				if(ciselnikProgramISP1.Enabled && !nacitamRadek) {
 					if(programyDleOperace) {
 						//vybere se priorita z DD pokud existuje
 						ciselnikProgramISP1.VyberPrioritProgram();
-					} else if (!String.IsNullOrEmpty(((AvCiselnik)cisUcel).Key))
-                        ((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_prgKodyProgramPodprogram_id"].ToString();
+					} else if (!String.IsNullOrEmpty(cisUcel.Key))
+                        ciselnikProgramISP1.Key = cisUcel.CurrentDataRow["isp_prgKodyProgramPodprogram_id"].ToString();
 				}
 
-				if(((AvCiselnik)cisAkceISP).Enabled) {
+				if(cisAkceISP.Enabled) {
 					// Actions are limited to the chosen subprogramme. With no subprogramme, the
 					// action is cleared, and with operation-bound actions a priority action is
 					// picked and its subprogramme is filled back in.
-					if(!String.IsNullOrEmpty(((AvCiselnik)ciselnikProgramISP1).Key)) {
-                        ((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = "prgKodyProgramPodprogram_id = '"
-							+ ((AvCiselnik)ciselnikProgramISP1).Key + "'";
+					if(!String.IsNullOrEmpty(ciselnikProgramISP1.Key)) {
+                        cisAkceISP.CurrentDataView.RowFilter = "prgKodyProgramPodprogram_id = '"
+							+ ciselnikProgramISP1.Key + "'";
 
 						// vybere se priorita z DD pokud existuje
-						if (akceDleOperace && !nacitamRadek) cisAkceISP.VyberPrioritAkci(((AvCiselnik)ciselnikProgramISP1).Key);
+						if (akceDleOperace && !nacitamRadek) cisAkceISP.VyberPrioritAkci(ciselnikProgramISP1.Key);
 					} else {
-						((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = ((AvCiselnik)cisAkceISP).VratRowFilter();
-                        ((AvCiselnik)cisAkceISP).Key = null;
+						cisAkceISP.CurrentDataView.RowFilter = cisAkceISP.VratRowFilter();
+                        cisAkceISP.Key = null;
 						//vybere se akce a doplni se k ni podprogram
 						if(akceDleOperace && !nacitamRadek) {
 							//vybere se priorita z DD pokud existuje
-							cisAkceISP.VyberPrioritAkci(((AvCiselnik)ciselnikProgramISP1).Key);
-							((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisAkceISP).CurrentDataRow["prgKodyProgramPodprogram_id"].ToString();
+							cisAkceISP.VyberPrioritAkci(ciselnikProgramISP1.Key);
+							ciselnikProgramISP1.Key = cisAkceISP.CurrentDataRow["prgKodyProgramPodprogram_id"].ToString();
 						}
 					}
 				}
@@ -340,11 +340,11 @@ namespace CYVETO.LanbeVan.SharedClasses {
 			// The purpose field is available only when the operation has a debit or credit
 			// account, the user may edit, and the operation's purpose setting is not "N".
 			if(!operace.CUcetMD_id.IsNull || !operace.CUcetD_id.IsNull) {
-                ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce /*kvuli knize faktur mod*/ &&
+                cisUcel.Enabled = editUdajePravomoce /*kvuli knize faktur mod*/ &&
                                                     operace.Ucel.ToString() != "N";
                 SetEnablePovinneISP();
 			} else {
-                ((AvCiselnik)cisUcel).Enabled = false;
+                cisUcel.Enabled = false;
 			}
 		}
 
@@ -353,10 +353,10 @@ namespace CYVETO.LanbeVan.SharedClasses {
 		/// </summary>
 		public void SetPristup(cUcOperace operace) {
 			if(!operace.CUcetMD_id.IsNull || !operace.CUcetD_id.IsNull) {
-                ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce /*kvuli knize faktur mod*/ &&
+                cisUcel.Enabled = editUdajePravomoce /*kvuli knize faktur mod*/ &&
                                                     operace.Ucel.ToString() != "N";
 			} else {
-                ((AvCiselnik)cisUcel).Enabled = false;
+                cisUcel.Enabled = false;
 			}
 		}
 
@@ -367,20 +367,20 @@ namespace CYVETO.LanbeVan.SharedClasses {
         /// loading, so the stored key survives until access is settled.
         /// </summary>
         public void SetEmptyDisabledCis() {
-            if(!((AvCiselnik)cisUcel).Enabled && !nacitamRadek) 
-                ((AvCiselnik)cisUcel).Key = "";
-            if(!((AvCiselnik)cisAkceISP).Enabled) 
-                ((AvCiselnik)cisAkceISP).Key = "";
-            if(!((AvCiselnik)cisKodRadkuISPZdroj).Enabled) 
-                ((AvCiselnik)cisKodRadkuISPZdroj).Key = "";
-            if(!((AvCiselnik)cisKodRadkuISPPotreba).Enabled) 
-                ((AvCiselnik)cisKodRadkuISPPotreba).Key = "";
-            if(!((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled) 
-                ((AvCiselnik)ciselnikZdrojRozpoctu1).Key = "";
-            if(!((AvCiselnik)ciselnikBlokAOkruh1).Enabled) 
-                ((AvCiselnik)ciselnikBlokAOkruh1).Key = "";
-            if(!((AvCiselnik)ciselnikProgramISP1).Enabled) 
-                ((AvCiselnik)ciselnikProgramISP1).Key = "";
+            if(!cisUcel.Enabled && !nacitamRadek) 
+                cisUcel.Key = "";
+            if(!cisAkceISP.Enabled) 
+                cisAkceISP.Key = "";
+            if(!cisKodRadkuISPZdroj.Enabled) 
+                cisKodRadkuISPZdroj.Key = "";
+            if(!cisKodRadkuISPPotreba.Enabled) 
+                cisKodRadkuISPPotreba.Key = "";
+            if(!ciselnikZdrojRozpoctu1.Enabled) 
+                ciselnikZdrojRozpoctu1.Key = "";
+            if(!ciselnikBlokAOkruh1.Enabled) 
+                ciselnikBlokAOkruh1.Key = "";
+            if(!ciselnikProgramISP1.Enabled) 
+                ciselnikProgramISP1.Key = "";
         }
 
         public void ResetValues() {
@@ -396,17 +396,17 @@ namespace CYVETO.LanbeVan.SharedClasses {
         /// vsechno povinnosti na false
         /// </summary>
         private void setDefaultPovinnostVolna() {
-            ((AvCiselnik)cisUcel).Povinne = false;
-            ((AvCiselnik)cisAkceISP).Povinne = false;
-            ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = false;
-            ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = false;
+            cisUcel.Povinne = false;
+            cisAkceISP.Povinne = false;
+            cisKodRadkuISPZdroj.Povinne = false;
+            cisKodRadkuISPPotreba.Povinne = false;
 		}
 
 
 		private void setPovinne() {
 			// "A" means the purpose is required. Without any account, every requirement is lifted.
 			if(!operace.CUcetMD_id.IsNull || !operace.CUcetD_id.IsNull) {
-                ((AvCiselnik)cisUcel).Povinne = operace.Ucel.ToString() == "A";
+                cisUcel.Povinne = operace.Ucel.ToString() == "A";
 			} else {
 				//obe dve strany volne - povinnost bude skryta na frm.
 				setDefaultPovinnostVolna();
@@ -414,12 +414,12 @@ namespace CYVETO.LanbeVan.SharedClasses {
 		}
 
         private void setDefaultEnable() {
-            ((AvCiselnik)cisUcel).Enabled = false;
+            cisUcel.Enabled = false;
 		}
 
 
         public void SetDefaultPovinne() {
-            ((AvCiselnik)cisUcel).Povinne = false;
+            cisUcel.Povinne = false;
         }
 
 
@@ -429,12 +429,12 @@ namespace CYVETO.LanbeVan.SharedClasses {
                 // A missing right can only switch fields off. Granting the right does not
                 // re-enable anything, because each field is ANDed with its current state.
                 editUdajePravomoce = value;
-                ((AvCiselnik)cisUcel).Enabled                   = editUdajePravomoce && ((AvCiselnik)cisUcel).Enabled;
+                cisUcel.Enabled                   = editUdajePravomoce && cisUcel.Enabled;
 
-                ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled    = editUdajePravomoce && ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled;
-                ((AvCiselnik)ciselnikBlokAOkruh1).Enabled       = editUdajePravomoce && ((AvCiselnik)ciselnikBlokAOkruh1).Enabled;
-                ((AvCiselnik)ciselnikProgramISP1).Enabled       = editUdajePravomoce && ((AvCiselnik)ciselnikProgramISP1).Enabled;
-                ((AvCiselnik)cisAkceISP).Enabled                = editUdajePravomoce && ((AvCiselnik)cisAkceISP).Enabled;
+                ciselnikZdrojRozpoctu1.Enabled    = editUdajePravomoce && ciselnikZdrojRozpoctu1.Enabled;
+                ciselnikBlokAOkruh1.Enabled       = editUdajePravomoce && ciselnikBlokAOkruh1.Enabled;
+                ciselnikProgramISP1.Enabled       = editUdajePravomoce && ciselnikProgramISP1.Enabled;
+                cisAkceISP.Enabled                = editUdajePravomoce && cisAkceISP.Enabled;
             }
         }
 
@@ -447,7 +447,7 @@ namespace CYVETO.LanbeVan.SharedClasses {
 		private void prenactiCiselnik(string nazevCiselniku, string where) {
 			switch(nazevCiselniku) {
 				case "cCiselnikUcel":
-                    ((AvCiselnik)cisUcel).LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL(null, "cCiselnikUcel", Session.Current.ID, where, null, false));
+                    cisUcel.LoadSeznam(cBaseDataCommunication.VratTabulkuZSQL(null, "cCiselnikUcel", Session.Current.ID, where, null, false));
 				break;
 
 			}
@@ -463,7 +463,7 @@ namespace CYVETO.LanbeVan.SharedClasses {
         private void cisUcel_EnabledChanged(object sender, EventArgs e) {
             // Disabling the purpose clears its key, except in detail mode, where the shown value
             // must stay.
-            if(!((AvCiselnik)cisUcel).Enabled && !semVDetailu) ((AvCiselnik)cisUcel).Key = "";
+            if(!cisUcel.Enabled && !semVDetailu) cisUcel.Key = "";
         }
 
 
@@ -472,18 +472,18 @@ namespace CYVETO.LanbeVan.SharedClasses {
         /// operation says "A", and it is never required when no operation is set.
         /// </summary>
         public void NastavCharDleUctu(cUcet ucet) {
-            ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce && ucet.Ucel.ToString() != "N";
+            cisUcel.Enabled = editUdajePravomoce && ucet.Ucel.ToString() != "N";
             if(operace != null)
-                ((AvCiselnik)cisUcel).Povinne = ucet.Ucel.ToString() == "A" || operace.Ucel.ToString() == "A";
+                cisUcel.Povinne = ucet.Ucel.ToString() == "A" || operace.Ucel.ToString() == "A";
     }
 
 		public void NastavCharDleUctu(cUcet ucet1, cUcet ucet2) {
             // With only one account given, the single-account rule applies. With neither account,
             // nothing changes.
             if ((ucet1 != null) && (ucet2 != null)) {
-                ((AvCiselnik)cisUcel).Enabled = editUdajePravomoce && VyberLepsi(ucet1.Ucel.ToString(), ucet2.Ucel.ToString()) != "N";
+                cisUcel.Enabled = editUdajePravomoce && VyberLepsi(ucet1.Ucel.ToString(), ucet2.Ucel.ToString()) != "N";
                 if(operace != null)
-                    ((AvCiselnik)cisUcel).Povinne = VyberLepsi(ucet1.Ucel.ToString(), ucet2.Ucel.ToString()) == "A" || operace.Ucel.ToString() == "A";
+                    cisUcel.Povinne = VyberLepsi(ucet1.Ucel.ToString(), ucet2.Ucel.ToString()) == "A" || operace.Ucel.ToString() == "A";
             } else {
                 cUcet ucet = ucet1;
                 if (ucet1 == null) ucet = ucet2;
@@ -518,14 +518,14 @@ namespace CYVETO.LanbeVan.SharedClasses {
                     if (okruhyDleOperace) {
                         if (!nacitamRadek) ciselnikBlokAOkruh1.VyberPrioritZroj();
                     } else {
-                        ((AvCiselnik)ciselnikBlokAOkruh1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikBlokAOkruh1).VratRowFilter() + " and cUcel_id = '" + newKey + "'";
+                        ciselnikBlokAOkruh1.CurrentDataView.RowFilter = ciselnikBlokAOkruh1.VratRowFilter() + " and cUcel_id = '" + newKey + "'";
                         //čtení nového učtu změní default okruh pro účel vždy podle účtu
-                        if (!nacitamRadek) ((AvCiselnik)ciselnikBlokAOkruh1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_kodyBlokOkruh_id"].ToString();
+                        if (!nacitamRadek) ciselnikBlokAOkruh1.Key = cisUcel.CurrentDataRow["isp_kodyBlokOkruh_id"].ToString();
                     }
 
                     if (!nacitamRadek) {
                         if (programyDleOperace) ciselnikProgramISP1.VyberPrioritProgram();
-                        else ((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisUcel).CurrentDataRow["isp_prgKodyProgramPodprogram_id"].ToString(); //default z uctu
+                        else ciselnikProgramISP1.Key = cisUcel.CurrentDataRow["isp_prgKodyProgramPodprogram_id"].ToString(); //default z uctu
                     }
 
                 }
@@ -544,33 +544,33 @@ namespace CYVETO.LanbeVan.SharedClasses {
 		public void SetEnablePovinneISP() {
             // Every ISPROFIN field depends on a purpose key and an operation. Without them,
             // everything except the purpose in modPU mode is disabled and cleared.
-            if (((AvCiselnik)cisUcel).Key != null && operace != null) {
-                ((AvCiselnik)cisAkceISP).Enabled = editUdajePravomoce && (operace.AkceIsprofin.ToString() != "N");
-                ((AvCiselnik)cisAkceISP).Povinne = (operace.AkceIsprofin.ToString() == "A");
+            if (cisUcel.Key != null && operace != null) {
+                cisAkceISP.Enabled = editUdajePravomoce && (operace.AkceIsprofin.ToString() != "N");
+                cisAkceISP.Povinne = (operace.AkceIsprofin.ToString() == "A");
 
 				//zdroj a okruh jsou vzdy povinne
-                ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled = editUdajePravomoce;
-                ((AvCiselnik)ciselnikZdrojRozpoctu1).Povinne = true;
+                ciselnikZdrojRozpoctu1.Enabled = editUdajePravomoce;
+                ciselnikZdrojRozpoctu1.Povinne = true;
 
-                ((AvCiselnik)ciselnikBlokAOkruh1).Enabled = editUdajePravomoce;
-                ((AvCiselnik)ciselnikBlokAOkruh1).Povinne = true;
+                ciselnikBlokAOkruh1.Enabled = editUdajePravomoce;
+                ciselnikBlokAOkruh1.Povinne = true;
 
                 // Row codes apply only once an action is chosen. Their enabled state does not
                 // check the edit right.
-                if(((AvCiselnik)cisAkceISP).Key != null) {
-                    ((AvCiselnik)cisKodRadkuISPZdroj).Enabled = (operace.KodRadkuIsprofin.ToString() != "N");
-                    ((AvCiselnik)cisKodRadkuISPPotreba).Enabled = (operace.KodRadkuIsprofin.ToString() != "N");
-                    ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = (operace.KodRadkuIsprofin.ToString() == "A");
-                    ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = (operace.KodRadkuIsprofin.ToString() == "A");
+                if(cisAkceISP.Key != null) {
+                    cisKodRadkuISPZdroj.Enabled = (operace.KodRadkuIsprofin.ToString() != "N");
+                    cisKodRadkuISPPotreba.Enabled = (operace.KodRadkuIsprofin.ToString() != "N");
+                    cisKodRadkuISPZdroj.Povinne = (operace.KodRadkuIsprofin.ToString() == "A");
+                    cisKodRadkuISPPotreba.Povinne = (operace.KodRadkuIsprofin.ToString() == "A");
 				} else {
-                    ((AvCiselnik)cisKodRadkuISPZdroj).Enabled = false;
-                    ((AvCiselnik)cisKodRadkuISPPotreba).Enabled = false;
-                    ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = false;
-                    ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = false;
+                    cisKodRadkuISPZdroj.Enabled = false;
+                    cisKodRadkuISPPotreba.Enabled = false;
+                    cisKodRadkuISPZdroj.Povinne = false;
+                    cisKodRadkuISPPotreba.Povinne = false;
 				}
 
-                ((AvCiselnik)ciselnikProgramISP1).Enabled = editUdajePravomoce && ((AvCiselnik)ciselnikBlokAOkruh1).Key != null && (operace.Program.ToString() != "N");
-                ((AvCiselnik)ciselnikProgramISP1).Povinne = ((AvCiselnik)ciselnikBlokAOkruh1).Key != null && (operace.Program.ToString() == "A");
+                ciselnikProgramISP1.Enabled = editUdajePravomoce && ciselnikBlokAOkruh1.Key != null && (operace.Program.ToString() != "N");
+                ciselnikProgramISP1.Povinne = ciselnikBlokAOkruh1.Key != null && (operace.Program.ToString() == "A");
 			} else {
 				disableAll();
 			}
@@ -581,30 +581,30 @@ namespace CYVETO.LanbeVan.SharedClasses {
 			// In modPU mode the purpose is kept, so it can still be edited when everything else is
 			// reset.
 			if(!modPU) {
-                ((AvCiselnik)cisUcel).Enabled = false;
-                ((AvCiselnik)cisUcel).Key = "";
+                cisUcel.Enabled = false;
+                cisUcel.Key = "";
 			}
             
-            ((AvCiselnik)ciselnikProgramISP1).Enabled = false;
-            ((AvCiselnik)ciselnikProgramISP1).Povinne = false;
+            ciselnikProgramISP1.Enabled = false;
+            ciselnikProgramISP1.Povinne = false;
 
-            ((AvCiselnik)cisAkceISP).Enabled = false;
-            ((AvCiselnik)cisKodRadkuISPZdroj).Enabled = false;
-            ((AvCiselnik)cisKodRadkuISPPotreba).Enabled = false;
+            cisAkceISP.Enabled = false;
+            cisKodRadkuISPZdroj.Enabled = false;
+            cisKodRadkuISPPotreba.Enabled = false;
 
-            ((AvCiselnik)cisAkceISP).Key = null;
-            ((AvCiselnik)cisKodRadkuISPZdroj).Key = null;
-            ((AvCiselnik)cisKodRadkuISPPotreba).Key = null;
+            cisAkceISP.Key = null;
+            cisKodRadkuISPZdroj.Key = null;
+            cisKodRadkuISPPotreba.Key = null;
 
-            ((AvCiselnik)cisAkceISP).Povinne = false;
-            ((AvCiselnik)cisKodRadkuISPZdroj).Povinne = false;
-            ((AvCiselnik)cisKodRadkuISPPotreba).Povinne = false;
+            cisAkceISP.Povinne = false;
+            cisKodRadkuISPZdroj.Povinne = false;
+            cisKodRadkuISPPotreba.Povinne = false;
 
-            ((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled = false;
-            ((AvCiselnik)ciselnikZdrojRozpoctu1).Povinne = false;
+            ciselnikZdrojRozpoctu1.Enabled = false;
+            ciselnikZdrojRozpoctu1.Povinne = false;
 
-            ((AvCiselnik)ciselnikBlokAOkruh1).Enabled = false;
-            ((AvCiselnik)ciselnikBlokAOkruh1).Povinne = false;
+            ciselnikBlokAOkruh1.Enabled = false;
+            ciselnikBlokAOkruh1.Povinne = false;
 
 		}
         #endregion
@@ -613,7 +613,7 @@ namespace CYVETO.LanbeVan.SharedClasses {
 		private void ciselnikZdrojRozpoctu1_EnabledChanged(object sender, EventArgs e) {
 			// Fills a default source each time the field becomes enabled, except while loading a
 			// row or copying, so stored values are not replaced.
-			if(((AvCiselnik)ciselnikZdrojRozpoctu1).Enabled && !nacitamRadek && !opis) {
+			if(ciselnikZdrojRozpoctu1.Enabled && !nacitamRadek && !opis) {
 				if(zdrojeDleOperace)
                     //vybere default z DD
 					ciselnikZdrojRozpoctu1.VyberPrioritZroj();
@@ -665,13 +665,13 @@ namespace CYVETO.LanbeVan.SharedClasses {
 			} else {
 				if(!readOnly) {
 					if(newKey != null) {
-                        ((AvCiselnik)ciselnikProgramISP1).Enabled = editUdajePravomoce && operace.Program.ToString() != "N";
-                        ((AvCiselnik)ciselnikProgramISP1).Povinne = operace.Program.ToString() == "A";
+                        ciselnikProgramISP1.Enabled = editUdajePravomoce && operace.Program.ToString() != "N";
+                        ciselnikProgramISP1.Povinne = operace.Program.ToString() == "A";
 						ciselnikProgramISP1SetRowFilter(newKey);
 					} else {
-                        ((AvCiselnik)ciselnikProgramISP1).Enabled = false;
-                        ((AvCiselnik)ciselnikProgramISP1).Povinne = false;
-                        ((AvCiselnik)ciselnikProgramISP1).Key = null;
+                        ciselnikProgramISP1.Enabled = false;
+                        ciselnikProgramISP1.Povinne = false;
+                        ciselnikProgramISP1.Key = null;
 					}
 				}
 			}
@@ -683,10 +683,10 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				// Actions are filtered by subprogramme. Clearing the subprogramme also clears the
 				// action.
 				if(newKey != null) {
-                    ((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = "prgKodyProgramPodprogram_id = '" + newKey + "'";
+                    cisAkceISP.CurrentDataView.RowFilter = "prgKodyProgramPodprogram_id = '" + newKey + "'";
 				} else {
-                    ((AvCiselnik)cisAkceISP).CurrentDataView.RowFilter = ((AvCiselnik)cisAkceISP).VratRowFilter();
-                    ((AvCiselnik)cisAkceISP).Key = null;
+                    cisAkceISP.CurrentDataView.RowFilter = cisAkceISP.VratRowFilter();
+                    cisAkceISP.Key = null;
 				}
 
 				if(akceDleOperace && !nacitamRadek) cisAkceISP.VyberPrioritAkci(newKey);
@@ -700,13 +700,13 @@ namespace CYVETO.LanbeVan.SharedClasses {
 				// demand row codes are re-read for it.
 				if(newKey != null) {
                     // jestliže se nenastavuje podprogram z DD operace nebo z aktivity, doplní se podprogram podle vybrané akce. 
-                    if(akceDleOperace && string.IsNullOrEmpty(((AvCiselnik)ciselnikProgramISP1).Key)) {
-                        ((AvCiselnik)ciselnikProgramISP1).Key = ((AvCiselnik)cisAkceISP).CurrentDataRow["prgKodyProgramPodprogram_id"].ToString();
+                    if(akceDleOperace && string.IsNullOrEmpty(ciselnikProgramISP1.Key)) {
+                        ciselnikProgramISP1.Key = cisAkceISP.CurrentDataRow["prgKodyProgramPodprogram_id"].ToString();
 					}
 
-                    ((AvCiselnik)cisKodRadkuISPZdroj).CurrentDataView.RowFilter = ((AvCiselnik)cisKodRadkuISPZdroj).VratRowFilter() + " AND akce_ID = '" + newKey + "'";
+                    cisKodRadkuISPZdroj.CurrentDataView.RowFilter = cisKodRadkuISPZdroj.VratRowFilter() + " AND akce_ID = '" + newKey + "'";
 					cisKodRadkuISPPotreba.Akce_id = newKey;
-                    ((AvCiselnik)cisKodRadkuISPPotreba).ReadData();
+                    cisKodRadkuISPPotreba.ReadData();
 				}
 
 				SetEnablePovinneISP();
@@ -718,8 +718,8 @@ namespace CYVETO.LanbeVan.SharedClasses {
 			// When the subprogrammes come from the operation, their list is left unfiltered by
 			// area.
 			if(!readOnly && newKey != null && !programyDleOperace) {
-				if(((AvCiselnik)ciselnikProgramISP1).CurrentDataView != null)
-                    ((AvCiselnik)ciselnikProgramISP1).CurrentDataView.RowFilter = ((AvCiselnik)ciselnikProgramISP1).VratRowFilter()
+				if(ciselnikProgramISP1.CurrentDataView != null)
+                    ciselnikProgramISP1.CurrentDataView.RowFilter = ciselnikProgramISP1.VratRowFilter()
 						+ " and kodyBlokOkruh_id = '" + newKey + "'";
 			}
 		}
