@@ -81,7 +81,7 @@ namespace CYVETO.LanbeVan.UcetniSklad
                 
                 // Only an "A" value, compared after upper-casing and trimming, adds the period
                 // element; any other value leaves a one-element array.
-                if ((DBString)usSklad.Uctovani.ToUpper().Trim() == "A") // pokud je uctovano ano
+                if (usSklad.Uctovani.ToUpper().Trim() == "A") // pokud je uctovano ano
                 {
                     stringArray = new string[2];
                     stringArray[1] = "Skladové období: " + cUsObdobi.VratAktualniObdobi(usSklad.ID, Session.Current.ID, usSklad.Uctovani.ToString()).Obdobi.ToString();
