@@ -73,9 +73,9 @@ namespace CYVETO.Sys.FileManagementSystem
     {
       get
       {
-        if (gm == null && GridProZobrazeniDat != null && ((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow != null)
+        if (gm == null && GridProZobrazeniDat != null && GridProZobrazeniDat.CurrentDataRow != null)
         {
-          System.Data.DataRow dr = ((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow;
+          System.Data.DataRow dr = GridProZobrazeniDat.CurrentDataRow;
           return new ZaznamRadku(dr["vazbaNaObjekt"].ToString(), dr["cObjectID"].ToString());
         }
         return gm;
@@ -104,10 +104,10 @@ namespace CYVETO.Sys.FileManagementSystem
     /// </summary>
     protected override void menuNahled_OnItemClick(object sender, CancelEventArgs e)
     {
-      if (((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow != null)
+      if (GridProZobrazeniDat.CurrentDataRow != null)
       {
         // BaseObjekt is the record of the chosen row when the agenda was opened from the agenda list.
-        CYVETO.Sys.FileManagementSystem.CYVETOFileManagementSystem.ShowPreview(((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow["id"].ToString(), BaseObjekt.SQLObjectName);
+        CYVETO.Sys.FileManagementSystem.CYVETOFileManagementSystem.ShowPreview(GridProZobrazeniDat.CurrentDataRow["id"].ToString(), BaseObjekt.SQLObjectName);
       }
     }
 
@@ -119,9 +119,9 @@ namespace CYVETO.Sys.FileManagementSystem
     public static void OknoPridatPrilohu(AgendaGrid _agenda, bool allowFileMultiSelect = true)
     {
       // Does nothing when no row is selected in the calling agenda.
-      if (((ISeznamProMenu)_agenda.GridProZobrazeniDat).CurrentDataRow != null)
+      if (_agenda.GridProZobrazeniDat.CurrentDataRow != null)
       {
-        string uid = ((ISeznamProMenu)_agenda.GridProZobrazeniDat).CurrentDataRow["id"].ToString();
+        string uid = _agenda.GridProZobrazeniDat.CurrentDataRow["id"].ToString();
         SmallBaseObject o = _agenda.GetBusinessObject();
         // Reloads the selected record by its id, so the attachment is bound to the saved record
         // and not to the grid row.
@@ -144,9 +144,9 @@ namespace CYVETO.Sys.FileManagementSystem
 
     public static void OtevriPodagendu(AgendaGridBase _agenda)
     {
-      if (((ISeznamProMenu)_agenda.GridProZobrazeniDat).CurrentDataRow != null)
+      if (_agenda.GridProZobrazeniDat.CurrentDataRow != null)
       {
-        string uid = ((ISeznamProMenu)_agenda.GridProZobrazeniDat).CurrentDataRow["id"].ToString();
+        string uid = _agenda.GridProZobrazeniDat.CurrentDataRow["id"].ToString();
 
         System.Collections.Hashtable ht = new System.Collections.Hashtable();
         // Passes the parent record id, so the attachment list is filtered to this record.
@@ -171,10 +171,10 @@ namespace CYVETO.Sys.FileManagementSystem
     /// </summary>
     protected override void menuSaveItem_OnItemClick(object sender, CancelEventArgs e)
     {
-      if (((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow != null)
+      if (GridProZobrazeniDat.CurrentDataRow != null)
       {
         // Only the attachment id is passed; the file comes straight from the database.
-        CYVETO.Sys.FileManagementSystem.CYVETOFileManagementSystem.SaveFileHDD(((ISeznamProMenu)GridProZobrazeniDat).CurrentDataRow["id"].ToString());
+        CYVETO.Sys.FileManagementSystem.CYVETOFileManagementSystem.SaveFileHDD(GridProZobrazeniDat.CurrentDataRow["id"].ToString());
       }
     }
 
