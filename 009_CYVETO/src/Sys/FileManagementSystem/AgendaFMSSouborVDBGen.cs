@@ -117,7 +117,7 @@ protected CYVETO.CYVETOFramework.DBGuid cObjectID;
     /// </summary>
     protected override void AfterInitGridProZobrazeniDatMDA()
     {
-      ((ISeznamProMenu)this.GridProZobrazeniDat).IsMultiSelect = true;
+      this.GridProZobrazeniDat.IsMultiSelect = true;
     }
 
     /// <summary>
