@@ -271,7 +271,7 @@ namespace CYVETO.Sys.FileManagementSystem
           if (pocetPriloz > 0)
           {
             if (Agenda != null && Agenda is AgendaGrid && ((AgendaGrid)Agenda).GridProZobrazeniDat != null)
-              ((CYVETO.WinControls.Interfaces.ISeznamProMenu)((AgendaGrid)Agenda).GridProZobrazeniDat).RefreshDataset();
+              ((AgendaGrid)Agenda).GridProZobrazeniDat.RefreshDataset();
           }
           else
           {
@@ -280,7 +280,7 @@ namespace CYVETO.Sys.FileManagementSystem
 
             // Only the edited row is refreshed, because the set of rows does not change.
             if (Agenda != null && Agenda is AgendaGrid && ((AgendaGrid)Agenda).GridProZobrazeniDat != null)
-              ((CYVETO.Prizpusobeni.IDataGridProAgendu)((AgendaGrid)Agenda).GridProZobrazeniDat).RefreshRow(uid);
+              ((AgendaGrid)Agenda).GridProZobrazeniDat.RefreshRow(uid);
           }
         }
       }
