@@ -37,9 +37,7 @@ namespace CYVETO.LanbeVan.Rozpocet
                                           "cRozUseRozpadViditelnost", Session.Current.ID, 
                                           null, parms);
         // Assumes the query returns at least one row; an empty table throws here.
-        Int32 retVal = Convert.ToInt32( tab.Rows[0]["viditelnost"].ToString());
-
-        return retVal;
+        return Convert.ToInt32( tab.Rows[0]["viditelnost"].ToString());
       }
     }
 
@@ -66,10 +64,9 @@ namespace CYVETO.LanbeVan.Rozpocet
       {
         // The setter writes any value unchecked; values outside the accepted set read back as 0
         // through the getter.
-        Int64 val = value; 
         String subSection = "Rozpocet\\CiselnaRadaRozpDokladu";
 
-         AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+         AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -85,16 +82,13 @@ namespace CYVETO.LanbeVan.Rozpocet
 
         // A missing entry reads as 1. The value is not range-checked, and text that is not a
         // number throws.
-        Int32 retVal = Convert.ToInt32(AvClientUserConfigSingl.GetProperty(subSection, "1"));
-
-        return retVal;
+        return Convert.ToInt32(AvClientUserConfigSingl.GetProperty(subSection, "1"));
       }
       set
       {
-        Int32 val = value; 
         String subSection = "Rozpocet\\CiselnaRadaRozpDokladuDleSyntetiky";
 
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
