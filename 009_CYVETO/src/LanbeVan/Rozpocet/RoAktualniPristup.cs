@@ -104,18 +104,15 @@ namespace CYVETO.LanbeVan.Rozpocet
 
         // Defaults to true when the entry is missing; text other than True or False throws in
         // Convert.ToBoolean.
-        Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
-
-        return retVal;
+        return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
       }
       set
       {
-        Boolean val = value;
         String subSection = "Rozpocet\\Financak";
 
         // Boolean.ToString writes True or False, which Convert.ToBoolean reads back regardless of
         // case.
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -131,16 +128,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         String subSection = "Rozpocet\\RozpoctarGRC";
 
         // Defaults to false; per the summary, relevant only for a single-year budget.
-        Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-        return retVal;
+        return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
       }
       set
       {
-        Boolean val = value;
         String subSection = "Rozpocet\\RozpoctarGRC";
 
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -155,16 +149,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         String subSection = "Rozpocet\\SpravceKapitolyGRC";
 
         // Defaults to false; per the summary, relevant only for a single-year budget.
-        Boolean retVal = Convert.ToBoolean( AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-        return retVal;
+        return Convert.ToBoolean( AvClientUserConfigSingl.GetProperty(subSection, "false"));
       }
       set
       {
-        Boolean val = value;
         String subSection = "Rozpocet\\SpravceKapitolyGRC";
 
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
     
@@ -176,16 +167,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         get
         {
             String subSection = "Rozpocet\\AgregaceVRozpadu";
-            Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-            return retVal;
+            return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
         }
         set
         {
-            Boolean val = value;
             String subSection = "Rozpocet\\AgregaceVRozpadu";
 
-            AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+            AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
         }
     }
 
@@ -197,16 +185,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         get
         {
             String subSection = "Rozpocet\\FKSPPredCerp";
-            Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-            return retVal;
+            return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
         }
         set
         {
-            Boolean val = value;
             String subSection = "Rozpocet\\FKSPPredCerp";
 
-            AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+            AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
         }
     }
 
@@ -219,16 +204,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         {
             String subSection = "Rozpocet\\MezirocniSrovSeskupCastka";
             // Unlike the other aggregation flags, this one defaults to true when no entry exists.
-            Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
-
-            return retVal;
+            return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
         }
         set
         {
-            Boolean val = value;
             String subSection = "Rozpocet\\MezirocniSrovSeskupCastka";
 
-            AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+            AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
         }
     }
 
