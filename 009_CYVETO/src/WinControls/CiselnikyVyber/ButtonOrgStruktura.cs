@@ -123,7 +123,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
         /// </summary>
         public interface IAgenda_ButtonOrgStruktura_cahce
         {
-            DataTable ButtonOrgStruktura_Cahce
+            DataTable ButtonOrgStruktura_Cache
             {
                 get;
                 set;
@@ -151,8 +151,8 @@ namespace CYVETO.WinControls.CiselnikyVyber
                     // when the key matches, and otherwise from the database.
                     if (Data == null)
                     {
-                        if (AgendaProCache != null && AgendaProCache.ButtonOrgStruktura_Cahce != null && getCahceKey() == AgendaProCache.ButtonOrgStruktura_Cahce.TableName)
-                            Data = AgendaProCache.ButtonOrgStruktura_Cahce;
+                        if (AgendaProCache != null && AgendaProCache.ButtonOrgStruktura_Cache != null && getCacheKey() == AgendaProCache.ButtonOrgStruktura_Cache.TableName)
+                            Data = AgendaProCache.ButtonOrgStruktura_Cache;
 
                         if (Data == null)
                         {
@@ -166,8 +166,8 @@ namespace CYVETO.WinControls.CiselnikyVyber
                             Data = CYVETO.CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL("cOrganizacniStrukturaBrowse", CYVETO.CYVETOFramework.Session.Current.ID, null, hashTable);
                             // The table is tagged with the key built from podUtvar and the
                             // structure id, so a different filter is never reused.
-                            Data.TableName = getCahceKey();
-                            if (AgendaProCache != null) AgendaProCache.ButtonOrgStruktura_Cahce = Data;
+                            Data.TableName = getCacheKey();
+                            if (AgendaProCache != null) AgendaProCache.ButtonOrgStruktura_Cache = Data;
                         }
 
                     }      
@@ -215,7 +215,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
             }
         }
 
-        private string getCahceKey()
+        private string getCacheKey()
         {
             // Key example: podUtvar "ABC" with no structure id gives "abc_null". Blank values
             // become "null", and the text is lowercased.
