@@ -48,8 +48,8 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
             _cBankovniUcetUcet = new cBankovniUcetUcet(Session.Current.ID);
 
             // zaregistrovani obsluzych metod k tlacitkum
-            btnUloz.ItemUloz.Click += new EventHandler(btnUloz_Clik);
-            btnUloz.ItemUlozAPridej.Click += new EventHandler(btnUlozAPridej_Clik);
+            btnUloz.ItemUloz.Click += new EventHandler(btnUloz_Click);
+            btnUloz.ItemUlozAPridej.Click += new EventHandler(btnUlozAPridej_Click);
 
             // Only accounting years with state N or A are offered. The Save handler below checks
             // the same two states.
@@ -112,7 +112,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
         }
 
         /// <summary>
-        /// Ulozeni objektu, zavola se z metod btnUloz_Clik() a btnUlozAPridej_Clik()
+        /// Ulozeni objektu, zavola se z metod btnUloz_Click() a btnUlozAPridej_Click()
         /// </summary>
         private bool ulozObjekt()
         {
@@ -148,13 +148,13 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 
         #region Formulář - události
 
-        private void btnUloz_Clik(object sender, EventArgs e)
+        private void btnUloz_Click(object sender, EventArgs e)
         {
             if (ulozObjekt())
                 Thisform.Close();
         }
 
-        private void btnUlozAPridej_Clik(object sender, EventArgs e)
+        private void btnUlozAPridej_Click(object sender, EventArgs e)
         {
             if (ulozObjekt())
             {
