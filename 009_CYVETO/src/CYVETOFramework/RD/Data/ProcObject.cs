@@ -67,7 +67,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
                 obj.PropertyChanged += column_PropertyChanged;
         }
 
-        private void unsignPropertyChanged(IEnumerable<INotifyPropertyChanged> objects)
+        private void unassignPropertyChanged(IEnumerable<INotifyPropertyChanged> objects)
         {
             foreach (var obj in objects)
                 obj.PropertyChanged -= column_PropertyChanged;
@@ -90,7 +90,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
         /// </summary>
         private void customColumns_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-            if (e.OldItems != null) unsignPropertyChanged(e.OldItems.Cast<INotifyPropertyChanged>());
+            if (e.OldItems != null) unassignPropertyChanged(e.OldItems.Cast<INotifyPropertyChanged>());
             if (e.NewItems != null)
             {
                 assignPropertyChanged(e.NewItems.Cast<INotifyPropertyChanged>());
