@@ -100,7 +100,7 @@ namespace CYVETO.DMS
                 var vysledky = cDokumentDMS.LoadToList((DBGuid)Session.Current.ID.ToString(), HL => HL.CDokumentDMS_id.ToString() == edfp.primaryRecord.ID, null);
                 List<string> vsechnaJmenaDokumentu = vysledky.Select(p => p.Jmeno.ToString().ToLower().Trim()).ToList();
                 poradiDokumentu = vysledky.Count + 1;
-                string sugestedName = vratJmenoSPoradovymCislem(entityName, poradiDokumentu).ToLower().Trim();
+                string suggestedName = vratJmenoSPoradovymCislem(entityName, poradiDokumentu).ToLower().Trim();
 
                 // Starts at the document count plus one and steps up until the name is not taken.
                 // Names are compared lowercased and trimmed. Example: three documents exist and
@@ -109,12 +109,12 @@ namespace CYVETO.DMS
                 bool loop = true;
                 while (loop)
                 {
-                    if (!vsechnaJmenaDokumentu.Contains(sugestedName))
+                    if (!vsechnaJmenaDokumentu.Contains(suggestedName))
                         loop = false;
                     else
                     {
                         poradiDokumentu++;
-                        sugestedName = vratJmenoSPoradovymCislem(entityName, poradiDokumentu).ToLower().Trim();
+                        suggestedName = vratJmenoSPoradovymCislem(entityName, poradiDokumentu).ToLower().Trim();
                     }
                 }
             }
