@@ -508,8 +508,8 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
                 }
             }
 
-            bool var = false;
-            bool mod11 = false;
+            bool ucetOk = false;
+            bool ibanOk = false;
             if (txtUcet != null)
             {
                 if (txtUcet.Text.Length > 0)
@@ -524,8 +524,8 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
                         txtUcet.Zvyraznit = true;
                         return false;
                     }
-                    var = CYVETO.CYVETOFramework.UserFunction.KontrolaBankovniUcet(txtUcet.Text);
-                    if (!var)
+                    ucetOk = CYVETO.CYVETOFramework.UserFunction.KontrolaBankovniUcet(txtUcet.Text);
+                    if (!ucetOk)
                     {
                         string text = null;
                         text = "Vyplněný bankovní účet nemůže existovat nebo neodpovídá struktura účtu.";
@@ -566,13 +566,13 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
                 {
                     if (txtUcetIBAN.Text.Length > 0)
                     {
-                        mod11 = false;
+                        ibanOk = false;
                         // The pattern takes exactly 2 letters and 22 digits, 24 characters in all.
                         // Any other shape fails before the checksum is tried.
                         bool shoda = Regex.IsMatch(txtUcetIBAN.Text, "^[a-zA-Z]{2}[0-9]{22}$");
                         if (shoda)
-                            mod11 = CYVETO.CYVETOFramework.UserFunction.KontrolaBankovniUcetIBAN(txtUcetIBAN.Text);
-                        if (!mod11)
+                            ibanOk = CYVETO.CYVETOFramework.UserFunction.KontrolaBankovniUcetIBAN(txtUcetIBAN.Text);
+                        if (!ibanOk)
                         {
                             string text = null;
                             text = "Vložené číslo IBAN neodpovídá mezinárodnímu formátu.";
