@@ -25,10 +25,10 @@ namespace CYVETO.Shared.Ciselniky
 
         public override bool IsValid()
         {
-            bool bManoMana = true;
+            bool jePlatny = true;
             if (Text.Trim().Length == 0)
-                bManoMana = false;
-            return bManoMana;
+                jePlatny = false;
+            return jePlatny;
         }
     }
 
