@@ -301,7 +301,7 @@ namespace CYVETO.LanbeVan.UcetniSklad
                     }
                     break;
                 default:
-                    bool OK01 = false;
+                    bool prihlasenySkladPristupny = false;
 
                     //jiz byl otevren dialog a prihlasen a dal se dialog zavolat hlavnim menu
                     if (ID_Skladu != null && ID_Skladu != "")
@@ -311,15 +311,15 @@ namespace CYVETO.LanbeVan.UcetniSklad
                         // warehouses.
                         foreach (DataRow dr in dt.Rows)
                         {
-                            if (ID_Skladu == dr["id"].ToString().ToLower()) OK01 = true;
+                            if (ID_Skladu == dr["id"].ToString().ToLower()) prihlasenySkladPristupny = true;
                         }
                     }
 
 
                     //check
-                    if (OK01 == false || zobrazitOkno == true)
+                    if (prihlasenySkladPristupny == false || zobrazitOkno == true)
                     {
-                        if (OK01 == false && ID_Skladu != null && ID_Skladu != "")
+                        if (prihlasenySkladPristupny == false && ID_Skladu != null && ID_Skladu != "")
                         {
                             // When the dialog was requested the user is already choosing, so the
                             // lost-access message is skipped.
