@@ -61,12 +61,12 @@ namespace CYVETO.LanbeVan.VystrojniSklad
         {
             try
             {
-                Hashtable hastParam = new Hashtable();
+                Hashtable hashParam = new Hashtable();
 
-                hastParam.Add("cVsPrijemka_id", cVsPrijemka_id);
-                hastParam.Add("select", "select (isnull(max(isnull(PR.cisloRadku, 0)), 0) + 1) as cisloRadku ");
+                hashParam.Add("cVsPrijemka_id", cVsPrijemka_id);
+                hashParam.Add("select", "select (isnull(max(isnull(PR.cisloRadku, 0)), 0) + 1) as cisloRadku ");
                 System.Data.DataTable dtCisla = cBaseDataCommunication.VratTabulkuZSQL(null, "cVsPrijemkaRadek"
-                    , Session.Current.ID, null, hastParam);
+                    , Session.Current.ID, null, hashParam);
 
                 return Convert.ToInt32(dtCisla.Rows[0]["cisloRadku"].ToString());
             }
