@@ -439,15 +439,11 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			get
 			{
-				Hashtable otvAg = null;
-
 				// The table is created on first read, so this getter never returns null.
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] == null)
 						CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] = new Hashtable();
 
-                otvAg = (Hashtable)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"];
-
-				return otvAg;
+                return (Hashtable)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"];
 			}
 
 			set
