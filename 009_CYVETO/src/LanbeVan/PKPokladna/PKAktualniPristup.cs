@@ -320,7 +320,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 			get
 			{
 				// Returns -1 until InfoText has stored the register's total at least once.
-				decimal penezNaKase = -1;
+				decimal penezNaKase = (decimal)(-1);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.PenezNaKase"] != null)
 					penezNaKase = (decimal)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.PenezNaKase"];
