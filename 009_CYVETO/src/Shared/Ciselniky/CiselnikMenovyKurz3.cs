@@ -263,7 +263,7 @@ namespace CYVETO.Shared.Ciselniky
             {
                 kurzZaVsechny = Convert.ToDecimal(drKurz["kurz"]);
                 pocetJednotek = Convert.ToInt32(drKurz["mnozstvi"]);
-                kurzZaJednotku = kurzZaVsechny / pocetJednotek;
+                kurzZaJednotku = kurzZaVsechny / (decimal)pocetJednotek;
                 // Setting the text raises TextChanged, which fires KurzChanged.
                 cisMenovyKurz.Text = kurzZaVsechny.ToString();
                 vysledek = true;
@@ -279,7 +279,7 @@ namespace CYVETO.Shared.Ciselniky
                 cisMenovyKurz.Text != kurzZaVsechny.ToString().Replace(",", ".") && !bezimZMetodySetKurzZaVsechny)
             {
                 kurzZaVsechny = Convert.ToDecimal(cisMenovyKurz.Text);
-                kurzZaJednotku = kurzZaVsechny / pocetJednotek;
+                kurzZaJednotku = kurzZaVsechny / (decimal)pocetJednotek;
             }
             if (KurzChanged != null) KurzChanged(null, null);
         }
@@ -358,7 +358,7 @@ namespace CYVETO.Shared.Ciselniky
             string where = string.Format("HL.[cUzivatel_id] = '{0}' and UKAS.[kodAgendy] = '{1}' and ISNULL(HL.[platnostOd], 0) <= '{2}' and ISNULL(HL.[platnostDo], '9999-12-31') >= '{2}'",
                 cUzivatel_id, textDoSql(kodAgendy), datum.ToString("yyyy-MM-dd HH:mm:ss"));
 
-            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStore("cUzivatelKurzAgendaAgenda", Session.Current.ID, where, null);
+            DataTable dt = CYVETODataCommunication.GetDataTableFromDataStore("cUzivatelKurzAgendaAgenda", Session.Current.ID, where, (CYVETODataCommunication.CYVETODataProviderParameters)null);
 
             // When no record matches, the type is reset to "", so later lookups use the module
             // parameter.
