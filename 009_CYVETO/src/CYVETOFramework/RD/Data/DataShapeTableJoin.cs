@@ -51,7 +51,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
             // The user columns and the derived data sources are loaded once when the menu row is
             // built, not each time a checkbox is evaluated. The cast chain throws if the
             // document's element is not a ProcObject.
-            var idSource = ((DiagramDocumentProc.ProcElement as ProcObject).RDDatovyZdroj as cRDDatovyZdroj).ID;
+            var idSource = (DiagramDocumentProc.ProcElement as ProcObject).RDDatovyZdroj.ID;
             cRDDatovyZdrojSloupecUzivatelList = cRDDatovyZdrojSloupecUzivatel.LoadToList(Session.Current.ID);
             // The source id is escaped by doubling single quotes, because it is placed inside a
             // quoted filter literal.
