@@ -65,7 +65,7 @@ namespace CYVETO.DMS
                 // The archive container is renamed and checked in before the database row is
                 // saved, so if the archive step throws, the database keeps the old name and both
                 // stores stay in step.
-                BaseDocContainer dok = EloClientSingle_Proxy.GetDocumentById(Session.Current.ID, tmpDok.DmsID, null) as BaseDocContainer;
+                BaseDocContainer dok = EloClientSingle_Proxy.GetDocumentById(Session.Current.ID, tmpDok.DmsID, null);
                 if (dok != null)
                 {
                   ((EloDocumentContainer)dok).Name = nazevSoubNove;
