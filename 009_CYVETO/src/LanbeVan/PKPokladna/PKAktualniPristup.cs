@@ -79,7 +79,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			// Only the month-based condition and the cash register's own flag decide whether the
 			// automatic closing runs.
-			int hlavniMinStudopisIP = Convert.ToInt32(CYVETOFramework.cParametr.DejHodnotu("OO", "PK", "MaxValueHlavni", CYVETOFramework.Session.Current.ID));
+			int stavHlavni = Convert.ToInt32(CYVETOFramework.cParametr.DejHodnotu("OO", "PK", "MaxValueHlavni", CYVETOFramework.Session.Current.ID));
 
 			// Only a period other than the running one (the whole RRMM text, year included) triggers
 			// the automatic closing, and only when the cash register has it enabled. Obdobi must be
@@ -166,12 +166,12 @@ namespace CYVETO.LanbeVan.PKPokladna
 			// name. It reads as null until set.
 			get
 			{
-				var mujObj = default(cPKPokladna);
+				var pokladna = default(cPKPokladna);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"] != null)
-					mujObj = (cPKPokladna)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"];
+					pokladna = (cPKPokladna)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Pokladna"];
 
-				return mujObj;
+				return pokladna;
 			}
 
 			set
@@ -224,12 +224,12 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			get
 			{
-                var mujObj = default(cPKStavZpracovani);
+                var stavZpracovani = default(cPKStavZpracovani);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"] != null)
-					mujObj = (cPKStavZpracovani)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"];
+					stavZpracovani = (cPKStavZpracovani)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.StavZpracovani"];
 
-				return mujObj;
+				return stavZpracovani;
 			}
 
 			set
@@ -245,23 +245,23 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			get
 			{
-				var mujObj = default(cStredisko);
+				var stredisko = default(cStredisko);
 
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] != null)
-					mujObj = (cStredisko)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"];
+					stredisko = (cStredisko)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"];
 
 				// When nothing is cached, the cost centre is loaded from the session's
 				// CStredisko_id and stored. Later reads then skip the load.
-				if (mujObj == null)
+				if (stredisko == null)
 				{
 					cStredisko st = new cStredisko(CYVETOFramework.Session.Current.ID);
-					mujObj = (cStredisko)st.ClientLoad(CYVETOFramework.Session.Current.CStredisko_id.ToString());
+					stredisko = (cStredisko)st.ClientLoad(CYVETOFramework.Session.Current.CStredisko_id.ToString());
                     
                     if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.Stredisko"] == null)
-					    Stredisko = mujObj;
+					    Stredisko = stredisko;
 				}
 
-				return mujObj;
+				return stredisko;
 			}
 
 			set
@@ -439,15 +439,11 @@ namespace CYVETO.LanbeVan.PKPokladna
 		{
 			get
 			{
-				Hashtable otvAg = null;
-
 				// The table is created on first read, so this getter never returns null.
 				if (CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] == null)
 						CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"] = new Hashtable();
 
-                otvAg = (Hashtable)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"];
-
-				return otvAg;
+                return (Hashtable)CYVETOFramework.Session.Current.StaticStack["CYVETO.LanbeVan.PKPokladna.PKAktualniPristup.otevreneAgendy"];
 			}
 
 			set

@@ -14,12 +14,12 @@ namespace CYVETO.LanbeVan.RegistrSmluv
     public partial class frmSORegistrSmluvAdd : CYVETOFormUlozAPridej<cSORegistrSmluv>, IDetailForm
     {
         private bool nacitam = false;
-        private DBBool gs;
+        private DBBool prenosDoRS;
 
         public DBBool PrenosDoRS
         {
-            get { return gs; }
-            set { gs = value; }
+            get { return prenosDoRS; }
+            set { prenosDoRS = value; }
         }
 
         public frmSORegistrSmluvAdd(PraAgenda agenda)
@@ -38,17 +38,17 @@ namespace CYVETO.LanbeVan.RegistrSmluv
             this.btnUloz.ItemUlozAPridej.Visible = false;
             this.btnUloz.RefreshMenu();
         }
-        DBString gt;
+        DBString cDoklad_id;
         public DBString CDoklad_id
         {
-            get { return gt; }
-            set { gt = value; }
+            get { return cDoklad_id; }
+            set { cDoklad_id = value; }
         }
-        cSORegistrSmluv gu;
+        cSORegistrSmluv registrSmluv;
         public cSORegistrSmluv CSORegistrSmluv
         {
-            get { return gu; }
-            set { gu = value; }
+            get { return registrSmluv; }
+            set { registrSmluv = value; }
         }
 
         #region implementation of IDetailForm
@@ -189,17 +189,17 @@ namespace CYVETO.LanbeVan.RegistrSmluv
             base.ZvyrazniPovinne(this, povinne);
             
         }
-        cSORegistrSmluv.VazebniSloupec_id gv;
+        cSORegistrSmluv.VazebniSloupec_id cVazebniSloupec_id;
         public cSORegistrSmluv.VazebniSloupec_id CVazebniSloupec_id
         {
-            get { return gv; }
-            set { gv = value; }
+            get { return cVazebniSloupec_id; }
+            set { cVazebniSloupec_id = value; }
         }
-        string gw;
+        string typDokladuRS;
         public string TypDokladuRS
         {
-            get { return gw; }
-            set { gw = value; }
+            get { return typDokladuRS; }
+            set { typDokladuRS = value; }
         }
         protected override void AddEventsToControls()
         {

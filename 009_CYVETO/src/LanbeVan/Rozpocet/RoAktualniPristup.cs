@@ -37,9 +37,7 @@ namespace CYVETO.LanbeVan.Rozpocet
                                           "cRozUseRozpadViditelnost", Session.Current.ID, 
                                           null, parms);
         // Assumes the query returns at least one row; an empty table throws here.
-        Int32 retVal = Convert.ToInt32( tab.Rows[0]["viditelnost"].ToString());
-
-        return retVal;
+        return Convert.ToInt32( tab.Rows[0]["viditelnost"].ToString());
       }
     }
 
@@ -66,10 +64,9 @@ namespace CYVETO.LanbeVan.Rozpocet
       {
         // The setter writes any value unchecked; values outside the accepted set read back as 0
         // through the getter.
-        Int64 val = value; 
         String subSection = "Rozpocet\\CiselnaRadaRozpDokladu";
 
-         AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+         AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -85,16 +82,13 @@ namespace CYVETO.LanbeVan.Rozpocet
 
         // A missing entry reads as 1. The value is not range-checked, and text that is not a
         // number throws.
-        Int32 retVal = Convert.ToInt32(AvClientUserConfigSingl.GetProperty(subSection, "1"));
-
-        return retVal;
+        return Convert.ToInt32(AvClientUserConfigSingl.GetProperty(subSection, "1"));
       }
       set
       {
-        Int32 val = value; 
         String subSection = "Rozpocet\\CiselnaRadaRozpDokladuDleSyntetiky";
 
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -110,18 +104,15 @@ namespace CYVETO.LanbeVan.Rozpocet
 
         // Defaults to true when the entry is missing; text other than True or False throws in
         // Convert.ToBoolean.
-        Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
-
-        return retVal;
+        return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
       }
       set
       {
-        Boolean val = value;
         String subSection = "Rozpocet\\Financak";
 
         // Boolean.ToString writes True or False, which Convert.ToBoolean reads back regardless of
         // case.
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -137,16 +128,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         String subSection = "Rozpocet\\RozpoctarGRC";
 
         // Defaults to false; per the summary, relevant only for a single-year budget.
-        Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-        return retVal;
+        return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
       }
       set
       {
-        Boolean val = value;
         String subSection = "Rozpocet\\RozpoctarGRC";
 
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
 
@@ -161,16 +149,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         String subSection = "Rozpocet\\SpravceKapitolyGRC";
 
         // Defaults to false; per the summary, relevant only for a single-year budget.
-        Boolean retVal = Convert.ToBoolean( AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-        return retVal;
+        return Convert.ToBoolean( AvClientUserConfigSingl.GetProperty(subSection, "false"));
       }
       set
       {
-        Boolean val = value;
         String subSection = "Rozpocet\\SpravceKapitolyGRC";
 
-        AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+        AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
       }
     }
     
@@ -182,16 +167,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         get
         {
             String subSection = "Rozpocet\\AgregaceVRozpadu";
-            Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-            return retVal;
+            return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
         }
         set
         {
-            Boolean val = value;
             String subSection = "Rozpocet\\AgregaceVRozpadu";
 
-            AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+            AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
         }
     }
 
@@ -203,16 +185,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         get
         {
             String subSection = "Rozpocet\\FKSPPredCerp";
-            Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
-
-            return retVal;
+            return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "false"));
         }
         set
         {
-            Boolean val = value;
             String subSection = "Rozpocet\\FKSPPredCerp";
 
-            AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+            AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
         }
     }
 
@@ -225,16 +204,13 @@ namespace CYVETO.LanbeVan.Rozpocet
         {
             String subSection = "Rozpocet\\MezirocniSrovSeskupCastka";
             // Unlike the other aggregation flags, this one defaults to true when no entry exists.
-            Boolean retVal = Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
-
-            return retVal;
+            return Convert.ToBoolean(AvClientUserConfigSingl.GetProperty(subSection, "true"));
         }
         set
         {
-            Boolean val = value;
             String subSection = "Rozpocet\\MezirocniSrovSeskupCastka";
 
-            AvClientUserConfigSingl.SetProperty(subSection, val.ToString());
+            AvClientUserConfigSingl.SetProperty(subSection, value.ToString());
         }
     }
 

@@ -81,7 +81,7 @@ namespace CYVETO.LanbeVan.UcetniSklad
                 
                 // Only an "A" value, compared after upper-casing and trimming, adds the period
                 // element; any other value leaves a one-element array.
-                if ((DBString)usSklad.Uctovani.ToUpper().Trim() == "A") // pokud je uctovano ano
+                if (usSklad.Uctovani.ToUpper().Trim() == "A") // pokud je uctovano ano
                 {
                     stringArray = new string[2];
                     stringArray[1] = "Skladové období: " + cUsObdobi.VratAktualniObdobi(usSklad.ID, Session.Current.ID, usSklad.Uctovani.ToString()).Obdobi.ToString();
@@ -269,10 +269,10 @@ namespace CYVETO.LanbeVan.UcetniSklad
                     //jiz byl přihlášen
                     if (ID_Skladu != null && ID_Skladu != "" && ID_Skladu != dt.Rows[0]["id"].ToString().ToLower())
                     {
-                        if ((int)AvMessageBox.Show("K přihlášenému skladu již nemáte přístup." +
+                        if (AvMessageBox.Show("K přihlášenému skladu již nemáte přístup." +
                                         "\n\r\n\rMáte přístup k jedinému skladu : " + dt.Rows[0]["cisloSkladu"].ToString() + ", " + dt.Rows[0]["nazev"].ToString() +
                                         "\n\rChcete se k němu přihlásit?", "Info", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question)
-                            == (int)System.Windows.Forms.DialogResult.No)
+                            == System.Windows.Forms.DialogResult.No)
                         {
                             throw new InvisibleException();
                         }
@@ -301,7 +301,7 @@ namespace CYVETO.LanbeVan.UcetniSklad
                     }
                     break;
                 default:
-                    bool OK01 = false;
+                    bool prihlasenySkladPristupny = false;
 
                     //jiz byl otevren dialog a prihlasen a dal se dialog zavolat hlavnim menu
                     if (ID_Skladu != null && ID_Skladu != "")
@@ -311,15 +311,15 @@ namespace CYVETO.LanbeVan.UcetniSklad
                         // warehouses.
                         foreach (DataRow dr in dt.Rows)
                         {
-                            if (ID_Skladu == dr["id"].ToString().ToLower()) OK01 = true;
+                            if (ID_Skladu == dr["id"].ToString().ToLower()) prihlasenySkladPristupny = true;
                         }
                     }
 
 
                     //check
-                    if (OK01 == false || zobrazitOkno == true)
+                    if (prihlasenySkladPristupny == false || zobrazitOkno == true)
                     {
-                        if (OK01 == false && ID_Skladu != null && ID_Skladu != "")
+                        if (prihlasenySkladPristupny == false && ID_Skladu != null && ID_Skladu != "")
                         {
                             // When the dialog was requested the user is already choosing, so the
                             // lost-access message is skipped.
@@ -361,12 +361,12 @@ namespace CYVETO.LanbeVan.UcetniSklad
                 //sklad ma rozsah platnosti mimo aktualni datum,
                 // vygeneruje se seznam karet s nenulovym stavem
 
-                DataTable dt01 = cUsSkladSingl_Proxy.VratTableKaretKeSkladu(ID_Skladu, false, Session.Current.ID);
-                foreach (DataRow dr01 in dt01.Rows)
+                DataTable karty = cUsSkladSingl_Proxy.VratTableKaretKeSkladu(ID_Skladu, false, Session.Current.ID);
+                foreach (DataRow karta in karty.Rows)
                 {
-                    if (Convert.ToInt32(dr01["pocet"]) != 0)
+                    if (Convert.ToInt32(karta["pocet"]) != 0)
                     {
-                        nenuloveKarty += dr01["nazevZbozi"].ToString() + ",   " + dr01["pocet"].ToString() + "\r\n";
+                        nenuloveKarty += karta["nazevZbozi"].ToString() + ",   " + karta["pocet"].ToString() + "\r\n";
                     }
                 }
 

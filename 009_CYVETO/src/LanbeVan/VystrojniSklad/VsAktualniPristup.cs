@@ -61,12 +61,12 @@ namespace CYVETO.LanbeVan.VystrojniSklad
         {
             try
             {
-                Hashtable hastParam = new Hashtable();
+                Hashtable hashParam = new Hashtable();
 
-                hastParam.Add("cVsPrijemka_id", cVsPrijemka_id);
-                hastParam.Add("select", "select (isnull(max(isnull(PR.cisloRadku, 0)), 0) + 1) as cisloRadku ");
+                hashParam.Add("cVsPrijemka_id", cVsPrijemka_id);
+                hashParam.Add("select", "select (isnull(max(isnull(PR.cisloRadku, 0)), 0) + 1) as cisloRadku ");
                 System.Data.DataTable dtCisla = cBaseDataCommunication.VratTabulkuZSQL(null, "cVsPrijemkaRadek"
-                    , Session.Current.ID, null, hastParam);
+                    , Session.Current.ID, null, hashParam);
 
                 return Convert.ToInt32(dtCisla.Rows[0]["cisloRadku"].ToString());
             }
@@ -185,7 +185,7 @@ namespace CYVETO.LanbeVan.VystrojniSklad
                         text[1] = text[1] + Sklad.StrediskoObjekt.Cislo.ToString() + " " + Sklad.StrediskoObjekt.Nazev.ToString();
                     }
                     else
-                        text[0] = (string)(text[0] + ("Uživatel není přihlášen k žádnému skladu."));
+                        text[0] = text[0] + "Uživatel není přihlášen k žádnému skladu.";
                 }
                 catch (Exception exc)
                 {
@@ -245,9 +245,9 @@ namespace CYVETO.LanbeVan.VystrojniSklad
                 definiceAgend = new PraAgenda[otevreneAgendy.Count];
                 IDictionaryEnumerator ideClassList =
                 otevreneAgendy.GetEnumerator();
-                int iPratie = 0;
+                int index = 0;
                 while (ideClassList.MoveNext())
-                    definiceAgend[iPratie++] = (IDefiniceAgendy)ideClassList.Value;
+                    definiceAgend[index++] = (IDefiniceAgendy)ideClassList.Value;
             }
 
             return definiceAgend;

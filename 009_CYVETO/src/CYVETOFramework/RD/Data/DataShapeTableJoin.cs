@@ -51,7 +51,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
             // The user columns and the derived data sources are loaded once when the menu row is
             // built, not each time a checkbox is evaluated. The cast chain throws if the
             // document's element is not a ProcObject.
-            var idSource = ((DiagramDocumentProc.ProcElement as ProcObject).RDDatovyZdroj as cRDDatovyZdroj).ID;
+            var idSource = (DiagramDocumentProc.ProcElement as ProcObject).RDDatovyZdroj.ID;
             cRDDatovyZdrojSloupecUzivatelList = cRDDatovyZdrojSloupecUzivatel.LoadToList(Session.Current.ID);
             // The source id is escaped by doubling single quotes, because it is placed inside a
             // quoted filter literal.
@@ -100,8 +100,7 @@ namespace CYVETO.CYVETOFramework.RD.Data
                 foreignZDId = columnName.Remove(columnName.Length - 3);
             else if ((idx = columnName.IndexOf("_id_")) > -1)
                 foreignZDId = columnName.Remove(idx);
-            var res = (ObjectFactory as DZDiagramObjectFactory).GetAvailableRDDatovyZdrojs(Session.Current.ID, foreignZDId, rdDatovyZdrojId);
-            return res;
+            return (ObjectFactory as DZDiagramObjectFactory).GetAvailableRDDatovyZdrojs(Session.Current.ID, foreignZDId, rdDatovyZdrojId);
         }
 
         private struct DataSourceAndJoinProperty
