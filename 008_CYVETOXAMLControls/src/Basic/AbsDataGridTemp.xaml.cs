@@ -406,16 +406,16 @@ namespace CYVETO.XAMLControls.Basic
                         if (nonNullValues == null || nonNullValues.Count == 0)
                             tbl[columnSortMemberPath] = "▼ ";
                         else
-                            tbl[columnSortMemberPath] = "▼ " + string.Format(formatString, ((IEnumerable<object>)nonNullValues).Select(item => item).Min());
+                            tbl[columnSortMemberPath] = "▼ " + string.Format(formatString, nonNullValues.Select(item => item).Min());
                         break;
                     case WinControls.Custom.SummaryType.Max:
                         {
-                            var qqq = getNonNullValuesForMax(sourceValues);
+                            var nonNullMaxValues = getNonNullValuesForMax(sourceValues);
 
-                            if (qqq == null || qqq.Count == 0)
+                            if (nonNullMaxValues == null || nonNullMaxValues.Count == 0)
                                 tbl[columnSortMemberPath] = "▲ ";
                             else
-                                tbl[columnSortMemberPath] = "▲ " + string.Format(formatString, ((IEnumerable<object>)qqq).Select(item => item).Max());
+                                tbl[columnSortMemberPath] = "▲ " + string.Format(formatString, nonNullMaxValues.Select(item => item).Max());
                             break;
                         }
                     case WinControls.Custom.SummaryType.Average:
@@ -423,18 +423,18 @@ namespace CYVETO.XAMLControls.Basic
                             // Returns an empty list when any non-null value fails to parse as a
                             // double, so one text value makes the whole Average or Sum show the
                             // placeholder instead of a partial result.
-                            var zzz = getValuesForAverageOrSum(sourceValues);
-                            if (zzz.Count > 0)
-                                tbl[columnSortMemberPath] = "ø " + string.Format(formatString, ((IEnumerable<double>)zzz).Select(item => item).Average());
+                            var averageValues = getValuesForAverageOrSum(sourceValues);
+                            if (averageValues.Count > 0)
+                                tbl[columnSortMemberPath] = "ø " + string.Format(formatString, averageValues.Select(item => item).Average());
                             else
                                 tbl[columnSortMemberPath] = "ø ▬▬▬";
                             break;
                         }
                     case WinControls.Custom.SummaryType.Sum:
                         {
-                            var zzz = getValuesForAverageOrSum(sourceValues);
-                            if (zzz.Count > 0)
-                                tbl[columnSortMemberPath] = "∑ " + string.Format(formatString, ((IEnumerable<double>)zzz).Select(item => item).Sum());
+                            var sumValues = getValuesForAverageOrSum(sourceValues);
+                            if (sumValues.Count > 0)
+                                tbl[columnSortMemberPath] = "∑ " + string.Format(formatString, sumValues.Select(item => item).Sum());
                             else
                                 tbl[columnSortMemberPath] = "∑ ▬▬▬";
                             break;
@@ -443,8 +443,8 @@ namespace CYVETO.XAMLControls.Basic
                         {
                             // Count reuses the Max filter, so it counts only rows whose value is
                             // neither null nor empty; for 3, null, 5 it shows "≡ 2".
-                            var qqq = getNonNullValuesForMax(sourceValues);
-                            tbl[columnSortMemberPath] = "≡ " + qqq.Count.ToString();
+                            var countedValues = getNonNullValuesForMax(sourceValues);
+                            tbl[columnSortMemberPath] = "≡ " + countedValues.Count.ToString();
                             break;
                         }
                     default:
@@ -542,15 +542,15 @@ namespace CYVETO.XAMLControls.Basic
             {
                 foreach (DataGridColumn dgc in inGrid.Columns)
                 {
-                    var qqq = new TaggedDataGridTextColumn();
-                    qqq.Header = dgc;
+                    var aggregateColumn = new TaggedDataGridTextColumn();
+                    aggregateColumn.Header = dgc;
 
                     var columnSortMemberPath = dgc.SortMemberPath;
-                    var www = new System.Windows.Data.Binding(columnSortMemberPath);
+                    var binding = new System.Windows.Data.Binding(columnSortMemberPath);
 
-                    qqq.Binding = www;
-                    qqq.Tag = columnSortMemberPath;
-                    targetGrid.Columns.Add(qqq);
+                    aggregateColumn.Binding = binding;
+                    aggregateColumn.Tag = columnSortMemberPath;
+                    targetGrid.Columns.Add(aggregateColumn);
                 }
             }
 
@@ -572,19 +572,18 @@ namespace CYVETO.XAMLControls.Basic
             // not rebuild it.
             if (targetGrid.ItemsSource == null && inGrid.ItemsSource != null)
             {
-                var qqq = ((System.Data.DataView)(inGrid.ItemsSource)).Table;
-                var www = qqq.Clone();
+                var sourceTable = ((System.Data.DataView)(inGrid.ItemsSource)).Table;
+                var summaryTable = sourceTable.Clone();
                 // Constraints are cleared and every column is retyped to string so the single row
                 // can be added without required values and can hold symbol-prefixed text in
                 // numeric columns.
-                www.Constraints.Clear();
-                foreach (System.Data.DataColumn dc in www.Columns)
+                summaryTable.Constraints.Clear();
+                foreach (System.Data.DataColumn dc in summaryTable.Columns)
                 {
                     dc.DataType = typeof(string);
                 }
-                var eee = www.NewRow();
-                www.Rows.Add(eee);
-                targetGrid.ItemsSource = www.DefaultView;
+                summaryTable.Rows.Add(summaryTable.NewRow());
+                targetGrid.ItemsSource = summaryTable.DefaultView;
             }
             // Frozen columns must match so the summary row scrolls horizontally in step with the
             // data.
@@ -680,19 +679,19 @@ namespace CYVETO.XAMLControls.Basic
                 agregacniFunkce += pipe + pair.Key.SortMemberPath + "=" + pair.Value.ToString();
             }
 
-            var qqq = new CYVETO.CYVETOFramework.TransparentProxy.PoleProSetProperty();
+            var poleProSetProperty = new CYVETO.CYVETOFramework.TransparentProxy.PoleProSetProperty();
 
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsVisibleIndex", columnsVisibleIndex);
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsGroupIndex", columnsGroupIndex);
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsSortIndex", columnsSortIndex);
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsWidth", columnsWidth);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsVisibleIndex", columnsVisibleIndex);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsGroupIndex", columnsGroupIndex);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsSortIndex", columnsSortIndex);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\ColumnsWidth", columnsWidth);
             // groupOpen is always written empty here.
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\GroupOpen", groupOpen);
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\FixedColumns", fixedColumns);
-            qqq.PridejDoPoleProSetProperty(keyPrefix + "\\SummaryItems", agregacniFunkce);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\GroupOpen", groupOpen);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\FixedColumns", fixedColumns);
+            poleProSetProperty.PridejDoPoleProSetProperty(keyPrefix + "\\SummaryItems", agregacniFunkce);
 
-            var www = qqq.VratPoleProSetProperty();
-            CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty((string[])www[0], (string[])www[1]);
+            var kliceAHodnoty = poleProSetProperty.VratPoleProSetProperty();
+            CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty((string[])kliceAHodnoty[0], (string[])kliceAHodnoty[1]);
 
             // The refresh cache is cleared after saving so the next refresh does not restore an
             // older layout over the one just stored.
@@ -718,11 +717,11 @@ namespace CYVETO.XAMLControls.Basic
             // DisplayIndex columns
             if (!string.IsNullOrEmpty(columnsVisibleIndex))
             {
-                var qqq = columnsVisibleIndex.Split('|');
-                foreach (var www in qqq)
+                var polozky = columnsVisibleIndex.Split('|');
+                foreach (var polozka in polozky)
                 {
-                    string nazev = www.Split('=')[0];
-                    int displayIndex = int.Parse(www.Split('=')[1]);
+                    string nazev = polozka.Split('=')[0];
+                    int displayIndex = int.Parse(polozka.Split('=')[1]);
                     int kolikKonkretnichSloupcu02 = inGrid.Columns.Count(dgc => dgc.SortMemberPath == nazev);
                     // Names matching no column or several columns are skipped, as are indexes
                     // outside the current column count, so a changed column set does not throw.
@@ -740,25 +739,25 @@ namespace CYVETO.XAMLControls.Basic
                 // Group columns
                 if (!string.IsNullOrEmpty(columnsGroupIndex))
                 {
-                    var qqq = columnsGroupIndex.Split('|');
+                    var polozky = columnsGroupIndex.Split('|');
                     // Entries are placed by their stored position so groups are added in their
                     // original nesting order whatever order the pairs were read in.
-                    var qqqq = new string[qqq.Length];
-                    foreach (var www in qqq)
+                    var nazvyPodlePoradi = new string[polozky.Length];
+                    foreach (var polozka in polozky)
                     {
-                        var ee = www.Split('=');
-                        string nazev = ee[0];
-                        int displayIndex = int.Parse(ee[1]);
-                        qqqq[displayIndex] = nazev;
+                        var casti = polozka.Split('=');
+                        string nazev = casti[0];
+                        int displayIndex = int.Parse(casti[1]);
+                        nazvyPodlePoradi[displayIndex] = nazev;
                     }
                     // Positions must run 0 to n-1 without gaps; a gap leaves a null name and First
                     // then throws.
-                    foreach (var www in qqqq)
+                    foreach (var nazevSloupce in nazvyPodlePoradi)
                     {
-                        collectionView.GroupDescriptions.Add(new PropertyGroupDescription(www));
+                        collectionView.GroupDescriptions.Add(new PropertyGroupDescription(nazevSloupce));
                         // The header texts are added in the same order as the groupings, as
                         // TextBlock_Loaded indexes them by nesting level.
-                        string columnHeaderText = inGrid.Columns.First(d => d.SortMemberPath == www).Header.ToString();
+                        string columnHeaderText = inGrid.Columns.First(d => d.SortMemberPath == nazevSloupce).Header.ToString();
                         inGrid.ColumnHeaderTextsInGroups.Add(columnHeaderText);
                     }
 
@@ -767,22 +766,21 @@ namespace CYVETO.XAMLControls.Basic
                 // Sort columns
                 if (!string.IsNullOrEmpty(columnsSortIndex))
                 {
-                    var qqq = columnsSortIndex.Split('|');
-                    KeyValuePair<string, System.ComponentModel.ListSortDirection>[] qqqq = new KeyValuePair<string, System.ComponentModel.ListSortDirection>[qqq.Length];
-                    foreach (var www in qqq)
+                    var polozky = columnsSortIndex.Split('|');
+                    KeyValuePair<string, System.ComponentModel.ListSortDirection>[] razeniPodlePoradi = new KeyValuePair<string, System.ComponentModel.ListSortDirection>[polozky.Length];
+                    foreach (var polozka in polozky)
                     {
-                        var ee = www.Split('=');
-                        string nazev = ee[0];
-                        var rrr = ee[1];
-                        var rrrr = rrr.Split(',');
+                        var casti = polozka.Split('=');
+                        string nazev = casti[0];
+                        var smerAPoradi = casti[1].Split(',');
                         // Anything other than "-1" is read as Descending.
-                        var sortDirection = rrrr[0] == "-1" ? System.ComponentModel.ListSortDirection.Ascending : System.ComponentModel.ListSortDirection.Descending;
-                        int displayIndex = int.Parse(rrrr[1]);
-                        qqqq[displayIndex] = new KeyValuePair<string, System.ComponentModel.ListSortDirection>(nazev, sortDirection);
+                        var sortDirection = smerAPoradi[0] == "-1" ? System.ComponentModel.ListSortDirection.Ascending : System.ComponentModel.ListSortDirection.Descending;
+                        int displayIndex = int.Parse(smerAPoradi[1]);
+                        razeniPodlePoradi[displayIndex] = new KeyValuePair<string, System.ComponentModel.ListSortDirection>(nazev, sortDirection);
                     }
-                    foreach (var www in qqqq)
+                    foreach (var razeni in razeniPodlePoradi)
                     {
-                        collectionView.SortDescriptions.Add(new System.ComponentModel.SortDescription(www.Key, www.Value));
+                        collectionView.SortDescriptions.Add(new System.ComponentModel.SortDescription(razeni.Key, razeni.Value));
                     }
                 }
             }
@@ -790,13 +788,13 @@ namespace CYVETO.XAMLControls.Basic
             // Column width
             if (!string.IsNullOrEmpty(columnsWidth))
             {
-                var qqq = columnsWidth.Split('|');
-                foreach (var www in qqq)
+                var polozky = columnsWidth.Split('|');
+                foreach (var polozka in polozky)
                 {
-                    string nazev = www.Split('=')[0];
+                    string nazev = polozka.Split('=')[0];
                     // double.Parse uses the current culture, matching how the width was written by
                     // concatenation in SaveOptionToXML.
-                    double width = double.Parse(www.Split('=')[1]);
+                    double width = double.Parse(polozka.Split('=')[1]);
                     int kolikKonkretnichSloupcu02 = inGrid.Columns.Count(dgc => dgc.SortMemberPath == nazev);
                     if (kolikKonkretnichSloupcu02 == 1)
                     {
@@ -816,11 +814,11 @@ namespace CYVETO.XAMLControls.Basic
             // AggregateFunction
             if (!string.IsNullOrEmpty(agregacniFunkce))
             {
-                var qqq = agregacniFunkce.Split('|');
-                foreach (var www in qqq)
+                var polozky = agregacniFunkce.Split('|');
+                foreach (var polozka in polozky)
                 {
-                    string nazevsloupce = www.Split('=')[0];
-                    CYVETO.WinControls.Custom.SummaryType aggregateFunction = (CYVETO.WinControls.Custom.SummaryType)Enum.Parse(typeof(CYVETO.WinControls.Custom.SummaryType), www.Split('=')[1]);
+                    string nazevsloupce = polozka.Split('=')[0];
+                    CYVETO.WinControls.Custom.SummaryType aggregateFunction = (CYVETO.WinControls.Custom.SummaryType)Enum.Parse(typeof(CYVETO.WinControls.Custom.SummaryType), polozka.Split('=')[1]);
                     // A stored summary for a column without an existing entry gets a text column
                     // bound by name as its key, since only SortMemberPath is used to read values.
                     int kolikKonkretnichGridu = inGrid.AggregateColumns.Keys.Count(dgc => dgc.SortMemberPath == nazevsloupce);
@@ -831,10 +829,10 @@ namespace CYVETO.XAMLControls.Basic
                     }
                     else
                     {
-                        Binding jjjjj = new Binding(nazevsloupce);
-                        DataGridTextColumn jjj = new DataGridTextColumn();
-                        jjj.Binding = jjjjj;
-                        inGrid.AggregateColumns.Add(jjj, aggregateFunction);
+                        Binding binding = new Binding(nazevsloupce);
+                        DataGridTextColumn novySloupec = new DataGridTextColumn();
+                        novySloupec.Binding = binding;
+                        inGrid.AggregateColumns.Add(novySloupec, aggregateFunction);
                     }
                 }
             }
@@ -1087,9 +1085,7 @@ namespace CYVETO.XAMLControls.Basic
 
             if (texty != null && texty.Length > 0)
             {
-                var qqq = texty;
-
-                foreach (var item in qqq)
+                foreach (var item in texty)
                 {
                     CYVETOStatusBarItem statusItem = new CYVETOStatusBarItem();
                     statusItem.Text = item;
@@ -1105,8 +1101,8 @@ namespace CYVETO.XAMLControls.Basic
             // here.
             if (index > 0 && index < this.statusPodGridem.Items.Count)
             {
-                var qqq = (CYVETOStatusBarItem)this.statusPodGridem.Items[index];
-                qqq.Text = newText;
+                var statusItem = (CYVETOStatusBarItem)this.statusPodGridem.Items[index];
+                statusItem.Text = newText;
             }
         }
 
