@@ -83,9 +83,9 @@ namespace CYVETO.XAMLControls.Agendy
         {
             CYVETOTreeNode selectedTreeViewItem = (CYVETOTreeNode)treeView.SelectedItem;
             CYVETOTreeNode myModule = selectedTreeViewItem.Parent as CYVETOTreeNode;
-            CYVETOTreeNode xxx = treeView.Items.OfType<CYVETOTreeNode>().SingleOrDefault(m => m.ID == modulGuid);
+            CYVETOTreeNode cilovyModul = treeView.Items.OfType<CYVETOTreeNode>().SingleOrDefault(m => m.ID == modulGuid);
 
-            CYVETOTreeNode containsSelectedTreeViewItem = xxx.Items.OfType<CYVETOTreeNode>().SingleOrDefault(a => a.ID == selectedTreeViewItem.ID);
+            CYVETOTreeNode containsSelectedTreeViewItem = cilovyModul.Items.OfType<CYVETOTreeNode>().SingleOrDefault(a => a.ID == selectedTreeViewItem.ID);
             string selectedTreeViewItemID = selectedTreeViewItem.ID;
             if (containsSelectedTreeViewItem == null)
             {
@@ -99,7 +99,7 @@ namespace CYVETO.XAMLControls.Agendy
                 // The context menu is built from the module the agenda came from, not from the
                 // target module.
                 containsSelectedTreeViewItem.ContextMenu = GetContextMenuAgendyExZalozky(myModule.ID);
-                xxx.Items.Add(containsSelectedTreeViewItem);
+                cilovyModul.Items.Add(containsSelectedTreeViewItem);
                 UzivatelskeNastaveni.PridejAgenduDoZalozky(modulGuid, selectedTreeViewItemID, selectedTreeViewItem.Text);
                 SaveOptionToXML();
             }
