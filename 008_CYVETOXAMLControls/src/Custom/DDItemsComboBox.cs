@@ -167,16 +167,16 @@ namespace CYVETO.XAMLControls.Custom
             if (Items != null)
             {
                 // ToDictionary throws if two items share a Kod.
-                Dictionary<string, DropDownSeznam.DDItem> pom = DDItems.Items.ToDictionary(k => k.Kod);
-                foreach (string kody in kodyPridat)
+                Dictionary<string, DropDownSeznam.DDItem> polozkyPodleKodu = DDItems.Items.ToDictionary(k => k.Kod);
+                foreach (string kod in kodyPridat)
                 {
-                    if (pom.ContainsKey(kody) && !Items.Contains(pom[kody]))
+                    if (polozkyPodleKodu.ContainsKey(kod) && !Items.Contains(polozkyPodleKodu[kod]))
                     {
-                        int index = Array.IndexOf(DDItems.Items, pom[kody]);
+                        int index = Array.IndexOf(DDItems.Items, polozkyPodleKodu[kod]);
                         // The index in the full list is capped at Items.Count, so a list that was
                         // filtered keeps roughly its original order. For example, index 5 with 3
                         // items left inserts at 3.
-                        Items.Insert(Math.Min(index, Items.Count), pom[kody]);
+                        Items.Insert(Math.Min(index, Items.Count), polozkyPodleKodu[kod]);
                     }
                 }
             }
@@ -206,8 +206,8 @@ namespace CYVETO.XAMLControls.Custom
             {
                 // Items to remove are collected first and removed after the loop, because removing
                 // while indexing Items would shift later entries. j counts only non-empty entries,
-                // so some slots of pom stay null and are skipped when removing.
-                DropDownSeznam.DDItem[] pom = new DropDownSeznam.DDItem[Items.Count];
+                // so some slots of kOdstraneni stay null and are skipped when removing.
+                DropDownSeznam.DDItem[] kOdstraneni = new DropDownSeznam.DDItem[Items.Count];
                 int j = 0;
                 int ind = -1;
                 for (int i = 0; i < Items.Count; i++)
@@ -222,14 +222,14 @@ namespace CYVETO.XAMLControls.Custom
 
                         if ((_tyhleOdstranit && ind > -1) || (!_tyhleOdstranit && ind == -1))
                         {
-                            pom[j] = (DropDownSeznam.DDItem)Items[i];
+                            kOdstraneni[j] = (DropDownSeznam.DDItem)Items[i];
                         }
 
                         j++;
                     }
                 }
 
-                foreach (DropDownSeznam.DDItem item in pom)
+                foreach (DropDownSeznam.DDItem item in kOdstraneni)
                 {
                     if (item != null) Items.Remove(item);
                 }
