@@ -662,17 +662,16 @@ namespace CYVETO.XAMLControls.Basic
                     // Stored entries have the form "name=index". The index places each group at
                     // its saved level, so entries can be stored in any order. An index outside
                     // 0..count-1 throws, and a gap leaves a null name.
-                    string[] temp = new string[strColumnsGroupIndex.Length];
+                    string[] skupinyPodlePoradi = new string[strColumnsGroupIndex.Length];
 
                     for (int i = 0; i < strColumnsGroupIndex.Length; i++)
                     {
-                        var schranka = strColumnsGroupIndex[i];
-                        string[] schrankaSplit = schranka.Split('=');
+                        string[] schrankaSplit = strColumnsGroupIndex[i].Split('=');
                         int poradi = int.Parse(schrankaSplit[1]);
-                        temp[poradi] = schrankaSplit[0];
+                        skupinyPodlePoradi[poradi] = schrankaSplit[0];
                     }
 
-                    foreach (var groupDesc in temp)
+                    foreach (var groupDesc in skupinyPodlePoradi)
                     {
                         if (sourceView.GroupDescriptions.Count(g => ((PropertyGroupDescription)g).PropertyName == groupDesc) == 0)
                             sourceView.GroupDescriptions.Add(new PropertyGroupDescription(groupDesc));
@@ -684,26 +683,25 @@ namespace CYVETO.XAMLControls.Basic
                 if (!string.IsNullOrEmpty(columnsSortIndex))
                 {
                     string[] strColumnsSortIndex = columnsSortIndex.Split('|');
-                    KeyValuePair<string, ListSortDirection>[] temp = new KeyValuePair<string, ListSortDirection>[strColumnsSortIndex.Length];
+                    KeyValuePair<string, ListSortDirection>[] razeniPodlePoradi = new KeyValuePair<string, ListSortDirection>[strColumnsSortIndex.Length];
 
                     for (int i = 0; i < strColumnsSortIndex.Length; i++)
                     {
                         string[] schranka = strColumnsSortIndex[i].Split('=');
                         string columnName = schranka[0];
-                        string tmp = schranka[1];
-                        string[] schrankaSplit = tmp.Split(',');
+                        string[] schrankaSplit = schranka[1].Split(',');
                         // Stored direction "-1" means ascending and any other value means
                         // descending, matching the encoding written in SaveOptionToXML. For
                         // example, "Datum=0,1" is a descending sort at the second position.
                         ListSortDirection direction = schrankaSplit[0] == "-1" ? ListSortDirection.Ascending : ListSortDirection.Descending;
                         int poradi = int.Parse(schrankaSplit[1]);
-                        temp[poradi] = new KeyValuePair<string, ListSortDirection>(columnName, direction);
+                        razeniPodlePoradi[poradi] = new KeyValuePair<string, ListSortDirection>(columnName, direction);
                     }
 
-                    foreach (var schranka in temp)
+                    foreach (var razeni in razeniPodlePoradi)
                     {
-                        if (sourceView.SortDescriptions.Count(s => s.PropertyName == schranka.Key) == 0)
-                            sourceView.SortDescriptions.Add(new SortDescription(schranka.Key, schranka.Value));
+                        if (sourceView.SortDescriptions.Count(s => s.PropertyName == razeni.Key) == 0)
+                            sourceView.SortDescriptions.Add(new SortDescription(razeni.Key, razeni.Value));
                     }
                 }
             }
