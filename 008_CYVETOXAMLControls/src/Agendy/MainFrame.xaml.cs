@@ -1574,9 +1574,9 @@ namespace CYVETO.XAMLControls.Agendy
             // example "false|left|true" means not auto-hiding, docked left, large icons.
             string prvniSekundaNeCele = "false|" + PanelAgend.ZjistiUmisteniSeznamuSpustenychAgendZPrizpusobeni().ToString().ToLower() +
                 "|" + (PanelAgend.ZjistiVelikostIkonSeznamuSpustenychAgendZPrizpusobeni() == CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Velke).ToString().ToLower();
-            string ff = "AvMainMdiContainer\\";
+            string prefixKlice = "AvMainMdiContainer\\";
 
-            string agendyNasePolohaDolniPanel = AvClientUserConfigSingl.GetProperty(ff + "AgendyHideAble", prvniSekundaNeCele).ToLower();//na prvním místě je TRUE nebo FALSE na druhém místě je směr panelu (v pořadí: Top, Left, Right, Bottom)
+            string agendyNasePolohaDolniPanel = AvClientUserConfigSingl.GetProperty(prefixKlice + "AgendyHideAble", prvniSekundaNeCele).ToLower();//na prvním místě je TRUE nebo FALSE na druhém místě je směr panelu (v pořadí: Top, Left, Right, Bottom)
 
             string[] asNasePolohaDolniPanel = agendyNasePolohaDolniPanel.Split('|');
             if (asNasePolohaDolniPanel.Length > 0)
