@@ -192,10 +192,10 @@ public partial class frmCYVETOOptimalizationLog : IDisposable
               }
               else
               {
-                object vv = TreeHelper.FindChildren<ScrollViewer>(child);
-                if (vv != null && vv is ScrollViewer)
+                object nalezeny = TreeHelper.FindChildren<ScrollViewer>(child);
+                if (nalezeny != null && nalezeny is ScrollViewer)
                 {
-                  this.docReaderScrollViewer = vv as ScrollViewer;
+                  this.docReaderScrollViewer = nalezeny as ScrollViewer;
                   return this.docReaderScrollViewer;
                 }
               }
