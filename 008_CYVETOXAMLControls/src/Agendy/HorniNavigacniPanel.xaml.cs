@@ -210,8 +210,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         void HorniNavigacniPanel_KeyDown(object sender, KeyEventArgs e)
         {            
-            IMainAppForm ss = CYVETOAplication.Instance.GetMainAppFormObject();
-            ss.OsetriShortCutKlavesyZMenuNaAgendu(e, null);
+            CYVETOAplication.Instance.GetMainAppFormObject().OsetriShortCutKlavesyZMenuNaAgendu(e, null);
         }
 
         private void mnuOkno_SubmenuOpened(object sender, System.Windows.RoutedEventArgs e)
