@@ -253,8 +253,7 @@ namespace CYVETO.XAMLControls.Agendy {
                 // BeginUpdate/EndUpdate, so the grid takes them as one change.
                 grid.BeginUpdate();
                 if(grid is System.Windows.Controls.Control) {
-                    System.Windows.Controls.Control cc = (System.Windows.Controls.Control)grid;
-                    this.Content = cc;
+                    this.Content = (System.Windows.Controls.Control)grid;
                 }
                 // A WinForms grid cannot be WPF content directly, so it is wrapped in a host
                 // control.
