@@ -469,7 +469,7 @@ namespace CYVETO.XAMLControls.Basic
             control.Calculator.Closed += control.Calculator_Closed;
 
             Point p = control.PointToScreen(new Point(0, 0));
-            PresentationSource source = PresentationSource.FromVisual((object)control as Visual);
+            PresentationSource source = PresentationSource.FromVisual(control as Visual);
             double dpiX, dpiY;
 
             // PointToScreen gives device pixels, but Left and Top are in 1/96-inch units. At 144
