@@ -218,7 +218,7 @@ namespace CYVETO.XAMLControls.Basic
             }
             else
             {
-                var newGrid = (ISeznamSCudlySeVsemaVlastnostma)(object)CYVETO.CYVETOFramework.CYVETOAgendaGridGenerator.CreateAgendaGrid();
+                var newGrid = (ISeznamSCudlySeVsemaVlastnostma)CYVETO.CYVETOFramework.CYVETOAgendaGridGenerator.CreateAgendaGrid();
                 if (newGrid is CYVETO.XAMLControls.Agendy.SSWC1AgendaROGrid)
                     grid = new CYVETO.XAMLControls.Custom.SSWC1CiselnikROGrid();
                 else
