@@ -209,7 +209,7 @@ namespace CYVETO.XAMLControls.BasicForms
 
             // An agenda list that is itself a detail form is reloaded too.
             if (Agenda != null && (Agenda.Seznam is IDetailForm))
-                ((IDetailForm)(object)Agenda.Seznam).Nacti(null, null);
+                ((IDetailForm)Agenda.Seznam).Nacti(null, null);
         }
 
 
