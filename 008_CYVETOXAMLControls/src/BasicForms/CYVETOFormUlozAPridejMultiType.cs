@@ -133,7 +133,7 @@ namespace CYVETO.XAMLControls.BasicForms
         {
             get
             {
-                return (object)Agenda as AgendaTree;
+                return Agenda as AgendaTree;
             }
         }
 
