@@ -247,7 +247,7 @@ namespace CYVETO.XAMLControls.Filtr
                     if (o is CYVETO.CYVETOFramework.DBDecimal)
                         txtDecOd.Hodnota = (CYVETO.CYVETOFramework.DBDecimal)o;
                     else
-                        txtDecOd.Hodnota = (string)o.ToString();
+                        txtDecOd.Hodnota = o.ToString();
                 }
             }
         }
@@ -268,7 +268,7 @@ namespace CYVETO.XAMLControls.Filtr
                     if (o is CYVETO.CYVETOFramework.DBDecimal)
                         txtDecDo.Hodnota = (CYVETO.CYVETOFramework.DBDecimal)o;
                     else
-                        txtDecDo.Hodnota = (string)o.ToString();
+                        txtDecDo.Hodnota = o.ToString();
                 }
             }
         }
