@@ -553,7 +553,7 @@ namespace CYVETO.XAMLControls.BasicForms
             bool ok = true;
             // The header business object saves itself together with the lines table in one call;
             // the reported flag is always true, and the outcome is carried by the SaveAll result.
-            NH_ulozObjektBezRefreshATryCatch pomocna = new NH_ulozObjektBezRefreshATryCatch(ok, ((cHlavickaDokladuSmall)HlavaControl.GetSmallBaseProtozeBug()).SaveAll(radkyTable));
+            NH_ulozObjektBezRefreshATryCatch pomocna = new NH_ulozObjektBezRefreshATryCatch(ok, ((cHlavickaDokladuSmall)HlavaControl.GetSmallBase()).SaveAll(radkyTable));
             return pomocna;
         }
         private bool muzuPrejitNaRadky()

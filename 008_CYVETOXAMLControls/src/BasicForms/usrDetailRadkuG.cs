@@ -99,7 +99,7 @@ namespace CYVETO.XAMLControls.BasicForms
         /// ale muze se predelat, objekt by se mel prenaset uz rovnou jako SBO a pravidla SBO musi
         /// byt v jednom miste
         /// </summary>
-        public SmallBaseObject GetSmallBaseProtozeBug()
+        public SmallBaseObject GetSmallBase()
         {
             return (SmallBaseObject)BusObject;
         }

@@ -51,7 +51,7 @@ namespace CYVETO.XAMLControls.BasicForms
         /// ale mù¾e se pøedìlat, objekt by se mìl pøená¹et u¾ rovnou jako SBO a pravidla SBO musí
         /// být v jednom místì
         /// </summary>
-        public SmallBaseObject GetSmallBaseProtozeBug()
+        public SmallBaseObject GetSmallBase()
         {
             // The cast throws if BusObject is not a SmallBaseObject. The T constraint does not
             // check the runtime type of BusObject.

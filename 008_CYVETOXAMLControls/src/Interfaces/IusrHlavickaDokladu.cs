@@ -9,7 +9,7 @@ namespace CYVETO.XAMLControls.Interfaces
     public interface IusrHlavickaDokladu
     {
         IfrmDoklad DokladForm { get; set; }
-        SmallBaseObject GetSmallBaseProtozeBug();
+        SmallBaseObject GetSmallBase();
         void CreateNewBusObjectPublic(DataDoFormuPoAkciEnum poAkci);
         void DataDoFormuPublic();
         void AfterDataDoFormuPublic(DataDoFormuPoAkciEnum poAkci);
