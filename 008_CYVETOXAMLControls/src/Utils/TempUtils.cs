@@ -187,12 +187,11 @@ namespace CYVETO.XAMLControls.Utils {
 		/// message box object.
 		/// </summary>
 		public static void UkazChybuProLadeni(Exception ex) {
-			string dc = ex.ToString();
-			System.Windows.MessageBox.Show(dc);
+			System.Windows.MessageBox.Show(ex.ToString());
 		}
 
-		public static void LadiciHlaska(string pom) {
-			CYVETOAplication.MessageBox.Show(pom);
+		public static void LadiciHlaska(string zprava) {
+			CYVETOAplication.MessageBox.Show(zprava);
 		}
 
 		/// <summary>
