@@ -232,8 +232,7 @@ namespace CYVETO.XAMLControls.Agendy
         }
         protected virtual frmHistorieDoDetailu createTabPageHistorie()
         {
-            frmHistorieDoDetailu vlHistori = new frmHistorieDoDetailu(historicSQLObjectName, historicObjectTable, IDProHistorii);
-            return vlHistori;
+            return new frmHistorieDoDetailu(historicSQLObjectName, historicObjectTable, IDProHistorii);
         }
         public IDetailForm DetailForm
         {
