@@ -1109,8 +1109,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             Point p = new Point(point.X, point.Y);
             var retVal = HitTest(p);
-            CYVETOGridHitInfo ret = new CYVETOGridHitInfo(retVal.Row > -1, retVal.Column > -1 ? Columns[retVal.Column].Header : string.Empty);
-            return ret;
+            return new CYVETOGridHitInfo(retVal.Row > -1, retVal.Column > -1 ? Columns[retVal.Column].Header : string.Empty);
         }
 
         /// <summary>
