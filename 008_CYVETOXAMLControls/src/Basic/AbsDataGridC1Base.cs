@@ -1240,8 +1240,7 @@ namespace CYVETO.XAMLControls.Basic
 
             // The first argument tells whether the point lies on a row. The column name is the
             // header text, or empty off any column.
-            CYVETOGridHitInfo cyveto = new CYVETOGridHitInfo(hit.Row > -1, hit.Column > -1 ? inGrid.Columns[hit.Column].Header.ToString() : String.Empty);
-            return cyveto;
+            return new CYVETOGridHitInfo(hit.Row > -1, hit.Column > -1 ? inGrid.Columns[hit.Column].Header.ToString() : String.Empty);
         }
 
         public string FocusedColumnName { get; set; }
