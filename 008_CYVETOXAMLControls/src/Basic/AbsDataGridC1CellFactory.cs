@@ -91,8 +91,7 @@ namespace CYVETO.XAMLControls.Basic
             // changes the footer.
             foreach (DataRowView drv in grid.dataView) slct.Add(drv);
             object aggregace = AbsDataGridC1Aggregations.VypoctiAgregacniFunkci(slct, columnName, aggregation);
-            string ret = AbsDataGridC1GroupCell.GetAggregationToken(aggregation) + AbsDataGridC1GroupCell.GetConvertedValue(aggregace, grid, columnName);
-            return ret;
+            return AbsDataGridC1GroupCell.GetAggregationToken(aggregation) + AbsDataGridC1GroupCell.GetConvertedValue(aggregace, grid, columnName);
         }
     }
 }
