@@ -141,8 +141,7 @@ namespace CYVETO.XAMLControls.Basic
                 string sctpStr = System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortTimePattern;
                 // The same argument is formatted twice, e.g. "{0:d.M.yyyy} {0:H:mm}" gives
                 // "5.3.2024 14:07".
-                string ret = "{0:" + sdpStr + "} {0:" + sctpStr + "}";
-                return ret;
+                return "{0:" + sdpStr + "} {0:" + sctpStr + "}";
             }
         }
 
@@ -169,8 +168,7 @@ namespace CYVETO.XAMLControls.Basic
             get
             {
                 string sdpstr = System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern;
-                string ret = "{0:" + sdpstr + "}";
-                return ret;
+                return "{0:" + sdpstr + "}";
             }
         }
 
