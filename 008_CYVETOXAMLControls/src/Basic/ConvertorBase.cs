@@ -37,8 +37,7 @@ namespace CYVETO.XAMLControls.Basic
   
             // A null result means the styles gave no brush. Subclasses treat it as "no match" and
             // may put their own brush in its place.
-            Brush background = null;
-            return background;
+            return null;
         }
 
         public override object ProvideValue(IServiceProvider serviceProvider)
