@@ -459,8 +459,7 @@ namespace CYVETO.XAMLControls.BasicForms
         {
             // The type's full name with dots replaced by underscores is the panel Uid, e.g.
             // A.B.frmX becomes A_B_frmX.
-            String formName = this.GetType().ToString().Replace(".", "_");
-            return formName;
+            return this.GetType().ToString().Replace(".", "_");
         }
         private int zkusUhodnoutVyskuHlavickyTemp()
         {
@@ -493,16 +492,14 @@ namespace CYVETO.XAMLControls.BasicForms
 
         protected virtual CYVETODetailTabProAgendu GetDetail()
         {
-            CYVETODetailTabProAgendu detail = new CYVETODetailTabProAgendu((IDetailForm)radekControl);
-            return detail;
+            return new CYVETODetailTabProAgendu((IDetailForm)radekControl);
         }
 
         protected virtual String tableNameForHistoriRadek
         {
             get
             {
-                String name = null;
-                return name;
+                return null;
             }
         }
         public virtual IDetailForm GetControlProRadkyDetailu()
@@ -510,8 +507,7 @@ namespace CYVETO.XAMLControls.BasicForms
             // Building with doDetailu true skips the header, so only the lines grid is shown in
             // the agenda detail.
             SestavFormular(true);
-            frmGridSeznamRadkyDokladu seznD = new frmGridSeznamRadkyDokladu(this.gridProRadky, this);
-            return seznD;
+            return new frmGridSeznamRadkyDokladu(this.gridProRadky, this);
         }
         public virtual IDetailForm GetControlProHlavickuDetailu()
         {
@@ -553,8 +549,7 @@ namespace CYVETO.XAMLControls.BasicForms
             bool ok = true;
             // The header business object saves itself together with the lines table in one call;
             // the reported flag is always true, and the outcome is carried by the SaveAll result.
-            NH_ulozObjektBezRefreshATryCatch pomocna = new NH_ulozObjektBezRefreshATryCatch(ok, ((cHlavickaDokladuSmall)HlavaControl.GetSmallBase()).SaveAll(radkyTable));
-            return pomocna;
+            return new NH_ulozObjektBezRefreshATryCatch(ok, ((cHlavickaDokladuSmall)HlavaControl.GetSmallBase()).SaveAll(radkyTable));
         }
         private bool muzuPrejitNaRadky()
         {
@@ -737,8 +732,7 @@ namespace CYVETO.XAMLControls.BasicForms
         }
         public virtual DataTable NactiRadkyProDetail(String uid, DataRow dr)
         {
-            DataTable dt = VratTabulkuProRadky(uid);
-            return dt;
+            return VratTabulkuProRadky(uid);
         }
         public override void NactiDoTextBoxuNewBusiness(object sender, CancelEventArgs e)
         {
