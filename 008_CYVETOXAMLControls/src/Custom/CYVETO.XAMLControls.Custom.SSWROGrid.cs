@@ -93,8 +93,7 @@ namespace CYVETO.XAMLControls.Custom {
         }
         
         private CYVETO.XAMLControls.Basic.CYVETOContextMenu getContextMenuForColumnHeader() {
-            CYVETO.XAMLControls.Basic.CYVETOContextMenu m = null;
-            return m;
+            return null;
         }
         
         public void SetHeaderTooltip(string columnName, string newText) {
