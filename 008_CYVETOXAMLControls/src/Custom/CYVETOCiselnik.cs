@@ -1070,8 +1070,7 @@ namespace CYVETO.XAMLControls.Custom
                 listWhereFilters.Add(" (" + doplnkovyWhere + ") ");
             string wherePro_dta = string.Join(" and ", listWhereFilters);
             //musí to dělat přímo z db - protože pokud číselník nemá cache, tak by to četlo z clienta - což je zbytečné
-            int cnt = CYVETODataCommunication.GetResultRowCountFromDataStore(sqlObjectName, Session.Current.ID, wherePro_dta, CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
-            return cnt;
+            return CYVETODataCommunication.GetResultRowCountFromDataStore(sqlObjectName, Session.Current.ID, wherePro_dta, CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
         }
 
         public void LoadSeznam(string sqlobjectname)
