@@ -227,8 +227,7 @@ namespace CYVETO.XAMLControls.Custom
                 // Subscribers customise each new picker before it is wrapped in a row.
                 onCiselnikCreating(ciselnik);
             }
-            ciselnikItem item = new ciselnikItem(ciselnik, buttonClicked);
-            return item;
+            return new ciselnikItem(ciselnik, buttonClicked);
         }
 
         private void addCiselnik()
