@@ -685,8 +685,7 @@ namespace CYVETO.XAMLControls.Custom
         public DataRow[] VratOznaceneRadkyGridu(bool pravyGrid)
         {
             SSWC1ROGridLight sWC1ROGridLight = pravyGrid ? RightGrid : LeftGrid;            
-            DataRow[] tabulka = sWC1ROGridLight.GetSelectedRowsSpojeneSGridem();
-            return tabulka;
+            return sWC1ROGridLight.GetSelectedRowsSpojeneSGridem();
         }
         /// <summary>
         /// Vrátí true, pokud jsou v levém gridu označené řádky
