@@ -94,8 +94,7 @@ namespace CYVETO.XAMLControls.Custom
 		{
 			get
 			{
-				DataRowCollection _rows = null;
-				return _rows;
+				return null;
 			}
 		}
 
@@ -103,8 +102,7 @@ namespace CYVETO.XAMLControls.Custom
 		{
 			get
 			{
-				List<DataRowView> rows = new List<DataRowView>();
-				return rows;
+				return new List<DataRowView>();
 
 			}
 		}
