@@ -307,8 +307,7 @@ namespace FenriRex
             // removed and the axes are swapped again, so the stored order stays top|left.
             String x = (Pixel2MM(Canvas.GetTop(_BaseReportControl) + Okraj) - (RdlcConstant.ReportTopMargin * 10)).ToString("F0");
             String y = (Pixel2MM(Canvas.GetLeft(_BaseReportControl) + Okraj) - (RdlcConstant.ReportLeftMargin * 10)).ToString("F0");
-            String ret = x + Pipe + y;
-            return ret;
+            return x + Pipe + y;
         }
 
         public static String UlozRozmery(BaseReportControl _BaseReportControl)
@@ -331,14 +330,12 @@ namespace FenriRex
 
         public static int UlozZIndex(BaseReportControl _BaseReportControl)
         {
-            int index = Panel.GetZIndex(_BaseReportControl);
-            return index;
+            return Panel.GetZIndex(_BaseReportControl);
         }
 
         public static String UlozForegroundColor(BaseReportControl _BaseReportControl)
         {
-            String color = Utils.ColorToARGB(_BaseReportControl.ForegroundColor);
-            return color;
+            return Utils.ColorToARGB(_BaseReportControl.ForegroundColor);
         }
 
         public static Byte[] UlozZdroj(BaseReportControl _BaseReportControl)
@@ -348,14 +345,12 @@ namespace FenriRex
 
         public static String UlozTyp(BaseReportControl _BaseReportControl)
         {
-            String _sData = GetTypKontrolky(_BaseReportControl._ReportControlType);
-            return _sData;
+            return GetTypKontrolky(_BaseReportControl._ReportControlType);
         }
 
         public static String UlozZarovnani(BaseReportControl _BaseReportControl)
         {
-            String _sData = _BaseReportControl.ControlAligment.ToString();
-            return _sData;
+            return _BaseReportControl.ControlAligment.ToString();
         }
 
         public static String GetTypKontrolky(ReportControlType _ReportControlType)
