@@ -114,8 +114,7 @@ namespace CYVETO.XAMLControls.Filtr
         {
             // The cast expects a string. If VratHodnotuOd returns a key of another type, the cast
             // throws.
-            string s = (string)VratHodnotuOd();
-            return s;
+            return (string)VratHodnotuOd();
         }
 
         public override string VratTextDo(bool cesky)
