@@ -12,8 +12,7 @@ namespace CYVETO.XAMLControls.Prizpusobeni
         /// </summary>
         public IDataGridProAgendu GetDataGridProAgendu(object _praAgenda)
         {
-            IDataGridProAgendu dgGrid = new XAMLControls.Agendy.SSWROGridAgenda();
-            return dgGrid;
+            return new XAMLControls.Agendy.SSWROGridAgenda();
         }
 
         #endregion
