@@ -116,8 +116,7 @@ namespace CYVETO.XAMLControls.Reports
 
         TablixRowsType createTablixRowsTypeForm()
         {
-            TablixRowsType tablixRowsType = new TablixRowsType();
-            return tablixRowsType;
+            return new TablixRowsType();
         }
         #endregion Form
         #region Grid
@@ -1425,8 +1424,7 @@ namespace CYVETO.XAMLControls.Reports
 
         TablixRowType createTablixRowType()
         {
-            TablixRowType tablixRowType = new TablixRowType();
-            return tablixRowType;
+            return new TablixRowType();
         }
 
         /// <summary>
