@@ -1136,8 +1136,7 @@ namespace CYVETO.XAMLControls.Reports
 
         private TablixRowType createTablixRowType()
         {
-            TablixRowType tablixRowType = new TablixRowType();
-            return tablixRowType;
+            return new TablixRowType();
         }
 
         private VisibilityType visibilityType(string visibility)
