@@ -1895,11 +1895,11 @@ namespace CYVETO.XAMLControls.Basic
                     {
                         string sGroup = arrGroupCols[i];
 
-                        string[] vysledek2 = sGroup.Split('=');
+                        string[] casti = sGroup.Split('=');
 
-                        int indexGrp = int.Parse(vysledek2[1]);
+                        int indexGrp = int.Parse(casti[1]);
 
-                        arrGroups[indexGrp] = vysledek2[0];
+                        arrGroups[indexGrp] = casti[0];
                     }
 
                     foreach (string groupDesc in arrGroups)
@@ -1922,15 +1922,15 @@ namespace CYVETO.XAMLControls.Basic
                     {
                         string sSort = arrSortCols[i];
 
-                        string[] vysledek = sSort.Split('=');
+                        string[] casti = sSort.Split('=');
 
-                        string name = vysledek[0];
-                        string[] pomoc = vysledek[1].Split(',');
+                        string name = casti[0];
+                        string[] smerAPoradi = casti[1].Split(',');
                         // Stored format is "name=dir,position", where "-1" means ascending and
                         // anything else descending, matching saveOptionToXML. For example
                         // "Datum=0,1" is Datum descending as the second sort key.
-                        ListSortDirection dir = pomoc[0] == "-1" ? ListSortDirection.Ascending : ListSortDirection.Descending;
-                        int index = int.Parse(pomoc[1]);
+                        ListSortDirection dir = smerAPoradi[0] == "-1" ? ListSortDirection.Ascending : ListSortDirection.Descending;
+                        int index = int.Parse(smerAPoradi[1]);
 
                         arrSorts[index] = new KeyValuePair<string, ListSortDirection>(name, dir);
                     }
@@ -2016,10 +2016,10 @@ namespace CYVETO.XAMLControls.Basic
 
             string s_guidRefresh = "AbsDataGridTempSettings\\" + uid;
 
-            string vysledek = "";
-            string vysledek2 = "";
-            string vysledek3 = "";
-            string vysledek4 = "", vysledek5 = "", vysledek6 = "";
+            string columnsVisibleIndex = "";
+            string columnsGroupIndex = "";
+            string columnsSortIndex = "";
+            string columnsWidth = "", summaryItems = "", fixedColumns = "";
 
             foreach (Column dgc in this.inGrid.Columns)
             {
@@ -2029,20 +2029,20 @@ namespace CYVETO.XAMLControls.Basic
 
                     // Entries are joined with "|". The separator is added only after the first
                     // entry.
-                    string pomoc = !string.IsNullOrEmpty(vysledek) ? "|" : "";
-                    vysledek += string.Format("{0}{1}={2}", pomoc, nazev, dgc.Index);
+                    string oddelovac = !string.IsNullOrEmpty(columnsVisibleIndex) ? "|" : "";
+                    columnsVisibleIndex += string.Format("{0}{1}={2}", oddelovac, nazev, dgc.Index);
 
                     // Width is saved for every visible column, which lets readOptionFromXML
                     // re-show exactly these.
-                    vysledek4 += string.Format("{0}{1}={2}", pomoc, nazev, dgc.ActualWidth);
+                    columnsWidth += string.Format("{0}{1}={2}", oddelovac, nazev, dgc.ActualWidth);
 
-                    string pomoc2 = !string.IsNullOrEmpty(vysledek5) ? "|" : "";
+                    string oddelovacAgregace = !string.IsNullOrEmpty(summaryItems) ? "|" : "";
                     if (this.Sloupec_AgregacniFunkce.ContainsKey(nazev))
-                        vysledek5 += pomoc2 + nazev + "=" + Sloupec_AgregacniFunkce[nazev].ToString();
+                        summaryItems += oddelovacAgregace + nazev + "=" + Sloupec_AgregacniFunkce[nazev].ToString();
                 }
             }
 
-            vysledek6 = this.inGrid.Columns.Frozen.ToString();
+            fixedColumns = this.inGrid.Columns.Frozen.ToString();
 
 
             if (this.sourceView != null)
@@ -2051,30 +2051,30 @@ namespace CYVETO.XAMLControls.Basic
                 {
                     PropertyGroupDescription pgd = (PropertyGroupDescription)this.sourceView.GroupDescriptions[i];
 
-                    string pomoc = !string.IsNullOrEmpty(vysledek2) ? "|" : "";
-                    vysledek2 += string.Format("{0}{1}={2}", pomoc, pgd.PropertyName, i);
+                    string oddelovac = !string.IsNullOrEmpty(columnsGroupIndex) ? "|" : "";
+                    columnsGroupIndex += string.Format("{0}{1}={2}", oddelovac, pgd.PropertyName, i);
                 }
 
                 for (int i = 0; i < this.sourceView.SortDescriptions.Count; i++)
                 {
                     SortDescription sd = this.sourceView.SortDescriptions[i];
 
-                    string pomoc = !string.IsNullOrEmpty(vysledek3)? "|":"";
+                    string oddelovac = !string.IsNullOrEmpty(columnsSortIndex)? "|":"";
 
                     // Ascending is written as "-1" and descending as "0", followed by the sort
                     // position.
-                    vysledek3 += string.Format("{0}{1}={2},{3}", pomoc, sd.PropertyName, sd.Direction == ListSortDirection.Ascending ? "-1" : "0", i);
+                    columnsSortIndex += string.Format("{0}{1}={2},{3}", oddelovac, sd.PropertyName, sd.Direction == ListSortDirection.Ascending ? "-1" : "0", i);
                 }
             }
 
             CYVETOFramework.TransparentProxy.PoleProSetProperty pole = new CYVETOFramework.TransparentProxy.PoleProSetProperty();
-            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsVisibleIndex", vysledek);
-            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsGroupIndex", vysledek2);
-            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsSortIndex", vysledek3);
-            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsWidth", vysledek4);
+            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsVisibleIndex", columnsVisibleIndex);
+            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsGroupIndex", columnsGroupIndex);
+            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsSortIndex", columnsSortIndex);
+            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\ColumnsWidth", columnsWidth);
             pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\GroupOpen", "");
-            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\FixedColumns", vysledek6);
-            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\SummaryItems", vysledek5);
+            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\FixedColumns", fixedColumns);
+            pole.PridejDoPoleProSetProperty(s_guidRefresh + "\\SummaryItems", summaryItems);
 
             object[] poleProSave = pole.VratPoleProSetProperty();
 
@@ -2414,21 +2414,21 @@ namespace CYVETO.XAMLControls.Basic
 
         private void zneviditelniSloupec(string nazevSloupce)
         {
-            C1.WPF.FlexGrid.Column testinek = this.inGrid.Columns[nazevSloupce];
+            C1.WPF.FlexGrid.Column sloupec = this.inGrid.Columns[nazevSloupce];
 
             // Hiding a column inside the frozen area shrinks the frozen count by one. This keeps
             // the same other columns frozen after the column moves to the end.
-            if (this.inGrid.Columns.Frozen > testinek.Index)
+            if (this.inGrid.Columns.Frozen > sloupec.Index)
                 this.inGrid.Columns.Frozen = this.inGrid.Columns.Frozen - 1;
 
             // A hidden column is moved past the last visible one. Its sort, grouping and aggregate
             // are dropped, so nothing depends on an invisible column.
-            this.presunSloupecNaPozici(testinek.Index, inGrid.Columns.Count);
+            this.presunSloupecNaPozici(sloupec.Index, inGrid.Columns.Count);
 
             this.zrusRazeniPodleSloupce(nazevSloupce);
             this.zrusGrupovaniPodleSloupce(nazevSloupce);
             this.zrusAgregaciProSloupec(nazevSloupce);
-            testinek.Visible = false;
+            sloupec.Visible = false;
             this.inGrid.UpdateLayout();
         }
 
@@ -3300,14 +3300,14 @@ namespace CYVETO.XAMLControls.Basic
                 {
                     if (((DataRowView)((Row)radek).DataItem).Row.Table.Columns.Contains(s.ColumnName))
                     {
-                        object tester = ((DataRowView)((Row)radek).DataItem).Row[s.ColumnName];
+                        object hodnotaBunky = ((DataRowView)((Row)radek).DataItem).Row[s.ColumnName];
                         switch (s.AbstractColumnCondition)
                         {
                             case AvGridViewColumnCondition.Between:
                                 //ověřím, že implementuji IComparable
-                                if (tester is IComparable && s.Hodnota1 is IComparable && s.Hodnota2 is IComparable)
+                                if (hodnotaBunky is IComparable && s.Hodnota1 is IComparable && s.Hodnota2 is IComparable)
                                 {
-                                    IComparable tester2 = (IComparable)tester;
+                                    IComparable porovnatelnaHodnota = (IComparable)hodnotaBunky;
                                     IComparable h1 = (IComparable)s.Hodnota1;
                                     IComparable h2 = (IComparable)s.Hodnota2;
 
@@ -3319,70 +3319,70 @@ namespace CYVETO.XAMLControls.Basic
                                         h2 = (IComparable)s.Hodnota1;
                                     }
 
-                                    if (tester2.CompareTo(h1) >= 0 && tester2.CompareTo(h2) <= 0)
+                                    if (porovnatelnaHodnota.CompareTo(h1) >= 0 && porovnatelnaHodnota.CompareTo(h2) <= 0)
                                         nastavBarvuRadku(radek, s.Barva);
                                 }
                                 break;
                             case AvGridViewColumnCondition.Equal:
                                 // Equals compares boxed values, so the configured value must have
                                 // the same type as the column, for example int against int.
-                                if (tester.Equals(s.Hodnota1))
+                                if (hodnotaBunky.Equals(s.Hodnota1))
                                     nastavBarvuRadku(radek, s.Barva);
                                 break;
                             case AvGridViewColumnCondition.GreaterThan:
-                                if (tester is IComparable && s.Hodnota1 is IComparable)
+                                if (hodnotaBunky is IComparable && s.Hodnota1 is IComparable)
                                 {
                                     //ověřím, že implementuji IComparable
-                                    IComparable tester2 = (IComparable)tester;
+                                    IComparable porovnatelnaHodnota = (IComparable)hodnotaBunky;
                                     IComparable h1 = (IComparable)s.Hodnota1;
 
-                                    if (tester2.CompareTo(h1) > 0)
+                                    if (porovnatelnaHodnota.CompareTo(h1) > 0)
                                         nastavBarvuRadku(radek, s.Barva);
                                 }
                                 break;
                             case AvGridViewColumnCondition.GreaterThanOrEqual:
-                                if (tester is IComparable && s.Hodnota1 is IComparable)
+                                if (hodnotaBunky is IComparable && s.Hodnota1 is IComparable)
                                 {
                                     //ověřím, že implementuji IComparable
-                                    IComparable tester2 = (IComparable)tester;
+                                    IComparable porovnatelnaHodnota = (IComparable)hodnotaBunky;
                                     IComparable h1 = (IComparable)s.Hodnota1;
 
-                                    if (tester2.CompareTo(h1) >= 0)
+                                    if (porovnatelnaHodnota.CompareTo(h1) >= 0)
                                         nastavBarvuRadku(radek, s.Barva);
                                 }
                                 break;
                             case AvGridViewColumnCondition.LessThan:
-                                if (tester is IComparable && s.Hodnota1 is IComparable)
+                                if (hodnotaBunky is IComparable && s.Hodnota1 is IComparable)
                                 {
                                     //ověřím, že implementuji IComparable
-                                    IComparable tester2 = (IComparable)tester;
+                                    IComparable porovnatelnaHodnota = (IComparable)hodnotaBunky;
                                     IComparable h1 = (IComparable)s.Hodnota1;
 
-                                    if (tester2.CompareTo(h1) < 0)
+                                    if (porovnatelnaHodnota.CompareTo(h1) < 0)
                                         nastavBarvuRadku(radek, s.Barva);
                                 }
                                 break;
                             case AvGridViewColumnCondition.LessThanOrEqual:
-                                if (tester is IComparable && s.Hodnota1 is IComparable)
+                                if (hodnotaBunky is IComparable && s.Hodnota1 is IComparable)
                                 {
                                     //ověřím, že implementuji IComparable
-                                    IComparable tester2 = (IComparable)tester;
+                                    IComparable porovnatelnaHodnota = (IComparable)hodnotaBunky;
                                     IComparable h1 = (IComparable)s.Hodnota1;
 
-                                    if (tester2.CompareTo(h1) <= 0)
+                                    if (porovnatelnaHodnota.CompareTo(h1) <= 0)
                                         nastavBarvuRadku(radek, s.Barva);
                                 }
                                 break;
                             case AvGridViewColumnCondition.EmptyValue:
                                 // DBNull.ToString() is empty, so database nulls count as empty
                                 // values.
-                                if (string.IsNullOrEmpty(tester.ToString()))
+                                if (string.IsNullOrEmpty(hodnotaBunky.ToString()))
                                     nastavBarvuRadku(radek, s.Barva);
                                 break;
                             case AvGridViewColumnCondition.NotBetwenn:
-                                if (tester is IComparable && s.Hodnota1 is IComparable && s.Hodnota2 is IComparable)
+                                if (hodnotaBunky is IComparable && s.Hodnota1 is IComparable && s.Hodnota2 is IComparable)
                                 {
-                                    IComparable tester2 = (IComparable)tester;
+                                    IComparable porovnatelnaHodnota = (IComparable)hodnotaBunky;
                                     IComparable h1 = (IComparable)s.Hodnota1;
                                     IComparable h2 = (IComparable)s.Hodnota2;
 
@@ -3392,12 +3392,12 @@ namespace CYVETO.XAMLControls.Basic
                                         h2 = (IComparable)s.Hodnota1;
                                     }
 
-                                    if (tester2.CompareTo(h1) < 0 || tester2.CompareTo(h2) > 0)
+                                    if (porovnatelnaHodnota.CompareTo(h1) < 0 || porovnatelnaHodnota.CompareTo(h2) > 0)
                                         nastavBarvuRadku(radek, s.Barva);
                                 }
                                 break;
                             case AvGridViewColumnCondition.NotEqual:
-                                if (!tester.Equals(s.Hodnota1))
+                                if (!hodnotaBunky.Equals(s.Hodnota1))
                                     nastavBarvuRadku(radek, s.Barva);
                                 break;
                             default:
