@@ -68,50 +68,52 @@ namespace CYVETO.XAMLControls.Filtr
 
         public override void AfterPopoUpBtnOK_Click()
         {
-            // str collects the values for the condition (codes where the result has a code
-            // column), and str2 collects the readable text; both stay null when nothing is picked.
-            string str = null;
-            string str2 = null;
+            // hodnotyPodminky collects the values for the condition (codes where the result has a
+            // code column), and zobrazenyText collects the readable text; both stay null when
+            // nothing is picked.
+            string hodnotyPodminky = null;
+            string zobrazenyText = null;
             DataTable selectedRows = this.GetSelectedRows();
             if ((selectedRows != null) && (selectedRows.Rows.Count > 0))
             {
                 // Checked once for the whole table; when the code column is missing the condition
                 // falls back to the value column.
-                bool flag = selectedRows.Columns.Contains(this.textBoxVycet.KodColumnName);
+                bool maSloupecKodu = selectedRows.Columns.Contains(this.textBoxVycet.KodColumnName);
                 foreach (DataRow row in selectedRows.Rows)
                 {
                     // Rows with a null value are left out of both lists, so the two lists keep the
                     // same count and order.
                     if (row[this.textBoxVycet.ValueColumnName] != DBNull.Value)
                     {
-                        if (flag)
+                        if (maSloupecKodu)
                         {
-                            str = str + this.getVycetValueByType(row, this.textBoxVycet.KodColumnName, false) + "; ";
+                            hodnotyPodminky = hodnotyPodminky + this.getVycetValueByType(row, this.textBoxVycet.KodColumnName, false) + "; ";
                         }
                         else
                         {
-                            str = str + this.getVycetValueByType(row, this.textBoxVycet.ValueColumnName, false) + "; ";
+                            hodnotyPodminky = hodnotyPodminky + this.getVycetValueByType(row, this.textBoxVycet.ValueColumnName, false) + "; ";
                         }
-                        str2 = str2 + this.getVycetValueByType(row, this.textBoxVycet.ValueColumnName, true) + "; ";
+                        zobrazenyText = zobrazenyText + this.getVycetValueByType(row, this.textBoxVycet.ValueColumnName, true) + "; ";
                     }
                 }
-                // str and str2 get filled together, so testing str covers both; trimming removes
-                // the trailing "; ", giving for example "1; 2" and "Ano; Ne".
-                if (str != null)
+                // hodnotyPodminky and zobrazenyText get filled together, so testing hodnotyPodminky
+                // covers both; trimming removes the trailing "; ", giving for example "1; 2" and
+                // "Ano; Ne".
+                if (hodnotyPodminky != null)
                 {
-                    str = str.Trim().Trim(new char[] { ';' });
-                    str2 = str2.Trim().Trim(new char[] { ';' });
+                    hodnotyPodminky = hodnotyPodminky.Trim().Trim(new char[] { ';' });
+                    zobrazenyText = zobrazenyText.Trim().Trim(new char[] { ';' });
                 }
             }
             // The selected table is passed on before Fill, so it is already set when Fill runs; it
             // can be null when nothing is selected.
-            if (((IDropDownControl)this.DropDownControl) is CYVETOTextBoxVycet)
+            if (this.DropDownControl is CYVETOTextBoxVycet)
             {
-                ((CYVETOTextBoxVycet)((IDropDownControl)this.DropDownControl)).CYVETOSelectedRows = selectedRows;
+                ((CYVETOTextBoxVycet)this.DropDownControl).CYVETOSelectedRows = selectedRows;
             }
             // Fill receives the readable text first and the condition value second; two nulls
             // clear the field.
-            this.DropDownControl.Fill(str2, str, null);
+            this.DropDownControl.Fill(zobrazenyText, hodnotyPodminky, null);
             this.DropDownControl.ClosePopup();
         }
 
@@ -214,7 +216,7 @@ namespace CYVETO.XAMLControls.Filtr
         {
             get
             {
-                return (CYVETOTextBoxVycet)((IDropDownControl)base.DropDownControl);
+                return (CYVETOTextBoxVycet)base.DropDownControl;
             }
         }
     }
