@@ -320,10 +320,9 @@ namespace CYVETO.XAMLControls.Custom
                 {
                     foreach (var mItem in item.Items)
                     {
-                        var item2 = mItem;
-                        if (item2 is CYVETOMenuItem && ((CYVETOMenuItem)item2).UID == _menItem.ID)
+                        if (mItem is CYVETOMenuItem && ((CYVETOMenuItem)mItem).UID == _menItem.ID)
                         {
-                            ((CYVETOMenuItem)item2).IsEnabled = _enable;
+                            ((CYVETOMenuItem)mItem).IsEnabled = _enable;
                         }
                     }
                 }
@@ -333,10 +332,9 @@ namespace CYVETO.XAMLControls.Custom
                 {
                     foreach (var mItem in toolbar.Items )
                     {
-                        var item2 = mItem;
-                        if (item2 is CYVETOButton && ((CYVETOButton)item2).UID == _menItem.ID)
+                        if (mItem is CYVETOButton && ((CYVETOButton)mItem).UID == _menItem.ID)
                         {
-                            ((CYVETOButton)item2).IsEnabled = _enable;
+                            ((CYVETOButton)mItem).IsEnabled = _enable;
                         }
                     }
                 }                        
