@@ -126,8 +126,8 @@ namespace CYVETO.XAMLControls.Filtr
 
         public override object VratHodnotuOd()
         {
-            // A value of 0 means "return the display text"; any other value returns the key.
-            return ((int)txtOd.CoMamVracetDoFiltru) == 0 ? txtOd.Display : txtOd.Key;
+            // Display returns the display text; any other value returns the key.
+            return txtOd.CoMamVracetDoFiltru == Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum.Display ? txtOd.Display : txtOd.Key;
         }
 
         public Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum CoMamVracetDoFiltruEnum
@@ -142,7 +142,7 @@ namespace CYVETO.XAMLControls.Filtr
         {
             object o = null;
             if(txtDo != null)
-                o = ((int)txtDo.CoMamVracetDoFiltru) == 0 ? txtDo.Display : txtDo.Key;
+                o = txtDo.CoMamVracetDoFiltru == Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum.Display ? txtDo.Display : txtDo.Key;
             return o;
         }
 
