@@ -742,22 +742,22 @@ namespace CYVETO.XAMLControls.Basic
 
             if (!string.IsNullOrEmpty(summaryItems))
             {
-                string[] temp = summaryItems.Split('|');
+                string[] polozky = summaryItems.Split('|');
 
-                foreach (string s in temp)
+                foreach (string s in polozky)
                 {
-                    var xml = new
+                    var agregace = new
                     {
                         nazevSloupce = s.Split('=')[0],
                         groupAggregate = (SummaryType)System.Enum.Parse(typeof(SummaryType), s.Split('=')[1] )
                     };
 
-                    int pocetCol = Columns.Count(dgc => dgc.ColumnName == xml.nazevSloupce);
+                    int pocetCol = Columns.Count(dgc => dgc.ColumnName == agregace.nazevSloupce);
 
                     if (pocetCol == 1)
                     {
-                        Column c = Columns.First(dgc => dgc.ColumnName == xml.nazevSloupce);
-                        c.GroupAggregate = getAggregationFromSummaryType(xml.groupAggregate);
+                        Column c = Columns.First(dgc => dgc.ColumnName == agregace.nazevSloupce);
+                        c.GroupAggregate = getAggregationFromSummaryType(agregace.groupAggregate);
                     }
                 }
             }
