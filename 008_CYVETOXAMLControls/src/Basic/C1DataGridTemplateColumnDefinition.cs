@@ -72,10 +72,10 @@ namespace CYVETO.XAMLControls.Basic
         /// </summary>
         private void vytvorSablonuProView()
         {
-            DataTemplate tempate = new DataTemplate();
+            DataTemplate dataTemplate = new DataTemplate();
             FrameworkElementFactory elementFactory = new FrameworkElementFactory(typeof(TextBlock));
-            tempate.VisualTree = elementFactory;
-            templateColumn.CellTemplate = tempate;
+            dataTemplate.VisualTree = elementFactory;
+            templateColumn.CellTemplate = dataTemplate;
 
             sourceTable.Columns.Add(SortColumnName, typeof(string));
 
@@ -92,10 +92,10 @@ namespace CYVETO.XAMLControls.Basic
         /// </summary>
         protected virtual void vytvorSablonuProEdit()
         {
-            DataTemplate tempate = new DataTemplate();
+            DataTemplate dataTemplate = new DataTemplate();
             editElementFactory = new FrameworkElementFactory(columnDefinition.ColumnTypeForCell);
-            tempate.VisualTree = editElementFactory;
-            templateColumn.CellEditingTemplate = tempate;
+            dataTemplate.VisualTree = editElementFactory;
+            templateColumn.CellEditingTemplate = dataTemplate;
 
             binding = new System.Windows.Data.Binding(columnDefinition.DataPropertyName);
             binding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.Explicit;
