@@ -148,10 +148,10 @@ namespace CYVETO.XAMLControls.Basic
         /// </summary>
         private void vytvorSablonuProView()
         {
-            DataTemplate tempate = new DataTemplate();
+            DataTemplate dataTemplate = new DataTemplate();
             System.Windows.FrameworkElementFactory elementFactory = new System.Windows.FrameworkElementFactory(typeof(TextBlock));
-            tempate.VisualTree = elementFactory;
-            templateColumn.CellTemplate = tempate;
+            dataTemplate.VisualTree = elementFactory;
+            templateColumn.CellTemplate = dataTemplate;
 
 
             //tato cast je tady aby se nam v tabulce dateovalo. Jinak bychom v tabulce museli pro textove sloupce presunout text na druhou stranu cisla
@@ -172,10 +172,10 @@ namespace CYVETO.XAMLControls.Basic
         /// </summary>
         protected virtual void vytvorSablonuProEdit()
         {
-            DataTemplate tempate = new DataTemplate();
+            DataTemplate dataTemplate = new DataTemplate();
             editElementFactory = new System.Windows.FrameworkElementFactory(columnDefinition.ColumnTypeForCell);
-            tempate.VisualTree = editElementFactory;
-            templateColumn.CellEditingTemplate = tempate;
+            dataTemplate.VisualTree = editElementFactory;
+            templateColumn.CellEditingTemplate = dataTemplate;
 
             binding = new System.Windows.Data.Binding(columnDefinition.DataPropertyName);
             binding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.Explicit;
