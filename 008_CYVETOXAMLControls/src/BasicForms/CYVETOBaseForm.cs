@@ -25,7 +25,7 @@ public class CYVETOBaseForm : CYVETOUserControl
 
         #region properties
 
-        private DockPanel pomG;
+        private DockPanel hostitelskyPanel;
         protected System.Windows.Controls.Control mainEditControl;
         
 		private System.Windows.Window thisForm;
@@ -287,15 +287,15 @@ public class CYVETOBaseForm : CYVETOUserControl
                         thisForm.Closed += new EventHandler( newWindow_Closed );
                         thisForm.Topmost = topMost;
 
-                        pomG = new DockPanel();
+                        hostitelskyPanel = new DockPanel();
                         // If a main edit control is set, it is hosted instead of the whole
                         // control.
-                        pomG.Children.Add( ( System.Windows.Controls.Control )this.mainEditControl != null ? this.mainEditControl : this);
+                        hostitelskyPanel.Children.Add( ( System.Windows.Controls.Control )this.mainEditControl != null ? this.mainEditControl : this);
                         // The control's size follows the panel that hosts it.
-                        pomG.SizeChanged += new System.Windows.SizeChangedEventHandler( pomG_SizeChanged );
+                        hostitelskyPanel.SizeChanged += new System.Windows.SizeChangedEventHandler( hostitelskyPanel_SizeChanged );
                         if ( nadpisNadForm != null )
                             thisForm.Title = nadpisNadForm;
-                        thisForm.Content = pomG;
+                        thisForm.Content = hostitelskyPanel;
                     }
 
                     if ( asDialog )
@@ -327,12 +327,12 @@ public class CYVETOBaseForm : CYVETOUserControl
                 thisForm.Close();
         }
 
-        void pomG_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
+        void hostitelskyPanel_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
         {
             // ActualWidth and ActualHeight hold the size after layout. Width and Height may still
             // be NaN.
-            this.Width = pomG.ActualWidth;
-            this.Height = pomG.ActualHeight;
+            this.Width = hostitelskyPanel.ActualWidth;
+            this.Height = hostitelskyPanel.ActualHeight;
         }
 
         public string NadpisNadForm
@@ -347,14 +347,14 @@ public class CYVETOBaseForm : CYVETOUserControl
         /// </summary>
         private void setErrorInWindow()
         {
-            pomG = new DockPanel();
+            hostitelskyPanel = new DockPanel();
             thisForm.SizeToContent = System.Windows.SizeToContent.WidthAndHeight;
 
-            pomG.Children.Add( this );
+            hostitelskyPanel.Children.Add( this );
             thisForm.SizeChanged += new System.Windows.SizeChangedEventHandler( thisForm_SizeChanged );
 
-            pomG.SizeChanged += new System.Windows.SizeChangedEventHandler( pomG_SizeChanged );
-            thisForm.Content = pomG;
+            hostitelskyPanel.SizeChanged += new System.Windows.SizeChangedEventHandler( hostitelskyPanel_SizeChanged );
+            thisForm.Content = hostitelskyPanel;
             thisForm.Title = nadpisNadForm;
             thisForm.Closed += new EventHandler( thisForm_Closed );
         }
