@@ -25,7 +25,7 @@ namespace CYVETO.XAMLControls.Custom
         private string hodnotaKPredvyplneni;
         private VyplneneHodnoty objektVyplneneHodnoty;
         private string uid;
-        private EventHandler tk;
+        private EventHandler afterValueChange;
         private int tabIndexProSimple;
         private int topProDetail;
         private int tabIndexProDetail;
@@ -209,27 +209,27 @@ namespace CYVETO.XAMLControls.Custom
             add
             {
                 EventHandler handler2;
-                EventHandler tk = this.tk;
+                EventHandler aktualni = this.afterValueChange;
                 do
                 {
-                    handler2 = tk;
+                    handler2 = aktualni;
                     EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    tk = Interlocked.CompareExchange<EventHandler>(ref this.tk, handler3, handler2);
+                    aktualni = Interlocked.CompareExchange<EventHandler>(ref this.afterValueChange, handler3, handler2);
                 }
-                while (tk != handler2);
+                while (aktualni != handler2);
             }
             // Same retry loop as add, so a concurrent add or remove is not overwritten.
             remove
             {
                 EventHandler handler2;
-                EventHandler tk = this.tk;
+                EventHandler aktualni = this.afterValueChange;
                 do
                 {
-                    handler2 = tk;
+                    handler2 = aktualni;
                     EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    tk = Interlocked.CompareExchange<EventHandler>(ref this.tk, handler3, handler2);
+                    aktualni = Interlocked.CompareExchange<EventHandler>(ref this.afterValueChange, handler3, handler2);
                 }
-                while (tk != handler2);
+                while (aktualni != handler2);
             }
         }
 
@@ -239,12 +239,12 @@ namespace CYVETO.XAMLControls.Custom
         /// </summary>
         private void roGrid_RowChange(string UID, DataRow dr)
         {
-            if (tk != null) tk(this, new EventArgs());
+            if (afterValueChange != null) afterValueChange(this, new EventArgs());
         }
 
         private void roGrid_SelectionChange(int iPocet)
         {
-            if (tk != null) tk(this, new EventArgs());
+            if (afterValueChange != null) afterValueChange(this, new EventArgs());
         }
         //*****************************************************************
 
