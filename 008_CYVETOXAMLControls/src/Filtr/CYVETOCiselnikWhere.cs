@@ -15,7 +15,7 @@ namespace CYVETO.XAMLControls.Filtr
     public class CYVETOCiselnikWhere : CYVETOControlWhere, IObjectWithFrmFilterReference
     {
         private string hodnotaOd;
-        private CYVETO.Sys.Interfaces.IfrmFilterProGrid ux;
+        private CYVETO.Sys.Interfaces.IfrmFilterProGrid filterForm;
         /// <summary>
         /// This value is kept here until the controls exist, and initCtrl copies it into each new
         /// control.
@@ -357,11 +357,11 @@ namespace CYVETO.XAMLControls.Filtr
         {
             get
             {
-                return ux;
+                return filterForm;
             }
             set
             {
-                ux = value;
+                filterForm = value;
             }
         }
 
