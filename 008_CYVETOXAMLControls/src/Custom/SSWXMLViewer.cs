@@ -108,7 +108,7 @@ namespace CYVETO.XAMLControls.Custom
         #endregion
 
         #region - Povinne -
-        private bool uf = false;
+        private bool povinne = false;
 
         /// <summary>
         /// Tato vlastnost nemá zatím žádný formulářovací význam, nechá se tady v rámci 
@@ -118,11 +118,11 @@ namespace CYVETO.XAMLControls.Custom
         {
             set
             {
-                uf = value;
+                povinne = value;
             }
             get
             {
-                return uf;
+                return povinne;
             }
         }
         #endregion
