@@ -264,12 +264,12 @@ namespace CYVETO.XAMLControls.Filtr
 
         public FilterTabsEnum GetSelectedFilterTab()
         {
-            FilterTabsEnum vr = FilterTabsEnum._;
+            FilterTabsEnum vybranaZalozka = FilterTabsEnum._;
 
-            if (tcFiltry.SelectedItem == tabKriteria) vr = FilterTabsEnum.Kriteria;
-            if (tcFiltry.SelectedItem == tabUlozeneFiltry) vr = FilterTabsEnum.UlozeneFiltry;
+            if (tcFiltry.SelectedItem == tabKriteria) vybranaZalozka = FilterTabsEnum.Kriteria;
+            if (tcFiltry.SelectedItem == tabUlozeneFiltry) vybranaZalozka = FilterTabsEnum.UlozeneFiltry;
 
-            return vr;
+            return vybranaZalozka;
         }
 
         private void sestavZalozkuUlozeneFiltry()
