@@ -14,12 +14,12 @@ namespace CYVETO.XAMLControls.Agendy
     /// </summary>
     public partial class PanelSeznamDetail : CYVETOUserControl, CYVETO.CYVETOFramework.IOptionToXML
     {
-        private CYVETO.CYVETOFramework.PraAgenda io;
+        private CYVETO.CYVETOFramework.PraAgenda agenda;
 
         public CYVETO.CYVETOFramework.PraAgenda Agenda
         {
-            get { return io; }
-            private set { io = value; }
+            get { return agenda; }
+            private set { agenda = value; }
         }
 
         private string probihaNacitaniDatText = "";
