@@ -39,7 +39,7 @@ namespace CYVETO.XAMLControls.Basic
         private string id;
         private bool generovatPopis = true;
         public EventHandler CYVETOLostFocus;
-        private bool fa;
+        private bool doCYVETOFormuVlozitDoScrollView;
 
         /// <summary>
         /// default true. Jestliže je true, při designu formuláře se do něj dovnitř vloží CYVETO.CYVETODesign.CYVETOGenForm. Tento formulář je svými 
@@ -48,7 +48,7 @@ namespace CYVETO.XAMLControls.Basic
         /// daného formuláře a nevznikne srolovací lišta.
         /// </summary>
         [DefaultValue(true)]
-        public bool DoCYVETOFormuVlozitDoScrollView { get => fa; set => fa = value; }
+        public bool DoCYVETOFormuVlozitDoScrollView { get => doCYVETOFormuVlozitDoScrollView; set => doCYVETOFormuVlozitDoScrollView = value; }
 
         /// <summary>
         /// The property is set explicitly because DefaultValue(true) only informs designers and
