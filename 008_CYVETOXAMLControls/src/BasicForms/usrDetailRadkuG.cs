@@ -23,7 +23,7 @@ namespace CYVETO.XAMLControls.BasicForms
         /// <summary>
         /// Backing field of Nacteno.
         /// </summary>
-        private bool ni = false;
+        private bool nacteno = false;
 
         /// <summary>
         /// The working copy the editor changes. It is null when a new row is being added.
@@ -239,8 +239,8 @@ namespace CYVETO.XAMLControls.BasicForms
         /// </summary>
         public bool Nacteno
         {
-            get { return this.ni; }
-            set { this.ni = value; }
+            get { return this.nacteno; }
+            set { this.nacteno = value; }
         }
     }
 }
