@@ -286,7 +286,7 @@ namespace CYVETO.XAMLControls.Custom
 		}
 
 
-		private ColumnChangedEventHandler ts;
+		private ColumnChangedEventHandler columnValueChanged;
 
 		///<summary>
 		///Změnila se hodnota v některém sloupci
@@ -295,29 +295,29 @@ namespace CYVETO.XAMLControls.Custom
 		{
 			add
 			{
-				// Lock-free subscription. It retries until no other thread has changed ts between
-				// the read and the CompareExchange.
-				ColumnChangedEventHandler ts_copy = ts;
+				// Lock-free subscription. It retries until no other thread has changed
+				// columnValueChanged between the read and the CompareExchange.
+				ColumnChangedEventHandler ts_copy = columnValueChanged;
 				ColumnChangedEventHandler ts_comparand;
 
 				do
 				{
 					ts_comparand = ts_copy;
 					ColumnChangedEventHandler ts_result = (ColumnChangedEventHandler)Delegate.Combine(ts_comparand, value);
-					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref ts, ts_result, ts_comparand);
+					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref columnValueChanged, ts_result, ts_comparand);
 				}
 				while (ts_copy != ts_comparand);
 			}
 			remove
 			{
-				ColumnChangedEventHandler ts_copy = ts;
+				ColumnChangedEventHandler ts_copy = columnValueChanged;
 				ColumnChangedEventHandler ts_comparand;
 
 				do
 				{
 					ts_comparand = ts_copy;
 					ColumnChangedEventHandler ts_result = (ColumnChangedEventHandler)Delegate.Remove(ts_comparand, value);
-					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref ts, ts_result, ts_comparand);
+					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref columnValueChanged, ts_result, ts_comparand);
 				}
 				while (ts_copy != ts_comparand);
 			}
