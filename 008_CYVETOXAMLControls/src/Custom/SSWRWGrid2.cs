@@ -159,7 +159,7 @@ namespace CYVETO.XAMLControls.Custom
 			return this.inGrid.GetDataTable();
 		}
 
-		private ColumnChangedEventHandler ts;
+		private ColumnChangedEventHandler columnValueChanged;
 
 		///<summary>
 		///Změnila se hodnota v některém sloupci
@@ -170,27 +170,27 @@ namespace CYVETO.XAMLControls.Custom
 			// a handler.
 			add
 			{
-				ColumnChangedEventHandler ts_copy = ts;
+				ColumnChangedEventHandler ts_copy = columnValueChanged;
 				ColumnChangedEventHandler ts_comparand;
 
 				do
 				{
 					ts_comparand = ts_copy;
 					ColumnChangedEventHandler ts_result = (ColumnChangedEventHandler)Delegate.Combine(ts_comparand, value);
-					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref ts, ts_result, ts_comparand);
+					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref columnValueChanged, ts_result, ts_comparand);
 				}
 				while (ts_copy != ts_comparand);
 			}
 			remove
 			{
-				ColumnChangedEventHandler ts_copy = ts;
+				ColumnChangedEventHandler ts_copy = columnValueChanged;
 				ColumnChangedEventHandler ts_comparand;
 
 				do
 				{
 					ts_comparand = ts_copy;
 					ColumnChangedEventHandler ts_result = (ColumnChangedEventHandler)Delegate.Remove(ts_comparand, value);
-					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref ts, ts_result, ts_comparand);
+					ts_copy = System.Threading.Interlocked.CompareExchange<ColumnChangedEventHandler>(ref columnValueChanged, ts_result, ts_comparand);
 				}
 				while (ts_copy != ts_comparand);
 			}
@@ -215,8 +215,8 @@ namespace CYVETO.XAMLControls.Custom
 		internal void VyvolejColumnValueChangedEvent(object sender, AvCellValueChangedEventArgs2 args)
 		{
 			// With no subscribers, nothing is raised.
-			if (ts != null)
-			ts(sender, args);
+			if (columnValueChanged != null)
+			columnValueChanged(sender, args);
 
 			return;
 		}
