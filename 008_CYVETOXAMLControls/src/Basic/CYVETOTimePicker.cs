@@ -41,7 +41,7 @@ namespace CYVETO.XAMLControls.Basic
                 DateTime retVal = DateTime.MinValue;
                 if (!timeBox.IsNull)
                 {
-                    retVal = Enviroment.DefaultDateForTimeComponent.Add((TimeSpan)SelectedTime);
+                    retVal = Enviroment.DefaultDateForTimeComponent.Add(SelectedTime);
                 }
                 return retVal;
 
@@ -77,7 +77,7 @@ namespace CYVETO.XAMLControls.Basic
                 DBDateTime retVal = (DBDateTime)(string)null;
                 if (!timeBox.IsNull)
                 {
-                    retVal = (DBDateTime)Enviroment.DefaultDateForTimeComponent.Add((TimeSpan)SelectedTime);
+                    retVal = (DBDateTime)Enviroment.DefaultDateForTimeComponent.Add(SelectedTime);
                 }
                 return retVal;
 
