@@ -290,7 +290,7 @@ public class CYVETOBaseForm : CYVETOUserControl
                         hostitelskyPanel = new DockPanel();
                         // If a main edit control is set, it is hosted instead of the whole
                         // control.
-                        hostitelskyPanel.Children.Add( ( System.Windows.Controls.Control )this.mainEditControl != null ? this.mainEditControl : this);
+                        hostitelskyPanel.Children.Add( this.mainEditControl != null ? this.mainEditControl : this);
                         // The control's size follows the panel that hosts it.
                         hostitelskyPanel.SizeChanged += new System.Windows.SizeChangedEventHandler( hostitelskyPanel_SizeChanged );
                         if ( nadpisNadForm != null )
