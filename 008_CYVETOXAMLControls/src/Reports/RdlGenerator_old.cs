@@ -67,10 +67,10 @@ namespace CYVETO.XAMLControls.Reports
                 reportWidth = 21.59;
             }
 
-            reportLeftMargin = 1.54;
-            reportRightMargin = 1.54;
-            reportTopMargin = 1.54;
-            reportBottomMargin = 1.54;
+            reportLeftMargin = RdlcConstant.ReportLeftMargin;
+            reportRightMargin = RdlcConstant.ReportRightMargin;
+            reportTopMargin = RdlcConstant.ReportTopMargin;
+            reportBottomMargin = RdlcConstant.ReportBottomMargin;
             // The page width is kept in millimetres because the text boxes are placed in mm.
             // Portrait gives (21.59 - 1.54 - 1.54) * 10 = 185.1 mm, and landscape gives (27.94 -
             // 3.08) * 10 = 248.6 mm.
