@@ -1738,17 +1738,16 @@ namespace CYVETO.XAMLControls.Basic
 
                 foreach (Row row in this.inGrid.Rows)
                 {
-                    Row r = row;
                     // Only bound rows carry a DataRowView. Group header rows are skipped.
-                    if (r is BoundRow)
+                    if (row is BoundRow)
                     {
-                        if (r.Selected)
+                        if (row.Selected)
                         {
-                            DataRow dr = ((DataRowView)r.DataItem).Row;
+                            DataRow dr = ((DataRowView)row.DataItem).Row;
 
                             // The value marks the focused row among the selected ones. Keys come
                             // from IDColumnName, so IDs are expected to be unique.
-                            this.nastaveniProRefresh.UIDs.Add(dr[IDColumnName].ToString(), this.inGrid.SelectedIndex == r.Index);
+                            this.nastaveniProRefresh.UIDs.Add(dr[IDColumnName].ToString(), this.inGrid.SelectedIndex == row.Index);
                         }
                     }
                 }
