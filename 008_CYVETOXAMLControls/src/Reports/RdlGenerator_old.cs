@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using CYVETO.XAMLControls.Reports.Rdl2008;
-using Section = CYVETO.Sestavy.GeneralReportRdlc.Section;
 
 namespace CYVETO.XAMLControls.Reports
 {
@@ -253,9 +252,9 @@ namespace CYVETO.XAMLControls.Reports
             {
                 Items = new object[]
                 {
-                    Convert.ToString(((Section)_generalReportRdlc.ReportSections.TableHeader).Height + 
-                                    ((Section)_generalReportRdlc.ReportSections.TableDetail).Height + 
-                                    ((Section)_generalReportRdlc.ReportSections.TableFooter).Height) + "mm", 
+                    Convert.ToString(_generalReportRdlc.ReportSections.TableHeader.Height + 
+                                    _generalReportRdlc.ReportSections.TableDetail.Height + 
+                                    _generalReportRdlc.ReportSections.TableFooter.Height) + "mm", 
                     createReportItems()
                 }
             };
@@ -317,7 +316,7 @@ namespace CYVETO.XAMLControls.Reports
             {
                 Items = new object[]
                 {
-                    System.Drawing.ColorTranslator.ToHtml(((Section)_generalReportRdlc.ReportSections.PageHeader).BackgroundColor)
+                    System.Drawing.ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageHeader.BackgroundColor)
                 },
                 ItemsElementName = new ItemsChoiceType4[]
                 {
@@ -330,22 +329,22 @@ namespace CYVETO.XAMLControls.Reports
             List<TextRunType> data_orgTextRunList = new List<TextRunType>();             
             // The header text uses the font family of the table detail section, not the page
             // header font.
-            TextRunType data_orgTextRun = CreateTextRun("organizace_data", _generalReportRdlc.Organizace, "8pt", false, ((Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString());
+            TextRunType data_orgTextRun = CreateTextRun("organizace_data", _generalReportRdlc.Organizace, "8pt", false, _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString());
             data_orgTextRunList.Add(data_orgTextRun);
             //Organizace je pevne nastaveno na 1/2 horni casti
-            TextboxType organizaceTextBox = addTexBoxType("organizace_caption", "Organizace: ", 0, 0, pageWidth, ((Section)_generalReportRdlc.ReportSections.PageHeader).Height / 2, "8pt", true, "Left", data_orgTextRunList);
+            TextboxType organizaceTextBox = addTexBoxType("organizace_caption", "Organizace: ", 0, 0, pageWidth, _generalReportRdlc.ReportSections.PageHeader.Height / 2, "8pt", true, "Left", data_orgTextRunList);
 
             List<TextRunType> data_icoTextRunList = new List<TextRunType>();
-            TextRunType data_icoTextRun = CreateTextRun("ico_caption", _generalReportRdlc.Ic, "8pt", false, ((Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString());
+            TextRunType data_icoTextRun = CreateTextRun("ico_caption", _generalReportRdlc.Ic, "8pt", false, _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString());
             data_icoTextRunList.Add(data_icoTextRun);
             //ICO je pevne nastavena na 1/2 horni casti
-            TextboxType icoTextBox = addTexBoxType("ico_caption", "IČ: ", ((Section)_generalReportRdlc.ReportSections.PageHeader).Height / 2, 0, pageWidth, ((Section)_generalReportRdlc.ReportSections.PageHeader).Height / 2, "8pt", true, "Left", data_icoTextRunList);
+            TextboxType icoTextBox = addTexBoxType("ico_caption", "IČ: ", _generalReportRdlc.ReportSections.PageHeader.Height / 2, 0, pageWidth, _generalReportRdlc.ReportSections.PageHeader.Height / 2, "8pt", true, "Left", data_icoTextRunList);
 
             //nahore - nadpis
-            TextboxType nadpisTextBox = addTexBoxType("nadpis", _generalReportRdlc.ReportSections.PageHeader.Nadpis, 0, 0, pageWidth, ((Section)_generalReportRdlc.ReportSections.PageHeader).Height , "12pt", true, "Center");
+            TextboxType nadpisTextBox = addTexBoxType("nadpis", _generalReportRdlc.ReportSections.PageHeader.Nadpis, 0, 0, pageWidth, _generalReportRdlc.ReportSections.PageHeader.Height , "12pt", true, "Center");
   
             /*dateTimeTextBox*/
-            TextboxType dateTimeTextBox = addTexBoxType("printDateTime", "=DateValue(Now())+ " + "\" (\"+" + "TimeValue(Now())+\")\"", 0, 0, pageWidth, ((Section)_generalReportRdlc.ReportSections.PageHeader).Height, ((Section)_generalReportRdlc.ReportSections.PageHeader).Font.SizeInPoints.ToString().Replace(",", ".") + "pt", false, "Right");
+            TextboxType dateTimeTextBox = addTexBoxType("printDateTime", "=DateValue(Now())+ " + "\" (\"+" + "TimeValue(Now())+\")\"", 0, 0, pageWidth, _generalReportRdlc.ReportSections.PageHeader.Height, _generalReportRdlc.ReportSections.PageHeader.Font.SizeInPoints.ToString().Replace(",", ".") + "pt", false, "Right");
 
             pageHeaderReportItems.Items = new object[]
             {
@@ -356,7 +355,7 @@ namespace CYVETO.XAMLControls.Reports
             };
             pageHeader.Items = new object[]
             {
-                ((Section)_generalReportRdlc.ReportSections.PageHeader).Height.ToString() + "mm",
+                _generalReportRdlc.ReportSections.PageHeader.Height.ToString() + "mm",
                 true,//print first
                 true,//print last
                 style,
@@ -384,7 +383,7 @@ namespace CYVETO.XAMLControls.Reports
             {
                 Items = new object[]
                 {
-                    System.Drawing.ColorTranslator.ToHtml(((Section)_generalReportRdlc.ReportSections.PageFooter).BackgroundColor)
+                    System.Drawing.ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.BackgroundColor)
                 },
                 ItemsElementName = new ItemsChoiceType4[]
                 {
@@ -394,17 +393,17 @@ namespace CYVETO.XAMLControls.Reports
             /*report items*/
             ReportItemsType pageFooterReportItems = new ReportItemsType();
             /*TextBox sestava*/
-            TextboxType reportBoxForSestava = addTexBoxType("jmenoSestavy", _generalReportRdlc.JmenoSestavy, 0, 0, pageWidth, ((Section)_generalReportRdlc.ReportSections.PageFooter).Height, "8pt", false, "Left");
+            TextboxType reportBoxForSestava = addTexBoxType("jmenoSestavy", _generalReportRdlc.JmenoSestavy, 0, 0, pageWidth, _generalReportRdlc.ReportSections.PageFooter.Height, "8pt", false, "Left");
 
             /*textbox strana*/
             List<TextRunType> strana_dataTextRunList = new List<TextRunType>();
             // The page number is evaluated per rendered page as "current/total", for example
             // "3/7".
-            TextRunType strana_dataTextRun = CreateTextRun("pageNumber_data", "=CStr(Globals!PageNumber)+\"/\"+CStr(Globals!TotalPages)", "8pt", false, ((Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString());
+            TextRunType strana_dataTextRun = CreateTextRun("pageNumber_data", "=CStr(Globals!PageNumber)+\"/\"+CStr(Globals!TotalPages)", "8pt", false, _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString());
             strana_dataTextRunList.Add(strana_dataTextRun);
             // The caption "Strana: " is right-aligned over the full footer width, so it shares the
             // line with the left-aligned report name.
-            TextboxType strana_pageNumber = addTexBoxType("pageNumber_caption", "Strana: ", 0, 0, pageWidth, ((Section)_generalReportRdlc.ReportSections.PageFooter).Height, "8pt", true, "Right", strana_dataTextRunList);
+            TextboxType strana_pageNumber = addTexBoxType("pageNumber_caption", "Strana: ", 0, 0, pageWidth, _generalReportRdlc.ReportSections.PageFooter.Height, "8pt", true, "Right", strana_dataTextRunList);
 
             pageFooterReportItems.Items = new object[]
             {
@@ -413,7 +412,7 @@ namespace CYVETO.XAMLControls.Reports
             };
             pageFooter.Items = new object[]
             {
-                ((Section)_generalReportRdlc.ReportSections.PageFooter).Height.ToString() + "mm",
+                _generalReportRdlc.ReportSections.PageFooter.Height.ToString() + "mm",
                 true,
                 true,
                 style,
@@ -510,7 +509,7 @@ namespace CYVETO.XAMLControls.Reports
             /*textun*/
             itemsList.AddRange(new Object[] {
                 fontSize, 
-                ((Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString()
+                _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString()
             });
             /*textrun*/
             itemsChoiceType4TextRunType.AddRange(new ItemsChoiceType4[]
