@@ -127,7 +127,7 @@ namespace CYVETO.XAMLControls.Reports
             // The RDL Hidden element takes the lower-case string "true" or "false", which is why
             // the boolean Supress flag is converted with ToString().ToLower().
             tablixMembersRowTableHeader.Items = new object[] { 
-                visibilityType(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Supress.ToString().ToLower()),
+                visibilityType(_generalReportRdlc.ReportSections.TableHeader.Supress.ToString().ToLower()),
                 true, //RepeatOnNewPage
                 TablixMemberTypeKeepWithGroup.After
             }; //KeepWithGroup
@@ -145,7 +145,7 @@ namespace CYVETO.XAMLControls.Reports
                     Name = "Detail"
                 };
             tablixMembersRowTableDetail.Items = new object[] { 
-                    visibilityType(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Supress.ToString().ToLower()),
+                    visibilityType(_generalReportRdlc.ReportSections.TableDetail.Supress.ToString().ToLower()),
                     groupDetail
                 };
             tablixMembersRowTableDetail.ItemsElementName = new ItemsChoiceType72[] { 
@@ -154,7 +154,7 @@ namespace CYVETO.XAMLControls.Reports
                 };
 
             TablixMemberType tablixMembersRowTableFooter = new TablixMemberType();
-            tablixMembersRowTableFooter.Items = new object[] { visibilityType(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Supress.ToString().ToLower()) }; //Visibility
+            tablixMembersRowTableFooter.Items = new object[] { visibilityType(_generalReportRdlc.ReportSections.TableFooter.Supress.ToString().ToLower()) }; //Visibility
             tablixMembersRowTableFooter.ItemsElementName = new ItemsChoiceType72[] { ItemsChoiceType72.Visibility }; //Visibility
 
             // Record-count row. It is always visible, but it is placed in the hierarchy only when
@@ -322,7 +322,7 @@ namespace CYVETO.XAMLControls.Reports
             sortExpressionsType.SortExpression = new SortExpressionType[] { sortExpressionType };
 
             TablixMemberType tablixMembersGroupHeader = new TablixMemberType();
-            tablixMembersGroupHeader.Items = new object[] { visibilityType(((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).Supress.ToString().ToLower()) }; //Visibility
+            tablixMembersGroupHeader.Items = new object[] { visibilityType(groupDefinition.GroupHeader.Supress.ToString().ToLower()) }; //Visibility
             tablixMembersGroupHeader.ItemsElementName = new ItemsChoiceType72[] { ItemsChoiceType72.Visibility }; //Visibility
 
             TablixMemberType tablixMembersRowGroup = new TablixMemberType();
@@ -347,7 +347,7 @@ namespace CYVETO.XAMLControls.Reports
             }
 
             TablixMemberType tablixMembersGroupFooter = new TablixMemberType();
-            tablixMembersGroupFooter.Items = new object[] { visibilityType(((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).Supress.ToString().ToLower()) }; //Visibility
+            tablixMembersGroupFooter.Items = new object[] { visibilityType(groupDefinition.GroupFooter.Supress.ToString().ToLower()) }; //Visibility
             tablixMembersGroupFooter.ItemsElementName = new ItemsChoiceType72[] { ItemsChoiceType72.Visibility }; //Visibility
 
             tablixMembersType.TablixMember = new TablixMemberType[] {
@@ -481,26 +481,26 @@ namespace CYVETO.XAMLControls.Reports
                     // is no entry for colName, the lookup throws.
                     value = _generalReportRdlc.ReportColumnDefinition[colName].ColumnMapping[colName].ToString();
                     string textAlign = determineTextAlign(type);
-                    string backgroundColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).BackgroundColor);
-                    string textColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).TextColor);
+                    string backgroundColor = ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableHeader.BackgroundColor);
+                    string textColor = ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableHeader.TextColor);
 
                     tablixCellsList.Add(createTablixCell(Section.TableHeader,
                         name,
                         backgroundColor,
                         textColor,
                         textAlign,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Font.Style.ToString(),
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                        _generalReportRdlc.ReportSections.TableHeader.Font.Style.ToString(),
+                        _generalReportRdlc.ReportSections.TableHeader.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                         cellCount,
                         value,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Font.FontFamily.Name,
+                        _generalReportRdlc.ReportSections.TableHeader.Font.FontFamily.Name,
                         type,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Borders,
+                        _generalReportRdlc.ReportSections.TableHeader.Borders,
                         0));
                 }
             }
             tablixCells_Header.Items = tablixCellsList.ToArray();
-            tablixRow_Header.Items = new object[] { (((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Height).ToString() + "mm", tablixCells_Header }; //Height
+            tablixRow_Header.Items = new object[] { (_generalReportRdlc.ReportSections.TableHeader.Height).ToString() + "mm", tablixCells_Header }; //Height
 
             //Row Detail
             TablixRowType tablixRow_Detail = new TablixRowType();
@@ -524,31 +524,31 @@ namespace CYVETO.XAMLControls.Reports
                     string textAlign = determineTextAlign(type);
                     // RowNumber(Nothing) Mod 2 alternates colours. Odd rows (1, 3, 5) use
                     // BackgroundColor, and even rows use BackgroundColorAlternate.
-                    string backgroundColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).BackgroundColor) + "\", \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).BackgroundColorAlternate) + "\")";
+                    string backgroundColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.BackgroundColor) + "\", \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorAlternate) + "\")";
                     // A custom expression replaces the alternating colour. "@Value" is substituted
                     // with the cell expression after its leading '=' is stripped. For example
                     // "=Fields!Amount.Value" becomes "Fields!Amount.Value". The "=true" inside
                     // the bool IIf is kept.
                     if (!String.IsNullOrEmpty(_generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression)) backgroundColor = _generalReportRdlc.ReportSections.TableDetail.BackgroundColorExpression.Replace("@Value", value.TrimStart('='));
-                    string textColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).TextColor) + "\", \"" + ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).TextColorAlternate) + "\")";
+                    string textColor = "=iif(RowNumber(Nothing) Mod 2, \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.TextColor) + "\", \"" + ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableDetail.TextColorAlternate) + "\")";
 
                     tablixCellList_Detail.Add(createTablixCell(Section.TableDetail,
                         name,
                         backgroundColor,
                         textColor,
                         textAlign,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Font.Style.ToString(),
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                        _generalReportRdlc.ReportSections.TableDetail.Font.Style.ToString(),
+                        _generalReportRdlc.ReportSections.TableDetail.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                         cellCount,
                         value,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name,
+                        _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name,
                         type,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Borders,
+                        _generalReportRdlc.ReportSections.TableDetail.Borders,
                         0));
                 }
             }
             tablixCells_Detail.Items = tablixCellList_Detail.ToArray();
-            tablixRow_Detail.Items = new object[] { (((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Height).ToString() + "mm", tablixCells_Detail };
+            tablixRow_Detail.Items = new object[] { (_generalReportRdlc.ReportSections.TableDetail.Height).ToString() + "mm", tablixCells_Detail };
 
             //Row Footer
             TablixRowType tablixRow_Footer = new TablixRowType();
@@ -585,8 +585,8 @@ namespace CYVETO.XAMLControls.Reports
                     }
 
 
-                    string backgroundColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).BackgroundColor);
-                    string textColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).TextColor);
+                    string backgroundColor = ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableFooter.BackgroundColor);
+                    string textColor = ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.TableFooter.TextColor);
                     string textAlign = determineTextAlign(type);
 
                     tablixCellList_Footer.Add(createTablixCell(Section.TableFooter,
@@ -594,20 +594,20 @@ namespace CYVETO.XAMLControls.Reports
                         backgroundColor,
                         textColor,
                         textAlign,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Font.Style.ToString(),
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                        _generalReportRdlc.ReportSections.TableFooter.Font.Style.ToString(),
+                        _generalReportRdlc.ReportSections.TableFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                         cellCount,
                         value,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Font.FontFamily.Name,
+                        _generalReportRdlc.ReportSections.TableFooter.Font.FontFamily.Name,
                         type,
-                        ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Borders,
+                        _generalReportRdlc.ReportSections.TableFooter.Borders,
                         0));
                 }
             }
             tablixCells_Footer.Items = tablixCellList_Footer.ToArray();
             // Footer height adds the border width to the section height. Border width is in points
             // elsewhere, but here it is added to a value written in mm.
-            tablixRow_Footer.Items = new object[] { (((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Height + ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Borders.Border.Width).ToString() + "mm", tablixCells_Footer }; //Height
+            tablixRow_Footer.Items = new object[] { (_generalReportRdlc.ReportSections.TableFooter.Height + _generalReportRdlc.ReportSections.TableFooter.Borders.Border.Width).ToString() + "mm", tablixCells_Footer }; //Height
 
             //Row NumberOfRecords
             int numCols = 0;
@@ -625,7 +625,7 @@ namespace CYVETO.XAMLControls.Reports
             // RowNumber scoped to the dataset name gives the total row count when it is evaluated
             // outside the detail group. It is added as a second text run after the caption, so
             // both show in one textbox.
-            TextRunType textRunType_RowNumber = RdlGenerator_old.CreateTextRun("number_Of_Records", "=RowNumber(\"" + _generalReportRdlc.ReportSource.DataSetName + "\")", ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt", false, ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString());
+            TextRunType textRunType_RowNumber = RdlGenerator_old.CreateTextRun("number_Of_Records", "=RowNumber(\"" + _generalReportRdlc.ReportSource.DataSetName + "\")", _generalReportRdlc.ReportSections.PageFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt", false, _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString());
             List<TextRunType> textRunTypeList_ToAdd_RowNumber = new List<TextRunType>();
             textRunTypeList_ToAdd_RowNumber.Add(textRunType_RowNumber);
 
@@ -633,14 +633,14 @@ namespace CYVETO.XAMLControls.Reports
             // numCols. It only serves as the ZIndex.
             tablixCellList_NumberOfRecords.Add(createTablixCell(Section.TableFooter,
                 "numberOfRecords",
-                ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).BackgroundColor),
-                ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).TextColor),
+                ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.BackgroundColor),
+                ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.TextColor),
                 "Left",
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Font.Style.ToString(),
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                _generalReportRdlc.ReportSections.TableHeader.Font.Style.ToString(),
+                _generalReportRdlc.ReportSections.PageFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                 cellCount,
                 "Počet položek: ",
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Font.FontFamily.Name,
+                _generalReportRdlc.ReportSections.TableFooter.Font.FontFamily.Name,
                 typeof(string),
                 new Sestavy.GeneralReportRdlc.Borders(),
                 (uint)numCols,
@@ -666,20 +666,20 @@ namespace CYVETO.XAMLControls.Reports
 
             // SortKriteriaOnReport is inserted as the text run value as given. A leading '=' would
             // make it evaluate as an expression.
-            TextRunType textRunType_SortCriteria = RdlGenerator_old.CreateTextRun("sort_data", _generalReportRdlc.SortKriteriaOnReport, ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt", false, ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString());
+            TextRunType textRunType_SortCriteria = RdlGenerator_old.CreateTextRun("sort_data", _generalReportRdlc.SortKriteriaOnReport, _generalReportRdlc.ReportSections.PageFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt", false, _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString());
             List<TextRunType> textRunTypeList_ToAdd_SortCriteria = new List<TextRunType>();
             textRunTypeList_ToAdd_SortCriteria.Add(textRunType_SortCriteria);
 
             tablixCellList_SortCriteria.Add(createTablixCell(Section.TableFooter,
                 "sortKriteria",
-                ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).BackgroundColor),
-                ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).TextColor),
+                ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.BackgroundColor),
+                ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.TextColor),
                 "Left",
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Font.Style.ToString(),
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                _generalReportRdlc.ReportSections.TableHeader.Font.Style.ToString(),
+                _generalReportRdlc.ReportSections.PageFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                 cellCount,
                 "Třídící kriteria: ",
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Font.FontFamily.Name,
+                _generalReportRdlc.ReportSections.TableFooter.Font.FontFamily.Name,
                 typeof(string),
                 new Sestavy.GeneralReportRdlc.Borders(),
                 (uint)numCols,
@@ -699,20 +699,20 @@ namespace CYVETO.XAMLControls.Reports
             TablixCellsType tablixCells_FilterCriteria = new TablixCellsType();
             List<TablixCellType> tablixCellList_FilterCriteria = new List<TablixCellType>();
 
-            TextRunType textRunType_FilterCriteria = RdlGenerator_old.CreateTextRun("filterKriteria", _generalReportRdlc.FilterOnReport, ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt", false, ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableDetail).Font.FontFamily.Name.ToString());
+            TextRunType textRunType_FilterCriteria = RdlGenerator_old.CreateTextRun("filterKriteria", _generalReportRdlc.FilterOnReport, _generalReportRdlc.ReportSections.PageFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt", false, _generalReportRdlc.ReportSections.TableDetail.Font.FontFamily.Name.ToString());
             List<TextRunType> textRunTypeList_ToAdd_FilterCriteria = new List<TextRunType>();
             textRunTypeList_ToAdd_FilterCriteria.Add(textRunType_FilterCriteria);
 
             tablixCellList_FilterCriteria.Add(createTablixCell(Section.TableFooter,
                 "filterKriteria",
-                ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).BackgroundColor),
-                ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).TextColor),
+                ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.BackgroundColor),
+                ColorTranslator.ToHtml(_generalReportRdlc.ReportSections.PageFooter.TextColor),
                 "Left",
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableHeader).Font.Style.ToString(),
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.PageFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                _generalReportRdlc.ReportSections.TableHeader.Font.Style.ToString(),
+                _generalReportRdlc.ReportSections.PageFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                 cellCount,
                 "Výběrová kriteria: ",
-                ((Sestavy.GeneralReportRdlc.Section)_generalReportRdlc.ReportSections.TableFooter).Font.FontFamily.Name,
+                _generalReportRdlc.ReportSections.TableFooter.Font.FontFamily.Name,
                 typeof(string),
                 new Sestavy.GeneralReportRdlc.Borders(),
                 (uint)numCols,
@@ -786,8 +786,8 @@ namespace CYVETO.XAMLControls.Reports
                             RdlcConstant.NullValueCaption);
                     }
                     string textAlign = "Left";
-                    string backgroundColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).BackgroundColor);
-                    string textColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).TextColor);
+                    string backgroundColor = ColorTranslator.ToHtml(groupDefinition.GroupHeader.BackgroundColor);
+                    string textColor = ColorTranslator.ToHtml(groupDefinition.GroupHeader.TextColor);
 
                     // The cell is passed as TableDetail, not GroupHeader. That means bool group
                     // keys get Wingdings and the data type of the column. Inside createTablixCell,
@@ -797,13 +797,13 @@ namespace CYVETO.XAMLControls.Reports
                         backgroundColor,
                         textColor,
                         textAlign,
-                        ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).Font.Style.ToString(),
-                        ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                        groupDefinition.GroupHeader.Font.Style.ToString(),
+                        groupDefinition.GroupHeader.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                         cellCount,
                         textValue,
-                        ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).Font.FontFamily.Name,
+                        groupDefinition.GroupHeader.Font.FontFamily.Name,
                         type,
-                        ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).Borders,
+                        groupDefinition.GroupHeader.Borders,
                         (uint)numCols
                         );
                     tablixCellTypeList_ToAdd.Add(tablixCellType_ToAdd);
@@ -818,7 +818,7 @@ namespace CYVETO.XAMLControls.Reports
                     }
 
                     tablixCellsType_GroupHeader.Items = tablixCellTypeList_ToAdd.ToArray();
-                    tablixRowType_GroupHeader.Items = new object[] { ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupHeader).Height.ToString() + "mm", tablixCellsType_GroupHeader };
+                    tablixRowType_GroupHeader.Items = new object[] { groupDefinition.GroupHeader.Height.ToString() + "mm", tablixCellsType_GroupHeader };
 
                     tablixRowTypeList_Header.Add(tablixRowType_GroupHeader);
                     groupIndentCount = groupIndentCount + _groupSpacing;
@@ -863,8 +863,8 @@ namespace CYVETO.XAMLControls.Reports
                             }
 
 
-                            string backgroundColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).BackgroundColor);
-                            string textColor = ColorTranslator.ToHtml(((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).TextColor);
+                            string backgroundColor = ColorTranslator.ToHtml(groupDefinition.GroupFooter.BackgroundColor);
+                            string textColor = ColorTranslator.ToHtml(groupDefinition.GroupFooter.TextColor);
                             string textAlign = determineTextAlign(type);
 
                             TablixCellType tablixCellType_ToAdd = createTablixCell(Section.TableFooter,
@@ -872,19 +872,19 @@ namespace CYVETO.XAMLControls.Reports
                                 backgroundColor,
                                 textColor,
                                 textAlign,
-                                ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).Font.Style.ToString(),
-                                ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
+                                groupDefinition.GroupFooter.Font.Style.ToString(),
+                                groupDefinition.GroupFooter.Font.SizeInPoints.ToString().Replace(',', '.') + "pt",
                                 cellCount,
                                 value,
-                                ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).Font.FontFamily.Name,
+                                groupDefinition.GroupFooter.Font.FontFamily.Name,
                                 type,
-                                ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).Borders,
+                                groupDefinition.GroupFooter.Borders,
                                 0);
                             tablixCellTypeList_ToAdd.Add(tablixCellType_ToAdd);
                         }
                     }
                     tablixCellsType_GroupFooter.Items = tablixCellTypeList_ToAdd.ToArray();
-                    tablixRowType_GroupFooter.Items = new object[] { ((Sestavy.GeneralReportRdlc.Section)groupDefinition.GroupFooter).Height.ToString() + "mm", tablixCellsType_GroupFooter };
+                    tablixRowType_GroupFooter.Items = new object[] { groupDefinition.GroupFooter.Height.ToString() + "mm", tablixCellsType_GroupFooter };
 
                     tablixRowTypeList_Footer.Add(tablixRowType_GroupFooter);
                 }
