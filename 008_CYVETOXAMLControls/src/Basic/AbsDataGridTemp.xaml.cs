@@ -722,10 +722,10 @@ namespace CYVETO.XAMLControls.Basic
                 {
                     string nazev = polozka.Split('=')[0];
                     int displayIndex = int.Parse(polozka.Split('=')[1]);
-                    int kolikKonkretnichSloupcu02 = inGrid.Columns.Count(dgc => dgc.SortMemberPath == nazev);
+                    int kolikKonkretnichSloupcu = inGrid.Columns.Count(dgc => dgc.SortMemberPath == nazev);
                     // Names matching no column or several columns are skipped, as are indexes
                     // outside the current column count, so a changed column set does not throw.
-                    if (kolikKonkretnichSloupcu02 == 1 && inGrid.Columns.Count > displayIndex && displayIndex > -1)
+                    if (kolikKonkretnichSloupcu == 1 && inGrid.Columns.Count > displayIndex && displayIndex > -1)
                     {
                         DataGridColumn column = inGrid.Columns.First(dgc => dgc.SortMemberPath == nazev);
                         column.DisplayIndex = displayIndex;
@@ -795,8 +795,8 @@ namespace CYVETO.XAMLControls.Basic
                     // double.Parse uses the current culture, matching how the width was written by
                     // concatenation in SaveOptionToXML.
                     double width = double.Parse(polozka.Split('=')[1]);
-                    int kolikKonkretnichSloupcu02 = inGrid.Columns.Count(dgc => dgc.SortMemberPath == nazev);
-                    if (kolikKonkretnichSloupcu02 == 1)
+                    int kolikKonkretnichSloupcu = inGrid.Columns.Count(dgc => dgc.SortMemberPath == nazev);
+                    if (kolikKonkretnichSloupcu == 1)
                     {
                         DataGridColumn column = inGrid.Columns.First(dgc => dgc.SortMemberPath == nazev);
                         column.Width = width;
