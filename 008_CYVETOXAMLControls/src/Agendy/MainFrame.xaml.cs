@@ -1262,15 +1262,15 @@ namespace CYVETO.XAMLControls.Agendy
 
         private void timerProClientRefreshEvent_Tick(object sender, EventArgs e)
         {
-            bool desSab = false;
+            bool pokusOClientRefreshEvent = false;
             try
             {
                 CYVETOFramework.Log.LogujOdhlasovani(CYVETOFramework.Enviroment.GetAppPathAdresarKterySeNemaze(), "odhlasovani_client.txt", "timerProClientRefreshEvent_Tick now: {0} | this.ClientRefreshEvent != null: {1} ", Enviroment.ServerInfo.Now, (ClientRefreshEvent != null));
-                // desSab tells the error log whether the exception came from the handlers or from
-                // logging before them.
+                // pokusOClientRefreshEvent tells the error log whether the exception came from the
+                // handlers or from logging before them.
                 if (ClientRefreshEvent != null)
                 {
-                    desSab = true;
+                    pokusOClientRefreshEvent = true;
                     // All handlers run on the UI thread, because this is a DispatcherTimer. An
                     // exception from one handler stops the remaining handlers for this tick.
                     ClientRefreshEvent(this, null);
@@ -1278,7 +1278,7 @@ namespace CYVETO.XAMLControls.Agendy
             }
             catch (Exception ex)
             {
-                CYVETOFramework.Log.LogujOdhlasovani(CYVETOFramework.Enviroment.GetAppPathAdresarKterySeNemaze(), "odhlasovani_client.txt", "ERROR timerProClientRefreshEvent_Tick now: {0} | this.ClientRefreshEvent != null: {1} | pokus o ClientRefreshEvent: {2}", Enviroment.ServerInfo.Now, (ClientRefreshEvent != null), desSab);
+                CYVETOFramework.Log.LogujOdhlasovani(CYVETOFramework.Enviroment.GetAppPathAdresarKterySeNemaze(), "odhlasovani_client.txt", "ERROR timerProClientRefreshEvent_Tick now: {0} | this.ClientRefreshEvent != null: {1} | pokus o ClientRefreshEvent: {2}", Enviroment.ServerInfo.Now, (ClientRefreshEvent != null), pokusOClientRefreshEvent);
                 CYVETOAplication.CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
             }
         }
