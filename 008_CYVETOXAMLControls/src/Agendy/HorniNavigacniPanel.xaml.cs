@@ -831,7 +831,7 @@ namespace CYVETO.XAMLControls.Agendy
         /// </summary>
         private void itemZobrazitNapovedu_Click(object sender, EventArgs e)
         {   
-            var casDandy = new ReadServerFiles();
+            var ctecSouboru = new ReadServerFiles();
             String adresar = Enviroment.AdresarKterySeNemaze + "\\" + "Helpy";
             String nazevHelpAgendy = "OvladaniAplikace.chm";
             //Přiřadím právě aktualní agendu
@@ -864,18 +864,18 @@ namespace CYVETO.XAMLControls.Agendy
                     && (agenda != null))
                 {
                     String topicID = String.Format("{0}.htm", agenda.CYVETOTopicID);
-                    System.Windows.Forms.Help.ShowHelp(null, casDandy.ReturnLocation(nazevHelpAgendy, adresar, adresar), System.Windows.Forms.HelpNavigator.Topic, topicID);
+                    System.Windows.Forms.Help.ShowHelp(null, ctecSouboru.ReturnLocation(nazevHelpAgendy, adresar, adresar), System.Windows.Forms.HelpNavigator.Topic, topicID);
                 }
                 else
                 {
-                    System.Windows.Forms.Help.ShowHelp(null, casDandy.ReturnLocation(nazevHelpAgendy, adresar, adresar));
+                    System.Windows.Forms.Help.ShowHelp(null, ctecSouboru.ReturnLocation(nazevHelpAgendy, adresar, adresar));
                 }
             }
             catch
             {
                 try
                 {
-                    System.Windows.Forms.Help.ShowHelp(null, casDandy.ReturnLocation("OvladaniAplikace.chm", adresar, adresar));
+                    System.Windows.Forms.Help.ShowHelp(null, ctecSouboru.ReturnLocation("OvladaniAplikace.chm", adresar, adresar));
                 }
                 catch
                 {
