@@ -2274,8 +2274,8 @@ namespace CYVETO.XAMLControls.Custom
                             if (CurrentDataView.Count > 1)
                             {
                                 // A single row is always picked without Random.
-                                Random nahodnejBrousek = new Random();
-                                nahodnyIndex = nahodnejBrousek.Next(CurrentDataView.Count);
+                                Random nahoda = new Random();
+                                nahodnyIndex = nahoda.Next(CurrentDataView.Count);
                             }
                             this.Key = CurrentDataView[nahodnyIndex][this.KeyField].ToString();
                             retVal = true;
