@@ -1498,7 +1498,7 @@ namespace CYVETO.XAMLControls.Agendy
                     {
                         if (id.ToLower() == Session.Current.ID.ToString().ToLower()) //kdyby se nestihlo prihlasit a uz bylo
                         {
-                            Hashtable alrWW = WinControls.Custom.CekaciOkno.HideAllWorkingWindow();
+                            Hashtable skrytaCekaciOkna = WinControls.Custom.CekaciOkno.HideAllWorkingWindow();
                             try
                             {
                                 probihaKontrolaVerziADBDiag = 0;
@@ -1515,7 +1515,7 @@ namespace CYVETO.XAMLControls.Agendy
                             {
                                 CYVETOFramework.CYVETOErrors.UserErrors(ex2);
                             }
-                            WinControls.Custom.CekaciOkno.ShowAllWorkingWindow(alrWW);
+                            WinControls.Custom.CekaciOkno.ShowAllWorkingWindow(skrytaCekaciOkna);
                         }
                     }
                 }
