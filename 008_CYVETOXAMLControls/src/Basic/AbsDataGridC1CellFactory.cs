@@ -46,8 +46,8 @@ namespace CYVETO.XAMLControls.Basic
             Row r = this.c1Grid.Rows[rng.Row];
             Column c = this.c1Grid.Columns[rng.Column];
 
-            GroupRow grr = r as GroupRow;
-            if (grr != null)
+            GroupRow groupRow = r as GroupRow;
+            if (groupRow != null)
             {
                 // tady je hack - přes vyplnění zajistím, aby se zděděný groupRow měl na co většat, konkrétně se hledá dataItem na globálním gridu na kterém není nastaven jako item source ItemSource objekt, ale CollectionViewSource
                 DataTable dt = absDataGrid.GetDataTable().Clone();
@@ -55,7 +55,7 @@ namespace CYVETO.XAMLControls.Basic
                 dt.Rows.Add(dr);
                 BindingListCollectionView blcv = (BindingListCollectionView)CollectionViewSource.GetDefaultView(dt);
                 blcv.MoveCurrentToFirst();
-                grr.DataItem = blcv;
+                groupRow.DataItem = blcv;
 
                 // Column 0 is skipped and keeps the default group header content.
                 if (rng.Column > 0)
@@ -65,7 +65,7 @@ namespace CYVETO.XAMLControls.Basic
                     {
                         // Aggregates only the rows in this group, so each group shows its own
                         // subtotal.
-                        List<DataRowView> slct = grr.GetDataItems().Cast<DataRowView>().ToList();
+                        List<DataRowView> slct = groupRow.GetDataItems().Cast<DataRowView>().ToList();
                         object aggregace = AbsDataGridC1Aggregations.VypoctiAgregacniFunkci(slct, columnName, absDataGrid.Sloupec_AgregacniFunkce[columnName]);
                         bdr.Child = new AbsDataGridC1GroupCell(aggregace, absDataGrid.Sloupec_AgregacniFunkce[columnName], absDataGrid, columnName);
                         pouzitDefConverter = false;
