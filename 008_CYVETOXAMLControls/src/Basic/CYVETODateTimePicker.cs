@@ -48,10 +48,9 @@ namespace CYVETO.XAMLControls.Basic
                 DBDateTime dt = null;
                 if (!textBoxDate.Datum.IsNull)
                 {
-                    DateTime dtde = (DateTime)textBoxDate.Datum;
-                    dtde = dtde.Date;
-                    DateTime dtt = dtde.Add(timePicker.SelectedTime);
-                    dt = dtt;
+                    DateTime datum = (DateTime)textBoxDate.Datum;
+                    datum = datum.Date;
+                    dt = datum.Add(timePicker.SelectedTime);
                 }
                 return dt;
             }
