@@ -188,7 +188,7 @@ namespace CYVETO.XAMLControls.Basic
                 //je vytvářem seznam panelů a controls v nich.
 
                 List<UIElement> lista = new List<UIElement>();
-                Dictionary<UIElement, bool> diccy = new Dictionary<UIElement,bool>();
+                Dictionary<UIElement, bool> vysledkyPrvku = new Dictionary<UIElement,bool>();
 
                 //pokud je elementem panel..pak přidej do dočasného seznamu tento element
                 if (control is Panel)
@@ -200,16 +200,16 @@ namespace CYVETO.XAMLControls.Basic
                 }
                 else if (control is ItemsControl)
                 {
-                    foreach (object ittemElement in ((ItemsControl)control).Items)
+                    foreach (object itemElement in ((ItemsControl)control).Items)
                     {
-                        if (ittemElement is UIElement) lista.Add((UIElement)ittemElement);
+                        if (itemElement is UIElement) lista.Add((UIElement)itemElement);
                     }
                 }
                 //pokud je element typu contentControl..pak přidej do dočasného seznamu tento element
                 else if (control is ContentControl)
                 {
-                    ContentControl conteControl = (ContentControl)control;
-                    if (conteControl.Content != null && conteControl.Content is UIElement) lista.Add((UIElement)conteControl.Content);
+                    ContentControl contentControl = (ContentControl)control;
+                    if (contentControl.Content != null && contentControl.Content is UIElement) lista.Add((UIElement)contentControl.Content);
                 }
                 else if (control is AbsWindowsFormsHost)
                 {
@@ -230,18 +230,18 @@ namespace CYVETO.XAMLControls.Basic
                 foreach (UIElement uiElement in lista)
                 {
                     // A ScrollViewer is looked through and its content is processed instead. The
-                    // viewer itself never enters diccy and is never disabled here.
+                    // viewer itself never enters vysledkyPrvku and is never disabled here.
                     if (uiElement is ScrollViewer)
                     {
                         UIElement vymena = ((ScrollViewer)uiElement).Content as UIElement;
-                        if (vymena != null) diccy.Add(vymena, SetReadOnly(vymena, readOnly));
+                        if (vymena != null) vysledkyPrvku.Add(vymena, SetReadOnly(vymena, readOnly));
                     }
                     else
                     {
-                        diccy.Add(uiElement, SetReadOnly(uiElement, readOnly));
+                        vysledkyPrvku.Add(uiElement, SetReadOnly(uiElement, readOnly));
                     }
                 }
-                foreach (KeyValuePair<UIElement, bool> source in diccy)
+                foreach (KeyValuePair<UIElement, bool> source in vysledkyPrvku)
                 {
                     // Content controls, scroll viewers, Forms hosts, selectors, panels and tab
                     // pages are never disabled here, so a child that handles ReadOnly itself stays
