@@ -282,7 +282,7 @@ namespace CYVETO.XAMLControls.BasicForms
 
                 #region nacitani db kolekce
                 bool selectForLast = false;
-                List<string> alll = new List<string>();
+                List<string> aliasy = new List<string>();
                 foreach (System.Collections.Generic.KeyValuePair<string, SessionConnectPublicInfo> z in dbc)
                 {
                     databaze = z.Value.DBName;
@@ -296,11 +296,11 @@ namespace CYVETO.XAMLControls.BasicForms
                             selectForLast = true;
                     }
 
-                    alll.Add(alias);
+                    aliasy.Add(alias);
                 }
 
-                alll.Sort();
-                alll.ForEach(a => cboxDB.Items.Add(a));
+                aliasy.Sort();
+                aliasy.ForEach(a => cboxDB.Items.Add(a));
 
                 if (selectForLast)
                     alias = dbAlias;
