@@ -1877,32 +1877,32 @@ namespace CYVETO.XAMLControls.Agendy
             {
                 try
                 {
-                    PraAgenda iza = Client.Agendy.SpusteneAgendy[idAgendy];
+                    PraAgenda agenda = Client.Agendy.SpusteneAgendy[idAgendy];
 
                     if (AvTrace.UserType == AvTrace.UserTypeEnum.Robot)
                     {
                         // For a Robot user, sub-modules are closed first. The loop asks again
                         // after each close, because closing changes which sub-module
                         // ExistPodAgendy returns.
-                        PraAgenda pod1 = Client.Agendy.SpusteneAgendy[iza.ID].ExistPodAgendy();
+                        PraAgenda podAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
 
-                        while (pod1 != null)
+                        while (podAgenda != null)
                         {
-                            ZavriAgenduSeVsimVsudy(pod1.ID);
-                            pod1 = Client.Agendy.SpusteneAgendy[iza.ID].ExistPodAgendy();
+                            ZavriAgenduSeVsimVsudy(podAgenda.ID);
+                            podAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
                         }
                     }
 
                     // A module is closed only when it is fully built and
                     // zeptejSeNaUkonceniNacitani allows it. Otherwise it stays open, and the list
                     // below is still refreshed.
-                    if (iza.AgendaJeHotovaSestavena && zeptejSeNaUkonceniNacitani(idAgendy))
+                    if (agenda.AgendaJeHotovaSestavena && zeptejSeNaUkonceniNacitani(idAgendy))
                     {
                         //standard zavirani
                         if (Client.Agendy.SpusteneAgendy[idAgendy].Seznam is SSWROGridAgenda && AvTrace.UserType == AvTrace.UserTypeEnum.Robot)
                             (Client.Agendy.SpusteneAgendy[idAgendy].Seznam as SSWROGridAgenda).vypniTimer();
 
-                        Client.Agendy.ZavriAgendu(iza, this, false);
+                        Client.Agendy.ZavriAgendu(agenda, this, false);
                     }
                 }
                 catch (Exception ex)
