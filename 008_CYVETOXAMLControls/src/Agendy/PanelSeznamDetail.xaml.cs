@@ -691,13 +691,13 @@ namespace CYVETO.XAMLControls.Agendy
                 double pravyGridPomer = 0;
                 if (lastDetailPosition != DetailLocation.Top && lastDetailPosition != DetailLocation.Bottom)
                     levyGridPomer = Math.Floor(spocitejProcenta(levyGridColumn.ActualWidth, pravyGridColumn.ActualWidth)) + 0.1;
-                double jornGridPomer = 0;
+                double horniGridPomer = 0;
                 double spodniGridPomer = 0;
                 if (lastDetailPosition != DetailLocation.Left && lastDetailPosition != DetailLocation.Right)
-                    jornGridPomer = Math.Floor(spocitejProcenta(horniGridRow.ActualHeight, spodniGridRow.ActualHeight)) + 0.1;
+                    horniGridPomer = Math.Floor(spocitejProcenta(horniGridRow.ActualHeight, spodniGridRow.ActualHeight)) + 0.1;
 
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\ShowDetail", DetailVisible.ToString().ToLower());
-                poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailHeight", jornGridPomer.ToString());
+                poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailHeight", horniGridPomer.ToString());
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailWidth", levyGridPomer.ToString());
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailPosition", lastDetailPosition.ToString());
 
