@@ -381,11 +381,11 @@ namespace CYVETO.XAMLControls.Agendy
 
 						// SingleOrDefault throws if two icons share the parent's Guid; if the
 						// parent has no icon, the sub-agenda is silently not shown.
-						var kopojeDoMeneNad = children.SingleOrDefault(p => p.Guid == agenda.GuidNadAgenda);
+						var nadrizena = children.SingleOrDefault(p => p.Guid == agenda.GuidNadAgenda);
 
-						if(kopojeDoMeneNad != null)
+						if(nadrizena != null)
 						{
-							children.Insert(children.IndexOf(kopojeDoMeneNad) + 1, agenda);
+							children.Insert(children.IndexOf(nadrizena) + 1, agenda);
 						}
                     }
                 }
