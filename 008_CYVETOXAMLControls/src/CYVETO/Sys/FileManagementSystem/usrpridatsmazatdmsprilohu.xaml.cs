@@ -73,19 +73,19 @@ namespace CYVETO.Sys.FileManagementSystem
     {
       if (lstSoubory.SelectedItem != null)
       {
-        var prevlm = (OneFile) lstSoubory.SelectedItem;
+        var vybranySoubor = (OneFile) lstSoubory.SelectedItem;
 
         // Deletion only marks the item; it stays in the list so the caller can act on the Delete
         // state.
-        prevlm.OneFileState = OneFileStateEnum.Delete;
+        vybranySoubor.OneFileState = OneFileStateEnum.Delete;
         // The marker text is appended only once, so pressing delete again on the same item does
         // not keep lengthening its name.
-        if (prevlm.FileName.IndexOf(OneFile.KeSmazaniText) == -1)
+        if (vybranySoubor.FileName.IndexOf(OneFile.KeSmazaniText) == -1)
         {
-          prevlm.FileName += OneFile.KeSmazaniText;
+          vybranySoubor.FileName += OneFile.KeSmazaniText;
           // The buffer is dropped together with the marker, so a file marked for deletion no
           // longer carries its content.
-          prevlm.Buffer = null;
+          vybranySoubor.Buffer = null;
         }
         lstSoubory.Items.Refresh();
       }
