@@ -1061,12 +1061,12 @@ namespace CYVETO.XAMLControls.Custom {
                 // once. A row change raised while the handlers run sets a new timestamp and is
                 // picked up by a later tick.
                 this.posledniPozadavekNaRowChange = System.DateTime.MinValue;
-                bool kobj = false;
+                bool lockTaken = false;
                 try {
                     // Only one synchronization runs at a time on this control. The lock is taken
                     // on the control instance, so any other code that locks the same instance
                     // waits for the handlers to finish.
-                    System.Threading.Monitor.Enter(this, ref kobj);
+                    System.Threading.Monitor.Enter(this, ref lockTaken);
                     System.Data.DataRow dr = this.inGrid.GetCurrentDataRow();
                     string idKod = null;
                     if ((dr != null)) {
@@ -1085,7 +1085,7 @@ namespace CYVETO.XAMLControls.Custom {
                     }
                 }
                 finally {
-                    if (kobj) {
+                    if (lockTaken) {
                         System.Threading.Monitor.Exit(this);
                     }
                 }
