@@ -192,10 +192,10 @@ namespace CYVETO.XAMLControls.BasicForms
             errorInfo.SaveErrorFile("   ", "hotline", editingFileName);
 
             // The report text is the header, a blank line, and then the text to be sent.
-            string httt = errorInfo.TextProHlavicku + "\r\n\r\n";
-            httt += errorInfo.TextProOdeslani;
+            string celyText = errorInfo.TextProHlavicku + "\r\n\r\n";
+            celyText += errorInfo.TextProOdeslani;
 
-            Sys.Error.frmHLUradovaHlHandler.ZobrazHLUradovaHlForm(null, errorInfo.TextProHlavicku, httt, editingFileName);
+            Sys.Error.frmHLUradovaHlHandler.ZobrazHLUradovaHlForm(null, errorInfo.TextProHlavicku, celyText, editingFileName);
             
             // Clearing editingFileName lets ExceptionFileName produce a fresh name on its next
             // use.
