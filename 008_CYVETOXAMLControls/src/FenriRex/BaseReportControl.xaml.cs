@@ -247,13 +247,13 @@ namespace FenriRex
 
         public void createPicture()
         {
-            OpenFileDialog otf = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
             // The dialog result is ignored; a cancel leaves FileName empty and nothing changes.
-            otf.ShowDialog();
+            openFileDialog.ShowDialog();
 
-            if (!string.IsNullOrEmpty(otf.FileName))
+            if (!string.IsNullOrEmpty(openFileDialog.FileName))
             {
-                System.IO.FileStream fs = System.IO.File.OpenRead(otf.FileName);
+                System.IO.FileStream fs = System.IO.File.OpenRead(openFileDialog.FileName);
                 byte[] predchozi = zdroj;
                 zdroj = new byte[fs.Length];
                 // Convert.ToInt32 throws on files of 2 GB or more.
