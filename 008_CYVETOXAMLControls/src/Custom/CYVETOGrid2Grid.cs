@@ -405,26 +405,26 @@ namespace CYVETO.XAMLControls.Custom
             gridRight.inGrid.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
 
             //Nastav√≠me ovladaƒçe pro dvojit√Ω klik - stejn√Ω jako pro ≈°ipky
-            CYVETO.CYVETOFramework.AvSeznamMenu.Item popli = new CYVETO.CYVETOFramework.AvSeznamMenu.Item();
-            popli.ID = "CYVETOGrid2GridLeftToRight";
-            popli.OnItemClick += new CYVETO.CYVETOFramework.AvSeznamMenu.ClickDelegate(
+            CYVETO.CYVETOFramework.AvSeznamMenu.Item polozkaZlevaDoprava = new CYVETO.CYVETOFramework.AvSeznamMenu.Item();
+            polozkaZlevaDoprava.ID = "CYVETOGrid2GridLeftToRight";
+            polozkaZlevaDoprava.OnItemClick += new CYVETO.CYVETOFramework.AvSeznamMenu.ClickDelegate(
                 (sender) =>
                 {
                     SwapItems(Direction.LeftToRight);
                 }
             );
             // A double-click runs the same move as the buttons.
-            gridLeft.ItemForDoubleClick = popli;
+            gridLeft.ItemForDoubleClick = polozkaZlevaDoprava;
 
-            CYVETO.CYVETOFramework.AvSeznamMenu.Item polir = new CYVETO.CYVETOFramework.AvSeznamMenu.Item();
-            polir.ID = "CYVETOGrid2GridRightToLeft";
-            polir.OnItemClick += new CYVETO.CYVETOFramework.AvSeznamMenu.ClickDelegate(
+            CYVETO.CYVETOFramework.AvSeznamMenu.Item polozkaZpravaDoleva = new CYVETO.CYVETOFramework.AvSeznamMenu.Item();
+            polozkaZpravaDoleva.ID = "CYVETOGrid2GridRightToLeft";
+            polozkaZpravaDoleva.OnItemClick += new CYVETO.CYVETOFramework.AvSeznamMenu.ClickDelegate(
                 (sender) =>
                 {
                     SwapItems(Direction.RightToLeft);
                 }
             );
-            gridRight.ItemForDoubleClick = polir;
+            gridRight.ItemForDoubleClick = polozkaZpravaDoleva;
 
             DockPanel dgLeft = new DockPanel();
             dgLeft.Children.Add(gridLeft);
