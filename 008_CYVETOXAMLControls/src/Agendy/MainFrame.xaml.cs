@@ -831,7 +831,7 @@ namespace CYVETO.XAMLControls.Agendy
                     });
 
             //zapojeni seznamu agend do vlakna
-            Task tzz = Task.Factory.StartNew(
+            Task nacteniSeznamuAgend = Task.Factory.StartNew(
                 delegate()
                 {
                     try
@@ -871,7 +871,7 @@ namespace CYVETO.XAMLControls.Agendy
             });
 
             //nacitani uzivatelskych nastaveni
-            Task tUrp = Task.Factory.StartNew(delegate()
+            Task nacteniUzivatelskehoNastaveni = Task.Factory.StartNew(delegate()
             {
                 try
                 {
@@ -908,7 +908,7 @@ namespace CYVETO.XAMLControls.Agendy
             // The module list task must finish before the rights wait and before any module is
             // opened below, because OtevriAgendyPoSpusteni and UkazSeznamAgend read what it
             // loaded.
-            tzz.Wait();
+            nacteniSeznamuAgend.Wait();
 
             CYVETOAplication.Instance.cekaciOkno.ZmenText("Probíhá regenerace přístupových práv uživatele...");
 
@@ -959,7 +959,7 @@ namespace CYVETO.XAMLControls.Agendy
             // opened here.
             if (StartUpUtils.ParametryXAML == null)
             {
-                tUrp.Wait();
+                nacteniUzivatelskehoNastaveni.Wait();
 
                 if (SeznamDefinovanychAgend.UzivatelskeNastaveni != null && SeznamDefinovanychAgend.UzivatelskeNastaveni.AgendyPoSpusteni != null &&
                     SeznamDefinovanychAgend.UzivatelskeNastaveni.AgendyPoSpusteni.Count > 0)
