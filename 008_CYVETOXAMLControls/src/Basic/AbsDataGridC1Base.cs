@@ -3045,22 +3045,22 @@ namespace CYVETO.XAMLControls.Basic
             // gone.
             int cisloRadkuVComboBoxu = this.CurrentRowNumber;
 
-            DataTable vysledandra = null;
+            DataTable nactenaTabulka = null;
 
             try
             {
                 if (this.ObjektProLoad != null)
                 {
-                    vysledandra = this.ObjektProLoad.LoadTable(uid);
+                    nactenaTabulka = this.ObjektProLoad.LoadTable(uid);
 
-                    if (vysledandra != null && vysledandra.Rows.Count > 0)
+                    if (nactenaTabulka != null && nactenaTabulka.Rows.Count > 0)
                     {
                         //vezmu si první výsledek
-                        if (vysledandra.Rows.Count > 1 && CYVETOFramework.Enviroment.JsemNaProseku())
-                            CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Pouze na Proseku: procedura pro RefreshRow vrací více záznamů, což není přípustné: počet záznamů: " + vysledandra.Rows.Count.ToString() + ", objekt: " + this.ObjektProLoad.SQLObjectName);
+                        if (nactenaTabulka.Rows.Count > 1 && CYVETOFramework.Enviroment.JsemNaProseku())
+                            CYVETO.Prizpusobeni.CYVETOAplication.MessageBox.Show("Pouze na Proseku: procedura pro RefreshRow vrací více záznamů, což není přípustné: počet záznamů: " + nactenaTabulka.Rows.Count.ToString() + ", objekt: " + this.ObjektProLoad.SQLObjectName);
 
                         // Only the first returned row is used when the procedure returns more.
-                        refreshRow(uid, vysledandra.Rows[0]);
+                        refreshRow(uid, nactenaTabulka.Rows[0]);
                     }
                     else
                         refreshRow(uid, null);
