@@ -432,9 +432,9 @@ namespace CYVETO.XAMLControls.Prizpusobeni
             
             if (errorInfo.TypeOfException != typeof (TargetInvocationException))
             {
-                DBString db = (DBString)(string)null;
-                DBString gavod = (DBString)(string)null;
-                Enviroment.ServerInfo.GetUserDbInfo(errorInfo.SessionId, ref db, ref gavod);
+                DBString dbServerName = (DBString)(string)null;
+                DBString dbName = (DBString)(string)null;
+                Enviroment.ServerInfo.GetUserDbInfo(errorInfo.SessionId, ref dbServerName, ref dbName);
 
                 SessionConnectInfoCollection sqlConnectCollection = Enviroment.ServerInfo.GetDbCollection();
 
@@ -442,16 +442,16 @@ namespace CYVETO.XAMLControls.Prizpusobeni
                 {
                     // The server is found by comparing database names case-insensitively; the
                     // first match wins.
-                    if (gavod.ToString().ToLower().Equals((item.Value.DBName.ToLower())))
+                    if (dbName.ToString().ToLower().Equals((item.Value.DBName.ToLower())))
                     {
                         errorInfo.SQLServer = item.Key;
                         break;
                     }
                 }
 
-                // Without a match, the server is shown as "db/gavod".
+                // Without a match, the server is shown as "dbServerName/dbName".
                 if (string.IsNullOrEmpty(errorInfo.SQLServer))
-                    errorInfo.SQLServer = db + "/" + gavod;
+                    errorInfo.SQLServer = dbServerName + "/" + dbName;
             }
 
             // -1 marks the SPID as unknown. A failed lookup is deliberately ignored so that
