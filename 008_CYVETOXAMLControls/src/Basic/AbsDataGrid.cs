@@ -1926,8 +1926,8 @@ namespace CYVETO.XAMLControls.Basic
                     if (row.Table.Columns.Contains(podminkaSloupce.ColumnName))
                     {
                         object hodnotaSloupce = row[podminkaSloupce.ColumnName];
-                        bool zmeneriSpodminkou = vyhodnotZakazEditaceProJednuPodminku(podminkaSloupce, hodnotaSloupce);
-                        if (zmeneriSpodminkou)
+                        bool zakazanoPodminkou = vyhodnotZakazEditaceProJednuPodminku(podminkaSloupce, hodnotaSloupce);
+                        if (zakazanoPodminkou)
                         {
                             ret = true;
                             break;
