@@ -461,14 +461,14 @@ namespace CYVETO.XAMLControls.Filtr
 					vyberovePodminky.AdditionalParams = CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(objektProLoad_gridu.AdditionalParms);
 				}
 				
-				bool zsk = true;
+				bool sestavitKriteria = true;
 
 				// In SQL mode the criteria tab is built only when no saved filters exist;
 				// otherwise the saved list tab opens first and the criteria tab is built on first
 				// selection. Grid mode never loads saved filters here.
-				if (this.filterType == FilterTypeEnum.SQL) zsk = !NactiFiltry();
+				if (this.filterType == FilterTypeEnum.SQL) sestavitKriteria = !NactiFiltry();
 				
-				if (zsk) this.sestavZalozkuKriteria();
+				if (sestavitKriteria) this.sestavZalozkuKriteria();
         	}
             catch (Exception ex)
             {
