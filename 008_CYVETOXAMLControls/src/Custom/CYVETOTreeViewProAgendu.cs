@@ -314,13 +314,13 @@ namespace CYVETO.XAMLControls.Custom
         /// </summary>
         public void RefreshDataset(Boolean vzdyBezVlakna)
         {
-            string a0 = null;
+            string cekaciOknoGuid = null;
             try
             {
                 // The loading flag is raised before the wait window is shown, and the finally
                 // block clears it and closes the window even if the load throws.
                 invokeProbihaNacitaniDat(true);
-                a0 = nahodCekaciOkno();
+                cekaciOknoGuid = nahodCekaciOkno();
 
                 requery();
                 // Re-raises selection handling after the tree is rebuilt, so listeners see the row
@@ -331,7 +331,7 @@ namespace CYVETO.XAMLControls.Custom
             finally
             {
                 invokeProbihaNacitaniDat(false);
-                CYVETOAplication.CekaciOkno.ShodOkno(a0);
+                CYVETOAplication.CekaciOkno.ShodOkno(cekaciOknoGuid);
             }
         } //function
 
