@@ -560,7 +560,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         public void Logout()
         {
-            string wwGuid = CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
+            string cekaciOknoGuid = CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
             try
             {
                 ZavriVsechnyAgendySeVsimVsudy();
@@ -623,7 +623,7 @@ namespace CYVETO.XAMLControls.Agendy
             finally
             {
                 // The wait window is closed even when closing modules or saving throws.
-                CYVETOAplication.Instance.cekaciOkno.ShodOkno(wwGuid);
+                CYVETOAplication.Instance.cekaciOkno.ShodOkno(cekaciOknoGuid);
             }
         }
 
