@@ -502,7 +502,7 @@ namespace CYVETO.XAMLControls.Agendy
 
                 int rowSpan = 1;
                 int colSpan = 1;
-                bool heghtPomer = true;
+                bool delitPodleVysky = true;
 
                 // Only lastDetailPosition remembers the requested side; while the detail is hidden
                 // the layout is always built as bottom, so showing it later restores the chosen
@@ -525,14 +525,14 @@ namespace CYVETO.XAMLControls.Agendy
                         dpDetail.SetValue(Grid.RowProperty, 1);
                         break;
                     case DetailLocation.Left:
-                        heghtPomer = false;
+                        delitPodleVysky = false;
                         dpSeznam.SetValue(Grid.ColumnProperty, 2);
                         splitterSeznamDetail.SetValue(Grid.ColumnProperty, 1);
                         splitterSeznamDetail.ResizeDirection = GridResizeDirection.Columns;
                         dpDetail.SetValue(Grid.ColumnProperty, 0);
                         break;
                     case DetailLocation.Right:
-                        heghtPomer = false;
+                        delitPodleVysky = false;
                         dpSeznam.SetValue(Grid.ColumnProperty, 0);
                         splitterSeznamDetail.SetValue(Grid.ColumnProperty, 1);
                         splitterSeznamDetail.ResizeDirection = GridResizeDirection.Columns;
@@ -543,7 +543,7 @@ namespace CYVETO.XAMLControls.Agendy
                 // For top or bottom everything goes into column 0 and spans all three columns,
                 // with a horizontal splitter 10 high. For left or right everything goes into row 1
                 // and spans three rows, with a vertical splitter 10 wide.
-                if (heghtPomer)
+                if (delitPodleVysky)
                 {
                     dpSeznam.SetValue(Grid.ColumnProperty, 0);
                     splitterSeznamDetail.SetValue(Grid.ColumnProperty, 0);
