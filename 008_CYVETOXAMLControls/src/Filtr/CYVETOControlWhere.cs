@@ -691,8 +691,8 @@ namespace CYVETO.XAMLControls.Filtr
         /// <returns></returns>
         protected virtual string vratVyrazWhereJeRovnoJeMensiJeVetsiJeRuzne(bool cesky, string sloupec, CYVETOWhereOperators.OperatorsEnum operatorEnum, string operatorText, string textOd)
         {
-            string apostorof = cesky || !doApostrofu ? "" : "'";
-            return sloupec + " " + operatorText + " " + apostorof + textOd + apostorof;
+            string apostrof = cesky || !doApostrofu ? "" : "'";
+            return sloupec + " " + operatorText + " " + apostrof + textOd + apostrof;
         }
 
 
