@@ -46,22 +46,22 @@ namespace CYVETO.XAMLControls.Basic
             Bitmap img = null;
             try
             {
-                string foldrer = "";
+                string slozka = "";
                 // Only non-XAML interfaces prefix icon paths with the application folder; under
                 // XAML the icon paths are used as given.
                 if (CYVETOAplication.Instance.CYVETORozhrani != CYVETOAplication.CYVETOTypRozhrani.XAML)
                 {
-                    foldrer = Enviroment.GetAppPath();
+                    slozka = Enviroment.GetAppPath();
                 }
                 // When an overlay icon is given, the two icons are combined into one 16 px image;
                 // otherwise only the base icon is loaded.
                 if (_itema.IcoFileNad != null)
                 {
-                    img = IcoManager.SpojDveIkony(foldrer + _itema.IcoFile, foldrer + _itema.IcoFileNad, 0x10);
+                    img = IcoManager.SpojDveIkony(slozka + _itema.IcoFile, slozka + _itema.IcoFileNad, 0x10);
                 }
                 else
                 {
-                    img = IcoManager.NavalBitmapuZIkony(foldrer + _itema.IcoFile, 0x10);
+                    img = IcoManager.NavalBitmapuZIkony(slozka + _itema.IcoFile, 0x10);
                 }
             }
             catch (Exception exception)
