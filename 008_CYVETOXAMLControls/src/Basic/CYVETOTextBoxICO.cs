@@ -89,14 +89,14 @@ namespace CYVETO.XAMLControls.Basic
 
         private string errorMessage()
         {
-            string errorMesage = "Chybný formát IČ.";
+            string zprava = "Chybný formát IČ.";
             // One message covers both cases: empty gets the "not filled" text, anything else the
             // "wrong format" text.
             if (String.IsNullOrEmpty(Text))
             {
-                errorMesage = "Nevyplněná kontrolka IČ.";
+                zprava = "Nevyplněná kontrolka IČ.";
             }
-            return errorMesage;
+            return zprava;
         }
 
         ///<summary>
