@@ -141,7 +141,7 @@ namespace CYVETO.XAMLControls.Agendy
         // identifikace posledni otevrene agendy
         string lastGuid = System.Guid.NewGuid().ToString();
         bool probihaPoprve = true;
-        bool nekontrolovatZprtavy = false;
+        bool nekontrolovatZpravy = false;
         /// <summary>
         /// Starts as true, so the first call to spustAutomatickeAkce runs the one-time branch and
         /// sets it to false. Every later call, including one after a new login, only checks
@@ -155,7 +155,7 @@ namespace CYVETO.XAMLControls.Agendy
         DateTime lastUlozNastaveniPrubezne = DateTime.Now;
         long posledniZjistovanaPamet = 0;
 
-        System.Windows.Window ownerWidnow = null;
+        System.Windows.Window ownerWindow = null;
 
         public SeznamDefinovanychAgend OknoSeznamDefinovanychAgend = null;
 
@@ -1022,7 +1022,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         private void zkontrolujNoveInformacniZpravy()
         {
-            if (!Enviroment.BezimBezDatabaze && !nekontrolovatZprtavy)
+            if (!Enviroment.BezimBezDatabaze && !nekontrolovatZpravy)
             {
                 try
                 {
@@ -1032,7 +1032,7 @@ namespace CYVETO.XAMLControls.Agendy
                 {
                     // After any failure, messages are no longer checked until the next login. A
                     // missing endpoint is not reported.
-                    nekontrolovatZprtavy = true;
+                    nekontrolovatZpravy = true;
                     if (!(ex is System.ServiceModel.EndpointNotFoundException))
                         CYVETOAplication.CYVETOErrors.UserErrors(ex);
                 }
@@ -1072,7 +1072,7 @@ namespace CYVETO.XAMLControls.Agendy
         protected virtual void spustAutomatickeAkce_nonThreading()
         {
             // Re-enables the message check that a failure switched off in an earlier session.
-            nekontrolovatZprtavy = false;
+            nekontrolovatZpravy = false;
 
             // Handlers are attached only once per instance. Logging in again would otherwise add
             // every handler again and run it several times per tick.
@@ -1430,8 +1430,8 @@ namespace CYVETO.XAMLControls.Agendy
         {
             Window ret = null;
             // The first Window found is cached, so later calls skip the walk.
-            if (ownerWidnow != null)
-                ret = ownerWidnow;
+            if (ownerWindow != null)
+                ret = ownerWindow;
             else
             {
                 // Reads each Parent through reflection. An object type without a public Parent
@@ -1441,7 +1441,7 @@ namespace CYVETO.XAMLControls.Agendy
                     if (o is Window)
                     {
                         ret = o as Window;
-                        ownerWidnow = ret;
+                        ownerWindow = ret;
                         break;
                     }
                 }
