@@ -725,24 +725,24 @@ namespace CYVETO.XAMLControls.Agendy
                 // throws on text other than true or false.
                 DetailVisible = Convert.ToBoolean(CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\ShowDetail", "true"));
 
-                string jornGridPomerLenght = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\DetailHeight", vratDefaultVelikostDetailuZAgendy().ToString());
-                Double jornGridPomerL = 0;
+                string horniGridPomerLenght = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\DetailHeight", vratDefaultVelikostDetailuZAgendy().ToString());
+                Double horniGridPomerL = 0;
                 // Dots are turned into commas before parsing, so the parse relies on a culture
                 // whose decimal separator is a comma. A value that fails to parse leaves 0, which
                 // the range check below then replaces with 50.
-                Double.TryParse(jornGridPomerLenght.Replace(".", ","), out jornGridPomerL);
+                Double.TryParse(horniGridPomerLenght.Replace(".", ","), out horniGridPomerL);
                 // Anything at or below 10 or at or above 90 falls back to 50, so the row share
                 // always lands strictly between 10 and 90; for a stored 60.1 the rows become 60.1*
                 // and 39.9*.
-                if (jornGridPomerL <= 10 || jornGridPomerL >= 90)
-                    jornGridPomerL = 50;
+                if (horniGridPomerL <= 10 || horniGridPomerL >= 90)
+                    horniGridPomerL = 50;
                 // After the range check this is always true, so the rows are always set from the
                 // read value.
-                if (jornGridPomerL > 10)
+                if (horniGridPomerL > 10)
                 {
-                    horniGridRow.Height = new GridLength(jornGridPomerL, GridUnitType.Star);
+                    horniGridRow.Height = new GridLength(horniGridPomerL, GridUnitType.Star);
 
-                    spodniGridRow.Height = new GridLength(100d - jornGridPomerL, GridUnitType.Star);
+                    spodniGridRow.Height = new GridLength(100d - horniGridPomerL, GridUnitType.Star);
                 }
 
                 string levyGridPomerLenght = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\DetailWidth", vratDefaultVelikostDetailuZAgendy().ToString());
