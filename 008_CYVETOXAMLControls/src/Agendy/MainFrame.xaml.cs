@@ -141,7 +141,7 @@ namespace CYVETO.XAMLControls.Agendy
         // identifikace posledni otevrene agendy
         string lastGuid = System.Guid.NewGuid().ToString();
         bool probihaPoprve = true;
-        bool nekontrolovatZprtavy = false;
+        bool nekontrolovatZpravy = false;
         /// <summary>
         /// Starts as true, so the first call to spustAutomatickeAkce runs the one-time branch and
         /// sets it to false. Every later call, including one after a new login, only checks
@@ -155,7 +155,7 @@ namespace CYVETO.XAMLControls.Agendy
         DateTime lastUlozNastaveniPrubezne = DateTime.Now;
         long posledniZjistovanaPamet = 0;
 
-        System.Windows.Window ownerWidnow = null;
+        System.Windows.Window ownerWindow = null;
 
         public SeznamDefinovanychAgend OknoSeznamDefinovanychAgend = null;
 
@@ -560,7 +560,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         public void Logout()
         {
-            string wwGuid = CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
+            string cekaciOknoGuid = CYVETOAplication.Instance.cekaciOkno.NahodOkno("Probíhá přihlášení", true);
             try
             {
                 ZavriVsechnyAgendySeVsimVsudy();
@@ -623,7 +623,7 @@ namespace CYVETO.XAMLControls.Agendy
             finally
             {
                 // The wait window is closed even when closing modules or saving throws.
-                CYVETOAplication.Instance.cekaciOkno.ShodOkno(wwGuid);
+                CYVETOAplication.Instance.cekaciOkno.ShodOkno(cekaciOknoGuid);
             }
         }
 
@@ -831,7 +831,7 @@ namespace CYVETO.XAMLControls.Agendy
                     });
 
             //zapojeni seznamu agend do vlakna
-            Task tzz = Task.Factory.StartNew(
+            Task nacteniSeznamuAgend = Task.Factory.StartNew(
                 delegate()
                 {
                     try
@@ -871,7 +871,7 @@ namespace CYVETO.XAMLControls.Agendy
             });
 
             //nacitani uzivatelskych nastaveni
-            Task tUrp = Task.Factory.StartNew(delegate()
+            Task nacteniUzivatelskehoNastaveni = Task.Factory.StartNew(delegate()
             {
                 try
                 {
@@ -908,7 +908,7 @@ namespace CYVETO.XAMLControls.Agendy
             // The module list task must finish before the rights wait and before any module is
             // opened below, because OtevriAgendyPoSpusteni and UkazSeznamAgend read what it
             // loaded.
-            tzz.Wait();
+            nacteniSeznamuAgend.Wait();
 
             CYVETOAplication.Instance.cekaciOkno.ZmenText("Probíhá regenerace přístupových práv uživatele...");
 
@@ -959,7 +959,7 @@ namespace CYVETO.XAMLControls.Agendy
             // opened here.
             if (StartUpUtils.ParametryXAML == null)
             {
-                tUrp.Wait();
+                nacteniUzivatelskehoNastaveni.Wait();
 
                 if (SeznamDefinovanychAgend.UzivatelskeNastaveni != null && SeznamDefinovanychAgend.UzivatelskeNastaveni.AgendyPoSpusteni != null &&
                     SeznamDefinovanychAgend.UzivatelskeNastaveni.AgendyPoSpusteni.Count > 0)
@@ -1022,7 +1022,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         private void zkontrolujNoveInformacniZpravy()
         {
-            if (!Enviroment.BezimBezDatabaze && !nekontrolovatZprtavy)
+            if (!Enviroment.BezimBezDatabaze && !nekontrolovatZpravy)
             {
                 try
                 {
@@ -1032,7 +1032,7 @@ namespace CYVETO.XAMLControls.Agendy
                 {
                     // After any failure, messages are no longer checked until the next login. A
                     // missing endpoint is not reported.
-                    nekontrolovatZprtavy = true;
+                    nekontrolovatZpravy = true;
                     if (!(ex is System.ServiceModel.EndpointNotFoundException))
                         CYVETOAplication.CYVETOErrors.UserErrors(ex);
                 }
@@ -1072,7 +1072,7 @@ namespace CYVETO.XAMLControls.Agendy
         protected virtual void spustAutomatickeAkce_nonThreading()
         {
             // Re-enables the message check that a failure switched off in an earlier session.
-            nekontrolovatZprtavy = false;
+            nekontrolovatZpravy = false;
 
             // Handlers are attached only once per instance. Logging in again would otherwise add
             // every handler again and run it several times per tick.
@@ -1262,15 +1262,15 @@ namespace CYVETO.XAMLControls.Agendy
 
         private void timerProClientRefreshEvent_Tick(object sender, EventArgs e)
         {
-            bool desSab = false;
+            bool pokusOClientRefreshEvent = false;
             try
             {
                 CYVETOFramework.Log.LogujOdhlasovani(CYVETOFramework.Enviroment.GetAppPathAdresarKterySeNemaze(), "odhlasovani_client.txt", "timerProClientRefreshEvent_Tick now: {0} | this.ClientRefreshEvent != null: {1} ", Enviroment.ServerInfo.Now, (ClientRefreshEvent != null));
-                // desSab tells the error log whether the exception came from the handlers or from
-                // logging before them.
+                // pokusOClientRefreshEvent tells the error log whether the exception came from the
+                // handlers or from logging before them.
                 if (ClientRefreshEvent != null)
                 {
-                    desSab = true;
+                    pokusOClientRefreshEvent = true;
                     // All handlers run on the UI thread, because this is a DispatcherTimer. An
                     // exception from one handler stops the remaining handlers for this tick.
                     ClientRefreshEvent(this, null);
@@ -1278,7 +1278,7 @@ namespace CYVETO.XAMLControls.Agendy
             }
             catch (Exception ex)
             {
-                CYVETOFramework.Log.LogujOdhlasovani(CYVETOFramework.Enviroment.GetAppPathAdresarKterySeNemaze(), "odhlasovani_client.txt", "ERROR timerProClientRefreshEvent_Tick now: {0} | this.ClientRefreshEvent != null: {1} | pokus o ClientRefreshEvent: {2}", Enviroment.ServerInfo.Now, (ClientRefreshEvent != null), desSab);
+                CYVETOFramework.Log.LogujOdhlasovani(CYVETOFramework.Enviroment.GetAppPathAdresarKterySeNemaze(), "odhlasovani_client.txt", "ERROR timerProClientRefreshEvent_Tick now: {0} | this.ClientRefreshEvent != null: {1} | pokus o ClientRefreshEvent: {2}", Enviroment.ServerInfo.Now, (ClientRefreshEvent != null), pokusOClientRefreshEvent);
                 CYVETOAplication.CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
             }
         }
@@ -1430,8 +1430,8 @@ namespace CYVETO.XAMLControls.Agendy
         {
             Window ret = null;
             // The first Window found is cached, so later calls skip the walk.
-            if (ownerWidnow != null)
-                ret = ownerWidnow;
+            if (ownerWindow != null)
+                ret = ownerWindow;
             else
             {
                 // Reads each Parent through reflection. An object type without a public Parent
@@ -1441,7 +1441,7 @@ namespace CYVETO.XAMLControls.Agendy
                     if (o is Window)
                     {
                         ret = o as Window;
-                        ownerWidnow = ret;
+                        ownerWindow = ret;
                         break;
                     }
                 }
@@ -1498,7 +1498,7 @@ namespace CYVETO.XAMLControls.Agendy
                     {
                         if (id.ToLower() == Session.Current.ID.ToString().ToLower()) //kdyby se nestihlo prihlasit a uz bylo
                         {
-                            Hashtable alrWW = WinControls.Custom.CekaciOkno.HideAllWorkingWindow();
+                            Hashtable skrytaCekaciOkna = WinControls.Custom.CekaciOkno.HideAllWorkingWindow();
                             try
                             {
                                 probihaKontrolaVerziADBDiag = 0;
@@ -1515,7 +1515,7 @@ namespace CYVETO.XAMLControls.Agendy
                             {
                                 CYVETOFramework.CYVETOErrors.UserErrors(ex2);
                             }
-                            WinControls.Custom.CekaciOkno.ShowAllWorkingWindow(alrWW);
+                            WinControls.Custom.CekaciOkno.ShowAllWorkingWindow(skrytaCekaciOkna);
                         }
                     }
                 }
@@ -1574,9 +1574,9 @@ namespace CYVETO.XAMLControls.Agendy
             // example "false|left|true" means not auto-hiding, docked left, large icons.
             string prvniSekundaNeCele = "false|" + PanelAgend.ZjistiUmisteniSeznamuSpustenychAgendZPrizpusobeni().ToString().ToLower() +
                 "|" + (PanelAgend.ZjistiVelikostIkonSeznamuSpustenychAgendZPrizpusobeni() == CYVETOAplication.CYVETOVelikostIkonSpustenychAgendEnum.Velke).ToString().ToLower();
-            string ff = "AvMainMdiContainer\\";
+            string prefixKlice = "AvMainMdiContainer\\";
 
-            string agendyNasePolohaDolniPanel = AvClientUserConfigSingl.GetProperty(ff + "AgendyHideAble", prvniSekundaNeCele).ToLower();//na prvním místě je TRUE nebo FALSE na druhém místě je směr panelu (v pořadí: Top, Left, Right, Bottom)
+            string agendyNasePolohaDolniPanel = AvClientUserConfigSingl.GetProperty(prefixKlice + "AgendyHideAble", prvniSekundaNeCele).ToLower();//na prvním místě je TRUE nebo FALSE na druhém místě je směr panelu (v pořadí: Top, Left, Right, Bottom)
 
             string[] asNasePolohaDolniPanel = agendyNasePolohaDolniPanel.Split('|');
             if (asNasePolohaDolniPanel.Length > 0)
@@ -1877,32 +1877,32 @@ namespace CYVETO.XAMLControls.Agendy
             {
                 try
                 {
-                    PraAgenda iza = Client.Agendy.SpusteneAgendy[idAgendy];
+                    PraAgenda agenda = Client.Agendy.SpusteneAgendy[idAgendy];
 
                     if (AvTrace.UserType == AvTrace.UserTypeEnum.Robot)
                     {
                         // For a Robot user, sub-modules are closed first. The loop asks again
                         // after each close, because closing changes which sub-module
                         // ExistPodAgendy returns.
-                        PraAgenda pod1 = Client.Agendy.SpusteneAgendy[iza.ID].ExistPodAgendy();
+                        PraAgenda podAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
 
-                        while (pod1 != null)
+                        while (podAgenda != null)
                         {
-                            ZavriAgenduSeVsimVsudy(pod1.ID);
-                            pod1 = Client.Agendy.SpusteneAgendy[iza.ID].ExistPodAgendy();
+                            ZavriAgenduSeVsimVsudy(podAgenda.ID);
+                            podAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
                         }
                     }
 
                     // A module is closed only when it is fully built and
                     // zeptejSeNaUkonceniNacitani allows it. Otherwise it stays open, and the list
                     // below is still refreshed.
-                    if (iza.AgendaJeHotovaSestavena && zeptejSeNaUkonceniNacitani(idAgendy))
+                    if (agenda.AgendaJeHotovaSestavena && zeptejSeNaUkonceniNacitani(idAgendy))
                     {
                         //standard zavirani
                         if (Client.Agendy.SpusteneAgendy[idAgendy].Seznam is SSWROGridAgenda && AvTrace.UserType == AvTrace.UserTypeEnum.Robot)
                             (Client.Agendy.SpusteneAgendy[idAgendy].Seznam as SSWROGridAgenda).vypniTimer();
 
-                        Client.Agendy.ZavriAgendu(iza, this, false);
+                        Client.Agendy.ZavriAgendu(agenda, this, false);
                     }
                 }
                 catch (Exception ex)

@@ -14,12 +14,12 @@ namespace CYVETO.XAMLControls.Agendy
     /// </summary>
     public partial class PanelSeznamDetail : CYVETOUserControl, CYVETO.CYVETOFramework.IOptionToXML
     {
-        private CYVETO.CYVETOFramework.PraAgenda io;
+        private CYVETO.CYVETOFramework.PraAgenda agenda;
 
         public CYVETO.CYVETOFramework.PraAgenda Agenda
         {
-            get { return io; }
-            private set { io = value; }
+            get { return agenda; }
+            private set { agenda = value; }
         }
 
         private string probihaNacitaniDatText = "";
@@ -502,7 +502,7 @@ namespace CYVETO.XAMLControls.Agendy
 
                 int rowSpan = 1;
                 int colSpan = 1;
-                bool heghtPomer = true;
+                bool delitPodleVysky = true;
 
                 // Only lastDetailPosition remembers the requested side; while the detail is hidden
                 // the layout is always built as bottom, so showing it later restores the chosen
@@ -525,14 +525,14 @@ namespace CYVETO.XAMLControls.Agendy
                         dpDetail.SetValue(Grid.RowProperty, 1);
                         break;
                     case DetailLocation.Left:
-                        heghtPomer = false;
+                        delitPodleVysky = false;
                         dpSeznam.SetValue(Grid.ColumnProperty, 2);
                         splitterSeznamDetail.SetValue(Grid.ColumnProperty, 1);
                         splitterSeznamDetail.ResizeDirection = GridResizeDirection.Columns;
                         dpDetail.SetValue(Grid.ColumnProperty, 0);
                         break;
                     case DetailLocation.Right:
-                        heghtPomer = false;
+                        delitPodleVysky = false;
                         dpSeznam.SetValue(Grid.ColumnProperty, 0);
                         splitterSeznamDetail.SetValue(Grid.ColumnProperty, 1);
                         splitterSeznamDetail.ResizeDirection = GridResizeDirection.Columns;
@@ -543,7 +543,7 @@ namespace CYVETO.XAMLControls.Agendy
                 // For top or bottom everything goes into column 0 and spans all three columns,
                 // with a horizontal splitter 10 high. For left or right everything goes into row 1
                 // and spans three rows, with a vertical splitter 10 wide.
-                if (heghtPomer)
+                if (delitPodleVysky)
                 {
                     dpSeznam.SetValue(Grid.ColumnProperty, 0);
                     splitterSeznamDetail.SetValue(Grid.ColumnProperty, 0);
@@ -691,13 +691,13 @@ namespace CYVETO.XAMLControls.Agendy
                 double pravyGridPomer = 0;
                 if (lastDetailPosition != DetailLocation.Top && lastDetailPosition != DetailLocation.Bottom)
                     levyGridPomer = Math.Floor(spocitejProcenta(levyGridColumn.ActualWidth, pravyGridColumn.ActualWidth)) + 0.1;
-                double jornGridPomer = 0;
+                double horniGridPomer = 0;
                 double spodniGridPomer = 0;
                 if (lastDetailPosition != DetailLocation.Left && lastDetailPosition != DetailLocation.Right)
-                    jornGridPomer = Math.Floor(spocitejProcenta(horniGridRow.ActualHeight, spodniGridRow.ActualHeight)) + 0.1;
+                    horniGridPomer = Math.Floor(spocitejProcenta(horniGridRow.ActualHeight, spodniGridRow.ActualHeight)) + 0.1;
 
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\ShowDetail", DetailVisible.ToString().ToLower());
-                poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailHeight", jornGridPomer.ToString());
+                poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailHeight", horniGridPomer.ToString());
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailWidth", levyGridPomer.ToString());
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\DetailPosition", lastDetailPosition.ToString());
 
@@ -725,24 +725,24 @@ namespace CYVETO.XAMLControls.Agendy
                 // throws on text other than true or false.
                 DetailVisible = Convert.ToBoolean(CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\ShowDetail", "true"));
 
-                string jornGridPomerLenght = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\DetailHeight", vratDefaultVelikostDetailuZAgendy().ToString());
-                Double jornGridPomerL = 0;
+                string horniGridPomerLenght = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\DetailHeight", vratDefaultVelikostDetailuZAgendy().ToString());
+                Double horniGridPomerL = 0;
                 // Dots are turned into commas before parsing, so the parse relies on a culture
                 // whose decimal separator is a comma. A value that fails to parse leaves 0, which
                 // the range check below then replaces with 50.
-                Double.TryParse(jornGridPomerLenght.Replace(".", ","), out jornGridPomerL);
+                Double.TryParse(horniGridPomerLenght.Replace(".", ","), out horniGridPomerL);
                 // Anything at or below 10 or at or above 90 falls back to 50, so the row share
                 // always lands strictly between 10 and 90; for a stored 60.1 the rows become 60.1*
                 // and 39.9*.
-                if (jornGridPomerL <= 10 || jornGridPomerL >= 90)
-                    jornGridPomerL = 50;
+                if (horniGridPomerL <= 10 || horniGridPomerL >= 90)
+                    horniGridPomerL = 50;
                 // After the range check this is always true, so the rows are always set from the
                 // read value.
-                if (jornGridPomerL > 10)
+                if (horniGridPomerL > 10)
                 {
-                    horniGridRow.Height = new GridLength(jornGridPomerL, GridUnitType.Star);
+                    horniGridRow.Height = new GridLength(horniGridPomerL, GridUnitType.Star);
 
-                    spodniGridRow.Height = new GridLength(100d - jornGridPomerL, GridUnitType.Star);
+                    spodniGridRow.Height = new GridLength(100d - horniGridPomerL, GridUnitType.Star);
                 }
 
                 string levyGridPomerLenght = CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.GetProperty(key + "\\DetailWidth", vratDefaultVelikostDetailuZAgendy().ToString());

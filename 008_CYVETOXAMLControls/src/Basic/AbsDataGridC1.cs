@@ -662,17 +662,16 @@ namespace CYVETO.XAMLControls.Basic
                     // Stored entries have the form "name=index". The index places each group at
                     // its saved level, so entries can be stored in any order. An index outside
                     // 0..count-1 throws, and a gap leaves a null name.
-                    string[] temp = new string[strColumnsGroupIndex.Length];
+                    string[] skupinyPodlePoradi = new string[strColumnsGroupIndex.Length];
 
                     for (int i = 0; i < strColumnsGroupIndex.Length; i++)
                     {
-                        var schranka = strColumnsGroupIndex[i];
-                        string[] schrankaSplit = schranka.Split('=');
+                        string[] schrankaSplit = strColumnsGroupIndex[i].Split('=');
                         int poradi = int.Parse(schrankaSplit[1]);
-                        temp[poradi] = schrankaSplit[0];
+                        skupinyPodlePoradi[poradi] = schrankaSplit[0];
                     }
 
-                    foreach (var groupDesc in temp)
+                    foreach (var groupDesc in skupinyPodlePoradi)
                     {
                         if (sourceView.GroupDescriptions.Count(g => ((PropertyGroupDescription)g).PropertyName == groupDesc) == 0)
                             sourceView.GroupDescriptions.Add(new PropertyGroupDescription(groupDesc));
@@ -684,26 +683,25 @@ namespace CYVETO.XAMLControls.Basic
                 if (!string.IsNullOrEmpty(columnsSortIndex))
                 {
                     string[] strColumnsSortIndex = columnsSortIndex.Split('|');
-                    KeyValuePair<string, ListSortDirection>[] temp = new KeyValuePair<string, ListSortDirection>[strColumnsSortIndex.Length];
+                    KeyValuePair<string, ListSortDirection>[] razeniPodlePoradi = new KeyValuePair<string, ListSortDirection>[strColumnsSortIndex.Length];
 
                     for (int i = 0; i < strColumnsSortIndex.Length; i++)
                     {
                         string[] schranka = strColumnsSortIndex[i].Split('=');
                         string columnName = schranka[0];
-                        string tmp = schranka[1];
-                        string[] schrankaSplit = tmp.Split(',');
+                        string[] schrankaSplit = schranka[1].Split(',');
                         // Stored direction "-1" means ascending and any other value means
                         // descending, matching the encoding written in SaveOptionToXML. For
                         // example, "Datum=0,1" is a descending sort at the second position.
                         ListSortDirection direction = schrankaSplit[0] == "-1" ? ListSortDirection.Ascending : ListSortDirection.Descending;
                         int poradi = int.Parse(schrankaSplit[1]);
-                        temp[poradi] = new KeyValuePair<string, ListSortDirection>(columnName, direction);
+                        razeniPodlePoradi[poradi] = new KeyValuePair<string, ListSortDirection>(columnName, direction);
                     }
 
-                    foreach (var schranka in temp)
+                    foreach (var razeni in razeniPodlePoradi)
                     {
-                        if (sourceView.SortDescriptions.Count(s => s.PropertyName == schranka.Key) == 0)
-                            sourceView.SortDescriptions.Add(new SortDescription(schranka.Key, schranka.Value));
+                        if (sourceView.SortDescriptions.Count(s => s.PropertyName == razeni.Key) == 0)
+                            sourceView.SortDescriptions.Add(new SortDescription(razeni.Key, razeni.Value));
                     }
                 }
             }
@@ -744,22 +742,22 @@ namespace CYVETO.XAMLControls.Basic
 
             if (!string.IsNullOrEmpty(summaryItems))
             {
-                string[] temp = summaryItems.Split('|');
+                string[] polozky = summaryItems.Split('|');
 
-                foreach (string s in temp)
+                foreach (string s in polozky)
                 {
-                    var xml = new
+                    var agregace = new
                     {
                         nazevSloupce = s.Split('=')[0],
                         groupAggregate = (SummaryType)System.Enum.Parse(typeof(SummaryType), s.Split('=')[1] )
                     };
 
-                    int pocetCol = Columns.Count(dgc => dgc.ColumnName == xml.nazevSloupce);
+                    int pocetCol = Columns.Count(dgc => dgc.ColumnName == agregace.nazevSloupce);
 
                     if (pocetCol == 1)
                     {
-                        Column c = Columns.First(dgc => dgc.ColumnName == xml.nazevSloupce);
-                        c.GroupAggregate = getAggregationFromSummaryType(xml.groupAggregate);
+                        Column c = Columns.First(dgc => dgc.ColumnName == agregace.nazevSloupce);
+                        c.GroupAggregate = getAggregationFromSummaryType(agregace.groupAggregate);
                     }
                 }
             }
@@ -1111,8 +1109,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             Point p = new Point(point.X, point.Y);
             var retVal = HitTest(p);
-            CYVETOGridHitInfo ret = new CYVETOGridHitInfo(retVal.Row > -1, retVal.Column > -1 ? Columns[retVal.Column].Header : string.Empty);
-            return ret;
+            return new CYVETOGridHitInfo(retVal.Row > -1, retVal.Column > -1 ? Columns[retVal.Column].Header : string.Empty);
         }
 
         /// <summary>

@@ -93,8 +93,7 @@ namespace CYVETO.XAMLControls.Custom {
         }
         
         private CYVETO.XAMLControls.Basic.CYVETOContextMenu getContextMenuForColumnHeader() {
-            CYVETO.XAMLControls.Basic.CYVETOContextMenu m = null;
-            return m;
+            return null;
         }
         
         public void SetHeaderTooltip(string columnName, string newText) {
@@ -1062,12 +1061,12 @@ namespace CYVETO.XAMLControls.Custom {
                 // once. A row change raised while the handlers run sets a new timestamp and is
                 // picked up by a later tick.
                 this.posledniPozadavekNaRowChange = System.DateTime.MinValue;
-                bool kobj = false;
+                bool lockTaken = false;
                 try {
                     // Only one synchronization runs at a time on this control. The lock is taken
                     // on the control instance, so any other code that locks the same instance
                     // waits for the handlers to finish.
-                    System.Threading.Monitor.Enter(this, ref kobj);
+                    System.Threading.Monitor.Enter(this, ref lockTaken);
                     System.Data.DataRow dr = this.inGrid.GetCurrentDataRow();
                     string idKod = null;
                     if ((dr != null)) {
@@ -1086,7 +1085,7 @@ namespace CYVETO.XAMLControls.Custom {
                     }
                 }
                 finally {
-                    if (kobj) {
+                    if (lockTaken) {
                         System.Threading.Monitor.Exit(this);
                     }
                 }

@@ -1070,8 +1070,7 @@ namespace CYVETO.XAMLControls.Custom
                 listWhereFilters.Add(" (" + doplnkovyWhere + ") ");
             string wherePro_dta = string.Join(" and ", listWhereFilters);
             //musí to dělat přímo z db - protože pokud číselník nemá cache, tak by to četlo z clienta - což je zbytečné
-            int cnt = CYVETODataCommunication.GetResultRowCountFromDataStore(sqlObjectName, Session.Current.ID, wherePro_dta, CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
-            return cnt;
+            return CYVETODataCommunication.GetResultRowCountFromDataStore(sqlObjectName, Session.Current.ID, wherePro_dta, CYVETODataCommunication.GetCYVETODataProviderParametersFromHashTable(additionalParms));
         }
 
         public void LoadSeznam(string sqlobjectname)
@@ -2275,8 +2274,8 @@ namespace CYVETO.XAMLControls.Custom
                             if (CurrentDataView.Count > 1)
                             {
                                 // A single row is always picked without Random.
-                                Random nahodnejBrousek = new Random();
-                                nahodnyIndex = nahodnejBrousek.Next(CurrentDataView.Count);
+                                Random nahoda = new Random();
+                                nahodnyIndex = nahoda.Next(CurrentDataView.Count);
                             }
                             this.Key = CurrentDataView[nahodnyIndex][this.KeyField].ToString();
                             retVal = true;

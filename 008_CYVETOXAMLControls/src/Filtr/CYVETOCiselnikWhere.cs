@@ -15,7 +15,7 @@ namespace CYVETO.XAMLControls.Filtr
     public class CYVETOCiselnikWhere : CYVETOControlWhere, IObjectWithFrmFilterReference
     {
         private string hodnotaOd;
-        private CYVETO.Sys.Interfaces.IfrmFilterProGrid ux;
+        private CYVETO.Sys.Interfaces.IfrmFilterProGrid filterForm;
         /// <summary>
         /// This value is kept here until the controls exist, and initCtrl copies it into each new
         /// control.
@@ -114,8 +114,7 @@ namespace CYVETO.XAMLControls.Filtr
         {
             // The cast expects a string. If VratHodnotuOd returns a key of another type, the cast
             // throws.
-            string s = (string)VratHodnotuOd();
-            return s;
+            return (string)VratHodnotuOd();
         }
 
         public override string VratTextDo(bool cesky)
@@ -127,8 +126,8 @@ namespace CYVETO.XAMLControls.Filtr
 
         public override object VratHodnotuOd()
         {
-            // A value of 0 means "return the display text"; any other value returns the key.
-            return ((int)txtOd.CoMamVracetDoFiltru) == 0 ? txtOd.Display : txtOd.Key;
+            // Display returns the display text; any other value returns the key.
+            return txtOd.CoMamVracetDoFiltru == Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum.Display ? txtOd.Display : txtOd.Key;
         }
 
         public Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum CoMamVracetDoFiltruEnum
@@ -143,7 +142,7 @@ namespace CYVETO.XAMLControls.Filtr
         {
             object o = null;
             if(txtDo != null)
-                o = ((int)txtDo.CoMamVracetDoFiltru) == 0 ? txtDo.Display : txtDo.Key;
+                o = txtDo.CoMamVracetDoFiltru == Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum.Display ? txtDo.Display : txtDo.Key;
             return o;
         }
 
@@ -358,11 +357,11 @@ namespace CYVETO.XAMLControls.Filtr
         {
             get
             {
-                return ux;
+                return filterForm;
             }
             set
             {
-                ux = value;
+                filterForm = value;
             }
         }
 
