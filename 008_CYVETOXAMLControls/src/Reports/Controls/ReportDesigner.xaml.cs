@@ -173,16 +173,16 @@ namespace CYVETO.XAMLControls.Reports.Controls
             // copying.
             if (String.IsNullOrWhiteSpace(ReportDesignControler.ReportDesign.ID))
                 ReportDesignControler.ReportDesign.ID = Guid.NewGuid().ToString();
-            CYVETO.CYVETOFramework.RDReports.cRDReportDefinition temp = new CYVETO.CYVETOFramework.RDReports.cRDReportDefinition(CYVETO.CYVETOFramework.Session.Current.ID);
+            CYVETO.CYVETOFramework.RDReports.cRDReportDefinition kopieDefinice = new CYVETO.CYVETOFramework.RDReports.cRDReportDefinition(CYVETO.CYVETOFramework.Session.Current.ID);
                                
-            temp = ReportDesignControler.GetCopyOfReportDesign(temp, false) as CYVETO.CYVETOFramework.RDReports.cRDReportDefinition;
+            kopieDefinice = ReportDesignControler.GetCopyOfReportDesign(kopieDefinice, false) as CYVETO.CYVETOFramework.RDReports.cRDReportDefinition;
             System.Collections.Generic.List<CYVETO.CYVETOFramework.RDReports.cRDColumnDefinition> rDColumnDefinitions;
             System.Collections.Generic.List<CYVETO.CYVETOFramework.RDReports.cRDGroupDefinition> rDGroupDefinition;
-            if ( temp != null )
+            if ( kopieDefinice != null )
             {
-                rDColumnDefinitions = temp.RDColumnDefinitions;
-                rDGroupDefinition = temp.RDGroupDefinition;
-                _usrReportRdlc.LoadReportDefinitionFromDesigner(temp, rDColumnDefinitions, rDGroupDefinition, null);
+                rDColumnDefinitions = kopieDefinice.RDColumnDefinitions;
+                rDGroupDefinition = kopieDefinice.RDGroupDefinition;
+                _usrReportRdlc.LoadReportDefinitionFromDesigner(kopieDefinice, rDColumnDefinitions, rDGroupDefinition, null);
             }
         }
 
