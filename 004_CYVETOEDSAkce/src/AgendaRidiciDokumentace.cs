@@ -232,8 +232,6 @@ namespace CYVETO.EDS.Akce
                     bool vybranProjektBezSchvaleni = string.IsNullOrEmpty(dr["datumSchvaleni"].ToString());
                     bool bezCJ = string.IsNullOrEmpty(dr["cisloJednaci"].ToString());
 
-                    bool individualniOK = false;
-                    bool rokProjektuOK = false;
                     bool projekVyhodnoceni = false;
 
                     // projektVyhodnoceni takes the project type code here, while the ex-ante and

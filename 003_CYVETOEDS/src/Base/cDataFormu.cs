@@ -309,7 +309,6 @@ namespace CYVETO.EDS.Base
             bool isMatice = false;
             bool isPracovni = false;
             bool isProjektExport = false;
-            bool isCerpani = false;
             int r = -1;
             DataSet[] ds = null;
             string soubor = souborPracovni;

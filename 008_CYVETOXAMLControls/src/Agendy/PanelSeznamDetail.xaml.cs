@@ -688,11 +688,9 @@ namespace CYVETO.XAMLControls.Agendy
 
                 poleProSetProperty.PridejDoPoleProSetProperty(key + "\\SchovavatNadpisAGroup", this.pnlNadpisAgenda.Visibility.ToString());
                 double levyGridPomer = 0;
-                double pravyGridPomer = 0;
                 if (lastDetailPosition != DetailLocation.Top && lastDetailPosition != DetailLocation.Bottom)
                     levyGridPomer = Math.Floor(spocitejProcenta(levyGridColumn.ActualWidth, pravyGridColumn.ActualWidth)) + 0.1;
                 double horniGridPomer = 0;
-                double spodniGridPomer = 0;
                 if (lastDetailPosition != DetailLocation.Left && lastDetailPosition != DetailLocation.Right)
                     horniGridPomer = Math.Floor(spocitejProcenta(horniGridRow.ActualHeight, spodniGridRow.ActualHeight)) + 0.1;
 

@@ -664,7 +664,6 @@ namespace CYVETO.WinControls.Agendy
 			}
 			catch { imgListForTreeView = null; PridavatImageList = true; }
 
-			string imgFilePath;
 			DataRow newRow;
 
 			

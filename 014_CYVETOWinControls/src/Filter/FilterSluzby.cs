@@ -540,7 +540,6 @@ namespace CYVETO.WinControls.Filter
         {
             //Formát syntaxe 'mesic.den.rok, mesic.den.rok, mesic.den.rok,...'
             string hodnotaZpet = "";
-            string pocatek = "";
             string novy = "";
             string den = "";
             string mesic = "";
@@ -580,8 +579,6 @@ namespace CYVETO.WinControls.Filter
             string hodnotaSloupce;
             int tecka;
             int tecka2;
-            string mesic;
-            string den;
             string rok;
             string hledanyOperator;
             string oddelovacDD;

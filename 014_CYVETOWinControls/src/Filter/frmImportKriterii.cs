@@ -638,7 +638,6 @@ namespace CYVETO.WinControls.Filter
                         string sqlObjectName = null;
                         bool docasneUlozeni = false;
                         bool provedlJsemImport = false;
-                        bool isNejenNahrazeni = false;
                         int pocetImp = 0;
                         ArrayList nekdeDochaziKNahrazeniVAgendaSqlObjName = null;
                         cSeznamKriterii sk = new cSeznamKriterii();
