@@ -775,9 +775,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
                 }
                 vyraz += ")";
                 vyraz = vyraz.Replace(",)", ")");
-                if (cesky)
-                    vyraz = vyraz;
-                else
+                if (!cesky)
                     vyraz = " '" + vybraneUIDy.ToString().Replace("'", "''") + "|' like '%|'+cast(" + this.UID + " as varchar(36))+'|%'";
             }
 
