@@ -590,7 +590,6 @@ namespace CYVETO.WinControls.Custom
                         myDec += decimal.Parse(row[columnName].ToString());
                         p_SumColumns[columnName] = myDec;
                     } catch {
-                        myDec = myDec;
                     }
                 }
                 myDec = 0;
