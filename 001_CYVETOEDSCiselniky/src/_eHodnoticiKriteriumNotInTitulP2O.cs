@@ -179,7 +179,7 @@ _eHodnoticiKriteriumNotInTitulP2O
 			{
 				if (this.cyvetoOrderByColumns == null)
 					this.cyvetoOrderByColumns = new Dictionary<SSWSQLSelectColumnNamesEnum, CYVETOOrderByAscDescEnum>();
-				return (Dictionary<SSWSQLSelectColumnNamesEnum, CYVETOOrderByAscDescEnum>)this.cyvetoOrderByColumns;
+				return this.cyvetoOrderByColumns;
 			}
 			set { this.cyvetoOrderByColumns = value; }
 		}
