@@ -81,7 +81,7 @@ namespace CYVETO.XAMLControls.Agendy
                         }
                         try
                         {
-                            CYVETO.Client.Agendy.SpustAgendu(def, (WinControls.Interfaces.IFormProAgendu)_mainFrame);
+                            CYVETO.Client.Agendy.SpustAgendu(def, _mainFrame);
                             AutomatInfo.ZapisZpravu(id, "Spuštění", true, null);
 
                             _mainFrame.DoEvents();

@@ -1857,7 +1857,7 @@ namespace CYVETO.XAMLControls.Agendy
 
             // zeptat se na uživatelskou hlášku
             if (zaviratAgendu && ((Client.Agendy.SpusteneAgendy[uidAgendy].Seznam is ISeznamSCudlySeVsemaVlastnostma
-                    && ((IDataGridProAgendu)(Client.Agendy.SpusteneAgendy[uidAgendy].Seznam as ISeznamSCudlySeVsemaVlastnostma)).ProbihaNacitaniDat)
+                    && (Client.Agendy.SpusteneAgendy[uidAgendy].Seznam as ISeznamSCudlySeVsemaVlastnostma).ProbihaNacitaniDat)
                     || (Client.Agendy.SpusteneAgendy[uidAgendy].ProbihaZpracovaniDat && Client.Agendy.SpusteneAgendy[uidAgendy].LzePriZpracDatUkoncitAgendu)))
             {
                 // Answering No keeps the module open. Any other answer closes it.
@@ -1946,13 +1946,13 @@ namespace CYVETO.XAMLControls.Agendy
 
         public void SetEnableOnMenuItem(PraAgenda _agenda, AvItem _menItem, bool _enable)
         {
-            ((AvSeznamMenu.Item)_menItem).SetPropertyEnabled(_enable);
+            _menItem.SetPropertyEnabled(_enable);
             // Hashtable returns null for a missing key, so menu updates for a module not in the
             // open list are skipped after the item itself is updated.
             PanelSeznamDetail panelSpusDetail = (PanelSeznamDetail)seznamOtevrenychAgend[_agenda.ID];
             if (panelSpusDetail != null)
             {
-                panelSpusDetail.SetEnableOnMenuItem(((AvSeznamMenu.Item)_menItem).ID, _enable);
+                panelSpusDetail.SetEnableOnMenuItem(_menItem.ID, _enable);
                 HorniNavigacniPanel.SetEnableOnMenuItem(_agenda, _menItem, _enable);
             }
         }

@@ -36,7 +36,7 @@ namespace CYVETO.XAMLControls.Agendy
             btnFilter.Click += new EventHandler(itemNewFiltr_Click);
             // The single context menu is shared by all tabs. ContextMenuOpening adjusts its items
             // for the selected tab.
-            tabTabControlFiltry.ContextMenu = (ContextMenu)getMenuProJednuZalozku();
+            tabTabControlFiltry.ContextMenu = getMenuProJednuZalozku();
             tabTabControlFiltry.ContextMenuOpening += new ContextMenuEventHandler(tabTabControlFiltry_ContextMenuOpening);
             tabTabControlFiltry.SelectionChanged += new SelectionChangedEventHandler(tabTabControlFiltry_SelectionChanged);
             inGrid.ProbihaNacitaniDatEvent += new ProbihaNacitaniDatDelegate(inGrid_ProbihaNacitaniDatEvent);

@@ -3292,14 +3292,14 @@ namespace CYVETO.XAMLControls.Basic
         private void obarviRadek(BoundRow radek)
         {
             if (radek != null
-                && ((Row)radek).DataItem is DataRowView
+                && radek.DataItem is DataRowView
                 && this.ColorStyles != null && this.ColorStyles.Length > 0)
             {
                 foreach (AvisGridStyle s in this.ColorStyles)
                 {
-                    if (((DataRowView)((Row)radek).DataItem).Row.Table.Columns.Contains(s.ColumnName))
+                    if (((DataRowView)radek.DataItem).Row.Table.Columns.Contains(s.ColumnName))
                     {
-                        object hodnotaBunky = ((DataRowView)((Row)radek).DataItem).Row[s.ColumnName];
+                        object hodnotaBunky = ((DataRowView)radek.DataItem).Row[s.ColumnName];
                         switch (s.AbstractColumnCondition)
                         {
                             case AvGridViewColumnCondition.Between:

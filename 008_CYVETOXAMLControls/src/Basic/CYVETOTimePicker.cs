@@ -21,8 +21,7 @@ namespace CYVETO.XAMLControls.Basic
         {
             get
             {
-                // This cast throws if the time box holds no time; check Value or Cas first.
-                return (TimeSpan)timeBox.SelectedTime;
+                return timeBox.SelectedTime;
             }
             set
             {

@@ -413,7 +413,7 @@ namespace CYVETO.XAMLControls.Basic
 
             // Search the control dictionary
             if (UID != null && dicButtonsControls != null && dicButtonsControls.ContainsKey(UID.ToUpper()))
-                retVal = (AddButtonParameters)dicButtonsControls[UID.ToUpper()];
+                retVal = dicButtonsControls[UID.ToUpper()];
 
             return retVal;
         }

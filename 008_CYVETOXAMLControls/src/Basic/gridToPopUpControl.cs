@@ -232,7 +232,7 @@ namespace CYVETO.XAMLControls.Basic
             }
 
             if (!string.IsNullOrWhiteSpace(gridIDIdentifier))
-                ((CYVETO.Prizpusobeni.IDataGridProAgendu)grid).IDIdentifier = gridIDIdentifier;
+                grid.IDIdentifier = gridIDIdentifier;
 
             this.grid.FilterEnabled = false;
             this.grid.GroupingEnabled = false;

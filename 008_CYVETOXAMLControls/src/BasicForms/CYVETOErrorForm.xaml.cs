@@ -283,7 +283,7 @@ namespace CYVETO.XAMLControls.BasicForms
                         // supplies the paginator that PrintDocument needs.
                         para.Inlines.Add(File.ReadAllText(editingFileName));
                         FlowDocument doc = new FlowDocument(para);
-                        IDocumentPaginatorSource idocument = doc as IDocumentPaginatorSource;
+                        IDocumentPaginatorSource idocument = doc;
                         printDlg.PrintDocument(idocument.DocumentPaginator, "Tisk chyby");
                     }
                 }

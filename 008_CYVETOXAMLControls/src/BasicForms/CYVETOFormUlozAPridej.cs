@@ -202,9 +202,9 @@ namespace CYVETO.XAMLControls.BasicForms
                 // With no returned ID, or when a subclass asks for it, the whole dataset is
                 // reloaded. Otherwise only that row is refreshed.
                 if (this.useRefreshDatasetAfterSave || string.IsNullOrEmpty(back_ID))
-                    ((ISeznamProMenu)(ISeznamSCudly)RefreshObject).RefreshDataset();
+                    ((ISeznamSCudly)RefreshObject).RefreshDataset();
                 else
-                    ((IDataGridProAgendu)(ISeznamSCudly)RefreshObject).RefreshRow(back_ID, false);
+                    ((ISeznamSCudly)RefreshObject).RefreshRow(back_ID, false);
             }
 
             // An agenda list that is itself a detail form is reloaded too.

@@ -210,7 +210,7 @@ namespace CYVETO.XAMLControls.BasicForms
         {
             get
             {
-                return ((ISeznamProMenu)gridProRadky).CurrentDataRow;
+                return gridProRadky.CurrentDataRow;
             }
         }
         public bool PovolitZadneRadky
@@ -394,7 +394,7 @@ namespace CYVETO.XAMLControls.BasicForms
                     detail.AddFormAsTabPage(detailHistorieRadku, "Historie řádku", -1);
                 }
 
-                ((IDataGridProAgendu)gridProRadky).ObjektProSynchronizaci = detail;
+                gridProRadky.ObjektProSynchronizaci = detail;
 
 
 
@@ -492,7 +492,7 @@ namespace CYVETO.XAMLControls.BasicForms
 
         protected virtual CYVETODetailTabProAgendu GetDetail()
         {
-            return new CYVETODetailTabProAgendu((IDetailForm)radekControl);
+            return new CYVETODetailTabProAgendu(radekControl);
         }
 
         protected virtual String tableNameForHistoriRadek
@@ -608,7 +608,7 @@ namespace CYVETO.XAMLControls.BasicForms
                     {
                         dTempRadek = drs[0];
                         if (dTempRadek != null)
-                            uidTempRadek = dTempRadek[((IDataGridProAgendu)gridProRadky).IDIdentifier].ToString();
+                            uidTempRadek = dTempRadek[gridProRadky.IDIdentifier].ToString();
                     }
                 }
                 // Editing with no selected row does nothing; adding always opens the dialog with a
@@ -617,12 +617,12 @@ namespace CYVETO.XAMLControls.BasicForms
                 {
                     // A fresh line editor is created for every dialog, separate from the docked
                     // radekControl, and disposed when the dialog closes.
-                    IusrDetailRadku frm = (IusrDetailRadku)GetRadekControl(false);
+                    IusrDetailRadku frm = GetRadekControl(false);
                     frm.DokladForm = this;
-                    ((IDetailForm)frm).ItemType = _oprava ? MenuItemType.UPDATE : MenuItemType.NEW;
-                    ((IDetailForm)frm).Nacti(uidTempRadek, dTempRadek);
-                    ((IDetailForm)frm).RefreshObject = gridProRadky;
-                    ((IDetailForm)frm).ShowAsDialog();
+                    frm.ItemType = _oprava ? MenuItemType.UPDATE : MenuItemType.NEW;
+                    frm.Nacti(uidTempRadek, dTempRadek);
+                    frm.RefreshObject = gridProRadky;
+                    frm.ShowAsDialog();
                     KontrolaPameti.TryToDisposeNotNull(frm);
                 }
             }

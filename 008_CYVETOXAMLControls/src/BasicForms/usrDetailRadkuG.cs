@@ -101,7 +101,7 @@ namespace CYVETO.XAMLControls.BasicForms
         /// </summary>
         public SmallBaseObject GetSmallBase()
         {
-            return (SmallBaseObject)BusObject;
+            return BusObject;
         }
 
         /// <summary>

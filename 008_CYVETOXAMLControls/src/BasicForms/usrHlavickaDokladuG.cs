@@ -53,9 +53,7 @@ namespace CYVETO.XAMLControls.BasicForms
         /// </summary>
         public SmallBaseObject GetSmallBase()
         {
-            // The cast throws if BusObject is not a SmallBaseObject. The T constraint does not
-            // check the runtime type of BusObject.
-            return (SmallBaseObject)BusObject;
+            return BusObject;
         }
 
         public void CreateNewBusObjectPublic(DataDoFormuPoAkciEnum poAkci)

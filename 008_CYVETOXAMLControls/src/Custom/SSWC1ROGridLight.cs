@@ -26,9 +26,9 @@ namespace CYVETO.XAMLControls.Custom
         /// </summary>
         public void ClearSelection()
         {
-            ((C1FlexGrid)inGrid).SelectedIndex = -1;
-            ((C1FlexGrid)inGrid).Select(-1, -1);
-            ((C1FlexGrid)inGrid).SelectedItem = null;
+            inGrid.SelectedIndex = -1;
+            inGrid.Select(-1, -1);
+            inGrid.SelectedItem = null;
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace CYVETO.XAMLControls.Custom
            foreach(string value in values)
            {
                 // Rows already selected stay selected; matching rows are only added.
-                foreach (C1.WPF.FlexGrid.Row row in ((C1FlexGrid)inGrid).Rows)
+                foreach (C1.WPF.FlexGrid.Row row in inGrid.Rows)
                 {
                     // Compares by ToString, so a database null matches other null cells, and every
                     // row must be bound to a DataRowView.

@@ -82,14 +82,14 @@ namespace CYVETO.XAMLControls.Custom
         /// </summary>
         public SSWC1RWGrid()
         {
-            ((CYVETOFlexGridReferencedLibrary.SSWC1FlexGrid)inGrid).CellEditEnded += AbsDataGridC1_CellEditEnded;
-            ((CYVETOFlexGridReferencedLibrary.SSWC1FlexGrid)inGrid).AllowSorting = false;
+            inGrid.CellEditEnded += AbsDataGridC1_CellEditEnded;
+            inGrid.AllowSorting = false;
             // This grid is editable and unsorted, unlike the read-only grids. CellEditEnded,
             // attached above, is the only source of ColumnValueChanged.
             typGridu = Basic.AbsDataGridC1Enum.SSWC1RWGrid;
 
-            ((CYVETOFlexGridReferencedLibrary.SSWC1FlexGrid)inGrid).ShowSort = false;
-            ((CYVETOFlexGridReferencedLibrary.SSWC1FlexGrid)inGrid).IsReadOnly = false;
+            inGrid.ShowSort = false;
+            inGrid.IsReadOnly = false;
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace CYVETO.XAMLControls.Custom
             // A click on a row picks it and closes; a click elsewhere only moves the column focus.
             if (hi.InRow)
             {
-                ciselnikZakladni.setCurrentDataRow(((ISeznamProMenu)grid).CurrentDataRow);
+                ciselnikZakladni.setCurrentDataRow(grid.CurrentDataRow);
                 DropDownControl.ClosePopup();
             }
             else
@@ -157,13 +157,13 @@ namespace CYVETO.XAMLControls.Custom
             {
                 // Grid layout is saved before the reload and restored after it so the refresh does
                 // not lose user settings; the row is restored by number, not by key.
-                int currentRowNumber = ((ISeznamProMenu)grid).CurrentRowNumber;
+                int currentRowNumber = grid.CurrentRowNumber;
                 SaveOptionToXML();
                 ciselnikZakladni.RefreshDataSet();
                 grid.SetDataTable(ciselnikZakladni.CurrentDataView, true);
                 grid.UpravSloupce();
                 ReadOptionFromXML();
-                ((ISeznamProMenu)grid).CurrentRowNumber = currentRowNumber;
+                grid.CurrentRowNumber = currentRowNumber;
             }
             else
             {
@@ -258,7 +258,7 @@ namespace CYVETO.XAMLControls.Custom
             // A row refused by kontrolaVybranePolozky leaves the popup open.
             if (povolitVybrat)
             {
-                ciselnikZakladni.setCurrentDataRow(row == null ? ((ISeznamProMenu)grid).CurrentDataRow : row);
+                ciselnikZakladni.setCurrentDataRow(row == null ? grid.CurrentDataRow : row);
                 DropDownControl.ClosePopup();
             }
         }
@@ -302,7 +302,7 @@ namespace CYVETO.XAMLControls.Custom
         {
             string[,] m = grid.GetColumnMapping();
             int i = 0;
-            DataColumnCollection c = ((ISeznamProMenu)grid).GetDataTable().Columns;
+            DataColumnCollection c = grid.GetDataTable().Columns;
 
             if (filterDef == null)
                 filterDef = new CYVETO.WinControls.Filter.cDefiniceFiltru();

@@ -49,9 +49,8 @@ namespace CYVETO.XAMLControls.Prizpusobeni
             try
             {
                 CYVETO.CYVETOFramework.PraAgenda pAgenda = null;
-                // Anything that is not a PraAgenda becomes null instead of failing the cast.
                 if (_agenda != null && _agenda is CYVETO.CYVETOFramework.PraAgenda)
-                    pAgenda = (CYVETO.CYVETOFramework.PraAgenda)_agenda;
+                    pAgenda = _agenda;
                 ShowReport.ReportRdlc(pAgenda, dataSourceDataset, templatePath
                     , reportPaperOrientations, reportPaperSize, jmenoSestavy
                     , titulek, null, null, predTiskem);

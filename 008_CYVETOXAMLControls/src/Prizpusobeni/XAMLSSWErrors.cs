@@ -547,7 +547,7 @@ namespace CYVETO.XAMLControls.Prizpusobeni
                 // This swaps in the wrapped main error, so later branches and logging see that
                 // error rather than the information wrapper.
                 if(((OnlyInformationException)errorInfo.Exception).HlavniChyba != null)
-                    errorInfo.Exception = ((Exception)((OnlyInformationException)errorInfo.Exception).HlavniChyba);
+                    errorInfo.Exception = ((OnlyInformationException)errorInfo.Exception).HlavniChyba;
             }
 
             CYVETOErrorInfo.ZpracovaniCallStack(errorInfo);

@@ -625,7 +625,7 @@ namespace CYVETO.XAMLControls.Reports
             ddbPaperSize.Enabled = false;
 
             btnShowFilter = new ToolStripButton("", null, btnShowFilter_Click);
-            btnShowFilter.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.filter1.ico", 16);
+            btnShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filter1.ico", 16);
             btnShowFilter.ToolTipText = "Zobrazit filtr na sestavě";
             btnShowFilter.Enabled = renderingComplete;
             btnShowFilter.CheckedChanged += new EventHandler(btnShowFilter_CheckedChanged);
@@ -635,12 +635,12 @@ namespace CYVETO.XAMLControls.Reports
             if (!_type.Equals(ReportViewerMode.Type.Design)) toolStrip.Items.Add(separatorFilter);
             toolStrip.Items.Add(btnShowFilter);
             btnShowSort = new ToolStripButton("", null, btnShowSort_Click);
-            btnShowSort.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.sort1.ico", 16);
+            btnShowSort.Image = IcoManager.NavalBitmapuZIkony("univerzalni.sort1.ico", 16);
             btnShowSort.CheckedChanged += new EventHandler(btnShowSort_CheckedChanged);
             btnShowSort.ToolTipText = "Zobrazit třídící kritéria na sestavě";
             btnShowSort.Enabled = renderingComplete;
             btnShrinkToPage = new ToolStripButton("", null, btnShrinkToPage_Click);
-            btnShrinkToPage.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.shrink.ico", 16);
+            btnShrinkToPage.Image = IcoManager.NavalBitmapuZIkony("univerzalni.shrink.ico", 16);
             btnShrinkToPage.CheckedChanged += new EventHandler(btnShrinkToPage_CheckedChanged);
             btnShrinkToPage.ToolTipText = "Oříznout sestavu dle šířky stránky";
             btnShrinkToPage.Enabled = renderingComplete;
@@ -671,13 +671,13 @@ namespace CYVETO.XAMLControls.Reports
         {
             if (btnShrinkToPage.Checked)
             {
-                btnShrinkToPage.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.fullGrig.ico", 16);
+                btnShrinkToPage.Image = IcoManager.NavalBitmapuZIkony("univerzalni.fullGrig.ico", 16);
                 btnShrinkToPage.ToolTipText = "Zobrazit na sestavě všechny sloupce dle seznamu agendy";
                 if (!_type.Equals(ReportViewerMode.Type.Design)) ReportUtility.SaveOptionToXML("", Path.GetFileNameWithoutExtension(GeneralReportRdlc.JmenoSestavy), "shrink", "1");
             }
             else
             {
-                btnShrinkToPage.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.shrink.ico", 16);
+                btnShrinkToPage.Image = IcoManager.NavalBitmapuZIkony("univerzalni.shrink.ico", 16);
                 btnShrinkToPage.ToolTipText = "Oříznout sestavu dle šířky stránky";
                 if (!_type.Equals(ReportViewerMode.Type.Design)) ReportUtility.SaveOptionToXML("", Path.GetFileNameWithoutExtension(GeneralReportRdlc.JmenoSestavy), "shrink", "0");
             }
@@ -687,13 +687,13 @@ namespace CYVETO.XAMLControls.Reports
         {
             if (btnShowSort.Checked)
             {
-                btnShowSort.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.sortNot.ico", 16);
+                btnShowSort.Image = IcoManager.NavalBitmapuZIkony("univerzalni.sortNot.ico", 16);
                 btnShowSort.ToolTipText = "Skrýt třídící kritéria na sestavě";
                 if (!_type.Equals(ReportViewerMode.Type.Design)) ReportUtility.SaveOptionToXML("", Path.GetFileNameWithoutExtension(GeneralReportRdlc.JmenoSestavy), "showSort", "1");
             }
             else
             {
-                btnShowSort.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.sort1.ico", 16);
+                btnShowSort.Image = IcoManager.NavalBitmapuZIkony("univerzalni.sort1.ico", 16);
                 btnShowSort.ToolTipText = "Zobrazit třídící kritéria na sestavě";
                 if (!_type.Equals(ReportViewerMode.Type.Design)) ReportUtility.SaveOptionToXML("", Path.GetFileNameWithoutExtension(GeneralReportRdlc.JmenoSestavy), "showSort", "0");
             }
@@ -703,13 +703,13 @@ namespace CYVETO.XAMLControls.Reports
         {
             if (btnShowFilter.Checked)
             {
-                btnShowFilter.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.filterNot1.ico", 16);
+                btnShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filterNot1.ico", 16);
                 btnShowFilter.ToolTipText = "Skrýt filtr na sestavě";
                 if (!_type.Equals(ReportViewerMode.Type.Design)) ReportUtility.SaveOptionToXML("", Path.GetFileNameWithoutExtension(GeneralReportRdlc.JmenoSestavy), "showFilter", "1");
             }
             else
             {
-                btnShowFilter.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.filter1.ico", 16);
+                btnShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filter1.ico", 16);
                 btnShowFilter.ToolTipText = "Zobrazit filtr na sestavě";
                 if (!_type.Equals(ReportViewerMode.Type.Design)) ReportUtility.SaveOptionToXML("", Path.GetFileNameWithoutExtension(GeneralReportRdlc.JmenoSestavy), "showFilter", "0");
             }
@@ -1239,8 +1239,8 @@ namespace CYVETO.XAMLControls.Reports
 
         private void initializeIcons()
         {
-            toolStrip.Items["find"].Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.find.ico", 16);
-            toolStrip.Items["findNext"].Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.find_next.ico", 16);
+            toolStrip.Items["find"].Image = IcoManager.NavalBitmapuZIkony("univerzalni.find.ico", 16);
+            toolStrip.Items["findNext"].Image = IcoManager.NavalBitmapuZIkony("univerzalni.find_next.ico", 16);
 
             //nastaveni ikon export
             ToolStripDropDownButton tsbtn = (toolStrip.Items["export"] as ToolStripDropDownButton);
@@ -1250,18 +1250,18 @@ namespace CYVETO.XAMLControls.Reports
                 if (b == null)
                     return;
 
-                b.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.export.ico", 16);
+                b.Image = IcoManager.NavalBitmapuZIkony("univerzalni.export.ico", 16);
                 foreach (ToolStripItem it in b.DropDownItems)
                 {
                     Microsoft.Reporting.WinForms.RenderingExtension re = ((Microsoft.Reporting.WinForms.RenderingExtension)(it.Tag));
 
                     switch (re.Name)
                     {
-                        case "WORD": it.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.word1.ico", 16); break;
-                        case "Excel": it.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.Excel.ico", 16); break;
-                        case "PDF": it.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.pdf.ico", 16); break;
-                        case "IMAGE": it.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.picture.ico", 16); break;
-                        case "CSV_XML_DATA": it.Image = (System.Drawing.Image)IcoManager.NavalBitmapuZIkony("univerzalni.exportTable.ico", 16); break;
+                        case "WORD": it.Image = IcoManager.NavalBitmapuZIkony("univerzalni.word1.ico", 16); break;
+                        case "Excel": it.Image = IcoManager.NavalBitmapuZIkony("univerzalni.Excel.ico", 16); break;
+                        case "PDF": it.Image = IcoManager.NavalBitmapuZIkony("univerzalni.pdf.ico", 16); break;
+                        case "IMAGE": it.Image = IcoManager.NavalBitmapuZIkony("univerzalni.picture.ico", 16); break;
+                        case "CSV_XML_DATA": it.Image = IcoManager.NavalBitmapuZIkony("univerzalni.exportTable.ico", 16); break;
                     }
                 }
             };

@@ -171,7 +171,7 @@ public partial class frmCYVETOOptimalizationLog : IDisposable
       // yet, for example before the template is applied.
       if (docReaderScrollViewer == null)
       {
-        DependencyObject swimmer = (DependencyObject)docReader;
+        DependencyObject swimmer = docReader;
         object result = TreeHelper.FindChildren<ScrollViewer>(swimmer);
         if (result != null && result is ScrollViewer)
         {

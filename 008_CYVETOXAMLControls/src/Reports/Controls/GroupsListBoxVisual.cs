@@ -44,7 +44,7 @@ namespace CYVETO.XAMLControls.Reports.Controls
         private void groupListBox_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "ItemsSource")
-                listBox.ItemsSource = (IEnumerable)groupListBox.ItemsSource;
+                listBox.ItemsSource = groupListBox.ItemsSource;
         }
 
         private void groupsListBoxVisual_Drop(object sender, DragEventArgs e)

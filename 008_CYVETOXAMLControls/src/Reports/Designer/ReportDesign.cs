@@ -137,7 +137,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
             {
                 foreach (IColumn column in columns)
                 {
-                    IVisibleColumn columnBase = column as IVisibleColumn;
+                    IVisibleColumn columnBase = column;
                     // Columns without a direction lose their order so they neither count in Max
                     // nor keep stale numbers.
                     if (columnBase.SortDirection == SortDirectionEnum.Disabled)
@@ -154,7 +154,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
 
                 foreach (IColumn column in sortedList)
                 {
-                    IVisibleColumn columnBase = column as IVisibleColumn;
+                    IVisibleColumn columnBase = column;
                     columnBase.SortOrder = orderNumber++;
                 }
             }
@@ -162,7 +162,7 @@ namespace CYVETO.XAMLControls.Reports.Designer
             {
                 foreach (IColumn column in columns)
                 {
-                    IVisibleColumn columnBase = column as IVisibleColumn;
+                    IVisibleColumn columnBase = column;
 
                     // Columns are compared by reference with the sender.
                     if (columnBase == sender)
