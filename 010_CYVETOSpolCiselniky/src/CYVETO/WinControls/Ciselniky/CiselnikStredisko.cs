@@ -144,8 +144,8 @@ namespace CYVETO.WinControls.Ciselniky
 		{
 			// Throws a NullReferenceException when the hosted element is not a
 			// CiselnikRZStredisko.
-			get { return (this.ciselnikStredisko as System.Windows.FrameworkElement).Uid; }
-			set { (this.ciselnikStredisko as System.Windows.FrameworkElement).Uid = value; }
+			get { return this.ciselnikStredisko.Uid; }
+			set { this.ciselnikStredisko.Uid = value; }
 		}
 
 		/// <summary>
