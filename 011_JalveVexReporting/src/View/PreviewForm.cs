@@ -509,7 +509,7 @@ namespace JalveVex.Reporting.View
 			// after ShowDialog returns.
 			using(JalveVex.Reporting.Components.Design.AboutForm f = new JalveVex.Reporting.Components.Design.AboutForm())
 			{
-				f.ShowDialog((IWin32Window)this);
+				f.ShowDialog(this);
 			}
 		}
 

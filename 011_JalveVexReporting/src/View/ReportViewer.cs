@@ -1530,7 +1530,7 @@ namespace JalveVex.Reporting.View
             }
             else
             {
-                MessageBox.Show((IWin32Window)this,"Hledaný text nebyl nalezen", "Generátor sestav", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this,"Hledaný text nebyl nalezen", "Generátor sestav", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 foundControl = null;
             }
             InvalidatePaintBox();
