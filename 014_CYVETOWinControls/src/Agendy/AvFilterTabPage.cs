@@ -501,7 +501,7 @@ namespace CYVETO.WinControls.Agendy
         /// </summary>
         public void RefreshFiltr()
         {
-            ((Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma)SeznamSCudly).FiltrujSe(null);
+            SeznamSCudly.FiltrujSe(null);
             if(avTabControl1.SelectedIndex > 0)
                 clickNaTabPage(null,null);
         }
@@ -527,7 +527,7 @@ namespace CYVETO.WinControls.Agendy
         private void clickNaTabPage(object sender, EventArgs e)
         {
             CYVETO.WinControls.Basic.AvTabPage vybrany = ((CYVETO.WinControls.Basic.AvTabPage)avTabControl1.SelectedTab);
-            ((CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma)SeznamSCudly).FiltrujSe(vybrany.UID);
+            SeznamSCudly.FiltrujSe(vybrany.UID);
             
 
         }

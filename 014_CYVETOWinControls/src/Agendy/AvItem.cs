@@ -504,7 +504,7 @@ namespace CYVETO.WinControls.Agendy
                 grid = (ISeznamSCudlySeVsemaVlastnostmaWin)agenda.Seznam;
                 // A multi-select grid switches on multi-delete automatically; a later MultiDelete
                 // = false from the caller overrides this.
-                if (((ISeznamProMenu)grid).IsMultiSelect) MultiDelete = true;
+                if (grid.IsMultiSelect) MultiDelete = true;
             }
             if (agenda.Seznam is AvTreeViewSCudly) tree = (AvTreeViewSCudly)agenda.Seznam;
         }
@@ -1417,7 +1417,7 @@ namespace CYVETO.WinControls.Agendy
                 // Printing an empty grid is skipped quietly; the report gets a copy of the table,
                 // not the live one.
                 if (grid.GetDataTable().Rows.Count > 0)
-                    ShowReport.ReportGrid((ISeznamSCudlySeVsemaVlastnostma)grid,
+                    ShowReport.ReportGrid(grid,
                                           Agenda, "General.rpt", true, false, true, true,
                                           grid.GetDataTable().Copy(), true, null, jmenoSestavy, null, popisSestavy, (LLReportData)null);
             }

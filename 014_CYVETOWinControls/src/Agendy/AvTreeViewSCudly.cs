@@ -192,7 +192,7 @@ namespace CYVETO.WinControls.Agendy
         {
             get
             {
-                return (CYVETO.Prizpusobeni.ITreeView)TreeView;
+                return TreeView;
             }
         }
 

@@ -37,7 +37,7 @@ namespace CYVETO.WinControls.Agendy
             System.Data.DataRow dr = null;
             try
             {
-                dr = ((ISeznamProMenu)(ISeznamSCudlySeVsemaVlastnostma)Agenda.Seznam).CurrentDataRow;
+                dr = ((ISeznamSCudlySeVsemaVlastnostma)Agenda.Seznam).CurrentDataRow;
             }
             catch (System.NullReferenceException)
             {

@@ -61,7 +61,7 @@ namespace CYVETO.WinControls.Agendy {
 		public override void RefreshniSiVelikost()
 		{
 			if (this.Picture != null)
-				pictureOfAgenda.Image = (Image) IcoManager.NavalBitmapuZIkony(this.Picture, IcoManager.IkonaSize.Medium24); 
+				pictureOfAgenda.Image = IcoManager.NavalBitmapuZIkony(this.Picture, IcoManager.IkonaSize.Medium24); 
 
 			pictureOfAgenda.Size = new System.Drawing.Size(24, 24);
 			lblPopisek.Left = 30;

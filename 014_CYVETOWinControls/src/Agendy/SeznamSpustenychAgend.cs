@@ -119,7 +119,7 @@ namespace CYVETO.WinControls.Agendy
                 || Enviroment.VisualStyleClient == Enviroment.VisualStyleEnum.Mac)
                 BackColor = Color.AliceBlue;
 
-            pictureAgendy.Image = (Image)IcoManager.LoadBitmapFromResource("Images", "AgendyBP.bmp");
+            pictureAgendy.Image = IcoManager.LoadBitmapFromResource("Images", "AgendyBP.bmp");
             
             lblHidden.Resize += lblHidden_Resize;
 
@@ -320,13 +320,13 @@ namespace CYVETO.WinControls.Agendy
             {
                 case DockStyle.Bottom:
                 case DockStyle.Right:
-                    pictureKostky.Image = (Image)IcoManager.LoadBitmapFromResource("Images", "kostky4Right.gif");
+                    pictureKostky.Image = IcoManager.LoadBitmapFromResource("Images", "kostky4Right.gif");
                     break;
                 case DockStyle.Top:
-                    pictureKostky.Image = (Image)IcoManager.LoadBitmapFromResource("Images", "kostky4TopRight.gif");
+                    pictureKostky.Image = IcoManager.LoadBitmapFromResource("Images", "kostky4TopRight.gif");
                     break;
                 default:
-                    pictureKostky.Image = (Image)IcoManager.LoadBitmapFromResource("Images", "kostky.gif");
+                    pictureKostky.Image = IcoManager.LoadBitmapFromResource("Images", "kostky.gif");
                     break;
             }
 

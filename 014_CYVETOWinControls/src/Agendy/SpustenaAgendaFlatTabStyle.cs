@@ -192,7 +192,7 @@ namespace CYVETO.WinControls.Agendy
 				return;
 
 			if (picture != null)
-				pictureOfAgenda.Image = (Image)IcoManager.NavalBitmapuZIkony(picture, 16);
+				pictureOfAgenda.Image = IcoManager.NavalBitmapuZIkony(picture, 16);
 		}
 
 		public override int VratPreferovanouSirku(int standartWidth)

@@ -159,7 +159,7 @@ namespace CYVETO.WinControls.Agendy {
 				if(zarovnaniSeznamuSpustenychAgend != DockStyle.Top && zarovnaniSeznamuSpustenychAgend != DockStyle.Bottom)
 					this.Height = lblPopisek.Top + lblPopisek.Height + 5;
 				if(picture != null)
-					pictureOfAgenda.Image = (Image) IcoManager.NavalBitmapuZIkony(this.picture, IcoManager.IkonaSize.Large32);
+					pictureOfAgenda.Image = IcoManager.NavalBitmapuZIkony(this.picture, IcoManager.IkonaSize.Large32);
 #endregion
 				}
 			else {
@@ -175,7 +175,7 @@ namespace CYVETO.WinControls.Agendy {
 				// bottom edge.
 				this.Height = lblPopisek.Top + lblPopisek.Height + 8;
 				if(picture != null)
-					pictureOfAgenda.Image = (Image)IcoManager.NavalBitmapuZIkony(this.picture, IcoManager.IkonaSize.Small16);
+					pictureOfAgenda.Image = IcoManager.NavalBitmapuZIkony(this.picture, IcoManager.IkonaSize.Small16);
 #endregion
 				}
 			}

@@ -70,11 +70,10 @@ namespace CYVETO.WinControls.Agendy
 
 		/// <summary>
 		/// This overload passes oPro as the load object, so its configuration is kept.
-		/// The cast needs agendaGrid to be a PraAgenda.
 		/// </summary>
 		public frmGridSeznam(CYVETO.CYVETOFramework.AgendaGridBase agendaGrid, bool GroupingEnabled, string UID_fieldName, string addParamsName)
 		{
-			DataProSeznam oPro = ((PraAgenda)agendaGrid).GetOProNacteniDatForDetail();
+			DataProSeznam oPro = agendaGrid.GetOProNacteniDatForDetail();
 
 			Dictionary<String, String> columnMap = agendaGrid.GetColumnMappingForDetail();
 

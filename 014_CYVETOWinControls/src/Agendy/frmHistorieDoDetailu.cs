@@ -122,12 +122,12 @@ namespace CYVETO.WinControls.Agendy
                 gridH.GroupingEnabled = true;
                 //Grid se ihned nastavi na preloadnuty checkbox sloupec zde
                 gridH.CheckBoxColumns = checkBoxColumns;
-                ((ISeznamProMenu)gridH).IsMultiSelect = false;
+                gridH.IsMultiSelect = false;
                 gridH.ItemForDoubleClick = null;
                 gridH.LoadKeyValue = null;
-                ((IDataGridProAgendu)gridH).ObjektProSynchronizaci = null;
+                gridH.ObjektProSynchronizaci = null;
                 gridH.SortEnabled = true;
-                ((IDataGridProAgendu)gridH).UID = null;
+                gridH.UID = null;
                 // cHistoryShow is taken to have the substitute-user column; any other source is
                 // probed by loading it with a fresh random id, which is only used to read the
                 // column set.
@@ -140,7 +140,7 @@ namespace CYVETO.WinControls.Agendy
                 gridH.SetSortOrder(new string[] { "poradoveCisloZmeny" }, new ColumnSortOrder[] { ColumnSortOrder.Descending });
                 gridH.LongDateTimeColumns = new string[] { "interniCas" };
 
-                ((ISeznamProMenu)gridH).ObjektProLoad = seznam = VytvorSeznam();
+                gridH.ObjektProLoad = seznam = VytvorSeznam();
                 // A random id until NactiHistorii sets the real one, so the first Requery loads an
                 // empty history.
                 seznam.IDProHistorii = Guid.NewGuid().ToString();
@@ -151,7 +151,7 @@ namespace CYVETO.WinControls.Agendy
                     if (seznam.AdditionalParms != null) seznam.AdditionalParms.Clear();
                     seznam.AdditionalParms = table1;
                 }
-                ((IDataGridProAgendu)gridH).Requery();
+                gridH.Requery();
                 gridH.EndUpdate();
                 // Saved grid options are read after EndUpdate, so they override the defaults set
                 // above.
@@ -195,7 +195,7 @@ namespace CYVETO.WinControls.Agendy
                     if (seznam != null)
                     {
                         seznam.SQLObjectName = value;
-                        if (gridH != null) ((ISeznamProMenu)gridH).ObjektProLoad = seznam;
+                        if (gridH != null) gridH.ObjektProLoad = seznam;
                     }
                 }
                 this.sqlObjectName = value;
@@ -245,7 +245,7 @@ namespace CYVETO.WinControls.Agendy
             else
                 if (seznam.AdditionalParms != null) seznam.AdditionalParms.Clear();
             seznam.IDProHistorii = id;
-            ((ISeznamProMenu)gridH).RefreshDataset();
+            gridH.RefreshDataset();
 
             // The filter is applied again after each refresh because the reload drops it.
             if (filter != null)

@@ -159,9 +159,9 @@ namespace CYVETO.WinControls.Basic
 				this.barvaSmooth = Color.FromArgb(64, this.barvaOd);
 				
 				//pen pro outline
-				this.penOutline = new Pen ((Brush)(new SolidBrush (this.barvaOd)), 2);
+				this.penOutline = new Pen (new SolidBrush (this.barvaOd), 2);
 				//pen pro smooth
-				this.penSmooth = new Pen ((Brush)(new SolidBrush (this.barvaSmooth)), 1);
+				this.penSmooth = new Pen (new SolidBrush (this.barvaSmooth), 1);
 
 				nastavBrush ();
 			}
@@ -188,9 +188,9 @@ namespace CYVETO.WinControls.Basic
 		private void nastavBrush ()
 		{
 			if (this.povolitGradient)
-				this.brObjects = (Brush)(new LinearGradientBrush (new Rectangle (0,0,this.Height ,this.Width), this.barvaOd, this.barvaDo, this.smerGradientu)) ;
+				this.brObjects = new LinearGradientBrush (new Rectangle (0,0,this.Height ,this.Width), this.barvaOd, this.barvaDo, this.smerGradientu) ;
 			else
-				this.brObjects = (Brush)(new SolidBrush (this.barvaOd));
+				this.brObjects = new SolidBrush (this.barvaOd);
 		}
 		public bool AktualizovatMinutovkuPoVterine
 		{

@@ -257,18 +257,18 @@ namespace CYVETO.WinControls.CiselnikyWhere
 				if (seznamSCudlyObject == null)
 					vytvorSeznamADefinici();
 
-				((ISeznamSCudlySeVsemaVlastnostma)seznamSCudlyObject.SeznamSCudly).FilterExpression = this._syntax;
+				seznamSCudlyObject.SeznamSCudly.FilterExpression = this._syntax;
 
 
 				//znovu načíst seznam s filterem vlastimi hodnotami
-				bool ret = ((ISeznamSCudlySeVsemaVlastnostma)seznamSCudlyObject.SeznamSCudly).VratFilterProPodSeznam(waitScreenID);
+				bool ret = seznamSCudlyObject.SeznamSCudly.VratFilterProPodSeznam(waitScreenID);
 				// A false result means the sub-list dialog was not confirmed, so the current
 				// syntax is left as it was.
 				if (ret == false)
 					return;
 
 				//nacist filter expression
-				string zvoleno = ((ISeznamSCudlySeVsemaVlastnostma)seznamSCudlyObject.SeznamSCudly).FilterExpression;
+				string zvoleno = seznamSCudlyObject.SeznamSCudly.FilterExpression;
 				//nastavit kontrolu
 				syntax = zvoleno;				
 			}

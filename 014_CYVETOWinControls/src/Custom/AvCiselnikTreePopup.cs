@@ -93,7 +93,7 @@ namespace CYVETO.WinControls.Custom
 
             List<DataRow> zobrazit = new List<DataRow>();
             HashSet<string> pridane = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            IEnumerable<DataRow> zaklad = parametry.UseRowFilter ? vyhovujici(data) : (IEnumerable<DataRow>)radky.Values;
+            IEnumerable<DataRow> zaklad = parametry.UseRowFilter ? vyhovujici(data) : radky.Values;
             foreach (DataRow r in zaklad)
             {
                 DataRow aktualni = r;

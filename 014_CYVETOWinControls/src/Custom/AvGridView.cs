@@ -831,7 +831,7 @@ namespace CYVETO.WinControls.Custom
         public DataView CiselnikDataViewInColumn(string ColumnName, bool Aktual) {
             // The column must have metadata with a lookup type. UseMeCreateViewAndThrowMeAway
             // returns null for other types, and that dereference then throws.
-            Type TypeOfCell = (Type)p_DataPropertyAvCellType[ColumnName];
+            Type TypeOfCell = p_DataPropertyAvCellType[ColumnName];
             AvCiselnik tmpHolder = UseMeCreateViewAndThrowMeAway(TypeOfCell, Aktual, p_Params[ColumnName]);
             //pokud byl definovan filter a byl uz U
             if (p_RowFilters.ContainsKey(ColumnName)) {

@@ -567,7 +567,7 @@ namespace CYVETO.WinControls.Custom
                 timerProVyvolaniRowChange.Start();
 
 
-            ((Control)grid).Tag = "Design";
+            grid.Tag = "Design";
         }
 
         /// <summary> 
@@ -2163,7 +2163,7 @@ namespace CYVETO.WinControls.Custom
 
         public void InitLookUpDetail(int rowHandle, string columnName, object newValue)
         {
-            InitLookUpDetail((DataRow)gridView.GetDataRow(rowHandle), columnName, newValue);
+            InitLookUpDetail(gridView.GetDataRow(rowHandle), columnName, newValue);
         }
 
         public void InitLookUpDetail(DataRow drrowHandle, string columnName, object newValue)
@@ -2664,9 +2664,9 @@ namespace CYVETO.WinControls.Custom
                     // if it is a group row.
                     for (int i = 0; i < strings.Length - 1; i++)
                     {
-                        if (gridView.IsGroupRow((Int16)Convert.ToInt16(strings[i].ToString())))
+                        if (gridView.IsGroupRow(Convert.ToInt16(strings[i].ToString())))
                         {
-                            gridView.SetRowExpanded((Int16)Convert.ToInt16(strings[i].ToString()), true);
+                            gridView.SetRowExpanded(Convert.ToInt16(strings[i].ToString()), true);
                         }
                     }
                 }

@@ -678,7 +678,7 @@ namespace CYVETO.WinControls.Custom
                 mi = new AvMenuItem(i.Label, eh);
                 // The click handler reads the item back from Tag to call ItemClick with its ID.
                 mi.Tag = item;
-                cm.MenuItems.Add((ToolStripItem)mi);
+                cm.MenuItems.Add(mi);
             }
 
             this.ContextMenuStrip = cm;

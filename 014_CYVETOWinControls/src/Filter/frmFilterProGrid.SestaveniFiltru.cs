@@ -37,7 +37,7 @@ namespace CYVETO.WinControls.Filter
             IObjectWithFrmFilterReference ObjektHostovanehoWpfCiselniku = (IObjectWithFrmFilterReference)handle.Unwrap();
             // The hosted WPF control gets a back reference to this form before it is wrapped, so
             // it can reach the filter as soon as the host starts using it.
-            ObjektHostovanehoWpfCiselniku.FilterForm = (IfrmFilterProGrid)this; // (Dokonce) vzájemně navazuji prvky spolu s odkazy na filtr
+            ObjektHostovanehoWpfCiselniku.FilterForm = this; // (Dokonce) vzájemně navazuji prvky spolu s odkazy na filtr
             CYVETOCiselnikWhereHost ctrl = new CYVETOCiselnikWhereHost((IWhereAbleControl)ObjektHostovanehoWpfCiselniku);
             // The list of hosts is created on first use and keeps every host this form has
             // created.
@@ -361,7 +361,7 @@ namespace CYVETO.WinControls.Filter
                             // Every new input is also kept in this list, which stays across
                             // rebuilds of both tabs.
                             if (listWhereableControlAfterValueChange == null) listWhereableControlAfterValueChange = new List<IWhereAbleControl>();
-                            listWhereableControlAfterValueChange.Add((IWhereAbleControl)vstupnik);
+                            listWhereableControlAfterValueChange.Add(vstupnik);
 
                             oldVstupnik = (Control)vstupnik;
                             oldVstupnik.Enter += new EventHandler(getFocus);
@@ -375,7 +375,7 @@ namespace CYVETO.WinControls.Filter
 
                                 if (seznamSCudly != null)
                                 {
-                                    ((IEnumerable)oldVstupnik).DefiniceEnum.ProcName = ((ISeznamProMenu)seznamSCudly).ObjektProLoad.SQLObjectName;
+                                    ((IEnumerable)oldVstupnik).DefiniceEnum.ProcName = seznamSCudly.ObjektProLoad.SQLObjectName;
                                 }
                                 else
                                 {
@@ -529,7 +529,7 @@ namespace CYVETO.WinControls.Filter
             Control ctrl;
             foreach (Control item in this.tpgDetail.Controls)
             {
-                ctrl = (Control)item;
+                ctrl = item;
                 if (ctrl is AvLabelProFilter || ctrl is IWhereAbleControl || ctrl is AvButtonProFilter) ctrlsSettingTop.Add(ctrl);
             }
 
@@ -551,7 +551,7 @@ namespace CYVETO.WinControls.Filter
                 // in the simple view.
                 foreach (Control ctr in tpgSimple.Controls)
                 {
-                    ctrl = (Control)ctr;
+                    ctrl = ctr;
 
                     if (ctrl is IUID && ((IUID)ctrl).UID == colName)
                     {
@@ -631,7 +631,7 @@ namespace CYVETO.WinControls.Filter
                     vstupnik.UID = colName;
                     vstupnik.AfterValueChange += new EventHandler(textChanged);
                     if (listWhereableControlAfterValueChange == null) listWhereableControlAfterValueChange = new List<IWhereAbleControl>();
-                    listWhereableControlAfterValueChange.Add((IWhereAbleControl)vstupnik);
+                    listWhereableControlAfterValueChange.Add(vstupnik);
 
                     oldVstupnik = (Control)vstupnik;
                     oldVstupnik.Enter += new EventHandler(getFocus);
@@ -645,7 +645,7 @@ namespace CYVETO.WinControls.Filter
 
                         if (seznamSCudly != null)
                         {
-                            ((IEnumerable)oldVstupnik).DefiniceEnum.ProcName = ((ISeznamProMenu)seznamSCudly).ObjektProLoad.SQLObjectName;
+                            ((IEnumerable)oldVstupnik).DefiniceEnum.ProcName = seznamSCudly.ObjektProLoad.SQLObjectName;
                             // For this list the operator choice is hidden in the lookup input.
                             if (seznamSCudly is ISeznamSCudlySeVsemaVlastnostmaWin && ((ISeznamSCudlySeVsemaVlastnostmaWin)seznamSCudly).GuidProText == "HL_REDITELSKA_HOTLINE") ((IEnumerable)oldVstupnik).ZobrazitOperatorVycet = false;
                         }

@@ -43,8 +43,8 @@ namespace CYVETO.WinControls.Filter
                 syntax = syntax.Replace("'", "''").Replace("''''", "''");
                 sqlSyntax = avssw.SeznamSCudlyObject.GetSQLSyntax(syntax);
                 alias = avssw.SeznamSCudlyObject.GetAlias();
-                idParentColumn = ((ISeznamSCudlySeVsemaVlastnostma)avssw.SeznamSCudlyObject.SeznamSCudly).IdParentSQLColumnName;
-                idColumn = ((ISeznamSCudlySeVsemaVlastnostma)predanaDefinice.BaseSeznam).IdSqlColumnMaping;
+                idParentColumn = avssw.SeznamSCudlyObject.SeznamSCudly.IdParentSQLColumnName;
+                idColumn = predanaDefinice.BaseSeznam.IdSqlColumnMaping;
                 singleJoin = getSingleJoinSyntax(sqlSyntax, alias, idParentColumn, idColumn);
 
                 retval += singleJoin;
@@ -125,8 +125,8 @@ namespace CYVETO.WinControls.Filter
 
         private void addParametrsToHash(AvSeznamSCudlyWhere sez, Hashtable hash)
         {
-            string presnyNazevObjektu = ((ISeznamProMenu)sez.SeznamSCudlyObject.SeznamSCudly).ObjektProLoad.SQLObjectName;
-            Hashtable parametry = ((ISeznamProMenu)sez.SeznamSCudlyObject.SeznamSCudly).ObjektProLoad.AdditionalParms;
+            string presnyNazevObjektu = sez.SeznamSCudlyObject.SeznamSCudly.ObjektProLoad.SQLObjectName;
+            Hashtable parametry = sez.SeznamSCudlyObject.SeznamSCudly.ObjektProLoad.AdditionalParms;
             // Keys and Values of the same Hashtable come out in the same order, so index i pairs
             // each key with its value. A value that is not a string makes CopyTo into string[]
             // throw.
@@ -318,7 +318,7 @@ namespace CYVETO.WinControls.Filter
         {
             // When the definition, its list or the agenda name is missing, "nezjištěno" is logged
             // instead. The UID is added in brackets only when it is present.
-            userActivityLog.Objekt = (DBString)("Filtr SQL dat agendy '" + (((predanaDefinice == null) || (predanaDefinice.BaseSeznam == null) || string.IsNullOrWhiteSpace(((ISeznamSCudlySeVsemaVlastnostma)predanaDefinice.BaseSeznam).NazevNadrizAgendy)) ? "nezjištěno" : ((ISeznamSCudlySeVsemaVlastnostma)predanaDefinice.BaseSeznam).NazevNadrizAgendy) + "'" + (((predanaDefinice == null) || string.IsNullOrWhiteSpace(predanaDefinice.UID)) ? "" : (" (" + predanaDefinice.UID + ")")));
+            userActivityLog.Objekt = (DBString)("Filtr SQL dat agendy '" + (((predanaDefinice == null) || (predanaDefinice.BaseSeznam == null) || string.IsNullOrWhiteSpace(predanaDefinice.BaseSeznam.NazevNadrizAgendy)) ? "nezjištěno" : predanaDefinice.BaseSeznam.NazevNadrizAgendy) + "'" + (((predanaDefinice == null) || string.IsNullOrWhiteSpace(predanaDefinice.UID)) ? "" : (" (" + predanaDefinice.UID + ")")));
             userActivityLog.TypAkce = (DBString)"Filtr SQL dat (WinForms)";
             userActivityLog.Detail = (DBString)this.upravUserActivityLog_vysledek;
             if (upravUserActivityLog_pocetSpusteni > 0)
@@ -408,7 +408,7 @@ namespace CYVETO.WinControls.Filter
                                 DataTable d;
                                 // A new data source of the same type as the list's loader is made,
                                 // so the count query does not change the loader's own state.
-                                IDataSource pra = (IDataSource)Activator.CreateInstance(((ISeznamProMenu)seznamSCudly).ObjektProLoad.GetType(), new object[] { ((ISeznamProMenu)seznamSCudly).ObjektProLoad.SQLObjectName, Session.Current.ID });
+                                IDataSource pra = (IDataSource)Activator.CreateInstance(seznamSCudly.ObjektProLoad.GetType(), new object[] { seznamSCudly.ObjektProLoad.SQLObjectName, Session.Current.ID });
                                 pra.PermanentConnection = false;
                                 Hashtable ht = new Hashtable();
                                 ht = pra.AdditionalParms;

@@ -90,7 +90,7 @@ namespace CYVETO.WinControls.Filter
                 catch (ConstraintException constExc)
                 {
                     celkVyrazy[i] = seznamKriterii.Nazvy[i].ToString();
-                    CYVETOErrors.UserErrors((Exception)constExc, Session.Current.ID, Session.Current.LoginName);
+                    CYVETOErrors.UserErrors(constExc, Session.Current.ID, Session.Current.LoginName);
                 }
             }
             // Deletion happens after the loop, not inside it, because removing from seznamKriterii
@@ -552,13 +552,13 @@ namespace CYVETO.WinControls.Filter
             Control ctrl2;
             foreach (Control ctrl in tpgSimple.Controls)
             {
-                ctrl2 = ((Control)ctrl);
+                ctrl2 = ctrl;
                 if (ctrl2 != null)
                     if (ctrl2 is IWhereAbleControl) ((IWhereAbleControl)ctrl2).Smaz();
             }
             foreach (Control ctrl in tpgDetail.Controls)
             {
-                ctrl2 = ((Control)ctrl);
+                ctrl2 = ctrl;
                 if (ctrl2 != null)
                     if (ctrl2 is IWhereAbleControl) ((IWhereAbleControl)ctrl2).Smaz();
             }

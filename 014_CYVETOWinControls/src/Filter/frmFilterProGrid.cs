@@ -52,9 +52,7 @@ namespace CYVETO.WinControls.Filter
                     {
                         object oReturnObjectV;
 
-                        // The mapped value is cast to Type, so any other kind of value in this
-                        // mapping throws InvalidCastException.
-                        Type returnType = (Type)predanaDefinice.TypesForFilterTypeMapping[columnName];
+                        Type returnType = predanaDefinice.TypesForFilterTypeMapping[columnName];
 
 
                         if (returnType != null)

@@ -221,7 +221,7 @@ namespace CYVETO.WinControls.Report
                                         string sReportFileName, LLReportData llData = null)
         {
             ReportGrid(avSeznamSCudly, agenda, sReportFileName, true, false, true, true,
-                (avSeznamSCudly as ISeznamProMenu).GetDataTable().Copy(), true, null, null, null, null, llData);
+                avSeznamSCudly.GetDataTable().Copy(), true, null, null, null, null, llData);
         }
 
         /// <summary>

@@ -80,9 +80,9 @@ namespace CYVETO.WinControls.Report
       btnExport.ItemExportGrid.Click += new EventHandler(cmdExportExcel_Click);
 
       this.ClosingForm += new CancelEventHandler(this.frmReportPreview_Closing);
-      this.cmdPrint.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.Printer_small.ico", 16);
-      cmdNewWindow.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.kniha.ICO", 16);
-      chkShowFilter.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.filter.ico", 16);
+      this.cmdPrint.Image = IcoManager.NavalBitmapuZIkony("univerzalni.Printer_small.ico", 16);
+      cmdNewWindow.Image = IcoManager.NavalBitmapuZIkony("univerzalni.kniha.ICO", 16);
+      chkShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filter.ico", 16);
 
       this.toolTip.Active = true;
       this.toolTip.ShowAlways = true;
@@ -470,9 +470,9 @@ namespace CYVETO.WinControls.Report
         moznoZavrit = true;
       }
       if (chkShowFilter.Checked)
-        chkShowFilter.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.filter.ico", 16);
+        chkShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filter.ico", 16);
       else
-        chkShowFilter.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.filterNot.ico", 16);
+        chkShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filterNot.ico", 16);
 
       // Only report agendas can open the report in a separate window.
       if (!(Agenda is AgendaSestavy))
@@ -636,7 +636,7 @@ namespace CYVETO.WinControls.Report
       {
         if (chkShowFilter.Checked)
         {
-          chkShowFilter.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.filter.ico", 16);
+          chkShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filter.ico", 16);
           // The filter setting is stored per report file name, not under "General". Unlike the
           // other options, the report is rebuilt here even without data, with a null data source.
           Utility.SaveOptionToXML(Agenda, Path.GetFileNameWithoutExtension(DefiniceSestavy.PathRpt.ToString()), "showFilter", "1");
@@ -644,7 +644,7 @@ namespace CYVETO.WinControls.Report
         }
         else
         {
-          chkShowFilter.Image = (Image)IcoManager.NavalBitmapuZIkony("univerzalni.filterNot.ico", 16);
+          chkShowFilter.Image = IcoManager.NavalBitmapuZIkony("univerzalni.filterNot.ico", 16);
           Utility.SaveOptionToXML(Agenda, Path.GetFileNameWithoutExtension(DefiniceSestavy.PathRpt.ToString()), "showFilter", "0");
           DefiniceSestavy.ShowFilter = false;
         }

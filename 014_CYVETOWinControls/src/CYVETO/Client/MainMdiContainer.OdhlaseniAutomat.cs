@@ -842,8 +842,8 @@ namespace CYVETO.Client
                     {
                         iDIdentifier = "kuk";
                         ISeznamSCudlySeVsemaVlastnostma seznam = (ISeznamSCudlySeVsemaVlastnostma)agenda.Seznam;
-                        iDIdentifier = ((CYVETO.Prizpusobeni.IDataGridProAgendu)seznam).IDIdentifier;
-                        tableOfSeznam = ((ISeznamProMenu)seznam).GetDataTable();
+                        iDIdentifier = seznam.IDIdentifier;
+                        tableOfSeznam = seznam.GetDataTable();
                     }
                 }
                 catch (Exception eInfo)

@@ -347,7 +347,7 @@ namespace CYVETO.Client
 
 				// The loading flag is read after DoEvents so it reflects loading that started
 				// while the frame was being built.
-				SpusteneAgendy.NastavNacitaniProAgendu(uid, ((IDataGridProAgendu)(ISeznamSCudlySeVsemaVlastnostma)agenda.Seznam).ProbihaNacitaniDat);
+				SpusteneAgendy.NastavNacitaniProAgendu(uid, ((ISeznamSCudlySeVsemaVlastnostma)agenda.Seznam).ProbihaNacitaniDat);
 			}
 
 			agImpl.UIDXML = agenda.IDForUserSettings;
@@ -369,7 +369,7 @@ namespace CYVETO.Client
 			}
 
 			agImpl.EndButtonClick += new AvSeznamMenu.ClickDelegate(ZavriAgenduSeVsimVsudy);
-			agenda.ConnectionForStatusBar = (StatusBar)agImpl.StatusBar;
+			agenda.ConnectionForStatusBar = agImpl.StatusBar;
 		}
 
 		private void addToDetail(PraAgenda agenda)
@@ -421,7 +421,7 @@ namespace CYVETO.Client
 					try
 					{
 						if (agenda.Seznam != null && agenda.Seznam is ISeznamSCudlySeVsemaVlastnostma)
-							SpusteneAgendy.NastavNacitaniProAgendu(uid, ((IDataGridProAgendu)(ISeznamSCudlySeVsemaVlastnostma)agenda.Seznam).ProbihaNacitaniDat);
+							SpusteneAgendy.NastavNacitaniProAgendu(uid, ((ISeznamSCudlySeVsemaVlastnostma)agenda.Seznam).ProbihaNacitaniDat);
 					}
 					catch (Exception ex)
 					{
