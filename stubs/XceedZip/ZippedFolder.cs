@@ -85,7 +85,7 @@ namespace Xceed.Zip
                     continue;
                 if (!recursive && e.Path.IndexOf('/', prefix.Length) >= 0)
                     continue;
-                items.Add(e.IsFolder ? (FileSystemItem)new ZippedFolder { Archive = Archive, Path = e.Path } : new ZippedFile(Archive, e));
+                items.Add(e.IsFolder ? new ZippedFolder { Archive = Archive, Path = e.Path } : new ZippedFile(Archive, e));
             }
             return items.ToArray();
         }
