@@ -30,23 +30,10 @@ using System.IO;
 using System.Reflection;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Threading;
 
-using System.Collections.Generic;
-using System.Linq;
-using CYVETO.Sys;
-
 using System.Windows.Forms.Integration;
-using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Interfaces;
-using CYVETO.Prizpusobeni;
-using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.Client;
-using CYVETO.CYVETOFramework;
-using CYVETO.Sys;
-using CYVETO.CYVETOFramework.Interfaces;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.XAMLControls.WinFormsZpetnaKompatibilita;
 using StartUpUtils = CYVETO.XAMLControls.Utils.StartUpUtils;

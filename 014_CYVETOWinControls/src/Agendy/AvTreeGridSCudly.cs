@@ -12,10 +12,6 @@ using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Interfaces;
 
 using CYVETO.Prizpusobeni;
-using System;
-using System.Drawing;
-using System.ComponentModel;
-using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using System.Collections.Generic;

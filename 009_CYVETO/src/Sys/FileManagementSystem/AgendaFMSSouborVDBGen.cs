@@ -16,7 +16,6 @@ namespace CYVETO.Sys.FileManagementSystem
   using CYVETO.XAMLControls.Agendy;
   using CYVETO.CYVETOFramework;
   using CYVETO.XAMLControls.Custom;
-  using CYVETOFramework;
 
 
   using CYVETO.XAMLControls.BasicForms;
