@@ -295,8 +295,7 @@ namespace CYVETO.EDS.Akce
                     continue;
                 }
 
-                // Only the cast's target type exposes ColumnValueChanged, so a GridPredek that is
-                // not that type makes this cast throw InvalidCastException.
+                // GridPredek inherits ColumnValueChanged from AvRWGrid2.
                 if (control is GridPredek)
                 {
                     (control as GridPredek).ColumnValueChanged += new ColumnChangedEventHandler(AnyGridPredek_ColumnValueChanged);
