@@ -56,13 +56,10 @@ namespace CYVETO.EDS.Akce
 					        // for dates, Text for plain text boxes). If a field is added to,
 					        // removed from or renamed in one of DataDoFormu, DataZFormu and
 					        // initRights, the other two need the same change, or the value will
-					        // not be shown, saved or protected by its right. The casts are
-					        // explicit, so if a control's type in the XAML changes and no longer
-					        // matches its cast here, this throws InvalidCastException at run time
-					        // rather than failing to compile. txtEKodyKapitola_id is cast to
-					        // AvCiselnik and txtFormaDotace to DropDownComboBox, unlike the other
-					        // lookups, which are cast to CYVETOCiselnik. Both of those controls
-					        // sit inside an AbsWindowsFormsHost.
+					        // not be shown, saved or protected by its right. txtEKodyKapitola_id
+					        // (an AvCiselnik) and txtFormaDotace (a DropDownComboBox) are
+					        // WinForms controls inside an AbsWindowsFormsHost, unlike the other
+					        // lookups, which are CYVETOCiselnik controls.
 					        BusObject.EKodyKapitola_id = this.txtEKodyKapitola_id.Key;            BusObject.EKodyPrioritaProjektu_id = this.txtEKodyPrioritaProjektu_id.Key;            BusObject.EKodyFunkceStatu_id = this.txtEKodyFunkceStatu_id.Key;            BusObject.EKodyCinnost_id = this.txtEKodyCinnost_id.Key;			BusObject.StrukturalniFond = this.txtStrukturalniFond.Text;			BusObject.Rok = this.txtRok.Hodnota;			BusObject.CisloEvidencni = this.txtCisloEvidencni.Text;			BusObject.CisloPopisne = this.txtCisloPopisne.Text;			BusObject.CisloOrientacni = this.txtCisloOrientacni.Text;			BusObject.Obec = this.txtObec.Text;			BusObject.DorucovaciPosta = this.txtDorucovaciPosta.Text;            BusObject.EKodyUzemi_id = this.txtEKodyUzemi_id.Key;			BusObject.Linie = this.txtLinie.Text;            BusObject.Psc = this.txtPsc.Key;            BusObject.CStat_id = this.txtCStat_id.Key;            BusObject.FormaDotace = this.txtFormaDotace.Kod;			BusObject.DatumVypracovani = this.txtDatumVypracovani.Datum;			BusObject.DatumZapisu = this.txtDatumZapisu.Datum;			BusObject.Vypracoval = this.txtVypracoval.Text;			BusObject.VstupNaZaklade = this.txtVstupNaZaklade.Text;			BusObject.Individualni = this.txtIndividualni.Text;			BusObject.EKodySKP_id = this.txtEKodySKP_id.Text;            BusObject.CMena_id = this.txtCMena_id.Key;
 					}
      
