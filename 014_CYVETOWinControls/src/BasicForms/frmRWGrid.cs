@@ -22,9 +22,8 @@ namespace CYVETO.WinControls.BasicForms
         /// </summary>
         public bool WasChanged=false;
         /// <summary>
-        /// Must be set, and must also implement ISeznamProMenu, before OK is clicked. btnOK_Click
-        /// casts it to ISeznamProMenu to refresh it, and a failure there is reported with the
-        /// dialog left open.
+        /// Must be set before OK is clicked. btnOK_Click refreshes it with RefreshDataset, and a
+        /// failure there is reported with the dialog left open.
         /// </summary>
         public CYVETO.WinControls.Prizpusobeni.ISeznamSCudlySeVsemaVlastnostma ObjektProRefresh;
         public CYVETO.WinControls.Custom.AvRWGrid2 Grid;
