@@ -1,17 +1,8 @@
 using System;
-using System.Drawing;
-using System.Runtime.Remoting;
-using System.Text;
-using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.BasicForms;
-using CYVETO.WinControls.Interfaces;
-using CYVETO.Prizpusobeni;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Utils;
-using System.Security.Cryptography;
-using DevExpress.XtraGrid.Columns;
 
 
 namespace CYVETO.Client
