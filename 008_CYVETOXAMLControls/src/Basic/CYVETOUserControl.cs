@@ -314,15 +314,15 @@ namespace CYVETO.XAMLControls.Basic
             }
             else if (control is ItemsControl)
             {
-                foreach (object ittemElement in ((ItemsControl)control).Items)
+                foreach (object itemElement in ((ItemsControl)control).Items)
                 {
-                    if (ittemElement is UIElement) najdiPovinneControls(ittemElement);
+                    if (itemElement is UIElement) najdiPovinneControls(itemElement);
                 }
             }
             else if (control is ContentControl)
             {
-                ContentControl conteControl = (ContentControl)control;
-                if (conteControl.Content != null && conteControl.Content is UIElement) najdiPovinneControls(conteControl.Content);
+                ContentControl contentControl = (ContentControl)control;
+                if (contentControl.Content != null && contentControl.Content is UIElement) najdiPovinneControls(contentControl.Content);
             }
             else if (control is AbsWindowsFormsHost)
             {
