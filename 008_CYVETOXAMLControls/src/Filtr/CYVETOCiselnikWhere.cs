@@ -126,7 +126,8 @@ namespace CYVETO.XAMLControls.Filtr
 
         public override object VratHodnotuOd()
         {
-            // Display returns the display text; any other value returns the key.
+            // CoMamVracetDoFiltru Display means "return the display text"; any other value
+            // returns the key.
             return txtOd.CoMamVracetDoFiltru == Custom.CYVETOCiselnik.CoMamVracetDoFiltruEnum.Display ? txtOd.Display : txtOd.Key;
         }
 
