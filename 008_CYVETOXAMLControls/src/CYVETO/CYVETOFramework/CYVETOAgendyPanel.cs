@@ -120,8 +120,8 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// A sub-module that reports Success adds its Dependency text as a blocking message. The
-        /// result is true only when no text was gathered, so an empty panel always passes.
+        /// A sub-module that reports NelzeZavrit adds its Dependency text as a blocking message.
+        /// The result is true only when no text was gathered, so an empty panel always passes.
         /// </summary>
         private bool checkBeforeCloseOrCloseAll(bool checkIfCanCloseOnly)
         {
