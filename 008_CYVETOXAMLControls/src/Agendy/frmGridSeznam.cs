@@ -27,7 +27,7 @@ namespace CYVETO.XAMLControls.Agendy {
         private string paramName;
         protected string sProcedureName;
         public bool SortEnabled = true;
-        private bool poprve = true;
+        private bool panna = true;
         public string[] sDataSetNames;
         public string[] sGridNames;
         private string defaultFilter = null;
@@ -227,11 +227,11 @@ namespace CYVETO.XAMLControls.Agendy {
         #region prestavba
 
         /// <summary>
-        /// Runs its body once; poprve turns false at the end, so every setting read here must be
+        /// Runs its body once; panna turns false at the end, so every setting read here must be
         /// assigned before the first call to Grid, Nacti or the setters that call prestavba.
         /// </summary>
         protected virtual void prestavba() {
-            if (poprve) {
+            if (panna) {
                 // A grid created here is always replaced by the next if/else, which alone decides
                 // the grid type.
                 if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.RaltelioWinControls && (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani == CYVETOAplication.CYVETOTypRozhrani.NoveWPF || CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani == CYVETOAplication.CYVETOTypRozhrani.NoveWPFReadOnlyKlienti)) {
@@ -298,7 +298,7 @@ namespace CYVETO.XAMLControls.Agendy {
                 if (invisibleColumns != null)
                     grid.InvisibleColumns = invisibleColumns;
 
-                poprve = false;
+                panna = false;
                 SetColumnNumericFormat();
             }
         }

@@ -45,7 +45,7 @@ namespace CYVETO.XAMLControls.Basic
         /// True until the first Init; the popup control, its size and the owner link are set up
         /// only once per instance.
         /// </summary>
-        bool poprve = true;
+        bool init_panna = true;
 
         private bool noCloseOnDeactived = false;
         public bool NoCloseOnDeactived
@@ -153,7 +153,7 @@ namespace CYVETO.XAMLControls.Basic
         /// </summary>
         public void Init(IDropDownControl owner)
         {
-            if(poprve)
+            if(init_panna)
             {
                 if (param.ControlToPopup is IPopupControl)
                    (param.ControlToPopup as IPopupControl).DropDownControl = owner;
@@ -162,7 +162,7 @@ namespace CYVETO.XAMLControls.Basic
                 this.Height = param.DefaultPopupHeight + 15;
                 this.IsPopupSizable = param.IsPopupSizable;
                 AddControl(param.ControlToPopup);
-                poprve = false;
+                init_panna = false;
             }
 
             // Screen coordinates are divided by the font zoom factor, 1, 1.25 or 1.5. Example:
