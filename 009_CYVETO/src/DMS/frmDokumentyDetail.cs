@@ -74,8 +74,8 @@ namespace CYVETO.DMS
               }
               tmpDok.Jmeno = nazevSoubNove;
               tmpDok.ClientSave();
-              // Only a grid that implements IDataGridProAgendu can be refreshed here; the cast
-              // throws for any other object.
+              // objektProRefresh is an ISeznamSCudly, which extends IDataGridProAgendu, so its
+              // Requery is called directly.
               if (objektProRefresh != null)
               {
                 objektProRefresh.Requery();
