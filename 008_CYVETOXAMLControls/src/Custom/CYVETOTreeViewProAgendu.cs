@@ -441,14 +441,11 @@ namespace CYVETO.XAMLControls.Custom
                 return;
             }
             
-            // Loading is signalled and the row fetched before the try block, so a LoadTable
-            // exception leaves ProbihaNacitaniDat set to true.
+            // Loading is signalled before the try block; the row is fetched inside it, after the
+            // wait window is shown, so the finally clears the flag even if LoadTable throws.
             invokeProbihaNacitaniDat(true);
 
             DataTable dt = null;
-
-            if (this.objektProLoad != null)
-                dt = this.objektProLoad.LoadTable(uid);
 
             string a = null;
             try
@@ -461,6 +458,9 @@ namespace CYVETO.XAMLControls.Custom
                         str = str + " (" + objektProLoad.SQLObjectName.ToString() + ")";
                     a = CYVETOAplication.CekaciOkno.NahodOkno(str);
                 }
+
+                if (this.objektProLoad != null)
+                    dt = this.objektProLoad.LoadTable(uid);
 
                 //nastavení nového datarowu
                 if (dt != null && dt.Rows.Count > 0)
