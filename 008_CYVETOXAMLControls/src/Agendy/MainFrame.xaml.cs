@@ -1870,13 +1870,14 @@ namespace CYVETO.XAMLControls.Agendy
                     {
                         // For a Robot user, sub-modules are closed first. The loop asks again
                         // after each close, because closing changes which sub-module
-                        // ExistPodAgendy returns.
+                        // ExistPodAgendy returns; it stops when the same sub-module stays open.
                         PraAgenda podAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
 
                         while (podAgenda != null)
                         {
                             ZavriAgenduSeVsimVsudy(podAgenda.ID);
-                            podAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
+                            PraAgenda dalsiPodAgenda = Client.Agendy.SpusteneAgendy[agenda.ID].ExistPodAgendy();
+                            podAgenda = dalsiPodAgenda == podAgenda ? null : dalsiPodAgenda;
                         }
                     }
 
