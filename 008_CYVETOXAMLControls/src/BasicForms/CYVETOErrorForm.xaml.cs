@@ -420,6 +420,7 @@ namespace CYVETO.XAMLControls.BasicForms
             // general one.
             infoGrid.SetTextBoxControlText("procedura", errorInfo.SQLProcName);
             infoGrid.SetLabelControlText("msgNumber", errorInfo.SQLMsgNumber);
+            infoGrid.SetLabelControlText("server", errorInfo.SQLServer);
             infoGrid.SetLabelControlText("spid", errorInfo.SPID.ToString());
             infoGrid.SetLabelControlText("sqlCmd", errorInfo.SQLCMD.ToString());
         }
