@@ -27,6 +27,8 @@ namespace CYVETO.XAMLControls.CryptoUI.GUI.CertificateStoreWindow
         public PinPasswordWindow()
         {
             InitializeComponent();
+            btnOk.Click += new System.EventHandler(btnOk_Click);
+            btnStorno.Click += new System.EventHandler(btnStorno_Click);
         }
 
         #endregion
@@ -36,12 +38,14 @@ namespace CYVETO.XAMLControls.CryptoUI.GUI.CertificateStoreWindow
         /// <summary>
         /// Obsluha události Click pro tlačítko "OK".
         /// </summary>
-        private void btnOk_Click(object sender, RoutedEventArgs e)
+        private void btnOk_Click(object sender, System.EventArgs e)
         {
             // WPF accepts DialogResult only on a window opened with ShowDialog and throws
-            // otherwise. The custom result is also set for callers that read CYVETODialogResult.
-            this.Visibility = Visibility.Hidden;
+            // otherwise; it is set before the window is hidden, because hiding a modal window
+            // ends the dialog. The custom result is also set for callers that read
+            // CYVETODialogResult.
             DialogResult = true;
+            this.Visibility = Visibility.Hidden;
             CYVETODialogResult = CYVETO.Prizpusobeni.CYVETODialogResult.Yes;
             Close();
         }
@@ -49,10 +53,10 @@ namespace CYVETO.XAMLControls.CryptoUI.GUI.CertificateStoreWindow
         /// <summary>
         /// Obsluha události Click pro tlačítko "Storno".
         /// </summary>
-        private void btnStorno_Click(object sender, RoutedEventArgs e)
+        private void btnStorno_Click(object sender, System.EventArgs e)
         {
-            this.Visibility = Visibility.Hidden;
             DialogResult = false;
+            this.Visibility = Visibility.Hidden;
             CYVETODialogResult = CYVETO.Prizpusobeni.CYVETODialogResult.Cancel;
             Close();
         }
