@@ -279,7 +279,7 @@ namespace JalveVex.Reporting.Export.PDF
 			pathColor = Color.Transparent;
 			textColor = Color.Transparent;
 			// These sentinels match no real value, so the first colour, width, dash or font call
-			// on each page always emits its operator.
+			// on each page and after each restored state always emits its operator.
 			pathWidth = -1;
 			pathPattern = "No pattern";
 			cornerType = -1;
@@ -437,8 +437,8 @@ namespace JalveVex.Reporting.Export.PDF
             if (cornerType != 2)
             {
                 SetState(st.Nothing);
-                // Sets line cap style 2 once per page, since it is reset with the other cached
-                // values.
+                // Sets line cap style 2 once per page and again after each restored state, since it
+                // is reset with the other cached values.
                 WriteLine("2 J");
                 cornerType = 2;
             }
