@@ -110,12 +110,11 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
         }
 
         /// <summary>
-        /// The object id passed on is a fresh Guid rather than a value from the row. Only
-        /// cObjectName comes from the DataRow.
+        /// The owner's id and cObjectName both come from the account's DataRow.
         /// </summary>
         public void Nacti(string uid, DataRow dr)
         {
-            NactiData(uid, Guid.NewGuid().ToString(), dr["cObjectName"].ToString());
+            NactiData(uid, dr["idObjektu"].ToString(), dr["cObjectName"].ToString());
         }
 
         /// <summary>
