@@ -265,11 +265,11 @@ namespace CYVETO.Sys.FileManagementSystem
             }
           }
 
-          vr = true;
           // With no file chosen only the validity is saved, which needs opravujiID; on a new
           // record Guid.Parse would throw and the error would be reported.
           if (pocetPriloz > 0)
           {
+            vr = true;
             if (Agenda != null && Agenda is AgendaGrid && ((AgendaGrid)Agenda).GridProZobrazeniDat != null)
               ((AgendaGrid)Agenda).GridProZobrazeniDat.RefreshDataset();
           }
@@ -281,6 +281,7 @@ namespace CYVETO.Sys.FileManagementSystem
             // Only the edited row is refreshed, because the set of rows does not change.
             if (Agenda != null && Agenda is AgendaGrid && ((AgendaGrid)Agenda).GridProZobrazeniDat != null)
               ((AgendaGrid)Agenda).GridProZobrazeniDat.RefreshRow(uid);
+            vr = true;
           }
         }
       }
