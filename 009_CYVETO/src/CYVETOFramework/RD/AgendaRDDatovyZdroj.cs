@@ -79,13 +79,11 @@ namespace CYVETO.CYVETOFramework.RD
             Microsoft.Win32.OpenFileDialog fd = new Microsoft.Win32.OpenFileDialog();
             initFileDialog(fd);
 
-            // The wait window opens before the file dialog, so it is closed only inside the branch
-            // for a confirmed dialog.
-            string key = CYVETOAplication.Instance.cekaciOkno.NahodOkno(
-                "Import datových zdrojů...");
-
+            // The wait window opens only once the file dialog is confirmed, as in export.
             if (fd.ShowDialog() == true)
             {
+                string key = CYVETOAplication.Instance.cekaciOkno.NahodOkno(
+                    "Import datových zdrojů...");
                 try
                 {
                     string data = System.IO.File.ReadAllText(fd.FileName);
