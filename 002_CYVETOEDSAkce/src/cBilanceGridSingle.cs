@@ -463,11 +463,14 @@ namespace CYVETO.EDS.Akce
                 foreach (DataRow R1 in zdroj.Rows)
                 {
                     // A new cBilance is created only for rows that changed, or for every row when
-                    // ulozVsechno is set. Unchanged rows reuse the object from the previous
-                    // iteration.
+                    // ulozVsechno is set. Unchanged rows are skipped: nothing of them is saved.
                     if (R1.RowState != DataRowState.Unchanged || ulozVsechno)
                     {
                         Hl = new cBilance(SessionId);
+                    }
+                    else
+                    {
+                        continue;
                     }
                     // Only modified rows, or all rows with ulozVsechno, are reloaded from the
                     // database. The load happens only when the id is 36 characters long, the

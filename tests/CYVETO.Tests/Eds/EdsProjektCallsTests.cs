@@ -207,6 +207,34 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void UlozData_BilancePrvniRadekNezmeneny_UloziZmenuDruhehoRadku()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid kod1 = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "6131", "charakter", "I", "sr", "N");
+            Guid kod2 = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "6132", "charakter", "I", "sr", "N");
+            Guid bilance1 = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "eKodyRadku_id", kod1);
+            Guid bilance2 = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "eKodyRadku_id", kod2);
+            Guid rok1 = EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance1, "rok", 2025, "castka", 100m);
+            Guid rok2 = EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance2, "rok", 2025, "castka", 200m);
+            // bilance nactena a prevzata (radky nezmenene); zmeni se jen druhy radek
+            DataTable invest = cBilanceGridSingle_Proxy.NactiData(relace, akce.ToString(), true);
+            invest.AcceptChanges();
+            Assert.Equal(kod1, (Guid)invest.Rows[0]["eKodyRadku_ID"]);
+            invest.Rows[1]["R2025"] = 250m;
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
+            ucastnik.ObchodniJmeno = "Město Písek";
+
+            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, invest, null, Convert.ToInt32(invest.ExtendedProperties["MinRok"]),
+                Convert.ToInt32(invest.ExtendedProperties["MaxRok"]), 0, 0, null, null, null, null, null);
+
+            Assert.Equal(100m, Convert.ToDecimal(radky(relace, "_eBilanceRoky", "HL.id = '" + rok1 + "'").Rows[0]["castka"]));
+            Assert.Equal(250m, Convert.ToDecimal(radky(relace, "_eBilanceRoky", "HL.id = '" + rok2 + "'").Rows[0]["castka"]));
+        }
+
+        [Fact]
         public void GetDataProUlozeniDoSouboru_RadekAkceSeSloupciTabulky()
         {
             DBGuid relace = EdsDb.Prihlas();
