@@ -1530,7 +1530,8 @@ namespace CYVETO.EDS.Akce
                 iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "PRINTLOCAL", false);
                 iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "TESTSPOJENI", false);
                 // Lets the menu repaint with the items disabled before a long action runs. The
-                // finally block re-enables them even when the action throws.
+                // finally block re-enables them even when the action throws; for a project in
+                // drawing (čerpání) the send, status and connection-test items stay disabled.
                 Utils.AvApplicationDoEvents();
                 string eds;
                 switch (udalost)
@@ -1602,10 +1603,10 @@ namespace CYVETO.EDS.Akce
             }
             finally
             {
-                iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "GET_EC", true);
-                iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "GET_STAV", true);
+                iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "GET_EC", !objDataZalozek.DataFormu.JeToCerpani);
+                iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "GET_STAV", !objDataZalozek.DataFormu.JeToCerpani);
                 iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "PRINTLOCAL", true);
-                iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "TESTSPOJENI", true);
+                iAgenda.AvMenu.SetEnableOnMenuItem(iAgenda.ID, "TESTSPOJENI", !objDataZalozek.DataFormu.JeToCerpani);
                 Utils.AvApplicationDoEvents();
             }
         }

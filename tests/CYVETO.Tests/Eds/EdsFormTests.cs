@@ -914,6 +914,22 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void Cerpani_PrikazMenu_OdeslaniStavATestSpojeniZustanouZakazane()
+        {
+            frmEDS form = otevri();
+            cSynchroDataFormu data = (cSynchroDataFormu)pole(form, "objDataZalozek");
+            PraAgenda agenda = (PraAgenda)pole(form, "iAgenda");
+            // projekt ve stavu cerpani (jako otevreny soubor cerpani)
+            data.DataFormu.JeToProjektNeboCerpani = KlicovaSlovaEDS.ProjektCerpani;
+            zavolej(form, "nastavFormProCerpani");
+
+            Hlaseni.Zachyt(() => form.UdalostMenu("CHECK"));
+
+            Assert.Equal(new[] { "GET_EC False", "GET_STAV False", "TESTSPOJENI False", "PRINTLOCAL True" },
+                new[] { "GET_EC", "GET_STAV", "TESTSPOJENI", "PRINTLOCAL" }.Select(id => id + " " + agenda.AvMenu.UIDToItem(id).Enabled));
+        }
+
+        [Fact]
         public void OtevritNovy_SablonaTituluPresUlozenyProjekt_OtevreSeSUdajiSouboru()
         {
             frmEDS form = otevri();
