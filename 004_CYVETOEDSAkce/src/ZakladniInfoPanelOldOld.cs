@@ -71,7 +71,7 @@ namespace CYVETO.EDS.Akce
 
             ukazDatumInfo(this.txtVypracovano, dr["datumVypracovani"]);
             ukazDatumInfo(this.txtPosledniZmena, dr["datumZapisu"]);
-            ukazInfo(this.txtVypracovano, dr["vypracoval"]);
+            ukazInfo(this.txtDoAplikaceVlozil, dr["vypracoval"]);
             ukazInfo(this.txtNaZaklade, dr["vstupNaZaklade"]);
 
         }

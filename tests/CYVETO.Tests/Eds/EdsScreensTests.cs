@@ -45,6 +45,29 @@ namespace CYVETO.Tests.Eds
             Assert.True(zr.VratDataTable(5).Columns.Contains("Cislo"));
             Assert.True(zr.VratDataTable(6).Columns.Contains("cilek"));
         }
+
+        [Fact]
+        public void ZakladniInfoPanelOldOld_DataDoFormulare_DatumVypracovaniAAutorKazdyVeSvemPoli()
+        {
+            ZakladniInfoPanelOldOld panel = new ZakladniInfoPanelOldOld();
+            DataTable t = new DataTable();
+            foreach (string sloupec in new[] { "kod_ka", "transfer", "typ", "kodFunkceStatu", "popisFunkceStatu", "kodFunkceStatu1u",
+                "popisFunkceStatu1u", "kodCinnosti", "popisCinnosti", "cisloZadosti", "cisloEDS", "strukturalniFond", "rok", "priorita",
+                "prioritaII", "nazev", "typDokumentu", "adresa", "psc", "formaDotace", "vypracoval", "vstupNaZaklade" })
+                t.Columns.Add(sloupec);
+            t.Columns.Add("datumVypracovani", typeof(DateTime));
+            t.Columns.Add("datumZapisu", typeof(DateTime));
+            DataRow r = t.NewRow();
+            r["datumVypracovani"] = new DateTime(2025, 1, 15);
+            r["vypracoval"] = "jnovak";
+
+            panel.DataDoFormulare(r);
+
+            Func<string, string> text = nazev => ((System.Windows.Forms.Control)typeof(ZakladniInfoPanelOldOld)
+                .GetField(nazev, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel)).Text;
+            Assert.Equal(new DateTime(2025, 1, 15).ToString(new System.Globalization.CultureInfo("cs-CZ").DateTimeFormat.ShortDatePattern), text("txtVypracovano"));
+            Assert.Equal("jnovak", text("txtDoAplikaceVlozil"));
+        }
     }
 
     /// <summary>
