@@ -2888,10 +2888,9 @@ namespace CYVETO.WinControls.Custom
             }
             catch (Exception)
             {
-                // If saving fails, all pending edits in the grid's table are rolled back before
-                // the exception is rethrown. The business object receives a further copy, not the
-                // grid's own table.
-                source.RejectChanges();
+                // If saving fails, the pending edits stay in the grid's table, so the save can be
+                // retried; the exception is rethrown. The business object receives a further copy,
+                // not the grid's own table.
                 throw;
             }
         }

@@ -956,9 +956,8 @@ namespace CYVETO.WinControls.Custom
 
             catch (Exception)
             {
-                // On any failure the user's unsaved edits in the bound table are discarded before
-                // the exception is rethrown.
-                source.RejectChanges();
+                // On any failure the user's unsaved edits stay in the bound table, so the save
+                // can be retried; the exception is rethrown.
                 throw;
             }
 

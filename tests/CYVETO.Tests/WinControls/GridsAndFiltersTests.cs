@@ -170,6 +170,25 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal("kod 5", ceskyParametr);
             Assert.Equal("5", addp["kod_od"]);
         }
+
+        [Fact]
+        public void EditovatelnyGrid_UlozeniSeNezdari_UpravyZustanou()
+        {
+            AvRWGrid2 grid = new AvRWGrid2();
+            grid.AddMetaDataInfo("nazev", "Nazev");
+            DataTable t = new DataTable();
+            t.Columns.Add("id", typeof(string));
+            t.Columns.Add("nazev", typeof(string));
+            t.Rows.Add("1", "Puvodni");
+            t.AcceptChanges();
+            grid.SetDataTable(t);
+            grid.GetDataTable().Rows[0]["nazev"] = "Upraveno";
+
+            // bez obchodniho objektu se ulozeni nezdari; uzivatel musi moci ulozit znovu
+            Assert.ThrowsAny<System.Exception>(() => grid.SaveNew());
+            Assert.Equal("Upraveno", grid.GetDataTable().Rows[0]["nazev"]);
+            Assert.True(grid.WasChanged());
+        }
     }
 
     /// <summary>
