@@ -710,8 +710,11 @@ namespace CYVETO.WinControls.Custom
                     foreach (DataRow radek in ((DataTable)this.DataSource).Rows) {
                         string displVal = string.Empty;
                         string val = radek[column.ColumnName].ToString();
-                        if (!string.IsNullOrEmpty(val))
-                            displVal = (string)p_KeyDisplayValue[val];
+                        // Codes are keyed in lower case (AvCiselnik) or trimmed upper case
+                        // (ISupportDDAvGridView); a code the lookup lacks leaves the text empty.
+                        object popis;
+                        if (!string.IsNullOrEmpty(val) && (p_KeyDisplayValue.TryGetValue(val.ToLower(), out popis) || p_KeyDisplayValue.TryGetValue(val.Trim().ToUpper(), out popis)))
+                            displVal = (string)popis;
                         radek["_helper_" + column.ColumnName] = displVal;
                     }
                 }
@@ -1773,8 +1776,10 @@ namespace CYVETO.WinControls.Custom
                     // The cell value must not be null here, because ToString is called on it
                     // directly.
                     string val = this.Rows[e.RowIndex].Cells[DataPropertyNameForHelp].Value.ToString();
-                    if (!string.IsNullOrEmpty(val))
-                        displVal = (string)p_KeyDisplayValue[this.Rows[e.RowIndex].Cells[DataPropertyNameForHelp].Value.ToString()];
+                    // Looked up as in UseCacheForHelpers: an unknown code leaves the text empty.
+                    object popis;
+                    if (!string.IsNullOrEmpty(val) && (p_KeyDisplayValue.TryGetValue(val.ToLower(), out popis) || p_KeyDisplayValue.TryGetValue(val.Trim().ToUpper(), out popis)))
+                        displVal = (string)popis;
                     this.Rows[e.RowIndex].Cells["_helper_" + DataPropertyNameForHelp].Value = displVal;
                 }
                 // When a coloured column changes, its stored row colour is dropped, and it is

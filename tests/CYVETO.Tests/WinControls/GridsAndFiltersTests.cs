@@ -172,6 +172,24 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void PomocnySloupecGridu_KodJinouVelikostiPismenANeznamyKod_TextANic()
+        {
+            AvGridView grid = new AvGridView();
+            grid.AddMetaDataInfo("kod", "Kod", false, null, Color.Empty);
+            grid.AddKeyDisplayValue("abc", "Radek ABC");
+            grid.AssignHelperColumnTo("kod");
+            DataTable t = new DataTable();
+            t.Columns.Add("kod", typeof(string));
+            t.Rows.Add("ABC");
+            t.Rows.Add("xyz");
+
+            grid.DataSource = t;
+
+            Assert.Equal("Radek ABC", t.Rows[0]["_helper_kod"]);
+            Assert.Equal("", t.Rows[1]["_helper_kod"]);
+        }
+
+        [Fact]
         public void EditovatelnyGrid_UlozeniSeNezdari_UpravyZustanou()
         {
             AvRWGrid2 grid = new AvRWGrid2();
