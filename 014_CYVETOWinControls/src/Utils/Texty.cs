@@ -479,11 +479,11 @@ namespace CYVETO.WinControls.Utils
 
         for (int i = 0; i < control.Controls.Count; i++)
         {
+          SavePopisek(control.Controls[i], save);
           // Steps back one index because the child just handled may have been removed from the
-          // collection.
+          // collection; this comes before the bound check, so the last child is still visited.
           if (resetCount)
             i--;
-          SavePopisek(control.Controls[i], save);
         }
       }
     }

@@ -1,6 +1,10 @@
 using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
+using CYVETO.WinControls.Utils;
 using Xunit;
 
 namespace CYVETO.Tests.WinControls
@@ -62,6 +66,32 @@ namespace CYVETO.Tests.WinControls
 
             Assert.Equal("XPStyle", pocitac.DocumentElement["VisualStyle"].GetAttribute("theme"));
             Assert.Equal("1", pocitac.DocumentElement["Novy"].GetAttribute("a"));
+        }
+
+        [Fact]
+        public void Texty_UlozeniPopisku_ProjdeIPopisekZaNahradnimPolem()
+        {
+            FieldInfo nacitat = typeof(Texty).GetField("nacitatPopiskyZTextyXml", BindingFlags.Static | BindingFlags.NonPublic);
+            Panel panel = new Panel();
+            AvLabel popisek = new AvLabel { GuidProText = "popisek-testu", Text = "Nazev" };
+            panel.Controls.Add(popisek);
+            nacitat.SetValue(null, true);
+            try
+            {
+                // Upravit popisky: nad popiskem je nahradni pole, ktere je v prvcich panelu pred nim
+                Texty.ReadPopisek(panel);
+                Assert.Equal(2, panel.Controls.Count);
+                Assert.Equal("popisek", popisek.Tag);
+
+                // Zpet: nahradni pole zmizi a popisek se da priste upravit znovu
+                Texty.SavePopisek(panel, false);
+            }
+            finally
+            {
+                nacitat.SetValue(null, false);
+            }
+            Assert.Equal(1, panel.Controls.Count);
+            Assert.Null(popisek.Tag);
         }
     }
 }
