@@ -83,7 +83,7 @@ namespace CYVETO.WinControls.Basic
 
         /// <summary>
         /// A node that is focused but not selected is painted with the highlight colour; every
-        /// other node gets black text.
+        /// other node gets black text and the original (unset) background back.
         /// </summary>
         private void treeView1_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
@@ -102,7 +102,7 @@ namespace CYVETO.WinControls.Basic
                     e.Node.ForeColor = System.Drawing.Color.Black;
                 if (puvodniNeOznacenaBackColor != e.Node.BackColor)
                 {
-                    puvodniNeOznacenaBackColor = e.Node.BackColor;
+                    e.Node.BackColor = puvodniNeOznacenaBackColor;
                 }
             }
             e.DrawDefault = true;

@@ -69,6 +69,24 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void TreeView_UzelSFokusemBezVyberu_PoOdchoduFokusuMaPuvodniPozadi()
+        {
+            AvTreeView strom = new AvTreeView();
+            TreeNode uzel = strom.Nodes.Add("A");
+            MethodInfo kresli = typeof(AvTreeView).GetMethod("treeView1_DrawNode", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (Bitmap obrazek = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(obrazek))
+            {
+                kresli.Invoke(strom, new object[] { strom, new DrawTreeNodeEventArgs(g, uzel, Rectangle.Empty, TreeNodeStates.Focused) });
+                Assert.Equal(SystemColors.Highlight, uzel.BackColor);
+
+                // fokus odesel jinam: uzel dostane zpet puvodni pozadi
+                kresli.Invoke(strom, new object[] { strom, new DrawTreeNodeEventArgs(g, uzel, Rectangle.Empty, (TreeNodeStates)0) });
+            }
+            Assert.Equal(Color.Empty, uzel.BackColor);
+        }
+
+        [Fact]
         public void Texty_UlozeniPopisku_ProjdeIPopisekZaNahradnimPolem()
         {
             FieldInfo nacitat = typeof(Texty).GetField("nacitatPopiskyZTextyXml", BindingFlags.Static | BindingFlags.NonPublic);
