@@ -231,15 +231,15 @@ namespace CYVETO.WinControls.Ciselniky
         /// </summary>
         public void VyberJenUcty(string[] cUcty_id)
         {
-            // The terms are joined with AND, so two or more different ids match no row and only a
-            // single id selects anything.
+            // The terms are joined with OR in parentheses, so {a, b} gives "(old) and (id = 'a' or
+            // id = 'b')" and each listed account is shown.
             string filtr = "";
             foreach (string id in cUcty_id)
-                filtr += "id = '" + id + "' and ";
+                filtr += "id = '" + id + "' or ";
             if (filtr.Length > 0)
             {
-                filtr = filtr.Remove(filtr.Length - " and ".Length, " and ".Length);
-                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? filtr : "(" + CurrentDataView.RowFilter + ") and " + filtr;
+                filtr = filtr.Remove(filtr.Length - " or ".Length, " or ".Length);
+                CurrentDataView.RowFilter = string.IsNullOrEmpty(CurrentDataView.RowFilter) ? "(" + filtr + ")" : "(" + CurrentDataView.RowFilter + ") and (" + filtr + ")";
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Ciselniky;
 using Xunit;
@@ -126,6 +127,23 @@ namespace CYVETO.Tests.WinControls
             zakazka.Key = "Y";
             Assert.Equal(1, pobocka.CurrentDataView.Count);
             Assert.Equal("P5", pobocka.CurrentDataView[0]["kodPobocky"]);
+        }
+
+        [Fact]
+        public void UcetAnal_VyberJenUcty_DvaUctyUkazeOba()
+        {
+            DataTable ucty = new DataTable();
+            ucty.Columns.Add("id", typeof(string));
+            ucty.Columns.Add("cisloUctu", typeof(string));
+            ucty.Columns.Add("nazevUctu", typeof(string));
+            ucty.Rows.Add("A", "311 00000000000001", "Odberatele");
+            ucty.Rows.Add("B", "321 00000000000001", "Dodavatele");
+            ucty.Rows.Add("C", "501 00000000000001", "Spotreba");
+            CiselnikUcetAnal c = new CiselnikUcetAnal();
+            c.LoadSeznam(ucty);
+
+            c.VyberJenUcty(new[] { "A", "C" });
+            Assert.Equal(new[] { "A", "C" }, c.CurrentDataView.Cast<DataRowView>().Select(r => r["id"].ToString()).OrderBy(x => x).ToArray());
         }
     }
 
