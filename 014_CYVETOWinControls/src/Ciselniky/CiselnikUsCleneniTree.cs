@@ -49,7 +49,7 @@ namespace CYVETO.WinControls.Ciselniky
     }
     /// <summary>
     /// Rebuilds AdditionalParms from scratch on every call, so any parameter added from outside is
-    /// dropped. Only vcetneNeprANeplSkladu is sent; the other two flags only trigger the rebuild.
+    /// dropped. Each of the three flags is sent only when it is true.
     /// </summary>
     public virtual void nastavParam()
     {
@@ -61,6 +61,10 @@ namespace CYVETO.WinControls.Ciselniky
 
       if (this.vcetneNeprANeplSkladu)
         AdditionalParms.Add("vcetneNeprANeplSkladu", true);
+      if (this.jenNeurcKZANeZruseni)
+        AdditionalParms.Add("jenNeurcKZANeZruseni", true);
+      if (this.jenNezrusene)
+        AdditionalParms.Add("jenNezrusene", true);
     }
 
 

@@ -145,6 +145,21 @@ namespace CYVETO.Tests.WinControls
             c.VyberJenUcty(new[] { "A", "C" });
             Assert.Equal(new[] { "A", "C" }, c.CurrentDataView.Cast<DataRowView>().Select(r => r["id"].ToString()).OrderBy(x => x).ToArray());
         }
+
+        [Fact]
+        public void UsCleneniTree_JenNezruseneAJenNeurcene_JdouDoParametruNacteni()
+        {
+            CiselnikUsCleneniTree c = new CiselnikUsCleneniTree();
+            Assert.False(c.AdditionalParms.ContainsKey("jenNezrusene"));
+
+            c.JenNezrusene = true;
+            c.JenNeurcKZANeZruseni = true;
+            Assert.Equal(true, c.AdditionalParms["jenNezrusene"]);
+            Assert.Equal(true, c.AdditionalParms["jenNeurcKZANeZruseni"]);
+
+            c.JenNezrusene = false;
+            Assert.False(c.AdditionalParms.ContainsKey("jenNezrusene"));
+        }
     }
 
     /// <summary>
