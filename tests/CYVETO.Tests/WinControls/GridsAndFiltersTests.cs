@@ -170,6 +170,43 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal("kod 5", ceskyParametr);
             Assert.Equal("5", addp["kod_od"]);
         }
+
+        [Fact]
+        public void PomocnySloupecGridu_KodJinouVelikostiPismenANeznamyKod_TextANic()
+        {
+            AvGridView grid = new AvGridView();
+            grid.AddMetaDataInfo("kod", "Kod", false, null, Color.Empty);
+            grid.AddKeyDisplayValue("abc", "Radek ABC");
+            grid.AssignHelperColumnTo("kod");
+            DataTable t = new DataTable();
+            t.Columns.Add("kod", typeof(string));
+            t.Rows.Add("ABC");
+            t.Rows.Add("xyz");
+
+            grid.DataSource = t;
+
+            Assert.Equal("Radek ABC", t.Rows[0]["_helper_kod"]);
+            Assert.Equal("", t.Rows[1]["_helper_kod"]);
+        }
+
+        [Fact]
+        public void EditovatelnyGrid_UlozeniSeNezdari_UpravyZustanou()
+        {
+            AvRWGrid2 grid = new AvRWGrid2();
+            grid.AddMetaDataInfo("nazev", "Nazev");
+            DataTable t = new DataTable();
+            t.Columns.Add("id", typeof(string));
+            t.Columns.Add("nazev", typeof(string));
+            t.Rows.Add("1", "Puvodni");
+            t.AcceptChanges();
+            grid.SetDataTable(t);
+            grid.GetDataTable().Rows[0]["nazev"] = "Upraveno";
+
+            // bez obchodniho objektu se ulozeni nezdari; uzivatel musi moci ulozit znovu
+            Assert.ThrowsAny<System.Exception>(() => grid.SaveNew());
+            Assert.Equal("Upraveno", grid.GetDataTable().Rows[0]["nazev"]);
+            Assert.True(grid.WasChanged());
+        }
     }
 
     /// <summary>
