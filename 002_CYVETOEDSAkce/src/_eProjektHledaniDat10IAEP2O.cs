@@ -146,7 +146,7 @@ namespace CYVETO.EDS.Akce
     {
       // SingleOrDefault returns null for an empty list and throws if more than one record came
       // back.
-      return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.NeniNullLzeVicenasobny, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
+      return getListFromDBStore(sId, parameters, expression, SmallBaseObjectUtils.LoadToListDefinitionEnum.SingleOrNull, textProViceZaznamuOnlyMessageBoxException).SingleOrDefault();
     }
 
     public static _eProjektHledaniDat10IAEP2O GetSingle(DBGuid sId,

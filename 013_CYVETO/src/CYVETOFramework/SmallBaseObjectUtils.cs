@@ -38,7 +38,7 @@ namespace CYVETO.CYVETOFramework
             OnlyOneRecordAllowed_ElseNull = SingleOrNull, OnlyOneOrNull = SingleOrNull,
             LoadListFromDataStoreThrowExceptionIfMoreThanOneRecord = SingleOrNull, LTL_OneOrNullRow = SingleOrNull,
             ForceException_OnlyOneRecord_OrNull = SingleOrNull, AssertIfNotNullOnlyOne = SingleOrNull,
-            InfoMessageBoxForMoreThanOneRecord = SingleOrNull, NeniNullLzeVicenasobny = SingleOrNull,
+            InfoMessageBoxForMoreThanOneRecord = SingleOrNull,
 
             TakeFirstOnly = 3,
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Agendy;
 using Xunit;
@@ -35,6 +36,49 @@ namespace CYVETO.Tests.WinControls
             Assert.True(agenda.AgendaJeHotovaSestavena);
             Assert.Same(agenda, CYVETO.Client.Agendy.SpustAgendu(d, null));
             Assert.Same(agenda, CYVETO.Client.Agendy.AktualniAgenda);
+        }
+
+        [Fact]
+        public void ZavriAgenduSeVsimVsudy_VyvojarPodagendaZustaneOtevrena_SmyckaSkonci()
+        {
+            // programator zavira agendu, jejiz podagenda se jeste sestavuje: podagenda zustane otevrena
+            // a smycka nad podagendami musi skoncit; casovac (tika pri DoEvents v zavirani) ji jinak ukonci odpojenim podagendy
+            PraAgenda nad = CYVETO.Client.Agendy.SpustAgendu(definice("TEST_NAD_" + Guid.NewGuid().ToString("N"), "CYVETO.WinControls.Custom.AgParametryModulu"), null);
+            PraAgenda pod = CYVETO.Client.Agendy.SpustAgendu(definice("TEST_POD_" + Guid.NewGuid().ToString("N"), "CYVETO.WinControls.Custom.AgParametryModulu"), null);
+            pod.NadAgenda = nad;
+            pod.AgendaJeHotovaSestavena = false;
+            bool zacyklilo = false;
+            CYVETO.Sys.AvTrace.UserTypeEnum puvodniTyp = CYVETO.Sys.AvTrace.UserType;
+            // hlavni okno se zapise jako hlavni okno aplikace: po testu plati predchozi
+            CYVETO.Prizpusobeni.IMainAppForm puvodniOkno = CYVETO.Prizpusobeni.CYVETOAplication.Instance.GetMainAppFormObject();
+            FieldInfo hlavniOknoAplikace = typeof(CYVETO.Client.MainMdiContainer).GetField("hlavniOknoAplikace", BindingFlags.Static | BindingFlags.NonPublic);
+            object puvodniHlavni = hlavniOknoAplikace.GetValue(null);
+            using (System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer())
+            {
+                casovac.Interval = 3000;
+                casovac.Tick += (s, e) => { casovac.Stop(); zacyklilo = true; pod.NadAgenda = null; };
+                try
+                {
+                    Hlaseni.Zachyt(() =>
+                    {
+                        using (CYVETO.Client.MainMdiContainer hlavni = new CYVETO.Client.MainMdiContainer())
+                        {
+                            CYVETO.Sys.AvTrace.UserType = CYVETO.Sys.AvTrace.UserTypeEnum.ErrorDeveloper;
+                            casovac.Start();
+                            hlavni.ZavriAgenduSeVsimVsudy(nad.ID);
+                        }
+                    });
+                }
+                finally
+                {
+                    CYVETO.Sys.AvTrace.UserType = puvodniTyp;
+                    CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMainAppFormObject(puvodniOkno);
+                    hlavniOknoAplikace.SetValue(null, puvodniHlavni);
+                    pod.NadAgenda = null;
+                }
+            }
+            Assert.False(zacyklilo);
+            Assert.False(pod.IsDisposed);
         }
 
         [Fact]

@@ -290,7 +290,7 @@ namespace CYVETO.Client {
                         // Only for the ErrorDeveloper user type: sub-agendas are closed first,
                         // recursively. After each recursive close the parent is fetched again,
                         // because that close can change or remove it. The loop ends when no
-                        // sub-agenda is left or the parent is gone.
+                        // sub-agenda is left, the parent is gone or the same sub-agenda stays open.
                         if (CYVETO.Sys.AvTrace.UserType == AvTrace.UserTypeEnum.ErrorDeveloper) {
                             //kontrola na otevreni pod agend a jejich ukonceni pokud existuji tyto pod agendy
                             //pokud je prihlasen programator
@@ -301,9 +301,11 @@ namespace CYVETO.Client {
 
                                 while (podAg != null) {
                                     this.ZavriAgenduSeVsimVsudy(podAg.ID);
+                                    PraAgenda zavirana = podAg;
                                     podAg = null;
                                     prAg = Agendy.SpusteneAgendy[ag.ID];
                                     if (prAg != null) podAg = prAg.ExistPodAgendy();
+                                    if (podAg == zavirana) podAg = null;
                                 }
                             }
                         }
