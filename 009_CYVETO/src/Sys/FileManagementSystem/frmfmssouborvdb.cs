@@ -228,7 +228,7 @@ namespace CYVETO.Sys.FileManagementSystem
     }
 
     /// <summary>
-    /// Returns true only if the checks passed and no exception was thrown; errors are reported to
+    /// Returns true only if the checks passed and the save went through; errors are reported to
     /// the user and not passed on.
     /// </summary>
     private bool ulozObjekt()
@@ -287,7 +287,8 @@ namespace CYVETO.Sys.FileManagementSystem
       }
       catch (Exception e)
       {
-        // Any failure leaves vr false, so the form stays open.
+        // A failed save leaves vr false, so the form stays open; a failed refresh after new files
+        // were saved still returns true, so a second save does not store them twice.
         CYVETOErrors.UserErrors(e, CYVETO.CYVETOFramework.Session.Current.ID, CYVETO.CYVETOFramework.Session.Current.LoginName);
       }
 
