@@ -330,6 +330,17 @@ namespace CYVETO.WinControls.Custom
         }
 
         /// <summary>
+        /// Codes are keyed in lower case (AvCiselnik) or trimmed upper case (ISupportDDAvGridView);
+        /// a code the lookup lacks gives an empty text.
+        /// </summary>
+        private string vratPopisKodu(string kod) {
+            object popis;
+            if (p_KeyDisplayValue.TryGetValue(kod.ToLower(), out popis) || p_KeyDisplayValue.TryGetValue(kod.Trim().ToUpper(), out popis))
+                return (string)popis;
+            return string.Empty;
+        }
+
+        /// <summary>
         /// Default empty value 
         /// </summary>
         private static string columnDefaultEmptyValueNenastavenDef { get { return "columnDefaultEmptyValueNenastavenDef"; } }
@@ -710,11 +721,8 @@ namespace CYVETO.WinControls.Custom
                     foreach (DataRow radek in ((DataTable)this.DataSource).Rows) {
                         string displVal = string.Empty;
                         string val = radek[column.ColumnName].ToString();
-                        // Codes are keyed in lower case (AvCiselnik) or trimmed upper case
-                        // (ISupportDDAvGridView); a code the lookup lacks leaves the text empty.
-                        object popis;
-                        if (!string.IsNullOrEmpty(val) && (p_KeyDisplayValue.TryGetValue(val.ToLower(), out popis) || p_KeyDisplayValue.TryGetValue(val.Trim().ToUpper(), out popis)))
-                            displVal = (string)popis;
+                        if (!string.IsNullOrEmpty(val))
+                            displVal = vratPopisKodu(val);
                         radek["_helper_" + column.ColumnName] = displVal;
                     }
                 }
@@ -1776,10 +1784,8 @@ namespace CYVETO.WinControls.Custom
                     // The cell value must not be null here, because ToString is called on it
                     // directly.
                     string val = this.Rows[e.RowIndex].Cells[DataPropertyNameForHelp].Value.ToString();
-                    // Looked up as in UseCacheForHelpers: an unknown code leaves the text empty.
-                    object popis;
-                    if (!string.IsNullOrEmpty(val) && (p_KeyDisplayValue.TryGetValue(val.ToLower(), out popis) || p_KeyDisplayValue.TryGetValue(val.Trim().ToUpper(), out popis)))
-                        displVal = (string)popis;
+                    if (!string.IsNullOrEmpty(val))
+                        displVal = vratPopisKodu(val);
                     this.Rows[e.RowIndex].Cells["_helper_" + DataPropertyNameForHelp].Value = displVal;
                 }
                 // When a coloured column changes, its stored row colour is dropped, and it is
