@@ -64,14 +64,23 @@ namespace CYVETO.Tests.WinControls
                         using (CYVETO.Client.MainMdiContainer hlavni = new CYVETO.Client.MainMdiContainer())
                         {
                             CYVETO.Sys.AvTrace.UserType = CYVETO.Sys.AvTrace.UserTypeEnum.ErrorDeveloper;
-                            casovac.Start();
-                            hlavni.ZavriAgenduSeVsimVsudy(nad.ID);
+                            try
+                            {
+                                casovac.Start();
+                                hlavni.ZavriAgenduSeVsimVsudy(nad.ID);
+                                casovac.Stop();
+                            }
+                            finally
+                            {
+                                // zmena typu uzivatele prepise nadpis vsem hlavnim oknum, i zavrenym z jinych testu:
+                                // jejich hlaseni zachyti Hlaseni
+                                CYVETO.Sys.AvTrace.UserType = puvodniTyp;
+                            }
                         }
                     });
                 }
                 finally
                 {
-                    CYVETO.Sys.AvTrace.UserType = puvodniTyp;
                     CYVETO.Prizpusobeni.CYVETOAplication.Instance.SetMainAppFormObject(puvodniOkno);
                     hlavniOknoAplikace.SetValue(null, puvodniHlavni);
                     pod.NadAgenda = null;
