@@ -325,15 +325,15 @@ namespace CYVETO.XAMLControls.Custom
         bool byloZavolanoOznacVsechny = false;
         /// <summary>
         /// Reading saved options can change the selection, so a pending "select all" is applied
-        /// after it and the flag is cleared so it runs only once.
+        /// after it; the flag is cleared after that call, which sets it again, so it runs only once.
         /// </summary>
         public void ReadOptionFromXML()
         {
             roGrid.ReadOptionFromXML(mzdrojDat.GuidProXML);
             if (byloZavolanoOznacVsechny)
             {
-                byloZavolanoOznacVsechny = false;
                 OznacVsechny();
+                byloZavolanoOznacVsechny = false;
             }
         }
 
