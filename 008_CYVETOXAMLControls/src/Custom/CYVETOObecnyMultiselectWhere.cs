@@ -387,8 +387,8 @@ namespace CYVETO.XAMLControls.Custom
             #endregion
 
 
-            // Both the inner grid and the wrapper raise selection and double-click events, so one
-            // user action can fire AfterValueChange or the checkbox toggle more than once.
+            // Both the inner grid and the wrapper raise selection events, so one user action can
+            // fire AfterValueChange more than once. Only the inner grid's double click toggles checkboxes.
             roGrid.inGrid.SelectionChanged += inGrid_SelectionChanged;
             roGrid.SetDataTable(dv, true);
             roGrid.IsMultiSelect = true;
@@ -396,7 +396,6 @@ namespace CYVETO.XAMLControls.Custom
 
             roGrid.inGrid.MouseDoubleClick += inGrid_MouseDoubleClick;
             roGrid.SelectionChange += new CYVETO.WinControls.Agendy.EventHandlerAA(roGrid_SelectionChange);
-            roGrid.MouseDoubleClick += new MouseButtonEventHandler(roGrid_DoubleClick);
             spodniPanel.Children.Add(roGrid);
         }
 
