@@ -86,7 +86,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         public void ShowHideDetail(bool _visible)
         {
-            foreach (PanelSeznamDetail wpfPnlDetail in pnlSeznamDetail.Children)
+            foreach (PanelSeznamDetail wpfPnlDetail in pnlSeznamDetail.Children.OfType<PanelSeznamDetail>())
                 wpfPnlDetail.ShowHideDetail(_visible);
         }
 
@@ -1375,7 +1375,7 @@ namespace CYVETO.XAMLControls.Agendy
             // With one child or fewer, _ctrl must be non-null here, because its Width is set.
             if (pnlSeznamDetail.Children.Count > 1)
             {
-                // Splits the panel width evenly among the open detail panels, with at least 100
+                // Splits the panel width evenly among the children, panels or not, with at least 100
                 // each. For example, 900 wide with 3 children gives 300 each. Only the first
                 // Count-1 children get a fixed width; the last child fills the rest as the
                 // DockPanel's last child. With one child its width is reset to NaN, so it
@@ -1383,7 +1383,7 @@ namespace CYVETO.XAMLControls.Agendy
                 double newWidth = pnlSeznamDetail.ActualWidth / pnlSeznamDetail.Children.Count;
                 newWidth = Math.Max(newWidth, 100);
                 for (int i = 0; i < pnlSeznamDetail.Children.Count - 1; i++)
-                    ((PanelSeznamDetail)pnlSeznamDetail.Children[i]).Width = newWidth;
+                    ((FrameworkElement)pnlSeznamDetail.Children[i]).Width = newWidth;
             }
             else
                 _ctrl.Width = Double.NaN;
@@ -1391,7 +1391,7 @@ namespace CYVETO.XAMLControls.Agendy
 
         public void SetDetailPosition(PanelSeznamDetail.DetailLocation _kam)
         {
-            foreach (PanelSeznamDetail spustenaAgenda in pnlSeznamDetail.Children)
+            foreach (PanelSeznamDetail spustenaAgenda in pnlSeznamDetail.Children.OfType<PanelSeznamDetail>())
                 spustenaAgenda.SetDetailPosition(_kam);
         }
 
