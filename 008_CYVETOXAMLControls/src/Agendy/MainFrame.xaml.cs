@@ -454,10 +454,10 @@ namespace CYVETO.XAMLControls.Agendy
         {
             this.skrytySeznamOAgend.ChangeDock(side);
             this.dockAgend = side;
-            this.jeSkrytySeznamOtevrenychAgend = false;
+            this.ZobrazSeznamOtevrenychAgend();
             this.otevreneContextMenu = false;
 
-            // Re-applies auto-hide at once after a dock change, because the flags were just reset.
+            // Re-applies auto-hide at once after a dock change, because the list was just shown again.
             this.pnlAgendy_MouseLeave(null, null);
 
             agendyDole.IsChecked = false;
