@@ -57,7 +57,7 @@ namespace CYVETO.CYVETOFramework.RD
                     cRDDatovyZdroj.IsDeveloper(Session.Current.ID) ?
                         AccessLevelPropertyListBoxAttribute.LevelEnum.Developer : AccessLevelPropertyListBoxAttribute.LevelEnum.User;
                 // dZDiagramEditor is created only here, in the standalone branch; the members that
-                // use it check JsemVDetailu first, except ulozObjektBezRefreshATryCatch.
+                // use it check JsemVDetailu first.
                 dZDiagramEditor = editor.EditorObject;
                 txtPlaceholder.Content = editor;
             }
@@ -120,6 +120,7 @@ namespace CYVETO.CYVETOFramework.RD
         /// <returns>cBus_errors s ref navratem jestli se objekt ulozil OK (period)</returns>
         protected override NH_ulozObjektBezRefreshATryCatch ulozObjektBezRefreshATryCatch(DataDoFormuPoAkciEnum poAkci)
         {
+            if (JsemVDetailu) return base.ulozObjektBezRefreshATryCatch(poAkci);
             NH_ulozObjektBezRefreshATryCatch result = new NH_ulozObjektBezRefreshATryCatch(false, null);
             string key = CYVETOAplication.CekaciOkno.NahodOkno("Ukládání...");
             try
