@@ -266,6 +266,7 @@ namespace CYVETO.CYVETOFramework.RDReports
 
 		protected override NH_ulozObjektBezRefreshATryCatch ulozObjektBezRefreshATryCatch(DataDoFormuPoAkciEnum poAkci)
 		{
+			if (JsemVDetailu) return base.ulozObjektBezRefreshATryCatch(poAkci);
 			NH_ulozObjektBezRefreshATryCatch ret = new NH_ulozObjektBezRefreshATryCatch(false, null);
 			try
 		{
