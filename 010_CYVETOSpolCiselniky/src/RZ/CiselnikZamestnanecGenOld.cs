@@ -20,18 +20,16 @@ namespace CYVETO.SpolCiselniky.RZ
 		public CiselnikZamestnanecGen(string _povoleneOperatory, string _prednastavitOperator, String _hodnotaKPredvyplnen)
 			: base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplnen)
 		{
-			this.InitializeFromMDA();
 		}
 
 		public CiselnikZamestnanecGen()
 		{
-			this.InitializeFromMDA();
 		}
 
 		protected override void InitializeFromMDA()
 		{
-			// Both constructors call InitializeFromMDA, so an override here runs on every
-			// construction path and must not depend on fields set later.
+			// The base constructor (AvCiselnik()) calls InitializeFromMDA once on every
+			// construction path, so an override here must not depend on fields set later.
 			AddPopupColumn("osobniCislo", "Kód", 50);
 			// DetailField is set before the second column is added; subclasses may overwrite it
 			// after calling base.
