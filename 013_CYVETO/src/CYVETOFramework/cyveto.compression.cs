@@ -694,9 +694,10 @@ namespace CYVETO.CYVETOFramework
                             fileExists = true;
                         }
                         // ZeptatSeNaKazdy asks for every existing file. ZeptatSeJednou asks only
-                        // until the first prompt sets getAsker, and after that overwrites without
-                        // asking. Nikdy and Vzdy never reach the prompt here; Nikdy skips existing
-                        // files and Vzdy overwrites them.
+                        // until the first prompt sets getAsker; after a Yes it overwrites later
+                        // files without asking, after a No it turns into Nikdy and skips them.
+                        // Nikdy and Vzdy never reach the prompt here; Nikdy skips existing files
+                        // and Vzdy overwrites them.
                         if ((prepsatSoubor == PrepsatSouborEnum.ZeptatSeNaKazdy) || (!getAsker && prepsatSoubor == PrepsatSouborEnum.ZeptatSeJednou))
                             if (System.IO.File.Exists(fileNameTmpFull))
                             {
@@ -706,7 +707,11 @@ namespace CYVETO.CYVETOFramework
                                     ((CYVETO.CYVETOFramework.Interfaces.IProgressForm)progress).HideMe();
 
                                 if (System.Windows.Forms.DialogResult.No == System.Windows.Forms.MessageBox.Show("Soubor " + fileNameTmp + " již existuje. Přejete si soubor přepsat?", "Info", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question))
+                                {
                                     rewriteFile = false;
+                                    if (prepsatSoubor == PrepsatSouborEnum.ZeptatSeJednou)
+                                        prepsatSoubor = PrepsatSouborEnum.Nikdy;
+                                }
 
                                 if (progress != null && progress is CYVETO.CYVETOFramework.Interfaces.IProgressForm)
                                     ((CYVETO.CYVETOFramework.Interfaces.IProgressForm)progress).ShowMe();

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Xml.Serialization;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
@@ -133,6 +135,45 @@ namespace CYVETO.Tests.Framework
             Compression.ZipDecompress(archiv, cil, false, Compression.PrepsatSouborEnum.Nikdy);
 
             Assert.Equal("puvodni", File.ReadAllText(Path.Combine(cil, "a.txt")));
+        }
+
+        [Fact]
+        public void ZipDecompress_ZeptatSeJednou_OdpovedNePlatiIProDalsiExistujiciSoubory()
+        {
+            string adresar = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
+            string zdroj = Path.Combine(adresar, "zdroj");
+            string cil = Path.Combine(adresar, "cil");
+            Directory.CreateDirectory(zdroj);
+            Directory.CreateDirectory(cil);
+            foreach (string soubor in new[] { "a.txt", "b.txt" })
+            {
+                File.WriteAllText(Path.Combine(zdroj, soubor), "novy");
+                File.WriteAllText(Path.Combine(cil, soubor), "puvodni");
+            }
+            string archiv = Path.Combine(adresar, "a.zip");
+            Compression.FileCompress(new[] { Path.Combine(zdroj, "a.txt"), Path.Combine(zdroj, "b.txt") }, archiv, false, true);
+
+            // dotaz na prepsani (hlaseni pod Mono s polem msgbox_text) odpovi Ne drive, nez by jej Hlaseni.Zachyt zavrelo
+            int dotazy = 0;
+            using (System.Windows.Forms.Timer ne = new System.Windows.Forms.Timer())
+            {
+                ne.Interval = 1;
+                ne.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+                        if (f.Modal && f.DialogResult == System.Windows.Forms.DialogResult.None && f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic) != null)
+                        {
+                            dotazy++;
+                            f.DialogResult = System.Windows.Forms.DialogResult.No;
+                        }
+                };
+                ne.Start();
+                Hlaseni.Zachyt(() => Compression.ZipDecompress(archiv, cil, false, Compression.PrepsatSouborEnum.ZeptatSeJednou));
+            }
+
+            Assert.Equal(1, dotazy);
+            Assert.Equal("puvodni", File.ReadAllText(Path.Combine(cil, "a.txt")));
+            Assert.Equal("puvodni", File.ReadAllText(Path.Combine(cil, "b.txt")));
         }
 
         [Fact]
