@@ -114,11 +114,11 @@ namespace CYVETO.EDS.Akce
             else
                 ii_AktualniRok = rokProPrazdnouBilanci;
 
-            // A project id equal to Guid.Empty counts as no project. When both ids are given, the
-            // project id wins.
+            // A project id equal to Guid.Empty counts as no project, so the balance id is used. When
+            // both ids are given, the project id wins.
             if ((eProjekt_ID != null && eProjekt_ID != Guid.Empty.ToString()) || eBilance_ID != null)
             {
-                if (eProjekt_ID != null)
+                if (eProjekt_ID != null && eProjekt_ID != Guid.Empty.ToString())
                     ds = IsDataComunication.GetDataSet("_eBilanceGridRW", SessionId, new string[,]{{"eProjekt_ID", eProjekt_ID}});
                 else if (eBilance_ID != null)
                     ds = IsDataComunication.GetDataSet("_eBilanceGridRW", SessionId, new string[,] { { "eBilance_ID", eBilance_ID } });

@@ -207,6 +207,21 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void BilanceGrid_NactiData_PrazdneIdAkce_NactePodleIdBilance()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid kod = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "6122", "charakter", "I", "sr", "A");
+            Guid bilance = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", projekt(relace), "eKodyRadku_id", kod);
+            EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance, "rok", 2025, "castka", 400m);
+
+            NH_DT_DT_Int_Int_Int_Int jedna = cBilanceGridSingle_Proxy.NactiData(relace, Guid.Empty.ToString(), bilance.ToString(), 2025);
+
+            DataRow r = jedna.RetDataTableI.Rows.Cast<DataRow>().Single();
+            Assert.Equal(bilance.ToString(), r["id"].ToString());
+            Assert.Equal(400m, (decimal)r["R2025"]);
+        }
+
+        [Fact]
         public void UlozData_BilancePrvniRadekNezmeneny_UloziZmenuDruhehoRadku()
         {
             DBGuid relace = EdsDb.Prihlas();
