@@ -550,13 +550,12 @@ namespace CYVETO.EDS.Akce
                             
                             cBilanceRoky R2 =null;
                             // A year cell with no stored year id gets a new year record only when
-                            // its amount is not zero. A cell with an existing id is always loaded
-                            // and updated, even to zero.
+                            // its amount is neither empty nor zero. A cell with an existing id is
+                            // always loaded and updated, even to zero.
                             if (R1["IDR"+i.ToString()] == Convert.DBNull)
                             {
-                                // The cast requires the R column to hold a decimal, not DBNull,
-                                // for years without a stored id.
-                                if ((decimal) R1["R" + i.ToString()] != 0)
+                                // An empty amount (DBNull) is nothing to save, like a zero.
+                                if (R1["R" + i.ToString()] != Convert.DBNull && (decimal) R1["R" + i.ToString()] != 0)
                                     R2 = new cBilanceRoky(SessionId);
                             }
                             else

@@ -250,6 +250,31 @@ namespace CYVETO.Tests.Eds
         }
 
         [Fact]
+        public void UlozData_BilancePrazdnyRokBezUlozenehoRoku_UloziOstatniRoky()
+        {
+            DBGuid relace = EdsDb.Prihlas();
+            Guid akce = projekt(relace);
+            Guid kod = EdsDb.Vloz(relace, "_eKodyRadku", "kodRadku", "6133", "charakter", "I", "sr", "N");
+            Guid bilance = EdsDb.Vloz(relace, "_eBilance", "eProjekt_id", akce, "eKodyRadku_id", kod);
+            Guid rok2025 = EdsDb.Vloz(relace, "_eBilanceRoky", "eBilance_id", bilance, "rok", 2025, "castka", 100m);
+            DataTable invest = cBilanceGridSingle_Proxy.NactiData(relace, akce.ToString(), true);
+            invest.AcceptChanges();
+            // rok 2026 nema ulozeny radek a jeho bunka je prazdna
+            invest.Rows[0]["R2025"] = 150m;
+            invest.Rows[0]["R2026"] = DBNull.Value;
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
+            ucastnik.ObchodniJmeno = "Město Písek";
+
+            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, invest, null, Convert.ToInt32(invest.ExtendedProperties["MinRok"]),
+                Convert.ToInt32(invest.ExtendedProperties["MaxRok"]), 0, 0, null, null, null, null, null);
+
+            Assert.Equal(150m, Convert.ToDecimal(radky(relace, "_eBilanceRoky", "HL.id = '" + rok2025 + "'").Rows[0]["castka"]));
+            Assert.Equal(0, radky(relace, "_eBilanceRoky", "HL.eBilance_id = '" + bilance + "' and HL.rok = 2026").Rows.Count);
+        }
+
+        [Fact]
         public void GetDataProUlozeniDoSouboru_RadekAkceSeSloupciTabulky()
         {
             DBGuid relace = EdsDb.Prihlas();
