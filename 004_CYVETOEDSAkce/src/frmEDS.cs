@@ -1647,10 +1647,10 @@ namespace CYVETO.EDS.Akce
         {
             if (kontrolaVyplneni())
             {
-                // Save to the central database first. Then the project panel is reloaded to pick
-                // up values changed by that save, and the project is saved again to the original
-                // target so both copies match. The finally block restores the original target even
-                // if the central save fails.
+                // Save to the central database first; if that save fails, nothing more is done.
+                // Then the project panel is reloaded to pick up values changed by that save, and
+                // the project is saved again to the original target so both copies match. The
+                // finally block restores the original target even if the central save fails.
                 KamSDatyEnum kamPredtim = objDataZalozek.DataFormu.KamUkladamData;
                 objDataZalozek.DataFormu.KamUkladamData = KamSDatyEnum.CentralniDatabaze;
                 // The central database receives every tab, not only edited ones.
@@ -1660,7 +1660,8 @@ namespace CYVETO.EDS.Akce
                 }
                 try
                 {
-                    SaveForm();
+                    if (!SaveForm())
+                        return;
                     // do databáze programu uložila projekt už služba: panely načtou projekt a jeho účastníka, jak jsou v ní uloženy
                     if (kamPredtim == KamSDatyEnum.Databaze)
                     {

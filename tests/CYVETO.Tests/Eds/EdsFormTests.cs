@@ -578,6 +578,29 @@ namespace CYVETO.Tests.Eds
                 .Rows.Cast<DataRow>().Single(r => r["eProjekt_id"].ToString() == data.eProjektID.ToString())["obchodniJmeno"]);
         }
 
+        [Fact]
+        public void OdeslatMF_UlozeniDoCentralniDatabazeNeprojde_NehlasiUlozeniANeukladaZnovu()
+        {
+            frmEDS form = otevri();
+            vyplnNovyZamer(form, "Zamer se zmenenym typem");
+            GridBilancePanel panel = (GridBilancePanel)pole(form, "investPanel");
+            GridBilance grid = (GridBilance)pole(panel, "gridBilance2");
+            grid.PridatRadek();
+            grid.GridView.EndEdit();
+            // kod radku 6100 (db/30)
+            grid.GetDataTable().Rows[0]["eKodyRadku_ID"] = new Guid("7c2e1d4f-0000-4000-8000-000000000701");
+            panel.NastavZmeneno(true);
+            Assert.Empty(Hlaseni.Zachyt(() => form.UdalostMenu("SAVE")));
+            // zmena typu projektu u vyplnene bilance: ulozeni chce nejdriv kontrolu bilance
+            Assert.Equal(new[] { "Byl změněn typ projektu. Je třeba zkontrolovat finanční bilanci." },
+                Hlaseni.Zachyt(() => vypln(pole(form, "projektPanel1"), "cisKodyTypyProjektuVazba", "E1")).Select(t => t.Trim()));
+
+            // Odeslat MF: ulozeni do centralni databaze kontrola odmitne; formular pak neuklada znovu ani nehlasi ulozeni
+            List<string> texty = Hlaseni.Zachyt(() => form.UdalostMenu("GET_EC"));
+
+            Assert.Equal(new[] { "Formulář je správně vyplněn.", "Je třeba zkontrolovat účelový znak na záložce Finanční bilance." }, texty.Select(t => t.Trim()));
+        }
+
         private static string[] harmonogram(GridHarmonogram grid)
         {
             return grid.GetDataTable().Rows.Cast<DataRow>().Select(r => r["kodRadku"] + " " + r["zavaznostDatumZahajeni"] + "/" + r["zavaznostDatumUkonceni"]).OrderBy(x => x).ToArray();
