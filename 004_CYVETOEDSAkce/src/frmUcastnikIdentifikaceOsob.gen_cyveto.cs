@@ -47,10 +47,10 @@ namespace CYVETO.EDS.Akce
             txtEKodyUzemi_id.DisplayWidth = 60;
             txtEKodyPravniForma_id.DisplayWidth = 50;
 
-            // Only positive values are allowed, with 6 digits in total and 4 of them decimal. That
-            // leaves 2 integer digits, so 99.9999 is the largest value the mask itself can take.
+            // Only positive values are allowed, with 7 digits in total and 4 of them decimal. That
+            // leaves 3 integer digits, so a share of 100 can be entered; CheckControl rejects more.
             txtPodil.KladnaZapornaOboji = CYVETO.XAMLControls.Basic.MaskParams.KladnaZapornaObojiEnum.Kladna;
-            txtPodil.PocetCiselnychMistCelkem = 6;
+            txtPodil.PocetCiselnychMistCelkem = 7;
             txtPodil.PocetDesetinnychMist = 4;
 
 
