@@ -135,11 +135,11 @@ namespace CYVETO.EDS.Akce
                     this.txtFormaDotace.Enabled = false;
                     // FRR and EU rename the subsidy title label to an expenditure title.
                     this.lblDotacniTitul.Text = "Výdajový titul";
-                    this.txtCisloEDS.Text = "Ident. číslo";
+                    this.lblCisloEDS.Text = "Ident. číslo";
                     break;
                 case Prizpusobeni.CYVETOAplication.ApplicationIdentifierEnum.EU:
                     this.lblDotacniTitul.Text = "Výdajový titul";
-                    this.txtCisloEDS.Text = "Ident. číslo";
+                    this.lblCisloEDS.Text = "Ident. číslo";
                     break;
 
             }
