@@ -114,11 +114,11 @@ namespace CYVETO.EDS.Akce
             else
                 ii_AktualniRok = rokProPrazdnouBilanci;
 
-            // A project id equal to Guid.Empty counts as no project. When both ids are given, the
-            // project id wins.
+            // A project id equal to Guid.Empty counts as no project, so the balance id is used. When
+            // both ids are given, the project id wins.
             if ((eProjekt_ID != null && eProjekt_ID != Guid.Empty.ToString()) || eBilance_ID != null)
             {
-                if (eProjekt_ID != null)
+                if (eProjekt_ID != null && eProjekt_ID != Guid.Empty.ToString())
                     ds = IsDataComunication.GetDataSet("_eBilanceGridRW", SessionId, new string[,]{{"eProjekt_ID", eProjekt_ID}});
                 else if (eBilance_ID != null)
                     ds = IsDataComunication.GetDataSet("_eBilanceGridRW", SessionId, new string[,] { { "eBilance_ID", eBilance_ID } });
@@ -550,13 +550,12 @@ namespace CYVETO.EDS.Akce
                             
                             cBilanceRoky R2 =null;
                             // A year cell with no stored year id gets a new year record only when
-                            // its amount is not zero. A cell with an existing id is always loaded
-                            // and updated, even to zero.
+                            // its amount is neither empty nor zero. A cell with an existing id is
+                            // always loaded and updated, even to zero.
                             if (R1["IDR"+i.ToString()] == Convert.DBNull)
                             {
-                                // The cast requires the R column to hold a decimal, not DBNull,
-                                // for years without a stored id.
-                                if ((decimal) R1["R" + i.ToString()] != 0)
+                                // An empty amount (DBNull) is nothing to save, like a zero.
+                                if (R1["R" + i.ToString()] != Convert.DBNull && (decimal) R1["R" + i.ToString()] != 0)
                                     R2 = new cBilanceRoky(SessionId);
                             }
                             else
