@@ -87,7 +87,7 @@ namespace CYVETO.WinControls.Custom
 
             //enumerable kvuli iterace foreachem nad iOptionou
             public IEnumerator GetEnumerator() {
-                return mOptionsList.GetEnumerator();
+                return mOptionsList.Values.GetEnumerator();
             }
         }
         //struktura kvuli pouziti foreach nad .Option

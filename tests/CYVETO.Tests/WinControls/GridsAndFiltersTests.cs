@@ -190,6 +190,17 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void FormatovaniSloupcuGridu_ForeachVratiNastaveniSloupcu()
+        {
+            AvGridView grid = new AvGridView();
+            grid.FormatOptions.Add("castka", 3);
+            System.Collections.Generic.List<string> nastaveni = new System.Collections.Generic.List<string>();
+            foreach (AvGridView.AvGridViewFormatOption o in grid.FormatOptions)
+                nastaveni.Add(o.ColumnName + " " + o.DecimalPlaces);
+            Assert.Equal(new[] { "castka 3" }, nastaveni);
+        }
+
+        [Fact]
         public void EditovatelnyGrid_UlozeniSeNezdari_UpravyZustanou()
         {
             AvRWGrid2 grid = new AvRWGrid2();
