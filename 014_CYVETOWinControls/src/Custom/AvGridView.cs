@@ -520,7 +520,7 @@ namespace CYVETO.WinControls.Custom
                         string stringToSearch = row.Cells[lastColumnIndexForTypoz].Value.ToString();
                         // Rows whose text is shorter than the typed prefix keep their current
                         // selection state; they are neither selected nor deselected.
-                        if (stringToSearch.Length >= charTyped.Length) {
+                        if (stringToSearch.Length >= searchString.Length) {
                             // The prefix is compared case-insensitively. Empty matches are
                             // excluded, so the NUL placeholder that is trimmed away never selects
                             // anything.

@@ -189,6 +189,47 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal("", t.Rows[1]["_helper_kod"]);
         }
 
+        /// <summary>
+        /// Grid se sloupcem kod (jenKeCteni: ve sloupci se needituje) a radky kody, zobrazeny v okne.
+        /// </summary>
+        private static AvGridView gridVOkne(Form okno, bool jenKeCteni, System.Type typ, params object[] kody)
+        {
+            AvGridView grid = new AvGridView();
+            grid.AddMetaDataInfo("kod", "Kod", jenKeCteni, null, Color.Empty);
+            DataTable t = new DataTable();
+            t.Columns.Add("kod", typ);
+            foreach (object kod in kody)
+                t.Rows.Add(kod);
+            grid.Dock = DockStyle.Fill;
+            okno.Controls.Add(grid);
+            okno.Show();
+            grid.DataSource = t;
+            return grid;
+        }
+
+        private static void vyvolej(Control c, string metoda, System.EventArgs e)
+        {
+            c.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        [Fact]
+        public void HledaniPsanimVGridu_JednoPismeno_VybereIBunkuTehozPismene()
+        {
+            Form okno = new Form();
+            try
+            {
+                AvGridView grid = gridVOkne(okno, true, typeof(string), "A", "B", "BC");
+                // klik na zahlavi sloupce kod, pak uzivatel napise b
+                vyvolej(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                vyvolej(grid, "OnKeyPress", new KeyPressEventArgs('b'));
+                Assert.Equal(new[] { "B", "BC" }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["kod"].Value.ToString()).OrderBy(k => k));
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
         [Fact]
         public void FormatovaniSloupcuGridu_ForeachVratiNastaveniSloupcu()
         {
