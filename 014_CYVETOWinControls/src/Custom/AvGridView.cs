@@ -1592,7 +1592,7 @@ namespace CYVETO.WinControls.Custom
                                 }
                                 break;
                             // This is the only case with an else branch. A colour rule here
-                            // colours the row whether or not the value equals the bound, and a
+                            // colours the row only when the value equals the bound, and a
                             // read-only rule unlocks the cell when the value differs.
                             case AvGridViewColumnCondition.EQUAL_TO://nebo == HOD2
                                 if (retVals.Contains("EQUAL_TO_1")) {
@@ -1602,9 +1602,7 @@ namespace CYVETO.WinControls.Custom
                                         DoActionReadOnly(RowIndex, ROSLOUPEC, ColumnIndex, true);
                                     }
                                 } else {
-                                    if (itsRO == 0) {
-                                        DoActionColor(RowIndex, COLOR);
-                                    } else if (itsRO == 1) {
+                                    if (itsRO == 1) {
                                         DoActionReadOnly(RowIndex, ROSLOUPEC, ColumnIndex, false);
                                     }
                                 }

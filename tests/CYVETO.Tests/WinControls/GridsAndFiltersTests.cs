@@ -231,6 +231,27 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void BarvaRadkuGridu_PodminkaRovnaSe_RadekSJinouHodnotouZustaneBezBarvy()
+        {
+            Form okno = new Form();
+            try
+            {
+                AvGridView grid = gridVOkne(okno, true, typeof(int), 1, 2);
+                grid.Styles = new[] { new AvisGridStyle(ColorConditionsEnum.Equal, 1, null, "kod", AvisGridStyle.GridColors.Hotovo) };
+                grid.RepaintHelpers();
+                System.Collections.Generic.Dictionary<int, Color> barvy = new System.Collections.Generic.Dictionary<int, Color>();
+                grid.CellPainting += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) barvy[e.RowIndex] = e.CellStyle.BackColor; };
+                grid.Refresh();
+                Assert.Equal(Color.LightGreen, barvy[0]);
+                Assert.Equal(grid.DefaultReadOnlyColor, barvy[1]); // bunka jen ke cteni bez barvy radku
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
         public void FormatovaniSloupcuGridu_ForeachVratiNastaveniSloupcu()
         {
             AvGridView grid = new AvGridView();
