@@ -666,7 +666,7 @@ namespace CYVETO.WinControls.Custom
         }
 
         protected override void OnCellValidated(DataGridViewCellEventArgs e) {
-
+            base.OnCellValidated(e);
         }
 
         protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) {

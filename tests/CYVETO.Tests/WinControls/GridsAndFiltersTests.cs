@@ -252,6 +252,29 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void PotvrzeniBunkyGridu_PrechodNaDalsiRadek_VyvolaCellValidated()
+        {
+            Form okno = new Form();
+            try
+            {
+                AvGridView grid = gridVOkne(okno, false, typeof(string), "A", "B");
+                System.Collections.Generic.List<int> potvrzene = new System.Collections.Generic.List<int>();
+                grid.CellValidated += (s, e) => potvrzene.Add(e.RowIndex);
+                // uprava bunky prvniho radku, pak prechod na druhy radek
+                grid.CurrentCell = grid.Rows[0].Cells["kod"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "C";
+                grid.CurrentCell = grid.Rows[1].Cells["kod"];
+                Assert.Equal("C", grid.Rows[0].Cells["kod"].Value);
+                Assert.Contains(0, potvrzene);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
         public void FormatovaniSloupcuGridu_ForeachVratiNastaveniSloupcu()
         {
             AvGridView grid = new AvGridView();
