@@ -254,9 +254,9 @@ namespace CYVETO.WinControls.Filter
 				foreach (string item in isDefaul2)
 				{
 					isDefaults.Add(item);
-					// This warns when "|True|" occurs more than once, meaning more than one
-					// default filter. The static getters then use only the first one.
-					if (isDefaul.IndexOf("|True|", isDefaul.IndexOf("|True|") + 1) > -1)
+					// This warns once, with the first item, when "|True|" occurs more than once,
+					// meaning more than one default filter. The static getters then use only the first one.
+					if (isDefaults.Count == 1 && isDefaul.IndexOf("|True|", isDefaul.IndexOf("|True|") + 1) > -1)
 						CYVETO.WinControls.Basic.AvMessageBox.Show("Více implicitních filtrů!", "Info", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				}

@@ -163,6 +163,25 @@ namespace CYVETO.Tests.WinControls
         }
 
         [Fact]
+        public void UlozenaKriteria_DveImplicitni_NactiUpozorniJednou()
+        {
+            string uid = "KriteriaSeznamuTests_" + Guid.NewGuid().ToString("N");
+            string[] klice = { "AvSeznamServerSideFilterSettings\\" + uid + "\\Nazev", "AvSeznamServerSideFilterSettings\\" + uid + "\\IsDefault" };
+            CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty(klice, new[] { "|Brno|Praha|", "|True|True|" });
+            try
+            {
+                cSeznamKriterii kriteria = null;
+                System.Collections.Generic.List<string> texty = Hlaseni.Zachyt(() => kriteria = new cSeznamKriterii(uid));
+                Assert.Single(texty);
+                Assert.Equal(new[] { "True", "True" }, kriteria.IsDefaults.Cast<string>());
+            }
+            finally
+            {
+                CYVETO.CYVETOFramework.TransparentProxy.AvClientUserConfigSingl.SetProperty(klice, new string[] { null, null });
+            }
+        }
+
+        [Fact]
         public void Projekty_KapitolaZCiselniku_VyberePodleKoduKapitoly()
         {
             AgendaGridBase agenda = GridAgendasTests.spust("EDS_PROJEKTY", "CYVETO.EDS.Akce.AgendaCiselnikProjektu");
