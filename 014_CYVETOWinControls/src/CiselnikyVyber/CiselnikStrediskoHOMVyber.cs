@@ -178,13 +178,13 @@ namespace CYVETO.WinControls.CiselnikyVyber
     bool uzProbehRequery = false;
     #region Methods
     /// <summary>
-    /// The one-argument overload runs first and resets ciselnik to 0, so the value is stored only
-    /// after the load.
+    /// The value is stored before the one-argument overload loads with it; that overload resets
+    /// ciselnik to 0 after the load.
     /// </summary>
     public void PripojData(string sWhere, int Ciselnik)
     {
-      PripojData(sWhere);
       ciselnik = Ciselnik;
+      PripojData(sWhere);
     }
     /// <summary>
     /// Loads groupings filtered by cost-centre id, using a distinct select that supplies the
@@ -223,10 +223,12 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       if (sezHOM == null)
       {
-        // This table is built but never handed to the data source.
+        // The first load hands the data source this table, with the ciselnik that
+        // PripojData(string, int) set, else 0.
         Hashtable param = new Hashtable();
         param.Add("ciselnik", ciselnik);
         sezHOM = new DataProSeznam("cHOMAgenda", Session.Current.ID);
+        sezHOM.AdditionalParms = param;
         grid.ObjektProLoad = sezHOM;
       }
       if (sWhere != null)

@@ -253,6 +253,17 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal("Brno-město", c.CurrentDataRow["nazev"]);
         }
 
+        [Fact]
+        public void VyberHOM_PripojDataSCiselnikem_DatovyZdrojDostaneCiselnik()
+        {
+            prihlas();
+            CYVETO.WinControls.CiselnikyVyber.CiselnikStrediskoHOMVyber vyber = new CYVETO.WinControls.CiselnikyVyber.CiselnikStrediskoHOMVyber();
+            // pohled cHOMAgenda v databazi testu nema sloupec vyberu S$cislo; hlaseni o sloupcich test zavre
+            Hlaseni.Zachyt(() => vyber.PripojData(null, 5));
+            CYVETO.WinControls.Agendy.AvSeznamSCudly grid = (CYVETO.WinControls.Agendy.AvSeznamSCudly)CYVETO.Tests.Start.StartTests.pole(vyber, "grid");
+            Assert.Equal(5, grid.ObjektProLoad.AdditionalParms["ciselnik"]);
+        }
+
         private static IEnumerable<string> radky(DataView dv, string sloupec)
         {
             foreach (DataRowView r in dv)
