@@ -87,7 +87,7 @@ namespace CYVETO.WinControls.Custom
 
             //enumerable kvuli iterace foreachem nad iOptionou
             public IEnumerator GetEnumerator() {
-                return mOptionsList.GetEnumerator();
+                return mOptionsList.Values.GetEnumerator();
             }
         }
         //struktura kvuli pouziti foreach nad .Option
@@ -520,7 +520,7 @@ namespace CYVETO.WinControls.Custom
                         string stringToSearch = row.Cells[lastColumnIndexForTypoz].Value.ToString();
                         // Rows whose text is shorter than the typed prefix keep their current
                         // selection state; they are neither selected nor deselected.
-                        if (stringToSearch.Length >= charTyped.Length) {
+                        if (stringToSearch.Length >= searchString.Length) {
                             // The prefix is compared case-insensitively. Empty matches are
                             // excluded, so the NUL placeholder that is trimmed away never selects
                             // anything.
@@ -666,7 +666,7 @@ namespace CYVETO.WinControls.Custom
         }
 
         protected override void OnCellValidated(DataGridViewCellEventArgs e) {
-
+            base.OnCellValidated(e);
         }
 
         protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) {
@@ -1592,7 +1592,7 @@ namespace CYVETO.WinControls.Custom
                                 }
                                 break;
                             // This is the only case with an else branch. A colour rule here
-                            // colours the row whether or not the value equals the bound, and a
+                            // colours the row only when the value equals the bound, and a
                             // read-only rule unlocks the cell when the value differs.
                             case AvGridViewColumnCondition.EQUAL_TO://nebo == HOD2
                                 if (retVals.Contains("EQUAL_TO_1")) {
@@ -1602,9 +1602,7 @@ namespace CYVETO.WinControls.Custom
                                         DoActionReadOnly(RowIndex, ROSLOUPEC, ColumnIndex, true);
                                     }
                                 } else {
-                                    if (itsRO == 0) {
-                                        DoActionColor(RowIndex, COLOR);
-                                    } else if (itsRO == 1) {
+                                    if (itsRO == 1) {
                                         DoActionReadOnly(RowIndex, ROSLOUPEC, ColumnIndex, false);
                                     }
                                 }

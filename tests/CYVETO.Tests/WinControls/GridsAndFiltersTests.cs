@@ -189,6 +189,102 @@ namespace CYVETO.Tests.WinControls
             Assert.Equal("", t.Rows[1]["_helper_kod"]);
         }
 
+        /// <summary>
+        /// Grid se sloupcem kod (jenKeCteni: ve sloupci se needituje) a radky kody, zobrazeny v okne.
+        /// </summary>
+        private static AvGridView gridVOkne(Form okno, bool jenKeCteni, System.Type typ, params object[] kody)
+        {
+            AvGridView grid = new AvGridView();
+            grid.AddMetaDataInfo("kod", "Kod", jenKeCteni, null, Color.Empty);
+            DataTable t = new DataTable();
+            t.Columns.Add("kod", typ);
+            foreach (object kod in kody)
+                t.Rows.Add(kod);
+            grid.Dock = DockStyle.Fill;
+            okno.Controls.Add(grid);
+            okno.Show();
+            grid.DataSource = t;
+            return grid;
+        }
+
+        private static void vyvolej(Control c, string metoda, System.EventArgs e)
+        {
+            c.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        [Fact]
+        public void HledaniPsanimVGridu_JednoPismeno_VybereIBunkuTehozPismene()
+        {
+            Form okno = new Form();
+            try
+            {
+                AvGridView grid = gridVOkne(okno, true, typeof(string), "A", "B", "BC");
+                // klik na zahlavi sloupce kod, pak uzivatel napise b
+                vyvolej(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                vyvolej(grid, "OnKeyPress", new KeyPressEventArgs('b'));
+                Assert.Equal(new[] { "B", "BC" }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["kod"].Value.ToString()).OrderBy(k => k));
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void BarvaRadkuGridu_PodminkaRovnaSe_RadekSJinouHodnotouZustaneBezBarvy()
+        {
+            Form okno = new Form();
+            try
+            {
+                AvGridView grid = gridVOkne(okno, true, typeof(int), 1, 2);
+                grid.Styles = new[] { new AvisGridStyle(ColorConditionsEnum.Equal, 1, null, "kod", AvisGridStyle.GridColors.Hotovo) };
+                grid.RepaintHelpers();
+                System.Collections.Generic.Dictionary<int, Color> barvy = new System.Collections.Generic.Dictionary<int, Color>();
+                grid.CellPainting += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) barvy[e.RowIndex] = e.CellStyle.BackColor; };
+                grid.Refresh();
+                Assert.Equal(Color.LightGreen, barvy[0]);
+                Assert.Equal(grid.DefaultReadOnlyColor, barvy[1]); // bunka jen ke cteni bez barvy radku
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void PotvrzeniBunkyGridu_PrechodNaDalsiRadek_VyvolaCellValidated()
+        {
+            Form okno = new Form();
+            try
+            {
+                AvGridView grid = gridVOkne(okno, false, typeof(string), "A", "B");
+                System.Collections.Generic.List<int> potvrzene = new System.Collections.Generic.List<int>();
+                grid.CellValidated += (s, e) => potvrzene.Add(e.RowIndex);
+                // uprava bunky prvniho radku, pak prechod na druhy radek
+                grid.CurrentCell = grid.Rows[0].Cells["kod"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "C";
+                grid.CurrentCell = grid.Rows[1].Cells["kod"];
+                Assert.Equal("C", grid.Rows[0].Cells["kod"].Value);
+                Assert.Contains(0, potvrzene);
+            }
+            finally
+            {
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void FormatovaniSloupcuGridu_ForeachVratiNastaveniSloupcu()
+        {
+            AvGridView grid = new AvGridView();
+            grid.FormatOptions.Add("castka", 3);
+            System.Collections.Generic.List<string> nastaveni = new System.Collections.Generic.List<string>();
+            foreach (AvGridView.AvGridViewFormatOption o in grid.FormatOptions)
+                nastaveni.Add(o.ColumnName + " " + o.DecimalPlaces);
+            Assert.Equal(new[] { "castka 3" }, nastaveni);
+        }
+
         [Fact]
         public void EditovatelnyGrid_UlozeniSeNezdari_UpravyZustanou()
         {
