@@ -27,6 +27,17 @@ namespace CYVETO.Tests.Eds
                 "eKodyKapitola_id", new Guid("7c2e1d4f-0000-4000-8000-000000000201"));
         }
 
+        /// <summary>Ulozi akci s jejim ucastnikem a investicni bilanci, jak ji vrati NactiData.</summary>
+        private static void ulozInvesticniBilanci(DBGuid relace, Guid akce, DataTable invest)
+        {
+            cProjekt p = new cProjekt(relace);
+            p.ServerLoad(akce.ToString());
+            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
+            ucastnik.ObchodniJmeno = "Město Písek";
+            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, invest, null, Convert.ToInt32(invest.ExtendedProperties["MinRok"]),
+                Convert.ToInt32(invest.ExtendedProperties["MaxRok"]), 0, 0, null, null, null, null, null);
+        }
+
         [Fact]
         public void UlozLimitPrikaz_UloziPrikazSRadky_SmazanyRadekOdstrani()
         {
@@ -237,13 +248,8 @@ namespace CYVETO.Tests.Eds
             invest.AcceptChanges();
             Assert.Equal(kod1, (Guid)invest.Rows[0]["eKodyRadku_ID"]);
             invest.Rows[1]["R2025"] = 250m;
-            cProjekt p = new cProjekt(relace);
-            p.ServerLoad(akce.ToString());
-            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
-            ucastnik.ObchodniJmeno = "Město Písek";
 
-            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, invest, null, Convert.ToInt32(invest.ExtendedProperties["MinRok"]),
-                Convert.ToInt32(invest.ExtendedProperties["MaxRok"]), 0, 0, null, null, null, null, null);
+            ulozInvesticniBilanci(relace, akce, invest);
 
             Assert.Equal(100m, Convert.ToDecimal(radky(relace, "_eBilanceRoky", "HL.id = '" + rok1 + "'").Rows[0]["castka"]));
             Assert.Equal(250m, Convert.ToDecimal(radky(relace, "_eBilanceRoky", "HL.id = '" + rok2 + "'").Rows[0]["castka"]));
@@ -262,13 +268,8 @@ namespace CYVETO.Tests.Eds
             // rok 2026 nema ulozeny radek a jeho bunka je prazdna
             invest.Rows[0]["R2025"] = 150m;
             invest.Rows[0]["R2026"] = DBNull.Value;
-            cProjekt p = new cProjekt(relace);
-            p.ServerLoad(akce.ToString());
-            cProjektUcastnik ucastnik = new cProjektUcastnik(relace);
-            ucastnik.ObchodniJmeno = "Město Písek";
 
-            cProjektSingle_Proxy.UlozData(relace, DBGuid.Null, p, ucastnik, invest, null, Convert.ToInt32(invest.ExtendedProperties["MinRok"]),
-                Convert.ToInt32(invest.ExtendedProperties["MaxRok"]), 0, 0, null, null, null, null, null);
+            ulozInvesticniBilanci(relace, akce, invest);
 
             Assert.Equal(150m, Convert.ToDecimal(radky(relace, "_eBilanceRoky", "HL.id = '" + rok2025 + "'").Rows[0]["castka"]));
             Assert.Equal(0, radky(relace, "_eBilanceRoky", "HL.eBilance_id = '" + bilance + "' and HL.rok = 2026").Rows.Count);

@@ -119,18 +119,29 @@ namespace CYVETO.Tests.Framework
             }
         }
 
-        [Fact]
-        public void ZipDecompress_NikdyNeprepiseExistujiciSoubor()
+        /// <summary>Archiv souboru s textem "novy"; v cilove slozce uz stoji soubory tehoz jmena s textem "puvodni".</summary>
+        private static string archivNadPuvodnimi(out string cil, params string[] soubory)
         {
             string adresar = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
             string zdroj = Path.Combine(adresar, "zdroj");
-            string cil = Path.Combine(adresar, "cil");
+            cil = Path.Combine(adresar, "cil");
             Directory.CreateDirectory(zdroj);
             Directory.CreateDirectory(cil);
-            File.WriteAllText(Path.Combine(zdroj, "a.txt"), "novy");
-            File.WriteAllText(Path.Combine(cil, "a.txt"), "puvodni");
+            foreach (string soubor in soubory)
+            {
+                File.WriteAllText(Path.Combine(zdroj, soubor), "novy");
+                File.WriteAllText(Path.Combine(cil, soubor), "puvodni");
+            }
             string archiv = Path.Combine(adresar, "a.zip");
-            Compression.FileCompress(new[] { Path.Combine(zdroj, "a.txt") }, archiv, false, true);
+            Compression.FileCompress(soubory.Select(s => Path.Combine(zdroj, s)).ToArray(), archiv, false, true);
+            return archiv;
+        }
+
+        [Fact]
+        public void ZipDecompress_NikdyNeprepiseExistujiciSoubor()
+        {
+            string cil;
+            string archiv = archivNadPuvodnimi(out cil, "a.txt");
 
             Compression.ZipDecompress(archiv, cil, false, Compression.PrepsatSouborEnum.Nikdy);
 
@@ -140,18 +151,8 @@ namespace CYVETO.Tests.Framework
         [Fact]
         public void ZipDecompress_ZeptatSeJednou_OdpovedNePlatiIProDalsiExistujiciSoubory()
         {
-            string adresar = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
-            string zdroj = Path.Combine(adresar, "zdroj");
-            string cil = Path.Combine(adresar, "cil");
-            Directory.CreateDirectory(zdroj);
-            Directory.CreateDirectory(cil);
-            foreach (string soubor in new[] { "a.txt", "b.txt" })
-            {
-                File.WriteAllText(Path.Combine(zdroj, soubor), "novy");
-                File.WriteAllText(Path.Combine(cil, soubor), "puvodni");
-            }
-            string archiv = Path.Combine(adresar, "a.zip");
-            Compression.FileCompress(new[] { Path.Combine(zdroj, "a.txt"), Path.Combine(zdroj, "b.txt") }, archiv, false, true);
+            string cil;
+            string archiv = archivNadPuvodnimi(out cil, "a.txt", "b.txt");
 
             // dotaz na prepsani (hlaseni pod Mono s polem msgbox_text) odpovi Ne drive, nez by jej Hlaseni.Zachyt zavrelo
             int dotazy = 0;
